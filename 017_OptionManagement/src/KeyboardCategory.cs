@@ -1,0 +1,511 @@
+using System;
+
+
+namespace OptionManagement
+{
+   public enum KeyboardCategory
+    {
+        /// <summary>
+        /// Numbering starts at 1, so a default-initialised field (0) matches no category.
+        /// </summary>
+        PlaybackControl = 1,
+        DirectRecording,
+        General,
+        VoiceRecognition,
+        TextCorrection,
+        DragonUserCommands
+    }
+
+    /// <summary>
+    /// Values come in blocks of 100 that follow the KeyboardCategory order: playback from 101,
+    /// direct recording from 201, general from 301, voice recognition from 401, text correction
+    /// from 501 and user commands from 601. Playback already runs to 128 and voice recognition to
+    /// 427, so a new member must stay below the next hundred.
+    /// </summary>
+    public enum KeyboardCommand
+    {
+        None = 0,
+        LaunchDM = 1,
+        PlayStop = 101,
+        Stop,
+        FastForward,
+        Rewind,
+        NextIndexMark,
+        PreviousIndexMark,
+        NextVerbalComment,
+        PreviousVerbalComment,
+        JumpToTop,
+        JumpToEnd,
+        VolumeUp,
+        VolumeDown,
+        SpeedUp,
+        SpeedDown,
+        ToneUp,
+        ToneDown,
+        NoiseCancellationLevel,
+        InsertIndexMark,
+        DeleteIndexMark,
+        DictationInstructionCommentMode,
+        SwitchPlaybackViewMode,
+        SwitchRemainLengthIndication,
+        BackToTheMainWindow,
+        Finished,
+        Pending,
+        GoNextFile,
+        FinishedAndGoNextFile,
+        PendingAndGoNextFile,
+        Record = 201,
+        RecordVerbalComment,
+        SwitchBetweenHighAndNormalPriority,
+        SwitchBetweenConferenceAndDictation,
+        SwitchBetweenInsertAndOverwriteMode,
+        PendingDictation,
+        FinishDictation,
+        ChangeSavingFolder,
+        SendNotsendFinishedDictation,
+        DeleteInstructionComment,
+        Undo,
+        Redo,
+        Cancel,
+        NewDictation = 301,
+        EditDictation,
+        StartVoiceRecognition,
+        PropertyView,
+        HotkeysOnOff,
+        DownloadAll,
+        StartTranscription,
+        ShowSearchDialog,
+        SendForCorrection = 401,
+        ShowCorrectionDialog,
+        ShowSpellDialog,
+        TrainWord,
+        AddNewWord,
+        StartDragonAudioSetupWizard,
+        CopyToClipboard_VR,
+        CreateNewCommand,
+        SwitchToNormalMode,
+        SwitchToDictationMode,
+        SwitchToCommandMode,
+        SwitchToNumbersMode,
+        SwitchToSpellMode,
+        NextField,
+        PreviousField,
+        ClearFieldDelimiters,
+        CapitalizeWord,
+        CompoundWords,
+        MicrophoneSleepOn,
+        SelectNextWord,
+        SelectPreviousWord,
+        MoveCursorBackward,
+        MoveCursorForward,
+        Cut,
+        Copy,
+        Paste,
+        Template,
+        Save = 501,
+        Print,
+        PrintPreview,
+        CopyToClipboard_TC,
+        UserCommand1 = 601,
+        UserCommand2,
+        UserCommand3,
+        UserCommand4,
+        UserCommand5,
+        UserCommand6,
+        UserCommand7,
+        UserCommand8,
+        UserCommand9,
+        UserCommand10
+    }
+
+    /// <summary>
+    /// DM trays run from 1 to 24 and TM trays from 101 to 130. Inserting a member mid-block shifts
+    /// every later implicit value in that block, so append new trays at the end of a block.
+    /// </summary>
+    public enum FolderType
+    {
+        Root = 0,
+
+        // DM only
+        DM_DictationTray = 1,
+        DM_DownloadTray,
+        DM_FolderA,
+        DM_FolderB,
+        DM_FolderC,
+        DM_FolderD,
+        DM_FolderE,
+        DM_FolderF,
+        DM_FolderG,
+        DM_RecordingTray,
+        DM_Outbox,
+        DM_Email,
+        DM_FTP,
+        DM_SentItems,
+        DM_Finished,
+        DM_Backup,
+        DM_RecycleBox,
+        DM_DocumentTray,
+        DM_MyDocument,
+        DM_Adaptation,
+        DM_SpeechRecognition,
+        DM_SpeechRecognitionQueue,
+        DM_SpeechRecognitionFinished,
+        DM_AdaptationWaitingList,
+
+
+        // TM only
+        TM_DictationTray = 101,
+        TM_DownloadTray,
+        TM_FolderA,
+        TM_FolderB,
+        TM_FolderC,
+        TM_FolderD,
+        TM_FolderE,
+        TM_FolderF,
+        TM_FolderG,
+        TM_Inbox,
+        TM_OutboxOfDictationTray,
+        TM_EmailAsDictationTray,
+        TM_FTPAsDictationTray,
+        TM_Forwarded,
+        TM_Finished,
+        TM_Backup,
+        TM_RecycleBox,
+        TM_TranscriptionistTray,
+        TM_DocumentTray,
+        TM_MyDocument,
+        TM_OutboxOfDocumentTray,
+        TM_EmailOfDocumentTray,
+        TM_FTPOfDocumentTray,
+        TM_SentItems,
+        TM_Adaptation,
+        TM_AdaptationForwarded,
+        TM_SpeechRecognition,
+        TM_SpeechRecognitionQueue,
+        TM_SpeechRecognitionFinished,
+        TM_AdaptationWaitingList,
+
+        /// <summary>
+        /// Set well apart from both tray ranges so it never collides with a real tray.
+        /// </summary>
+        None = 999
+    }
+
+
+    public enum ModuleType
+    {
+        typeDM = 1,
+        typeTM,
+        typeMT,
+        typeNotificationTM,
+        typeNotificationDM
+    }
+
+   
+    /// <summary>
+    /// Both roles together give Author | Transcriptionist = 3.
+    /// </summary>
+    [Flags]
+    public enum ProfileType
+    {
+        None = 0,
+        Author = 1,
+        Transcriptionist = 2
+    }
+
+
+   
+	public enum Proxy
+	{
+		InternatExplorer = 1,
+		NotProxy,
+		SprcifiedProxy
+	}
+
+    
+	public enum Return
+	{
+		retSuccess = 0,
+		retError,
+		retErrParam,
+		retErrAccess,
+		retNoFile
+	}
+
+   
+    public enum ResolveFilename
+    {
+        Automatic = 1,
+        Prompt
+    }
+
+   
+    public enum ProfileKind
+    {
+        New = 1,
+        Existing,
+        Copy
+    }
+
+
+    
+    public enum RenameFormatType
+	{
+        FileName = 1,
+        AuthorID,
+        WorkTypeID,
+        JobNo,
+        Priority,
+        PriorityLevel,
+        CreatedDate,
+        CompletedDate,
+        OptionItem1,
+        OptionItem2,
+        OptionItem3,
+        OptionItem4,
+        OptionItem5,
+        OptionItem6,
+        OptionItem7,
+        OptionItem8,
+        OptionItem9,
+        OptionItem10,
+        Comment,
+        DownloadedDate,
+        ImportedDate,
+        ReceivedDate
+    }
+
+
+    
+    public enum RenameFormatSeparator
+    {
+        /// <summary>
+        /// Implicit numbering starts at 0, so a default-initialised field means no separator.
+        /// </summary>
+        None,
+        Space,
+        Hyphen,
+        Period,
+        Underscore
+    }
+
+
+    
+    public enum OpenWordProcessor
+    {
+        SprcifiedWordProcessor = 1,
+        UsingDocumentTemplate
+    }
+
+
+    public enum OpenProfileStatusCode : uint
+    {
+        SUCCESS = 0,
+        LASTTIME_SETTINGWASFAILED,
+        LOAD_BACKUPFILE,
+        LOAD_DEFAULTFILE,
+        /// <summary>
+        /// Set explicitly, because 4 is skipped; the implicit members above are 1 to 3.
+        /// </summary>
+        LOAD_FAIL = 5,
+    }
+
+
+    public enum TranscribeBarDisplayMode
+    {
+        Standard = 1,
+        TranscribeBar
+    }
+
+
+	#region "Enum Section"
+	public enum UpdateConfirmation
+	{
+		MinozaUpdateService = 1,
+		NotConfirmation
+	}
+
+	public enum Protocol
+	{
+		POP3SMTP = 1,
+		IMAP,
+		ExtendedMAPI,
+		GroupWise,
+		Notes,
+		Outlook
+	}
+
+	public enum OutgoingServerAuthentication
+	{
+		UseSameSetting = 1,
+		LogonUsing,
+        BeforeSendingMail
+    }
+
+    public enum UseConfigFile
+    {
+        None = 0,
+        Default,
+        LoginUser,
+        ComputerName,
+        Repository,
+        Custom
+    }
+
+	public enum VoiceRecognitionUserMode
+	{
+		LocalProfile = 1,
+		RoamingProfile
+	}
+	
+	public enum SystemManagementType
+	{
+		StandaloneSystemAllUser = 1,
+		StandaloneSystemIndividual,
+		WorkgroupSystemAllUser,
+		WorkgroupSystemIndividual,
+		SCPManagement,
+		/// <summary>
+		/// At 99 it stays clear of the management modes 1 to 5.
+		/// </summary>
+		None = 99
+	}
+
+    public enum UserType
+    {
+        Author = 1,
+        Transcriptionist
+    }
+
+    public enum UserManagementCategory
+    {
+        User = 1,
+        Group
+    }
+    
+    public enum ProvideFeedBackValue
+	{
+		No = 0,
+		Yes,
+		/// <summary>
+		/// Kept at 99 so an unset value is never read as No (0) or Yes (1).
+		/// </summary>
+		Unset = 99
+	}
+
+    public enum TransmissionFormat
+    {
+        Contain = 1,
+        NotContain
+    }
+
+	public enum LedColor
+	{
+		/// <summary>
+		/// At 0, an uninitialised colour reads as Off.
+		/// </summary>
+		Off = 0,
+		Red,
+		Blue,
+		Green,
+		Orange,
+		Yellow
+	}
+
+    public enum TranscribeBarCustomization
+    {
+        NonDisplay = 1,
+        Display
+    }
+
+    public enum TranscribeBarButtonCustomization
+    {
+        NonDisplayButton = 1,
+        DisplayButton
+    }
+
+    public enum TranscribeBarLength
+    {
+        LengthInstead = 1,
+        RemainTime
+    }
+
+	public enum OLETYPE
+	{
+		Embedded = 1,
+		Linked
+	}
+
+    /// <summary>
+    /// Members here share numbers: InstallMode_Standalone and ConfigManagementMode_Individual are
+    /// both 0, and InstallMode_Workgroup, ConfigManagementMode_AllUser and OLEType_Embedded are all
+    /// 1. Turning a number back into a name (ToString, Enum.GetName) can therefore return either
+    /// member, so compare by value, not by name.
+    /// </summary>
+    public enum RegistryValue
+    {
+        InstallMode_Standalone = 0,
+        InstallMode_Workgroup = 1,
+        ConfigManagementMode_Individual = 0,
+        ConfigManagementMode_AllUser = 1,
+        ConfigManagementMode_SCPManagement = 20,
+        OLEType_Embedded = 1,
+        OLEType_Linked = 2
+    }
+    
+    public enum VoiceRecognitionOutputFormat
+    {
+        /// <summary>
+        /// At 0, a default-initialised format is Undefined rather than a real file type.
+        /// </summary>
+        Undefined = 0,
+        MSWordDoc,
+        MSWordDocx,
+        WordPerfectWpd,
+        PlainText,
+        RichText
+    }
+    
+    internal enum RegType
+    {
+        None = 0,
+        /// <summary>
+        /// Starts at 2, so 1 is not a valid member; HKEY_LOCAL_MACHINE follows as 3.
+        /// </summary>
+        HKEY_CURRENT_USER = 2,
+        HKEY_LOCAL_MACHINE,
+    }
+    
+    public enum VoiceRecognitionRange
+    {
+        EntireFile = 1,
+        BetweenIndexMarks
+    }
+
+    public enum SystemSound
+	{
+		Off = 0,
+		On
+	}
+	#endregion
+
+	#region "(PowerMic Mobile)"
+
+	public enum HandsFreeRec_Model
+	{
+		/// <summary>
+		/// Numbering starts at 0, unlike most enums here, which start at 1.
+		/// </summary>
+		RS27 = 0,
+		RS28,
+		RS31,
+		RS32
+	}
+
+	public enum HandsFreeRec_PedalOperation
+	{
+		ContinuousPress = 0,
+		ShortPress
+	}
+	#endregion
+}

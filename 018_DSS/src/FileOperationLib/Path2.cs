@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+
+namespace DSS.FileOperationLib;
+
+public static class Path2
+{
+  public static string GetDrivePath(string path)
+  {
+    string drivePath = string.Empty;
+    if (!string.IsNullOrEmpty(path))
+    {
+      drivePath = System.IO.Path.GetPathRoot(path);
+      // Adds a trailing separator only when the root does not already end in one, e.g. "C:"
+      // becomes "C:\" and "C:\" stays as it is; a relative path has an empty root and gives an
+      // empty string.
+      if (drivePath.Length > 0)
+      {
+        string str1 = drivePath.Substring(drivePath.Length - 1, 1);
+        bool flag = System.IO.Path.DirectorySeparatorChar.ToString() != str1;
+        string str2 = drivePath;
+        char directorySeparatorChar;
+        string str3;
+        if (!flag)
+        {
+          str3 = string.Empty;
+        }
+        else
+        {
+          directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
+          str3 = directorySeparatorChar.ToString();
+        }
+        drivePath = str2 + str3;
+      }
+    }
+    return drivePath;
+  }
+
+  public static string GetDrivePathNoSeparator(string path)
+  {
+    string drivePathNoSeparator = string.Empty;
+    if (!string.IsNullOrEmpty(path))
+    {
+      drivePathNoSeparator = System.IO.Path.GetPathRoot(path);
+      if (drivePathNoSeparator.Length > 0)
+        drivePathNoSeparator = drivePathNoSeparator.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+    }
+    return drivePathNoSeparator;
+  }
+
+  public static string Combine(string path1, string path2)
+  {
+    string str = string.Empty;
+    // A null argument is ignored; when both are null the result is empty. Unlike Path.Combine, a
+    // rooted second part does not replace the first.
+    if (path1 != null && path2 == null)
+    {
+      str = path1;
+    }
+    else if (path1 == null && path2 != null)
+    {
+      str = path2;
+    }
+    else if (path1 != null && path2 != null)
+    {
+      // Leaves exactly one separator at the join, e.g. "C:\a\" + "\b" gives "C:\a\b".
+      str = path1.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString() + path2.TrimStart(System.IO.Path.DirectorySeparatorChar);
+    }
+    return str;
+  }
+
+  public static bool PlasticMaxPath(ref string path)
+  {
+    if (string.IsNullOrEmpty(path))
+      return false;
+    bool flag = false;
+    // Paths of 250 characters or fewer are left as they are.
+    if (path.Length > 250)
+    {
+      try
+      {
+        string path1 = string.Empty;
+        string path2 = string.Empty;
+        string extension = string.Empty;
+        int length = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+        if (length >= 0)
+          path1 = path.Substring(0, length + 1);
+        path2 = length >= 0 ? path.Substring(length + 1) : path;
+        // A dot at index 0 is part of the name rather than an extension, so names like ".wav" are
+        // not split.
+        int num1 = path2.LastIndexOf('.');
+        if (num1 > 0)
+        {
+          extension = path2.Substring(num1);
+          path2 = path2.Substring(0, num1);
+        }
+        // Example: a 260-character path loses 10 characters from the end of the file name, keeping
+        // the folder and extension.
+        int num2 = path.Length - 250;
+        // When the name is too short to absorb the excess, the path is left unchanged and false is
+        // returned.
+        if (path2.Length > num2)
+        {
+          path2 = path2.Substring(0, path2.Length - num2);
+          flag = true;
+        }
+        if (flag)
+          path = path1 + path2 + extension;
+      }
+      catch (Exception)
+      {
+      }
+    }
+    return flag;
+  }
+}

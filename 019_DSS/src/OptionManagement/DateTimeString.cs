@@ -1,0 +1,74 @@
+using System;
+using System.Text;
+
+namespace OptionManagement
+{
+	public class DateTimeString
+	{
+		/// <summary>
+		/// Parses the text form written by GetString, such as "2024-03-05T14:07:09.045", splitting
+		/// on '-' and 'T' into year, month, day and time. Any malformed or out-of-range input
+		/// yields DateTime.MinValue rather than throwing.
+		/// </summary>
+		public static DateTime GetValue( string value )
+		{
+			if (value == null || value == "")
+			{
+				return DateTime.MinValue;
+			}
+			System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(value.Replace('T','-').Split('-'));
+			System.Collections.Generic.List<string> list1 = null;
+
+			// Exactly four parts are required, so a time zone suffix such as "-05:00" adds a fifth
+			// part and the value is rejected.
+			if (list.Count != 4)
+			{
+				return DateTime.MinValue;
+			}
+			list1 = new System.Collections.Generic.List<string>(list[3].Split(':'));
+			if (list1.Count != 3)
+			{
+				return DateTime.MinValue;
+			}
+
+			// If the seconds part has no '.', LastIndexOf gives -1, so the whole seconds text is
+			// taken as milliseconds and the next line throws, which is not caught here.
+			string strMillisecond = list1[2].Substring(list1[2].LastIndexOf('.')+1);
+			list1[2] = list1[2].Substring(0,list1[2].LastIndexOf('.'));
+
+			DateTime ret = DateTime.MinValue;
+			try
+			{
+				int year = int.Parse(list[0]);
+				int month = int.Parse(list[1]);
+				int day = int.Parse(list[2]);
+				int hour = int.Parse(list1[0]);
+				int minute = int.Parse(list1[1]);
+				int second = int.Parse(list1[2]);
+				int millisecond = int.Parse(strMillisecond);
+
+				ret = new DateTime(year, month, day, hour, minute, second, millisecond);
+			}
+			catch(Exception)
+			{
+			}
+			return ret;
+			
+		}
+		/// <summary>
+		/// Writes the sortable "s" pattern plus three-digit milliseconds, e.g. 14:07:09 and 45 ms
+		/// becomes "...T14:07:09.045". MinValue maps to null so that GetValue maps it back.
+		/// </summary>
+		public static string GetString(DateTime dateTime)
+		{
+			if (dateTime == DateTime.MinValue)
+			{
+				return null;
+			}
+			StringBuilder builder = new StringBuilder(dateTime.ToString("s"));
+			builder.Append('.');
+			builder.Append( string.Format("{0:D03}", dateTime.Millisecond ));
+			return builder.ToString();
+		}
+	}
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using GlossaryLibrary;
+using SOLLATRA.GUIResourceLib.Properties;
+
+namespace SOLLATRA.GUIResourceLib
+{
+    public class LanguageXML
+    {
+        private string id;
+        private string name;
+        private int sortOrder;
+
+        public string ID
+        {
+            get { return id; }
+            set { id = value; }
+        }
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+        public int SortOder
+        {
+            get { return sortOrder; }
+            set { sortOrder = value; }
+        }
+    }
+
+    public class Glossary
+    {
+        /// <summary>
+        /// Stays null until Initialize runs; only GetString checks for that.
+        /// </summary>
+        static private GlossaryLibrary.api glossary;
+        
+        public enum GlossaryResult
+        {
+            Success,
+            LocNameEmpty,
+            DefaultLangNotFound,
+            AddLangNotFound,
+            EnuLocNotFound,
+            DllReadError
+        };
+
+        public Glossary()
+        {
+        }
+
+        public static GlossaryResult Initialize(string loc, string lang)
+        {
+            glossary = new OlyDataKeep();
+            if (glossary == null)
+            {
+                return Glossary.GlossaryResult.DllReadError;
+            }
+
+            return glossary.OlyCreateGlossInstance(loc, lang);
+        }
+
+        /// <summary>
+        /// Returns an empty string before Initialize instead of failing.
+        /// </summary>
+        public static string GetString(int id)
+        {
+            if (glossary == null)
+                return "";
+
+            // Turns literal backslash-r-backslash-n first, then backslash-n, into real line
+            // breaks; in the other order the pair would leave a stray "\r" text.
+            return glossary.GetDataString(id).Replace("\\r\\n", Environment.NewLine).Replace("\\n", Environment.NewLine);
+        }
+
+        public static string GetStringTrimAccesskey(int id)
+        {
+            return GetString(id).Replace("&","");
+        }
+
+        public static string GetFormatString(int id, params object[] args)
+        {
+            // Throws FormatException when the text has a placeholder beyond args, or when it is
+            // empty from a missing glossary.
+            return string.Format(GetString(id), args);
+        }
+
+        public static List<LanguageXML> GetLanguageList()
+        {
+            List<LanguageXML> languageList = new List<LanguageXML>();
+            // Throws NullReferenceException if Initialize has not been called, and so does
+            // GetInitLanguage.
+            foreach (GlossaryLibrary.LanguageXML lang in glossary.GetLanguageList())
+            {
+                LanguageXML langTmp = new LanguageXML();
+                langTmp.ID = lang.ID;
+                langTmp.Name = lang.Name;
+                langTmp.SortOder = lang.SortOrder;
+
+                languageList.Add(langTmp);
+            }
+
+            return languageList;
+        }
+
+        public static string GetInitLanguage()
+        {
+            return glossary.GetInitLanguage();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.Win32;
+using DSS.DSSLogger.Utility;
+
+namespace DSS.DSSLogger.Diagnosis
+{
+    public enum DORVETROInstallMode
+    {
+        STANDALONE,
+        WORKGROUP,
+        /// <summary>
+        /// INVALID is -1, so a zero or default value reads as STANDALONE.
+        /// </summary>
+        INVALID = -1
+    }
+}

@@ -1,0 +1,74 @@
+namespace DSS.DeviceOperation
+{
+    using System;
+    using interop.SoltaRel;
+
+    public enum DeviceStatus
+    {
+        Ready,          // 接続されていて、使用可能である。
+        Busy,           // 接続されているが、デバイスが使用中である。
+        NoConnect,      // デバイスが接続されていない、または使用できない状態。
+    }
+
+    enum WtsInfoClass
+    {
+        WTSInitialProgram,
+        WTSApplicationName,
+        WTSWorkingDirectory,
+        WTSOEMId,
+        WTSSessionId,
+        WTSUserName,
+        WTSWinStationName,
+        WTSDomainName,
+        WTSConnectState,
+        WTSClientBuildNumber,
+        WTSClientName,
+        WTSClientDirectory,
+        WTSClientProductId,
+        WTSClientHardwareId,
+        WTSClientAddress,
+        WTSClientDisplay,
+        WTSClientProtocolType
+    }
+
+    /// <summary>
+    /// フォルダ名称
+    /// </summary>
+    public enum DeviceVoiceFolderNo : int
+    {
+        /// <summary>
+        /// NoSpecify sits outside the folder range 1..7, so range checks against
+        /// FolderA..FolderEndNo exclude it.
+        /// </summary>
+        NoSpecify = 65535,
+        FolderA = 1,
+        FolderB = 2,
+        FolderC = 3,
+        FolderD = 4,
+        FolderE = 5,
+        FolderF = 6,
+        FolderG = 7,
+
+        /// <summary>
+        /// FolderEndNo aliases FolderG (both 7); ToString on value 7 may return either name, so do
+        /// not rely on the name.
+        /// </summary>
+        FolderEndNo = 7,
+    }
+    /// <summary>
+    /// Device Type
+    /// </summary>
+    public enum DeviceTypeKind
+    {
+        MinozaDVR          = 1,
+        MinozaDirectrec    = 2,
+        MinozaFootSwitch   = 4,
+        MinozaGeneral      = 16,
+        Media               = 32,
+        /// <summary>
+        /// All is 1|2|4 (DVR, Directrec, foot switch); AllEx adds General and Media: 7|16|32 = 55.
+        /// </summary>
+        All                 = 7,
+        AllEx               = 55,
+    }
+}

@@ -1,0 +1,55 @@
+namespace DSS.DeviceOperation
+{
+    using System;
+
+    using aud = interop.SoltaRel;
+    using interop.SoltaRel;
+
+    public enum FootSwitchOperationType
+    {
+        UnSupport = 250,
+
+        Dictation = 0,
+        Transcription = 1,
+    }
+
+    public enum DirectrecFunctionID
+    {
+        /// <summary>
+        /// Codes are sparse and device-defined, and do not match FunctionID numbering (Rec is 12
+        /// here, 13 there).
+        /// </summary>
+        Disable         = 0,
+        Index           = 2,
+        Priority        = 4,
+        InsertRec       = 8,
+        Rev             = 9,   
+        Play            = 10,  
+        FF              = 11,    
+        Rec             = 12,   
+        Stop            = 13,  
+        New             = 14,   
+        Rew             = 15,   
+        VolumeDown      = 16,     
+        VolumeUp        = 17,       
+        Mute            = 18,            
+        /// <summary>
+        /// Mouse and scroll codes start at 40; the application and function keys start at 50.
+        /// </summary>
+        MouseL          = 40,         
+        MouseR          = 41, 
+        MouseW          = 42,        
+        ScrollDown      = 43,     
+        ScrollUp        = 44,       
+        BarcodeScan     = 45,    
+        Application     = 50,             
+        Func_A          = 51,          
+        Func_B          = 52,          
+        Func_C          = 53,          
+        Func_D          = 54,          
+        Func_E          = 55,          
+        Func_F          = 56,          
+        Func_G          = 57,          
+        Func_H          = 58,        
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+using aud = interop.SoltaRel;
+using interop.SoltaRel;
+
+namespace DSS.DeviceOperation
+{
+    [Flags]
+    public enum MinozaDeviceDetailType : uint
+    {
+        /// <summary>
+        /// Values appear grouped by high word: DVR types below 65536, Directrec at 65536+, foot
+        /// switches at 131072+, removable drive at 196608+.
+        /// </summary>
+        Unknown             = 0,
+        DvrDictationModel   = 1,
+        DvrGeneral          = 16,
+        DrDirectrecII       = 65538,
+        DrRecMic1           = 65542,
+        DrRecMic2           = 65546,
+        FsThreePedal        = 131073,
+        FsFourPedal         = 131074,
+        HcThreeButtons      = 135169,
+        RemovableDrive      = 196609,
+    }
+}

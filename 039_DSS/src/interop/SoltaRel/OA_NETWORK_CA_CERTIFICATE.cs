@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace interop.SoltaRel;
+
+/// <summary>
+/// Both strings marshal as BSTRs; a null field passes as a null BSTR.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_NETWORK_CA_CERTIFICATE")]
+public struct OA_NETWORK_CA_CERTIFICATE
+{
+	[MarshalAs(UnmanagedType.BStr)]
+	public string certificateName;
+
+	[MarshalAs(UnmanagedType.BStr)]
+	public string certificateFileName;
+}

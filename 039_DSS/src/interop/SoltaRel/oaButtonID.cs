@@ -1,0 +1,42 @@
+using System.Runtime.InteropServices;
+
+namespace interop.SoltaRel;
+
+/// <summary>
+/// Values are assigned out of declaration order; members without an initializer continue from the
+/// previous member, e.g. FUNC_E is 24 and FUNC_G is 28. 18 and 19 belong to the FS_ buttons.
+/// </summary>
+[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaButtonID")]
+public enum oaButtonID
+{
+	OA_BUTTONID_STOP = 1,
+	OA_BUTTONID_PLAY,
+	OA_BUTTONID_REW,
+	OA_BUTTONID_FF,
+	OA_BUTTONID_REC,
+	OA_BUTTONID_ERASE,
+	OA_BUTTONID_INDEX,
+	OA_BUTTONID_MENU,
+	OA_BUTTONID_FOLDER,
+	OA_BUTTONID_DISPLAY,
+	OA_BUTTONID_NEW,
+	OA_BUTTONID_REV,
+	OA_BUTTONID_VOLUMEDOWN,
+	OA_BUTTONID_VOLUMEUP,
+	OA_BUTTONID_FUNC_A,
+	OA_BUTTONID_FUNC_B,
+	OA_BUTTONID_FUNC_C = 20,
+	OA_BUTTONID_FUNC_D = 23,
+	OA_BUTTONID_FUNC_E,
+	OA_BUTTONID_FUNC_F = 27,
+	OA_BUTTONID_FUNC_G,
+	OA_BUTTONID_FUNC_H,
+	OA_BUTTONID_INSERT = 25,
+	OA_BUTTONID_FS_REW = 17,
+	OA_BUTTONID_FS_LISTEN,
+	OA_BUTTONID_FS_FF,
+	OA_BUTTONID_FS_TOP = 26,
+	OA_BUTTONID_MOUSE_L = 21,
+	OA_BUTTONID_MOUSE_R,
+	OA_BUTTONID_MOUSE_C = 30
+}

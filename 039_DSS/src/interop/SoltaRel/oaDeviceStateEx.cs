@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace interop.SoltaRel;
+
+/// <summary>
+/// CONNECT_LOCAL and CONNECT_REMOTE are low values, while VIRTUAL and CONNECT_LINUX are higher
+/// separate bits.
+/// </summary>
+[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceStateEx")]
+public enum oaDeviceStateEx
+{
+	OA_DEVICESTATE_EX_DISCONNECT = 0,
+	OA_DEVICESTATE_EX_CONNECT_LOCAL = 1,
+	OA_DEVICESTATE_EX_CONNECT_REMOTE = 2,
+	OA_DEVICESTATE_EX_VIRTUAL = 0x10,
+	OA_DEVICESTATE_EX_CONNECT_LINUX = 0x80
+}

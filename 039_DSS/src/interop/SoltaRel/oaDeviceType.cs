@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace interop.SoltaRel;
+
+/// <summary>
+/// ALL is DVR|RM|FS = 7; ALL_EX adds GENERAL and MEDIA = 0x37.
+/// </summary>
+[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceType")]
+public enum oaDeviceType
+{
+	OA_DEVICE_DVR = 1,
+	OA_DEVICE_RM = 2,
+	OA_DEVICE_FS = 4,
+	OA_DEVICE_ALL = 7,
+	OA_DEVICE_GENERAL = 0x10,
+	OA_DEVICE_MEDIA = 0x20,
+	OA_DEVICE_ALL_EX = 0x37
+}

@@ -1,0 +1,90 @@
+namespace DSS.GUIControlLib.Property
+{
+    using System.ComponentModel;
+    using System.Windows.Forms.Design;
+    using DSS.FileOperationLib;
+    using DSS.GUIResource;
+    using DSS.UtilityLib;
+    using GUIResource = DSS.GUIResource.GUIResource;
+
+    #region EmailPropertyPage
+
+    /// <summary>
+    /// E-mailのプロパティページクラス
+    /// </summary>
+    public class EmailPropertyPage : DictationFolderPropertyPage
+    {
+        #region 変換メソッド
+
+        #region フォルダ名表示
+        /// <summary>
+        /// フォルダ名表示
+        /// </summary>
+        [ResourceCategory(Constants.ID.PropCategory_Basic)]//現在の設定
+        [ResourceDescription(Constants.ID.PropDescEmailDisplay)]//システムE-mailフォルダの表示、非表示の設定をします。非表示を指定した場合、システムE-mailフォルダには一切アクセスできなくなります。
+        public override bool Enabled
+        {
+            get
+            {
+                return base.Enabled;
+            }
+            set
+            {
+                base.Enabled = value;
+            }
+        }
+        #endregion
+
+
+        #region フォルダ名
+        /// <summary>
+        /// フォルダ名
+        /// </summary>
+        [ResourceCategory(Constants.ID.PropCategory_Basic)]//現在の設定
+        [ResourceDescription(Constants.ID.PropDescFolderName)]
+        public override string Name
+        {
+            get
+            {
+                return base.Name;
+            }
+            set
+            {
+                base.Name = value;
+            }
+        }
+        #endregion
+        #region パス
+        /// <summary>
+        /// フォルダパス
+        /// </summary>
+        [ResourceCategory(Constants.ID.PropCategory_Basic)]//現在の設定
+        [ResourceDescription(Constants.ID.PropDescFolderPath)]//このフォルダのパスを表示します。変更はできません。
+        [TypeConverter(typeof(PathSettingConverter))]
+        [Browsable(true)]
+        public override string EditPath
+        {
+            get
+            {
+                return base.EditPath;
+            }
+            set
+            {
+                // Collapses repeated slashes or backslashes before the path is stored.
+                base.EditPath = NameAndPathCheck.RemoveContinuedSlashOrBackSlash(value);
+            }
+        }
+        #endregion
+        #endregion
+        /// <summary>
+        /// The folder type comes from the caller; the name is stored as given and only the path is
+        /// normalised.
+        /// </summary>
+        public EmailPropertyPage(FolderType type)
+            : base(type)
+        {
+        }
+    }
+
+    #endregion
+}

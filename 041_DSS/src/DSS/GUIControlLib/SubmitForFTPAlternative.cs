@@ -1,0 +1,68 @@
+using System.Text;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+using DSS.Lib;
+using DSS.Types;
+using DSS.GUIResourceLib;
+using DSS.GUIControlLib.FrmDefReportLibrary;
+using DSS.Account;
+using DSS.SolutionLib;
+using DSS.AppLib;
+using DSS.FormatLib;
+using DSS.RuleEditor;
+using DSS.RepDefs;
+
+
+namespace DSS.GUIControlLib
+{
+	/// <summary>
+	/// 提交交代到FTP增強功能
+	/// </summary>
+    public class SubmitForFTPAlternative : SubmitForFTP
+    {
+        #region SubmitFormTable 的 Properties
+        /// <summary>
+        /// Display text comes from resource lookups; the DefaultValue of false matters because the
+        /// property grid shows only non-default values in bold.
+        /// </summary>
+        [TypeConverter(typeof(BoolConverter))]
+        [ResourceDescription(3154)]
+        [DefaultValue(false)]
+        [ReadOnly(false)]
+        [ResourceDisplayName((int)DSS.GUIResourceLib.GlossaryEnum.趙_啟用)]
+        public bool Enabled
+        {
+            get { return _blnEnabled; }
+            set
+            {
+                // The field is stored first so that handlers reached from the two notifications
+                // below read the new value.
+                _blnEnabled = value;
+                OnPropertyChanged();
+                this.OnEnabledChanged(value);
+            }
+        }
+        #endregion
+
+        #region SubmitForFTPAlternative 的 Override Methods
+        /// <summary>
+        /// 提交交代到FTP增強功能物件建構式
+        /// </summary>
+        public SubmitForFTPAlternative()
+        {
+            // The title is fixed per instance at construction, so it is looked up in the language
+            // active at that moment.
+            _dialogTitle =  DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.GlossaryEnum.西_提交交代_FTP_3);
+        }
+
+        /// <summary>
+        /// Override so copies made through the base keep this subclass and its title.
+        /// </summary>
+        protected override SubmitForFTP CreateObject()
+        {
+            return new SubmitForFTPAlternative();
+        }
+        #endregion
+    }
+}

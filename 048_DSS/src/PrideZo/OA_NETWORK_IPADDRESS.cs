@@ -1,0 +1,29 @@
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace PrideZo
+{
+  [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.OA_NETWORK_IPADDRESS")]
+  [StructLayout(LayoutKind.Sequential, Pack = 1)]
+  public struct OA_NETWORK_IPADDRESS
+  {
+    public oaIPAddressAssignment assignment;
+
+    /// <summary>
+    /// Each address is four octets stored inline; the arrays are fixed at four elements.
+    /// </summary>
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = (UnmanagedType)80)]
+    public byte[] ipAddress;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = (UnmanagedType)80)]
+    public byte[] defaultGateway;
+
+    public byte addressPrefixLength;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = (UnmanagedType)80)]
+    public byte[] dnsServer1;
+
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = (UnmanagedType)80)]
+    public byte[] dnsServer2;
+  }
+}

@@ -1,0 +1,16 @@
+using PrideZo;
+using SCPClient.OlySDKGateway;
+using SCPClient.Util;
+
+namespace SCPClient.HardwareManager
+{
+	/// <summary>
+	/// Values are implicit: Ok is 0, so a default-initialized status reads Ok.
+	/// </summary>
+	public enum ProfileSyncStatus
+	{
+		Ok,
+		Partial,
+		Failed
+	}
+}

@@ -1,0 +1,40 @@
+using System.Security.Cryptography;
+
+namespace DSS.UpdateManagerLibrary
+{
+    /// <summary>
+    /// 管理方式
+    /// </summary>
+    public enum ManagementType
+    {
+        None,
+        Standalone,
+        Workgroup,
+    }
+    
+    public enum ModuleStatus
+    {
+        None,
+        /// <summary>
+        /// ダウンロード中
+        /// </summary>
+        Downloading,
+        /// <summary>
+        /// ダウンロード失敗
+        /// </summary>
+        Failed,
+        /// <summary>
+        /// ダウンロード完了
+        /// </summary>
+        Completed,
+        /// <summary>
+        /// ダウンロード中断
+        /// </summary>
+        Suspended,
+    }
+
+    public delegate void InProgressEventHandler(ModuleInformation info, int progress, long curSize, long totalSize);
+    public delegate void StatusChangedEventHandler(ModuleInformation info, ModuleStatus status, int failCount, bool end);
+    public delegate void UpdateBeginEventHandler(ModuleInformation info, string restartPath);
+    public delegate void UpdateEndEventHandler(ModuleInformation info, string restartPath, int exitCode);
+}

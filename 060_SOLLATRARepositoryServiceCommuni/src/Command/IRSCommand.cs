@@ -1,0 +1,7 @@
+namespace SOLLATRA.RepositoryServiceCommunicator.Command
+{
+	internal interface IRSCommand
+	{
+		string BuildCommandEntityBody();
+	}
+}
