@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Tests.Helpers
+{
+    /// <summary>
+    /// Runs a program's code on an STA thread and closes every window it leaves open (Mono's message
+    /// boxes are forms), keeping "caption: text" of each so a test can read what the user was told.
+    /// </summary>
+    public static class MessageBoxes
+    {
+        public static List<string> Run(Action action)
+        {
+            var shown = new List<string>();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        shown.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
+                        form.Close();
+                        break;
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                timer.Stop();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                throw new Exception("The program failed", failure);
+            }
+            return shown;
+        }
+
+        /// <summary>Calls the static Main of a program's entry type.</summary>
+        public static void RunMain(Type program, params string[] args)
+        {
+            MethodInfo main = program.GetMethod("Main", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args });
+        }
+    }
+}
