@@ -1,0 +1,610 @@
+/*
+ * Stand-in for the native DSS header library (DssOperator.dll, and DssFormat.dll / olycfasv.dll
+ * as 018's DssFormatHiddenWrapper calls them). It is not the real library and does not read the
+ * real DSS format: it keeps its own file layout, a fixed header block followed by the audio
+ * bytes:
+ *
+ *   "DSSSTUB1" | format | encrypted | salt[16] | iv[16] | check[32] | DSSHEADERINFO (222 bytes)
+ *   | DSSOPTIONALINFO (778 bytes) | auto voice recognition | audio ...
+ *
+ * Header fields are read from and written back to that block. A file without the block opens,
+ * but has no header (ErrorNoHeader) until DssNewHeaderW gives it one. DssEncryptW encrypts the
+ * audio with AES-256-CTR under a key derived from the password (PBKDF2-HMAC-SHA256, OpenSSL);
+ * the derived check value lets DssDecryptW refuse any other password. Built by the build into
+ * bin/libDssOperator.so; Library.dll.config maps the DLL names and the ordinal entry points.
+ */
+#include <errno.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <time.h>
+#include <openssl/evp.h>
+#include <openssl/rand.h>
+
+/* DssHeaderResult (009 DssFormat.cs) */
+enum {
+    Success = 0, ErrorFail, ErrorInvalidAudio, ErrorInvalidParam, ErrorFileNotFound, ErrorFileBroken,
+    ErrorFileOpenFailed, ErrorWriteFault, ErrorReadFault, ErrorReadOnly, ErrorLockedFile, ErrorNoDiskSpace,
+    ErrorFileIO, ErrorNoHeader, ErrorNoOptionalHeader, ErrorOtherLicenseHeader, ErrorNoData, ErrorHeaderParam,
+    ErrorNotInserted, ErrorNotDeleted, ErrorBufferOver, ErrorHasDRMWma, ErrorInvalidWmafile, ErrorNotSupport,
+    ErrorEncrypted, ErrorDecrypt, ErrorInvalidPassword, ErrorMemAlloc
+};
+
+#define NONE 0xFFFFFFFFu
+#define MARKS 32
+#define ITEMS 10
+#define COMMENTS 32
+#define MAX_HANDLES 256
+#define MAGIC "DSSSTUB1"
+
+#pragma pack(push, 1)
+typedef struct { uint16_t Year, Month, Day, Hour, Minute, Second; } DSSTIME;
+typedef struct { char Name[17]; char Id[21]; } DSSOPTIONITEM;
+typedef struct { uint32_t StartTime, EndTime; } DSSVERBALCOMMENT;
+typedef struct { uint32_t Quality; uint16_t Channels; uint32_t SamplesPerSec, BitsPerSec; uint16_t BitsPerSample; } DSSQUALITYDETAIL;
+typedef struct {
+    uint32_t LicenseID;
+    char AuthorID[17], TypistID[17];
+    uint32_t JobNumber, ObjectWord, ProcessWord, StatusWord, PriorityLevel;
+    DSSTIME RecStartDateTime, RecEndDateTime;
+    uint32_t RecTimeLength, IndexMarkCapacity, IndexMarks[MARKS], AttributeFlag;
+} DSSHEADERINFO;
+typedef struct {
+    char WorkTypeID[17];
+    uint32_t Quality, DssStatus, PriorityStatus, PlaybackPosition;
+    char Notes[101];
+    uint32_t OptionItemCapacitiy;
+    DSSOPTIONITEM OptionItems[ITEMS];
+    uint32_t VerbalCommentCapacitiy;
+    DSSVERBALCOMMENT VerbalComments[COMMENTS];
+} DSSOPTIONALINFO;
+typedef struct {
+    char magic[8];
+    uint32_t format, encrypted;
+    unsigned char salt[16], iv[16], check[32];
+    DSSHEADERINFO info;
+    DSSOPTIONALINFO optional;
+    uint32_t autoVoiceRecognition;
+} FILEHEADER;
+#pragma pack(pop)
+
+typedef unsigned char (*DssProgressFunc)(int progress, int param);
+
+typedef struct { int used, hasHeader; char *path; FILEHEADER header; } SLOT;
+static SLOT slots[MAX_HANDLES];
+
+/* UTF-16 text from the managed side, as UTF-8 (a path or a password). */
+static char *utf8(const uint16_t *w)
+{
+    size_t n = 0, o = 0;
+    char *s;
+    if (w == NULL) return NULL;
+    while (w[n]) n++;
+    s = malloc(n * 3 + 1);
+    for (size_t i = 0; i < n; i++) {
+        uint32_t c = w[i];
+        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n) c = 0x10000 + ((c - 0xD800) << 10) + (w[++i] - 0xDC00);
+        if (c < 0x80) s[o++] = (char)c;
+        else if (c < 0x800) { s[o++] = 0xC0 | (c >> 6); s[o++] = 0x80 | (c & 0x3F); }
+        else if (c < 0x10000) { s[o++] = 0xE0 | (c >> 12); s[o++] = 0x80 | ((c >> 6) & 0x3F); s[o++] = 0x80 | (c & 0x3F); }
+        else { s[o++] = 0xF0 | (c >> 18); s[o++] = 0x80 | ((c >> 12) & 0x3F); s[o++] = 0x80 | ((c >> 6) & 0x3F); s[o++] = 0x80 | (c & 0x3F); }
+    }
+    s[o] = 0;
+    return s;
+}
+
+static int readAll(const char *path, unsigned char **data, long *size)
+{
+    FILE *f = fopen(path, "rb");
+    if (f == NULL) return errno == ENOENT ? ErrorFileNotFound : ErrorFileOpenFailed;
+    fseek(f, 0, SEEK_END);
+    *size = ftell(f);
+    fseek(f, 0, SEEK_SET);
+    *data = malloc(*size + 1);
+    if (fread(*data, 1, *size, f) != (size_t)*size) { fclose(f); free(*data); return ErrorReadFault; }
+    fclose(f);
+    return Success;
+}
+
+static int writeAll(const char *path, const void *a, long na, const void *b, long nb)
+{
+    FILE *f = fopen(path, "wb");
+    if (f == NULL) return errno == EACCES || errno == EROFS ? ErrorReadOnly : ErrorFileOpenFailed;
+    int ok = fwrite(a, 1, na, f) == (size_t)na && fwrite(b, 1, nb, f) == (size_t)nb;
+    return fclose(f) == 0 && ok ? Success : ErrorWriteFault;
+}
+
+static int isDss(const unsigned char *data, long size)
+{
+    return size >= (long)sizeof(FILEHEADER) && memcmp(data, MAGIC, 8) == 0;
+}
+
+/* The slot of an open handle with a header, or NULL with *result telling why not. */
+static SLOT *headerOf(uint32_t handle, int *result)
+{
+    if (handle == 0 || handle > MAX_HANDLES || !slots[handle - 1].used) { *result = ErrorInvalidParam; return NULL; }
+    if (!slots[handle - 1].hasHeader) { *result = ErrorNoHeader; return NULL; }
+    *result = Success;
+    return &slots[handle - 1];
+}
+
+/* Writes the header block of an open file back in place. */
+static int save(SLOT *s)
+{
+    FILE *f = fopen(s->path, "r+b");
+    if (f == NULL) return errno == ENOENT ? ErrorFileNotFound : errno == EACCES || errno == EROFS ? ErrorReadOnly : ErrorFileOpenFailed;
+    int ok = fwrite(&s->header, 1, sizeof(FILEHEADER), f) == sizeof(FILEHEADER);
+    return fclose(f) == 0 && ok ? Success : ErrorWriteFault;
+}
+
+static int setText(char *field, size_t size, const char *value)
+{
+    if (value == NULL) value = "";
+    if (strlen(value) >= size) return ErrorHeaderParam;
+    memset(field, 0, size);
+    strcpy(field, value);
+    return Success;
+}
+
+static void now(DSSTIME *t)
+{
+    time_t clock = time(NULL);
+    struct tm *tm = localtime(&clock);
+    t->Year = tm->tm_year + 1900; t->Month = tm->tm_mon + 1; t->Day = tm->tm_mday;
+    t->Hour = tm->tm_hour; t->Minute = tm->tm_min; t->Second = tm->tm_sec;
+}
+
+int DssHeaderInitialize(void) { return Success; }
+
+int DssHeaderFinalize(void)
+{
+    for (int i = 0; i < MAX_HANDLES; i++) {
+        if (slots[i].used) { free(slots[i].path); slots[i].used = 0; }
+    }
+    return Success;
+}
+
+int DssOpenFileW(uint32_t *handle, const uint16_t *path)
+{
+    unsigned char *data;
+    long size;
+    int result, i;
+    *handle = 0;
+    if (path == NULL) return ErrorInvalidParam;
+    char *p = utf8(path);
+    if ((result = readAll(p, &data, &size)) != Success) { free(p); return result; }
+    for (i = 0; i < MAX_HANDLES && slots[i].used; i++) ;
+    if (i == MAX_HANDLES) { free(p); free(data); return ErrorMemAlloc; }
+    memset(&slots[i], 0, sizeof(SLOT));
+    slots[i].used = 1;
+    slots[i].path = p;
+    slots[i].hasHeader = isDss(data, size);
+    if (slots[i].hasHeader) memcpy(&slots[i].header, data, sizeof(FILEHEADER));
+    free(data);
+    *handle = i + 1;
+    return Success;
+}
+
+int DssCloseFile(uint32_t handle)
+{
+    if (handle == 0 || handle > MAX_HANDLES || !slots[handle - 1].used) return ErrorInvalidParam;
+    free(slots[handle - 1].path);
+    slots[handle - 1].used = 0;
+    return Success;
+}
+
+/* Gives the open file a new header: the one of the DSS file origin, or a fresh one when origin is
+   NULL. The audio bytes of the file are kept after it. */
+int DssNewHeaderW(uint32_t handle, const uint16_t *origin)
+{
+    unsigned char *data, *from;
+    long size, fromSize;
+    int result;
+    if (handle == 0 || handle > MAX_HANDLES || !slots[handle - 1].used) return ErrorInvalidParam;
+    SLOT *s = &slots[handle - 1];
+    FILEHEADER h;
+    memset(&h, 0, sizeof(h));
+    if (origin != NULL) {
+        char *o = utf8(origin);
+        result = readAll(o, &from, &fromSize);
+        free(o);
+        if (result != Success) return result;
+        if (!isDss(from, fromSize)) { free(from); return ErrorNoHeader; }
+        memcpy(&h, from, sizeof(FILEHEADER));
+        free(from);
+        h.encrypted = 0;
+        memset(h.salt, 0, sizeof(h.salt) + sizeof(h.iv) + sizeof(h.check));
+    } else {
+        memcpy(h.magic, MAGIC, 8);
+        h.format = 2;                       /* DssFileFormat.DssPro */
+        h.info.LicenseID = 1;               /* DssLicenseID.Minoza */
+        h.info.ObjectWord = 1;              /* DssObjectWord.Dictation */
+        h.info.PriorityLevel = 7;           /* DssPriorityLevel.Default */
+        now(&h.info.RecStartDateTime);
+        h.info.RecEndDateTime = h.info.RecStartDateTime;
+        h.info.IndexMarkCapacity = MARKS;
+        memset(h.info.IndexMarks, 0xFF, sizeof(h.info.IndexMarks));
+        h.optional.Quality = 1;             /* DssQuality.SP */
+        h.optional.OptionItemCapacitiy = ITEMS;
+        h.optional.VerbalCommentCapacitiy = COMMENTS;
+        memset(h.optional.VerbalComments, 0xFF, sizeof(h.optional.VerbalComments));
+    }
+    if ((result = readAll(s->path, &data, &size)) != Success) return result;
+    long skip = isDss(data, size) ? (long)sizeof(FILEHEADER) : 0;
+    result = writeAll(s->path, &h, sizeof(h), data + skip, size - skip);
+    free(data);
+    if (result == Success) { s->header = h; s->hasHeader = 1; }
+    return result;
+}
+
+int DssGetHeaderInfo(uint32_t handle, DSSHEADERINFO *info)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s) *info = s->header.info;
+    return result;
+}
+
+int DssSetHeaderInfo(uint32_t handle, const DSSHEADERINFO *info)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (info->PriorityLevel > 15) return ErrorHeaderParam;
+    DSSTIME start = s->header.info.RecStartDateTime;
+    s->header.info = *info;
+    s->header.info.RecStartDateTime = start;
+    s->header.info.IndexMarkCapacity = MARKS;
+    return save(s);
+}
+
+int DssGetOptionalHeaderInfo(uint32_t handle, DSSOPTIONALINFO *optional)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s) *optional = s->header.optional;
+    return result;
+}
+
+int DssSetOptionalHeaderInfo(uint32_t handle, const DSSOPTIONALINFO *optional)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    uint32_t quality = s->header.optional.Quality;
+    s->header.optional = *optional;
+    s->header.optional.Quality = quality;
+    s->header.optional.OptionItemCapacitiy = ITEMS;
+    s->header.optional.VerbalCommentCapacitiy = COMMENTS;
+    return save(s);
+}
+
+/* One getter and one setter for each plain number of the header. */
+#define NUMBER(get, set, field) \
+    int get(uint32_t handle, uint32_t *value) \
+    { int result; SLOT *s = headerOf(handle, &result); if (s) *value = s->header.field; return result; } \
+    int set(uint32_t handle, uint32_t value) \
+    { int result; SLOT *s = headerOf(handle, &result); if (s == NULL) return result; s->header.field = value; return save(s); }
+#define GETTER(get, field) \
+    int get(uint32_t handle, uint32_t *value) \
+    { int result; SLOT *s = headerOf(handle, &result); if (s) *value = s->header.field; return result; }
+
+GETTER(DssGetFileFormat, format)
+GETTER(DssGetEncryptStatus, encrypted)
+GETTER(DssGetLicenseID, info.LicenseID)
+NUMBER(DssGetJobNumber, DssSetJobNumber, info.JobNumber)
+NUMBER(DssGetObjectWord, DssSetObjectWord, info.ObjectWord)
+NUMBER(DssGetProcessWord, DssSetProcessWord, info.ProcessWord)
+NUMBER(DssGetStatusWord, DssSetStatusWord, info.StatusWord)
+GETTER(DssGetPriorityLevel, info.PriorityLevel)
+NUMBER(DssGetRecTimeLength, DssSetRecTimeLength, info.RecTimeLength)
+GETTER(DssGetIndexMarkCapacity, info.IndexMarkCapacity)
+NUMBER(DssGetAttributeFlag, DssSetAttributeFlag, info.AttributeFlag)
+GETTER(DssGetQuality, optional.Quality)
+NUMBER(DssGetDssStatus, DssSetDssStatus, optional.DssStatus)
+NUMBER(DssGetPriorityStatus, DssSetPriorityStatus, optional.PriorityStatus)
+NUMBER(DssGetPlaybackPosition, DssSetPlaybackPosition, optional.PlaybackPosition)
+GETTER(DssGetOptionItemCapacity, optional.OptionItemCapacitiy)
+GETTER(DssGetVerbalCommentCapacity, optional.VerbalCommentCapacitiy)
+GETTER(DssGetAutoVoiceRecognition, autoVoiceRecognition)
+
+int DssSetPriorityLevel(uint32_t handle, uint32_t level)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (level > 15) return ErrorHeaderParam;
+    s->header.info.PriorityLevel = level;
+    return save(s);
+}
+
+/* One getter and one setter for each text of the header. */
+#define TEXT(get, set, field) \
+    int get(uint32_t handle, char *value) \
+    { int result; SLOT *s = headerOf(handle, &result); if (s) strcpy(value, s->header.field); return result; } \
+    int set(uint32_t handle, const char *value) \
+    { int result; SLOT *s = headerOf(handle, &result); if (s == NULL) return result; \
+      result = setText(s->header.field, sizeof(s->header.field), value); return result != Success ? result : save(s); }
+
+TEXT(DssGetAuthorID, DssSetAuthorID, info.AuthorID)
+TEXT(DssGetTypistID, DssSetTypistID, info.TypistID)
+TEXT(DssGetWorkTypeID, DssSetWorkTypeID, optional.WorkTypeID)
+TEXT(DssGetNotes, DssSetNotes, optional.Notes)
+
+static int getTime(uint32_t handle, DSSTIME *time, int end)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s) *time = end ? s->header.info.RecEndDateTime : s->header.info.RecStartDateTime;
+    return result;
+}
+
+static int setTime(uint32_t handle, const DSSTIME *time, int end)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (time->Month < 1 || time->Month > 12 || time->Day < 1 || time->Day > 31 || time->Hour > 23 || time->Minute > 59 || time->Second > 59) return ErrorHeaderParam;
+    if (end) s->header.info.RecEndDateTime = *time; else s->header.info.RecStartDateTime = *time;
+    return save(s);
+}
+
+int DssGetRecStartDateTime(uint32_t handle, DSSTIME *time) { return getTime(handle, time, 0); }
+int DssSetRecStartDateTime(uint32_t handle, const DSSTIME *time) { return setTime(handle, time, 0); }
+int DssGetRecEndDateTime(uint32_t handle, DSSTIME *time) { return getTime(handle, time, 1); }
+int DssSetRecEndDateTime(uint32_t handle, const DSSTIME *time) { return setTime(handle, time, 1); }
+
+/* Index marks: positions in ms, NONE ends the list. */
+static int markCount(const uint32_t *marks)
+{
+    int n = 0;
+    while (n < MARKS && marks[n] != NONE) n++;
+    return n;
+}
+
+int DssGetIndexMarks(uint32_t handle, uint32_t *marks, uint32_t *count, uint32_t max)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    *count = 0;
+    if (s == NULL) return result;
+    uint32_t n = markCount(s->header.info.IndexMarks);
+    if (n > max) return ErrorBufferOver;
+    memcpy(marks, s->header.info.IndexMarks, n * sizeof(uint32_t));
+    *count = n;
+    return Success;
+}
+
+int DssSetIndexMarks(uint32_t handle, const uint32_t *marks, uint32_t count)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (count > MARKS) return ErrorBufferOver;
+    memset(s->header.info.IndexMarks, 0xFF, sizeof(s->header.info.IndexMarks));
+    memcpy(s->header.info.IndexMarks, marks, count * sizeof(uint32_t));
+    return save(s);
+}
+
+int DssInsertIndexMark(uint32_t handle, uint32_t position)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    uint32_t *marks = s->header.info.IndexMarks;
+    int n = markCount(marks), i = 0;
+    while (i < n && marks[i] < position) i++;
+    if (n == MARKS || position == NONE || (i < n && marks[i] == position)) return ErrorNotInserted;
+    memmove(&marks[i + 1], &marks[i], (n - i) * sizeof(uint32_t));
+    marks[i] = position;
+    return save(s);
+}
+
+int DssDeleteIndexMark(uint32_t handle, uint32_t position)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    uint32_t *marks = s->header.info.IndexMarks;
+    int n = markCount(marks), i = 0;
+    while (i < n && marks[i] != position) i++;
+    if (i == n) return ErrorNotDeleted;
+    memmove(&marks[i], &marks[i + 1], (MARKS - i - 1) * sizeof(uint32_t));
+    marks[MARKS - 1] = NONE;
+    return save(s);
+}
+
+/* Option items: the filled ones come first. */
+int DssGetOptionItems(uint32_t handle, DSSOPTIONITEM *items, uint32_t *count, uint32_t max)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    *count = 0;
+    if (s == NULL) return result;
+    uint32_t n = 0;
+    while (n < ITEMS && (s->header.optional.OptionItems[n].Name[0] || s->header.optional.OptionItems[n].Id[0])) n++;
+    if (n > max) return ErrorBufferOver;
+    memcpy(items, s->header.optional.OptionItems, n * sizeof(DSSOPTIONITEM));
+    *count = n;
+    return Success;
+}
+
+int DssSetOptionItems(uint32_t handle, const DSSOPTIONITEM *items, uint32_t count)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (count > ITEMS) return ErrorBufferOver;
+    memset(s->header.optional.OptionItems, 0, sizeof(s->header.optional.OptionItems));
+    memcpy(s->header.optional.OptionItems, items, count * sizeof(DSSOPTIONITEM));
+    return save(s);
+}
+
+/* Verbal comments: start and end in ms, a start of NONE ends the list. */
+static int commentCount(const DSSVERBALCOMMENT *comments)
+{
+    int n = 0;
+    while (n < COMMENTS && comments[n].StartTime != NONE) n++;
+    return n;
+}
+
+int DssGetVerbalComments(uint32_t handle, DSSVERBALCOMMENT *comments, uint32_t *count, uint32_t max)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    *count = 0;
+    if (s == NULL) return result;
+    uint32_t n = commentCount(s->header.optional.VerbalComments);
+    if (n > max) return ErrorBufferOver;
+    memcpy(comments, s->header.optional.VerbalComments, n * sizeof(DSSVERBALCOMMENT));
+    *count = n;
+    return Success;
+}
+
+int DssSetVerbalComments(uint32_t handle, const DSSVERBALCOMMENT *comments, uint32_t count)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    if (count > COMMENTS) return ErrorBufferOver;
+    memset(s->header.optional.VerbalComments, 0xFF, sizeof(s->header.optional.VerbalComments));
+    memcpy(s->header.optional.VerbalComments, comments, count * sizeof(DSSVERBALCOMMENT));
+    return save(s);
+}
+
+int DssInsertVerbalComment(uint32_t handle, const DSSVERBALCOMMENT *comment)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    DSSVERBALCOMMENT *c = s->header.optional.VerbalComments;
+    int n = commentCount(c), i = 0;
+    while (i < n && c[i].StartTime < comment->StartTime) i++;
+    if (n == COMMENTS || comment->StartTime == NONE || comment->EndTime < comment->StartTime
+        || (i > 0 && c[i - 1].EndTime > comment->StartTime) || (i < n && c[i].StartTime < comment->EndTime)) return ErrorNotInserted;
+    memmove(&c[i + 1], &c[i], (n - i) * sizeof(DSSVERBALCOMMENT));
+    c[i] = *comment;
+    return save(s);
+}
+
+/* Deletes the comment that holds the position. */
+int DssDeleteVerbalComment(uint32_t handle, uint32_t position)
+{
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    DSSVERBALCOMMENT *c = s->header.optional.VerbalComments;
+    int n = commentCount(c), i = 0;
+    while (i < n && !(c[i].StartTime <= position && position <= c[i].EndTime)) i++;
+    if (i == n) return ErrorNotDeleted;
+    memmove(&c[i], &c[i + 1], (COMMENTS - i - 1) * sizeof(DSSVERBALCOMMENT));
+    c[COMMENTS - 1].StartTime = c[COMMENTS - 1].EndTime = NONE;
+    return save(s);
+}
+
+int DssGetQualityDetail(uint32_t handle, DSSQUALITYDETAIL *detail)
+{
+    /* DssQuality SP, LP, QP (with or without SCVA): sampling rate and bit rate */
+    static const uint32_t rates[][2] = { { 0, 0 }, { 12000, 13700 }, { 8000, 6300 }, { 16000, 28000 } };
+    int result;
+    SLOT *s = headerOf(handle, &result);
+    if (s == NULL) return result;
+    uint32_t q = s->header.optional.Quality;
+    memset(detail, 0, sizeof(*detail));
+    detail->Quality = q;
+    if (q >= 1 && q <= 6) {
+        detail->Channels = 1;
+        detail->SamplesPerSec = rates[(q + 1) / 2][0];
+        detail->BitsPerSec = rates[(q + 1) / 2][1];
+        detail->BitsPerSample = 16;
+    }
+    return Success;
+}
+
+/* Key (32 bytes) and password check (32 bytes) of a password and salt. */
+static void derive(const char *password, const unsigned char *salt, unsigned char *key, unsigned char *check)
+{
+    unsigned char out[64];
+    PKCS5_PBKDF2_HMAC(password, strlen(password), salt, 16, 10000, EVP_sha256(), sizeof(out), out);
+    memcpy(key, out, 32);
+    memcpy(check, out + 32, 32);
+}
+
+static void ctr(const unsigned char *key, const unsigned char *iv, unsigned char *data, long size)
+{
+    EVP_CIPHER_CTX *ctx = EVP_CIPHER_CTX_new();
+    int n;
+    EVP_EncryptInit_ex(ctx, EVP_aes_256_ctr(), NULL, key, iv);
+    EVP_EncryptUpdate(ctx, data, &n, data, (int)size);
+    EVP_CIPHER_CTX_free(ctx);
+}
+
+/* Reads a DSS file for encryption or decryption: its header, its audio and the password. */
+static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char **data, long *size, char **password)
+{
+    int result;
+    if (src == NULL || pwd == NULL || pwd[0] == 0) return ErrorInvalidParam;
+    char *p = utf8(src);
+    result = readAll(p, data, size);
+    free(p);
+    if (result != Success) return result;
+    if (!isDss(*data, *size)) { free(*data); return ErrorNoHeader; }
+    *password = utf8(pwd);
+    return Success;
+}
+
+static int cryptDest(const uint16_t *dest, unsigned char *data, long size, DssProgressFunc callback, int param)
+{
+    char *d = utf8(dest);
+    int result = d ? writeAll(d, data, sizeof(FILEHEADER), data + sizeof(FILEHEADER), size - sizeof(FILEHEADER)) : ErrorInvalidParam;
+    free(d);
+    if (result == Success && callback) callback(100, param);
+    return result;
+}
+
+int DssEncryptW(const uint16_t *dest, const uint16_t *src, const uint16_t *pwd, DssProgressFunc callback, int param)
+{
+    unsigned char *data, key[32];
+    long size;
+    char *password;
+    int result = cryptSource(src, pwd, &data, &size, &password);
+    if (result != Success) return result;
+    FILEHEADER *h = (FILEHEADER *)data;
+    if (h->encrypted) result = ErrorEncrypted;
+    else {
+        RAND_bytes(h->salt, 16);
+        RAND_bytes(h->iv, 16);
+        derive(password, h->salt, key, h->check);
+        ctr(key, h->iv, data + sizeof(FILEHEADER), size - sizeof(FILEHEADER));
+        h->encrypted = 1;
+        result = cryptDest(dest, data, size, callback, param);
+    }
+    free(password);
+    free(data);
+    return result;
+}
+
+int DssDecryptW(const uint16_t *dest, const uint16_t *src, const uint16_t *pwd, DssProgressFunc callback, int param)
+{
+    unsigned char *data, key[32], check[32];
+    long size;
+    char *password;
+    int result = cryptSource(src, pwd, &data, &size, &password);
+    if (result != Success) return result;
+    FILEHEADER *h = (FILEHEADER *)data;
+    if (!h->encrypted) result = ErrorDecrypt;
+    else {
+        derive(password, h->salt, key, check);
+        if (memcmp(check, h->check, 32) != 0) result = ErrorInvalidPassword;
+        else {
+            ctr(key, h->iv, data + sizeof(FILEHEADER), size - sizeof(FILEHEADER));
+            h->encrypted = 0;
+            memset(h->salt, 0, sizeof(h->salt) + sizeof(h->iv) + sizeof(h->check));
+            result = cryptDest(dest, data, size, callback, param);
+        }
+    }
+    free(password);
+    free(data);
+    return result;
+}
