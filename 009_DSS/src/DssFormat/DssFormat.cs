@@ -396,6 +396,12 @@ namespace DSS.DssFormat
         Mp3,
         Wav,
         Audio,
+
+        DSS_SP = Dss,
+        DSS_SP3 = Dss,
+        DSS_QP = Dss,
+        DSSPRO = DssPro,
+        DSS_ASFJAPAN = WmaDss,
     }
 
     [Serializable]
@@ -461,6 +467,12 @@ namespace DSS.DssFormat
         ErrorDecrypt,
         ErrorInvalidPassword,
         ErrorMemAlloc,
+        ErrorHeaderHasProcess,
+        ErrorHeaderHasNoProcess,
+        ErrorRxFileHasHandle,
+
+        NoError = Success,
+        DSS_NG = ErrorFail,
     }
 
     public sealed class DssHeaderException : Exception

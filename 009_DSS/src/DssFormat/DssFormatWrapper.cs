@@ -1,4 +1,3 @@
-using DSS.VoiceRecognition;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -203,6 +202,12 @@ namespace DSS.DssFormat
             /// </summary>
             [DllImport("DssOperator.dll", CharSet = CharSet.Unicode, EntryPoint = "#67")]
             public static extern DssHeaderResult DssNewHeaderW(uint handle, [In][MarshalAs(UnmanagedType.LPWStr)] string origin);
+
+            [DllImport("DssOperator.dll", CharSet = CharSet.Unicode)]
+            public static extern DssHeaderResult DssEncryptW([In][MarshalAs(UnmanagedType.LPWStr)] string dest, [In][MarshalAs(UnmanagedType.LPWStr)] string source, [In][MarshalAs(UnmanagedType.LPWStr)] string password, DssProgressFunc callback, int param);
+
+            [DllImport("DssOperator.dll", CharSet = CharSet.Unicode)]
+            public static extern DssHeaderResult DssDecryptW([In][MarshalAs(UnmanagedType.LPWStr)] string dest, [In][MarshalAs(UnmanagedType.LPWStr)] string source, [In][MarshalAs(UnmanagedType.LPWStr)] string password, DssProgressFunc callback, int param);
         }
         #endregion
 
@@ -1107,6 +1112,34 @@ namespace DSS.DssFormat
             // Passing null selects the no-origin mode; an empty string is not the same thing as
             // null here.
             return NativeMethods.DssNewHeaderW(handle, origin);
+        }
+
+        /// <summary>
+        /// Encrypt the specified file with a password.
+        /// </summary>
+        /// <param name="dest">The path of the encrypted file to be written.</param>
+        /// <param name="source">The path of the file to be encrypted.</param>
+        /// <param name="password">The password of the encryption.</param>
+        /// <param name="callback">The progress callback, or null.</param>
+        /// <param name="param">The value handed on to the callback.</param>
+        /// <returns>A <see cref="DssHeaderResult"/> enumeration indicating the result of the operation.</returns>
+        internal static DssHeaderResult DssEncryptW(string dest, string source, string password, DssProgressFunc callback, int param)
+        {
+            return NativeMethods.DssEncryptW(dest, source, password, callback, param);
+        }
+
+        /// <summary>
+        /// Decrypt the specified file with its password.
+        /// </summary>
+        /// <param name="dest">The path of the decrypted file to be written.</param>
+        /// <param name="source">The path of the encrypted file.</param>
+        /// <param name="password">The password of the encryption.</param>
+        /// <param name="callback">The progress callback, or null.</param>
+        /// <param name="param">The value handed on to the callback.</param>
+        /// <returns>A <see cref="DssHeaderResult"/> enumeration indicating the result of the operation.</returns>
+        internal static DssHeaderResult DssDecryptW(string dest, string source, string password, DssProgressFunc callback, int param)
+        {
+            return NativeMethods.DssDecryptW(dest, source, password, callback, param);
         }
     }
 }
