@@ -7,7 +7,7 @@ namespace TorlaNo
     /// Analyzes documents and texts.
     /// </summary>
     [Guid("35CDD682-8D8F-4175-95F7-642FDC2F80AD"), ComImport, TypeLibType(4304)]
-    public interface IZalmeroTextAnalyzer_Base2 : TorlaNo.IZalmeroTextAnalyzer_Base1
+    public interface IZalmeroTextAnalyzer_Base2 : global::TorlaNo.IZalmeroTextAnalyzer_Base1
     {
         #region Published members
 
@@ -30,14 +30,14 @@ namespace TorlaNo
         /// <param name="FileName">Full path of a file to be analyzed</param>
         /// <param name="RejectIfPasswordProtected">If true, no dialog will be shown for password protected files. Instead an error will be generated.</param>
         [DispId(1610743811)]
-        TorlaNo.IZalmeroText ProcessDocument([In, MarshalAs(UnmanagedType.BStr)] string FileName, [In] bool RejectIfPasswordProtected = false);
+        global::TorlaNo.IZalmeroText ProcessDocument([In, MarshalAs(UnmanagedType.BStr)] string FileName, [In] bool RejectIfPasswordProtected = false);
 
         /// <summary>
         /// Extracts word list from specified documented
         /// </summary>
         /// <param name="FileName">Full path of a file from which the word list is to be obtained.</param>
         [DispId(1610743812)]
-        TorlaNo.IZalmeroWords ProcessWordList([In, MarshalAs(UnmanagedType.BStr)] string FileName);
+        global::TorlaNo.IZalmeroWords ProcessWordList([In, MarshalAs(UnmanagedType.BStr)] string FileName);
 
         /// <summary>
         /// Produes an output document
@@ -45,7 +45,7 @@ namespace TorlaNo
         /// <param name="Text">Text it produced output from</param>
         /// <param name="FileName">Full path of a file to which the output is to be writen.</param>
         [DispId(1610743813), TypeLibFunc(64)]
-        void ProduceTextDocument([MarshalAs(UnmanagedType.Interface), In] TorlaNo.IZalmeroText Text, [In, MarshalAs(UnmanagedType.BStr)] string FileName);
+        void ProduceTextDocument([MarshalAs(UnmanagedType.Interface), In] global::TorlaNo.IZalmeroText Text, [In, MarshalAs(UnmanagedType.BStr)] string FileName);
 
         /// <summary>
         /// Compares text
@@ -54,7 +54,7 @@ namespace TorlaNo
         /// <param name="DraftText">Draft text</param>
         /// <returns>Text comparison result</returns>
         [DispId(1610809344)]
-        TorlaNo.IZalmeroTextComparisonResult CompareTexts([In, MarshalAs(UnmanagedType.BStr)] string ReferenceText, [In, MarshalAs(UnmanagedType.BStr)] string DraftText);
+        global::TorlaNo.IZalmeroTextComparisonResult CompareTexts([In, MarshalAs(UnmanagedType.BStr)] string ReferenceText, [In, MarshalAs(UnmanagedType.BStr)] string DraftText);
 
         /// <summary>
         /// Ignores spaces during text comparison

@@ -48,7 +48,7 @@ namespace TorlaNo
         /// </summary>
         /// <param name="Index">index of the difference</param>
         [IndexerName("Difference"), DispId(0)]
-        TorlaNo.IZalmeroTextDifference this[[In] int Index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        global::TorlaNo.IZalmeroTextDifference this[[In] int Index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
 
         /// <summary>
         /// Gets an enumerator over the IZalmeroTextDifference objects

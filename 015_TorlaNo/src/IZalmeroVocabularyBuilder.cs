@@ -8,7 +8,7 @@ namespace TorlaNo
     /// Builds and edits a vocabulary.
     /// </summary>
     [ComImport, Guid("7FB60DE1-F919-42EC-95A1-5B473A1A64A5"), TypeLibType(4288)]
-    public interface IZalmeroVocabularyBuilder : TorlaNo.IZalmeroVocabularyBuilder_Base1
+    public interface IZalmeroVocabularyBuilder : global::TorlaNo.IZalmeroVocabularyBuilder_Base1
     {
         /// <summary>
         /// Saves changes
@@ -27,7 +27,7 @@ namespace TorlaNo
         /// </summary>
         /// <param name="UserAddedOnly">Set to true to return only words added by a user - default false</param>
         [DispId(1610743810)]
-        TorlaNo.IZalmeroWords GetWords([In] bool UserAddedOnly = false);
+        global::TorlaNo.IZalmeroWords GetWords([In] bool UserAddedOnly = false);
 
         /// <summary>
         /// Adds words to lexicon
@@ -36,7 +36,7 @@ namespace TorlaNo
         /// <param name="MinimalFrequency">The minimal acceptable frequency of a word.</param>
         /// <returns>The list of added words.</returns>
         [DispId(1610743811)]
-        TorlaNo.IZalmeroWords AddWords([In, MarshalAs(UnmanagedType.Interface)] IZalmeroWords WordsToAdd, [In] int MinimalFrequency = 1);
+        global::TorlaNo.IZalmeroWords AddWords([In, MarshalAs(UnmanagedType.Interface)] IZalmeroWords WordsToAdd, [In] int MinimalFrequency = 1);
 
         /// <summary>
         /// Removes words from lexicon
@@ -44,7 +44,7 @@ namespace TorlaNo
         /// <param name="WordsToRemove">Words to remove</param>
         /// <returns>The list of removed words</returns>
         [DispId(1610743812)]
-        TorlaNo.IZalmeroWords RemoveWords([In, MarshalAs(UnmanagedType.Interface)] IZalmeroWords WordsToRemove);
+        global::TorlaNo.IZalmeroWords RemoveWords([In, MarshalAs(UnmanagedType.Interface)] IZalmeroWords WordsToRemove);
 
         /// <summary>
         /// Train specified words
@@ -59,7 +59,7 @@ namespace TorlaNo
         /// The language model builder for this vocabulary
         /// </summary>
         [DispId(1610743814)]
-        TorlaNo.IZalmeroLMBuilder LMBuilder { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        global::TorlaNo.IZalmeroLMBuilder LMBuilder { [return: MarshalAs(UnmanagedType.Interface)] get; }
 
         /// <summary>
         /// Allow to edit word

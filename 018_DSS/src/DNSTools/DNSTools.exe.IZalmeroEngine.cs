@@ -6,7 +6,6 @@ namespace DNSTools
     /// Type-equivalence stub embedded from the speech engine type library; the guid and name must
     /// match that library exactly or the runtime cannot unify this enum with the engine's own type.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools.ZalmeroEngineOptionConstants")]
     public enum ZalmeroEngineOptionConstants
     {
         /// <summary>
@@ -140,7 +139,6 @@ namespace DNSTools
     /// Embedded stub for the roaming user option identifiers; same type library guid as the engine
     /// options.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools.ZalmeroRoamingUserOptionConstants")]
     public enum ZalmeroRoamingUserOptionConstants
     {
         dgnruoptionRoamingUserOn = 0,
@@ -164,97 +162,10 @@ namespace DNSTools
     }
 
     /// <summary>
-    /// Embedded COM interface; the guid selects the engine interface at runtime, and member order
-    /// plus DispIds must follow the type library because calls bind by slot and dispatch id.
-    /// </summary>
-    [global::System.Runtime.InteropServices.ComImport, global::System.Runtime.InteropServices.TypeIdentifier, global::System.Runtime.InteropServices.Guid("E366EA73-A952-44C3-A448-72553BDA9EAE")]
-    public interface IZalmeroEngine : IZalmeroEngineControlAuto8
-    {
-        /// <summary>
-        /// Flags is an optional variant; omitting it passes a missing value, not null.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(1)]
-        void Register([global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Optional, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Flags);
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(2)]
-        void UnRegister([global::System.Runtime.InteropServices.In] bool LockServer);
-
-        /// <summary>
-        /// Speaker name travels as a BSTR; the getter and the setter share dispatch id 4.
-        /// </summary>
-        [global::System.Runtime.InteropServices.DispId(4)]
-        string Speaker
-        {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(4)]
-            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-            get;
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(4)]
-            [param: global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-            set;
-        }
-
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(7)]
-        void SpeakerSave();
-        /// <summary>
-        /// All three version parts are passed by reference and filled in by the engine, so callers
-        /// must supply variables.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(22)]
-        void GetEngineVersion([global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref short MajorNum, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref short MinorNum, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref short BuildNum);
-        /// <summary>
-        /// Exposed to C# as an indexer named Option; the value is a variant whose type depends on
-        /// the option asked for.
-        /// </summary>
-        [global::System.Runtime.InteropServices.DispId(207), global::System.Runtime.CompilerServices.IndexerName("Option")]
-        object this[[global::System.Runtime.InteropServices.In] global::DNSTools.ZalmeroEngineOptionConstants Option]
-        {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(207)]
-            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
-            get;
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(207)]
-            [param: global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
-            set;
-        }
-
-        /// <summary>
-        /// Property with an argument, so it appears as a SpecialName get_ accessor instead of a C#
-        /// property.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.CompilerServices.SpecialName, global::System.Runtime.InteropServices.DispId(211)]
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-        global::DNSTools.ZalmeroStrings get_SpeakersInDirectory([global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string SpeakerDirectoryPath);
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(212)]
-        void SpeakerClose();
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(214)]
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
-        string DictationSourceNameGet([global::System.Runtime.InteropServices.In] global::DNSTools.ZalmeroDictationSourceConstants DictationSource);
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(216)]
-        void SpeakerTopicDictationSourceSelect([global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Speaker, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Topic, [global::System.Runtime.InteropServices.In] global::DNSTools.ZalmeroDictationSourceConstants DictationSource);
-
-        /// <summary>
-        /// Getter and setter share dispatch id 221; they are declared as methods because C# has no
-        /// parameterised properties.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.CompilerServices.SpecialName, global::System.Runtime.InteropServices.DispId(221)]
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
-        object get_RoamingUserOption([global::System.Runtime.InteropServices.In] global::DNSTools.ZalmeroRoamingUserOptionConstants Option);
-
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.CompilerServices.SpecialName, global::System.Runtime.InteropServices.DispId(221)]
-        void set_RoamingUserOption([global::System.Runtime.InteropServices.In] global::DNSTools.ZalmeroRoamingUserOptionConstants Option, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object Value);
-
-        [global::System.Runtime.InteropServices.DispId(233)]
-        global::DNSTools.IZalmeroNetworkDirectories RoamingUserNetworkDirectories
-        {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(233)]
-            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
-            get;
-        }
-    }
-
-    /// <summary>
     /// A 64-bit value split into two 32-bit halves because the automation interface carries no
     /// native 64-bit integer.
     /// </summary>
-    [global::System.Runtime.InteropServices.ComImport, global::System.Runtime.InteropServices.TypeIdentifier, global::System.Runtime.InteropServices.Guid("4B705861-E4AC-4EB7-A4DC-E7CA5D44CEC4")]
+    [global::System.Runtime.InteropServices.ComImport, global::System.Runtime.InteropServices.Guid("4B705861-E4AC-4EB7-A4DC-E7CA5D44CEC4")]
     public interface IZalmeroLongLong
     {
         [global::System.Runtime.InteropServices.DispId(1)]
@@ -272,37 +183,12 @@ namespace DNSTools
         }
     }
 
-    [global::System.Runtime.InteropServices.ComImport, global::System.Reflection.DefaultMember("Item"), global::System.Runtime.InteropServices.TypeIdentifier, global::System.Runtime.InteropServices.Guid("3B6C4C53-4B9D-4EBE-9269-6EE384B5FAC9")]
-    public interface IZalmeroNetworkDirectories : global::System.Collections.IEnumerable
-    {
-        /// <summary>
-        /// Dispatch id -4 is the standard COM enumerator id; the custom marshaler turns the
-        /// returned IEnumVARIANT into a .NET IEnumerator so foreach works.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall), global::System.Runtime.InteropServices.DispId(-4)]
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        new global::System.Collections.IEnumerator GetEnumerator();
-    }
     /// <summary>
     /// Progress callback; Percent is a 16-bit value from the engine.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroAdaptEvents_EFEnrollProgressEventHandler")]
     public delegate void _DZalmeroAdaptEvents_EFEnrollProgressEventHandler([global::System.Runtime.InteropServices.In] short Percent, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string StatusDescription);
 
-    /// <summary>
-    /// Every argument is in/out, so the handler can change the range, the text and the selection
-    /// the engine applies.
-    /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_MakeChangesEventHandler")]
-    public delegate void _DZalmeroDictCustomEvents_MakeChangesEventHandler([global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref int Start, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref int NumChars, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out, global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Text, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref int SelStart, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] ref int SelNumChars);
-
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_TranscriptionStoppedEventHandler")]
     public delegate void _DZalmeroDictCustomEvents_TranscriptionStoppedEventHandler();
 
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_SpeakerChangedEventHandler")]
-    public delegate void _DZalmeroEngineControlEvents_SpeakerChangedEventHandler();
-
-    [global::System.Runtime.InteropServices.TypeIdentifier("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_SpeakerClosingEventHandler")]
-    public delegate void _DZalmeroEngineControlEvents_SpeakerClosingEventHandler();
 }
 #pragma warning restore CS1591

@@ -13,7 +13,6 @@ namespace DNSTools
   /// they are or calls will reach the wrong slot.
   /// </summary>
   [ComImportAttribute()]
-  [TypeIdentifierAttribute()]
   [GuidAttribute("E366EA73-A952-44C3-A448-72553BDA9EAE")]
   public interface IZalmeroEngine : DNSTools.IZalmeroEngineControlAuto8 {
     
@@ -506,7 +505,6 @@ namespace DNSTools
   /// inherited members come first in the vtable.
   /// </summary>
   [ComImportAttribute()]
-  [TypeIdentifierAttribute()]
   [GuidAttribute("12212BCA-F242-4168-A982-F083E4F94D86")]
   public interface IZalmeroMicBtn : DNSTools.IZalmeroMicBtnObsolete {
     
@@ -541,7 +539,6 @@ namespace DNSTools
   /// A collection of roaming-user network directories, enumerable through foreach.
   /// </summary>
   [ComImportAttribute()]
-  [TypeIdentifierAttribute()]
   [DefaultMemberAttribute("Item")]
   [GuidAttribute("3B6C4C53-4B9D-4EBE-9269-6EE384B5FAC9")]
   public interface IZalmeroNetworkDirectories : System.Collections.IEnumerable {
@@ -556,13 +553,14 @@ namespace DNSTools
         "stomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
         "a")]
     new System.Collections.IEnumerator GetEnumerator();
+    
+    void Add(DNSTools.ZalmeroNetworkDirectory Directory);
   }
   
   /// <summary>
   /// Embedded interop type for running voice-command scripts.
   /// </summary>
   [ComImportAttribute()]
-  [TypeIdentifierAttribute()]
   [GuidAttribute("E738FEF8-9EAD-4A15-8ED2-63060278BD72")]
   public interface IZalmeroVoiceCommand : DNSTools.IZalmeroVoiceCmdAuto {
     
@@ -612,7 +610,6 @@ namespace DNSTools
   /// <summary>
   /// Delegate _DZalmeroDictCustomEvents_GetChangesEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_GetChangesEventHandler")]
   public delegate void _DZalmeroDictCustomEvents_GetChangesEventHandler(
             [InAttribute()]
             [OutAttribute()]
@@ -643,7 +640,6 @@ namespace DNSTools
   /// <summary>
   /// Delegate _DZalmeroDictCustomEvents_MakeChangesEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_MakeChangesEventHandler")]
   public delegate void _DZalmeroDictCustomEvents_MakeChangesEventHandler(
             [InAttribute()]
             [OutAttribute()]
@@ -665,13 +661,11 @@ namespace DNSTools
   /// <summary>
   /// Delegate _DZalmeroDictCustomEvents_PlaybackBeginningEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_PlaybackBeginningEventHandler")]
   public delegate void _DZalmeroDictCustomEvents_PlaybackBeginningEventHandler();
   
   /// <summary>
   /// Delegate _DZalmeroDictCustomEvents_PlaybackNowPlayingEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_PlaybackNowPlayingEventHandler")]
   public delegate void _DZalmeroDictCustomEvents_PlaybackNowPlayingEventHandler(
             [InAttribute()]
             [OutAttribute()]
@@ -681,13 +675,11 @@ namespace DNSTools
   /// <summary>
   /// Delegate _DZalmeroDictCustomEvents_PlaybackStoppedEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroDictCustomEvents_PlaybackStoppedEventHandler")]
   public delegate void _DZalmeroDictCustomEvents_PlaybackStoppedEventHandler();
   
   /// <summary>
   /// Delegate _DZalmeroEngineControlEvents_DialogClosedEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_DialogClosedEventHandler")]
   public delegate void _DZalmeroEngineControlEvents_DialogClosedEventHandler(
             [InAttribute()]
             [OutAttribute()]
@@ -699,24 +691,20 @@ namespace DNSTools
   /// <summary>
   /// Delegate _DZalmeroEngineControlEvents_SpeakerChangedEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_SpeakerChangedEventHandler")]
   public delegate void _DZalmeroEngineControlEvents_SpeakerChangedEventHandler();
   
   /// <summary>
   /// Delegate _DZalmeroEngineControlEvents_SpeakerClosingEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_SpeakerClosingEventHandler")]
   public delegate void _DZalmeroEngineControlEvents_SpeakerClosingEventHandler();
   
   /// <summary>
   /// Delegate _DZalmeroEngineControlEvents_UtteranceBeginEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_UtteranceBeginEventHandler")]
   public delegate void _DZalmeroEngineControlEvents_UtteranceBeginEventHandler();
   
   /// <summary>
   /// Delegate _DZalmeroEngineControlEvents_UtteranceEndEventHandler
   /// </summary>
-  [TypeIdentifierAttribute("5c486340-2f92-11d1-a47c-00a024a3a678", "DNSTools._DZalmeroEngineControlEvents_UtteranceEndEventHandler")]
   public delegate void _DZalmeroEngineControlEvents_UtteranceEndEventHandler();
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices.ComTypes;
-using DSSLogger;
 using VREngineLib;
 
 
@@ -23,10 +22,12 @@ namespace VREngineLib
 
 		public void AddCommand(String strCommand)
 		{
+			_zalmeroVoiceCommand.AddCommand(strCommand);
 		}
 
 		public void ClearCommands()
 		{
+			_zalmeroVoiceCommand.ClearCommands();
 		}
     }
 

@@ -1,0 +1,9 @@
+namespace DNSTools
+{
+    /// <summary>
+    /// The older microphone button interface that IZalmeroMicBtn extends.
+    /// </summary>
+    public interface IZalmeroMicBtnObsolete
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VRModuleLib.Dictation
+{
+    /// <summary>
+    /// The state of the dictation source.
+    /// </summary>
+    public enum DictationSourceState
+    {
+    }
+}
