@@ -18,6 +18,13 @@ namespace SOLLATRA.Mail
         protected int m_localerror;
         private EnumSOLLATRAMailResult m_ErrType;
         protected string m_errMessage;
+
+        /// <summary>
+        /// Result codes that the facade casts to EnumSOLLATRAMailResult: a mail type it has no
+        /// back-end for, and a back-end that could not be created.
+        /// </summary>
+        public const uint DSSMAIL_ERROR_BAD_PARAM = (uint)EnumSOLLATRAMailResult.EParamError;
+        public const uint DSSMAIL_ERROR_CONNECT_ERROR = (uint)EnumSOLLATRAMailResult.EInstanceError;
         #endregion
 
         #region コンストラクタ
@@ -836,7 +843,9 @@ namespace SOLLATRA.Mail
             /// <summary>成功</summary>
             SetSuccess = 0,
             /// <summary>EntryIDの値が空</summary>
-            SetErrDataEmpty
+            SetErrDataEmpty,
+            /// <summary>成功 (the Outlook back-end's spelling)</summary>
+            OK = SetSuccess
         }
     }
     #endregion

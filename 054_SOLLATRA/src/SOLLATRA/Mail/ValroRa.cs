@@ -12,6 +12,9 @@ namespace SOLLATRA.Mail
         /// upper bits.
         /// </summary>
         EnumEMailNormal = 0u,
+        /// <summary>The other spellings of success that the back-ends and the facade use.</summary>
+        SUCCESS = EnumEMailNormal,
+        SOLLATRA_MAIL_OK = EnumEMailNormal,
         /// <summary>
         /// General errors form one consecutive block of values ending at EMailUnkownError.
         /// </summary>
@@ -22,6 +25,21 @@ namespace SOLLATRA.Mail
         EExceptionError = 4009754629u,
         NotSupport = 4009754630u,
         EMailUnkownError = 4009754631u,
+        /// <summary>
+        /// The other spellings of the general errors: the facade (USER_ERROR when a call throws),
+        /// the e-mail back-ends (E_DSSMAIL_*), the MAPI back-end (EnumSOLLATRAMailResultErr*) and
+        /// the Outlook back-end (SOLLATRA_MAIL_ERR*).
+        /// </summary>
+        USER_ERROR = EExceptionError,
+        UNKNOWN_ERROR = EMailUnkownError,
+        E_DSSMAIL_INVALID_ARGUMENT = EParamError,
+        E_DSSMAIL_NOT_APPLICABLE = NotSupport,
+        E_DSSMAIL_OUTOFMEMORY = EInitFailMemory,
+        EnumSOLLATRAMailResultErrException = EExceptionError,
+        EnumSOLLATRAMailResultErrUnknown = EMailUnkownError,
+        SOLLATRA_MAIL_ERR = EMailUnkownError,
+        SOLLATRA_MAIL_ERR_INVALIDPARAM = EParamError,
+        SOLLATRA_MAIL_ERR_NOTSUPPORT = NotSupport,
         /// <summary>
         /// Outlook codes are numbered mostly one apart; one value is skipped before
         /// EOutlookReceiveError.
@@ -41,6 +59,23 @@ namespace SOLLATRA.Mail
         EOutlookSubmitMessageError = 3858760206u,
         EOutlookSendMailSetAttachFileError = 3858760207u,
         EOutlookSendRecvError = 3858760208u,
+        /// <summary>
+        /// The Outlook back-end's spellings of the Outlook codes, one for each step that fails.
+        /// </summary>
+        SOLLATRA_MAIL_ERR_OTHER = EOutlookExceptionError,
+        SOLLATRA_MAIL_ERR_SYSTEM = EOutlookInstanceError,
+        SOLLATRA_MAIL_ERR_THIRDPARTYAPP = EOutlookProcessError,
+        SOLLATRA_MAIL_ERR_LOGON = EOutlookLogonError,
+        SOLLATRA_MAIL_ERR_WEAKUIN = EOutlookOtherProfileError,
+        SOLLATRA_MAIL_ERR_STATE = EOutlookOpenStoreInfoError,
+        SOLLATRA_MAIL_ERR_CANTRECV = EOutlookReceiveError,
+        SOLLATRA_MAIL_NOT_RECEIVE = EOutlookReceiveFileError,
+        SOLLATRA_FAIL_NOT_FOUND_ATTACHFILE = EOutlookReceiveFileError,
+        SOLLATRA_MAIL_ERR_SEND = EOutlookSendError,
+        SOLLATRA_MAIL_ERR_ADDR = EOutlookSetRecipientsError,
+        SOLLATRA_MAIL_ERR_ATTACH = EOutlookSendMailSetAttachFileError,
+        SOLLATRA_MAIL_ERR_NOTSEND = EOutlookSubmitMessageError,
+        SOLLATRA_MAIL_ERR_INVALID_OPERATION = EOutlookSendRecvError,
         /// <summary>
         /// SMTP, MIME, POP and IMAP codes step by 16, and each family has its own block of values.
         /// </summary>
@@ -177,20 +212,44 @@ namespace SOLLATRA.Mail
     {
         /// <summary>SMTP用</summary>
         ESMTP = 0,
+        SMTP = ESMTP,
+        DSS_MAIL_SMTP = ESMTP,
         /// <summary>POP用</summary>
         EPOP = 1,
+        POP3 = EPOP,
+        DSS_MAIL_POP = EPOP,
         /// <summary>IMAP用</summary>
         EIMAP = 2,
+        IMAP = EIMAP,
+        E_MAILIMAP = EIMAP,
+        DSS_MAIL_IMAP = EIMAP,
         /// <summary>Notes用</summary>
         ENotes = 3,
+        NOTES = ENotes,
         /// <summary>MAPI用</summary>
         EMAPI = 4,
+        MAPI = EMAPI,
         /// <summary>Outlook用</summary>
         EOutlook = 5,
+        OUTLOOK = EOutlook,
+        Outlook = EOutlook,
+        /// <summary>The Exchange profile's address dialog, which the Outlook back-end gives.</summary>
+        MAIL_TYPE_EWS = EOutlook,
         /// <summary>GroupWise用</summary>
         EGroupWise = 6,
+        GROUPWISE = EGroupWise,
         /// <summary>未使用用</summary>
         ENoUse = 7,
+        NONE = ENoUse,
+        EMPTY = ENoUse,
+        DEFAULT = ENoUse,
+        /// <summary>The address books and the DSS mail protocols that the option screens name.</summary>
+        MAPI_ADDRESSBOOK = 8,
+        NOTES_ADDRESSBOOK = 9,
+        MAPI_ID = 10,
+        ODBC = 11,
+        ODBC_ID = 12,
+        MCAPI = 13,
     }
     #endregion
 
@@ -201,8 +260,13 @@ namespace SOLLATRA.Mail
     {
         /// <summary> 置き換え予定。SSLを使用しない。</summary>
         ESSL_NoUse = 0,
+        NONE = ESSL_NoUse,
+        None = ESSL_NoUse,
+        NOT_SSL = ESSL_NoUse,
         /// <summary> 置き換え後enum/SSLType =ESSL_SECURE_SSL:安全な SSL を使用してメールを送信する。これは SSL3 の置き換えです。 </summary>
-        ESSL_SECURE_SSL = 1
+        ESSL_SECURE_SSL = 1,
+        SSL = ESSL_SECURE_SSL,
+        msSSL = ESSL_SECURE_SSL
     }
 
     /// <summary>SSLモード</summary>
@@ -210,10 +274,14 @@ namespace SOLLATRA.Mail
     {
         /// <summary> 置き換え予定。サーバー証明書オプションを使わないので不要、Outlook色に置き換え。SSL(安全な接続) 接続を行う場合のサーバー証明書 モードを自動選択(既定)します。 </summary>
         SSLMODE_Auto = 0,
+        AUTO = SSLMODE_Auto,
+        None = SSLMODE_Auto,
         /// <summary> 置き換え後enum/SSLMode = SSLMODE_IMPLICIT:SSL(安全な接続)を、初めから行います。 </summary>
         SSLMODE_IMPLICIT = 1,
+        IMPLICIT = SSLMODE_IMPLICIT,
         /// <summary> 置き換え後enum/SSLMode = SSLMODE_EXPLICIT:TLS で接続します。 </summary>
-        SSLMODE_EXPLICIT = 2
+        SSLMODE_EXPLICIT = 2,
+        EXPLICIT = SSLMODE_EXPLICIT
     }
 
     #endregion
