@@ -20,6 +20,15 @@ namespace GlossaryLibrary
             AddLangNotFound,
             EnuLocNotFound,
             False,
+            // The older names callers still write: the successes are the same value as Success,
+            // the failure the same as False; the other successes are never returned here.
+            OlySuccess = Success,
+            NO_ERR_GLOSS_COMPLETE = Success,
+            ERR_GLOSS_FAILED = False,
+            OlySameInstance = False + 1,
+            OlyDummyReturn,
+            NO_ERR_GLOSS_ALREADY_EXIST,
+            NO_ERR_GLOSS_EXIST_LOCALE,
         };
 
         /// <summary>

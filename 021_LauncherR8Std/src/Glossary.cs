@@ -24,7 +24,7 @@ namespace LauncherR8Std
 
         #region private
 
-        private static GlossaryLibForLauncher.api glossary;
+        private static GlossaryLibForLauncher.IGlossary glossary;
 
         #endregion
 
@@ -37,14 +37,14 @@ namespace LauncherR8Std
         public static GlossaryResult Initialize(string lang)
         {
             // ユーザー言語より用語集のインスタンスを生成
-            glossary = new OlyDataKeep();
+            glossary = new VelvodorDataKeep();
 
             if (glossary == null)
             {
                 return GlossaryResult.DllReadError;
             }
 
-            return glossary.OlyCreateGlossInstance(lang);
+            return (GlossaryResult)glossary.VelvodorCreateGlossInstance(lang);
         }
 
         public static string GetString(int id)

@@ -1,5 +1,5 @@
 using GlossaryLibrary;
-using GlossaryResult = GlossaryLibrary.OlyDataKeep.GlossaryResult;
+using GlossaryResult = GlossaryLibrary.VelvodorDataKeep.GlossaryResult;
 
 namespace Notification
 {
@@ -8,7 +8,7 @@ namespace Notification
     /// </summary>
     internal class GlossaryWrapper
     {
-        private static api instance; 
+        private static IGlossaryApi instance; 
 
         private GlossaryWrapper()
         {
@@ -29,10 +29,10 @@ namespace Notification
             bool success = false;
             // Each call replaces instance, so the last Initialize decides which dictionary and
             // language GetString reads.
-            instance = new OlyDataKeep();
+            instance = new VelvodorDataKeep();
             if(instance != null)
             {
-                ret = instance.OlyCreateGlossInstance(loc, lang);
+                ret = instance.VelvodorCreateGlossInstance(loc, lang);
             }
 
             // OlySameInstance and OlyDummyReturn also count as success.

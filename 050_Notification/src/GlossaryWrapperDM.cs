@@ -9,7 +9,7 @@ namespace Notification
     /// </summary>
     class GlossaryWrapperDM
     {
-        private static api instance = null;  //OlyDataKeepインスタンス
+        private static IGlossaryApi instance = null;  //OlyDataKeepインスタンス
 
 
 
@@ -29,18 +29,18 @@ namespace Notification
         /// <returns>初期化結果</returns>
         internal static bool Initialize(string loc, string lang)
         {
-            GlossaryLibrary.OlyDataKeep.GlossaryResult ret = GlossaryLibrary.OlyDataKeep.GlossaryResult.ERR_GLOSS_FAILED;
+            GlossaryLibrary.VelvodorDataKeep.GlossaryResult ret = GlossaryLibrary.VelvodorDataKeep.GlossaryResult.ERR_GLOSS_FAILED;
             bool result = false;
 
             // The instance is replaced on every call, so calling Initialize again discards the
             // earlier instance. Because new never returns null, the null check below always
             // passes.
-            instance = new OlyDataKeep();
+            instance = new VelvodorDataKeep();
 
             // OlyDataKeepクラスのインスタンスを作成
             if (instance != null)
             {
-                ret = instance.OlyCreateGlossInstance(loc, lang);
+                ret = instance.VelvodorCreateGlossInstance(loc, lang);
             }
 
             // An already-existing instance, or an existing locale, also counts as success; any
@@ -49,9 +49,9 @@ namespace Notification
             {
                 // OlyDataKeepクラスのインスタンスが正常に作られたか、
                 // 既に作られている場合
-                case OlyDataKeep.GlossaryResult.NO_ERR_GLOSS_COMPLETE:
-                case OlyDataKeep.GlossaryResult.NO_ERR_GLOSS_ALREADY_EXIST:
-                case OlyDataKeep.GlossaryResult.NO_ERR_GLOSS_EXIST_LOCALE:
+                case VelvodorDataKeep.GlossaryResult.NO_ERR_GLOSS_COMPLETE:
+                case VelvodorDataKeep.GlossaryResult.NO_ERR_GLOSS_ALREADY_EXIST:
+                case VelvodorDataKeep.GlossaryResult.NO_ERR_GLOSS_EXIST_LOCALE:
                     result = true;
                     break;
             }

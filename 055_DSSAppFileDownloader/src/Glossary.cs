@@ -18,14 +18,14 @@ namespace DSS.App.FileDownloader
 		const string DefaultLanguageID = "ENU";
 		public const int IdNone = -1;
 
-		static GlossaryLibrary.api glossaryApi;
+		static GlossaryLibrary.IGlossaryApi glossaryApi;
 
 		/// <summary>
 		/// オブジェクトの生成及び言語情報の取得
 		/// </summary>
 		public static void Initialize()
 		{
-            glossaryApi = new GlossaryLibrary.OlyDataKeep();
+            glossaryApi = new GlossaryLibrary.VelvodorDataKeep();
 			
 
 			// 言語設定を取得
@@ -46,7 +46,7 @@ namespace DSS.App.FileDownloader
 
 			// The glossary instance is created only after the language is settled, so lookups come
 			// back in the saved language.
-			glossaryApi.OlyCreateGlossInstance(LocFileName, configXml.Language);
+			glossaryApi.VelvodorCreateGlossInstance(LocFileName, configXml.Language);
 		}
 
 		public static List<GlossaryLibrary.LanguageXML> GetLanguageList()

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Drawing;
 
-namespace SOLLATRA.GUIResourceLib
+namespace DSS.GUIResourceLib
 {
     /// <summary>
     /// Static-only access to the embedded resources; the private constructor keeps it from being
@@ -11,7 +11,7 @@ namespace SOLLATRA.GUIResourceLib
     /// </summary>
     public class Accessor
     {
-        private Accessor()
+        protected Accessor()
         {
         }
 
@@ -23,7 +23,7 @@ namespace SOLLATRA.GUIResourceLib
         {
             string returnValue = null;
 
-            object obj = SOLLATRA.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, SOLLATRA.GUIResourceLib.Properties.Resources.Culture);
+            object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
             if (obj == null)
             {
                 returnValue = null;
@@ -62,7 +62,7 @@ namespace SOLLATRA.GUIResourceLib
             // Only found images are cached, so a missing name is looked up again on every call.
             if (!_imageCacheDic.ContainsKey(name))
             {
-                object obj = SOLLATRA.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, SOLLATRA.GUIResourceLib.Properties.Resources.Culture);
+                object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
                 if (obj == null)
                 {
                     returnValue = null;
@@ -94,7 +94,7 @@ namespace SOLLATRA.GUIResourceLib
 
             if (!_iconCacheDic.ContainsKey(name))
             {
-                object obj = SOLLATRA.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, SOLLATRA.GUIResourceLib.Properties.Resources.Culture);
+                object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
                 if (obj == null)
                 {
                     returnValue = null;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using GlossaryLibrary;
-using SOLLATRA.GUIResourceLib.Properties;
+using DSS.GUIResourceLib.Properties;
 
-namespace SOLLATRA.GUIResourceLib
+namespace DSS.GUIResourceLib
 {
     public class LanguageXML
     {
@@ -28,12 +28,17 @@ namespace SOLLATRA.GUIResourceLib
         }
     }
 
-    public class Glossary
+    public partial class Glossary
     {
+        /// <summary>
+        /// The language whose texts Initialize loaded: ENU when the requested one fell back.
+        /// </summary>
+        public static string NowLnag { get; private set; }
+
         /// <summary>
         /// Stays null until Initialize runs; only GetString checks for that.
         /// </summary>
-        static private GlossaryLibrary.api glossary;
+        static private GlossaryLibrary.IGlossaryApi glossary;
         
         public enum GlossaryResult
         {
@@ -51,13 +56,15 @@ namespace SOLLATRA.GUIResourceLib
 
         public static GlossaryResult Initialize(string loc, string lang)
         {
-            glossary = new OlyDataKeep();
+            glossary = new VelvodorDataKeep();
             if (glossary == null)
             {
                 return Glossary.GlossaryResult.DllReadError;
             }
 
-            return glossary.OlyCreateGlossInstance(loc, lang);
+            GlossaryResult result = (GlossaryResult)glossary.VelvodorCreateGlossInstance(loc, lang);
+            NowLnag = glossary.GetInitLanguage();
+            return result;
         }
 
         /// <summary>

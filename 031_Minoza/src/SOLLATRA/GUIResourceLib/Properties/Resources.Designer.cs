@@ -1,4 +1,4 @@
-namespace SOLLATRA.GUIResourceLib.Properties {
+namespace DSS.GUIResourceLib.Properties {
     using System.Drawing;
     
     internal partial class Resources {

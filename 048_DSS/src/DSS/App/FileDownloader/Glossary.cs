@@ -19,7 +19,7 @@ namespace DSS.App.FileDownloader
         #endregion
 
         #region Static変数
-        private static api glossaryApi;
+        private static IGlossaryApi glossaryApi;
         #endregion
 
         #region Staticメソッド
@@ -30,12 +30,12 @@ namespace DSS.App.FileDownloader
         {
             // Initialize must run before GetString. Until it does, every lookup returns an empty
             // string.
-            glossaryApi = new OlyDataKeep();
+            glossaryApi = new VelvodorDataKeep();
 
             // 言語情報を配置場所を決める設定ファイルから取得
             ConfigBase config = ConfigBase.CreateInstance(true);
 
-            glossaryApi.OlyCreateGlossInstance(LocFileName, config.Language);
+            glossaryApi.VelvodorCreateGlossInstance(LocFileName, config.Language);
 
             return;
         }

@@ -29,7 +29,7 @@ namespace Minoza.Audio.Resource.GUIResource
         /// Shared by every caller; it stays null until Initialize runs, and each later Initialize
         /// call replaces it.
         /// </summary>
-        private static GlossaryLibrary.api glossary;
+        private static GlossaryLibrary.IGlossaryApi glossary;
 
         /// <summary>
         /// コンストラクタ
@@ -46,11 +46,11 @@ namespace Minoza.Audio.Resource.GUIResource
         /// <returns>Goasariの処理結果</returns>
         public static GlossaryResult Initialize(string loc,string lang)
         {
-            glossary = new GlossaryLibrary.OlyDataKeep();
+            glossary = new GlossaryLibrary.VelvodorDataKeep();
             if(glossary == null) return GlossaryResult.DllReadError;
             // The component's result is returned unchanged; glossary is assigned even when this
             // reports a failure.
-            return glossary.OlyCreateGlossInstance(loc, lang);
+            return (GlossaryResult)glossary.VelvodorCreateGlossInstance(loc, lang);
         }
 
         /// <summary>
