@@ -7,6 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>046_DSS RegCodecFilterTool: run from its Main, with the registry laid out for the run.</summary>
+    [Collection("Registry")]
     public class RegCodecFilterToolTests
     {
         const string DmInstall = @"Software\Minoza\ODMSR8\Dictation Module\Install";

@@ -38,12 +38,20 @@ namespace Minoza.Audio.WCSLogger
 		/// 指定された名前でオブジェクトを初期化します。
 		/// </summary>
 		internal DssFileLoggerImpl(ComponentType component, string command = null)
+			: this(component, new DssLoggerSetting(component), command)
+		{
+		}
+
+		/// <summary>
+		/// The settings are handed in: the DSS and SOLLATRA names read theirs from another key.
+		/// </summary>
+		internal DssFileLoggerImpl(ComponentType component, DssLoggerSetting setting, string command = null)
 		{
 			// When EnableLogging is false, FileWriter stays null. Every writing method checks
 			// EnableLogging first, so that check must come before any use of FileWriter.
 			this.Component = component;
 
-			Setting = new DssLoggerSetting(Component);
+			Setting = setting;
 			if (Setting.EnableLogging)
 			{
 				// Errorレポートでない場合
@@ -102,7 +110,7 @@ namespace Minoza.Audio.WCSLogger
 		/// <summary>
 		/// ヘッダー情報を出力する。
 		/// </summary>
-		internal void OutputHeader()
+		internal virtual void OutputHeader()
 		{
 			// The first header line names the service only for WirelessCommunicationService. Every
 			// other component gets the Wireless Downloader line.
@@ -168,7 +176,7 @@ namespace Minoza.Audio.WCSLogger
 		/// <summary>
 		/// 環境情報を出力する。
 		/// </summary>
-		internal void OutputInformation()
+		internal virtual void OutputInformation()
 		{
 			if (Setting.EnableLogging)
 			{

@@ -8,7 +8,7 @@ namespace Minoza.Audio.WCSLogger
 	/// </summary>
 	internal class DssLoggerSetting : IDisposable
 	{
-		protected LogRegistry registry;
+		protected ILogRegistry registry;
 		
 		/// <summary>
 		/// These defaults are overwritten by SetRegistryInfo in the constructor.
@@ -20,9 +20,13 @@ namespace Minoza.Audio.WCSLogger
 		public bool IsFatalEnabled = true;
 		
 		internal DssLoggerSetting(ComponentType component)
+			: this(new LogRegistry(component))
+		{
+		}
+
+		internal DssLoggerSetting(ILogRegistry registry)
 		{
 			// Get Setting From Registry
-			registry = new LogRegistry(component);
 			SetRegistryInfo(registry);
 		}
 
@@ -34,7 +38,7 @@ namespace Minoza.Audio.WCSLogger
 			}
 		}
 
-		internal void SetRegistryInfo(LogRegistry logReg) 
+		internal void SetRegistryInfo(ILogRegistry logReg) 
 		{
 			this.registry = logReg;
 			// Each flag is true when the configured LoggingLevel does not compare greater than

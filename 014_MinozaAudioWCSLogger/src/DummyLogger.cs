@@ -8,7 +8,7 @@ namespace Minoza.Audio.WCSLogger
 	/// ダミーロガー.<br/>
 	/// ファイル出力を行っていないときの何もしないロガー。
 	/// </summary>
-	internal class DummyLogger : IDssLog
+	internal class DummyLogger : IDssLog, DSS.DSSLogger.IDssLog, SOLLATRA.SOLLATRALogger.ISollatraLog
 	{
 		/// <summary>
 		/// This is the logger handed out when logging was released or the file logger could not be
@@ -97,6 +97,9 @@ namespace Minoza.Audio.WCSLogger
 			get { return false; }
 		}
 		
+		public void AddSettingChangeReceiver(LoggingSettingChangeReceiver receiver)
+		{}
+
 		/// <summary>
 		/// Nothing is owned, so there is nothing to release. ReleaseLogger may still call this for
 		/// a dummy taken from the cache.

@@ -32,6 +32,15 @@ namespace Minoza.Audio.WCSLogger
 		/// <returns>生成したロガー</returns>
 		public static IDssLog GetFileLogger(ComponentType component)
 		{
+			return GetFileLogger(component, delegate { return new DssFileLoggerImpl(component); });
+		}
+
+		/// <summary>
+		/// The DSS and SOLLATRA names create their loggers here too, with their own component
+		/// types as keys, so that every logger of the process shares this cache and ReleaseLogger.
+		/// </summary>
+		internal static IDssLog GetFileLogger(object component, Func<DssFileLoggerImpl> create)
+		{
 			// After ReleaseLogger, each call returns a new DummyLogger that is not cached.
 			if (releaseLogger == true)
 			{
@@ -47,7 +56,7 @@ namespace Minoza.Audio.WCSLogger
 
 			try
 			{
-				logger = new DssFileLoggerImpl(component);
+				logger = create();
 				logger.OutputHeader();
 				logger.OutputInformation();
 

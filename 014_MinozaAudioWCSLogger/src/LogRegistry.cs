@@ -9,7 +9,7 @@ namespace Minoza.Audio.WCSLogger
 	/// <summary>
 	/// LogRegistry の概要の説明です。
 	/// </summary>
-	internal class LogRegistry : IDisposable
+	internal class LogRegistry : ILogRegistry
 	{
 		private string outputFile = "";
 		private ComponentType component;
@@ -38,7 +38,7 @@ namespace Minoza.Audio.WCSLogger
 		public void Dispose()
 		{
 		}
-		internal bool LoggingEnabled
+		public bool LoggingEnabled
 		{
 			get
 			{
@@ -46,14 +46,14 @@ namespace Minoza.Audio.WCSLogger
 			}
 		}
 		
-		internal String OutputFileName
+		public String OutputFileName
 		{
 			get
 			{
 				return this.outputFile;
 			}
 		}
-		internal LevelType LoggingLevel
+		public LevelType LoggingLevel
 		{
 			get
 			{

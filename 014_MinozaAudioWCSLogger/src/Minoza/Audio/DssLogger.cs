@@ -16,6 +16,13 @@ namespace Minoza.Audio
             /// </summary>
             WirelessCommunicationService = 0x00000001,
             WirelessDownloader           = 0x00000002,
+            WIRELESS_COMMUNICATION_SERVICE = WirelessCommunicationService,
+            WIRELESS_COMMISSION_DOWNLOADER = WirelessDownloader,
+            /// <summary>
+            /// No WCS component: the diagnosis writes nothing for it (the DSS and SOLLATRA names
+            /// write their own).
+            /// </summary>
+            Unknown = -1,
         }
 
         public enum LevelType
@@ -37,7 +44,7 @@ namespace Minoza.Audio
         /// Most levels offer both a MethodBase form and an explicit class-and-method-name form;
         /// Debug and Fatal offer only the name form.
         /// </summary>
-        public interface IDssLog
+        public interface IDssLog : IDisposable
         {
             // Debug output method
             void Debug(string className, string methodName, string message);

@@ -4,6 +4,7 @@ using RegistryUtils;
 using Microsoft.Win32;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using Minoza.Audio.WCSLogger;
 
 namespace DSS.DSSLogger
 {
@@ -12,7 +13,7 @@ namespace DSS.DSSLogger
     /// These settings include enabling or disabling logging, the minimum
     /// level of messages logged, and the output path of the log file.
     /// </summary>
-    internal class LogRegistry : IDisposable
+    internal class LogRegistry : ILogRegistry
     {
 
         /// <summary>
@@ -55,17 +56,17 @@ namespace DSS.DSSLogger
         /// <summary>
         /// Gets whether logging is currently enabled or not.
         /// </summary>
-        internal bool LoggingEnabled { get { return loggingEnabled; } }
+        public bool LoggingEnabled { get { return loggingEnabled; } }
 
         /// <summary>
         /// Gets the path of the output log file.
         /// </summary>
-        internal string OutputFileName { get { return outputFile; } }
+        public string OutputFileName { get { return outputFile; } }
 
         /// <summary>
         /// Gets the current minimum level of messages which will be logged.
         /// </summary>
-        internal LevelType LoggingLevel { get { return level; } }
+        public LevelType LoggingLevel { get { return level; } }
 
         /// <summary>
         /// Gets the current driver locking model used in control operations.

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Xml;
 
-namespace DSS.GUIControlLib
+namespace DSS.DSSLogger.Diagnosis
 {
     [Flags]
     internal enum R5Module

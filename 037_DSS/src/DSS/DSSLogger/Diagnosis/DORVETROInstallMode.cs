@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using DSS.DSSLogger.Utility;
 
 namespace DSS.DSSLogger.Diagnosis
 {

@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using System;
 using System.ServiceProcess;
-using DSS.DSSLogger.Utility;
 
 namespace DSS.DSSLogger.Diagnosis
 {

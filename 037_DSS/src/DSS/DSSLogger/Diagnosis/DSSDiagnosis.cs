@@ -3,6 +3,11 @@ using System.IO;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.Win32;
+using Minoza.Audio.WCSLogger;
+using Minoza.Audio.WCSLogger.Diagnosis;
+using R8Module = DSS.DSSLogger.Diagnosis.DORVETROModule;
+using R8InstallMode = DSS.DSSLogger.Diagnosis.DORVETROInstallMode;
+using R8ManagementMode = DSS.DSSLogger.Diagnosis.DORVETROManagementMode;
 
 namespace DSS.DSSLogger.Diagnosis
 {

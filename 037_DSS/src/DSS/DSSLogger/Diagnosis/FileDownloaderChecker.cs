@@ -1,4 +1,5 @@
 using System;
+using Minoza.Audio.WCSLogger.Diagnosis;
 
 namespace DSS.DSSLogger.Diagnosis
 {
