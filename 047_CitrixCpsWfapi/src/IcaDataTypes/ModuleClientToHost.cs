@@ -105,6 +105,31 @@ namespace Citrix.Cps.Wfapi.IcaDataTypes
             return hash.GetHashCode();
         }
 
+        public static bool operator ==(ModuleClientToHost left, ModuleClientToHost right)
+        {
+            // Every field, the two names byte by byte.
+            for (int i = 0; i < 13; i++)
+            {
+                if (left.ModuleName[i] != right.ModuleName[i])
+                {
+                    return false;
+                }
+            }
+
+            for (int i = 0; i < 9; i++)
+            {
+                if (left.HostModuleName[i] != right.HostModuleName[i])
+                {
+                    return false;
+                }
+            }
+
+            return (left.ByteCount == right.ByteCount) && (left.ModuleCount == right.ModuleCount) &&
+                (left.ModuleType == right.ModuleType) && (left.VersionLowest == right.VersionLowest) &&
+                (left.VersionHighest == right.VersionHighest) && (left.ModuleDate == right.ModuleDate) &&
+                (left.ModuleTime == right.ModuleTime) && (left.ModuleSize == right.ModuleSize);
+        }
+
         public static bool operator !=(ModuleClientToHost left, ModuleClientToHost right)
         {
             return !(left == right);
