@@ -6,19 +6,15 @@ using Xunit;
 namespace Tests
 {
     /// <summary>009 DssHeaderControl, 013 DssCrypt and 018 DssFormatHiddenWrapper on dictation files, through the DssOperator stand-in.</summary>
-    public class DssFormatTests : IDisposable
+    public class DssFormatTests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
+        /// <summary>DssHeaderFinalize is left to the end of a program: it releases the logger of the whole process.</summary>
         public DssFormatTests()
         {
             Directory.CreateDirectory(dir);
             Assert.Equal(DssHeaderResult.Success, DssHeaderControl.DssHeaderInitialize());
-        }
-
-        public void Dispose()
-        {
-            DssHeaderControl.DssHeaderFinalize();
         }
 
         /// <summary>A recorded dictation: audio bytes with a new header.</summary>
