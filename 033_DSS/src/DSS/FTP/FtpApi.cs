@@ -1,5 +1,4 @@
 using System;
-using DSS.Log;
 using Microsoft.Win32;
 
 namespace DSS.FTP

@@ -3,6 +3,8 @@ namespace SOLLATRA.FTP
     using System;
     using System.Collections.Generic;
     using System.Text;
+    using DSS.FTP;
+    using EnumRALROVELResult = DSS.FTP.EnumDSSFTPResult;
     /// <summary>
     /// GUIからのFTP使用時に使う情報を提供する。
     /// for S57-01操作におけるFTP接続情報を一元化して保持・提供するもの
