@@ -1070,7 +1070,7 @@ namespace RichTextFormat
                 oRTFDocument._rtfReader.Close();
 
 
-                oRTFDocument.BuildHeaderAndFooter();
+                ((RichTextDocumentEx)oRTFDocument).BuildHeaderAndFooter();
 			}
 			catch (Exception ex)
 			{
@@ -1105,7 +1105,7 @@ namespace RichTextFormat
             oRTFDocument.PrepareTables();
 			oRTFDocument.ParseDocumentProps();
 
-            oRTFDocument.BuildHeaderAndFooter();
+            ((RichTextDocumentEx)oRTFDocument).BuildHeaderAndFooter();
 
             return oRTFDocument;
         }

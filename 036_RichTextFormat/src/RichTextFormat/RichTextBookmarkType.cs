@@ -1,0 +1,11 @@
+namespace RichTextFormat
+{
+    /// <summary>
+    /// A bookmark group is either the start ({\*\bkmkstart name}) or the end ({\*\bkmkend name}).
+    /// </summary>
+    public enum RichTextBookmarkType
+    {
+        Start,
+        End
+    }
+}
