@@ -18,6 +18,7 @@ namespace Tests
         {
             Assert.Equal(DSS.GUIResourceLib.Glossary.GlossaryResult.Success, DSS.GUIResourceLib.Glossary.Initialize("app", "ENU"));
             Assert.Equal("Folder A", DSS.GUIResourceLib.Glossary.GetString(1035));
+            Assert.Equal("Language", DSS.GUIResourceLib.Glossary.GetString(DSS.GUIResourceLib.Glossary.ID.Language));
             Assert.Equal("ENU", SOLLATRA.GUIResourceLib.Glossary.NowLnag);
         }
 

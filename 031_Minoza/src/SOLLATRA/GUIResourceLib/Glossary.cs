@@ -85,6 +85,27 @@ namespace DSS.GUIResourceLib
             return GetString(id).Replace("&","");
         }
 
+        /// <summary>
+        /// The text of an id of the ID table; callers pass the member itself.
+        /// </summary>
+        public static string GetString(ID id)
+        {
+            return GetString((int)id);
+        }
+
+        public static string GetStringTrimAccesskey(ID id)
+        {
+            return GetStringTrimAccesskey((int)id);
+        }
+
+        /// <summary>
+        /// The text without its access-key ampersands, as GetStringTrimAccesskey gives it.
+        /// </summary>
+        public static string GetStringReplace(int id)
+        {
+            return GetStringTrimAccesskey(id);
+        }
+
         public static string GetFormatString(int id, params object[] args)
         {
             // Throws FormatException when the text has a placeholder beyond args, or when it is

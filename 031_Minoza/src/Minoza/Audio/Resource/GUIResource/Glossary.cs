@@ -6,7 +6,7 @@ namespace Minoza.Audio.Resource.GUIResource
     /// <summary>
     /// 用語リソース管理クラス
     /// </summary>
-    public class Glossary
+    public partial class Glossary
     {
         /// <summary>初期化結果を返す列挙型です。</summary>
         public enum GlossaryResult
