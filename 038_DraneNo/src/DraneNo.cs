@@ -14,7 +14,8 @@ namespace DraneNo
         OC_APPLICATION_TYPE_R6_DM = 0,	// VelvodorCPtrR6_DM
         OC_APPLICATION_TYPE_R6_TM,       	// VelvodorCPtrR6_TM
         OC_APPLICATION_TYPE_R7_DM,     	// VelvodorCPtrR7_DM
-        OC_APPLICATION_TYPE_R7_TM      	// VelvodorCPtrR7_TM
+        OC_APPLICATION_TYPE_R7_TM,     	// VelvodorCPtrR7_TM
+        None = uint.MaxValue            	// No application named
     }
 
     /// <summary>
@@ -32,7 +33,14 @@ namespace DraneNo
         OC_REQUEST_TYPE_PROFILE_SAVE,           // SaveProfile
         OC_REQUEST_TYPE_LICENSE_START,          // StartLicenseManagement
         OC_REQUEST_TYPE_LICENSE_STOP,           // StopLicenseManagement
-        OC_REQUEST_TYPE_LICENSE_QUERY           // QueryLicenseManagement
+        OC_REQUEST_TYPE_LICENSE_QUERY,          // QueryLicenseManagement
+        OC_REQUEST_TYPE_APPLICATION_STATUS,     // QueryApplicationStatus
+
+        // The names the communicators of the SOLLATRA parts use
+        CmdFetch = OC_REQUEST_TYPE_PROFILE_GET,
+        CmdPush = OC_REQUEST_TYPE_PROFILE_SAVE,
+        CmdStart = OC_REQUEST_TYPE_LICENSE_START,
+        CmdStop = OC_REQUEST_TYPE_LICENSE_STOP
     }
 
     /// <summary>
@@ -95,7 +103,15 @@ namespace DraneNo
         E_OC_VELVODOR_NETWORK_TIMEOUT,             // Bidirectional communication network timeout error
         E_OC_VELVODOR_FILE_NOT_FOUND,              // Bidirectional communication file not found
         E_OC_VELVODOR_FILE_READ_ONLY,
-        E_OC_VELVODOR_INVALID_USER_ID              // Bidirectional communication invalid user id
+        E_OC_VELVODOR_INVALID_USER_ID,             // Bidirectional communication invalid user id
+
+        // The names the communicators of the SOLLATRA parts use
+        OK = S_OC_SUCCESS,
+        InvalidAccount = E_OC_VELVODOR_INVALID_USER_ID,
+        InvalidProfile = E_OC_VELVODOR_FILE_NOT_FOUND,
+        InvalidProfileNoRW = E_OC_VELVODOR_FILE_READ_ONLY,
+        IPCErrorUnknown = E_OC_VELVODOR_NETWORK_CONNECTION,
+        IPCErrorOutOfTimeout = E_OC_VELVODOR_NETWORK_TIMEOUT
     }
 
     /// <summary>

@@ -102,7 +102,8 @@ namespace ElroTia
                 IpcServerChannel objServerChannel = new IpcServerChannel(properties, null);
 
                 logger.Info(cstrClassName, cstrClassName, "ChannelServicesでChannelを登録");
-                ChannelServices.RegisterChannel(objServerChannel, true);
+                // Secured where the channel can be (Mono's IPC channels cannot).
+                ChannelServices.RegisterChannel(objServerChannel, (object)objServerChannel is ISecurableChannel);
 
                 logger.Info(cstrClassName, cstrClassName, "イベントを登録して公開");
                 IpcServer ipcServer = new IpcServer();
@@ -202,7 +203,7 @@ namespace ElroTia
                         IpcRequestArgs ipcArgs = new IpcRequestArgs();
 
                         ipcArgs.RequestType = DraneNo.ocRequestType.OC_REQUEST_TYPE_APPLICATION_STATUS;
-                        ipcArgs.ApplicationType = applicationType;
+                        ipcArgs.ApplicationType = (DraneNo.ocApplicationType)applicationType;
 
                         logger.Debug(cstrClassName, "QueryApplicationStatus",
                             string.Format("Send Request\tRequestType:[{0}]\tApplicationType:[{1}]\tLoginID:[{2}]\tProfileFilePath:[{3}]",
@@ -259,6 +260,59 @@ namespace ElroTia
             ipcServer = null;
 
             return status;
+        }
+
+        /// <summary>
+        /// サーバに届いた要求を処理します。プロファイルの要求は OnRequestNotify へ、ライセンスの要求は
+        /// OnLicenseRequestNotify へ渡し、その結果を呼出元へ返します。
+        /// </summary>
+        /// <param name="requestArgs">要求の引数</param>
+        /// <returns>応答</returns>
+        private IpcResponse OnCalled(IpcRequestArgs requestArgs)
+        {
+            IpcResponse response = new IpcResponse();
+            ocResultCode result;
+
+            logger.Info(cstrClassName, "OnCalled", "RequestType:[{0}]\tApplicationType:[{1}]", requestArgs.RequestType, requestArgs.ApplicationType);
+            switch (requestArgs.RequestType)
+            {
+                case DraneNo.ocRequestType.OC_REQUEST_TYPE_PROFILE_GET:
+                case DraneNo.ocRequestType.OC_REQUEST_TYPE_PROFILE_SAVE:
+                    if (OnRequestNotify == null)
+                    {
+                        result = ocResultCode.E_OC_CALLBACK_NOT_SET;
+                        break;
+                    }
+                    RequestEventArgs eventArgs = new RequestEventArgs();
+                    eventArgs.RequestType = (ocRequestType)requestArgs.RequestType;
+                    eventArgs.ApplicationType = (ocApplicationType)requestArgs.ApplicationType;
+                    eventArgs.LoginID = requestArgs.LoginID;
+                    eventArgs.ProfileFilePath = requestArgs.ProfileFilePath;
+                    result = OnRequestNotify(eventArgs);
+                    break;
+                case DraneNo.ocRequestType.OC_REQUEST_TYPE_LICENSE_START:
+                case DraneNo.ocRequestType.OC_REQUEST_TYPE_LICENSE_STOP:
+                    if (OnLicenseRequestNotify == null)
+                    {
+                        result = ocResultCode.E_OC_CALLBACK_NOT_SET;
+                        break;
+                    }
+                    LicenseRequestEventArgs licenseArgs = new LicenseRequestEventArgs();
+                    licenseArgs.LicenseRequestType = (ocLicenseRequestType)requestArgs.RequestType;
+                    licenseArgs.ApplicationType = (ocApplicationType)requestArgs.ApplicationType;
+                    licenseArgs.LoginID = requestArgs.LoginID;
+                    ocLicenseManagementResultCode licenseResult;
+                    result = OnLicenseRequestNotify(licenseArgs, out licenseResult);
+                    response.LicenseResult = (DraneNo.ocLicenseManagementResultCode)licenseResult;
+                    break;
+                default:
+                    result = ocResultCode.E_OC_INVALID_ARGUMENT;
+                    break;
+            }
+
+            response.ResultCode = (DraneNo.ocResultCode)result;
+            logger.Info(cstrClassName, "OnCalled", "ResultCode:[{0}]", response.ResultCode);
+            return response;
         }
     }
 

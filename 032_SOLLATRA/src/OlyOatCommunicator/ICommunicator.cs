@@ -1,6 +1,6 @@
 using DraneNo;
 using System.Linq;
-using SOLLATRA.OlyOatCommunicator.Interface;
+using SOLLATRA.VelvodorOatCommunicator.Interface;
 
 namespace SOLLATRA.OlyOatCommunicator
 {

@@ -169,7 +169,8 @@ namespace SOLLATRA.VelvodorOatCommunicator
                 clientChannel = new IpcClientChannel();
                 // A registration failure is only logged, because Activator.GetObject below may
                 // still succeed through a channel that is already registered.
-                ChannelServices.RegisterChannel(clientChannel, true);
+                // Secured where the channel can be (Mono's IPC channels cannot).
+                ChannelServices.RegisterChannel(clientChannel, (object)clientChannel is ISecurableChannel);
             }
             catch (Exception e)
             {
