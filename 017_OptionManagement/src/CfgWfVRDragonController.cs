@@ -111,7 +111,7 @@ namespace OptionManagement
                     {
                         // Creates the directory object through COM by its fixed CLSID, since it is
                         // built from the type rather than with new.
-                        ZalmeroNetworkDirectory directory = (ZalmeroNetworkDirectory)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2484FB8B-C7B2-4CC7-817C-47ECEC87C492")));
+                        ZalmeroNetworkDirectory directory = new ZalmeroNetworkDirectory();
                         // The display name is the last backslash segment. For "\\srv\dict\Users"
                         // it is "Users". A trailing backslash gives an empty name.
                         string[] strArray = strMasterUserDirectory.Split(new char[] { '\\' });

@@ -480,7 +480,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // The engine is created from its COM class ID on this thread so it lives in this
                 // thread's apartment.
                 dnscontrol =
-                    (DNSTools.ZalmeroEngineControl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("DE2DB781-BE83-11D1-A572-006008AAC4E2")));
+                    new DNSTools.ZalmeroEngineControl();
 
                 Log.Output(VRLog.LogType.Info, "RoamingWizard", "ThreadFunc", "Register Dragon Engine");
                 dnscontrol.Register(ZalmeroRegisterConstants.dgnregNoTrayMic);

@@ -179,7 +179,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 VRLog.Output(VRLog.LogType.Info, "RoamingWizardExportDetailUC", "ThreadFunc()", "Create Dragon Engine");
 
-                objZalmeroEngineControl = (DNSTools.ZalmeroEngineControl)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DE2DB781-BE83-11D1-A572-006008AAC4E2")));
+                objZalmeroEngineControl = new DNSTools.ZalmeroEngineControl();
             }
             catch (Exception ex)
             {

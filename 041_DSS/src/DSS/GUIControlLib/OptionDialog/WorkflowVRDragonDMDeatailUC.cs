@@ -2513,7 +2513,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 VRLog.Output(VRLog.LogType.Info, "WorkflowVRDRagonDMDetailUC", "InitDNSThread", " new DNSTools.ZalmeroEngineControl()");
                 // Creates the engine control from its COM class ID on this STA worker thread.
-                ZalmeroEngineControl1 = (DNSTools.ZalmeroEngineControl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("DE2DB781-BE83-11D1-A572-006008AAC4E2")));
+                ZalmeroEngineControl1 = new DNSTools.ZalmeroEngineControl();
                 VRLog.Output(VRLog.LogType.Info, "WorkflowVRDRagonDMDetailUC", "InitDNSThread", " After new DNSTools.ZalmeroEngineControl()");
             }
             catch
