@@ -69,6 +69,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TemplateGetsTheFieldsAndTheRecognizedTextAtItsLabel()
+        {
+            string template = Write("t.rtf", @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0 Arial;}}\pard Author: [AUTHOR_ID]\par [VR_START_POSITION] End\par}");
+            string idx = Write("a.idx", Idx), output = Path.Combine(dir, "out.rtf");
+
+            Assert.Equal(RichTextFormat.ResultCode.Success, new RichTextDocumentBuilder().ExtractTimeDataFromIDX(template, idx, output, "", "", new DORVETROTags { AuthorID = "JD" }));
+
+            Assert.Equal("Author: JD\nHello world. End", RichTextDocument.CreateFromFile(output).GetText());
+            Assert.Contains(@"{\*\bkmkstart position_12000_400}{\*\bkmkend position_12000_400}world", File.ReadAllText(output));
+        }
+
+        [Fact]
+        public void MissingIdxLeavesACopyOfTheRtf()
+        {
+            string rtf = Write("a.rtf", Rtf), output = Path.Combine(dir, "out.rtf");
+
+            Assert.Equal(RichTextFormat.ResultCode.ErrFileNotFound, new RichTextDocumentBuilder().BuildRtfFromIDX(rtf, Path.Combine(dir, "none.idx"), output, "position_{start}_{duration}"));
+
+            Assert.Equal(Rtf, File.ReadAllText(output));
+        }
+
+        [Fact]
         public void PlainTextIsTheRecognizedSection()
         {
             string rtf = Write("a.rtf", @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0 Arial;}}\pard Dear Sir, {\*\bkmkstart vrsection}{\*\bkmkend vrsection}Hello world.{\*\bkmkstart vrsection}{\*\bkmkend vrsection} Regards\par}");
