@@ -1,0 +1,38 @@
+namespace DSS.GUIResourceLib
+{
+    /// <summary>
+    /// Text ids of the audio format dialogs.
+    /// </summary>
+    public enum DIALOG_STRING_ID
+    {
+        STR_CONVERT_DICTATION = 925000,
+        STR_CONVERT_AUTOCONVERT = 925001,
+        STR_CONVERT_ORIGINALFILEDELETE = 925002,
+        STR_DSSPRO_AUDIO = 925003,
+        STR_WAVE = 925004,
+        STR_ADV_DSS_AUDIO = 925005,
+        STR_WINDOWS_MEDIA_AUDIO = 925006,
+        STR_WAVE_FORMAT_11M8 = 925007,
+        STR_WAVE_FORMAT_11M16 = 925008,
+        STR_WAVE_FORMAT_16M8 = 925009,
+        STR_WAVE_FORMAT_16M16 = 925010,
+        STR_WAVE_FORMAT_22M8 = 925011,
+        STR_WAVE_FORMAT_22M16 = 925012,
+        STR_WAVE_FORMAT_44M8 = 925013,
+        STR_WAVE_FORMAT_44M16 = 925014,
+        STR_WAVE_FORMAT_48M16 = 925015,
+        STR_ADV_DSS_LP = 925016,
+        STR_ADV_DSS_SP = 925017,
+        STR_DSSPRO_LP = 925018,
+        STR_DSSPRO_SP = 925019,
+        STR_DSSPRO_CP = 925020,
+        STR_WMA_FORMAT_32Kast = 925021,
+        STR_WMA_FORMAT_48Kast = 925022,
+        STR_WMA_FORMAT_64Kast = 925023,
+        STR_WMA_FORMAT_80Kast = 925024,
+        STR_WMA_FORMAT_96Kast = 925025,
+        STR_WMA_FORMAT_128Kast = 925026,
+        STR_WMA_FORMAT_256Kast = 925027,
+        STR_WMA_FORMAT_384Kast = 925028,
+    }
+}
