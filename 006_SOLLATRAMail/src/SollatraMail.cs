@@ -177,7 +177,7 @@ namespace SOLLATRA.Mail
                         // produces is written into connectparam.password by reference and that
                         // field is what Connect then receives. Moving this after Connect would
                         // send the original password.
-                        LorneNor.OAuthOutlook.GetInstance().ExecuteOAuthAndSetTokenToPassword(ref connectparam.password);
+                        LorneNor.OAuthOutlook.GetInstance().ExecuteOAuthAndSetTokenToPassword(out connectparam.password);
                     }
 
                     // クラス実行

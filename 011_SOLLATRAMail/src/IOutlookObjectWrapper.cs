@@ -18,7 +18,7 @@ namespace SOLLATRA.Mail
         int StoresCount { get; }
 
         /// <summary>
-        /// Has an empty body in OutlookObjectWrapper.
+        /// Creates the calling thread's application in OutlookObjectWrapper.
         /// </summary>
         void InitApplication();
 

@@ -117,6 +117,13 @@ namespace SOLLATRA.Mail
         /// </summary>
         public void InitApplication()
         {
+            lock (syncObject)
+            {
+                if (m_application.Value == null)
+                {
+                    m_application.Value = new Application();
+                }
+            }
         }
 
         /// <summary>

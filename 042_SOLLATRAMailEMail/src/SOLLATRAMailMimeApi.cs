@@ -7,7 +7,7 @@ namespace SOLLATRA.Mail.EMail
     /// <summary>
     /// MIME処理を行わせるためのラッパー
     /// </summary>
-    internal abstract class SOLLATRAMailMimeApi : IDisposable
+    internal abstract partial class SOLLATRAMailMimeApi : IDisposable
     {
         /// <summary>
         /// The handle fields use UInt32.MaxValue as "no message", matching what MimeCreateMessage

@@ -24,10 +24,13 @@ namespace Tests.Helpers
             return port;
         }
 
-        /// <summary>Starts the program with the arguments made for a free port and waits until it listens.</summary>
-        public LocalServer(string program, Func<int, string> arguments)
+        /// <summary>
+        /// Starts the program with the arguments made for a port (a free one unless given) and waits
+        /// until it listens there.
+        /// </summary>
+        public LocalServer(string program, Func<int, string> arguments, int port = 0)
         {
-            Port = FreePort();
+            Port = (port != 0) ? port : FreePort();
             process = Process.Start(new ProcessStartInfo(program, arguments(Port)) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             process.BeginErrorReadLine();
             process.BeginOutputReadLine();

@@ -1,0 +1,20 @@
+using System;
+
+namespace SOLLATRA.Mail.EMail
+{
+    /// <summary>
+    /// SOLLATRAMail例外 (エラーの文字列)
+    /// </summary>
+    internal sealed partial class SOLLATRAMailPopException
+    {
+        /// <summary>
+        /// The mail module's text for an error value.
+        /// </summary>
+        private string GetLastErrorString(uint dwErrorCode)
+        {
+            string text = SOLLATRAMailModule.GetErrorString(dwErrorCode);
+            GC.KeepAlive(this);
+            return text;
+        }
+    }
+}
