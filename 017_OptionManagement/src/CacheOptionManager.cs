@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Xml;
-using DSSMailParam.Common;
-using DSSMailParam.DesktopOCX;
 
 namespace OptionManagement
 {

@@ -48,7 +48,7 @@ namespace OptionManagement
 			{
 				// Write-only: no getter exists, so the stored text format is whatever
 				// DateTimeString.GetString produces.
-				string strDateTime = DSSMailParam.Common.DateTimeString.GetString(value);
+				string strDateTime = DateTimeString.GetString(value);
 				setValue(strLastStartedDateTimeXPath, strDateTime);
 			}
 		}

@@ -1,5 +1,4 @@
 using System.Xml;
-using DSSLogger;
 
 namespace OptionManagement
 {

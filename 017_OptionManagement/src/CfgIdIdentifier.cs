@@ -9,6 +9,14 @@ namespace OptionManagement
     /// </summary>
     public class CfgIdIdentifier : XmlData
     {
+        /// <summary>
+        /// UserIdentifierタイプ: the product gives every user type 1 at start
+        /// </summary>
+        public enum UiTypes : uint
+        {
+            LANGUAGE_INDEPENDENT = 1
+        }
+
         public CfgIdIdentifier(XmlDocument xmlDoc, string strType, string strInformationType, XmlDocument xmlRootDoc)
             : base(xmlDoc)
         {

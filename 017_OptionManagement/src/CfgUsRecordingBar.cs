@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Xml;
-using DSSLogger;
 
 #endregion
 

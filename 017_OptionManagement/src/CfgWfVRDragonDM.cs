@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Collections;
 
-using Common;
 
 namespace OptionManagement
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Nuance.RC.Log;
 using System.Xml;
-using DSSMailParam;
 namespace OptionManagement
 {
     public partial class IOptionManager

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
-using DSS.Mail;
+using SOLLATRA.Mail;
 
 namespace OptionManagement
 {
@@ -42,7 +42,7 @@ namespace OptionManagement
 					// Each profile is re-parsed into its own XmlDocument so CfgMfEmailProfile
 					// reads just that profile; the parsed copy is read-only here and changes to it
 					// never reach odProfile.
-					if ( mfEmailProfile.uiProtocol != Convert.ToUInt32( CSTypeProtocol.EXCHANGE_WEB_SERVICE ) )continue;
+					if ( mfEmailProfile.uiProtocol != Convert.ToUInt32( Protocol.EXCHANGE_WEB_SERVICE ) )continue;
 					mfProfile = mfEmailProfile;
 					break;
 				}
@@ -95,7 +95,7 @@ namespace OptionManagement
 					{
 						// One connection is opened for the whole batch, using the EWS profile name
 						// as the host, and it is closed after every name has been resolved.
-						DSS.Mail.MailConnect pFuncMailConnect = new DSS.Mail.MailConnect();
+						MailConnect pFuncMailConnect = new MailConnect();
 						pFuncMailConnect.hostName = mfProfile.strProfileName;
 						IDSSMailShowAddressDlg pFuncDss = ShowAddressDlg.Create( EnumMailType.MAIL_TYPE_EWS );
 						pFuncDss.Connect( EnumMailType.MAIL_TYPE_EWS, pFuncMailConnect );

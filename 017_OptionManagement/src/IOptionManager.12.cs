@@ -1,7 +1,3 @@
-using DSSLogger;
-using DSSMailParam;
-using OptionManagement.DataAccess;
-using OptionManagement.Rule;
 using OptionXML;
 using System;
 using System.Collections;

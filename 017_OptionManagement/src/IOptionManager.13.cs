@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml;
-using Common;
-using DSSLogger;
 
-using DSSMailIF;
-using DSSMailParam;
 
 namespace OptionManagement{
     public partial class IOptionManager

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Xml;
 
 using DSS.DSSLogger;
-using DSS.OptionXML;
 
 namespace OptionManagement
 {
@@ -275,7 +274,7 @@ namespace OptionManagement
 
                 // A result other than retError, such as a not-found code, still counts as success
                 // here.
-                Return ret = IOptionManager.AppendNodeForToolbarItem(strTargetNodeXPath, strParentNodeXPath, true, ref odPreference, odDefault);
+                Return ret = AppendNodeForToolbarItem(strTargetNodeXPath, strParentNodeXPath, true, ref odPreference, odDefault);
                 if (Return.retError == ret)
                 {
                     return ret;
@@ -295,7 +294,7 @@ namespace OptionManagement
                 string strParentNodeXPath = strVREToolbarDictationItemXPath;
                 string strTargetNodeXPath = strParentNodeXPath + strVREToolbarDictationItemModesXPath;
 
-                Return ret = IOptionManager.AppendNodeForToolbarItem(strTargetNodeXPath, strParentNodeXPath, true, ref odPreference, odDefault);
+                Return ret = AppendNodeForToolbarItem(strTargetNodeXPath, strParentNodeXPath, true, ref odPreference, odDefault);
                 if (Return.retError == ret)
                 {
                     return ret;
@@ -947,7 +946,7 @@ namespace OptionManagement
         /// </summary>
         uint uiCustomFolderMax = 9000;     // カスタムフォルダ：最大
         uint uiAppliCustomFolderMax = 3000;    // アプリケーションカスタムフォルダ：最大
-        uint uiCustomFolderMinValue = 1000;
+        const uint uiCustomFolderMinValue = 1000;
         /// <summary>
         /// コンストラクタ
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Text;
 using System.Xml;
-using DSS.Mail;
 
 namespace OptionManagement
 {
@@ -108,7 +107,7 @@ namespace OptionManagement
 							XmlNode sslModeNode = odProfile.XML.CreateElement( "SMTPSSLMode" );
 							// The mode node is added only for POP or IMAP profiles, and only when
 							// Detail/PortSetting exists. Otherwise it is left out.
-							if ( protocol == (uint)CfgMfEmailProfile.EmailProtcol.POP || protocol == (uint)CfgMfEmailProfile.EmailProtcol.IMAP )
+							if ( protocol == (uint)Protocol.POP || protocol == (uint)Protocol.IMAP )
 							{
 								sslModeNode.InnerText = wrmType;
 								var detailNode = GetChildNode( xnMailProfile, "Detail" );
@@ -137,7 +136,7 @@ namespace OptionManagement
 							}
 							string wrmType = ( mfEmailProfile.clsDetail.uiPortSettingPOPPort == portNumber ) ? "2" : "1";
 							XmlNode sslModeNode = odProfile.XML.CreateElement( "POPSSLMode" );
-							if ( protocol == (uint)CfgMfEmailProfile.EmailProtcol.POP || protocol == (uint)CfgMfEmailProfile.EmailProtcol.IMAP )
+							if ( protocol == (uint)Protocol.POP || protocol == (uint)Protocol.IMAP )
 							{
 								sslModeNode.InnerText = wrmType;
 								var detailNode = GetChildNode( xnMailProfile, "Detail" );
@@ -298,13 +297,13 @@ namespace OptionManagement
 							Assert( MethodInfo.GetCurrentMethod(), "!int.TryParse(folderNode.Attributes[IOptionManager.FdFolderTypeName].Value, out type)" );
 							// An unparsable type is treated as OTHERS, so the folder still gets
 							// the default template.
-							type = ( int )CConstInfo.FolderType.OTHERS;
+							type = ( int )FolderType.OTHERS;
 						}
 
 						// Only the finished-jobs folder inherits the lock values and the routing
 						// settings. With an adaptation rule, auto routing is on with destination
 						// "2"; without one, auto routing is off.
-						if ( type == ( int )CConstInfo.FolderType.FINISHED_JOBS )
+						if ( type == ( int )FolderType.FINISHED_JOBS )
 						{
 							nodeImportedAdaptationQueuing.Attributes[GroupXName].Value = groupValue; //#6602
 							nodeImportedAdaptationQueuing.Attributes[FixedXName].Value = fixedValue; //#6602

@@ -532,7 +532,7 @@ namespace OptionManagement
 		/// <param name="uiFolderType">使用時フォルダ</param>
 		/// <param name="clsObj">取得フォルダ情報</param>
 		/// <returns>取得結果</returns>
-		public Return GetCfgFdFolder(uint uiFolderType, out CfgFdFolder clsObj)
+		public virtual Return GetCfgFdFolder(uint uiFolderType, out CfgFdFolder clsObj)
 		{
 			// The public overload always loads folder attributes; use the three-argument form to
 			// skip that step.
@@ -632,7 +632,7 @@ namespace OptionManagement
 				}
 
 				//ValueXmlを解決するために一旦保存
-				if(SetCfgFdFolder(clsObj) == Return.retError)
+				if(SetCfgFdFolderToProfile(clsObj) == Return.retError)
 				{
 					return Return.retError;
 				}

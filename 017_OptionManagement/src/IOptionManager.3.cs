@@ -500,7 +500,7 @@ namespace OptionManagement
                 CfgMfEmailProfile cfg = new CfgMfEmailProfile(xmlObj);
                 // Profiles skipped here are not added at all. The list can therefore be shorter
                 // than GetCfgMfEmailProfileCount, which counts every profile node.
-                if( cfg.uiProtocol != (UInt32)E_PROTOCOL.E_PROTOCOL_DRAGON_ONLINE ){ // For plugin feature don't set Dragon Online
+                if( cfg.uiProtocol != (UInt32)Protocol.E_PROTOCOL_DRAGON_ONLINE ){ // For plugin feature don't set Dragon Online
                     if( !string.IsNullOrEmpty(cfg.strPassword) ){
                         Cryptogram cryptgram = new Cryptogram();
                         string decrypt = string.Empty;
@@ -1007,7 +1007,7 @@ namespace OptionManagement
         /// Return.retSuccess: ¬÷I¹
         /// Return.retError: G[I¹
         /// </returns>
-        public Return SetCfgIdAuthorIdentifier(CfgIdAuthorIdentifier clsObj)
+        public virtual Return SetCfgIdAuthorIdentifier(CfgIdAuthorIdentifier clsObj)
         {
             if (odProfileData == null)
             {
@@ -1040,7 +1040,7 @@ namespace OptionManagement
         /// Return.retSuccess: ¬÷I¹
         /// Return.retError: G[I¹
         /// </returns>
-        public Return SetCfgIdTranscriptionistIdentifier(CfgIdTranscriptionistIdentifier clsObj)
+        public virtual Return SetCfgIdTranscriptionistIdentifier(CfgIdTranscriptionistIdentifier clsObj)
         {
             if (odProfileData == null)
             {
@@ -1070,7 +1070,7 @@ namespace OptionManagement
         /// Return.retSuccess: ¬÷I¹
         /// Return.retError: G[I¹
         /// </returns>
-        public Return SetCfgMnDeviceDetector(CfgMnDeviceDetector clsObj)
+        public virtual Return SetCfgMnDeviceDetector(CfgMnDeviceDetector clsObj)
         {
             if (odProfileData == null)
             {
@@ -1124,7 +1124,15 @@ namespace OptionManagement
         /// Return.retSuccess: ¬÷I¹
         /// Return.retError: G[I¹
         /// </returns>
-        public Return SetCfgFdFolder(CfgFdFolder clsObj)
+        public virtual Return SetCfgFdFolder(CfgFdFolder clsObj)
+        {
+            return SetCfgFdFolderToProfile(clsObj);
+        }
+
+        /// <summary>
+        /// Sets the folder in the profile in memory only (no save, no event, whatever the class of this object).
+        /// </summary>
+        protected Return SetCfgFdFolderToProfile(CfgFdFolder clsObj)
         {
             if (odProfileData == null)
             {

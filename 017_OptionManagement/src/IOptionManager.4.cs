@@ -1,6 +1,3 @@
-using DSSLogger;
-using DSSMailParam;
-using OptionManager;
 using OptionXML;
 using System.Collections;
 using System.IO;
@@ -23,7 +20,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="arrFolders">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgFdFolders(ArrayList arrFolders)
+        public virtual Return SetCfgFdFolders(ArrayList arrFolders)
         {
             // Every setter checks for a loaded profile first and reports an error instead of
             // throwing when none is loaded.
@@ -296,7 +293,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfGeneral(CfgWfGeneral clsObj)
+        public virtual Return SetCfgWfGeneral(CfgWfGeneral clsObj)
         {
             if (odProfileData == null)
             {
@@ -378,7 +375,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfImport(CfgWfImport clsObj)
+        public virtual Return SetCfgWfImport(CfgWfImport clsObj)
         {
             if (odProfileData == null)
             {
@@ -404,7 +401,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfRouting(CfgWfRouting clsObj)
+        public virtual Return SetCfgWfRouting(CfgWfRouting clsObj)
         {
             if (odProfileData == null)
             {
@@ -430,7 +427,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfDirectRecording(CfgWfDirectRecording clsObj)
+        public virtual Return SetCfgWfDirectRecording(CfgWfDirectRecording clsObj)
         {
             if (odProfileData == null)
             {
@@ -759,7 +756,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfReceive(CfgWfReceive clsObj)
+        public virtual Return SetCfgWfReceive(CfgWfReceive clsObj)
         {
             if (odProfileData == null)
             {
@@ -831,7 +828,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfAuthorRule(CfgWfAuthorRule clsObj)
+        public virtual Return SetCfgWfAuthorRule(CfgWfAuthorRule clsObj)
         {
             if (odProfileData == null)
             {
@@ -877,7 +874,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfAutoCollection(CfgWfAutoCollection clsObj)
+        public virtual Return SetCfgWfAutoCollection(CfgWfAutoCollection clsObj)
         {
             if (odProfileData == null)
             {
@@ -903,7 +900,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgWfWorktype(CfgWfWorktype clsObj)
+        public virtual Return SetCfgWfWorktype(CfgWfWorktype clsObj)
         {
             if (odProfileData == null)
             {
@@ -979,7 +976,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgUsGeneral(CfgUsGeneral clsObj)
+        public virtual Return SetCfgUsGeneral(CfgUsGeneral clsObj)
         {
             if (odProfileData == null)
             {
@@ -1005,7 +1002,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgUsKeyboard(CfgUsKeyboard clsObj)
+        public virtual Return SetCfgUsKeyboard(CfgUsKeyboard clsObj)
         {
             if (odProfileData == null)
             {
@@ -1031,7 +1028,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgUsPlaybackControl(CfgUsPlaybackControl clsObj)
+        public virtual Return SetCfgUsPlaybackControl(CfgUsPlaybackControl clsObj)
         {
             if (odProfileData == null)
             {
@@ -1057,7 +1054,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgUsTranscribeBar(CfgUsTranscribeBar clsObj)
+        public virtual Return SetCfgUsTranscribeBar(CfgUsTranscribeBar clsObj)
         {
             if (odProfileData == null)
             {
@@ -1146,7 +1143,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgMfEmailProfile(CfgMfEmailProfile clsObj)
+        public virtual Return SetCfgMfEmailProfile(CfgMfEmailProfile clsObj)
         {
             if (odProfileData == null)
             {
@@ -1211,7 +1208,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgMfFTP(CfgMfFTP clsObj)
+        public virtual Return SetCfgMfFTP(CfgMfFTP clsObj)
         {
             if (odProfileData == null)
             {
@@ -1251,7 +1248,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgMfFTPProfile(CfgMfFTPProfile clsObj)
+        public virtual Return SetCfgMfFTPProfile(CfgMfFTPProfile clsObj)
         {
             if (odProfileData == null)
             {
@@ -1298,7 +1295,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">設定値</param>
         /// <returns>実行結果</returns>
-        public Return SetCfgMfSendReceive(CfgMfSendReceive clsObj)
+        public virtual Return SetCfgMfSendReceive(CfgMfSendReceive clsObj)
         {
             if (odProfileData == null)
             {

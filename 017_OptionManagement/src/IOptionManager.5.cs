@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Xml;
-using Common;
 using OptionXML;
 
 namespace OptionManagement
@@ -28,7 +27,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールのアプリケーション情報保持情報を更新します。</para>
         /// </remarks>
-        public Return SetCfgApplicationStatus(CfgApplicationStatus clsObj)
+        public virtual Return SetCfgApplicationStatus(CfgApplicationStatus clsObj)
         {
             if (null == odProfileData) { return Return.retError; }
 
@@ -56,7 +55,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールのアプリケーション情報保持情報をクリアします。</para>
         /// </remarks>
-        public Return ClearCfgApplicationStatus()
+        public virtual Return ClearCfgApplicationStatus()
         {
             if (null == odProfileData) { return Return.retError; }
 
@@ -104,7 +103,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールにフォルダ情報を追加します。</para>
         /// </remarks>
-        public Return AddCfgFdFolder(CfgFdFolder clsObj)
+        public virtual Return AddCfgFdFolder(CfgFdFolder clsObj)
         {
             if (null == odProfileData)
             {
@@ -410,7 +409,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールにフォルダ情報を追加します。</para>
         /// </remarks>
-        public Return AddCfgFdFolders(ArrayList arrFolderList)
+        public virtual Return AddCfgFdFolders(ArrayList arrFolderList)
         {
             if (null == odProfileData || null == arrFolderList)
             {
@@ -732,7 +731,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールにMail設定情報を追加します。</para>
         /// </remarks>
-        public Return AddCfgMfEmailProfile(CfgMfEmailProfile clsObj)
+        public virtual Return AddCfgMfEmailProfile(CfgMfEmailProfile clsObj)
         {
             if (null == odProfileData) { return Return.retError; }
 
@@ -820,7 +819,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールにFTP設定情報を追加します。</para>
         /// </remarks>
-        public Return AddCfgMfFTPProfile(CfgMfFTPProfile clsObj)
+        public virtual Return AddCfgMfFTPProfile(CfgMfFTPProfile clsObj)
         {
             if (null == odProfileData)
             {
@@ -901,7 +900,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールからフォルダ情報を削除します。</para>
         /// </remarks>
-        public Return RemoveCfgFdFolder(CfgFdFolder clsObj)
+        public virtual Return RemoveCfgFdFolder(CfgFdFolder clsObj)
         {
             // 追加・変更を許可するフォルダはカスタムフォルダのみ
             if (clsObj.uiType < uiCustomFolderMinValue)
@@ -976,7 +975,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールからMail設定情報を削除します。</para>
         /// </remarks>
-        public Return RemoveCfgMfEmailProfile(uint uiId)
+        public virtual Return RemoveCfgMfEmailProfile(uint uiId)
         {
 
             if (null == odProfileData)
@@ -1018,7 +1017,7 @@ namespace OptionManagement
         /// <remarks>
         /// <para>プロフィールからFTP設定情報を削除します。</para>
         /// </remarks>
-        public Return RemoveCfgMfFTPProfile(uint uiId)
+        public virtual Return RemoveCfgMfFTPProfile(uint uiId)
         {
             if (null == odProfileData)
             {

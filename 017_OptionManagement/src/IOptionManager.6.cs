@@ -8,13 +8,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
-using DSMinutes;
-using DSMinutes.OrgScheduler;
-using DSSLogger;
-using DSSMailIF;
-using DSSMailParam;
-using DSSSystemUtilLib;
-using DSTasks;
 using OptionXML;
 using OptionManagement;
 

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
-using DSSLogger;
-using DSSMailParam;
 using OptionXML;
-using Common;
 
 namespace OptionManagement
 {

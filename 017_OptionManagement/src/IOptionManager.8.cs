@@ -1,9 +1,6 @@
 using System;
 using System.Text;
 using System.Xml;
-using pnmOptionXML;
-using Logger;
-using pnmCommon;
 
 namespace OptionManagement
 {

@@ -6,11 +6,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Diagnostics; //debug
 
-using DataServiceTool;
-using KeyboardControl;
 using OptionXML;
-using DSSMailIF;
-using DSSLogger;
 
 
 namespace OptionManagement
@@ -1526,6 +1522,9 @@ namespace OptionManagement
         #endregion ネットワークフォルダ設定(win32API宣言)
 
 
+        /// <summary>パスの最大長</summary>
+        private const int MAX_PATH = 260;
+
         //↓↓ AUTOCOLLECTION
         /// <summary>
         /// 特殊フォルダパス取得
@@ -1537,6 +1536,44 @@ namespace OptionManagement
                                             int nFolder,
                                             bool fCreate);
         //↑↑ AUTOCOLLECTION
+
+        #region キャッシュ
+        /// <summary>
+        /// プロファイルＸＭＬ
+        /// </summary>
+        public virtual XmlDocument odProfile
+        {
+            get
+            {
+                return (odProfileData == null) ? null : odProfileData.XML;
+            }
+            set
+            {
+                odProfileData = new OdProfileData(value);
+            }
+        }
+
+        /// <summary>
+        /// オプションマネージャーの初期化
+        /// </summary>
+        /// <param name="uiModelType">モデルタイプ</param>
+        /// <param name="emSystem">システム種別</param>
+        public virtual void Initialize(uint uiModelType, ModuleType emSystem)
+        {
+            uiModelType_ = uiModelType;
+            emSysMode_ = emSystem;
+        }
+
+        /// <summary>
+        /// フォルダオプションの削除(サブフォルダ向け)
+        /// </summary>
+        /// <param name="clsObj">フォルダオプションクラス</param>
+        /// <returns>処理結果</returns>
+        public virtual Return RemoveCfgFdFolderForSubfolder(CfgFdFolder clsObj)
+        {
+            return RemoveCfgFdFolder(clsObj);
+        }
+        #endregion キャッシュ
 
     }
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 
-using DSSLogger;
 using OptionXML; // for OdProfileData class
-using Common; // for Constants class
 
 namespace OptionManagement
 {

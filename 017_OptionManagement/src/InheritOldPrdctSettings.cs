@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Microsoft.Win32;
-using DSS.Common;
 using DSS.DSSLogger;
 
 namespace OptionManagement

@@ -188,7 +188,84 @@ namespace OptionManagement
         /// <summary>
         /// Set well apart from both tray ranges so it never collides with a real tray.
         /// </summary>
-        None = 999
+        None = 999,
+
+        // Names of the same trays used by the folder mirroring code (the number in the name is the type)
+        _2_COMMENT = DM_DownloadTray,
+        _3_TEMPLATE = DM_FolderA,
+        _4_EXPRESSION = DM_FolderB,
+        _5_TRANSCRIPTION = DM_FolderC,
+        _6_STANDARD1 = DM_FolderD,
+        _7_STANDARD2 = DM_FolderE,
+        _8_STANDARD3 = DM_FolderF,
+        _9_WORDPROCESSING = DM_FolderG,
+        _19_CLINICAL_STATISTICS = DM_MyDocument,
+        _102_TM_NOTE = TM_DownloadTray,
+        _103_TM_REFERENCE = TM_FolderA,
+        _104_TM_TEMPLATE = TM_FolderB,
+        _105_TM_NORMAL = TM_FolderC,
+        _106_TM_NORMAL1 = TM_FolderD,
+        _107_TM_NORMAL2 = TM_FolderE,
+        _108_TM_NORMAL3 = TM_FolderF,
+        _109_TM_NORMAL4 = TM_FolderG,
+        _120_TM_CLINICAL_STATISTICS = TM_MyDocument,
+        DM_AdaptationFolder = DM_Adaptation,
+        TM_AdaptationFolder = TM_Adaptation,
+
+        // Folders that hold custom folders (folder attributes are written for them)
+        DM_OMCustomFolder = DM_FolderA,
+        DM_OMCustomFolder_9 = DM_FolderG,
+        TM_OMCustomFolder = TM_FolderA,
+        TM_OMCustomFolder_9 = TM_FolderG,
+
+        // Trays of the personal / auto speaker workflow: Temps to Spam are contiguous, Untyped lies apart
+        PersonalTemps = 201,
+        PersonalPending,
+        PersonalEnd,
+        PersonalDone,
+        PersonalCheckOut,
+        PersonalReturned,
+        PersonalFinaled,
+        PersonalSpam,
+        PersonalUntyped = 210,
+        AutoSpeakerTemps = 301,
+        AutoSpeakerPending,
+        AutoSpeakerEnd,
+        AutoSpeakerDone,
+        AutoSpeakerCheckOut,
+        AutoSpeakerReturned,
+        AutoSpeakerFinaled,
+        AutoSpeakerSpam,
+        AutoSpeakerUntyped = 310,
+
+        // Trays of the send / receive workflow: each side is contiguous, mirrored pair by pair
+        WaitEdit = 401,
+        Sending,
+        SendedCheck,
+        ReturnCheck,
+        SendedReceipt,
+        Completion,
+        SentArchive,
+        Reflecting = 501,
+        Reflected,
+        SendingCheck,
+        ReceivingCheck,
+        ReceivingAcknowledge,
+        SendingAcknowledge,
+        ReceivingAcknowledge2,
+
+        // Custom folder types: DM 1000-3999, TM 4000-6999, MT 7000-9999
+        CustomNone = None,
+        CustomMinValue = 1000,
+        DmCustomMaxValue = 3999,
+        TmCustomMinValue = 4000,
+        TmCustomMaxValue = 6999,
+        MtCustomMinValue = 7000,
+        CustomMaxValue = 9999,
+
+        // Names of the profile update step: the finished folder whose adaptation queuing follows the adaptation rule, and any other
+        FINISHED_JOBS = TM_Finished,
+        OTHERS = None
     }
 
 
@@ -332,7 +409,11 @@ namespace OptionManagement
 		ExtendedMAPI,
 		GroupWise,
 		Notes,
-		Outlook
+		Outlook,
+		E_PROTOCOL_DRAGON_ONLINE,
+
+		POP = POP3SMTP,
+		EXCHANGE_WEB_SERVICE = Outlook
 	}
 
 	public enum OutgoingServerAuthentication
@@ -508,4 +589,22 @@ namespace OptionManagement
 		ShortPress
 	}
 	#endregion
+
+	/// <summary>
+	/// Encryption of a folder (its attribute file holds cryptical)
+	/// </summary>
+	public enum Encryption
+	{
+		notEncrypted = 0,
+		encrypted
+	}
+
+	/// <summary>
+	/// Owner of a folder (its attribute file holds confidential when the folder owns it)
+	/// </summary>
+	public enum Ownership
+	{
+		user = 0,
+		folder
+	}
 }

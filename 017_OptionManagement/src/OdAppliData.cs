@@ -1,5 +1,4 @@
 using System.Xml;
-using DSS.OptionXML;
 
 namespace OptionManagement
 {

@@ -1336,7 +1336,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgIdAuthorIdentifier</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgIdAuthorIdentifier(CfgIdAuthorIdentifier clsObj)
+        public override Return SetCfgIdAuthorIdentifier(CfgIdAuthorIdentifier clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgIdAuthorIdentifier,
@@ -1377,7 +1377,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgIdTranscriptionistIdentifier</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgIdTranscriptionistIdentifier(CfgIdTranscriptionistIdentifier clsObj)
+        public override Return SetCfgIdTranscriptionistIdentifier(CfgIdTranscriptionistIdentifier clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgIdTranscriptionistIdentifier, cstrInfoMethodStart);
 
@@ -1416,7 +1416,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMnDeviceDetector</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgMnDeviceDetector(CfgMnDeviceDetector clsObj)
+        public override Return SetCfgMnDeviceDetector(CfgMnDeviceDetector clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgMnDeviceDetector,
@@ -1457,7 +1457,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgFdFolder</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgFdFolder(CfgFdFolder clsObj)
+        public override Return SetCfgFdFolder(CfgFdFolder clsObj)
         {
             return SetCfgFdFolder(clsObj, true);
         }
@@ -1566,7 +1566,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfImport</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfImport(CfgWfImport clsObj)
+        public override Return SetCfgWfImport(CfgWfImport clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfImport,
@@ -1606,7 +1606,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfRouting</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfRouting(CfgWfRouting clsObj)
+        public override Return SetCfgWfRouting(CfgWfRouting clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfRouting,
@@ -1646,7 +1646,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfDirectRecording</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfDirectRecording(CfgWfDirectRecording clsObj)
+        public override Return SetCfgWfDirectRecording(CfgWfDirectRecording clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfDirectRecording,
@@ -1686,7 +1686,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfReceive</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfReceive(CfgWfReceive clsObj)
+        public override Return SetCfgWfReceive(CfgWfReceive clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfReceive,
@@ -1726,7 +1726,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfAuthorRule</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfAuthorRule(CfgWfAuthorRule clsObj)
+        public override Return SetCfgWfAuthorRule(CfgWfAuthorRule clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfAuthorRule,
@@ -1766,7 +1766,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfAutoCollection</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfAutoCollection(CfgWfAutoCollection clsObj)
+        public override Return SetCfgWfAutoCollection(CfgWfAutoCollection clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgWfAutoCollection,
@@ -1806,7 +1806,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgWfWorktype</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgWfWorktype(CfgWfWorktype clsObj)
+        public override Return SetCfgWfWorktype(CfgWfWorktype clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgWfWorktype, cstrInfoMethodStart);
 
@@ -1836,7 +1836,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgUsGeneral</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgUsGeneral(CfgUsGeneral clsObj)
+        public override Return SetCfgUsGeneral(CfgUsGeneral clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgUsGeneral, cstrInfoMethodStart);
 
@@ -1866,7 +1866,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgUsKeyboard</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgUsKeyboard(CfgUsKeyboard clsObj)
+        public override Return SetCfgUsKeyboard(CfgUsKeyboard clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgUsKeyboard, cstrInfoMethodStart);
 
@@ -1896,7 +1896,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgUsPlaybackControl</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgUsPlaybackControl(CfgUsPlaybackControl clsObj)
+        public override Return SetCfgUsPlaybackControl(CfgUsPlaybackControl clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgUsPlaybackControl, cstrInfoMethodStart);
 
@@ -1926,7 +1926,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgUsTranscribeBar</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgUsTranscribeBar(CfgUsTranscribeBar clsObj)
+        public override Return SetCfgUsTranscribeBar(CfgUsTranscribeBar clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager, cstrMethodNameSetCfgUsTranscribeBar, cstrInfoMethodStart);
 
@@ -1957,7 +1957,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMfEmailProfile</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgMfEmailProfile(CfgMfEmailProfile clsObj)
+        public override Return SetCfgMfEmailProfile(CfgMfEmailProfile clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgMfEmailProfile,
@@ -2017,7 +2017,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMfFTP</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgMfFTP(CfgMfFTP clsObj)
+        public override Return SetCfgMfFTP(CfgMfFTP clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgMfFTP,
@@ -2057,7 +2057,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMfFTPProfile</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgMfFTPProfile(CfgMfFTPProfile clsObj)
+        public override Return SetCfgMfFTPProfile(CfgMfFTPProfile clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgMfFTPProfile,
@@ -2119,7 +2119,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgFdFolder</param>
         /// <returns>処理結果</returns>
-        public Return AddCfgFdFolder(CfgFdFolder clsObj)
+        public override Return AddCfgFdFolder(CfgFdFolder clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameAddCfgFdFolder,
@@ -2168,7 +2168,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="arrFolderList">CfgFdFolderList<br/>list of CfgFdFolder.</param>
         /// <returns>retSuccess:成功 retError:失敗<br/>retSuccess:success retError:failure.</returns>
-        public Return AddCfgFdFolders(ArrayList arrFolderList)
+        public override Return AddCfgFdFolders(ArrayList arrFolderList)
         {
             Return ret = base.AddCfgFdFolders(arrFolderList);
             if (ret == Return.retError)
@@ -2211,7 +2211,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMfEmailProfile</param>
         /// <returns>処理結果</returns>
-        public Return AddCfgMfEmailProfile(CfgMfEmailProfile clsObj)
+        public override Return AddCfgMfEmailProfile(CfgMfEmailProfile clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameAddCfgMfEmailProfile,
@@ -2261,7 +2261,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgMfFTPProfile</param>
         /// <returns>処理結果</returns>
-        public Return AddCfgMfFTPProfile(CfgMfFTPProfile clsObj)
+        public override Return AddCfgMfFTPProfile(CfgMfFTPProfile clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameAddCfgMfFTPProfile,
@@ -2311,7 +2311,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgFdFolder</param>
         /// <returns>処理結果</returns>
-        public Return RemoveCfgFdFolder(CfgFdFolder clsObj)
+        public override Return RemoveCfgFdFolder(CfgFdFolder clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameRemoveCfgFdFolder,
@@ -2363,7 +2363,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="uiId">Id</param>
         /// <returns>処理結果</returns>
-        public Return RemoveCfgMfEmailProfile(uint uiId)
+        public override Return RemoveCfgMfEmailProfile(uint uiId)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameRemoveCfgMfEmailProfile,
@@ -2423,7 +2423,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="uiId">Id</param>
         /// <returns>処理結果</returns>
-        public Return RemoveCfgMfFTPProfile(uint uiId)
+        public override Return RemoveCfgMfFTPProfile(uint uiId)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameRemoveCfgMfFTPProfile,
@@ -2487,7 +2487,7 @@ namespace OptionManagement
         /// </summary>
         /// <param name="clsObj">CfgApplicationStatus</param>
         /// <returns>処理結果</returns>
-        public Return SetCfgApplicationStatus(CfgApplicationStatus clsObj)
+        public override Return SetCfgApplicationStatus(CfgApplicationStatus clsObj)
         {
             iDssLog_.Debug(cstrClassNameOptionManager,
                 cstrMethodNameSetCfgApplicationStatus,
@@ -2525,7 +2525,7 @@ namespace OptionManagement
         /// Deletion of CfgApplicationStatus
         /// </summary>
         /// <returns>処理結果</returns>
-        public Return ClearCfgApplicationStatus()
+        public override Return ClearCfgApplicationStatus()
         {
             iDssLog_.Debug(
                 cstrClassNameOptionManager,

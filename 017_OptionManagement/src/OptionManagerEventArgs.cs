@@ -1,5 +1,4 @@
 using System;
-using Common;
 
 namespace OptionManagement
 {
@@ -20,6 +19,19 @@ namespace OptionManagement
             opeAdd,
             opeRemove,
 
+            OPERATION_MODIFY = opeChange,
+            OPERATION_ADD = opeAdd,
+            OPERATION_DELETE = opeRemove,
+        }
+
+        /// <summary>
+        /// ChangeOperation under the names OptionManager uses.
+        /// </summary>
+        public enum Operation
+        {
+            OP_Set = ChangeOperation.opeChange,
+            OP_Add = ChangeOperation.opeAdd,
+            OP_Delete = ChangeOperation.opeRemove,
         }
 
         /// <summary>
@@ -33,6 +45,21 @@ namespace OptionManagement
             CfgMfSendReceive,
             CfgWfGeneral,
             CfgWfVRAdaptationRoutingRule,
+        }
+
+        /// <summary>
+        /// ChangeDataType under the names OptionManager and its callers use.
+        /// </summary>
+        public enum DataType
+        {
+            DT_FolderList = ChangeDataType.CfgFdFolder,
+            DT_EmailList = ChangeDataType.CfgMfEmailProfile,
+            DT_FtpList = ChangeDataType.CfgMfFTPProfile,
+            DT_AdaptationRoutingRule = ChangeDataType.CfgWfVRAdaptationRoutingRule,
+
+            TYPE_CONF_FD_FOLDER = ChangeDataType.CfgFdFolder,
+            TYPE_CONF_WF_GENERAL = ChangeDataType.CfgWfGeneral,
+            TYPE_ADAPTATION_RULE_DATA = ChangeDataType.CfgWfVRAdaptationRoutingRule,
         }
 #endregion
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
-using Common;
 using System.Xml.Serialization;
 using System.Timers;
 using System.Runtime;
-using DSSMailParam;
-using DSSLogger;
 
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;

@@ -1,5 +1,4 @@
 using System.Xml;
-using OptionManagement.DSSLogger;
 
 namespace OptionManagement
 {

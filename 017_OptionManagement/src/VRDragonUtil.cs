@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using DNSTools;
-using OptionManagement.DSSLogger;
 
 namespace OptionManagement
 {

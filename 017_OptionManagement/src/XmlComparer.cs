@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
-using OptionManagement.DSSLogger;
 
 namespace OptionManagement
 {

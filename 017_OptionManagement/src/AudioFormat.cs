@@ -1,0 +1,10 @@
+namespace OptionManagement
+{
+    /// <summary>
+    /// Audio format of a conversion
+    /// </summary>
+    public enum AudioFormat
+    {
+        None = 0
+    }
+}
