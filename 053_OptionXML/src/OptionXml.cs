@@ -178,6 +178,7 @@ namespace OptionXML
         {
             None = 0,
             NeedErrorCheck = 1,
+            Indent = 2,
         }
 
         #endregion
