@@ -306,7 +306,14 @@ namespace OptionManagement
 		retError,
 		retErrParam,
 		retErrAccess,
-		retNoFile
+		retNoFile,
+
+		// The names of retSuccess and retError in the callers
+		OK = retSuccess, SUCCESS = retSuccess, Success = retSuccess, SCS = retSuccess, SET_SUCCEED = retSuccess,
+		Normal = retSuccess, NORMAL = retSuccess, normal = retSuccess, NORMAL_TERMINATION = retSuccess, NONE = retSuccess,
+		NoError = retSuccess, NoErr = retSuccess, NO_ERROR = retSuccess, cNoError = retSuccess,
+		Ret_Ok = retSuccess, RET_OK = retSuccess, OPTIONMNG_OK = retSuccess, OPT_RET_SUCCESS = retSuccess,
+		FAILURE = retError, READ_XML_ERROR = retError
 	}
 
    
