@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using Minoza.Audio.WCSCore.Common;
+using Minoza.Audio.WCSCore.Settings;
 using Minoza.Audio.WCSLogger;
 
 namespace Minoza.Audio.WCSCore.WCSLogger
