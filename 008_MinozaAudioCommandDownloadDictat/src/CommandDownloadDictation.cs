@@ -234,8 +234,8 @@ namespace Minoza.Audio.Command.DownloadDictation
                         WCSDictStatus newStatus = new WCSDictStatus();
                         newStatus.GUID = dictationInfo.fileGUID;
                         newStatus.FileName = dictationInfo.targetFileName;
-                        newStatus.DictationProcess = WCSDictationProcess.NEW;
-                        newStatus.DictationStatus = WCSDictationStatus.ARCHIVED;
+                        newStatus.DictationProcess = WCSDictationProcess.Transcription;
+                        newStatus.DictationStatus = WCSDictationStatus.Pending;
 
                         try
                         {

@@ -252,7 +252,7 @@ namespace Minoza.Audio.Command.GetDictationStatus
                     var guids = kv.Value.ToArray();
 
                     WCSDictStatus[] statuses = null;
-                    wcsmngr.QueryDictStatus(guids, ref statuses);
+                    wcsmngr.QueryDictStatus(guids, out statuses);
 
                     // Statuses for GUIDs that were not requested are skipped.
                     foreach (var stat in statuses)
@@ -263,22 +263,22 @@ namespace Minoza.Audio.Command.GetDictationStatus
                         }
                         // Transcription steps that are not listed, and recognition steps that have
                         // not finished, keep the preset WebSendingSuccess code.
-                        if (stat.DictationProcess == WCSDictationProcess.DictationProcessTranscription)
+                        if (stat.DictationProcess == WCSDictationProcess.Transcription)
                         {
                             // 文字起こし
-                            if (stat.DictationStatus == WCSDictationStatus.DictationStatusAllowable)
+                            if (stat.DictationStatus == WCSDictationStatus.Pending)
                             {
                                 // 文字起こし処理待ち
                                 retdict[stat.GUID.ToLower()].status =
                                     (int)DictationProcessStatus.TranscriptionPending;
                             }
-                            else if (stat.DictationStatus == WCSDictationStatus.DictationStatusStart)
+                            else if (stat.DictationStatus == WCSDictationStatus.Inprogress)
                             {
                                 // 文字起こし処理中
                                 retdict[stat.GUID.ToLower()].status =
                                     (int)DictationProcessStatus.TranscriptionInProgress;
                             }
-                            else if (stat.DictationStatus == WCSDictationStatus.DictationStatusFinish)
+                            else if (stat.DictationStatus == WCSDictationStatus.Finished)
                             {
                                 // 文字起こし完了
                                 retdict[stat.GUID.ToLower()].status =
@@ -292,18 +292,18 @@ namespace Minoza.Audio.Command.GetDictationStatus
                                 }
                             }
                         }
-                        else if (stat.DictationProcess == WCSDictationProcess.DictationProcessRecognition)
+                        else if (stat.DictationProcess == WCSDictationProcess.SpeechRecognition)
                         {
                             // 認識
-                            if (stat.DictationStatus == WCSDictationStatus.DictationStatusFinish)
+                            if (stat.DictationStatus == WCSDictationStatus.Finished)
                             {
                                 // 認識完了
                                 retdict[stat.GUID.ToLower()].status =
                                     (int)DictationProcessStatus.RecognitionFinished;
                             }
                         }
-                        else if (stat.DictationProcess == WCSDictationProcess.DictationProcessFinish
-                            || stat.DictationProcess == WCSDictationProcess.DictationProcessRecord)
+                        else if (stat.DictationProcess == WCSDictationProcess.Delete
+                            || stat.DictationProcess == WCSDictationProcess.Recording)
                         {
                             //完了 or 録音中（録音が入ってきてしまった場合は録音失敗のため、ステータスファイルは削除しておく
                             retdict[stat.GUID.ToLower()].status =

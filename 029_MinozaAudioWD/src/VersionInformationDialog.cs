@@ -55,7 +55,7 @@ namespace Minoza.Audio.WD
             string versionString = Glossary.GetString((int)CommonStringDefinition.ButtonVersion) + " " + Application.ProductVersion;
             PatchInformation patch = new PatchInformation(ComponentType.WirelessDownloader);
             int replyMessageCode = (int)ResponseMessageCode.Normal;
-            string patchString = patch.GetPatchInformationString(ref replyMessageCode);
+            string patchString = patch.GetPatchInformationString(out replyMessageCode);
 
             if (!string.IsNullOrEmpty(patchString))
             {

@@ -24,7 +24,7 @@ namespace DSS.WCSCommunicator.HTTP
 
         private string BuildUri()
         {
-            return string.Format("https://{0}:{1}/wcs", address, port);
+            return string.Format("https://{0}:{1}/WCS", address, port);
         }
 
         internal WCSResult Communicate(IWCSCommand command)
