@@ -32,7 +32,6 @@ namespace Tests
         /// </summary>
         static void WithTrayMenu(Action<Func<string, ToolStripMenuItem>> clicks, Action<Form> onDialog)
         {
-            WirelessDownloaderHost.Prepare();
             Exception failure = null;
             Thread thread = new Thread(() =>
             {
@@ -91,49 +90,61 @@ namespace Tests
         {
             string settingsJson = Path2.GetMinozaDataFolderPath("ODMSR8\\WD\\Settings", true, false) + "Settings.json";
             File.Delete(settingsJson);
-            bool dialogShown = false;
 
-            WithTrayMenu(item => item("settingsToolStripMenuItem").PerformClick(), dialog =>
+            string[] result = (string[])WirelessDownloaderHost.InOwnDomain(() =>
             {
-                dialogShown = dialog is WDSettingsDaialog;
-                Field<CheckBox>(dialog, "EnableBackupCheckBox").Checked = true;
-                Field<CheckBox>(dialog, "EnableAutoPurgeCheckBox").Checked = true;
-                Field<NumericUpDown>(dialog, "AutoPurgeDaysNumericUpDown").Value = 12;
-                Field<Button>(dialog, "OkButton").PerformClick();
+                string shown = null;
+                WithTrayMenu(item => item("settingsToolStripMenuItem").PerformClick(), dialog =>
+                {
+                    shown = dialog.GetType().Name;
+                    Field<CheckBox>(dialog, "EnableBackupCheckBox").Checked = true;
+                    Field<CheckBox>(dialog, "EnableAutoPurgeCheckBox").Checked = true;
+                    Field<NumericUpDown>(dialog, "AutoPurgeDaysNumericUpDown").Value = 12;
+                    Field<Button>(dialog, "OkButton").PerformClick();
+                });
+                AppDomain.CurrentDomain.SetData("result", new[] { shown, SettingsManager.Instance.BackupDays + " " + SettingsManager.Instance.EnableAutoPurge });
             });
 
-            Assert.True(dialogShown);
+            Assert.Equal("WDSettingsDaialog", result[0]);
             string json = File.ReadAllText(settingsJson);
             Assert.Contains("\"EnableBackup\":true", json);
             Assert.Contains("\"EnableAutoPurge\":true", json);
             Assert.Contains("\"AutoPurgeDays\":12", json);
-            Assert.Equal(12, SettingsManager.Instance.BackupDays);
-            Assert.True(SettingsManager.Instance.EnableAutoPurge);
+            Assert.Equal("12 True", result[1]);
         }
 
         [Fact]
         public void AutomaticStartMenuTogglesTheRegistryFlag()
         {
-            List<int> flags = new List<int>();
-            WithTrayMenu(item =>
+            int[] flags = (int[])WirelessDownloaderHost.InOwnDomain(() =>
             {
-                for (int i = 0; i < 2; i++)
+                int[] read = new int[3];
+                WithTrayMenu(item =>
                 {
-                    item("startupToolStripMenuItem").PerformClick();
-                    flags.Add((int)Registry.CurrentUser.OpenSubKey(WirelessDownloaderHost.WDKey).GetValue("AutomaticStart"));
-                }
-            }, dialog => { });
+                    for (int i = 0; i < 2; i++)
+                    {
+                        item("startupToolStripMenuItem").PerformClick();
+                        read[i] = (int)Registry.CurrentUser.OpenSubKey(WirelessDownloaderHost.WDKey).GetValue("AutomaticStart");
+                    }
+                    read[2] = CommonMethods.IsEnableAutomaticStart() ? 1 : 0;
+                }, dialog => { });
+                AppDomain.CurrentDomain.SetData("result", read);
+            });
 
             Assert.Equal(1 - flags[1], flags[0]);
-            Assert.Equal(flags[1] == 1, CommonMethods.IsEnableAutomaticStart());
+            Assert.Equal(flags[1], flags[2]);
         }
 
         [Fact]
         public void VersionDialogOpens()
         {
-            string shown = null;
-            WithTrayMenu(item => item("versionInfomationToolStripMenuItem").PerformClick(),
-                dialog => shown = dialog.GetType().Name + ": " + Field<Label>(dialog, "versionLabel").Text);
+            string shown = (string)WirelessDownloaderHost.InOwnDomain(() =>
+            {
+                string text = null;
+                WithTrayMenu(item => item("versionInfomationToolStripMenuItem").PerformClick(),
+                    dialog => text = dialog.GetType().Name + ": " + Field<Label>(dialog, "versionLabel").Text);
+                AppDomain.CurrentDomain.SetData("result", text);
+            });
 
             Assert.StartsWith("VersionInformationDialog: ", shown);
             Assert.Contains(Application.ProductVersion, shown);

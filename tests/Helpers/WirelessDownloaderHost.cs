@@ -124,6 +124,26 @@ namespace Tests.Helpers
         }
 
         /// <summary>
+        /// Runs a test's code in an application domain of its own, where Wireless Downloader's
+        /// WinForms and core state are fresh and stay; what the code leaves in the domain's data
+        /// under "result" is handed back.
+        /// </summary>
+        public static object InOwnDomain(CrossAppDomainDelegate test)
+        {
+            Prepare();
+            AppDomain domain = AppDomain.CreateDomain("WirelessDownloader", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(test);
+                return domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
         /// Runs Main on an STA thread of its application domain and posts it the exit message.
         /// </summary>
         public class Launcher : MarshalByRefObject
