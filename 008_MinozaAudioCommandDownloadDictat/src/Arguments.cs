@@ -4,7 +4,7 @@ namespace Minoza.Audio.Command.DownloadDictation
     using System.Text;
     using System.Runtime.Serialization;
 
-    using PrideZo;
+    using interop.SoltaRel;
 
     [Serializable]
     public struct OptionItem

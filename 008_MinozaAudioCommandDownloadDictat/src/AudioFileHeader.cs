@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using PrideZo;
+using interop.SoltaRel;
 using Minoza.Audio.WCSCore.WCSLogger;
 
 namespace Minoza.Audio.Command.DownloadDictation

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using PrideZo;
+using interop.SoltaRel;
 using Minoza.Audio.WCSCore.WCSLogger;
 using System.Threading;
 

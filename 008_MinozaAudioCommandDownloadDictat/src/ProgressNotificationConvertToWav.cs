@@ -2,7 +2,7 @@ namespace Minoza.Audio.Command.DownloadDictation
 {
     using System.Runtime.InteropServices;
 
-    using PrideZo;
+    using interop.SoltaRel;
 
     /// <summary>
     /// OAProgressEventクラスの動作を上書したクラス

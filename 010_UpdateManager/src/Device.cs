@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using UpdateManager.interop.OlyAudCom;
+using interop.SoltaRel;
 
 namespace UpdateManager
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using UpdateManager.interop.OlyAudCom;
+using interop.SoltaRel;
 
 namespace UpdateManager
 {

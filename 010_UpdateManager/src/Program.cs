@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DSS.UpdateManagerLibrary;
-using UpdateManager.interop.OlyAudCom;
+using interop.SoltaRel;
 using DSS.UpdateManagerLibrary.UpdateManagerCommon;
 
 namespace UpdateManager

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
     /// <summary>
     /// Raised with the device event kind and a device handle as uint.

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
     /// <summary>
     /// The Guid must match the COM interface, and the method order must follow its vtable;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
     [Guid("B639134F-6E5B-4198-AEFF-DBBC9529BDBD")]
     [ComImport]

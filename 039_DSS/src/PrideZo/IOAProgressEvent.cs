@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
     [Guid("1A7DA863-B360-49BE-9A06-3F2FBFD0A431")]
     [ComImport]

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
     /// <summary>
     /// COM identifiers for the PrideZo type library. IID_ marks interfaces, DIID_ dispatch

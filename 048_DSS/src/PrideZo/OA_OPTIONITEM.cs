@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Security;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
   /// <summary>
   /// A name and id pair, each marshaled as its own BSTR.

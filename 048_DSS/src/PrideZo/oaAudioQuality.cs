@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Security;
 
-namespace PrideZo
+namespace interop.SoltaRel
 {
   [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.oaAudioQuality")]
   public enum oaAudioQuality

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace interop.VelvodorAudCom
+namespace interop.SoltaRel
 {
 	/// <summary>
 	/// COM interface extending IOADvrCapabilities with read-only recorder limits; members are

@@ -1,7 +1,5 @@
 using System;
 
-using Minoza.DesktopSoftware.Common;
-using Britetro.Platform.Library.Logger;
 using System.Runtime.InteropServices;
 
 namespace DSS.DeviceOperation
@@ -59,7 +57,7 @@ namespace DSS.DeviceOperation
         {
             // CatchAudioSdkReturnCode wraps the COM property read, and the SDK enum is narrowed to
             // a byte for ToAudioRecSense.
-            byte val = Device.CatchAudioSdkReturnCode<byte>(
+            byte val = Device.CatchAudioSdkReturnCode(
                 () =>
                 {
                     return (byte)dvr.MicrophoneSensitivity;
@@ -69,7 +67,7 @@ namespace DSS.DeviceOperation
 
         private static AudioRecSense GetMicrophoneSensitivity(interop.SoltaRel.IOARmDevice recMic)
         {
-            byte val = Device.CatchAudioSdkReturnCode<byte>(
+            byte val = Device.CatchAudioSdkReturnCode(
                 () =>
                 {
                     return (byte)recMic.MicrophoneSensitivity;
@@ -79,7 +77,7 @@ namespace DSS.DeviceOperation
 
         private static byte GetLEDControlMode(interop.SoltaRel.IOADvrDevice dvr)
         {
-            byte val = Device.CatchAudioSdkReturnCode<byte>(
+            byte val = Device.CatchAudioSdkReturnCode(
                 () =>
                 {
                     return (byte)dvr.LEDControlMode;
@@ -89,7 +87,7 @@ namespace DSS.DeviceOperation
 
         private static byte GetLEDControlMode(interop.SoltaRel.IOARmDevice recMic)
         {
-            byte val = Device.CatchAudioSdkReturnCode<byte>(
+            byte val = Device.CatchAudioSdkReturnCode(
                 () =>
                 {
                     return (byte)recMic.LEDControlMode;

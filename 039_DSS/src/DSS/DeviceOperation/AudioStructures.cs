@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using Common;
 
 namespace DSS.DeviceOperation
 {
@@ -200,6 +199,9 @@ namespace DSS.DeviceOperation
 		/// USEU
 		/// </summary>
 		UsEu = 1,
+
+		/// <summary>No destination read from the recorder (250, the SDK's unsupported value).</summary>
+		UnKnown = 250,
 	}
 	
 	/// <summary>
@@ -221,6 +223,9 @@ namespace DSS.DeviceOperation
 		/// SliderType
 		/// </summary>
 		SliderType	= 1,
+
+		/// <summary>The push-button type under the name HIDDevice reads it by.</summary>
+		PushButtonType = ButtonType,
 	}
 
 	/// <summary>

@@ -195,7 +195,7 @@ namespace DSS.DeviceOperation
 		KeepDataClass keepData = null;
 
 		/// <summary>Minozaデバイスの詳細な種類</summary>
-		MinozaDeviceDetailType detailType = MinozaDeviceDetailType.UnKnown;
+		MinozaDeviceDetailType detailType = MinozaDeviceDetailType.Unknown;
 
 		/// <summary>切断処理中のフラグ</summary>
 		bool disconnectProcess;
@@ -739,6 +739,25 @@ namespace DSS.DeviceOperation
 		#endregion //イベント
 
 		#region コンストラクタ・デストラクタ
+		/// <summary>
+		/// A device as the device manager hands it out. The SDK interfaces of its type are fetched, its
+		/// storage, HID and audio parts built and its data read; the control that its notifications
+		/// are marshalled to belongs to the thread that runs this constructor. Settings changed on the
+		/// device are passed on through ChangeDeviceSetting.
+		/// </summary>
+		internal Device(IOADevice ioaDevice)
+		{
+			this.invokeControl = new Control();
+			this.invokeControl.CreateControl();
+			this.objectexclusion = new ObjectExclusion();
+			this.ioaDevice = ioaDevice;
+
+			this.CreateSdkInterface();
+			this.CreateDeviceInfo(false, (uint)ioaDevice.DeviceType);
+
+			((IOAButtonEvent_Event)ioaDevice).OnDeviceSettingsChangeNotify += this.device_OnDeviceSettingsChangeNotify;
+		}
+
 		/// <summary>
 		/// デストラクタ
 		/// </summary>

@@ -1,5 +1,4 @@
 using System;
-using DSS.Minoza.AddOn.DVRMgr;
 
 namespace DSS.DeviceOperation
 {

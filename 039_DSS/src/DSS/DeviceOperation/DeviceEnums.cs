@@ -113,6 +113,9 @@ namespace DSS.DeviceOperation
 		Pop = 2,
 		Fazz = 3,
 		User = 4,
+
+		/// <summary>No equalizer: the flat setting.</summary>
+		Off = Flat,
 	}
 
 	/// <summary>ユーフォニー設定です。</summary>

@@ -21,6 +21,9 @@ namespace DSS.DeviceOperation
         MP3_192kbps = 4194304,
         MP3_256kbps = 8388608,
         MP3_320kbps = 16777216,
+
+        /// <summary>No recording mode.</summary>
+        Non = 0,
     }
     /// <summary>
     /// 大項目

@@ -1153,7 +1153,7 @@ namespace DSS.DeviceOperation
             }
 
             // 個別のアプリケーション機能はApplicationとして扱う
-            if (DirectrecFunctionID.ApplicationA <= function && function <= DirectrecFunctionID.ApplicationH)
+            if (DirectrecFunctionID.Func_A <= function && function <= DirectrecFunctionID.Func_H)
             {
                 function = DirectrecFunctionID.Application;
             }

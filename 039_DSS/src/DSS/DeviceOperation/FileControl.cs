@@ -1,5 +1,5 @@
 using System.Threading;
-using PrideZo;
+using interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

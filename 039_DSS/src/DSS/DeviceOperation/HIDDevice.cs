@@ -4,6 +4,7 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Reflection;
+using OlyAudCom = interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

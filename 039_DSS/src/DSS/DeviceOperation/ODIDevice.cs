@@ -1,5 +1,5 @@
 using System.Reflection;
-using OlyAudCom;
+using interop.SoltaRel;
 using System.Windows.Forms;
 using System;
 

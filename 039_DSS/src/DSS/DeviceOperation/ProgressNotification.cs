@@ -1,4 +1,5 @@
 using System;
+using PrideZo = interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

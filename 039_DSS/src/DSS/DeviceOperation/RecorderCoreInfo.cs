@@ -1,4 +1,5 @@
 using System;
+using OlyAudCom = interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

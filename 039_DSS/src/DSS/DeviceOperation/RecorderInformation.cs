@@ -28,6 +28,33 @@ namespace DSS.DeviceOperation
         }
 
         /// <summary>
+        /// An empty instance, for a device that has none: every read reports that no device is
+        /// present.
+        /// </summary>
+        internal RecorderInformation()
+        {
+        }
+
+        /// <summary>
+        /// Playback support information. The recorder SDK's capabilities hold none (they were read
+        /// through the older device manager), so this reports NotSupported with no information.
+        /// </summary>
+        public ResultCode GetPlaybackSupportInfo(out PlaybackSupportInfo playbackInfo)
+        {
+            playbackInfo = null;
+            return ResultCode.NotSupported;
+        }
+
+        /// <summary>
+        /// Display support information: none in the recorder SDK's capabilities, as for playback.
+        /// </summary>
+        public ResultCode GetDisplaySupportInfo(out DisplaySupportInfo displayInfo)
+        {
+            displayInfo = null;
+            return ResultCode.NotSupported;
+        }
+
+        /// <summary>
         /// 製品IDの取得
         /// </summary>
         /// <returns>
@@ -116,8 +143,8 @@ namespace DSS.DeviceOperation
                 // 機器情報から格納先
                 var devDvr = (interop.SoltaRel.IOADvrDevice)this.ioaDevice;
                 coreInfo.recorderCountry = (Country)devDvr.Destination;
-                coreInfo.maxFile = (UInt32)this.dvrCapabilities.Menu_General_File_FileMaxCount;
-                coreInfo.maxVoiceFolder = (uint)this.dvrCapabilities.Advanced_FolderPropertyList_FolderCount;
+                coreInfo.maxFile = (ushort)this.dvrCapabilities.Menu_General_File_FileMaxCount;
+                coreInfo.maxVoiceFolder = (ushort)this.dvrCapabilities.Advanced_FolderPropertyList_FolderCount;
 
                 // 機種名
                 coreInfo.modelName = this.ModelName;
@@ -135,7 +162,7 @@ namespace DSS.DeviceOperation
                 coreInfo.voiceFolderFormatEx = (UInt32)this.dvrCapabilities.Menu_General_VoiceFolderFormats_Supported;
 
                 // LCDコントラスト最大値
-                coreInfo.maxLCDContrast = (UInt32)this.dvrCapabilities.Menu_General_LCDContrast_MaxValue;
+                coreInfo.maxLCDContrast = (byte)this.dvrCapabilities.Menu_General_LCDContrast_MaxValue;
                 if (coreInfo.maxLCDContrast == 0)
                 {
                     // Zero is replaced by 250 as the LCD contrast maximum, so maxLCDContrast is
@@ -144,14 +171,14 @@ namespace DSS.DeviceOperation
                 }
 
                 // 音量最大値
-                coreInfo.maxVolume = (UInt32)this.dvrCapabilities.Menu_Playback_Volume_MaxValue;
+                coreInfo.maxVolume = (byte)this.dvrCapabilities.Menu_Playback_Volume_MaxValue;
                 // 節電タイマー値
                 coreInfo.saveTimer = (UInt16)this.dvrCapabilities.Menu_General_PowerSaveModes_Supported;
                 // 対応言語種別
                 coreInfo.language = (UInt16)this.dvrCapabilities.Menu_Display_Languages_Supported;
 
                 // ボタンタイプ
-                if (Device.GetButtonType(this.ioaDevice) == interop.SoltaRel.oaButtonType.OA_BUTTON_TYPE_BUTTON)
+                if (Device.GetButtonType(this.ioaDevice) == ButtonType.ButtonType)
                 {
                     coreInfo.buttonType = ButtonType.ButtonType;
                 }

@@ -1,3 +1,5 @@
+using PrideZo = interop.SoltaRel;
+
 namespace DSS.DeviceOperation
 {
     /// <summary>

@@ -61,6 +61,9 @@ namespace DSS.DeviceOperation
 
         LOGON = 0,
         POP_SMTP = 1,
+
+        /// <summary>POP before SMTP under the name the mail settings read it by.</summary>
+        POP_before_SMTP = POP_SMTP,
     }
 
     public enum ProfileSecurityType

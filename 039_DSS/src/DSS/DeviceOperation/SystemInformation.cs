@@ -1,6 +1,4 @@
 using System;
-using Common.Logger;
-using DSSCommon;
 using interop.SoltaRel;
 
 namespace DSS.DeviceOperation

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using interop.SoltaRel;
-using DSS.Command;
-using DSS.Data;
-using DSSLogger;
 using System.Linq;
 
 namespace DSS.DeviceOperation

@@ -4,11 +4,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DSS.Utility;
 using interop.SoltaRel;
-using Common.Controls;
 using DSS;
-using DSS.Security;
 namespace DSS.DeviceOperation
 {
     public partial class SystemInformationSinceVer3 : IDisposable

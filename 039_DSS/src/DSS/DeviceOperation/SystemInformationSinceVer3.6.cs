@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-using DSS.Constant;
-using DSS.Data.E_mail;
-using DSSPlayerLib;
 
 namespace DSS.DeviceOperation
 {

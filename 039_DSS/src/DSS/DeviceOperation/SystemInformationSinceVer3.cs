@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using DSS.Structure;
-using Minoza = interop.SoltaRel;
+using interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {
@@ -13,18 +12,18 @@ namespace DSS.DeviceOperation
     /// the read copy handed in by the caller. dvrSettingsForSet is created on the first Set call
     /// and collects writes until Transfer sends them.
     /// </summary>
-    public class SystemInformationSinceVer3 : IDisposable
+    public partial class SystemInformationSinceVer3 : IDisposable
     {
         #region [private variables]
         // IDisposable
         private bool disposed = false;
 
-        private Minoza.IOADvrDevice ioaDvr = null;
-        private Minoza.IOADvrCapabilities2 dvrCapabilities = null;
+        private IOADvrDevice ioaDvr = null;
+        private IOADvrCapabilities2 dvrCapabilities = null;
         //IOADvrSettings for GET Setting
-        private Minoza.IOADvrSettings3 dvrSettingsForGet = null;
+        private IOADvrSettings3 dvrSettingsForGet = null;
         //IOADvrSettings for SET Setting
-        private Minoza.IOADvrSettings3 dvrSettingsForSet = null;
+        private IOADvrSettings3 dvrSettingsForSet = null;
         private RecorderInformation recorderInformationClass = null;
 
         // --- Keep EVENT Subscribed Delegate Functions for UNSUBSCRIBE ---
@@ -60,9 +59,9 @@ namespace DSS.DeviceOperation
 
         #region [Construction & Destruction]
         // Construction
-        internal SystemInformationSinceVer3(Minoza.IOADvrDevice ioaDvr,
-            Minoza.IOADvrCapabilities2 dvrCapabilities,
-            Minoza.IOADvrSettings3 dvrSettings,
+        internal SystemInformationSinceVer3(IOADvrDevice ioaDvr,
+            IOADvrCapabilities2 dvrCapabilities,
+            IOADvrSettings3 dvrSettings,
             RecorderInformation recorderInformation)
         {
             this.ioaDvr = ioaDvr;
@@ -342,7 +341,7 @@ namespace DSS.DeviceOperation
         }
 
         private void SetActiveMediaSetting(
-            Minoza.IOADvrSettings3 settings, MediaSetting setValue)
+            IOADvrSettings3 settings, MediaSetting setValue)
         {
             // An UnSupport request is ignored, so the device keeps its current media type.
             if (setValue != MediaSetting.UnSupport)
@@ -382,7 +381,7 @@ namespace DSS.DeviceOperation
                 Func<Byte> f1 = () => dvrSettingsForGet.Advanced_General_PriorityLevel;
                 basicGeneral.priorityLevel = Device.CatchAudioSdkReturnCode(f1);
                 //201 author id
-                basicGeneral.authorID = StorageDevice.GetAuthorID((Minoza.IOADevice)ioaDvr);
+                basicGeneral.authorID = StorageDevice.GetAuthorID((IOADevice)ioaDvr);
 
                 //202 usb mode
                 Func<UInt32> f2 = () => (UInt32)dvrSettingsForGet.Menu_General_USBMode;
@@ -514,7 +513,7 @@ namespace DSS.DeviceOperation
             return ResultCode.SUCCESS;
         }
 
-        private bool SetBasicGeneralSettingData(Minoza.IOADvrSettings3 settings, BasicGeneralSetting basicGeneral)
+        private bool SetBasicGeneralSettingData(IOADvrSettings3 settings, BasicGeneralSetting basicGeneral)
         {
             MethodBase logger = MethodBase.GetCurrentMethod();
 
@@ -584,7 +583,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicGeneral.usbModeLockSetting != LockSetting.UnSupport)
                 {
                     settings.Menu_General_USBMode_Lock =
-                        (Minoza.oaLock)basicGeneral.usbModeLockSetting;
+                        (oaLock)basicGeneral.usbModeLockSetting;
                 }
             }
             catch (Exception ex)
@@ -610,7 +609,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.activeMediaLockSetting != LockSetting.UnSupport)
                 {
-                    settings.Menu_General_MediaType_Lock = (Minoza.oaLock)basicGeneral.activeMediaLockSetting;
+                    settings.Menu_General_MediaType_Lock = (oaLock)basicGeneral.activeMediaLockSetting;
                 }
             }
             catch (Exception ex)
@@ -624,7 +623,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.beepSoundSetting != BeepSoundSetting.UnSupport)
                 {
-                    settings.Menu_General_BeepSound = (Minoza.oaBeepSounds)basicGeneral.beepSoundSetting;
+                    settings.Menu_General_BeepSound = (oaBeepSounds)basicGeneral.beepSoundSetting;
                 }
             }
             catch (Exception ex)
@@ -636,7 +635,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.beepLockSetting != LockSetting.UnSupport)
                 {
-                    settings.Menu_General_EnableBeep_Lock = (Minoza.oaLock)basicGeneral.beepLockSetting;
+                    settings.Menu_General_EnableBeep_Lock = (oaLock)basicGeneral.beepLockSetting;
                 }
             }
             catch (Exception ex)
@@ -649,7 +648,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.sleepModeSetting != SleepMode.UnSupport)
                 {
-                    Minoza.oaPowerSaveModes value = BasicGeneralSetting.ToOaPowerSaveModes(basicGeneral.sleepModeSetting);
+                    oaPowerSaveModes value = BasicGeneralSetting.ToOaPowerSaveModes(basicGeneral.sleepModeSetting);
                     settings.Menu_General_PowerSaveMode = value;
                 }
             }
@@ -662,7 +661,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.sleepModeLockSetting != LockSetting.UnSupport)
                 {
-                    settings.Menu_General_PowerSaveMode_Lock = (Minoza.oaLock)basicGeneral.sleepModeLockSetting;
+                    settings.Menu_General_PowerSaveMode_Lock = (oaLock)basicGeneral.sleepModeLockSetting;
                 }
             }
             catch (Exception ex)
@@ -675,7 +674,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.reviewSkipSetting != ReviewSkipSetting.UnSupport)
                 {
-                    settings.Menu_General_ReviewSkip = (Minoza.oaReviewSkip)basicGeneral.reviewSkipSetting;
+                    settings.Menu_General_ReviewSkip = (oaReviewSkip)basicGeneral.reviewSkipSetting;
                 }
             }
             catch (Exception ex)
@@ -687,7 +686,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicGeneral.ReviewSkipLockSetting != LockSetting.UnSupport)
                 {
-                    settings.Menu_General_ReviewSkip_Lock = (Minoza.oaLock)basicGeneral.ReviewSkipLockSetting;
+                    settings.Menu_General_ReviewSkip_Lock = (oaLock)basicGeneral.ReviewSkipLockSetting;
                 }
             }
             catch (Exception ex)
@@ -802,7 +801,7 @@ namespace DSS.DeviceOperation
             return ResultCode.SUCCESS;
         }
 
-        private bool SetBasicPlaybackSettingData(Minoza.IOADvrSettings3 settings, BasicPlaybackSetting basicPlayback)
+        private bool SetBasicPlaybackSettingData(IOADvrSettings3 settings, BasicPlaybackSetting basicPlayback)
         {
             MethodBase logger = MethodBase.GetCurrentMethod();
 
@@ -852,7 +851,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicPlayback.cueReviewSoundLockSetting != LockSetting.UnSupport)
                 {
                     settings.Menu_General_CueReview_Lock =
-                        (Minoza.oaLock)basicPlayback.cueReviewSoundLockSetting;
+                        (oaLock)basicPlayback.cueReviewSoundLockSetting;
                 }
             }
             catch (Exception ex)
@@ -867,7 +866,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicPlayback.cueReviewSpeedSetting != (byte)SettingCapabilities.NOT_SUPPORTED)
                 {
                     settings.Menu_General_CueReview_Speed =
-                        (Minoza.oaCueReviewSpeed)basicPlayback.cueReviewSpeedSetting;
+                        (oaCueReviewSpeed)basicPlayback.cueReviewSpeedSetting;
                 }
             }
             catch (Exception ex)
@@ -931,13 +930,13 @@ namespace DSS.DeviceOperation
                         // Only dvrSettingsForGet is touched, and this class never transfers that
                         // copy. If a read throws in between, the copy stays in Dictation1,
                         // sensitivity keeps its default, and the error is only logged.
-                        dvrSettingsForGet.Menu_Recording_MicrophoneMode = Minoza
+                        dvrSettingsForGet.Menu_Recording_MicrophoneMode = interop.SoltaRel
                             .oaMicrophoneMode.OA_MICROPHONEMODE_DICTATION1;
 
                         f1 = () => (Byte)dvrSettingsForGet.Menu_Recording_MicrophoneSensitivity;
                         value = Device.CatchAudioSdkReturnCode(f1);
                         basicRecording.microphoneSensitivitySetting = BasicRecordingSetting.ToRecSensitivity(value);
-                        dvrSettingsForGet.Menu_Recording_MicrophoneMode = Minoza
+                        dvrSettingsForGet.Menu_Recording_MicrophoneMode = interop.SoltaRel
                             .oaMicrophoneMode.OA_MICROPHONEMODE_CONFERENCE;
                     }
                     catch (Exception ex)
@@ -1024,7 +1023,7 @@ namespace DSS.DeviceOperation
         /// Reads the current values first to find which fields the device supports. Writes go in
         /// this order: format, sensitivity, VCVA, then mic mode.
         /// </summary>
-        private bool SetBasicRecordingSettingData(Minoza.IOADvrSettings3 settings, BasicRecordingSetting basicRecording)
+        private bool SetBasicRecordingSettingData(IOADvrSettings3 settings, BasicRecordingSetting basicRecording)
         {
             MethodBase logger = MethodBase.GetCurrentMethod();
 
@@ -1056,7 +1055,7 @@ namespace DSS.DeviceOperation
             {
                 if (oldBasicRecording.recordingFormatLockSetting != LockSetting.UnSupport)
                 {
-                    settings.Menu_Recording_Format_Lock = (Minoza.oaLock)basicRecording.recordingFormatLockSetting;
+                    settings.Menu_Recording_Format_Lock = (oaLock)basicRecording.recordingFormatLockSetting;
                 }
             }
             catch (Exception ex)
@@ -1088,7 +1087,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicRecording.microphoneSensitivityLockSetting != LockSetting.UnSupport)
                 {
                     settings.Menu_Recording_MicrophoneSensitivity_Lock =
-                        (Minoza.oaLock)basicRecording.microphoneSensitivityLockSetting;
+                        (oaLock)basicRecording.microphoneSensitivityLockSetting;
                 }
             }
             catch (Exception ex)
@@ -1116,7 +1115,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicRecording.vcvaModeLockSetting != LockSetting.UnSupport)
                 {
                     settings.Menu_Recording_VCVAMode_Lock =
-                        (Minoza.oaLock)basicRecording.vcvaModeLockSetting;
+                        (oaLock)basicRecording.vcvaModeLockSetting;
                 }
             }
             catch (Exception ex)
@@ -1133,7 +1132,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicRecording.microphoneModeSetting != MicrophoneMode.UnSupport)
                 {
                     settings.Menu_Recording_MicrophoneMode =
-                        (Minoza.oaMicrophoneMode)basicRecording.microphoneModeSetting;
+                        (oaMicrophoneMode)basicRecording.microphoneModeSetting;
                 }
             }
             catch (Exception ex)
@@ -1146,7 +1145,7 @@ namespace DSS.DeviceOperation
                 if (oldBasicRecording.microphoneModeLockSetting != LockSetting.UnSupport)
                 {
                     settings.Menu_Recording_MicrophoneMode_Lock =
-                        (Minoza.oaLock)basicRecording.microphoneModeLockSetting;
+                        (oaLock)basicRecording.microphoneModeLockSetting;
                 }
             }
             catch (Exception ex)

@@ -1,9 +1,10 @@
 using System;
 using System.Text;
 using System.Reflection;
-using OlyAudCom;
+using interop.SoltaRel;
 using IO = System.IO;
 using UTF8Encoding = System.Text.UTF8Encoding; //UTF-8に変更
+using OlyAudCom = interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

@@ -1,4 +1,4 @@
-using PrideZo;
+using interop.SoltaRel;
 
 namespace DSS.DeviceOperation
 {

@@ -501,4 +501,111 @@ namespace interop.SoltaRel
 		OA_WAVCONVERSION_SOUNDQUALITY_16kHz_16bit_MONO = 2,
 		OA_WAVCONVERSION_SOUNDQUALITY_22kHz_16bit_MONO = 3
 	}
+
+	/// <summary>
+	/// The enums from here on are the ones that only 048's copy of the type library declared; its
+	/// SCPClient calls them.
+	/// </summary>
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFirmwareUpdateMethod")]
+	public enum oaFirmwareUpdateMethod
+	{
+		OA_FIRMWARE_UPDATE_METHOD_COMMAND = 0,
+		OA_FIRMWARE_UPDATE_METHOD_FILECOPY = 1
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaIPAddressAssignment")]
+	public enum oaIPAddressAssignment
+	{
+		OA_NETWORK_IPADDRESS_DHCP = 0,
+		OA_NETWORK_IPADDRESS_STATIC = 1
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicFunctionEvent")]
+	public enum oaMicFunctionEvent
+	{
+		OA_MIC_EVENT_TOGGLE = 0,
+		OA_MIC_EVENT_PUSH_TO_TALK = 1,
+		OA_MIC_EVENT_MICON = 2,
+		OA_MIC_EVENT_MICOFF = 3
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaModifierKey")]
+	public enum oaModifierKey
+	{
+		OA_MODIFIER_KEY_NONE = 0,
+		OA_MODIFIER_KEY_LEFT_CTRL = 1,
+		OA_MODIFIER_KEY_LEFT_SHIFT = 2,
+		OA_MODIFIER_KEY_LEFT_ALT = 4,
+		OA_MODIFIER_KEY_LEFT_GUI = 8,
+		OA_MODIFIER_KEY_RIGHT_CTRL = 16,
+		OA_MODIFIER_KEY_RIGHT_SHIFT = 32,
+		OA_MODIFIER_KEY_RIGHT_ALT = 64,
+		OA_MODIFIER_KEY_RIGHT_GUI = 128
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMouseEvent")]
+	public enum oaMouseEvent
+	{
+		OA_MOUSE_EVENT_LEFT = 1,
+		OA_MOUSE_EVENT_RIGHT = 2,
+		OA_MOUSE_EVENT_MIDDLE = 4,
+		OA_MOUSE_EVENT_SCROLLUP = 8,
+		OA_MOUSE_EVENT_SCROLLDOWN = 16
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMultimediaKey")]
+	public enum oaMultimediaKey
+	{
+		OA_MULTIMEDIA_KEY_BRIGHTNESS_INCREMENT = 0x6F,
+		OA_MULTIMEDIA_KEY_BRIGHTNESS_DECREMENT = 0x70,
+		OA_MULTIMEDIA_KEY_SCAN_NEXT_TRACK = 0xB5,
+		OA_MULTIMEDIA_KEY_SCAN_PREV_TRACK = 0xB6,
+		OA_MULTIMEDIA_KEY_STOP = 0xB7,
+		OA_MULTIMEDIA_KEY_EJECT = 0xB8,
+		OA_MULTIMEDIA_KEY_PLAY_PAUSE = 0xCD,
+		OA_MULTIMEDIA_KEY_VOLUME = 0xE0,
+		OA_MULTIMEDIA_KEY_MUTE = 0xE2,
+		OA_MULTIMEDIA_KEY_BASS = 0xE3,
+		OA_MULTIMEDIA_KEY_TREBLE = 0xE4,
+		OA_MULTIMEDIA_KEY_BASS_BOOST = 0xE5,
+		OA_MULTIMEDIA_KEY_LOUDNESS = 0xE7,
+		OA_MULTIMEDIA_KEY_VOLUME_INCREMENT = 0xE9,
+		OA_MULTIMEDIA_KEY_VOLUME_DECREMENT = 0xEA,
+		OA_MULTIMEDIA_KEY_BASS_INCREMENT = 0x152,
+		OA_MULTIMEDIA_KEY_BASS_DECREMENT = 0x153,
+		OA_MULTIMEDIA_KEY_AL_CONSUMER_CONTROL_CONFIGURATION = 0x183,
+		OA_MULTIMEDIA_KEY_AL_EMAIL_READER = 0x18A,
+		OA_MULTIMEDIA_KEY_AL_CALCULATOR = 0x192,
+		OA_MULTIMEDIA_KEY_AL_LOCAL_BROWSER = 0x194,
+		OA_MULTIMEDIA_KEY_AC_SEARCH = 0x221,
+		OA_MULTIMEDIA_KEY_AC_HOME = 0x223,
+		OA_MULTIMEDIA_KEY_AC_BACK = 0x224,
+		OA_MULTIMEDIA_KEY_AC_FORWARD = 0x225,
+		OA_MULTIMEDIA_KEY_AC_STOP = 0x226,
+		OA_MULTIMEDIA_KEY_AC_REFRESH = 0x227,
+		OA_MULTIMEDIA_KEY_AC_BOOKMARKS = 0x22A
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaPowerMode")]
+	public enum oaPowerMode
+	{
+		OA_POWERMODE_STANDARD = 0,
+		OA_POWERMODE_LOWPOWER = 1
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRmButtonMode")]
+	public enum oaRmButtonMode
+	{
+		OA_BUTTONMODE_UNSUPPORTED = 0,
+		OA_BUTTONMODE_EVENT = 1,
+		OA_BUTTONMODE_KEYBOARD = 2
+	}
+
+	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaSignalOutputMethod")]
+	public enum oaSignalOutputMethod
+	{
+		OA_SIGNAL_OUTPUT_METHOD_LONG = 0,
+		OA_SIGNAL_OUTPUT_METHOD_SINGLE = 1,
+		OA_SIGNAL_OUTPUT_METHOD_DOUBLE = 2
+	}
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PrideZo;
+using interop.SoltaRel;
 using System.IO;
 using SCPClient.Util;
 using System.Data.SQLite;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PrideZo;
+using interop.SoltaRel;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using SCPClient.Util;

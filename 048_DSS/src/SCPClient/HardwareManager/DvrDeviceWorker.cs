@@ -4,7 +4,7 @@ using System.Linq;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
-using PrideZo;
+using interop.SoltaRel;
 using Newtonsoft.Json.Linq;
 
 using SCPClient.Util;

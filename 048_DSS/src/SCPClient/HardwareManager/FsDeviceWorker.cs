@@ -1,4 +1,4 @@
-using PrideZo;
+using interop.SoltaRel;
 using SCPClient.Util;
 using System;
 using System.Collections.Generic;

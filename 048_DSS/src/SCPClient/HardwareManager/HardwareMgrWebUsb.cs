@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using DSS.DeviceOperation;
 using Newtonsoft.Json.Linq;
-using PrideZo;
+using interop.SoltaRel;
 using SCPClient.Util;
 using System.Collections.Specialized;
 
@@ -172,7 +172,7 @@ namespace SCPClient.HardwareManager
         private Form_main mainform = null;
         private Form_main.DeviceChannel channelData;
         private string logComponent;
-        private PrideZo.OADevice rawDevice;
+        private OADevice rawDevice;
 
         /// <summary>
         /// Invoke runs the balloon on the UI thread and blocks until it is shown. ttl is in

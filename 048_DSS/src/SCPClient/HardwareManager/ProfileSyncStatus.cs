@@ -1,4 +1,4 @@
-using PrideZo;
+using interop.SoltaRel;
 using SCPClient.OlySDKGateway;
 using SCPClient.Util;
 

@@ -7,6 +7,7 @@ using Newtonsoft.Json.Linq;
 
 using SCPClient.Util;
 using System.Globalization;
+using PrideZo = interop.SoltaRel;
 
 namespace SCPClient.HardwareManager
 {

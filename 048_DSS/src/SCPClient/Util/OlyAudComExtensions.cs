@@ -1,4 +1,4 @@
-using PrideZo;
+using interop.SoltaRel;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

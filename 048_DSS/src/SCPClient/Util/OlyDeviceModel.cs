@@ -1,6 +1,6 @@
 using System;
-using PrideZo;
-using ACSC = PrideZo.CAOShortcutsClass;
+using interop.SoltaRel;
+using ACSC = interop.SoltaRel.CAOShortcutsClass;
 
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 using Formatting = Newtonsoft.Json.Formatting;

@@ -2,7 +2,7 @@ using System.Reflection;
 
 namespace DSS.App.FileDownloader
 {
-    using PrideZo;
+    using interop.SoltaRel;
     using System;
     using System.IO;
 

@@ -1,5 +1,5 @@
 using DSS.DeviceOperation;
-using PrideZo;
+using interop.SoltaRel;
 using System;
 using System.IO;
 
