@@ -10,7 +10,6 @@ namespace interop.SoltaRel
     [Guid("BE99DF30-6856-46FF-A2F1-D0CD8BCCC8FB")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IOAFileControl
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

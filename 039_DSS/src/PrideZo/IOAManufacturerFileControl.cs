@@ -6,7 +6,6 @@ namespace interop.SoltaRel
     [Guid("B639134F-6E5B-4198-AEFF-DBBC9529BDBD")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IOAManufacturerFileControl
     {
         /// <summary>

@@ -6,7 +6,6 @@ namespace interop.SoltaRel
     [Guid("1A7DA863-B360-49BE-9A06-3F2FBFD0A431")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IOAProgressEvent
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 
 namespace interop.SoltaRel
 {
-    [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.oaOperationCode")]
     public enum oaOperationCode
     {
         OA_OPERATION_CONVERT = 1,

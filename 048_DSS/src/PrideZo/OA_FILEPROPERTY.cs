@@ -4,7 +4,6 @@ using System.Security;
 
 namespace interop.SoltaRel
 {
-  [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.OA_FILEPROPERTY")]
   [StructLayout(LayoutKind.Sequential, Pack = 1)]
   public struct OA_FILEPROPERTY
   {

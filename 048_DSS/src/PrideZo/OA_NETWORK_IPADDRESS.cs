@@ -3,7 +3,6 @@ using System.Security;
 
 namespace interop.SoltaRel
 {
-  [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.OA_NETWORK_IPADDRESS")]
   [StructLayout(LayoutKind.Sequential, Pack = 1)]
   public struct OA_NETWORK_IPADDRESS
   {

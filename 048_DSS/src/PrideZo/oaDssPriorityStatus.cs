@@ -3,7 +3,6 @@ using System.Security;
 
 namespace interop.SoltaRel
 {
-  [TypeIdentifier("76393ac7-7726-4d8a-afbf-a1fdc1511ff1", "PrideZo.oaDssPriorityStatus")]
   public enum oaDssPriorityStatus
   {
     OA_DSS_PRIORITYSTATUS_UNKNOWN = 0,

@@ -10,7 +10,6 @@ namespace interop.SoltaRel
 	/// </summary>
 	[Guid("13FAF8BA-D30A-4EC9-A36F-70B8A8998C7A")]
 	[ComImport]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IOADvrCapabilities2 : IOADvrCapabilities
 	{

@@ -208,8 +208,7 @@ namespace DSS.DeviceOperation
           // GetVirtualDevice check.
           if (this.deviceManager == null)
           {
-            Type t = Marshal.GetTypeFromCLSID(new Guid("A1C5855E-0305-42C8-ACF4-999D31AAF389"));
-            this.deviceManager = (interop.SoltaRel.OADeviceManager)Activator.CreateInstance(t);
+            this.deviceManager = new interop.SoltaRel.OADeviceManager();
             this.deviceManager.Initialize(oaDeviceType.OA_DEVICE_ALL_EX);
           }
         }

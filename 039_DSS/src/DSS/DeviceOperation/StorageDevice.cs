@@ -177,7 +177,7 @@ namespace DSS.DeviceOperation
 
             // Each instance creates its own file-control COM object. It is handed to every
             // WCSDownloadDictation built from this device.
-            this.ioaFileControl = (OAFileControl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("EC0EA969-3666-470E-A93D-81BED0D91C6C")));
+            this.ioaFileControl = new OAFileControl();
 
             if (this.ioaDevice.DeviceType == oaDeviceType.OA_DEVICE_DVR)
             {

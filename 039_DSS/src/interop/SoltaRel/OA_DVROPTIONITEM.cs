@@ -7,7 +7,6 @@ namespace interop.SoltaRel;
 /// or retyping a field shifts every later offset.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_DVROPTIONITEM")]
 public struct OA_DVROPTIONITEM
 {
 	[MarshalAs(UnmanagedType.BStr)]

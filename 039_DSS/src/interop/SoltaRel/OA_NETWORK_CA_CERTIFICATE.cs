@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// Both strings marshal as BSTRs; a null field passes as a null BSTR.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_NETWORK_CA_CERTIFICATE")]
 public struct OA_NETWORK_CA_CERTIFICATE
 {
 	[MarshalAs(UnmanagedType.BStr)]

@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// securityKey is read alongside securityType; the struct carries no check between them.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_NETWORK_SECURITY_BASIC")]
 public struct OA_NETWORK_SECURITY_BASIC
 {
 	public oaNetworkSecurityType securityType;

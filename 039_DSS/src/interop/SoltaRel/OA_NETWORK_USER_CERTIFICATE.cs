@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// Same layout as the CA certificate record plus a trailing password string.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_NETWORK_USER_CERTIFICATE")]
 public struct OA_NETWORK_USER_CERTIFICATE
 {
 	[MarshalAs(UnmanagedType.BStr)]

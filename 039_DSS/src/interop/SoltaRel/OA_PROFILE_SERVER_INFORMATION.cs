@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// port is an unsigned 16-bit value, so it holds 0 to 65535.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_PROFILE_SERVER_INFORMATION")]
 public struct OA_PROFILE_SERVER_INFORMATION
 {
 	[MarshalAs(UnmanagedType.BStr)]

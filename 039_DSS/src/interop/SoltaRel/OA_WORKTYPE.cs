@@ -7,7 +7,6 @@ namespace interop.SoltaRel;
 /// marshal.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_WORKTYPE")]
 public struct OA_WORKTYPE
 {
 	[MarshalAs(UnmanagedType.BStr)]

@@ -16,7 +16,6 @@ namespace interop.SoltaRel
 	[ComImport]
 	[Guid("6DE29D93-6790-4DBC-9E14-B923A6FA7671")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeIdentifier]
 	public interface IOAEnumDvrFile
 	{
 		/// <summary>
@@ -41,7 +40,6 @@ namespace interop.SoltaRel
 	[ComImport]
 	[Guid("17B47D8B-6954-4213-AEB8-06F081BDE7B0")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeIdentifier]
 	public interface IOAFsCapabilities
 	{
 		[DispId(1610678272)]
@@ -58,7 +56,6 @@ namespace interop.SoltaRel
 	[ComImport]
 	[Guid("CC809147-A478-4801-B0D4-D544E9998A84")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeIdentifier]
 	public interface IOAGeneralDevice
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -140,7 +137,6 @@ namespace interop.SoltaRel
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("8A5C2E4E-EE74-4FA2-95DB-C4F075B59F98")]
-	[TypeIdentifier]
 	public interface IOAManufacturerDevice2 : IOAManufacturerDevice
 	{
 		[DispId(1610743808)]
@@ -156,7 +152,6 @@ namespace interop.SoltaRel
 {
 	[ComImport]
 	[Guid("9743197C-2A8D-4DC5-BE40-E7BFCB3DBD29")]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IOAManufacturerDvrDevice2 : IOAManufacturerDvrDevice
 	{
@@ -194,7 +189,6 @@ namespace interop.SoltaRel
 {
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("CF2FA66C-C7D3-487D-8620-76A5FD12B4C8")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface IOAManufacturerFile2 : IOAManufacturerFile
 	{
@@ -216,7 +210,6 @@ namespace interop.SoltaRel
 namespace interop.SoltaRel
 {
 	[ComImport]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("AF876286-E762-4174-9BA3-242E95C4FBF5")]
 	public interface IOAManufacturerMediaDevice
@@ -236,7 +229,6 @@ namespace interop.SoltaRel
 	[ComImport]
 	[Guid("85F999FE-5C37-4770-BE14-2BDC2B364D84")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	[TypeIdentifier]
 	public interface IOAMediaDevice
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -267,7 +259,6 @@ namespace interop.SoltaRel
 {
 	[ComImport]
 	[Guid("73ADD64C-9F40-4C22-A44C-4F6FE3D139E1")]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IOARmCapabilities2 : IOARmCapabilities
 	{
@@ -291,7 +282,6 @@ namespace interop.SoltaRel
 namespace interop.SoltaRel
 {
 	[ComImport]
-	[TypeIdentifier]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("1E9D8CAD-60CB-45B3-8E7A-53A1374E2258")]
 	public interface IOARmDevice2 : IOARmDevice
@@ -342,7 +332,6 @@ namespace interop.SoltaRel
 	/// Here that is a BSTR pointer followed by a single byte.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_AUTHORPROFILE")]
 	public struct OA_AUTHORPROFILE
 	{
 		[MarshalAs(UnmanagedType.BStr)]
@@ -355,7 +344,6 @@ namespace interop.SoltaRel
 	/// fields changes the struct size and shifts every value after the change.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_DOWNLOAD_RENAME_ELEMENT")]
 	public struct OA_DOWNLOAD_RENAME_ELEMENT
 	{
 		public byte ren_fileName;
@@ -397,7 +385,6 @@ namespace interop.SoltaRel
 		public byte ren_optionItem10;
 	}
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.OA_DOWNLOAD_WIRELESS_COMMUNICATION_SERVICE")]
 	public struct OA_DOWNLOAD_WIRELESS_COMMUNICATION_SERVICE
 	{
 		[MarshalAs(UnmanagedType.BStr)]

@@ -5,7 +5,6 @@ namespace interop.SoltaRel
 	/// Members are not in value order and values are not contiguous, so a member's position in the
 	/// list says nothing about its number; only the explicit value crosses the COM boundary.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFunctionID")]
 	public enum oaFunctionID
 	{
 		/// <summary>
@@ -60,7 +59,6 @@ namespace interop.SoltaRel
 	/// Values run 32 to 42 in a single contiguous block with no zero member, so
 	/// default(oaHandsFreeFunctionID) is not a named value.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaHandsFreeFunctionID")]
 	public enum oaHandsFreeFunctionID
 	{
 		OA_HANDSFREE_FUNCID_REW = 32,
@@ -80,7 +78,6 @@ namespace interop.SoltaRel
 		OA_HANDSFREE_FUNCID_EOF_BOF = 42
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaHandsFreeOperation")]
 	public enum oaHandsFreeOperation
 	{
 		OA_HANDSFREE_OPERATION_DICTATION = 0,
@@ -96,7 +93,6 @@ namespace interop.SoltaRel
 	/// Each colour is its own bit, so values can be ORed, e.g. RED | BLUE is 5; OFF is zero and so
 	/// drops out of any such mask.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLEDColor")]
 	public enum oaLEDColor
 	{
 		OA_LEDCOLOR_OFF = 0,
@@ -107,7 +103,6 @@ namespace interop.SoltaRel
 		OA_LEDCOLOR_YELLOW = 16
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLEDColorOperation")]
 	public enum oaLEDColorOperation
 	{
 		OA_LEDCOLOR_OPERATION_REC_OVERWRITE = 1,
@@ -120,7 +115,6 @@ namespace interop.SoltaRel
 	/// No explicit values, so DEVICE is 0 and COMMAND is 1; inserting a member above either would
 	/// shift the number sent.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLEDControlMode")]
 	public enum oaLEDControlMode
 	{
 		OA_LEDCONTROL_DEVICE,
@@ -131,7 +125,6 @@ namespace interop.SoltaRel
 	/// One bit per language, so a set of languages fits in one int: JP | EN | DE is 1 + 2 + 8 = 11.
 	/// TC at 16384 is bit 14.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLanguages")]
 	public enum oaLanguages
 	{
 		OA_LANGUAGES_JP = 1,
@@ -151,7 +144,6 @@ namespace interop.SoltaRel
 		OA_LANGUAGES_TC = 16384
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLightningTime")]
 	public enum oaLightningTime
 	{
 		OA_LIGHTNING_TIME_5SEC = 0,
@@ -163,7 +155,6 @@ namespace interop.SoltaRel
 		OA_LIGHTNING_TIME_UNSUPPORTED = 250
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaLock")]
 	public enum oaLock
 	{
 		OA_LOCK_LOCK = 1,
@@ -171,7 +162,6 @@ namespace interop.SoltaRel
 		OA_LOCK_UNSUPPORTED = 250
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMediaType")]
 	public enum oaMediaType
 	{
 		OA_MEDIATYPE_CURRENTACTIVE = 0,
@@ -183,7 +173,6 @@ namespace interop.SoltaRel
 	/// Implicit values make UNSUPPORTED 0, OFF 1 and AUTO_MUTE 2, so zero means unsupported here,
 	/// unlike the 250 used elsewhere; a default-initialised field reads as unsupported.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicMotionControl")]
 	public enum oaMicMotionControl
 	{
 		OA_MICMOTION_UNSUPPORTED,
@@ -191,7 +180,6 @@ namespace interop.SoltaRel
 		OA_MICMOTION_AUTO_MUTE
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicSettingDirectivity")]
 	public enum oaMicSettingDirectivity
 	{
 		OA_MICSETTING_DIRECTIVITY_OFF = 0,
@@ -200,7 +188,6 @@ namespace interop.SoltaRel
 		OA_MICSETTING_DIRECTIVITY_HIGH = 3
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicSettingNoiseCancel")]
 	public enum oaMicSettingNoiseCancel
 	{
 		/// <summary>
@@ -217,7 +204,6 @@ namespace interop.SoltaRel
 	/// Presets use the low bits 1, 2 and 4 and custom slots start at bit 16 (65536), leaving bits 3
 	/// to 15 unused, so a mask can be split into presets and custom slots with 0xFFFF.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicSettingProfileType")]
 	public enum oaMicSettingProfileType
 	{
 		OA_MICSETTING_PRESET_SPEECHRECO = 1,
@@ -230,14 +216,12 @@ namespace interop.SoltaRel
 		OA_MICSETTING_CUSTOMIZED_5 = 1048576
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicStandDetection")]
 	public enum oaMicStandDetection
 	{
 		OA_MICSTAND_DETECT_OFF = 0,
 		OA_MICSTAND_DETECT_AUTO = 1
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicrophoneMode")]
 	public enum oaMicrophoneMode
 	{
 		OA_MICROPHONEMODE_DICTATION1 = 1,
@@ -249,7 +233,6 @@ namespace interop.SoltaRel
 	/// UNKNOWN is zero and the rest are single bits up to 64, so a mask of supported sensitivities
 	/// never has UNKNOWN set in it.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicrophoneSensitivity")]
 	public enum oaMicrophoneSensitivity
 	{
 		OA_MICSENSE_UNKNOWN = 0,
@@ -262,7 +245,6 @@ namespace interop.SoltaRel
 		OA_MICSENSE_AUTO = 64
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaNetworkSecurityEAPMethod")]
 	public enum oaNetworkSecurityEAPMethod
 	{
 		OA_NETWORK_SECURITY_EAP_PEAP = 0,
@@ -271,7 +253,6 @@ namespace interop.SoltaRel
 		OA_NETWORK_SECURITY_EAP_PWD = 3
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaNetworkSecurityPhase2Auth")]
 	public enum oaNetworkSecurityPhase2Auth
 	{
 		OA_NETWORK_SECURITY_PHASE2_NONE = 0,
@@ -281,7 +262,6 @@ namespace interop.SoltaRel
 		OA_NETWORK_SECURITY_PHASE2_GTC = 4
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaNetworkSecurityType")]
 	public enum oaNetworkSecurityType
 	{
 		OA_NETWORK_SECURITY_NONE = 0,
@@ -290,7 +270,6 @@ namespace interop.SoltaRel
 		OA_NETWORK_SECURITY_IEEE802_1X = 3
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaOptionItemInitialValue")]
 	public enum oaOptionItemInitialValue
 	{
 		OA_OPTIONITEM_INITIALVALUE_DEFAULT = 0,
@@ -299,7 +278,6 @@ namespace interop.SoltaRel
 		OA_OPTIONITEM_INITIALVALUE_UNSUPPORTED = 250
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaPINAuthModes")]
 	public enum oaPINAuthModes
 	{
 		OA_PIN_AUTHMODES_POWERON = 1,
@@ -310,7 +288,6 @@ namespace interop.SoltaRel
 	/// OFF is a bit of its own (1) while UNSUPPORTED is zero, so "power saving off" and "not
 	/// offered" stay distinct inside a mask; 2H is 64.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaPowerSaveModes")]
 	public enum oaPowerSaveModes
 	{
 		OA_POWER_SAVEMODES_OFF = 1,
@@ -327,7 +304,6 @@ namespace interop.SoltaRel
 	/// BATCH is 16, not 2, which leaves room for it to be combined with SYNC or ASYNC bits; a check
 	/// for batch must test that bit, not compare to a sequence.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaProcessingMode")]
 	public enum oaProcessingMode
 	{
 		OA_FILECONTROL_PROCESSING_MODE_SYNC = 0,
@@ -335,14 +311,12 @@ namespace interop.SoltaRel
 		OA_FILECONTROL_PROCESSING_MODE_BATCH = 16
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaProfileSMTPAuthenticationType")]
 	public enum oaProfileSMTPAuthenticationType
 	{
 		OA_PROFILE_SMTP_AUTHENTICATION_LOGON = 0,
 		OA_PROFILE_SMTP_AUTHENTICATION_POP_SMTP = 1
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaProfileSecurityType")]
 	public enum oaProfileSecurityType
 	{
 		OA_PROFILE_SECURITY_NONE = 0,
@@ -350,7 +324,6 @@ namespace interop.SoltaRel
 		OA_PROFILE_SECURITY_STARTTLS = 2
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRecButtonMode")]
 	public enum oaRecButtonMode
 	{
 		OA_RECBUTTON_MODE_SHORT_PRESS = 0,
@@ -362,7 +335,6 @@ namespace interop.SoltaRel
 	/// Bit flags, so a device's supported formats are reported as one mask, e.g. DSS_SP | PCM_M is
 	/// 10.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRecordingFormats")]
 	public enum oaRecordingFormats
 	{
 		OA_RECORDING_FORMATS_DSS_LP = 1,
@@ -377,7 +349,6 @@ namespace interop.SoltaRel
 		OA_RECORDING_FORMATS_MP3_64_M = 512
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRecordingOperations")]
 	public enum oaRecordingOperations
 	{
 		OA_RECORDING_OPERATIONS_OVERWRITE = 1,
@@ -385,7 +356,6 @@ namespace interop.SoltaRel
 		OA_RECORDING_OPERATIONS_INSERT = 4
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRenameSeparator")]
 	public enum oaRenameSeparator
 	{
 		OA_RENAME_SEPARATOR_NONE = 0,
@@ -399,7 +369,6 @@ namespace interop.SoltaRel
 	/// UNSUPPORTED is zero here, not 250, and the skips are bits 1, 2 and 4, so a zero mask means
 	/// none is offered.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaReviewSkip")]
 	public enum oaReviewSkip
 	{
 		OA_REVIEW_SKIP_1SEC = 1,
@@ -411,7 +380,6 @@ namespace interop.SoltaRel
 	/// <summary>
 	/// Plain sequence 0 to 6, not bits, so these can not be ORed the way oaLEDColor values can.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRmLEDColor")]
 	public enum oaRmLEDColor
 	{
 		OA_RMLEDCOLOR_REC_RED = 0,
@@ -423,7 +391,6 @@ namespace interop.SoltaRel
 		OA_RMLEDCOLOR_INDEX_BLUE = 6
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRmLEDMode")]
 	public enum oaRmLEDMode
 	{
 		OA_RM_LEDMODE_OFF = 0,
@@ -432,7 +399,6 @@ namespace interop.SoltaRel
 		OA_RM_LEDMODE_ON = 3
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaSendDeleteCondition")]
 	public enum oaSendDeleteCondition
 	{
 		OA_SENDDELETE_OFF = 0,
@@ -440,7 +406,6 @@ namespace interop.SoltaRel
 		OA_SENDDELETE_AFTER_DAYS = 2
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaSliderTypes")]
 	public enum oaSliderTypes
 	{
 		OA_SLIDER_TYPES_TYPEA = 1,
@@ -448,7 +413,6 @@ namespace interop.SoltaRel
 		OA_SLIDER_TYPES_TYPEC = 4
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaSplash")]
 	public enum oaSplash
 	{
 		OA_SPLASH_DEFAULT = 0,
@@ -456,7 +420,6 @@ namespace interop.SoltaRel
 		OA_SPLASH_UNSUPPORTED = 250
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaTimeFormat")]
 	public enum oaTimeFormat
 	{
 		OA_TIMEFORMAT_12H = 0,
@@ -464,7 +427,6 @@ namespace interop.SoltaRel
 		OA_TIMEFORMAT_UNSUPPORTED = 250
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaTrackBallSensitivity")]
 	public enum oaTrackBallSensitivity
 	{
 		OA_TRACKBALLSENS_SLOWEST = 0,
@@ -477,7 +439,6 @@ namespace interop.SoltaRel
 	/// <summary>
 	/// Seven single-bit modes; a mask of all of them is 127.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaUSBModes")]
 	public enum oaUSBModes
 	{
 		OA_USB_MODES_MODE1 = 1,
@@ -493,7 +454,6 @@ namespace interop.SoltaRel
 	/// DEFAULT is zero, so an unset field selects the device default quality rather than a specific
 	/// rate.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaWAVConversionSoundQuality")]
 	public enum oaWAVConversionSoundQuality
 	{
 		OA_WAVCONVERSION_SOUNDQUALITY_DEFAULT = 0,
@@ -506,21 +466,18 @@ namespace interop.SoltaRel
 	/// The enums from here on are the ones that only 048's copy of the type library declared; its
 	/// SCPClient calls them.
 	/// </summary>
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFirmwareUpdateMethod")]
 	public enum oaFirmwareUpdateMethod
 	{
 		OA_FIRMWARE_UPDATE_METHOD_COMMAND = 0,
 		OA_FIRMWARE_UPDATE_METHOD_FILECOPY = 1
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaIPAddressAssignment")]
 	public enum oaIPAddressAssignment
 	{
 		OA_NETWORK_IPADDRESS_DHCP = 0,
 		OA_NETWORK_IPADDRESS_STATIC = 1
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMicFunctionEvent")]
 	public enum oaMicFunctionEvent
 	{
 		OA_MIC_EVENT_TOGGLE = 0,
@@ -529,7 +486,6 @@ namespace interop.SoltaRel
 		OA_MIC_EVENT_MICOFF = 3
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaModifierKey")]
 	public enum oaModifierKey
 	{
 		OA_MODIFIER_KEY_NONE = 0,
@@ -543,7 +499,6 @@ namespace interop.SoltaRel
 		OA_MODIFIER_KEY_RIGHT_GUI = 128
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMouseEvent")]
 	public enum oaMouseEvent
 	{
 		OA_MOUSE_EVENT_LEFT = 1,
@@ -553,7 +508,6 @@ namespace interop.SoltaRel
 		OA_MOUSE_EVENT_SCROLLDOWN = 16
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaMultimediaKey")]
 	public enum oaMultimediaKey
 	{
 		OA_MULTIMEDIA_KEY_BRIGHTNESS_INCREMENT = 0x6F,
@@ -586,14 +540,12 @@ namespace interop.SoltaRel
 		OA_MULTIMEDIA_KEY_AC_BOOKMARKS = 0x22A
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaPowerMode")]
 	public enum oaPowerMode
 	{
 		OA_POWERMODE_STANDARD = 0,
 		OA_POWERMODE_LOWPOWER = 1
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaRmButtonMode")]
 	public enum oaRmButtonMode
 	{
 		OA_BUTTONMODE_UNSUPPORTED = 0,
@@ -601,7 +553,6 @@ namespace interop.SoltaRel
 		OA_BUTTONMODE_KEYBOARD = 2
 	}
 
-	[global::System.Runtime.InteropServices.TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaSignalOutputMethod")]
 	public enum oaSignalOutputMethod
 	{
 		OA_SIGNAL_OUTPUT_METHOD_LONG = 0,

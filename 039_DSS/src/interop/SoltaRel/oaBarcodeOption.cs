@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Value 250 marks an unsupported setting and is not part of the 0-based sequence.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaBarcodeOption")]
 public enum oaBarcodeOption
 {
 	OA_BARCODE_BATCH,

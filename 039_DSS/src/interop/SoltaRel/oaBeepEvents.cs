@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Values are single bits, so several events can be combined in one mask.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaBeepEvents")]
 public enum oaBeepEvents
 {
 	OA_BEEPEVENTS_ERROR = 1,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Values are single bits; OFF and ON are separate bits, not 0 and 1.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaBeepSounds")]
 public enum oaBeepSounds
 {
 	OA_BEEPSOUND_OFF = 1,

@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// Values are assigned out of declaration order; members without an initializer continue from the
 /// previous member, e.g. FUNC_E is 24 and FUNC_G is 28. 18 and 19 belong to the FS_ buttons.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaButtonID")]
 public enum oaButtonID
 {
 	OA_BUTTONID_STOP = 1,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Bit flags, so several changes can be reported in one value.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaChangedSetting")]
 public enum oaChangedSetting
 {
 	OA_CHANGED_BUTTONCUSTOMIZE = 1,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Values count up from 1, so 0 is not a valid speed; 250 marks an unsupported setting.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaCueReviewSpeed")]
 public enum oaCueReviewSpeed
 {
 	OA_CUEREV_SPEED_SLOWEST = 1,

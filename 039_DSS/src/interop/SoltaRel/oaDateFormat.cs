@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// 250 marks an unsupported format, outside the 0 to 2 range.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDateFormat")]
 public enum oaDateFormat
 {
 	OA_DATEFORMAT_YMD,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// US_EU is 1 even though it is declared last; US is 2 and EU is 3.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDestination")]
 public enum oaDestination
 {
 	OA_DESTINATION_JP,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Bit values; SETTING_CHANGED is 0x10, leaving 4 and 8 unused.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceEvent")]
 public enum oaDeviceEvent
 {
 	OA_EVENT_DEVICE_CONNECT = 1,

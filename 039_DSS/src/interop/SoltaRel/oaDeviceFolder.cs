@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Folders count up from 1, so A is 1 and G is 7.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceFolder")]
 public enum oaDeviceFolder
 {
 	OA_DEVICE_FOLDER_A = 1,

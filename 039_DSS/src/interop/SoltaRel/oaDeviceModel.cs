@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// High byte groups families: 0x001 DVR, 0x101 and 0x201 RM, 0x301 FS, 0x401 DVR; e.g. RM_2200 is
 /// 514 and DS2700 is 1029.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceModel")]
 public enum oaDeviceModel
 {
 	OA_DEVICE_MODEL_DVR_DS5000 = 1,

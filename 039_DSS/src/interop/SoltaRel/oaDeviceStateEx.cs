@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// CONNECT_LOCAL and CONNECT_REMOTE are low values, while VIRTUAL and CONNECT_LINUX are higher
 /// separate bits.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceStateEx")]
 public enum oaDeviceStateEx
 {
 	OA_DEVICESTATE_EX_DISCONNECT = 0,

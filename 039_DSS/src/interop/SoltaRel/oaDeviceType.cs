@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// ALL is DVR|RM|FS = 7; ALL_EX adds GENERAL and MEDIA = 0x37.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDeviceType")]
 public enum oaDeviceType
 {
 	OA_DEVICE_DVR = 1,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// BLANK is 255 and is declared first; the option items 1 to 10 map to 5 to 14.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDisplayItem")]
 public enum oaDisplayItem
 {
 	OA_DISPLAYITEM_BLANK = byte.MaxValue,

@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// The high byte encodes the stage (0x100 recording, 0x200 transcription, 0x400 voice recognition),
 /// and the low bits give the state within it.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDssDictationStatus")]
 public enum oaDssDictationStatus
 {
 	OA_DSS_DICTATION_STATUS_UNKNOWN = 0,

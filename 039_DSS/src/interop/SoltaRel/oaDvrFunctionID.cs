@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// 13 and 20 to 48 are unassigned; the members after AUTO_VR continue at 52, 53 and 54.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaDvrFunctionID")]
 public enum oaDvrFunctionID
 {
 	OA_DVR_FUNCID_DISABLE = 0,

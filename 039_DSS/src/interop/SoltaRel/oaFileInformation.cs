@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Option items 1 to 10 are 2 to 11 here, offset differently from oaDisplayItem.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFileInformation")]
 public enum oaFileInformation
 {
 	OA_FILEINFORMATION_DATETIME,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Single bits, combinable into a mask of several formats.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFormats")]
 public enum oaFormats
 {
 	OA_FORMATS_DSS_LP = 1,

@@ -5,7 +5,6 @@ namespace interop.SoltaRel;
 /// <summary>
 /// Values count up from 1, with LIST as 5.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaFunctionButtonMode")]
 public enum oaFunctionButtonMode
 {
 	OA_FUNCBUTTON_MODE_NEW = 1,

@@ -6,7 +6,6 @@ namespace interop.SoltaRel;
 /// The work type assigned to a folder (OA_FOLDERPROPERTY.assignedWorktype): 0 is none, A to D are
 /// 1 to 4, which SystemInformationSinceVer3 reads as its own value plus one.
 /// </summary>
-[TypeIdentifier("76393AC7-7726-4D8A-AFBF-A1FDC1511FF1", "interop.SoltaRel.oaWorkTypes")]
 public enum oaWorkTypes
 {
 	OA_WORKTYPE_A = 1,
