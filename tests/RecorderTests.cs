@@ -164,7 +164,8 @@ namespace Tests
 
                 Directory.Delete(plugged, true);
                 Wait(events, e => e.connectEvent == DeviceController.DeviceConnectEvent.EvendDisConnection && isNew(e));
-                Assert.Equal(2, this.recorders.Connected().Length);
+                // The notification is posted before the controller drops the recorder from its list.
+                Assert.True(SpinWait.SpinUntil(() => this.recorders.Connected().Length == 2, 10000));
             }
             finally
             {

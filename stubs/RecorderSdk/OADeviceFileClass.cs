@@ -2,38 +2,31 @@
 // recorder. What the recorder keeps of it beside the audio lies in the file <name>.xml next to it:
 // its DSS dictation status, its download GUID (what the WCS download tags it with) and its length
 // in seconds (AudioDuration). Values not kept there are the recorder's defaults: status unknown,
-// no GUID, no length.
+// no GUID, no length. What its DSS header holds is read as for a file on the PC (OAFileClass).
 using System;
 using System.IO;
 using System.Xml.Linq;
 
 namespace interop.SoltaRel
 {
-    internal class OADeviceFileClass : OADeviceFile, OAFile, IOAManufacturerFile2
+    internal class OADeviceFileClass : OAFileClass, OADeviceFile, IOAManufacturerFile2
     {
         private static readonly object infoLock = new object();
 
         internal OADeviceFileClass(string path, oaDeviceFolder deviceFolder)
+            : base(path)
         {
-            this.FilePath = path;
             this.DeviceFolder = deviceFolder;
         }
 
-        internal string FilePath { get; private set; }
-
         public oaDeviceFolder DeviceFolder { get; private set; }
-
-        public string FileName
-        {
-            get { return Path.GetFileName(this.FilePath); }
-        }
 
         private string InfoPath
         {
             get { return this.FilePath + ".xml"; }
         }
 
-        public uint AudioDuration
+        public override uint AudioDuration
         {
             get
             {
@@ -42,7 +35,7 @@ namespace interop.SoltaRel
             }
         }
 
-        public oaDssDictationStatus DssDictationStatus
+        public override oaDssDictationStatus DssDictationStatus
         {
             get
             {

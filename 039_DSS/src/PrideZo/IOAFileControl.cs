@@ -33,5 +33,17 @@ namespace interop.SoltaRel
         /// </summary>
         [DispId(0x6001000A)]
         bool FailIfExists { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [param: In] set; }
+
+        /// <summary>
+        /// Opens a dictation file on the PC, which fails when it is missing or not a file the SDK
+        /// reads.
+        /// </summary>
+        OAFile GetDssFileInterface(string bstrFilePath);
+
+        /// <summary>
+        /// Converts a DSS file to a WAV file of the given PCM format; the password opens an
+        /// encrypted file, and a verbal comment path (or null) takes its verbal comments apart.
+        /// </summary>
+        void Convert(OAFile pOAFile, string bstrDestinationFilePath, oaPcmFormat pcmFormat, string bstrPassword, string bstrVerbalCommentFilePath, oaProcessingMode processingMode, OAProgressEvent pProgress);
     }
 }
