@@ -33,7 +33,7 @@ namespace DSS.DeviceOperation
       /// <summary>
       /// The file control that downloads and deletes files on the recorders of this controller.
       /// </summary>
-      internal IOAFileControl getFileControl()
+      public IOAFileControl getFileControl()
       {
         if (this.fileControl == null)
         {
