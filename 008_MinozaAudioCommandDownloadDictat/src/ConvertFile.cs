@@ -71,7 +71,7 @@ namespace Minoza.Audio.Command.DownloadDictation
 
                     while (true)
                     {
-                        if (progressNotify.EndConvertToWav != ProgressNotificationConvertToWav.convertToWavStatus.CONVERT_TO_WAV_PROCESSING)
+                        if (progressNotify.EndConvertToWav != ProgressNotificationConvertToWav.convertToWavStatus.CONVERT_TO_WAV_EXECUTE)
                         {
                             break;
                         }

@@ -94,6 +94,14 @@ static char *utf8(const uint16_t *w)
     return s;
 }
 
+/* A path from the managed side, with the Windows separators the callers write ('\\') made '/'. */
+static char *path8(const uint16_t *w)
+{
+    char *s = utf8(w);
+    for (char *c = s; c != NULL && *c; c++) if (*c == '\\') *c = '/';
+    return s;
+}
+
 static int readAll(const char *path, unsigned char **data, long *size)
 {
     FILE *f = fopen(path, "rb");
@@ -172,7 +180,7 @@ int DssOpenFileW(uint32_t *handle, const uint16_t *path)
     int result, i;
     *handle = 0;
     if (path == NULL) return ErrorInvalidParam;
-    char *p = utf8(path);
+    char *p = path8(path);
     if ((result = readAll(p, &data, &size)) != Success) { free(p); return result; }
     for (i = 0; i < MAX_HANDLES && slots[i].used; i++) ;
     if (i == MAX_HANDLES) { free(p); free(data); return ErrorMemAlloc; }
@@ -206,7 +214,7 @@ int DssNewHeaderW(uint32_t handle, const uint16_t *origin)
     FILEHEADER h;
     memset(&h, 0, sizeof(h));
     if (origin != NULL) {
-        char *o = utf8(origin);
+        char *o = path8(origin);
         result = readAll(o, &from, &fromSize);
         free(o);
         if (result != Success) return result;
@@ -545,7 +553,7 @@ static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char *
 {
     int result;
     if (src == NULL || pwd == NULL || pwd[0] == 0) return ErrorInvalidParam;
-    char *p = utf8(src);
+    char *p = path8(src);
     result = readAll(p, data, size);
     free(p);
     if (result != Success) return result;
@@ -556,7 +564,7 @@ static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char *
 
 static int cryptDest(const uint16_t *dest, unsigned char *data, long size, DssProgressFunc callback, int param)
 {
-    char *d = utf8(dest);
+    char *d = path8(dest);
     int result = d ? writeAll(d, data, sizeof(FILEHEADER), data + sizeof(FILEHEADER), size - sizeof(FILEHEADER)) : ErrorInvalidParam;
     free(d);
     if (result == Success && callback) callback(100, param);

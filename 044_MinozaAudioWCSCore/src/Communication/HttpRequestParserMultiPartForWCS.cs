@@ -451,10 +451,17 @@ namespace Minoza.Audio.WCSCore.Communication
                                 else
                                 {
                                     // No more data and no boundary means the part was never
-                                    // closed.
+                                    // closed. Too few bytes to hold back the boundary's length:
+                                    // the rest of the part is read first.
                                     if (len <= boundaryLen)
                                     {
-                                        return data;
+                                        int read = input.Read(buffer, len, BUF_SIZE - len);
+                                        if (read == 0)
+                                        {
+                                            return data;
+                                        }
+                                        len += read;
+                                        continue;
                                     }
 
                                     // The last boundaryLen bytes are held back, since a boundary
