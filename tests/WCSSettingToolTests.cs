@@ -36,60 +36,14 @@ namespace Tests
         /// </summary>
         static List<string> WithDialog(Action<OptionSettingsDialog> actions, Action<Form> onWindow = null)
         {
-            var shown = new List<string>();
-            Exception failure = null;
-            Thread thread = new Thread(() =>
+            return MessageBoxes.Run(() =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (sender, e) =>
+                using (OptionSettingsDialog dialog = new OptionSettingsDialog())
                 {
-                    foreach (Form form in Application.OpenForms)
-                    {
-                        if (form is OptionSettingsDialog)
-                        {
-                            continue;
-                        }
-                        timer.Stop();
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text != null)
-                        {
-                            shown.Add(form.Text + ": " + text.GetValue(form));
-                        }
-                        try
-                        {
-                            onWindow?.Invoke(form);
-                        }
-                        finally
-                        {
-                            form.Close();
-                            timer.Start();
-                        }
-                        break;
-                    }
-                };
-                try
-                {
-                    timer.Start();
-                    using (OptionSettingsDialog dialog = new OptionSettingsDialog())
-                    {
-                        dialog.Show();
-                        actions(dialog);
-                    }
+                    dialog.Show();
+                    actions(dialog);
                 }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-                timer.Stop();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-            {
-                throw new Exception("The settings tool failed", failure);
-            }
-            return shown;
+            }, typeof(OptionSettingsDialog), onWindow);
         }
 
         /// <summary>
