@@ -1,8 +1,13 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using DSS.CaptionResource;
 using DSS.UpdateManagerLibrary;
+using DSS.Log;
+using Glossary;
 using interop.SoltaRel;
+using CSS_Update;
+using UtilityLibrary;
 
 namespace UpdateManager {
   /// <summary>

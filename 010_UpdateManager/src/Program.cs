@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DSS.UpdateManagerLibrary;
 using interop.SoltaRel;
-using static DSS.UpdateManagerLibrary.UpdateManagerCommon;
+using DSS.UpdateManagerLibrary.UpdateManagerCommon;
 
 namespace UpdateManager
 {

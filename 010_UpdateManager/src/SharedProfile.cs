@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.XPath;
 using DSS.UpdateManagerLibrary;
 using Microsoft.Win32;
-using OptionManagement;
 
 namespace UpdateManager
 {

@@ -14,8 +14,6 @@ using System.Threading;
 
 using DSS.GUIResourceLib;
 using DSS.UpdateManagerLibrary;
-using SOLLATRA.UpdateManagerLibrary;
-using OptionManagement;
 
 namespace UpdateManager
 {

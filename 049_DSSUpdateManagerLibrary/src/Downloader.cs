@@ -1,7 +1,6 @@
 using System;
 using System.Net.Cache;
 using System.Security.Cryptography;
-using SOLLATRA.UpdateManagerLibrary;
 
 namespace DSS.UpdateManagerLibrary
 {
@@ -30,10 +29,7 @@ namespace DSS.UpdateManagerLibrary
         /// <summary>
         /// ハッシュが一致しなかった
         /// </summary>
-        HashError,
-
-        // The name UpdateManager (010) reads Finished by.
-        Downlaoded = Finished,
+        HashError
     }
 
     public delegate void DownloaderStatusChangedEventHandler(Downloader sender, DownloaderStatus status, int failCount, bool end);

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Threading;
 
-using SOLLATRA.UpdateManagerLibrary;
+using DSS.Logger;
 
 namespace DSS.UpdateManagerLibrary
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using DictationFile;
+using static DSS.App.FileDownloader.DictationFile;
 
 namespace DSS.App.FileDownloader
 {

@@ -4,10 +4,11 @@ using System.IO;
 using DSS.DeviceOperation;
 using System.Text;
 using System.Reflection;
-using DSSLogger;
 
 namespace DSS.App.FileDownloader
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using VoiceFolder = DSS.DeviceOperation.DeviceVoiceFolderNo;
     /// <summary>
     /// Storage device for older recorders. Its dictation folders are checked against the fixed
     /// OldDeviceFolderNameTable.

@@ -1,5 +1,4 @@
-using DictationFile;
-using DSSLogger;
+using static DSS.App.FileDownloader.DictationFile;
 using System;
 using System.Collections;
 using System.Collections.Generic;

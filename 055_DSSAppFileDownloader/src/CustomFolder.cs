@@ -1,4 +1,3 @@
-using DSS.DictationManagement;
 
 namespace DSS.App.FileDownloader
 {

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using DSS.DeviceOperation;
+using interop.SoltaRel;
+
 namespace DSS.App.FileDownloader
 {
     /// <summary>
@@ -81,6 +85,53 @@ namespace DSS.App.FileDownloader
         public DeviceDictationFolder(DictationFolder.FolderType type, string folderPath)
             : base(type, folderPath)
         {
+        }
+
+        /// <summary>
+        /// The connected device the folder is on (set by StorageDevice when it lists its folders).
+        /// </summary>
+        public Device Device { get; set; }
+
+        /// <summary>
+        /// Whether the device's read-only mode (data loss prevention) is on.
+        /// </summary>
+        public bool EnablesReadOnlyMode
+        {
+            get { return this.Device.EnablesReadOnlyMode(); }
+        }
+
+        /// <summary>
+        /// The dictation files of this folder on the device's active medium.
+        /// </summary>
+        public List<DictationDeviceFile> GetDictationFileList()
+        {
+            List<DictationDeviceFile> fileList = new List<DictationDeviceFile>();
+            oaDeviceFolder folder = (oaDeviceFolder)(DeviceVoiceFolderNo.FolderA + (this.Type - DictationFolder.FolderType.FolderA));
+            IOAEnumDvrFile files = this.Device.storageDev.GetFiles(folder, oaMediaType.OA_MEDIATYPE_CURRENTACTIVE);
+            if (files == null)
+            {
+                return fileList;
+            }
+            for (int i = 0; i < files.Count; i++)
+            {
+                fileList.Add(new DictationDeviceFile(files.Next(), this));
+            }
+            return fileList;
+        }
+
+        public bool GetReadOnlyAttrAccess(out bool readOnlyAttr)
+        {
+            return this.Device.GetReadOnlyAttrAccess(out readOnlyAttr);
+        }
+
+        public bool SetReadOnlyAttrAccess(bool readOnlyAttr)
+        {
+            return this.Device.SetReadOnlyAttrAccess(readOnlyAttr);
+        }
+
+        public bool IsDS9500()
+        {
+            return this.Device.IsDS9500();
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 #region DSS関連
 
-using DSS.Com.DSSException;
 
 #endregion
 

@@ -4,8 +4,6 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 
-using Dec = DssFormat_NET;
-using Encrypter = Jp.Galtenex.FileSecurity.Core.Encrypter;
 
 namespace DSS.App.FileDownloader
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using Dec = DssFormat_NET;
-using Encrypter = Jp.Galtenex.FileSecurity.Core.Encrypter;
 
 namespace DSS.App.FileDownloader
 {

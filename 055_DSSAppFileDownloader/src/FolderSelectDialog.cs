@@ -28,7 +28,7 @@ namespace DSS.App.FileDownloader
 
         private System.Windows.Forms.ImageList folderTreeImageList;
 
-        private ConfigXml configXml;
+        private ConfigBase configXml;
 
         protected override void Dispose(bool disposing)
         {
@@ -128,7 +128,7 @@ namespace DSS.App.FileDownloader
 
         private Cursor previousCursor = Cursors.Default;
 
-        public FolderSelectDialog( ConfigXml configXml )
+        public FolderSelectDialog( ConfigBase configXml )
         {
             // The cursor is saved before the wait cursor is shown and put back in the Load
             // handler, covering the disk scan in InitializeTreeView.

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using DSS.Com;
 
 namespace DSS.App.FileDownloader
 {
@@ -18,7 +17,7 @@ namespace DSS.App.FileDownloader
         /// <summary>
         /// コンフィグファイル
         /// </summary>
-        private ConfigXml configXml;
+        private ConfigBase configXml;
 
         /// <summary>
         /// 適用ボタン
@@ -28,7 +27,7 @@ namespace DSS.App.FileDownloader
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public LoggingControl(ConfigXml configXml, Button applyButton)
+        public LoggingControl(ConfigBase configXml, Button applyButton)
         {
             // 保管したパラメータを初期化対象へ
             this.configXml = configXml; 
@@ -52,6 +51,18 @@ namespace DSS.App.FileDownloader
             // case where no event fires.
             this.ChangeDownloadLogSubControlEnabled();
             // The flag is cleared only after loading, so that later user edits enable Apply.
+            this.isInitializingNow = false;
+        }
+
+        /// <summary>
+        /// 設定を読み直す
+        /// </summary>
+        public void ReConfig(ConfigBase config)
+        {
+            this.configXml = config;
+            this.isInitializingNow = true;
+            this.Initialize();
+            this.ChangeDownloadLogSubControlEnabled();
             this.isInitializingNow = false;
         }
 

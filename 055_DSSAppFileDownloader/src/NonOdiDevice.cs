@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using DSS.DeviceOperation;
-using DSS.DictationManagement;
 using System.Collections.Generic;
-using DSS.DialogBox;
 using System.Reflection;
 
 namespace DSS.App.FileDownloader

@@ -6,6 +6,7 @@ using DSS.DeviceOperation;
 
 namespace DSS.App.FileDownloader
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     /// <summary>
     /// ODI v3のデバイスを扱うクラスStorageDeviceを継承しています。
     /// </summary>

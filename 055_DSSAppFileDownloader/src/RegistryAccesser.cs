@@ -39,11 +39,16 @@ namespace DSS.App.FileDownloader
             return dateTimeText;
         }
 
+        public static string GetCustomConfigLastAppliedDateTimeTextFromHKLM()
+        {
+            return GetStringValueFromLocalMachine(SubKeyCustomConfig, EntryApplyDate);
+        }
+
         /// <summary>
         /// Writes the given text as the ApplyDate value, creating the key if needed. Null is
         /// rejected.
         /// </summary>
-        public static void GetCustomConfigLastAppliedDateTimeText(string dateTimeText)
+        public static void SetCustomConfigLastAppliedDateTimeText(string dateTimeText)
         {
             if (dateTimeText == null) { throw new ArgumentNullException("dateTimeText"); }
             SetStringValueToLocalMachine(SubKeyCustomConfig, EntryApplyDate, dateTimeText);

@@ -2,13 +2,12 @@ using System;
 using System.IO;
 using System.Text;
 using DSS.DeviceOperation;
-using DSS.DictationManagement;
 using System.Collections.Generic;
-using DSS.DialogBox;
 using System.Reflection;
 
 namespace DSS.App.FileDownloader
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     public class RfsoOdiDevice : StorageDevice
     {
         /// <summary>
@@ -72,7 +71,7 @@ namespace DSS.App.FileDownloader
                 // 存在するのdictationTrayDevice(G1&R1向け機器)
 
                 ClassicDeviceInfo classicFolderInfo = null;
-                DeviceVoiceFolderNo deviceVoiceFolderNo = DeviceVoiceFolderNo.A;                
+                DeviceVoiceFolderNo deviceVoiceFolderNo = DeviceVoiceFolderNo.FolderA;                
                 classicFolderInfo = new ClassicDeviceInfo( folderCount );
                 // The folder number is advanced even when a name is missing, so each query stays
                 // paired with its own folder slot.

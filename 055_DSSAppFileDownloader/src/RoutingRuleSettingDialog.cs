@@ -36,7 +36,7 @@ namespace DSS.App.FileDownloader
 
         private ConfigXml.RoutingRuleInfo rule;
 
-        private ConfigXml configXml;
+        private ConfigBase configXml;
 
         private List<ConfigXml.RoutingRuleInfo> registeredRuleList;
 
@@ -45,7 +45,7 @@ namespace DSS.App.FileDownloader
             get { return this.rule; }
         }
 
-        public RoutingRuleSettingDialog(ConfigXml.RoutingRuleInfo rule, ConfigXml configXml)
+        public RoutingRuleSettingDialog(ConfigXml.RoutingRuleInfo rule, ConfigBase configXml)
         {
             this.configXml = configXml;
 
@@ -534,63 +534,5 @@ namespace DSS.App.FileDownloader
         private System.Windows.Forms.Button referenceButton;
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
-    }
-
-    /// <summary>
-    /// リソースを参照する属性の基底クラス
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]
-    class ResourceAttribute : Attribute
-    {
-        /// <summary>
-        /// Glossary ID that the derived attributes use to look up a property's display name,
-        /// description or category.
-        /// </summary>
-        private int glossaryID;
-        public int GlossaryID
-        {
-            get { return this.glossaryID; }
-        }
-
-        public ResourceAttribute(int id)
-        {
-            this.glossaryID = id;
-        }
-    }
-
-    /// <summary>
-    /// リソースを参照する項目名属性
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]    
-    class ResourceDisplayNameAttribute : ResourceAttribute
-    {
-        public ResourceDisplayNameAttribute(int id)
-            : base(id)
-        {
-        }
-    }
-
-    /// <summary>
-    /// リソースを参照する説明属性
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]
-    class ResourceDescriptionAttribute : ResourceAttribute
-    {
-        public ResourceDescriptionAttribute(int id)
-            : base(id)
-        {
-        }
-    }
-
-    /// <summary>
-    /// リソースを参照するカテゴリー属性
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]
-    class ResourceCategoryAttribute : ResourceAttribute
-    {
-        public ResourceCategoryAttribute(int id)
-            : base(id)
-        {
-        }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using interop.SoltaRel;
 using System.Text;
 using System.IO;
 using DSS.DeviceOperation;
-using DSS.Common.DevicesOperation;
 using System.Drawing;
 
 namespace DSS.App.FileDownloader
@@ -242,6 +243,7 @@ namespace DSS.App.FileDownloader
                 // unsupported one.
                 if (ret)
                 {
+                    newStorageDevice.EnabledFolderList.ForEach(folder => folder.Device = device);
                     return newStorageDevice;
                 }
                 else
@@ -534,6 +536,91 @@ namespace DSS.App.FileDownloader
                 }
             }
             return enableSettingFolderList;
+        }
+
+        public bool IsDS9500()
+        {
+            return this.connectedDevice.IsDS9500();
+        }
+
+        public bool GetReadOnlyAttrAccess(out bool readOnlyAttr)
+        {
+            return this.connectedDevice.GetReadOnlyAttrAccess(out readOnlyAttr);
+        }
+
+        public bool SetReadOnlyAttrAccess(bool readOnlyAttr)
+        {
+            return this.connectedDevice.SetReadOnlyAttrAccess(readOnlyAttr);
+        }
+
+        /// <summary>
+        /// デバイスの音声管理DB（Dictation.db）を指定したパスにコピーする
+        /// </summary>
+        public bool GetDictationManageDB(string outputPath)
+        {
+            return this.connectedDevice.GetDictationManageDB(outputPath);
+        }
+
+        /// <summary>
+        /// デバイスのワイヤレスダウンロード設定（WCSの接続先、フォルダごとの保存先など）を取得する
+        /// </summary>
+        public bool GetWirelessDownloadSettings(out WirelessDownloadSettings settings)
+        {
+            settings = default(WirelessDownloadSettings);
+            SystemInformation systemInfo = this.ConnectedStorageDevice.odiDev == null ? null : this.ConnectedStorageDevice.odiDev.systemInfo;
+            AdvancedWirelessDownload download;
+            if (systemInfo == null || systemInfo.system3Info == null
+                || systemInfo.system3Info.GetAdvancedWirelessDownload(out download) != DSS.DeviceOperation.ResultCode.Success || download == null)
+            {
+                return false;
+            }
+            settings.wcsSettings.hostName = download.hostName;
+            settings.wcsSettings.port = download.port;
+            string path;
+            settings.downloadPath.folderA = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderA, out path) ? path : string.Empty;
+            settings.downloadPath.folderB = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderB, out path) ? path : string.Empty;
+            settings.downloadPath.folderC = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderC, out path) ? path : string.Empty;
+            settings.downloadPath.folderD = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderD, out path) ? path : string.Empty;
+            settings.downloadPath.folderE = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderE, out path) ? path : string.Empty;
+            settings.downloadPath.folderF = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderF, out path) ? path : string.Empty;
+            settings.downloadPath.folderG = download.downloadPath.TryGetValue(DeviceVoiceFolderNo.FolderG, out path) ? path : string.Empty;
+            settings.renameSettings.enable = (download.renameDownload == OnOffSetting.On);
+            settings.wavConversionSettings.enable = (download.wavConversion == OnOffSetting.On);
+            return true;
+        }
+
+        /// <summary>
+        /// WCSでダウンロードする対象のファイル（フォルダごとに指定された名前で、ダウンロードGUIDのないもの）を取得する
+        /// </summary>
+        /// <param name="targetFileNames">フォルダごとの対象ファイル名</param>
+        /// <param name="copyAllFiles">trueなら録音中のファイルも対象にする</param>
+        public List<WCSDownloadTargetDictationFile> GetWCSDownloadTargetFiles(Dictionary<DictationFolder.FolderType, IReadOnlyList<string>> targetFileNames, bool copyAllFiles)
+        {
+            List<WCSDownloadTargetDictationFile> targetFiles = new List<WCSDownloadTargetDictationFile>();
+            foreach (KeyValuePair<DictationFolder.FolderType, IReadOnlyList<string>> entry in targetFileNames)
+            {
+                if (!DictationFolder.IsFolderAToG(entry.Key) || entry.Value == null || entry.Value.Count == 0)
+                {
+                    continue;
+                }
+                oaDeviceFolder folder = (oaDeviceFolder)(DeviceVoiceFolderNo.FolderA + (entry.Key - DictationFolder.FolderType.FolderA));
+                IOAEnumDvrFile files = this.ConnectedStorageDevice.GetFiles(folder, oaMediaType.OA_MEDIATYPE_CURRENTACTIVE);
+                for (int i = 0; files != null && i < files.Count; i++)
+                {
+                    IOADeviceFile file = files.Next();
+                    IOAFile audioFile = (IOAFile)file;
+                    if (!entry.Value.Contains(audioFile.FileName, StringComparer.OrdinalIgnoreCase)
+                        || !string.IsNullOrEmpty(((IOAManufacturerFile2)file).DssDownloadGUID))
+                    {
+                        continue;
+                    }
+                    if (copyAllFiles || audioFile.DssDictationStatus == oaDssDictationStatus.OA_DSS_DICTATION_STATUS_RECORDING_FINISHED)
+                    {
+                        targetFiles.Add(new WCSDownloadTargetDictationFile(file));
+                    }
+                }
+            }
+            return targetFiles;
         }
 
         /// <summary>

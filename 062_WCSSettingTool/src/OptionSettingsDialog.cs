@@ -11,7 +11,6 @@ using Minoza.Audio.WCSCore.Settings;
 using Minoza.Audio.WCS.Settings;
 using Minoza.Audio.Resource.GUIResource;
 using GUIResources = Minoza.Audio.Resource.GUIResource.Properties.Resources;
-using VersionInformationDialog = Minoza.Audio.WD.VersionInformationDialog;
 
 namespace WCSSettingTool
 {
@@ -46,7 +45,7 @@ namespace WCSSettingTool
         /// <summary>
         /// Setting File
         /// </summary>
-        SettingsFile settingFile = new SettingsFile(ModuleType.WCS);
+        SettingsFile settingFile = new SettingsFile(ModuleType.Undefine);
         SettingsFile beforeChangeSettingFile;
 
         public OptionSettingsDialog()

@@ -616,3 +616,30 @@ int DssDecryptW(const uint16_t *dest, const uint16_t *src, const uint16_t *pwd, 
     free(data);
     return result;
 }
+
+/* DssFormat.dll #83 (the File Downloader's Encrypter): encryption with a version (standard or high);
+ * both versions are the same AES-256-CTR here. */
+int DssEncryptMultiExW(const uint16_t *dest, const uint16_t *src, const uint16_t *pwd, DssProgressFunc callback, int param, uint32_t version)
+{
+    return DssEncryptW(dest, src, pwd, callback, param);
+}
+
+/* DssFormat.dll #71 (the File Downloader's Decrypter): whether the password decrypts the file,
+ * writing nothing. */
+int DssDecryptTestW(const uint16_t *src, const uint16_t *pwd)
+{
+    unsigned char *data, key[32], check[32];
+    long size;
+    char *password;
+    int result = cryptSource(src, pwd, &data, &size, &password);
+    if (result != Success) return result;
+    FILEHEADER *h = (FILEHEADER *)data;
+    if (!h->encrypted) result = ErrorDecrypt;
+    else {
+        derive(password, h->salt, key, check);
+        if (memcmp(check, h->check, 32) != 0) result = ErrorInvalidPassword;
+    }
+    free(password);
+    free(data);
+    return result;
+}

@@ -4,12 +4,11 @@
 // FirmwareVersion, VendorID, ProductID, ButtonType, UserID (the author ID), JobNumber,
 // DateAndTime (the clock, written only), ActiveMedia, DriveCount, DriveLetter and
 // RemoteDriveLetter (per medium), FolderName (per folder), Destination, USBMode, StateEx,
-// SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium); State is connected
-// while the device file is there. The built-in memory is the recorder's folder, a removable medium
-// its subfolder Removable; folders A to G of a medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
+// SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium). The built-in
+// memory is the recorder's folder, a removable medium its subfolder Removable; folders A to G of a
+// medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
 // again in it half a second later (a disconnect and a connect notification). The settings and
-// capabilities objects and the firmware update are reached through Query*FunctionInterface, as in
-// the SDK.
+// capabilities objects are reached through Query*FunctionInterface, as in the SDK.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -56,8 +55,6 @@ namespace interop.SoltaRel
         public uint VendorID { get { return this.Get<uint>("VendorID"); } }
         public uint ProductID { get { return this.Get<uint>("ProductID"); } }
         public oaButtonType ButtonType { get { return this.Get<oaButtonType>("ButtonType"); } }
-        /// <summary>Connected (1) while the recorder's device file is there.</summary>
-        public uint State { get { return System.IO.File.Exists(this.File.Path) ? 1u : 0u; } }
         public uint SubCPUVersion { get { return this.Get<uint>("SubCPUVersion"); } }
         public oaDeviceStateEx StateEx { get { return this.Get<oaDeviceStateEx>("StateEx"); } }
         public string UserID { get { return this.Get<string>("UserID"); } set { this.Set("UserID", value); } }
@@ -73,7 +70,7 @@ namespace interop.SoltaRel
         public oaRmLEDMode this[oaRmLEDColor color] { get { return this.Get<oaRmLEDMode>("ControlLED", color); } set { this.Set("ControlLED", value, color); } }
         public string this[oaMediaType mediaType] { get { return this.Get<string>("DriveLetter", mediaType); } }
         string IOAManufacturerDvrDevice2.this[oaMediaType mediaType] { get { return this.Get<string>("RemoteDriveLetter", mediaType); } }
-        bool IOAManufacturerDvrDevice3.this[oaMediaType mediaType] { get { return this.Get<bool>("ReadOnlyAttribute", mediaType); } }
+        bool IOAManufacturerDvrDevice3.this[oaMediaType mediaType] { get { return this.Get<bool>("ReadOnlyAttribute", mediaType); } set { this.Set("ReadOnlyAttribute", value, mediaType); } }
         public string RemoteDriveLetter { get { return this.Get<string>("RemoteDriveLetter", oaMediaType.OA_MEDIATYPE_CURRENTACTIVE); } }
         public string DriveLetter { get { return this[oaMediaType.OA_MEDIATYPE_CURRENTACTIVE]; } }
         public string this[oaDeviceFolder deviceFolder] { get { return this.get_FolderName(deviceFolder); } }
@@ -156,13 +153,9 @@ namespace interop.SoltaRel
             ppObject = this.Query(riid, typeof(IOAFsCapabilities), () => new OAFsCapabilitiesClass(this.File), null, null);
         }
 
-        /// <summary>A new settings, capabilities or firmware update object for the interface asked for, as a COM pointer.</summary>
+        /// <summary>A new settings or capabilities object for the interface asked for, as a COM pointer.</summary>
         private IntPtr Query(Guid riid, Type settings, Func<object> newSettings, Type capabilities, Func<object> newCapabilities)
         {
-            if (riid == typeof(IOAFirmwareUpdate).GUID)
-            {
-                return Marshal.GetIUnknownForObject(new OAFirmwareUpdateClass(this.File));
-            }
             if (riid == settings.GUID)
             {
                 return Marshal.GetIUnknownForObject(newSettings());

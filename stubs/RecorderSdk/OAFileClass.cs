@@ -154,6 +154,33 @@ namespace interop.SoltaRel
             get { return this.Read(h => h.RecEndDateTime); }
         }
 
+        public string DssNotes
+        {
+            get { return this.Read(h => h.Notes); }
+        }
+
+        /// <summary>The file's times, size and attributes on its medium.</summary>
+        public OA_FILEPROPERTY FileProperty
+        {
+            get
+            {
+                FileInfo info = new FileInfo(this.FilePath ?? string.Empty);
+                if (!info.Exists)
+                {
+                    throw new COMException(this.FilePath + " does not exist", E_OA_NOT_EXISTS);
+                }
+                return new OA_FILEPROPERTY
+                {
+                    creationTime = info.CreationTime,
+                    lastAccessTime = info.LastAccessTime,
+                    lastWriteTime = info.LastWriteTime,
+                    fileSize = (ulong)info.Length,
+                    fileSizeOnDisk = (ulong)info.Length,
+                    fileAttributes = (uint)info.Attributes,
+                };
+            }
+        }
+
         public uint DssOptionItemMaxCount
         {
             get { return this.Read(h => (uint)h.OptionItems.Length); }

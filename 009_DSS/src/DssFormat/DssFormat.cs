@@ -368,6 +368,12 @@ namespace DSS.DssFormat
     {
         WriteEnable = 0,
         ReadOnly = 1,
+
+        // Other names the callers give these values
+        AttributeOff = WriteEnable, AttrWriteOnce = WriteEnable, ATTRIBUTEFLAG_INITIALIZED = WriteEnable, Cancel = WriteEnable,
+        NONE = WriteEnable, None = WriteEnable, Nomal = WriteEnable, OFF = WriteEnable, Without = WriteEnable,
+        ATTRIBUTEFLAG_READONLY = ReadOnly, AttributeOn = ReadOnly, AttrReadOnly = ReadOnly, LOCK = ReadOnly, Lock = ReadOnly,
+        LOCKED = ReadOnly, LocalLock = ReadOnly, LockForOtherUser = ReadOnly, ON = ReadOnly, With = ReadOnly,
     }
 
     /// <summary>
@@ -377,12 +383,17 @@ namespace DSS.DssFormat
     {
         Disable = 0,
         Enable = 0xFF,
+
+        ENABLED = Enable,
     }
 
     public enum DssEncryptStatus : int
     {
         NotEncrypted = 0x00,
         Encrypt = 0x01,
+
+        Decrypted = NotEncrypted, NONE = NotEncrypted, NoEncrypt = NotEncrypted, UNENCRYPTED = NotEncrypted,
+        ENCRYPTED = Encrypt, Encrypted = Encrypt,
     }
 
     public enum DssFileFormat : int
@@ -402,6 +413,11 @@ namespace DSS.DssFormat
         DSS_QP = Dss,
         DSSPRO = DssPro,
         DSS_ASFJAPAN = WmaDss,
+
+        UNKNOWN = Unknown, None = Unknown, Unknown_Format = Unknown,
+        DSS = Dss, DSSDictationFile = Dss,
+        DS2 = DssPro, Dds2 = DssPro, DSS_PRO = DssPro, Pro = DssPro,
+        WMA = Wma, WAV = Wav, MP3 = Mp3, EmbeddedWmaData = Wav, WMAPlayer = Wma, WAVEFormat = Wav, NotConvert = Wav, DSSPlayer = Dss, DSSProPlayer = DssPro,
     }
 
     [Serializable]
@@ -473,6 +489,11 @@ namespace DSS.DssFormat
 
         NoError = Success,
         DSS_NG = ErrorFail,
+        Normal = Success, OK = Success, SUCCEED = Success, SUCCESS = Success, SUCCESS_OK = Success,
+        Error = ErrorFail, ErrorShortBuffer = ErrorBufferOver, LockViolation = ErrorLockedFile, ERROR = ErrorFail,
+
+        // Results the callers name that the list above lacks
+        E_COPY_WAV_NOT_ARRANGE = 37,
     }
 
     public sealed class DssHeaderException : Exception
@@ -645,6 +666,11 @@ namespace DSS.DssFormat
     {
         Normal = 0x00,
         High = 0x01,
+        Urgency = 0x02,
+
+        NORMAL = Normal, None = Normal,
+        DSS_PRIORITY_HIGH = High, HIGH = High, True = High,
+        DSS_PRIORITY_URGENT = Urgency,
 
     }
 
@@ -681,6 +707,9 @@ namespace DSS.DssFormat
         WmaSSP,
         WmaSHQ,
         WmaSXQ,
+
+        NA = Unknown, DSS_SP = SP, LPSQ = LP, LPSQ2 = LP_SCVA, DSS_QP = QP, QP2 = QP_SCVA,
+        Wma_LP = WmaLP, Wma_SP = WmaSP, Wma_HQ = WmaHQ, Wma_XQ = WmaXQ, Wma_SLP = WmaSLP, Wma_SSP = WmaSSP, Wma_SHQ = WmaSHQ, Wma_SXQ = WmaSXQ,
     }
 
     [Serializable]

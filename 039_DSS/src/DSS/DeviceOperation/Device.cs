@@ -3575,6 +3575,30 @@ namespace DSS.DeviceOperation
 			return result;
 		}
 
+		/// <summary>ReadOnly属性の設定</summary>
+		public bool SetReadOnlyAttrAccess(bool readOnlyAttr)
+		{
+			System.Reflection.MethodBase CurrentMethod = System.Reflection.MethodBase.GetCurrentMethod();
+			try
+			{
+				this._manufacturerDvr3[oaMediaType.OA_MEDIATYPE_BUILTIN] = readOnlyAttr;
+			}
+			catch (Exception)
+			{
+				Logger.LogWarn(CurrentMethod, "AudioSDK ReadOnlyAttribute access exception is occuerd.");
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// File Downloader用に保持している設定（WCSダウンロード対象メディア）を初期化し、次の取得時に機器から読み直す
+		/// </summary>
+		public void ResetDeviceSettingForFileDownloader()
+		{
+			this.preferentialMedia = default(oaMediaType);
+		}
+
 		/// <summary>
 		/// MWワイヤレスCα/Cβ対応ドライブかの確認
 		/// </summary>

@@ -230,6 +230,8 @@ namespace DSS.DeviceOperation
 
         MicroSDCard = 0,
         SDCard = 1,
+
+        InMemory = Internal,
     }
     /// <summary>
     /// 自動でファイルを削除

@@ -65,6 +65,15 @@ namespace DSS.DeviceOperation
                 return this.systemInfoClass;
             }
         }
+
+        /// <summary>
+        /// The dealer options of the older device manager (olydvmgr), which the recorder SDK's
+        /// devices do not open: always null.
+        /// </summary>
+        public DealerOption dealerOptionInfo
+        {
+            get { return null; }
+        }
         #endregion
 
         #region コンストラクタ

@@ -46,6 +46,25 @@ namespace DSS.DeviceOperation
         }
 
         /// <summary>
+        /// The recorder's icons: none in the recorder SDK's capabilities, as for playback.
+        /// </summary>
+        public ResultCode GetRecordIconData(out RecordIconData iconData)
+        {
+            iconData = null;
+            return ResultCode.NotSupported;
+        }
+
+        /// <summary>
+        /// The recorder's folder structure (RFSO): none in the recorder SDK's capabilities, as for
+        /// playback.
+        /// </summary>
+        public ResultCode GetRecorderFolderStructure(ref RecorderFolderStructure folderStructure)
+        {
+            folderStructure = null;
+            return ResultCode.NotSupported;
+        }
+
+        /// <summary>
         /// Display support information: none in the recorder SDK's capabilities, as for playback.
         /// </summary>
         public ResultCode GetDisplaySupportInfo(out DisplaySupportInfo displayInfo)

@@ -11,6 +11,7 @@ namespace DSS.DeviceOperation
 	{
 		Success = 0,
 		SUCCESS = 0,
+		Result_OK = 0,
 		OA_ERR_NONE = 0,
 		Sts_OK = 0,
 		DS_OK = 0,

@@ -1149,6 +1149,21 @@ namespace DSS.DeviceOperation
         }
 
         /// <summary>
+        /// Gets Folder Name of a drive. The recorder SDK names a folder once for all of the
+        /// device's drives, so the drive index does not change the name.
+        /// </summary>
+        public ResultCode GetFolderName(DeviceVoiceFolderNo folderNo, byte driveIndex, ref string name)
+        {
+            string folderName;
+            ResultCode result = this.GetFolderName(folderNo, out folderName);
+            if (result == ResultCode.Success)
+            {
+                name = folderName;
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Gets Folder Name.
         /// </summary>
         /// <param name="folderNo">Folder number</param>

@@ -17,6 +17,15 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// System information Ver 3
         /// </summary>
+        /// <summary>
+        /// The settings of the older device manager (olydvmgr), which the recorder SDK's devices do
+        /// not open: always null.
+        /// </summary>
+        public ClassicSystemInformation classicSystemInfo
+        {
+            get { return null; }
+        }
+
         public SystemInformationSinceVer3 system3Info
         {
             get

@@ -29,6 +29,8 @@ namespace interop.SoltaRel
 		DateTime DssRecStartDateTime { get; }
 		DateTime DssRecEndDateTime { get; }
 		uint DssOptionItemMaxCount { get; }
+		OA_FILEPROPERTY FileProperty { get; }
+		string DssNotes { get; }
 		[IndexerName("DssOptionItem")]
 		OA_OPTIONITEM this[uint index] { get; }
 	}

@@ -14,6 +14,6 @@ namespace interop.SoltaRel
 	{
 		bool IsMediaAvailable(oaMediaType mediaType);
 		[IndexerName("ReadOnlyAttribute")]
-		new bool this[oaMediaType mediaType] { get; }
+		new bool this[oaMediaType mediaType] { get; set; }
 	}
 }

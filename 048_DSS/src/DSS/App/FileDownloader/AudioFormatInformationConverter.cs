@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using GlossaryLibrary.Var;
 using GlossaryLibrary;
-using Prisaria.WorkPath;
-using Prisaria.Logger;
-using Prisaria.FileDownloader;
-using DictationFile;
+using static DSS.App.FileDownloader.DictationFile;
 using DSS.DssFormat;
-using DictationDevice;
 
 namespace DSS.App.FileDownloader
 {

@@ -160,6 +160,7 @@ namespace DSS.App.FileDownloader
         {
             SpecificFolder,
             SpecificRules,
+            AllChannel = SpecificFolder,
         }
 
         //Replace order

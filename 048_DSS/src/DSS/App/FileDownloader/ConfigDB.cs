@@ -5,10 +5,8 @@ using System.Xml;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using DSSLogger;
 using System.Xml.Serialization;
 using System.Web.UI;
-using DssFormat;
 
 
 namespace DSS.App.FileDownloader

@@ -5,11 +5,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using GlossaryLibrary.Var;
 using GlossaryLibrary;
-using Prisaria.Logger;
-using Prisaria.FileDownloader;
-using Prisaria.WorkPath;
 
 namespace DSS.App.FileDownloader
 {

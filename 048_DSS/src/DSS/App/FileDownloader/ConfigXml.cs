@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Xml;
-using DSSLogger;
 
 namespace DSS.App.FileDownloader
 {

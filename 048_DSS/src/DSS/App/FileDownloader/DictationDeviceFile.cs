@@ -132,7 +132,7 @@ namespace DSS.App.FileDownloader
             DSS.DssFormat.DssOptionItem[] optionItems = new DSS.DssFormat.DssOptionItem[file.DssOptionItemMaxCount];
             for (uint i = 0; i < file.DssOptionItemMaxCount; i++)
             {
-                optionItems[i].Id = (int)file[i].id;
+                optionItems[i].Id = file[i].id;
                 optionItems[i].Name = (string)file[i].name;
             }
             return optionItems;
@@ -152,7 +152,7 @@ namespace DSS.App.FileDownloader
             var destFileName = Path.Combine(this.routingInfo.DestinationFolderPath, this.routingInfo.DestinationFileName);
 
             // 同じ音声があればダウンロードしない
-            if (ExistsSameDictation(destFileName, this.RecodingTimeThresholdMargin))
+            if (ExistsSameDictation(destFileName, RecodingTimeThresholdMargin))
             {
                 // copiedFilePath stays empty when the download is skipped as a duplicate.
                 return OperationResult.NotOccurredBecauseSameDictation;
@@ -219,6 +219,32 @@ namespace DSS.App.FileDownloader
             this.TempFolder.Crean();
 
             return result;
+        }
+
+        /// <summary>
+        /// 音声デバイスのファイルを指定したパスにダウンロードする
+        /// </summary>
+        /// <returns>ダウンロードしたファイルのパス</returns>
+        private string Download(OADeviceFile deviceFile, string destinationFilePath)
+        {
+            new DSS.DeviceOperation.FileControl().Download(deviceFile, destinationFilePath);
+            return destinationFilePath;
+        }
+
+        /// <summary>
+        /// 音声デバイスのファイルを削除する
+        /// </summary>
+        public void Delete()
+        {
+            new DSS.DeviceOperation.FileControl().Delete(this.DeviceFile);
+        }
+
+        /// <summary>
+        /// 音声デバイスのファイルを、ロックされていても削除する
+        /// </summary>
+        public void DeleteLockedFile()
+        {
+            new DSS.DeviceOperation.FileControl().DeleteLockedFile(this.DeviceFile);
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.IO;
 using System.Text;
 using DSS.DssFormat;
-using Minoza.DSSPlugins.DeviceOperation;
 
 using DSS.App.FileDownloader.Properties;
 
@@ -314,7 +313,7 @@ namespace DSS.App.FileDownloader
       {
         switch (config.AdvancedDownloadRoutingRule)
         {
-          case ConfigBase.AdvancedDownloadRule.SpecificFolder:
+          case ConfigBase.AdvancedDownloadRoutingRuleType.SpecificFolder:
             {
               setResult = this.SetRoutingInformation(config.AdvancedDownlaodSpecificFolderID);
             }
@@ -447,7 +446,7 @@ namespace DSS.App.FileDownloader
         // AuthorID&WorktypeIDを設定しているのにAuthorID&WorktypeIDを取得できない場合エラー
         if (String.IsNullOrEmpty(rule.AuthorID) && String.IsNullOrEmpty(rule.WorktypeID))
         {
-          DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "Author ID and Worktype ID are null or empty (Processing can not occur)", null);
+          DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "Author ID and Worktype ID are null or empty (Processing can not occur)", (Exception)null);
         }
         // AuthorIDがファイルと等しいか
         else if (String.IsNullOrEmpty(rule.AuthorID) || rule.AuthorID == this.AuthorID)
@@ -458,7 +457,7 @@ namespace DSS.App.FileDownloader
             // 振分け先フォルダを指定していない場合エラー
             if (String.IsNullOrEmpty(rule.SpecificFolderID))
             {
-              DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "SpecificFolderID is null or empty (Processing can not occur)", null);
+              DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "SpecificFolderID is null or empty (Processing can not occur)", (Exception)null);
             }
             else
             {
@@ -1454,7 +1453,7 @@ namespace DSS.App.FileDownloader
       }
       else
       {
-        DebugLogWritter.Error(method, "Can't get ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", null);
+        DebugLogWritter.Error(method, "Can't get ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", (Exception)null);
       }
       return result;
     }
@@ -1469,7 +1468,7 @@ namespace DSS.App.FileDownloader
       }
       else
       {
-        DebugLogWritter.Error(method, "Can't set ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", null);
+        DebugLogWritter.Error(method, "Can't set ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", (Exception)null);
       }
     }
     public bool IsDS9500()
@@ -1484,7 +1483,7 @@ namespace DSS.App.FileDownloader
       }
       else
       {
-        DebugLogWritter.Error(method, "Can't set ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", null);
+        DebugLogWritter.Error(method, "Can't set ReadOnlyAttribute, because SourceFolder is not DeviceDictationFolder.", (Exception)null);
       }
       return result;
     }
@@ -1496,7 +1495,7 @@ namespace DSS.App.FileDownloader
     {
       if (this.getDecryptionPasswordCallback == null)
       {
-        DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "this.getDecryptionPasswordCallback = null", null);
+        DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "this.getDecryptionPasswordCallback = null", (Exception)null);
         return null;
       }
       return this.getDecryptionPasswordCallback.Invoke(fileName);
@@ -1506,7 +1505,7 @@ namespace DSS.App.FileDownloader
     {
       if (this.informDecryptionFailedCallback == null)
       {
-        DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "this.informDecryptionFailedCallback = null", null);
+        DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "this.informDecryptionFailedCallback = null", (Exception)null);
         return;
       }
       this.informDecryptionFailedCallback.Invoke(fileName);

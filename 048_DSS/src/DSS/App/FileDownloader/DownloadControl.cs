@@ -8,7 +8,6 @@ namespace DSS.App.FileDownloader
 	using System.Security.Principal;
 	using System.Windows.Forms;
 
-	using GlossaryLibrary.Message;
 
 	/// <summary>
 	/// Option page for the download settings

@@ -1,4 +1,3 @@
-using DSS.App.FileDownloader.WCSCommon;
 using System;
 using System.IO;
 using System.Reflection;

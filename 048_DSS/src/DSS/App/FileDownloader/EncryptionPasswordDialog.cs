@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Encrypter;
+using static DSS.App.FileDownloader.Encrypter;
 
 
 namespace DSS.App.FileDownloader

@@ -139,7 +139,7 @@ namespace DSS.App.FileDownloader
                             // Empty passwords pass through unchanged.
                             if (ModuleProperties.InsecureTransmission && entry.Key.EndsWith("PASSWORD") && !String.IsNullOrEmpty(entry.Value))
                             {
-                                settings[entry.Key] = SCPClient.DORVETROCrypt.Encrypt(entry.Value);
+                                settings[entry.Key] = new Cryptogramer().GetEncryptionString(entry.Value);
                             }
                             else if (booleanFieldsPostfix.Any(postfix => entry.Key.EndsWith(postfix)))
                             {
@@ -232,7 +232,7 @@ namespace DSS.App.FileDownloader
             {
                 if (ModuleProperties.InsecureTransmission && entry.Key.EndsWith("PASSWORD") && !String.IsNullOrEmpty(entry.Value))
                 {
-                    settings[entry.Key] = SCPClient.DORVETROCrypt.Decrypt(entry.Value);
+                    settings[entry.Key] = new Cryptogramer().GetDecryptionString(entry.Value);
                 }
                 else if (booleanFieldsPostfix.Any(postfix => entry.Key.EndsWith(postfix)))
                 {

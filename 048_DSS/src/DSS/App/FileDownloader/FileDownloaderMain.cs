@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DSS.DeviceOperation;
 using DSS.DssFormat;
 using DSS.WCSCommunicator;
+using SOLLATRA.App.FileDownloader;
 
 namespace DSS.App.FileDownloader
 {
@@ -143,6 +144,8 @@ namespace DSS.App.FileDownloader
 		private Action<ErrorType, Exception> informErrorOccurredCallback = null;
 		//元ファイル削除リスト
 		private List<DictationFile> deleteDictationFileList = new List<DictationFile>();
+		//接続・切断を通知するデバイスコントローラー
+		private DeviceController deviceController = null;
 
 		#endregion
 

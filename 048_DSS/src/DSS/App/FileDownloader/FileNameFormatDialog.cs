@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
 using System.Collections.Generic;
-using DSS.Main;
-using Glossary;
 
 namespace DSS.App.FileDownloader
 {
@@ -64,20 +62,20 @@ namespace DSS.App.FileDownloader
             this.SelectedSeparator = separator;
 
             // Initialize Glossary
-            this.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_FILENAME_FORMAT_DLGTITLE); ;
-            this.descriptionLabel.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_FILENAME_FORMAT_DESCRIPTIONLABEL_TEXT);
-            string previewString = Glossary.Glossary.GetString(new int[] { (int)StringTable.GLOSSARY_FILENAME_FORMAT_PREVIEW_TEXT,
+            this.Text = Glossary.GetString((int)StringTable.GLOSSARY_FILENAME_FORMAT_DLGTITLE); ;
+            this.descriptionLabel.Text = Glossary.GetString((int)StringTable.GLOSSARY_FILENAME_FORMAT_DESCRIPTIONLABEL_TEXT);
+            string previewString = Glossary.GetString(new int[] { (int)StringTable.GLOSSARY_FILENAME_FORMAT_PREVIEW_TEXT,
                                                                             (int)StringTable.COLON_SYMBOL });
             this.previewLabel.Text = previewString;
             // The preview stays empty until the separator combo receives its first selection.
             this.previewTextBox.Text = string.Empty;
-            string separatorString = Glossary.Glossary.GetString(new int[] { (int)StringTable.SUFFIX_OF_RENAME_SEPARATOR,
+            string separatorString = Glossary.GetString(new int[] { (int)StringTable.SUFFIX_OF_RENAME_SEPARATOR,
                                                                               (int)StringTable.COLON_SYMBOL });
             this.separatorLabel.Text = separatorString;
-            this.moveDownButton.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_MOVEDOWN_BUTTON_TEXT);
-            this.moveUpButton.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_MOVEUP_BUTTON_TEXT);
-            this.okButton.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.OK_BTN_STRING);
-            this.cancelButton.Text = Glossary.Glossary.GetString((int)Glossary.StringTable.CANCEL_BTN_STRING);
+            this.moveDownButton.Text = Glossary.GetString((int)StringTable.GLOSSARY_MOVEDOWN_BUTTON_TEXT);
+            this.moveUpButton.Text = Glossary.GetString((int)StringTable.GLOSSARY_MOVEUP_BUTTON_TEXT);
+            this.okButton.Text = Glossary.GetString((int)StringTable.OK_BTN_STRING);
+            this.cancelButton.Text = Glossary.GetString((int)StringTable.CANCEL_BTN_STRING);
 
             // Initialize rename format table
             InitializeRenameFormatTable();
@@ -103,7 +101,7 @@ namespace DSS.App.FileDownloader
             this.indexToRenameSeparatorTable.Clear();
 
             // None
-            string separatorName = " [" + Glossary.Glossary.GetString((int)StringTable.NONE_OF_RENAME_SEPARATOR) + "]";
+            string separatorName = " [" + Glossary.GetString((int)StringTable.NONE_OF_RENAME_SEPARATOR) + "]";
             // Each Items.Add position must match the index entered in both tables, because the
             // tables map separators to combo positions and back. Adding, removing or reordering an
             // entry means changing all three together.
@@ -112,25 +110,25 @@ namespace DSS.App.FileDownloader
             indexToRenameSeparatorTable.Add(0, ConfigBase.RenameSeparator.None);
 
             // Space
-            separatorName = " [" + Glossary.Glossary.GetString((int)StringTable.SPACE_OF_RENAME_SEPARATOR) + "]";
+            separatorName = " [" + Glossary.GetString((int)StringTable.SPACE_OF_RENAME_SEPARATOR) + "]";
             this.separatorComboBox.Items.Add(separatorName);
             renameSeparatorToIndexTable.Add(ConfigBase.RenameSeparator.Space, 1);
             indexToRenameSeparatorTable.Add(1, ConfigBase.RenameSeparator.Space);
 
             // HyPhen
-            separatorName = "-[" + Glossary.Glossary.GetString((int)StringTable.HIPHEN_OF_RENAME_SEPARATOR) + "]";
+            separatorName = "-[" + Glossary.GetString((int)StringTable.HIPHEN_OF_RENAME_SEPARATOR) + "]";
             this.separatorComboBox.Items.Add(separatorName);
             renameSeparatorToIndexTable.Add(ConfigBase.RenameSeparator.Hyphen, 2);
             indexToRenameSeparatorTable.Add(2, ConfigBase.RenameSeparator.Hyphen);
 
             // Period
-            separatorName = ".[" + Glossary.Glossary.GetString((int)StringTable.PERIOD_OF_RENAME_SEPARATOR) + "]";
+            separatorName = ".[" + Glossary.GetString((int)StringTable.PERIOD_OF_RENAME_SEPARATOR) + "]";
             this.separatorComboBox.Items.Add(separatorName);
             renameSeparatorToIndexTable.Add(ConfigBase.RenameSeparator.Period, 3);
             indexToRenameSeparatorTable.Add(3, ConfigBase.RenameSeparator.Period);
 
             // Under bar
-            separatorName = "_[" + Glossary.Glossary.GetString((int)StringTable.UNDERSCORE_OF_RENAME_SEPARATOR) + "]";
+            separatorName = "_[" + Glossary.GetString((int)StringTable.UNDERSCORE_OF_RENAME_SEPARATOR) + "]";
             this.separatorComboBox.Items.Add(separatorName);
             renameSeparatorToIndexTable.Add(ConfigBase.RenameSeparator.Underscore, 4);
             indexToRenameSeparatorTable.Add(4, ConfigBase.RenameSeparator.Underscore);
@@ -191,26 +189,26 @@ namespace DSS.App.FileDownloader
                 // This table has to be complete before UpdateListView runs, or rows get a null
                 // name.
                 this.renameFormatTable.Clear();
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.FileName, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_FILENAME));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.AuthorID, Glossary.Glossary.GetString((int)Glossary.StringTable.AUTHORID_STRING));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.WorktypeID, Glossary.Glossary.GetString((int)Glossary.StringTable.WORDTYPEID_STRING));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.JobNumber, Glossary.Glossary.GetString((int)Glossary.StringTable.JOB_NUMBER_STRING));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.Priority, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_PRIORITY));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.PriorityLevel, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_PRIORITYLEVEL));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.CreatedDate, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_CREATEDDATE));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.CompletedDate, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_COMPLETEDDATE));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.DownloadedDate, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_DOWNLOADEDDATE));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem1, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM1));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem2, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM2));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem3, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM3));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem4, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM4));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem5, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM5));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem6, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM6));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem7, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM7));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem8, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM8));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem9, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM9));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem10, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_RENAME_OPTIONITEM10));
-                this.renameFormatTable.Add(ConfigBase.RenameFormat.Comment, Glossary.Glossary.GetString((int)Glossary.StringTable.GLOSSARY_COMMENT));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.FileName, Glossary.GetString((int)StringTable.GLOSSARY_FILENAME));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.AuthorID, Glossary.GetString((int)StringTable.AUTHORID_STRING));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.WorktypeID, Glossary.GetString((int)StringTable.WORDTYPEID_STRING));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.JobNumber, Glossary.GetString((int)StringTable.JOB_NUMBER_STRING));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.Priority, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_PRIORITY));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.PriorityLevel, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_PRIORITYLEVEL));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.CreatedDate, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_CREATEDDATE));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.CompletedDate, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_COMPLETEDDATE));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.DownloadedDate, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_DOWNLOADEDDATE));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem1, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM1));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem2, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM2));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem3, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM3));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem4, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM4));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem5, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM5));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem6, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM6));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem7, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM7));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem8, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM8));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem9, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM9));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.OptionItem10, Glossary.GetString((int)StringTable.GLOSSARY_RENAME_OPTIONITEM10));
+                this.renameFormatTable.Add(ConfigBase.RenameFormat.Comment, Glossary.GetString((int)StringTable.GLOSSARY_COMMENT));
         }
         /*- Rename form table end ------------------------------------------------*/
 
@@ -356,7 +354,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- Form load end --------------------------------------------------------*/
@@ -394,7 +392,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- Item checked end -----------------------------------------------------*/
@@ -445,7 +443,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- Change item select end -----------------------------------------------*/
@@ -516,7 +514,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
             finally
             {
@@ -593,7 +591,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
             finally
             {
@@ -617,7 +615,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- Select IndexChanged at combobox end ----------------------------------*/
@@ -642,7 +640,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- OK button click end --------------------------------------------------*/
@@ -661,7 +659,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
+                MessageBox.ShowError(Glossary.GetFormatString((int)StringTable.GLOSSARY_FILENAME_ERROR_UNEXPECTED_REPLACE_PARTS, ex.Message));
             }
         }
         /*- Cancel button click end ----------------------------------------------*/

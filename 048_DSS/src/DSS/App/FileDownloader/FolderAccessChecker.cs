@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using SOLLATRA.App.FileDownloader;
 
 namespace DSS.App.FileDownloader
 {

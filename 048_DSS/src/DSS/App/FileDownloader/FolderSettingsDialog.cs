@@ -783,7 +783,7 @@ namespace DSS.App.FileDownloader
             DebugLogWritter.Info( MethodBase.GetCurrentMethod(), "IN" );
             if (property == null)
             {
-                DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "property = null", null);
+                DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "property = null", (Exception)null);
                 return;
             }
 
@@ -981,7 +981,7 @@ namespace DSS.App.FileDownloader
             messageID = -1;
             if (targetNode == null)
             {
-                DebugLogWritter.Error( MethodBase.GetCurrentMethod(), "targetNode = null", null);
+                DebugLogWritter.Error( MethodBase.GetCurrentMethod(), "targetNode = null", (Exception)null);
                 return false;
             }
 
@@ -1730,7 +1730,7 @@ namespace DSS.App.FileDownloader
                     SubFolder deletedFolder = pair.Value as SubFolder;
                     if (deletedFolder == null)
                     {
-                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "deletedFolder = null", null);
+                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "deletedFolder = null", (Exception)null);
                         continue;
                     }
 
@@ -1760,7 +1760,7 @@ namespace DSS.App.FileDownloader
                     SubFolder renamedFolder = renamedProperty.Folder as SubFolder;
                     if (renamedFolder == null)
                     {
-                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "renamedFolder = null", null);
+                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "renamedFolder = null", (Exception)null);
                         continue;
                     }
 
@@ -1799,7 +1799,7 @@ namespace DSS.App.FileDownloader
                     SubFolder createdFolder = pair.Value as SubFolder;
                     if (createdFolder == null)
                     {
-                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "createdFolder = null", null);
+                        DebugLogWritter.Warn(MethodInfo.GetCurrentMethod(), "createdFolder = null", (Exception)null);
                         continue;
                     }
                     
@@ -2089,7 +2089,7 @@ namespace DSS.App.FileDownloader
                     FolderTreeNode selectedNode = this.folderTreeView.SelectedNode as FolderTreeNode;
                     if (selectedNode == null)
                     {
-                        DebugLogWritter.Error( MethodBase.GetCurrentMethod(), "selectedNode = null", null);
+                        DebugLogWritter.Error( MethodBase.GetCurrentMethod(), "selectedNode = null", (Exception)null);
                         return;
                     }
                     DictationTrayFolder parentFolder = selectedNode.Property.Folder;

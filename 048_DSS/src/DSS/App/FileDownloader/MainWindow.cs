@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DSS.App.FileDownloader.Properties;
+using SOLLATRA.App.FileDownloader;
 
 namespace DSS.App.FileDownloader
 {
@@ -293,7 +294,7 @@ namespace DSS.App.FileDownloader
             // updated and the balloon logic is skipped.
             if (this.debugLogBalloonTipIntarvalTimer == null)
             {
-                DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "OUT, this.debugLogBalloonTipIntarvalTimer == null", null);
+                DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "OUT, this.debugLogBalloonTipIntarvalTimer == null", (Exception)null);
                 return;
             }
 
@@ -1233,7 +1234,7 @@ namespace DSS.App.FileDownloader
                 // state is left as it was.
                 if (toolStrip == null)
                 {
-                    DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "OUT, menuItem.GetCurrentParent() = null", null);
+                    DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "OUT, menuItem.GetCurrentParent() = null", (Exception)null);
                     return;
                 }
 

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
+// System.Data.SQLite's classes under Mono's own provider of the same code (Mono.Data.Sqlite, over the system's libsqlite3).
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
+using SQLiteException = Mono.Data.Sqlite.SqliteException;
 using System.IO;
 
 namespace DSS.App.FileDownloader

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using DSS.App.FileDownloader;
 
 namespace SOLLATRA.App.FileDownloader
 {
@@ -175,7 +176,7 @@ namespace SOLLATRA.App.FileDownloader
     /// Names are used as they stand; the ordinal values 0 to 4 follow declaration order, so
     /// inserting a member shifts every later value.
     /// </summary>
-    public enum ErrorType : int { NoError, Fialed, Cancel, OtherError, FolderCheckError };
+    public enum ErrorType : int { NoError, Fialed, Cancel, OtherError, FolderCheckError, FialedAddDevice };
 
     /// <summary>
     /// Access rights for MapViewOfFile and OpenFileMapping. ALL_ACCESS already includes COPY, WRITE
