@@ -10,12 +10,15 @@ namespace UpdateManager
 		{
 			DVR = 0,
 			RecMic = 1,
-			Other = 2
+			Other = 2,
+			DorvetroCamera = 3
 		}
 		public enum UpdateMethod
 		{
 			Command = 0,
-			Copy = 1
+			Copy = 1,
+			// The command method: the firmware is uploaded to the device while it stays connected.
+			Upload = Command
 		}
 		private OADevice	oaDevice_;
 		private static Guid IID_IOAFirmwareUpdate = new Guid(0xD178DB88, 0x730F, 0x493B, 0x8A, 0xC5, 0xBB, 0xD1, 0xB1, 0x17, 0xAA, 0x5F); // for IOAFirmwareUpdate

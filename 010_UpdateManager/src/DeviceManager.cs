@@ -13,7 +13,7 @@ namespace UpdateManager
 
 		public DeviceManager()
 		{
-			deviceManager_ = (OADeviceManager)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("A1C5855E-0305-42C8-ACF4-999D31AAF389")));
+			deviceManager_ = new OADeviceManager();
 			deviceManager_.Initialize(oaDeviceType.OA_DEVICE_UNKNOWN);
 			ReloadDevices();
 		}

@@ -1,6 +1,7 @@
 using System.Xml;
 using DSS.UpdateManagerLibrary;
 using System.IO;
+using ModuleInformationStatus = DSS.UpdateManagerLibrary.ModuleStatus;
 
 namespace UpdateManager
 {
@@ -111,8 +112,8 @@ namespace UpdateManager
         {
             // Status and total size are written back into the XML before any cleanup. After Done,
             // the downloaded files are deleted.
-            this.setValue(PATH_STATUS, this.Status.ToString());
-            this.setValue(PATH_TOTALSIZE, this.TotalSize.ToString());
+            this.setValue(cSTATUS, this.Status.ToString());
+            this.setValue(cTOTALSIZE, this.TotalSize.ToString());
 
             // アップデートされたか終了
             if (this.Status == ModuleInformationStatus.Done)

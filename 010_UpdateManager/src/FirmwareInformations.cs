@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using DSS.UpdateManagerLibrary;
-using OptionManagement;
+using DateTimeString = OptionManagement.DateTimeString;
 using System.IO;
 
 using System.Reflection;
 using System.Xml.XPath;
 
-using DSS.UpdateManagerLibrary.UpdateManagerCommon;
+using static DSS.UpdateManagerLibrary.UpdateManagerCommon;
 
 using System.Windows.Forms;
 

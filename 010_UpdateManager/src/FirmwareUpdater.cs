@@ -1,13 +1,8 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using DSS.CaptionResource;
 using DSS.UpdateManagerLibrary;
-using DSS.Log;
-using Glossary;
 using interop.SoltaRel;
-using CSS_Update;
-using UtilityLibrary;
 
 namespace UpdateManager {
   /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DSS.UpdateManagerLibrary;
 using interop.SoltaRel;
-using DSS.UpdateManagerLibrary.UpdateManagerCommon;
+using static DSS.UpdateManagerLibrary.UpdateManagerCommon;
 
 namespace UpdateManager
 {

@@ -3,6 +3,7 @@ using System.Xml;
 using System.Xml.XPath;
 using DSS.UpdateManagerLibrary;
 using Microsoft.Win32;
+using OptionManagement;
 
 namespace UpdateManager
 {

@@ -14,6 +14,8 @@ using System.Threading;
 
 using DSS.GUIResourceLib;
 using DSS.UpdateManagerLibrary;
+using SOLLATRA.UpdateManagerLibrary;
+using OptionManagement;
 
 namespace UpdateManager
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Net.Cache;
 using System.Security.Cryptography;
+using SOLLATRA.UpdateManagerLibrary;
 
 namespace DSS.UpdateManagerLibrary
 {
@@ -29,7 +30,10 @@ namespace DSS.UpdateManagerLibrary
         /// <summary>
         /// ハッシュが一致しなかった
         /// </summary>
-        HashError
+        HashError,
+
+        // The name UpdateManager (010) reads Finished by.
+        Downlaoded = Finished,
     }
 
     public delegate void DownloaderStatusChangedEventHandler(Downloader sender, DownloaderStatus status, int failCount, bool end);

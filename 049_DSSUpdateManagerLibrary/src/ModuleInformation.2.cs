@@ -10,6 +10,10 @@ namespace DSS.UpdateManagerLibrary
         None,
         Standalone,
         Workgroup,
+        /// <summary>
+        /// ファームウェア (UpdateManager が管理方式に依らず扱う)
+        /// </summary>
+        Independent,
     }
     
     public enum ModuleStatus
@@ -31,6 +35,21 @@ namespace DSS.UpdateManagerLibrary
         /// ダウンロード中断
         /// </summary>
         Suspended,
+        /// <summary>
+        /// 準備中
+        /// </summary>
+        Preparing,
+        /// <summary>
+        /// 更新完了
+        /// </summary>
+        Done,
+
+        // The names UpdateManager (010) reads the same statuses by.
+        DownloadError = Failed,
+        VerifyError = Failed,
+        DownloadCompleted = Completed,
+        Installed = Completed,
+        Pause = Suspended,
     }
 
     public delegate void InProgressEventHandler(ModuleInformation info, int progress, long curSize, long totalSize);

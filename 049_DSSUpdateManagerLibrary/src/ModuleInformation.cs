@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Threading;
 
-using DSS.Logger;
+using SOLLATRA.UpdateManagerLibrary;
 
 namespace DSS.UpdateManagerLibrary
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Minoza.Audio.WCSCore.Common;
-using Minoza.Audio.WCSCore.Log;
 using Minoza.Audio.WCSCore.Settings;
 using Minoza.Audio.WCSCore.Util;
 using Minoza.Audio.Resource.GUIResource;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Minoza.Audio.WCSCore.Common;
 using Minoza.Audio.WCSCore.Util;
-using Minoza.Audio.WCSCore.ErrorManagement;
 
 
 namespace WCSSettingTool

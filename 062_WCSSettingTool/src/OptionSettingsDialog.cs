@@ -11,6 +11,7 @@ using Minoza.Audio.WCSCore.Settings;
 using Minoza.Audio.WCS.Settings;
 using Minoza.Audio.Resource.GUIResource;
 using GUIResources = Minoza.Audio.Resource.GUIResource.Properties.Resources;
+using VersionInformationDialog = Minoza.Audio.WD.VersionInformationDialog;
 
 namespace WCSSettingTool
 {
@@ -45,7 +46,7 @@ namespace WCSSettingTool
         /// <summary>
         /// Setting File
         /// </summary>
-        SettingsFile settingFile = new SettingsFile(ModuleType.Undefine);
+        SettingsFile settingFile = new SettingsFile(ModuleType.WCS);
         SettingsFile beforeChangeSettingFile;
 
         public OptionSettingsDialog()

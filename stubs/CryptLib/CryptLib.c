@@ -1,7 +1,8 @@
 /*
  * Stand-in for CryptLib.dll, the native library that encrypts the passwords stored in the
- * settings (017 Cryptogram, imported by ordinal: #1 Encrypt, #2 Decrypt; Library.dll.config maps
- * the ordinals to the functions below). It is not the real library and does not write its format:
+ * settings (017 Cryptogram, imported by ordinal: #1 Encrypt, #2 Decrypt) and checks downloads
+ * (049 Downloader, #3 GetMD5HashValue: the MD5 of a file); Library.dll.config maps the ordinals to
+ * the functions below. It is not the real library and does not write its format:
  * it encrypts with AES-256-CBC (OpenSSL) under a key derived from the password (SHA-256 of its
  * UTF-16 text), a random IV written in front of the cipher text:
  *
@@ -11,12 +12,14 @@
  * second call fills dest. Built by the build into bin/libCryptLib.so.
  */
 #include <stdint.h>
+#include <stdio.h>
 #include <string.h>
 #include <openssl/evp.h>
 #include <openssl/rand.h>
 
 #define IV_SIZE 16
 #define BLOCK 16
+#define MD5_SIZE 16
 
 static size_t wlen(const uint16_t *s)
 {
@@ -77,4 +80,39 @@ int CryptLibDecrypt(unsigned char *dest, uint32_t *destCount, const unsigned cha
     }
     *destCount = (uint32_t)len;
     return 1;
+}
+
+/* #3: the MD5 of the file at path (UTF-16; "\\" separators taken as "/") */
+int CryptLibGetMD5HashValue(const uint16_t *path, unsigned char *dest, uint32_t *destCount)
+{
+    char name[4096];
+    unsigned char buffer[65536];
+    size_t n = 0, read;
+    unsigned int length = 0;
+    int ok;
+    if (!path || !destCount) return 0;
+    for (; *path && n + 4 < sizeof(name); path++) {
+        uint32_t c = *path == '\\' ? '/' : *path;
+        if (c < 0x80) name[n++] = (char)c;
+        else if (c < 0x800) { name[n++] = (char)(0xC0 | (c >> 6)); name[n++] = (char)(0x80 | (c & 0x3F)); }
+        else { name[n++] = (char)(0xE0 | (c >> 12)); name[n++] = (char)(0x80 | ((c >> 6) & 0x3F)); name[n++] = (char)(0x80 | (c & 0x3F)); }
+    }
+    name[n] = 0;
+    FILE *file = fopen(name, "rb");
+    if (!file) return 0;
+    if (!dest) {
+        fclose(file);
+        *destCount = MD5_SIZE;
+        return 1;
+    }
+    EVP_MD_CTX *ctx = EVP_MD_CTX_new();
+    ok = ctx && EVP_DigestInit_ex(ctx, EVP_md5(), NULL);
+    while (ok && (read = fread(buffer, 1, sizeof(buffer), file)) > 0) {
+        ok = EVP_DigestUpdate(ctx, buffer, read);
+    }
+    ok = ok && !ferror(file) && EVP_DigestFinal_ex(ctx, dest, &length);
+    EVP_MD_CTX_free(ctx);
+    fclose(file);
+    *destCount = length;
+    return ok;
 }

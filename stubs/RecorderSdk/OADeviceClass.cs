@@ -4,11 +4,12 @@
 // FirmwareVersion, VendorID, ProductID, ButtonType, UserID (the author ID), JobNumber,
 // DateAndTime (the clock, written only), ActiveMedia, DriveCount, DriveLetter and
 // RemoteDriveLetter (per medium), FolderName (per folder), Destination, USBMode, StateEx,
-// SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium). The built-in
-// memory is the recorder's folder, a removable medium its subfolder Removable; folders A to G of a
-// medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
+// SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium); State is connected
+// while the device file is there. The built-in memory is the recorder's folder, a removable medium
+// its subfolder Removable; folders A to G of a medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
 // again in it half a second later (a disconnect and a connect notification). The settings and
-// capabilities objects are reached through Query*FunctionInterface, as in the SDK.
+// capabilities objects and the firmware update are reached through Query*FunctionInterface, as in
+// the SDK.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -55,6 +56,8 @@ namespace interop.SoltaRel
         public uint VendorID { get { return this.Get<uint>("VendorID"); } }
         public uint ProductID { get { return this.Get<uint>("ProductID"); } }
         public oaButtonType ButtonType { get { return this.Get<oaButtonType>("ButtonType"); } }
+        /// <summary>Connected (1) while the recorder's device file is there.</summary>
+        public uint State { get { return System.IO.File.Exists(this.File.Path) ? 1u : 0u; } }
         public uint SubCPUVersion { get { return this.Get<uint>("SubCPUVersion"); } }
         public oaDeviceStateEx StateEx { get { return this.Get<oaDeviceStateEx>("StateEx"); } }
         public string UserID { get { return this.Get<string>("UserID"); } set { this.Set("UserID", value); } }
@@ -153,9 +156,13 @@ namespace interop.SoltaRel
             ppObject = this.Query(riid, typeof(IOAFsCapabilities), () => new OAFsCapabilitiesClass(this.File), null, null);
         }
 
-        /// <summary>A new settings or capabilities object for the interface asked for, as a COM pointer.</summary>
+        /// <summary>A new settings, capabilities or firmware update object for the interface asked for, as a COM pointer.</summary>
         private IntPtr Query(Guid riid, Type settings, Func<object> newSettings, Type capabilities, Func<object> newCapabilities)
         {
+            if (riid == typeof(IOAFirmwareUpdate).GUID)
+            {
+                return Marshal.GetIUnknownForObject(new OAFirmwareUpdateClass(this.File));
+            }
             if (riid == settings.GUID)
             {
                 return Marshal.GetIUnknownForObject(newSettings());

@@ -3,8 +3,8 @@
 // RecorderFile), of the folder that the environment variable RECORDERS_FOLDER names; none when it
 // is unset. Each recorder keeps its handle while the manager runs (numbered as they are first
 // seen). A watcher on the folder raises OnDeviceNotify: connect when a recorder folder appears,
-// disconnect when it goes away. Initialize takes the device types to list. There are no virtual
-// devices: GetVirtualDevice fails.
+// disconnect when it goes away. Initialize takes the device types to list (OA_DEVICE_UNKNOWN: every
+// type). There are no virtual devices: GetVirtualDevice fails.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -123,7 +123,7 @@ namespace interop.SoltaRel
                         OADeviceClass device = new OADeviceClass(this, handle, file);
                         try
                         {
-                            if ((device.DeviceType & this.deviceTypes) == 0)
+                            if (this.deviceTypes != oaDeviceType.OA_DEVICE_UNKNOWN && (device.DeviceType & this.deviceTypes) == 0)
                             {
                                 continue;
                             }

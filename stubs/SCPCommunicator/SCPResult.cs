@@ -5,6 +5,8 @@ namespace Minoza.Audio.SCPCommunicator
     public enum SCPResult
     {
         SUCCEED = 0,
+        /// <summary>The settings tool's name of SUCCEED.</summary>
+        SCP_SUCCESS = SUCCEED,
         /// <summary>The server is talking to the device already (HTTP 409); try again later.</summary>
         DEVICE_IS_USED,
         /// <summary>The server could not be reached.</summary>

@@ -9,10 +9,11 @@ namespace Tests.Helpers
     /// <summary>
     /// Runs a program's code on an STA thread and closes every window it leaves open (Mono's message
     /// boxes are forms), keeping "caption: text" of each so a test can read what the user was told.
+    /// A window of the type keepOpen stays; onWindow gets each other one before it is closed.
     /// </summary>
     public static class MessageBoxes
     {
-        public static List<string> Run(Action action)
+        public static List<string> Run(Action action, Type keepOpen = null, Action<Form> onWindow = null)
         {
             var shown = new List<string>();
             Exception failure = null;
@@ -23,8 +24,13 @@ namespace Tests.Helpers
                 {
                     foreach (Form form in Application.OpenForms)
                     {
+                        if (form.GetType() == keepOpen)
+                        {
+                            continue;
+                        }
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         shown.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
+                        onWindow?.Invoke(form);
                         form.Close();
                         break;
                     }

@@ -7,5 +7,9 @@ namespace Minoza.Audio.WCSCore.Util
     {
         HKEY_LOCAL_MACHINE,
         HKEY_CURRENT_USER,
+
+        /// <summary>The settings tool's names of the two hives.</summary>
+        LOCAL_MACHINE = HKEY_LOCAL_MACHINE,
+        CurrentUser = HKEY_CURRENT_USER,
     }
 }

@@ -21,5 +21,7 @@ namespace interop.SoltaRel
 		uint VendorID { get; }
 		uint ProductID { get; }
 		oaButtonType ButtonType { get; }
+		/// <summary>0 while the device is disconnected.</summary>
+		uint State { get; }
 	}
 }

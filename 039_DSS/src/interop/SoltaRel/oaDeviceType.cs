@@ -7,6 +7,7 @@ namespace interop.SoltaRel;
 /// </summary>
 public enum oaDeviceType
 {
+	OA_DEVICE_UNKNOWN = 0,
 	OA_DEVICE_DVR = 1,
 	OA_DEVICE_RM = 2,
 	OA_DEVICE_FS = 4,

@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
+using DSS.UpdateManagerLibrary;
 
 namespace SOLLATRA.UpdateManagerLibrary
 {
