@@ -3,9 +3,10 @@
 //   <profile>/                      a mail profile; the first in name order is the default one
 //   <profile>/Address Book.txt      the address book, one "Display Name <address>" a line
 //   <profile>/<store>/              a store (data file) of the profile; the first is the default one
-//   <profile>/<store>/Inbox, Outbox, Sent Items   mail items, one MIME file (.eml) each
-// Sending puts the mail in the Outbox; send/receive moves it to Sent Items. Received mail is what
-// lies in the Inbox. MIME is read and written with MimeKit.
+//   <profile>/<store>/Inbox, Outbox, Drafts, Sent Items   mail items, one MIME file (.eml) each
+// Sending puts the mail in the Outbox, displaying a new one puts it in Drafts; send/receive moves
+// the Outbox to Sent Items. Received mail is what lies in the Inbox. MIME is read and written with
+// MimeKit.
 using System;
 using System.IO;
 using System.Linq;

@@ -4,7 +4,7 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public enum OlItemType { olMailItem = 0 }
 
-    public enum OlDefaultFolders { olFolderSentMail = 5, olFolderInbox = 6, olFolderOutbox = 4 }
+    public enum OlDefaultFolders { olFolderSentMail = 5, olFolderInbox = 6, olFolderOutbox = 4, olFolderDrafts = 16 }
 
     public enum OlMailRecipientType { olOriginator = 0, olTo = 1, olCC = 2, olBCC = 3 }
 

@@ -1,5 +1,6 @@
 // Stand-in for Outlook's interop types (see Application.cs): a mail item, read from its MIME file
-// or made new by the application; a new one is written to the default store's Outbox when sent.
+// or made new by the application; a new one is written to the default store's Outbox when sent,
+// to its Drafts when displayed.
 using System;
 using System.IO;
 using System.Linq;
@@ -90,6 +91,20 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>Writes the item to the Outbox of the default store, with its resolved recipients.</summary>
         public void Send()
         {
+            WriteTo(OlDefaultFolders.olFolderOutbox);
+        }
+
+        /// <summary>
+        /// The mail window can't be shown: the item is kept in the Drafts folder of the default store,
+        /// where the user opens it to address and send it.
+        /// </summary>
+        public void Display(object Modal)
+        {
+            WriteTo(OlDefaultFolders.olFolderDrafts);
+        }
+
+        private void WriteTo(OlDefaultFolders folder)
+        {
             var message = new MimeMessage();
             message.Date = DateTimeOffset.Now;
             message.Subject = Subject ?? "";
@@ -111,8 +126,8 @@ namespace Microsoft.Office.Interop.Outlook
                 });
             }
             message.Body = body;
-            string outbox = m_session.DefaultStore.GetDefaultFolder(OlDefaultFolders.olFolderOutbox).Path;
-            message.WriteTo(Path.Combine(outbox, Guid.NewGuid().ToString("N") + ".eml"));
+            string path = m_session.DefaultStore.GetDefaultFolder(folder).Path;
+            message.WriteTo(Path.Combine(path, Guid.NewGuid().ToString("N") + ".eml"));
         }
     }
 }

@@ -18,11 +18,12 @@ namespace Microsoft.Office.Interop.Outlook
             get { return Path.GetFileName(StoreID); }
         }
 
-        /// <summary>The Inbox, Outbox or Sent Items folder of the store, made when missing.</summary>
+        /// <summary>The Inbox, Outbox, Drafts or Sent Items folder of the store, made when missing.</summary>
         public Folder GetDefaultFolder(OlDefaultFolders folderType)
         {
             string name = (folderType == OlDefaultFolders.olFolderInbox) ? "Inbox"
-                : (folderType == OlDefaultFolders.olFolderOutbox) ? "Outbox" : "Sent Items";
+                : (folderType == OlDefaultFolders.olFolderOutbox) ? "Outbox"
+                : (folderType == OlDefaultFolders.olFolderDrafts) ? "Drafts" : "Sent Items";
             string path = Path.Combine(Application.ProfilesRoot, StoreID, name);
             Directory.CreateDirectory(path);
             return new Folder(path);
