@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DSS.UpdateManagerLibrary
 {
-	class NamedPipeMethod
+	public class NamedPipeMethod
 	{
 		#region DLLImports
 		//***************************

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Threading;
 using Microsoft.Win32;
+using NamedPipeMethod = DSS.UpdateManagerLibrary.NamedPipeMethod;
 
 namespace UAService
 {
