@@ -282,6 +282,10 @@ namespace Tests
                 key.SetValue("ConfigManagementMode", 0);
             }
             string profiles = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Minoza/ODMSR8/DMTM")).FullName;
+            foreach (string left in Directory.GetFiles(profiles))
+            {
+                File.Delete(left);
+            }
             string user = Environment.UserName + ".xml";
             foreach (string file in new[] { user, user + ".BackupXML", "Preference.xml", "Preference.xml.Error", "other.xml" })
             {
