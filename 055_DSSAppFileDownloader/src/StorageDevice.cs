@@ -401,9 +401,9 @@ namespace DSS.App.FileDownloader
                 return string.Empty;
             }
 
-            // The path is upper-cased before the existence check and is returned in that form, so
-            // stored drive paths are always upper case.
-            string drivePath = volumeNames[triedDriveIndex].ToUpper();
+            // The path is kept as the device names it: a file system that tells case apart (not
+            // Windows') would not find it upper-cased.
+            string drivePath = volumeNames[triedDriveIndex];
             bool existsVolumePath = false;
             if (Directory.Exists(drivePath))
             {
@@ -422,7 +422,7 @@ namespace DSS.App.FileDownloader
                 {
                     if (i != triedDriveIndex)
                     {
-                        drivePath = volumeNames[i].ToUpper();
+                        drivePath = volumeNames[i];
                         if (Directory.Exists(drivePath))
                         {
                             existsVolumePath = true;
@@ -483,7 +483,9 @@ namespace DSS.App.FileDownloader
             // becomes "E:\", while a path starting with "\" only gets the trailing backslash.
             if ('\\' != path[path.Length - 1])
             {
-                if ('\\' != path[0] &&
+                // A drive named by its folder (a mount point, where there are no drive letters)
+                // gets no ":" either.
+                if ('\\' != path[0] && !Path.IsPathRooted(path) &&
                     ':' != path[path.Length - 1])
                 {
                     modifyPath += ":";

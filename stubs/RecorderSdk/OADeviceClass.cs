@@ -6,7 +6,8 @@
 // RemoteDriveLetter (per medium), FolderName (per folder), Destination, USBMode, StateEx,
 // SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium); State is connected
 // while the device file is there. The built-in memory is the recorder's folder, a removable medium
-// its subfolder Removable; folders A to G of a medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
+// its subfolder Removable; folders A to G (or DSS_FLDA to DSS_FLDG, as a recorder's drive names them) of a
+// medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
 // again in it half a second later (a disconnect and a connect notification). The settings and
 // capabilities objects and the firmware update are reached through Query*FunctionInterface, as in
 // the SDK.
@@ -71,7 +72,7 @@ namespace interop.SoltaRel
         public oaLEDControlMode LEDControlMode { get { return this.Get<oaLEDControlMode>("LEDControlMode"); } set { this.Set("LEDControlMode", value); } }
         public oaLEDColor LEDColor { set { this.Set("LEDColor", value); } }
         public oaRmLEDMode this[oaRmLEDColor color] { get { return this.Get<oaRmLEDMode>("ControlLED", color); } set { this.Set("ControlLED", value, color); } }
-        public string this[oaMediaType mediaType] { get { return this.Get<string>("DriveLetter", mediaType); } }
+        public string this[oaMediaType mediaType] { get { return this.Get<string>("DriveLetter", mediaType == oaMediaType.OA_MEDIATYPE_CURRENTACTIVE ? this.ActiveMedia : mediaType); } }
         string IOAManufacturerDvrDevice2.this[oaMediaType mediaType] { get { return this.Get<string>("RemoteDriveLetter", mediaType); } }
         bool IOAManufacturerDvrDevice3.this[oaMediaType mediaType] { get { return this.Get<bool>("ReadOnlyAttribute", mediaType); } set { this.Set("ReadOnlyAttribute", value, mediaType); } }
         public string RemoteDriveLetter { get { return this.Get<string>("RemoteDriveLetter", oaMediaType.OA_MEDIATYPE_CURRENTACTIVE); } }
@@ -108,9 +109,15 @@ namespace interop.SoltaRel
             return mediaType == oaMediaType.OA_MEDIATYPE_REMOVABLE ? Path.Combine(this.File.Folder, "Removable") : this.File.Folder;
         }
 
+        /// <summary>
+        /// A folder of a medium: A to G, or DSS_FLDA to DSS_FLDG where the medium has those (the
+        /// folder names a recorder's drive shows).
+        /// </summary>
         private string FolderPath(oaMediaType mediaType, oaDeviceFolder deviceFolder)
         {
-            return Path.Combine(this.MediaPath(mediaType), deviceFolder.ToString().Substring("OA_DEVICE_FOLDER_".Length));
+            string letter = deviceFolder.ToString().Substring("OA_DEVICE_FOLDER_".Length);
+            string driveFolder = Path.Combine(this.MediaPath(mediaType), "DSS_FLD" + letter);
+            return Directory.Exists(driveFolder) ? driveFolder : Path.Combine(this.MediaPath(mediaType), letter);
         }
 
         public OAEnumDvrFile GetFileList(oaMediaType mediaType, oaDeviceFolder deviceFolder)

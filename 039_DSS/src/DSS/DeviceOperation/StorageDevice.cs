@@ -1070,7 +1070,9 @@ namespace DSS.DeviceOperation
                 }
                 for (int i = 0; i < name.Length; i++)
                 {
-                    name[i] = $"{name[i]}{driveSeparator}";
+                    // A drive the device names by its folder (a mount point, where there are no
+                    // drive letters) is taken as it stands.
+                    name[i] = System.IO.Path.IsPathRooted(name[i]) ? name[i] : $"{name[i]}{driveSeparator}";
                 }
             }
 

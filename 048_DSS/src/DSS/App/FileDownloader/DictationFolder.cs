@@ -102,6 +102,11 @@ namespace DSS.App.FileDownloader
             {
                 return string.Empty;
             }
+            if (IsFolderAToG(type))
+            {
+                // フォルダA～Gはダウンロードトレイの中
+                return Path.Combine(DefaultRootFolderPath, DefaultDownloadTrayFolderName, folderName);
+            }
             return Path.Combine(DefaultRootFolderPath, folderName);
         }
 

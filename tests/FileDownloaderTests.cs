@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DSS.App.FileDownloader;
+using DSS.DssFormat;
+using Microsoft.Win32;
+using Tests.Helpers;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The File Downloader (bin/FileDownloader.exe: 048 with 055 and 057) as its MainWindow joins it:
+    /// FileDownloaderMain on a UI thread that pumps messages, the stand-in recorders (stubs/RecorderSdk)
+    /// under a folder that RECORDERS_FOLDER names, its settings in the home folder's Config.xml.
+    /// </summary>
+    [Collection("Recorders")]
+    public class FileDownloaderTests : IDisposable
+    {
+        private readonly string recorders = Path.Combine(Path.GetTempPath(), "fd-recorders-" + Guid.NewGuid().ToString("N"));
+        private readonly string dictations = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dictations");
+        private readonly List<string> errors = new List<string>();
+        private readonly ManualResetEventSlim downloaded = new ManualResetEventSlim();
+        private Control ui;
+        private FileDownloaderMain main;
+
+        public FileDownloaderTests()
+        {
+            Directory.CreateDirectory(this.recorders);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recorders);
+            Registry.LocalMachine.CreateSubKey(@"Software\Minoza\ODMSR6\File Downloader\Install").SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            // Each test starts from the default settings, with no dictations on the PC.
+            Delete(Path.GetDirectoryName(ConfigXml.GetFilePath()));
+            Delete(this.dictations);
+            DebugLogWritter.Initialize();
+            Glossary.Initialize();
+        }
+
+        public void Dispose()
+        {
+            if (this.ui != null)
+            {
+                this.ui.Invoke(new MethodInvoker(() =>
+                {
+                    DSS.DeviceOperation.DeviceController.GetInstance().Dispose();
+                    Application.ExitThread();
+                }));
+            }
+            Delete(this.recorders);
+        }
+
+        private static void Delete(string folder)
+        {
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Changes the settings the way the option dialogs do: load, set, save.</summary>
+        private static void Configure(Action<ConfigBase> change)
+        {
+            ConfigBase config = ConfigBase.CreateInstance(true);
+            change(config);
+            config.Save();
+        }
+
+        /// <summary>Starts FileDownloaderMain as MainWindow does, on a thread that pumps messages.</summary>
+        private void Start()
+        {
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                this.ui = new Control();
+                this.ui.CreateControl();
+                this.main = new FileDownloaderMain();
+                this.main.AddInformErrorOccurredCallback((error, ex) => this.errors.Add(error + ": " + ex));
+                this.main.AddInformDownloadFinishedCallback((bool offline) => this.downloaded.Set());
+                this.main.AddInformDownloadFinishedCallback((NotificationResult result) => this.downloaded.Set());
+                this.main.ActivateEventNotify((sender, e) => { });
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        /// <summary>
+        /// A DS-9500 as its drive shows it: folders DSS_FLDA and DSS_FLDB, DSS dictations with an
+        /// author, a work type and a job number, folders A and B enabled.
+        /// </summary>
+        private string Connect(string serial, params string[] files)
+        {
+            string laidOut = Path.Combine(Path.GetTempPath(), "fd-recorder-" + Guid.NewGuid().ToString("N"));
+            foreach (string file in files)
+            {
+                string[] parts = file.Split('/');
+                string folder = Path.Combine(laidOut, "DSS_FLD" + parts[0]);
+                Directory.CreateDirectory(folder);
+                NewDictation(Path.Combine(folder, parts[1]), parts[2], "LETTER", int.Parse(parts[3]));
+            }
+            Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDA"));
+            Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDB"));
+            string plugged = Path.Combine(this.recorders, serial);
+            new XDocument(new XElement("Recorder",
+                new XElement("Device",
+                    new XElement("DeviceType", "OA_DEVICE_DVR"),
+                    new XElement("DeviceName", "DS-9500"),
+                    new XElement("SerialNumber", serial),
+                    new XElement("FirmwareVersion", 0x00010019),
+                    new XElement("VendorID", 0x07B4),
+                    new XElement("ProductID", 0x0237),
+                    new XElement("ButtonType", "OA_BUTTONTYPE_SLIDE"),
+                    new XElement("Destination", "OA_DESTINATION_EU"),
+                    new XElement("USBMode", "OA_USB_MODES_MODE1"),
+                    new XElement("StateEx", "OA_DEVICESTATE_EX_CONNECT_LOCAL"),
+                    new XElement("UserID", "AUTH1"),
+                    new XElement("ActiveMedia", "OA_MEDIATYPE_BUILTIN"),
+                    new XElement("DriveCount", 1),
+                    new XElement("DriveLetter", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), plugged),
+                    new XElement("ReadOnlyAttribute", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), false)),
+                new XElement("Settings",
+                    FolderProperty("OA_DEVICE_FOLDER_A"), FolderProperty("OA_DEVICE_FOLDER_B")),
+                new XElement("Capabilities",
+                    new XElement("Advanced_FolderPropertyList_FolderCount", 2),
+                    new XElement("Menu_General_File_FileMaxCount", 200),
+                    new XElement("Menu_General_USBModes_Supported", "OA_USB_MODES_MODE1"),
+                    new[] { "Menu_General_VoiceFolderFormats_Supported", "Menu_General_LCDContrast_MaxValue", "Menu_Playback_Volume_MaxValue",
+                        "Menu_General_PowerSaveModes_Supported", "Menu_Display_Languages_Supported", "Menu_General_MediaTypes_Supported",
+                        "Advanced_Dictation_DSSModes_Supported", "Advanced_Dictation_DownloadFileTypes_Supported", "Advanced_FunctionButton_SliderTypes_Supported",
+                        "Advanced_General_BeepEventTypes_Supported", "Advanced_Security_Authentication_PINAuthModes_Supported",
+                        "Advanced_Security_Authentication_PINAuthTry_MaxCount", "Advanced_Security_FolderEncryption_Supported" }.Select(name => new XElement(name, 0))))).Save(Path.Combine(laidOut, "device.xml"));
+            Directory.Move(laidOut, plugged);
+            return plugged;
+        }
+
+        private static XElement FolderProperty(string folder)
+        {
+            return new XElement("Advanced_FolderPropertyList_FolderProperty", new XAttribute("index", folder),
+                new XElement("enable", 1), new XElement("name", folder.Substring(folder.Length - 1)));
+        }
+
+        private static void NewDictation(string path, string author, string worktype, int jobNumber)
+        {
+            File.WriteAllBytes(path, new byte[] { 10, 20, 30, 40, 50, 60 });
+            DssHeaderControl.DssHeaderInitialize();
+            using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
+            {
+                control.DSSNewHeader(null);
+                control.GetHeaderInfo(out DssHeaderInfo info);
+                info.AuthorID = author;
+                info.JobNumber = jobNumber;
+                control.SetHeaderInfo(info);
+                control.SetOptionalHeaderInfo(new DssOptionalInfo { WorkTypeID = worktype });
+            }
+        }
+
+        private string[] Downloaded(string folder)
+        {
+            string path = Path.Combine(this.dictations, "Download Tray", folder);
+            return Directory.Exists(path) ? Directory.GetFiles(path).Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
+        }
+
+        [Fact]
+        public void AConnectedRecorderIsDownloadedIntoTheTrayRenamedWithAuthorAndJobNumber()
+        {
+            Configure(config =>
+            {
+                config.EnablesFileRename = true;
+                config.FileRenameRoutingRuleList = new List<ConfigBase.RenameFormatInfo>
+                {
+                    new ConfigBase.RenameFormatInfo { Format = ConfigBase.RenameFormat.AuthorID, Priority = 1, Enables = true },
+                    new ConfigBase.RenameFormatInfo { Format = ConfigBase.RenameFormat.JobNumber, Priority = 2, Enables = true },
+                    new ConfigBase.RenameFormatInfo { Format = ConfigBase.RenameFormat.FileName, Priority = 3, Enables = true },
+                };
+                config.FileRenameSeparator = ConfigBase.RenameSeparator.Underscore;
+            });
+            Start();
+
+            Connect("SN1001", "A/DS950001.DS2/AUTH1/12", "B/DS950002.DS2/AUTH2/13");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "AUTH1_12_DS950001.DS2" }, Downloaded("Folder A"));
+            Assert.Equal(new[] { "AUTH2_13_DS950002.DS2" }, Downloaded("Folder B"));
+            Assert.Empty(this.errors);
+        }
+    }
+}
