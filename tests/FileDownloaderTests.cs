@@ -25,6 +25,8 @@ namespace Tests
         private readonly string dictations = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dictations");
         private readonly List<string> errors = new List<string>();
         private readonly ManualResetEventSlim downloaded = new ManualResetEventSlim();
+        private readonly ManualResetEventSlim ended = new ManualResetEventSlim();
+        private readonly ManualResetEventSlim moved = new ManualResetEventSlim();
         private Control ui;
         private FileDownloaderMain main;
 
@@ -44,6 +46,7 @@ namespace Tests
         {
             if (this.ui != null)
             {
+                this.main.IsTerminateProgram = true;
                 this.ui.Invoke(new MethodInvoker(() =>
                 {
                     DSS.DeviceOperation.DeviceController.GetInstance().Dispose();
@@ -81,6 +84,9 @@ namespace Tests
                 this.main.AddInformErrorOccurredCallback((error, ex) => this.errors.Add(error + ": " + ex));
                 this.main.AddInformDownloadFinishedCallback((bool offline) => this.downloaded.Set());
                 this.main.AddInformDownloadFinishedCallback((NotificationResult result) => this.downloaded.Set());
+                this.main.AddEndDownladCallback(() => this.ended.Set());
+                this.main.AddInformMoveFinishedCallback((bool offline) => this.moved.Set());
+                this.main.AddInformMoveFinishedCallback((NotificationResult result) => this.moved.Set());
                 this.main.ActivateEventNotify((sender, e) => { });
                 ready.Set();
                 Application.Run();
@@ -161,6 +167,14 @@ namespace Tests
             }
         }
 
+        /// <summary>The folder settings as the folder settings dialog saves them: set, then save.</summary>
+        private static void ConfigureFolder(DictationFolder.FolderType type, Action<DictationTrayFolder> change)
+        {
+            ConfigBase config = ConfigBase.CreateInstance(true);
+            change(config.GetAllDictationTrayFolder().Single(folder => folder.Type == type));
+            config.Save();
+        }
+
         private string[] Downloaded(string folder)
         {
             string path = Path.Combine(this.dictations, "Download Tray", folder);
@@ -189,6 +203,199 @@ namespace Tests
             Assert.Equal(new[] { "AUTH1_12_DS950001.DS2" }, Downloaded("Folder A"));
             Assert.Equal(new[] { "AUTH2_13_DS950002.DS2" }, Downloaded("Folder B"));
             Assert.Empty(this.errors);
+        }
+
+        [Fact]
+        public void DownloadFolderTakesOnlyThatFolderAndAnEmptyFolderEndsWithNothingDownloaded()
+        {
+            ConfigureFolder(DictationFolder.FolderType.DownloadTray, tray => tray.SetAutoDownlaodEnabled(false));
+            Start();
+            Connect("SN1002", "A/DS950011.DS2/AUTH1/1", "B/DS950012.DS2/AUTH1/2");
+            Assert.True(SpinWait.SpinUntil(() => this.main.EnablesDownloadFolder(DictationFolder.FolderType.FolderA), 20000));
+
+            this.main.DownloadFolder(DictationFolder.FolderType.FolderA);
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950011.DS2" }, Downloaded("Folder A"));
+            Assert.Empty(Downloaded("Folder B"));
+
+            // Folder A holds nothing more to download: the run ends with no files and no notice.
+            this.downloaded.Reset();
+            this.ended.Reset();
+            File.Delete(Path.Combine(this.recorders, "SN1002", "DSS_FLDA", "DS950011.DS2"));
+            this.main.DownloadFolder(DictationFolder.FolderType.FolderA);
+            Assert.True(this.ended.Wait(30000));
+            Assert.False(this.downloaded.IsSet);
+            Assert.Equal(new[] { "DS950011.DS2" }, Downloaded("Folder A"));
+            Assert.Empty(this.errors);
+        }
+
+        [Fact]
+        public void ARoutingRuleSendsAnAuthorsDictationsToItsFolder()
+        {
+            Configure(config =>
+            {
+                config.EnablesAdvancedDownload = true;
+                config.AdvancedDownloadRoutingRule = ConfigBase.AdvancedDownloadRoutingRuleType.SpecificRules;
+                config.AdvancedDownlaodRoutingRuleList = new List<ConfigBase.RoutingRuleInfo>
+                {
+                    new ConfigBase.RoutingRuleInfo { Priority = 1, AuthorID = "AUTH2", WorktypeID = "", SpecificFolderID = config.GetFolderID(DictationFolder.FolderType.FolderC) },
+                };
+            });
+            Start();
+
+            Connect("SN1003", "A/DS950021.DS2/AUTH1/1", "A/DS950022.DS2/AUTH2/2");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950021.DS2" }, Downloaded("Folder A"));
+            Assert.Equal(new[] { "DS950022.DS2" }, Downloaded("Folder C"));
+        }
+
+        [Fact]
+        public void AFolderThatEncryptsGetsItsDictationsEncryptedWithItsPassword()
+        {
+            ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
+            {
+                folder.SetEncryptionEnabled(true);
+                folder.SetEncryptionPassword("secret");
+            });
+            Start();
+
+            Connect("SN1004", "A/DS950031.DS2/AUTH1/1");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950031.DS2" }, Downloaded("Folder A"));
+            string stored = Path.Combine(this.dictations, "Download Tray", "Folder A", "DS950031.DS2");
+            using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(stored, false))
+            {
+                Assert.Equal(DssEncryptStatus.Encrypt, header.EncryptionStatus);
+            }
+            Assert.True(new Decrypter().DecryptTest(stored, "secret"));
+            Assert.False(new Decrypter().DecryptTest(stored, "other"));
+        }
+
+        [Fact]
+        public void FolderSettingsAreSavedWithTheirPasswordEncryptedAndReadBack()
+        {
+            ConfigureFolder(DictationFolder.FolderType.FolderB, folder =>
+            {
+                folder.SetAliasFolderName("Letters");
+                folder.SetEncryptionEnabled(true);
+                folder.SetEncryptionPassword("pw-1");
+                folder.SetAutoDownlaodEnabled(false);
+            });
+
+            Assert.DoesNotContain("pw-1", File.ReadAllText(ConfigXml.GetFilePath()));
+            DictationTrayFolder read = ConfigBase.CreateInstance(true).GetAllDictationTrayFolder().Single(f => f.Type == DictationFolder.FolderType.FolderB);
+            Assert.Equal("Letters", read.AliasFolderName);
+            Assert.True(read.EnablesEncryption);
+            Assert.Equal("pw-1", read.EncryptionPassword);
+            Assert.False(read.EnablesAutoDownload);
+            Assert.Equal(Path.Combine(this.dictations, "Download Tray", "Folder B"), read.FolderPath.Replace('\\', '/'));
+        }
+
+        [Fact]
+        public void OptionSettingsChangedInTheDialogAreAppliedAndShownAgain()
+        {
+            MessageBoxes.Run(() =>
+            {
+                using (OptionSettingsDialog dialog = new OptionSettingsDialog())
+                {
+                    dialog.Show();
+                    CheckBox rename = (CheckBox)Field(Field(dialog, "downloadControl"), "renameCheckBox");
+                    Button apply = (Button)Field(dialog, "applyButton");
+                    Assert.False(rename.Checked);
+                    rename.Checked = true;
+                    Assert.True(apply.Enabled, "apply");
+                    apply.PerformClick();
+                }
+            }, typeof(OptionSettingsDialog));
+
+            Assert.True(ConfigBase.CreateInstance(true).EnablesFileRename, "saved");
+            MessageBoxes.Run(() =>
+            {
+                using (OptionSettingsDialog dialog = new OptionSettingsDialog())
+                {
+                    Assert.True(((CheckBox)Field(Field(dialog, "downloadControl"), "renameCheckBox")).Checked);
+                }
+            });
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void TheOfflineMonitorMovesFilesPutInTheOfflineFolderToTheirFolder()
+        {
+            Start();
+            string offline = Path.Combine(this.dictations, "Offline", "Folder A");
+            Directory.CreateDirectory(offline);
+            NewDictation(Path.Combine(offline, "DS950041.DS2"), "AUTH1", "LETTER", 1);
+
+            this.main.StartOfflineFolderMonitor();
+
+            Assert.True(this.moved.Wait(30000), "nothing moved: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950041.DS2" }, Downloaded("Folder A"));
+            Assert.False(File.Exists(Path.Combine(offline, "DS950041.DS2")));
+        }
+
+        private static void StartAgain()
+        {
+            List<string> shown = MessageBoxes.Run(() => MessageBoxes.RunMain(typeof(MainWindow).Assembly.GetType("DSS.App.FileDownloader.Program")), typeof(DummyDialog));
+            AppDomain.CurrentDomain.SetData("shown", shown.ToArray());
+        }
+
+        /// <summary>Runs Main in an application domain of its own, as in a process of its own; gives what it showed.</summary>
+        private static string[] StartInOwnDomain()
+        {
+            AppDomain domain = AppDomain.CreateDomain("FileDownloader", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(StartAgain);
+                return (string[])domain.GetData("shown");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void AStartWhileTheDictationModuleRunsSaysWhyAndEndsAndASecondStartEndsQuietly()
+        {
+            using (Mutex dictationModule = new Mutex(true, "MINOZA-DICTATION"))
+            {
+                Assert.Contains(StartInOwnDomain(), text => text.Contains("can't start while the dictation or transcription module is running"));
+                dictationModule.ReleaseMutex();
+            }
+            // The first File Downloader holds its mutex on a thread of its own (Mono frees a named
+            // mutex that is closed unreleased only when the thread that owned it ends).
+            var running = new ManualResetEventSlim();
+            var stop = new ManualResetEventSlim();
+            var first = new Thread(() =>
+            {
+                using (DSS.App.FileDownloader.Activator activator = new DSS.App.FileDownloader.Activator())
+                {
+                    if (activator.Activate(out bool other))
+                    {
+                        running.Set();
+                    }
+                    stop.Wait();
+                }
+            });
+            first.Start();
+            try
+            {
+                Assert.True(running.Wait(10000));
+                Assert.Empty(StartInOwnDomain());
+            }
+            finally
+            {
+                stop.Set();
+                first.Join();
+            }
         }
     }
 }

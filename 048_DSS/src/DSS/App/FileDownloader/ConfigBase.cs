@@ -160,7 +160,6 @@ namespace DSS.App.FileDownloader
         {
             SpecificFolder,
             SpecificRules,
-            AllChannel = SpecificFolder,
         }
 
         //Replace order

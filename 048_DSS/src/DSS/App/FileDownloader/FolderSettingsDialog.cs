@@ -750,7 +750,7 @@ namespace DSS.App.FileDownloader
 
             foreach (string folderID in folderIDList)
             {
-                if (config.AdvancedDownloadRoutingRule == ConfigBase.AdvancedDownloadRoutingRuleType.AllChannel)
+                if (config.AdvancedDownloadRoutingRule == ConfigBase.AdvancedDownloadRoutingRuleType.SpecificFolder)
                 {
                     if (config.AdvancedDownlaodSpecificFolderID == folderID)
                     {
