@@ -30,6 +30,12 @@ namespace Tests
         private Control ui;
         private FileDownloaderMain main;
 
+        /// <summary>
+        /// FileDownloaderMain finalizes the process's DSS header library when it is collected; as in
+        /// the program, each one lives to the end of the process.
+        /// </summary>
+        private static readonly List<FileDownloaderMain> Started = new List<FileDownloaderMain>();
+
         public FileDownloaderTests()
         {
             Directory.CreateDirectory(this.recorders);
@@ -81,6 +87,7 @@ namespace Tests
                 this.ui = new Control();
                 this.ui.CreateControl();
                 this.main = new FileDownloaderMain();
+                Started.Add(this.main);
                 this.main.AddInformErrorOccurredCallback((error, ex) => this.errors.Add(error + ": " + ex));
                 this.main.AddInformDownloadFinishedCallback((bool offline) => this.downloaded.Set());
                 this.main.AddInformDownloadFinishedCallback((NotificationResult result) => this.downloaded.Set());
