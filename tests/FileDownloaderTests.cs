@@ -60,6 +60,9 @@ namespace Tests
                 }));
             }
             Delete(this.recorders);
+            // The File Downloader has the DSS header library throw for every failure, process-wide;
+            // the other parts' tests expect its default.
+            DssHeaderControl.EnableThrowException = false;
         }
 
         private static void Delete(string folder)
