@@ -47,11 +47,11 @@ namespace Tests.Helpers
         }
 
         /// <summary>
-        /// The LM stand-in (bin/LicenseManager.exe) on LMPort.
+        /// The LM stand-in (bin/LicenseManager.exe) on LMPort or the port given.
         /// </summary>
-        public LocalServer StartLicenseManager()
+        public LocalServer StartLicenseManager(int port = 0)
         {
-            return new LocalServer("mono", port => Path.Combine(WirelessDownloaderHost.RepoBin, "LicenseManager.exe") + " " + port, LMPort);
+            return new LocalServer("mono", p => Path.Combine(WirelessDownloaderHost.RepoBin, "LicenseManager.exe") + " " + p, (port != 0) ? port : LMPort);
         }
 
         /// <summary>
@@ -114,6 +114,7 @@ namespace Tests.Helpers
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Port + "/");
             request.Method = "POST";
             request.ServicePoint.Expect100Continue = false;
+            request.KeepAlive = false;
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             using (Stream stream = request.GetRequestStream())
             {
