@@ -52,6 +52,29 @@ namespace DSS
 			Unknown										= 0,									//不明
 			ProcessChanged								= 1,									//処理内容の変更
 			PropertyChanged								= 2,									//値の変更
+
+			// Values the callers name that the list above lacks
+			DORVETRO = 3,
+			DSS_DICTATION = 4,
+			EDIT_DELETE = 5,
+			EDIT_SELF = 6,
+			EDIT_SYSTEM = 7,
+			FileAccess_Move = 8,
+			FileOperation = 9,
+			History_DSS = 10,
+			Job = 11,
+			JOB_CREATE = 12,
+			Manual = 13,
+			Modify = 14,
+			Normal = 15,
+			Operation = 16,
+			Other = 17,
+			TimeStamp = 18,
+			USER = 19,
+
+			// Other names the callers give the values above
+			JOB_EDIT = PropertyChanged, Setting = PropertyChanged,
+			Status = ProcessChanged,
 		}
 		/// <summary>
 		/// Codes are grouped by hundreds: 11xx dictation, 12xx transcription, 13xx export, 14xx
@@ -105,6 +128,43 @@ namespace DSS
 			TranscriptionistsWasChanged					= 2005,		//Transcriptionsの変更
 			WorktypeWasChanged							= 2006,		//Worktypeの変更
 			OptionItemWasChanged						= 2007,		//オプションアイテムの変更
+
+			// Values the callers name that the list above lacks
+			JOB_CREATE_DICTATION_ENCRYPTION_KEY = 1116,
+			JobKind_Edit = 1117,
+			MovementRecord = 1118,
+			ST_DELETE = 1119,
+			ProcExec = 1403,
+			ProcFinish = 1404,
+			Restore = 1405,
+
+			// Other names the callers give the values above
+			JOB_CREATE_DICTATION_RECORDING = DictationWasCreated, JobKind_Create = DictationWasCreated,
+			RECORD = DictationWasCreated,
+			DictationUserCanceled = DictationWasPended, JOB_END_DICTATION_RECORDING = DictationWasPended,
+			NEW_INTERRUPT = DictationWasPended, STOP_INTERRUPT = DictationWasPended,
+			DictationCompleted = DictationWasCompleted, JOB_CREATE_DICTATION_RECORDING_FINISHED = DictationWasCompleted,
+			JOB_END_DICTATION_RECORDING_FINISHED = DictationWasCompleted, NEW_COMPLETE = DictationWasCompleted,
+			STOP_COMPLETE = DictationWasCompleted,
+			DownloadFromDevice = DictationWasDownloaded,
+			ImportDictation = DictationWasImported, OCA_IMPORT = DictationWasImported,
+			SendData = DictationWasSent, Sended = DictationWasSent,
+			Tranferred = DictationWasTransferred,
+			ReceiveByTransfer = DictationWasReceived,
+			AtMoveToRecycler_EmptyAdditionalValue = DictationWasMovedToRecycleBox,
+			EDITITEM_MOVE_INTO_TRASHCAN = DictationWasMovedToRecycleBox, MoveToRecycleBin = DictationWasMovedToRecycleBox,
+			EDITITEM_MOVE_FROM_TRASHCAN = DictatoinWasRestoredFromRecycleBox, Recover = DictatoinWasRestoredFromRecycleBox,
+			Close = TranscriptionWasPended, DSS_SAVED = TranscriptionWasPended,
+			CloseComplete = TranscriptionWasFinished, DSS_END = TranscriptionWasFinished,
+			JOB_NOTES = CommentsWasChanged, Note = CommentsWasChanged,
+			JOB_PRIORITY_STATUS_TURNON = PriorityWasChanged, PriorityStatus = PriorityWasChanged,
+			JOB_PRIORITY_LEVEL = PriorityLevelWasChanged, Priority = PriorityLevelWasChanged,
+			LinesOted = WriteProtectionWasChanged,
+			Status = ProcessStatusWasChanged,
+			Author = AuthorWasChanged, JOB_AUTHOR = AuthorWasChanged,
+			Transcriptionist = TranscriptionistsWasChanged,
+			JOB_WORK_TYPE = WorktypeWasChanged, WorkType = WorktypeWasChanged,
+			JOB_DICTATION_OPTION = OptionItemWasChanged, OptionItem = OptionItemWasChanged,
 
 		}
 
@@ -169,6 +229,14 @@ namespace DSS
 			NoUse = 0,										//暗号化を使わない
 			Routing = 1,									//Routing時に暗号化を行う
 			Folder = 2,										//フォルダ保存時に暗号化を行う
+
+			// Values the callers name that the list above lacks
+			Attachment = 3,
+			DSSING = 4,
+			Manual = 5,
+			OnDSS = 6,
+			Reply = 7,
+			ThisPC = 8,
 		}
 
 		private EncryptionPlace encryptionType;

@@ -15,5 +15,51 @@ namespace DSS
 		Finished			= 3,								//終了
 		Waiting				= 4,								//処理待ち
 		Failed				= 5,								//失敗
+
+		// Values the callers name that the list above lacks
+		Accepted = 6,
+		Authorized = 7,
+		BackgroundVRWaiting = 8,
+		Cancel = 9,
+		Checkout = 10,
+		Deleted = 11,
+		DICTATION_RECORD_STAND_BY = 12,
+		Done = 13,
+		Download = 14,
+		Edited = 15,
+		Editing = 16,
+		HANDLING = 17,
+		Hold = 18,
+		Incomplete = 19,
+		NA = 20,
+		New = 21,
+		NoStatus = 22,
+		OPERATING = 23,
+		OutOfSubject = 24,
+		Queued = 25,
+		Recorded = 26,
+		Recording = 27,
+		RecordingFinished = 28,
+		ReservationReserved = 29,
+		SendBack = 30,
+		Sending = 31,
+		TranscriptionFinished = 32,
+		TYPIST_SENDERROR = 33,
+		Unedited = 34,
+		WaitingForAutoCorrecting = 35,
+		WaitingSend = 36,
+		WordOpen = 37,
+
+		// Other names the callers give the values above
+		AlreadyCompleted_3 = Finished, COMP = Finished, COMPLETE = Finished, COMPLETED = Finished, Completed = Finished,
+		DICTATION_FINISHED = Finished, FINISHED = Finished,
+		INTERRUPTED = Interrupted,
+		InProgress7 = Inprogress, OnProcess = Inprogress,
+		WAITING = Waiting,
+		DELETED = Deleted,
+		DICTATION_RECORDING = Recording, NOW_RECORDING = Recording,
+		Uncompleted = Incomplete, UNCOMPLETED = Incomplete,
+		SENDING = Sending,
+		Downloaded = Download,
 	};
 }

@@ -418,6 +418,10 @@ namespace DSS.DssFormat
         DSS = Dss, DSSDictationFile = Dss,
         DS2 = DssPro, Dds2 = DssPro, DSS_PRO = DssPro, Pro = DssPro,
         WMA = Wma, WAV = Wav, MP3 = Mp3, EmbeddedWmaData = Wav, WMAPlayer = Wma, WAVEFormat = Wav, NotConvert = Wav, DSSPlayer = Dss, DSSProPlayer = DssPro,
+
+        // Formats the callers name that the list above lacks
+        A1 = 9, A2, A3, AWS, DSS2LP, DSS2SP, DSSShortDictationFile, DSSStartupDictationFile, Invalid, IP3, IP6, NoComment,
+        RES, SVF2, WMA_ASR, WmaCd, WmaDvd, WumProtocolDictationFile, WumProtocolPartialDictationFile,
     }
 
     [Serializable]
@@ -494,6 +498,7 @@ namespace DSS.DssFormat
 
         // Results the callers name that the list above lacks
         E_COPY_WAV_NOT_ARRANGE = 37,
+        ErrorHeaderControl = 31, ErrorInvalidPriority, ErrorLongIndexMark, NotExistsWriteArea, SharingViolation, Unknown,
     }
 
     public sealed class DssHeaderException : Exception
@@ -624,6 +629,9 @@ namespace DSS.DssFormat
         Minoza,
         Philips,
         Grundig,
+
+        Dss = 4, DSS = Dss, DPreU = 5, DUnable, Free, SpeechExec,
+        MINOZA = Minoza,
     }
 
     public enum DssObjectWord : int
@@ -631,6 +639,8 @@ namespace DSS.DssFormat
         Unknown = 0,
         Dictation,
         VoiceMessage,
+
+        None = Unknown,
     }
 
     [Serializable]
@@ -682,6 +692,8 @@ namespace DSS.DssFormat
         Transcription = 0x03,
         Recognition = 0x04,
         Archive = 0x05,
+
+        DSS_PROCESSWORD_NONE = None, RECORDED = Recording, TRANSCRIBED = Transcription,
     }
 
     public delegate Byte DssProgressFunc(int progress, int param);
@@ -710,6 +722,10 @@ namespace DSS.DssFormat
 
         NA = Unknown, DSS_SP = SP, LPSQ = LP, LPSQ2 = LP_SCVA, DSS_QP = QP, QP2 = QP_SCVA,
         Wma_LP = WmaLP, Wma_SP = WmaSP, Wma_HQ = WmaHQ, Wma_XQ = WmaXQ, Wma_SLP = WmaSLP, Wma_SSP = WmaSSP, Wma_SHQ = WmaSHQ, Wma_SXQ = WmaSXQ,
+        WmaCd_High, WmaCd_Normal, WmaCd_Low, WmaDvd_High, WmaDvd_Normal, WmaDvd_Low,
+        DSS2SP = 201, DSS2LP, DDS2_FL, DDS2_LP, DDS2_SP, DDS2_LP8, DDS2_LP8WAV, DDS2_SP8, DDS2_SP8WAV, DDS2_ZP8,
+
+        Standard = SP, High = QP,
     }
 
     [Serializable]
@@ -740,5 +756,9 @@ namespace DSS.DssFormat
         Inprogress = 0x02,
         Interrupted = 0x03,
         Finished = 0x04,
+        DSS_STATUSWORD_FILEEXIST = 0x05,
+        NOT_NOW_DICTATING = 0x06,
+
+        COMPLETED = Finished, DSS_STATUSWORD_RECORDINGINTERRUPTED = Interrupted,
     }
 }

@@ -46,6 +46,12 @@ namespace DSS.DeviceOperation
 		FS_28H = 0x300 + 0x02,
 		FS_27H = 0x300 + 0x03,
 
+		// Other names the callers give these values
+		DS2500 = DVR_DS2500, DS2600 = DVR_DS2600, DS3400 = DVR_DS3400, DS3500 = DVR_DS3500, DS5000 = DVR_DS5000,
+		DS5500 = DVR_DS5500, DS7000 = DVR_DS7000, DS9000 = DVR_DS9000, DS9500 = DVR_DS9500,
+		DR1200 = RM_1200, DR2100 = RM_2100, DR2200 = RM_2200, DR2300 = RM_2300,
+		RM4000P = RM_4000, RM4010P = RM_4010, RM4015P = RM_4015, RM4100S = RM_4100, RM4110S = RM_4110,
+
 	}
 
 	/// <summary>
@@ -57,7 +63,10 @@ namespace DSS.DeviceOperation
 		Storage = 1,
 		Hid = 2,
 		Audio = 4,
-		Unknown = 16
+		Unknown = 16,
+
+		// Other names the callers give these values
+		DeviceOperation = Device, System = Device, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio
 	}
 
 	/// <summary>
@@ -435,7 +444,13 @@ namespace DSS.DeviceOperation
 		ButtonFuncH = 0x0618,
 		ButtonBarcode = 0x0619,
 		ButtonMute = 0x061A,
-		ButtonFootSwitchTop = 0x061B
+		ButtonFootSwitchTop = 0x061B,
+
+		// Other names the callers give these values
+		STOP = ButtonStop, PLAY = ButtonPlay, REW = ButtonRew, FF = ButtonFF, REC = ButtonRec, ERASE = ButtonErase,
+		INDEX = ButtonIndex, MENU = ButtonMenu, FOLDER = ButtonFolder, DISP = ButtonDisplay, BACK = ButtonNew, REV = ButtonRev,
+		VOLUME_DOWN = ButtonVolumeDown, VOLUME_UP = ButtonVolumeUp, FUNCTION_A = ButtonFuncA, FUNCTION_B = ButtonFuncB,
+		FUNCTION_C = ButtonFuncC
 	}
 
 	/// <summary>
@@ -544,6 +559,9 @@ namespace DSS.DeviceOperation
 		VoiceRecognitionOrCloseTalk	= 3,
 		
 		Lecture				= 4,
+
+		// Other names the callers give these values
+		NoSupport = UnSupport, Normal = Dictation, Around = Conference, HighSense = Conference, Auto = Variable,
 	}
 
 	/// <summary>

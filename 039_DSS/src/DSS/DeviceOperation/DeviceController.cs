@@ -490,7 +490,12 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 解放イベント
         /// </summary>
-        EvendDisConnection = 2
+        EvendDisConnection = 2,
+
+        /// <summary>
+        /// 再生可能イベント
+        /// </summary>
+        DevicePlayReady = 3
       }
 
       public enum EventDeviceType

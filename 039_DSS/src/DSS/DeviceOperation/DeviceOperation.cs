@@ -54,6 +54,11 @@ namespace DSS.DeviceOperation
         /// not rely on the name.
         /// </summary>
         FolderEndNo = 7,
+
+        // Other names the callers give these values: Dictation01 is the first folder, Wp the
+        // offset of the last from the first
+        Folder_A = FolderA, Folder_B = FolderB, Folder_C = FolderC, Folder_D = FolderD, Folder_E = FolderE,
+        Folder_F = FolderF, Folder_G = FolderG, Dictation01 = FolderA, Wp = FolderG - FolderA,
     }
     /// <summary>
     /// Device Type
@@ -70,5 +75,10 @@ namespace DSS.DeviceOperation
         /// </summary>
         All                 = 7,
         AllEx               = 55,
+
+        // Other names the callers give these values, and the kinds they name that the list above lacks
+        NONE = 0, RECORDER = MinozaDVR, DvrDevice = MinozaDVR, Debian = MinozaDVR, Microphone = MinozaDirectrec,
+        FootSwitch = MinozaFootSwitch, General = MinozaGeneral,
+        DICSCANNER = 64, REMOTEANDDOWNLOADER = 128, SONY_WMPlayer_v2_Device = 256,
     }
 }

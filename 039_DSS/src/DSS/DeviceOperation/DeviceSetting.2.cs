@@ -60,6 +60,7 @@ namespace DSS.DeviceOperation
 
         Off = 0,
         On = 1,
+        ON = On,
     }
     /// <summary>
     /// REC Sensitivity
@@ -92,6 +93,7 @@ namespace DSS.DeviceOperation
 
         Enable = 0,
         Disable = 1,
+        DISABLE = Disable,
     }
     /// <summary>
     /// Indicator Lock
@@ -102,6 +104,7 @@ namespace DSS.DeviceOperation
 
         Unlock = 0,
         Lock = 1,
+        LOCK = Lock,
     }
     /// <summary>
     /// Dim Light Time
@@ -213,6 +216,15 @@ namespace DSS.DeviceOperation
         VerbalRec = 4,
         New = 5,
         AddIndex = 6,
+
+        // Other names the callers give these values
+        LedConditionOff = Off, LedConditionStop = Off, Normal = Off, StopRec = Off,
+        LedConditionStopBlink = InsertStop, InsertRecording = InsertStop, SetRecordingStandbyCondition = InsertStop,
+        LedConditionRecord = Rec, RecOver = Rec, SetRecordingCondition = Rec,
+        LedConditionRecordBlink = InsertRec, RecInsert = InsertRec,
+        LedConditionVerbalRecord = VerbalRec, VerbComment = VerbalRec,
+        LedConditionError = New, LedConditionCoupled = AddIndex,
+        InvalidingMethod = Unknown, Undefined = Unknown,
     }
     /// <summary>
     /// 内蔵メモリ or MicroSDカード or SDカード
@@ -232,6 +244,8 @@ namespace DSS.DeviceOperation
         SDCard = 1,
 
         InMemory = Internal,
+        DeviceMainMemory = Internal, MICROSD = MicroSDCard, SD = SDCard,
+        NonSetting = UnSupport, UNKNOWN = UnSupport, Undefined = UnSupport,
     }
     /// <summary>
     /// 自動でファイルを削除
@@ -603,6 +617,8 @@ namespace DSS.DeviceOperation
 
         Device = 0,
         Command = 1,
+
+        DrLED = Device, LC_NONE = Device, Off = Device, UtilityApp = Command, LC_EXT = Command, Normal = Command,
     }
     /// <summary>
     /// Miss Recording Indication Condition
@@ -621,6 +637,8 @@ namespace DSS.DeviceOperation
         Blue = 4,
         ORANGE = 8,
         Yellow = 16,
+
+        Max = 32, None = Off,
     }
     /// <summary>
     /// Miss Recording Indication Color
@@ -687,6 +705,10 @@ namespace DSS.DeviceOperation
         FunctionA = 15,
         FunctionB = 16,
         FunctionC = 20,
+
+        STOP = Stop, PLAY = Play, REW = Rew, FF = Ff, REC = Rec, ERASE = Erase, INDEX = Index, MENU = Menu, FOLDER = Folder,
+        DISP = Disp, NEW = New, REV = Rev, VOLUME_DOWN = VolumeDown, VOLUME_UP = VolumeUp, FUNCTION_A = FunctionA,
+        FUNCTION_B = FunctionB, FUNCTION_C = FunctionC, NEW_FOLDER = NewOrFolder,
     }
     /// <summary>
     /// マイク自動ミュート

@@ -12,5 +12,6 @@ namespace DSS.DeviceOperation
         /// </summary>
         AllFiles = 0,
         EOLFiles = 1,
+        Off = AllFiles, On = EOLFiles, Invalid = UnSupport,
     }
 }

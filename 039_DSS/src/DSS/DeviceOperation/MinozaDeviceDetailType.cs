@@ -22,5 +22,11 @@ namespace DSS.DeviceOperation
         FsFourPedal         = 131074,
         HcThreeButtons      = 135169,
         RemovableDrive      = 196609,
+
+        // DrLed is what every Directrec carries; the other names are bits none of the kinds above carries
+        DrLed               = DrDirectrecII,
+        DR20D               = 65552,
+        DR35系              = 65568,
+        OMD_UD_IC_WASAPI    = 65600,
     }
 }
