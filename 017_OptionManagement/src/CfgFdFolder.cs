@@ -360,6 +360,8 @@ namespace OptionManagement
         public string strPathGroup { get { return getValue(strPathGroupXPath); } set { setValue(strPathGroupXPath, value); } }
         /// <summary>フォルダパスユーザー管理</summary>
         public string strPathUser { get { return getValue(strPathUserXPath); } set { setValue(strPathUserXPath, value); } }
+        /// <summary>Values of uiEncryption: System is the folder's encryption by the system</summary>
+        public enum Encryption { None = 0, System = 1 }
         /// <summary>原稿暗号化</summary>
         public uint uiEncryption { get { return getUintValue(strEncryptionXPath); } set { setValue(strEncryptionXPath, value.ToString()); } }
         /// <summary>原稿暗号化グループ管理</summary>

@@ -190,6 +190,9 @@ namespace OptionManagement
         /// </summary>
         None = 999,
 
+        // Names the engine's callers give trays of this list
+        Unknown = None, MyDocument = DM_MyDocument, DocumentTray = TM_DocumentTray,
+
         // Names of the same trays used by the folder mirroring code (the number in the name is the type)
         _2_COMMENT = DM_DownloadTray,
         _3_TEMPLATE = DM_FolderA,
@@ -275,7 +278,10 @@ namespace OptionManagement
         typeTM,
         typeMT,
         typeNotificationTM,
-        typeNotificationDM
+        typeNotificationDM,
+
+        // Names the feedback profile gives the two modules
+        DS_7000 = typeDM, DS_7100 = typeTM
     }
 
    
@@ -296,7 +302,10 @@ namespace OptionManagement
 	{
 		InternatExplorer = 1,
 		NotProxy,
-		SprcifiedProxy
+		SprcifiedProxy,
+
+		// Names the callers give these values
+		ProxyValueIE = InternatExplorer, ProxyValueNo = NotProxy, ProxyValueCustom = SprcifiedProxy
 	}
 
     
@@ -356,7 +365,17 @@ namespace OptionManagement
         Comment,
         DownloadedDate,
         ImportedDate,
-        ReceivedDate
+        ReceivedDate,
+
+        // Names the callers give these values, and the types they name that the list above lacks
+        REN_TYPE_FILENAME = FileName, REN_TYPE_RECODER_ID = AuthorID, REN_TYPE_WORKTYPE_ID = WorkTypeID, WorkType = WorkTypeID,
+        REN_TYPE_JOB_NUMBER = JobNo, REN_TYPE_PRIORITY_STATUS = Priority, REN_TYPE_PRIORITY_LEVEL = PriorityLevel,
+        REN_TYPE_CREATED_DATE = CreatedDate, REN_TYPE_COMPLETED_DATE = CompletedDate,
+        REN_TYPE_OPT1 = OptionItem1, REN_TYPE_OPT2 = OptionItem2, REN_TYPE_OPT3 = OptionItem3, REN_TYPE_OPT4 = OptionItem4,
+        REN_TYPE_OPT5 = OptionItem5, REN_TYPE_OPT6 = OptionItem6, REN_TYPE_OPT7 = OptionItem7, REN_TYPE_OPT8 = OptionItem8,
+        REN_TYPE_OPT9 = OptionItem9, REN_TYPE_OPT10 = OptionItem10, REN_TYPE_NOTES = Comment,
+        REN_TYPE_DOWNLOAD_DATE = DownloadedDate, REN_TYPE_RECEIVE_DATE = ReceivedDate,
+        PriorityStatus = ReceivedDate + 1, StartTime, EndTime, FileID, REN_TYPE_DOWNLOAD_DATE_OLALL
     }
 
 
@@ -370,7 +389,10 @@ namespace OptionManagement
         Space,
         Hyphen,
         Period,
-        Underscore
+        Underscore,
+
+        // Names the callers give these values
+        REN_SPARATOR_SPACE = Space, REN_SPARATOR_MINUS = Hyphen, REN_SPARATOR_PERIOD = Period, REN_SPARATOR_UNDERBAR = Underscore
     }
 
 
@@ -453,6 +475,9 @@ namespace OptionManagement
 		WorkgroupSystemAllUser,
 		WorkgroupSystemIndividual,
 		SCPManagement,
+
+		// Names the feedback profile gives the standalone and the workgroup modes
+		SYSTEM_MANAGEMENT_TYPE_SINGLE = StandaloneSystemAllUser, SYSTEM_MANAGEMENT_TYPE_ENTERPRISE = WorkgroupSystemAllUser,
 		/// <summary>
 		/// At 99 it stays clear of the management modes 1 to 5.
 		/// </summary>
