@@ -3,7 +3,7 @@ using System.Text;
 
 using System.Drawing;
 using System.Windows.Forms;
-using ColumnHeaderWrapper;
+using DSS.GUIResourceLib;
 
 namespace DSS.App.FileDownloader
 {

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DSS.CommonGUILib;
 using DSS.FileOperationLib.Log;
+using DSS.App.FileDownloader;
 
 namespace DSS.FileOperationLib;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DSS.FolderLib;
 using DSS.DictationLib;
-using Common;
 
 namespace DSS.FileOperationLib
 {    

@@ -3,11 +3,8 @@ using System.Security.Cryptography;
 using DSS.CFAWrapperLib;
 using DSS.DictationLib;
 using DSS.DssFormat;
-using DSS.MailLib;
 using DSS.FileOperationLib.CommandProc;
 using DSS.FileOperationLib.FolderAttributes;
-using OptionManager;
-using DSS.Logger;
 
 namespace DSS.FileOperationLib
 {

@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
-using DSS.Framework.Debug.Log;
 using DSS.DictationLib;
 using DSS.PlayerLib;
 using DSS.UtilityLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.DeviceOperation;
-using DSS.SoundEditorLib;
 using DSS.TransferOperationLib;
 
 using DSS.DssFormat;

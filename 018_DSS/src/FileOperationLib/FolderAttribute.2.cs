@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using OptionManager;
 using DSS.DictationXMLLib;
 using DSS.DssFormat;
 

@@ -3,7 +3,7 @@ using DSS.DictationXMLLib;
 using DSS.DeviceOperation;
 using DSS.DssFormat;
 using DSS.FolderXMLLib;
-using OptionManager;
+using DSS.DictationLib;
 
 //// formally Part2/Interface.cs
 

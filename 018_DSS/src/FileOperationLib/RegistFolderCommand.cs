@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.IO;
 using DSS.FolderLib;
-using DSS.FileIO;
 
 namespace DSS.FileOperationLib
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DSS.FolderLib;
 using DSS.DictationLib;
-using DSS.Utility;
 namespace DSS.FileOperationLib
 {
     /// <summary>

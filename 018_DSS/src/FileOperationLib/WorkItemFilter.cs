@@ -6,7 +6,6 @@ using DSS.DictationLib;
 using DSS.FolderLib;
 using DSS.DssFormat;
 using OptionManagement;
-using DssDb;
 
 namespace DSS.FileOperationLib
 {

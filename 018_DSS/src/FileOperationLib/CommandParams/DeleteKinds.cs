@@ -3,11 +3,8 @@ using System.Security.Cryptography;
 using DSS.DssFormat;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
-using DSS.ResourceLib;
 using DSS.FolderXMLLib;
-using DSS.FolderXMLLib.Transactions;
 using DSS.FileOperationLib.CommandProc;
-using DSS.FileOperationLib.TransactionEntries;
 
 namespace DSS.FileOperationLib.CommandParams
 {

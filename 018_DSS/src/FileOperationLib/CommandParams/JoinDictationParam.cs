@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OptionManagement = DSS.OptionManagement;
 using DictationLib = DSS.DictationLib;
 using FolderLib = DSS.FolderLib;
 

@@ -11,12 +11,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
-using DSS.Utility;
-using Common;
 using DSS;
-using DSS.Log;
 using DSS.DictationLib;
-using DSS.GateWay.Common;
 using DSS.FileOperationLib.Log;
 using RichTextFormat;
 using DNSTools;
@@ -26,6 +22,7 @@ using DSS.DssFormat;
 using DSS.UtilityLib;
 using DSS.GUIResourceLib;
 using DSS.FileOperationLib;
+using OptionManagement;
 
 namespace DSS.FileOperationLib.CommandProc
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DNSTools;
-using DSS.Data.ColumnProfiles;
 using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
@@ -17,12 +16,9 @@ using DSS.FileOperationLib.CommandParams;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
-using DssVoiceRecognition;
 using OptionManagement;
 using RichTextFormat;
-using WorkFolderTransaction;
 using DSS.FileOperationLib.Log;
-using DSS.UtilityLib.FileFormats;
 
 namespace DSS.FileOperationLib.CommandProc
 {

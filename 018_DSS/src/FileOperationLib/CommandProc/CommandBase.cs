@@ -5,45 +5,20 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using DSS.CommonGUILib;
-using DSS.CommonGUILib.EditJobDataCommonDialog;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.ModuleProc;
-using DSS.FileOperationLib.TreeView;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 using OptionManagement;
-using MemberDataFormat=DSS.DictationXMLLib.MemberDataFormat;
 using System.Xml.Serialization;
 using DSS.PlayerLib;
-using Oem = DSS.UtilityLib.OemAgencyConstantValue;
 
 //Sevice ManagementConsole関連
-using DictationServer = DSS.ServiceAPILib.DictationServer;
-using RecordingServer = DSS.ServiceAPILib.RecordingServer;
-using MemberInfo = DSS.ServiceAPILib.MemberInfo;
-using ServerInfo_File = DSS.ServiceAPILib.ServerInfo_File;
-using GroupInfo = DSS.ServiceAPILib.GroupInfo;
-using TypistGroupInfo = DSS.ServiceAPILib.TypistGroupInfo;
 using WorkItemProperties = DSS.DictationLib.WorkItemProperties;
-using PropertiesXML = DSS.DictationXMLLib.PropertiesXML;
-using ProgressManagerXML = DSS.DictationXMLLib.ProgressManagerXML;
-using DSS.UtilityLib.ProxyUtil;
-using DSS.MailIF;
-using HarmonizationSource = DSS.UtilityLib.HarmonizationSource;
-using WCSCommunicator.Progressing.MessageSpace.Response;
-using WCSCommunicator.Progressing.MessageSpace.Status;
-using DSS.WCSDictStatusManager;
-using DSS.DssAppCore.BackupRestore;
-using WordController;
-using DSS.ServiceAPILib.XmlSerializer;
-using DSS.ServiceAPILib;
-using WCSCommunicator.Progressing;
-using WCSCommunicator.Progressing.MessageSpace.Events;
-using WCSCommunicator.Progressing.MessageContent;
+using static DSS.CommonGUILib.EditJobDataCommonDialog;
 
 namespace DSS.FileOperationLib.CommandProc
 {

@@ -8,19 +8,13 @@ using DSS.DictationXMLLib;
 using DSS.CommonGUILib;                 // LIB:CommonGUI (DSS.CommonGUILib)
 using DSS.FileOperationLib.CommandParams;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.MultiProc;	// LIB:WCSCommunicator (DSS.FileOperationLib.MultiProc) 
-using DSS.FileOperationLib.WCSManager;	// LIB:WCSCommunicator (DSS.FileOperationLib.WCSManager) 
-using DSS.FileOperationLib.FileProc;
 using DSS.FolderLib;
-using DSS.MailProcess;                  // BLfile:BLMail.cs
 using DSS.GUIResourceLib;					// LIB:GUIResource (DSS.GUIResourceLib)
 using DSS.PlayerLib;						// LIB:AudioLib (DSS.PlayerLib)
 using DSS.WorkflowLib;						// LIB:WorkflowControll (DSS.WorkflowLib)
-using TAStatus = DSS.WCSDictStatusManager.TAStatus;		// LIB:WCSDictStatusManager
 
 
 // BSProcess
-using BSProcess = DSS.FileOperationLib.CommandProc.BasicSetter.BasicSetterProcessor;
 
 namespace DSS.FileOperationLib.CommandProc
 {

@@ -6,8 +6,6 @@ using DSS.FileOperationLib.CommandParams;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.LicenseLib;
-using DSSFileOperationLib.Log;
 
 #endregion
 

@@ -6,18 +6,12 @@ using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FileOperationLib.CommandParams;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.MultiProc;		// LIB:WCSCommunicator (DSS.FileOperationLib.MultiProc) 
-using DSS.FileOperationLib.WCSManager;		// LIB:WCSCommunicator (DSS.FileOperationLib.WCSManager)
-using DSS.FileOperationLib.FileProc;
-using DSS.FileOperationLib.DevManager;		// LIB:DeviceOperation (DSS.FileOperationLib.DevManager)
 using DSS.FolderLib;
 using DSS.GUIResourceLib;						// LIB:GUIResource (DSS.GUIResourceLib)
-using DSS.MailProcess;							// BLfile:BLMail.cs
 using DSS.PlayerLib;							// LIB:AudioLib (DSS.PlayerLib)
 using DSS.WorkflowLib;							// LIB:WorkflowControll (DSS.WorkflowLib)
 
 // BSProcess
-using BSProcess = DSS.FileOperationLib.CommandProc.BasicSetter.BasicSetterProcessor;
 
 namespace DSS.FileOperationLib.CommandProc
 {

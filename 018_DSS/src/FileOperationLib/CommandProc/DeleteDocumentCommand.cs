@@ -8,8 +8,6 @@ using DSS.FileOperationLib.CommandParams;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.LicenseLib;
-using DSSFileOperationLib.Log;
 #endregion
 
 namespace DSS.FileOperationLib.CommandProc

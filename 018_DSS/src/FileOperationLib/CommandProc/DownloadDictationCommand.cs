@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
-using UtilityLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.DictationLib;

@@ -4,7 +4,6 @@ using DSS.DssFormat;
 using DSS.DictationLib;
 using DSS.DeviceOperation;
 using DSS.FileOperationLib.FolderAttributes;
-using OptionManager;
 
 namespace DSS.FileOperationLib.CommandProc
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FileOperationLib.CommandParams;
-using DSS.FileOperationLib.GUI;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;

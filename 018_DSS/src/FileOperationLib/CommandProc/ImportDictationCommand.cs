@@ -12,7 +12,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using static DSS.FileOperationLib.CommandProc.DownloadCommand;
 using DSS.FileOperationLib.Log;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using DSS.GUIResourceLib;

@@ -9,6 +9,7 @@ using DSS.CommonGUILib;
 using DSS.FileOperationLib.Log;
 
 using GRS = DSS.GUIResourceLib.Glossary;
+using DSS.App.FileDownloader;
 
 namespace DSS.FileOperationLib.CommandProc
 {

@@ -9,17 +9,10 @@ using System.Text;
 using System.Windows.Forms;
 using RichTextFormat;
 using DSS.GUIResourceLib;
-using DSS.ErrorHandling;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
-using DSS.FileOperationLib.UI;
-using DSS.FileOperationLib.DeviceCmd;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.Misc;
-using DSS.FileOperationChecker;
 using OptionManagement;
-using DSSMailParam;
-using DeviceOperation.SpeechInterface;
 
 using DNSTools;
 

@@ -13,6 +13,7 @@ using DSS.FileOperationLib.Log;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 using DSS.WCSCommunicator;
+using DSS.App.FileDownloader;
 
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using DSS.Common;
 
 namespace DSS.FileOperationLib.FolderAttributes
 {
