@@ -99,6 +99,19 @@ namespace DSS.GUIResourceLib
         }
 
         /// <summary>
+        /// The text of an id that the engine names among its result codes (the number in the name).
+        /// </summary>
+        public static string GetString(DSS.ResultCode id)
+        {
+            return GetString((int)id);
+        }
+
+        public static string GetStringTrimAccesskey(DSS.ResultCode id)
+        {
+            return GetStringTrimAccesskey((int)id);
+        }
+
+        /// <summary>
         /// The text without its access-key ampersands, as GetStringTrimAccesskey gives it.
         /// </summary>
         public static string GetStringReplace(int id)
