@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
-using DSS.FileOperationLib.FileOperationXml;
 using DSS.FileOperationLib.FolderAttributes;
 using DSS.FolderLib;
 using DSS.FolderXMLLib;
@@ -33,11 +32,11 @@ namespace DSS.FileOperationLib
 		/// <param name="shiftFiles">仮実装</param>
 		/// <param name="callback">ファイルコピーコールバック</param>
 		/// <returns>result code</returns>
-		internal ResultCode ChangeFolderPathForProperty(FolderLib.FolderReference targetFolderRef, bool afterOptionSetting, bool shiftFiles, IFileCopyCallback callback, out CommandLib.CommandSpecification commandSpec, bool govern)
+		internal ResultCode ChangeFolderPathForProperty(FolderLib.FolderReference targetFolderRef, bool afterOptionSetting, bool shiftFiles, IFileCopyCallback callback, out CommandSpecification commandSpec, bool govern)
 		{
 			// Assigned first so the out parameter has a value on every early return. Recursive
 			// calls below overwrite it.
-			commandSpec = new CommandLib.CommandSpecification(true, AsyncCommand.Unknown);
+			commandSpec = new CommandSpecification(true, AsyncCommand.Unknown);
 
 			// A null reference or path is rejected before anything is logged or closed.
 			if (targetFolderRef == null || targetFolderRef.TargetPath == null || targetFolderRef.TargetPath.PathIs == null)
@@ -156,7 +155,7 @@ namespace DSS.FileOperationLib
 					targetFolderRef.FolderType == FolderType.DocumentOutBox ||
 					targetFolderRef.FolderType == FolderType.DownloadTray)
 				{
-					currentFolder.Folder.strPath = this.PathToOption(newFolderPath);
+					currentFolder.Folder.strPath = PathToOption(newFolderPath);
 					folderDesignFacade.SetFolder(currentFolder.Folder);
 					if (string.IsNullOrEmpty(newFolderPath) == false)
 					{
@@ -290,7 +289,7 @@ namespace DSS.FileOperationLib
 								Path.GetFileName(newFolderPath) : targetFolderRef.TargetName.NameIs;
 						}
 						//パスを変える
-						currentFolder.Folder.strPath = this.PathToOption(newFolderPath);
+						currentFolder.Folder.strPath = PathToOption(newFolderPath);
 						// When the new location already holds an attribute file, its encryption
 						// and sharing flags replace the stored ones, as 1 for true and 0 for
 						// false.
@@ -744,7 +743,7 @@ namespace DSS.FileOperationLib
 				}
 			}
 
-			string oldOfflinePath = this.PathFromOption(optionStr);
+			string oldOfflinePath = PathFromOption(optionStr);
 			if (string.IsNullOrEmpty(oldOfflinePath))
 			{
 				return ResultCode.InternalError;

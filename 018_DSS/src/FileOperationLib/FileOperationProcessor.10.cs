@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using DSS.DictationLib;
-using DSS.EventLib;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
-using DSS.OptionAdapterLib;
 using DSS.UtilityLib;
 using OptionManagement;
-using DSS.FileManageLib;
 
 namespace DSS.FileOperationLib
 {
@@ -51,7 +48,7 @@ namespace DSS.FileOperationLib
             UsrOtherSettings primary = null;
             // The additional-format setting is overwritten, not merged, so an empty list clears
             // it.
-            MyOptionmanager.GetUsrOtherSettings(ref primary);
+            MyOptionmanager.GetUsrOtherSettings(out primary);
             primary.strAdditionalFormat = strExt;
             MyOptionmanager.SetUsrOtherSettings(primary);
             // Every dictation folder gets the full list passed in, including the default
@@ -239,7 +236,7 @@ namespace DSS.FileOperationLib
                     return false;
             }
         }
-        internal bool IsVirtualFolder(DSS.FolderLib.FolderType folderType) { return IsVirtualFolder(ConvertFolderTypes(folderType)); }
+        internal bool IsVirtualFolder(FolderType folderType) { return IsVirtualFolder(ConvertFolderTypes(folderType)); }
 
         /// <summary>
         /// 渡されたフォルダがDocumentに関するフォルダであるかを判定する。
@@ -358,7 +355,7 @@ namespace DSS.FileOperationLib
         /// FolderTypes系の値を OptionsManager参照型で取得
         /// ※ カスタムタイプの場合 特殊な値を返します
         /// </summary>
-        internal uint ConvertFolderTypes(DSS.FolderLib.FolderType targetFolderType)
+        internal uint ConvertFolderTypes(FolderType targetFolderType)
         {
             // PCRoot has the same code in both modules, so it is handled before the
             // module-specific mapping.
@@ -565,7 +562,7 @@ namespace DSS.FileOperationLib
             // 先にOption Manager から目的のパスに変換を試みる。
             string message = path;
             // Falls back to the real path when it has no alias.
-            if (!FileOperation.Instance.Processor.MyOptionmanager.Dir2Alias(path, ref message))
+            if (!FileOperation.Instance.Processor.MyOptionmanager.Dir2Alias(path, out message))
             {
                 message = path;
             }
@@ -876,7 +873,7 @@ namespace DSS.FileOperationLib
             uint moduleType = (uint)(this.myModuleType == ModuleType.DictationModule ? OPT_MODULE
                                  .OPT_MODULE_DICTATION : OPT_MODULE.OPT_MODULE_TRANSCRIPTION);
             CfgWfAutoCollection cfgAutoCollection = null;
-            this.MyOptionmanager.GetCfgWfAutoCollection(ref cfgAutoCollection, moduleType);
+            this.MyOptionmanager.GetCfgWfAutoCollection(out cfgAutoCollection, moduleType);
             if (cfgAutoCollection == null)
             {
                 Logging.Error(CLASSNAME, methodName, "GetCfgWfAutoCollection");
@@ -1133,7 +1130,7 @@ namespace DSS.FileOperationLib
         /// <summary>
         /// IDメソッド化するまでの暫定 (絶対やりたくないメソッド)
         /// </summary>
-        internal Folder GetFolderFromType(DSS.FolderLib.FolderType folderType)
+        internal Folder GetFolderFromType(FolderType folderType)
         {
             // Returns the first folder of the given type; custom and sub folders share types and
             // cannot be told apart this way.

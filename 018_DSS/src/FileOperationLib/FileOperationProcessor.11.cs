@@ -9,11 +9,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using OptionManagement;
-using RTFAPI;
 using DSS.UtilityLib;
 using DSS.PlayerLib;
-using DSSSyncFolderController;
-using DSS.UtilityLib.FileListAccess;
 
 namespace DSS.FileOperationLib
 {

@@ -1,16 +1,8 @@
 using System.Collections;
-using DSS.Data;
-using DSS.Data.DataConverter;
-using DSS.Common.RPCCommon;
 using DSS.DeviceOperation;
-using DSS.FileOperation;
-using DSS.FileOperationUtility;
 using DSS.FolderLib;
 using DSS.FTP;
 using DSS.FileOperationLib.Log;
-using DSS.MailIF;
-using DSS.DataBase;
-using DeviceManagement;
 using OptionManagement;
 
 namespace DSS.FileOperationLib

@@ -1,10 +1,6 @@
 #region Using Directives
 
-using DSS.OptionLib;
-using DSS.WCSCommunicatorLib;
 using OptionManagement;
-using Standard.Codes;
-using Standard.TargetProduct;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,13 +12,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 using prop_type = System.UInt32;
 using DSS.FolderLib;
-using DSS.CryptionLib;
 using System.Linq;
-using DSS.OptionRepository.CfgFolder;
-using DSS.DeviceStructLib.DeviceDirectories;
-using DSS.OptionRepository.CfgOption;
-using DSS.MasterDictationInfosLib;
-using DSS.WordWrapperLib.WccollectEnumerator;
 #endregion
 
 namespace DSS.FileOperationLib
@@ -895,7 +885,7 @@ namespace DSS.FileOperationLib
                 FolderType innerType = folderDesignFacade.GetInnerFolderType(cfgFolder.uiType);
                 // Virtual folders get a path only when their type allows a changeable path; real
                 // folders keep their option type as the reference ID.
-                if (this.IsVirtualFolder(cfgFolder.uiType))
+                if (IsVirtualFolder(cfgFolder.uiType))
                 {
                     if (this.IsPathChangeableFolder(innerType))
                     {

@@ -1,48 +1,18 @@
-using DSS.AudioFileLib;
-using DSS.AutoRepairLib;
 using DSS.CommonGUILib;
-using DSS.CrossLinkLib;
-using DSS.DictationFileLib;
 
 using DSS.DictationLib;
-using DSS.DictationLib.NoticeService;
-using DSS.DocumentLib.Browser;
-using DSS.DocumentLib.PaperOptionLib;
 
-using DSS.DocumentLib.Properties;
-using DSS.DocumentLib.SendReceive.Cutomer;
-using DSS.DocumentLib.SendReceive.Implement.MF;
-using DSS.DocumentLib.SendReceive.Interface;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.HyperLinkLib;
-using DSS.OutBoxManageLib;
-using DSS.RTF;
-using DSS.RTFAPI;
-using DSS.RTFIF;
 using DSS.TransferOperationLib;
-using DSS.UpdateRichFileLib;
-using DSS.WordController;
-using DSS.WordLib;
-using DSS.WordRichLib;
-using DssFormat;
-using DSSMailParam;
-using DssServerLib;
-using optioncommon;
+using DSS.DssFormat;
 using OptionManagement;
-using RemoteDeviceIF.DataStruct;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using WCSCommunicator;
-using DSS.RemoteFolderLib;
-using DSS.RemoteFolderIF;
-using DssNotifyLib;
-using DSS.IconCacheLib;
-using DSS.DatabaseLib;
-using DSS.CutomerLib.DataRetention;
+using DSS.WCSCommunicator;
 using Microsoft.Win32;
 
 
@@ -598,7 +568,7 @@ namespace DSS.FileOperationLib
         {
             bool isAutoSend = false;
             CfgMfSendReceive cfgSend = null;
-            if (((IOptionManager)MyOptionmanager).GetCfgMfSendReceive(ref cfgSend) == Return.NORMAL_TERMINATION)
+            if (((IOptionManager)MyOptionmanager).GetCfgMfSendReceive(out cfgSend) == Return.NORMAL_TERMINATION)
             {
                 // Auto-send needs both the automatic-send flag and the send-function flag set to
                 // 1.
@@ -620,7 +590,7 @@ namespace DSS.FileOperationLib
             FTPData ftpData = null;
 
             CfgMfFTPProfile optionFtp = null;
-            Return opRet = ((IOptionManager)MyOptionmanager).GetCfgMfFTPProfile(ftpOption.uiFTPProfile, ref optionFtp);
+            Return opRet = ((IOptionManager)MyOptionmanager).GetCfgMfFTPProfile(ftpOption.uiFTPProfile, out optionFtp);
             if (opRet == Return.NORMAL_TERMINATION)
             {
                 ftpData = CfgMfFTPProfile2FTPData(optionFtp.strProfileName, ftpOption, MyOptionmanager);

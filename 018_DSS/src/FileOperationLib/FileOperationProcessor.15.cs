@@ -9,26 +9,15 @@ using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Windows.Forms;
-using CryptionLibrary;
 using DSS;
-using DSS.Component;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.Network;
-using DSS.Mail;
-using DSS.Print;
-using DSS.DeviceOperationLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FolderLib;
-using DSS.JobHistArchiveLib;
 using DSS.TransferOperationLib;
 using OptionManagement;
 using GUIResourceLib = DSS.GUIResourceLib;
 using TransferOperationLib = DSS.TransferOperationLib;
-using TranscriptionAppGUI;
-using DSS.FTPServerLib;
-using JobDataLib;
-using WCSLib;
 
 namespace DSS.FileOperationLib
 {

@@ -1,18 +1,15 @@
 using System;
 using System.IO;
 using System.Collections.Concurrent;	//ASYNC API
-using System.Data.SQLite;	// Dictation Load API
 using System.Windows.Forms; // MessageBox
 using System.Collections; // hashtable
 using DSS.FileOperationLib.Log;
-using DSS.WCS;
 using System.Text;
 using System.Linq;
 
 using DSS.FolderLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
-using DSS.RecognitionResultLib;
 using DSS.GUIResourceLib;
 
 namespace DSS.FileOperationLib
@@ -526,7 +523,7 @@ namespace DSS.FileOperationLib
 
                         // Only the document's link information is removed here. The document file
                         // itself is not deleted.
-                        this.RemoveDocumentInfoOfDictationLink(sourceDocumentItem, true);
+                        RemoveDocumentInfoOfDictationLink(sourceDocumentItem, true);
                         // Leaving with result still 0 sends the success notices at L0.
                         goto L0;
                     }

@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.Exit;
-using DSS.DeviceOperationLib;
 using DSS.DictationXMLLib;
 using DSS.FolderLib;
 using DSS.DictationLib;
-using DSS.FTPLib;
 using DSS.UtilityLib;
 using DSS.DssFormat;
-using DSS.DictationLib.BL;
 
 namespace DSS.FileOperationLib
 {
@@ -565,7 +561,7 @@ namespace DSS.FileOperationLib
                         {
                             parentFolder.SuspendWatch();
 
-                            WorkItemProperties wip = this.GetWorkItemPropertiesFromCache(parentFolder, oldFilePath);
+                            WorkItemProperties wip = GetWorkItemPropertiesFromCache(parentFolder, oldFilePath);
                             if (wip != null)
                             {
                                 // 更新srcPath所在的ds
@@ -924,7 +920,7 @@ namespace DSS.FileOperationLib
                 }
 
                 // cache
-                workItemProperties = this.GetWorkItemPropertiesFromCache(parentFolder, newFilePath);
+                workItemProperties = GetWorkItemPropertiesFromCache(parentFolder, newFilePath);
 
                 // An item that is already in the cache is not registered again and gets no new job
                 // number, and newDictationRef stays null.
@@ -959,7 +955,7 @@ namespace DSS.FileOperationLib
                     if (workItemProperties != null)
                     {
                         // sync header to instruction comment
-                        this.SyncHeaderToInstructionComment(workItemProperties);
+                        SyncHeaderToInstructionComment(workItemProperties);
 
                         // update ds infomation
                         DictationXML dictationXML = new DictationXML(newFilePath);
@@ -1047,7 +1043,7 @@ namespace DSS.FileOperationLib
 
             // A file that is in the cache is deleted together with the files that belong with it
             // and removed from the cache; a file that is not cached is only deleted on its own.
-            workItemProperties = this.GetWorkItemPropertiesFromCache(parentFolder, filePath);
+            workItemProperties = GetWorkItemPropertiesFromCache(parentFolder, filePath);
             if (workItemProperties != null)
             {
                 lock (parentFolder.workItemSync)

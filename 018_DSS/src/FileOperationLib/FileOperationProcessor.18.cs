@@ -193,7 +193,7 @@ namespace DSS.FileOperationLib
                                         if (folder.Folder != null)
                                         {
                                             folder.Folder.strName = sourceFolderReference.TargetName.NameIs;
-                                            folder.Folder.strPath = this.PathToOption(sourceFolderReference.TargetPath.PathIs);
+                                            folder.Folder.strPath = PathToOption(sourceFolderReference.TargetPath.PathIs);
                                             folderDesignFacade.SetFolder(folder.Folder);
                                         }
                                     }
@@ -649,7 +649,7 @@ namespace DSS.FileOperationLib
                 if (targetFolderRef[count] != null)
                 {
                     targetFolderRef[count].TargetName.NameIs = targetFolders[count].FolderAfter.strName;
-                    targetFolderRef[count].TargetPath.PathIs = this.PathFromOption(targetFolders[count].FolderAfter.strPath);
+                    targetFolderRef[count].TargetPath.PathIs = PathFromOption(targetFolders[count].FolderAfter.strPath);
                     this.GetMoveFileCountOfChangeFolderPath(targetFolderRef[count], targetFolderRef[count].TargetPath.PathIs, ref fileCount[count], ref moveDictationItemCount[count]);
                 }
                 totalFileCount += fileCount[count];

@@ -8,9 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using DSS.DictationXMLLib;
-using DSS.FileInfoLib;
 using System.Configuration;
-using DSS.Logger;
 using System.Windows.Forms;
 using DSS.FileOperationLib.Log;
 
@@ -283,7 +281,7 @@ namespace DSS.FileOperationLib
 
             if (myModuleType != ModuleType.TranscriptionModule)
             {
-                return DSS.UtilityLib.ResultCode.Success;
+                return ResultCode.Success;
             }
 
             FolderReference targetFolderRef = null;
@@ -293,7 +291,7 @@ namespace DSS.FileOperationLib
             //ルートフォルダ取得に失敗、または使用不可⇒処理を行わない
             if (targetFolderRef == null || targetFolderRef.Enabled.Enabled == false)
             {
-                return DSS.UtilityLib.ResultCode.Success;
+                return ResultCode.Success;
             }
 
             var folder = GetFolder(folderPath);
@@ -302,7 +300,7 @@ namespace DSS.FileOperationLib
                 GetDictationInContainedUnderTargetFolder(folder.TargetPath, out dictationList);
             }
 
-            return DSS.UtilityLib.ResultCode.Success;
+            return ResultCode.Success;
         }
 
 
@@ -320,12 +318,12 @@ namespace DSS.FileOperationLib
 
             if (dictationList.Count == 0)
             {
-                return DSS.UtilityLib.ResultCode.Success;
+                return ResultCode.Success;
             }
 
             if (myModuleType != ModuleType.TranscriptionModule)
             {
-                return DSS.UtilityLib.ResultCode.Success;
+                return ResultCode.Success;
             }
 
             FolderReference transcriptionTrayRootFolderRef = null;
@@ -347,7 +345,7 @@ namespace DSS.FileOperationLib
             relateFiles.Add(eventArgs);
             NotifyInvoke(type, relateFiles);
 
-            return DSS.UtilityLib.ResultCode.Success;
+            return ResultCode.Success;
         }
 
         #endregion
@@ -369,7 +367,7 @@ namespace DSS.FileOperationLib
             // The request is copied, so later changes made by the caller do not reach the stored
             // request.
             subFolderRequest = new SubFolderCommandRequest(request);
-            return DSS.UtilityLib.ResultCode.Success;
+            return ResultCode.Success;
         }
 
         #endregion

@@ -397,9 +397,9 @@ namespace DSS.FileOperationLib
 					//なかったら基底フォルダパス＋＋Offline で代用
 					else if (baseFolder.Folder != null)
 					{
-						folderPath_Base = this.PathFromOption(baseFolder.Folder.strPath);
+						folderPath_Base = PathFromOption(baseFolder.Folder.strPath);
 						//仮代入
-						offline_Base = this.PathFromOption(DictationModuleOfflineBasePath
+						offline_Base = PathFromOption(DictationModuleOfflineBasePath
 							+ Path.DirectorySeparatorChar + baseFolder.FolderType);
 					}
 					if (folderPath_Base != null && offline_Base != null)

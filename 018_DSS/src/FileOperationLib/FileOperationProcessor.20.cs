@@ -11,7 +11,6 @@ using DSS.DssFormat;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.RecipientLib;
 using DSS.UtilityLib;
 
 using OptionManagement;

@@ -10,7 +10,6 @@ using DSS.DictationLib;
 using DSS.FileOperationLib.Log;
 using DSS.DictationXMLLib;
 using DSS.DssFormat;
-using DSS.Common;
 
 namespace DSS.FileOperationLib
 {

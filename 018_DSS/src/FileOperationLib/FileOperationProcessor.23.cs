@@ -4,24 +4,18 @@ using System.Collections;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using System.Data.SQLite;
 using System.Reflection;
-using DSS.FileOperationLib.ResultCodes;
 using DSS.FileOperationLib.CommandProc;
 using DSS.FileOperationLib.CommandParams;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
-using DSS.FolderLib.FolderTypes;
 using DSS.DictationLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
-using DSS.RTFAPI;
 using DSS.PlayerLib;
 using DSS.WCSCommunicator;
 using DSS.DeviceOperation;
-using DSS.WorkflowLib.ResultCodes;
 //20061011 Add for UI Setting response >
-using DSS.DictationLib.Misc;
 //< 20061011 Add for UI Setting response
 
 namespace DSS.FileOperationLib
@@ -430,8 +424,8 @@ namespace DSS.FileOperationLib
             UsrOtherSettings usrOtherSettings = null;
 
             myOptionmanager.GetCfgWfGeneral(out cfgWfGeneral);
-            myOptionmanager.GetCfgWfImport(ref cfgWfImport);
-            myOptionmanager.GetUsrOtherSettings(ref usrOtherSettings);
+            myOptionmanager.GetCfgWfImport(out cfgWfImport);
+            myOptionmanager.GetUsrOtherSettings(out usrOtherSettings);
 
             ArrayList importSupportFileList = null;
             List<string> exetensions = new List<string>();
@@ -587,7 +581,7 @@ internal ResultCode ImportItemsFromVideoConferenceRecording(FolderReference dest
             //****************************************************************
             UsrOtherSettings usrOtherSettings = null;
 
-            myOptionmanager.GetUsrOtherSettings(ref usrOtherSettings);
+            myOptionmanager.GetUsrOtherSettings(out usrOtherSettings);
 
             ArrayList importSupportFileList = null;
             List<string> exetensions = new List<string>();

@@ -653,7 +653,7 @@ namespace DSS.FileOperationLib
             CfgWfAdvancedDownload cfgAdvDownload = null;
 
             MyOptionmanager.GetCfgWfGeneral(out cfgGeneral);
-            MyOptionmanager.GetCfgWfDownload(ref cfgDoanload);
+            MyOptionmanager.GetCfgWfDownload(out cfgDoanload);
             MyOptionmanager.GetCfgWfAdvancedDownload(out cfgAdvDownload);
 
             DownloadDictationParam param = new DownloadDictationParam();
@@ -747,7 +747,7 @@ namespace DSS.FileOperationLib
                     // The device box that is checked depends on the model type: the transfer box
                     // for the transcriptionist model, and MyBox for every other model.
                     uint deviceType = (uint)(MyOptionmanager.uiModelType == (uint)UiModelType.Transcriptionist ? CfgFdFolder.CfgFolderType.TRANSFERBOX : CfgFdFolder.CfgFolderType.MYBOX);
-                    MyOptionmanager.GetCfgFdFolder(deviceType, ref cfgFdFolder);
+                    MyOptionmanager.GetCfgFdFolder(deviceType, out cfgFdFolder);
                     // DownloadAllFiles is set only when advanced download is active and the device
                     // box has auto download turned on.
                     if (cfgFdFolder != null && cfgFdFolder.uiAutoDownload == (uint)CfgFdFolder.ECfgFdFolderAutoDownload.ACTIONON)

@@ -12,7 +12,6 @@ using DSS.WorkflowLib;
 
 using Timer = System.Timers.Timer;
 using ElapsedEventArgs = System.Timers.ElapsedEventArgs;
-using GUIResource;
 using Microsoft.Win32;
 using DSS.FolderLib;
 using DSS.FileOperationLib.Log;
@@ -654,7 +653,7 @@ namespace DSS.FileOperationLib
 			param.WirelessDownloadSettings = wdSettings;
 
 			CfgWfDownload downloadSettings = null;
-			((IOptionManager)MyOptionmanager).GetCfgWfDownload(ref downloadSettings);
+			((IOptionManager)MyOptionmanager).GetCfgWfDownload(out downloadSettings);
 			if (!ReferenceEquals(downloadSettings, null)) {
 				param.SelectDictationWithAutoDownload = (downloadSettings.uiAutoDownloadOptionPromptForSelectingTheFileToDownload == 1);
 			}

@@ -8,16 +8,11 @@ using System.Text;
 using System.Diagnostics;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
-using DSS.FILES;
 using DSS.FolderLib;
 using DSS.FolderXMLLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib.Log;
-using DssMailParam;
-using DssMail;
 using DSS.DSSLogger;
-using EncryptionManager;
-using static DSS.FileOperationLib.VREmailNotifierDocumentCreater;
 
 namespace DSS.FileOperationLib
 {

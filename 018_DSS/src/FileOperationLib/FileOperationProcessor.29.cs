@@ -642,12 +642,12 @@ namespace DSS.FileOperationLib
 						if (MyModuleType == ModuleType.DocWorksModule)
 						{
 							//受信時は原本ドキュメントの情報を入れた原本特性を作成しないと、読み上げできないため、派生なのか原本なのかの判定が必要
-							this.MakeNewWorkItemPropertyFromOriginalFile(fileSave.receivedFile, FoldersTargetFile.Document, list, true, out properties);
+							MakeNewWorkItemPropertyFromOriginalFile(fileSave.receivedFile, FoldersTargetFile.Document, list, true, out properties);
 						}
 						else if (MyModuleType == ModuleType.TranscriptionModule)
 						{
 							//受信時は音声認識フラグを元に戻したものを舞台に利用するため、派生ファイルでもファイル情報を入れて特性を作成する
-							this.MakeNewWorkItemPropertyFromOriginalFile(fileSave.receivedFile, FoldersTargetFile.Dictation, list, true, out properties, false, DSSLicenseIDCheck.None, false);
+							MakeNewWorkItemPropertyFromOriginalFile(fileSave.receivedFile, FoldersTargetFile.Dictation, list, true, out properties, false, DSSLicenseIDCheck.None, false);
 						}
 
 						folder.SuspendWatch();
@@ -858,11 +858,11 @@ namespace DSS.FileOperationLib
 
 			if (MyModuleType == ModuleType.DocWorksModule)
 			{
-				result = this.MakeNewWorkItemPropertyFromOriginalFile(receivedFile, FoldersTargetFile.Document, extList, true, out targetItem);
+				result = MakeNewWorkItemPropertyFromOriginalFile(receivedFile, FoldersTargetFile.Document, extList, true, out targetItem);
 			}
 			else if (MyModuleType == ModuleType.TranscriptionModule)
 			{
-				result = this.MakeNewWorkItemPropertyFromOriginalFile(receivedFile, FoldersTargetFile.Dictation, extList, true, out targetItem, false, licenseIDCheck, false);
+				result = MakeNewWorkItemPropertyFromOriginalFile(receivedFile, FoldersTargetFile.Dictation, extList, true, out targetItem, false, licenseIDCheck, false);
 			}
 			else
 			{

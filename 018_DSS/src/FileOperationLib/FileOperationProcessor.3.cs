@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Ionic.Zip;
 
 using DSS.CFAWrapperLib;
 using DSS.DeviceOperation;
@@ -15,10 +14,8 @@ using DSS.FolderLib;
 
 using DSS.FileOperationLib.FolderAttributes;
 using DSS.WorkflowLib;
-using DSS.FileOperationLib.StorageFile;
 using DSS.FileOperationLib.CommandParams;
 using DSS.GUIResourceLib;
-using DSS.FileOperationLib.PreferenceFacade;
 
 #nullable enable
 
@@ -338,7 +335,7 @@ internal partial class FileOperationProcessor
     internal ResultCode ConnectedToDevice(Device connectedDevice, bool downloadEnable, bool propChange, out MediaSetting media)
     {
         string modelName = string.Empty;
-        connectedDevice.GetModelName(ref modelName);
+        connectedDevice.GetModelName(out modelName);
         Logging.Info(CLASSNAME, "ConnectedToDevice", Logging.Args(modelName, downloadEnable, propChange));
 
         ResultCode ret = deviceConnet.Connect(connectedDevice, downloadEnable, propChange, out media);
@@ -352,7 +349,7 @@ internal partial class FileOperationProcessor
     public ResultCode DisconnectedToDevice(Device connectedDevice)
     {
         string modelName = string.Empty;
-        connectedDevice.GetModelName(ref modelName);
+        connectedDevice.GetModelName(out modelName);
         Logging.Info(CLASSNAME, "DisconnectedToDevice", Logging.Args(modelName));
 
         ResultCode ret = deviceConnet.Disconnect(connectedDevice);
@@ -394,7 +391,7 @@ internal partial class FileOperationProcessor
             }
 
             string modelName = string.Empty;
-            device.GetModelName(ref modelName);
+            device.GetModelName(out modelName);
             Logging.Info(CLASSNAME, "RegisterStorageDeviceInfo", Logging.Args(modelName));
 
             // This null check comes after the device has already been used above, so a null device
@@ -418,7 +415,7 @@ internal partial class FileOperationProcessor
             WorkTypeList workTypeList = null;
             string[] folderPath = null;
 
-            device.GetType(ref kind);
+            device.GetType(out kind);
 
             // Devices that report detailed system info take their folder count, folder properties,
             // basic settings and work types from it. The active-media index is 1 for SD and 0
@@ -435,9 +432,9 @@ internal partial class FileOperationProcessor
                 }
                 // Failure here leaves folderPropertyList null, which later selects a different way
                 // of building the subfolders.
-                device.storageDev.odiDev.systemInfo.system3Info.GetFolderPropertyList(ref folderPropertyList); //This request may me failed.
+                device.storageDev.odiDev.systemInfo.system3Info.GetFolderPropertyList(out folderPropertyList); //This request may me failed.
 
-                device.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(ref basicGeneralSetting);
+                device.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(out basicGeneralSetting);
                 if (basicGeneralSetting != null)
                 {
                     basicSetting = true;
@@ -446,7 +443,7 @@ internal partial class FileOperationProcessor
                         activeDevFolder = 1;
                     }
                 }
-                device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(ref workTypeList);
+                device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(out workTypeList);
 
                 if (workTypeList != null)
                 {
@@ -460,7 +457,7 @@ internal partial class FileOperationProcessor
             }
             else if (kind == DeviceTypeKind.SONY_WMPlayer_v2_Device)//ICレコーダ
             {
-                device.storageDev.GetFolderPathList(ref folderPath);
+                device.storageDev.GetFolderPathList(out folderPath);
                 if (folderPath == null || folderPath.Length == 0)
                 {
                     ret = ResultCode.ERR_COM;
@@ -469,7 +466,7 @@ internal partial class FileOperationProcessor
 
                 deviceFolderNum = folderPath.Length;
                 MediaSetting medi = MediaSetting.UNKNOWN;
-                device.storageDev.GetActiveMedia(ref medi);
+                device.storageDev.GetActiveMedia(out medi);
                 if (medi != MediaSetting.UNKNOWN)
                 {
                     basicSetting = true;
@@ -485,7 +482,7 @@ internal partial class FileOperationProcessor
                 {
                     string folderName = null;
 
-                    if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, ref folderName) == ResultCode.SUCCESS)
+                    if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == ResultCode.SUCCESS)
                     {
                         if (string.IsNullOrEmpty(folderName) == false)
                         {
@@ -536,7 +533,7 @@ internal partial class FileOperationProcessor
                         {
                             string folderName = null;
 
-                            if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, ref folderName) == ResultCode.SUCCESS)
+                            if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == ResultCode.SUCCESS)
                             {
                                 if (string.IsNullOrEmpty(folderName) == false)
                                 {
@@ -590,7 +587,7 @@ internal partial class FileOperationProcessor
     /// <param name="syncNotify">   true : allchange notify,defalut:false </param>
     /// <param name="callback">   check callback function </param>
     /// <returns> ResultCode(ErrorNo)  </returns>
-    internal ResultCode RegisterStorageDeviceFolder(Device device, MediaSetting media, FolderReference rootFolder, bool download, bool propChange, bool syncNotify, DSS.FolderLib.IsCancelProc? callback)
+    internal ResultCode RegisterStorageDeviceFolder(Device device, MediaSetting media, FolderReference rootFolder, bool download, bool propChange, bool syncNotify, IsCancelProc? callback)
     {
         Logging.Info(CLASSNAME, "RegisterStorageDeviceFolder", "Args: [{0}]", Logging.Args(device, media, rootFolder, download, propChange));
 
@@ -721,7 +718,7 @@ internal partial class FileOperationProcessor
             }
 
             modelName = string.Empty;
-            connectedDevice.GetModelName(ref modelName);
+            connectedDevice.GetModelName(out modelName);
             Logging.Info(CLASSNAME, "UnRegisterStorageDeviceFolder", Logging.Args(modelName));
 
             driveList = new List<string>();
@@ -982,7 +979,7 @@ internal partial class FileOperationProcessor
             if (targetDevice.storageDev.odiDev.recorderInfo != null)
             {
                 RecorderCoreInfo recorderCoreInfo = null;
-                targetDevice.storageDev.odiDev.recorderInfo.GetRecorderCoreInfo(ref recorderCoreInfo);
+                targetDevice.storageDev.odiDev.recorderInfo.GetRecorderCoreInfo(out recorderCoreInfo);
                 if (recorderCoreInfo != null)
                 {
                     return recorderCoreInfo.maxVoiceFolder;

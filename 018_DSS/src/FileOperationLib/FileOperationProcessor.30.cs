@@ -1,6 +1,4 @@
-using CustomMerge;
 using OptionManagement;
-using RTF;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,15 +7,11 @@ using System.Threading;
 using System.IO;
 using System.Windows.Forms;
 using DSS.DictationLib;
-using DSS.FileConvert;
-using DSS.FileDevice;
 using DSS.FileOperationLib;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
-using DSS.Utility;
-using DeviceOperation;
+using DSS.DeviceOperation;
 using System.Timers;
-using WordController;
 using System.Diagnostics;
 
 namespace DSS.FileOperationLib
@@ -186,7 +180,7 @@ namespace DSS.FileOperationLib
             bool isSubtreeAdd = false;
             
             // オプション設定取得
-            if(((OptionManagement.IOptionManager)this.MyOptionmanager).GetCfgFdFolderList(ref ftList) != OptionManagement.Return.OPTIONMNG_OK
+            if(((OptionManagement.IOptionManager)this.MyOptionmanager).GetCfgFdFolderList(out ftList) != OptionManagement.Return.OPTIONMNG_OK
                 || ftList == null)
             {
                 // オプション設定取得失敗

@@ -7,21 +7,11 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Timers;
 
-using DSS.ConfigurationManagementLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FolderLib;
 using DSS.FolderXMLLib;
-using DSS.FTPLib;
-using DSS.MailLib;
-using DSS.OptionManager;
-using DSS.ServerLib;
-using DSS.TaskRequestLib;
-using DSS.AdaptationManageLib;
-using DSS.DSSLicense;
-using DSS.DSSLicense.Worker;
 using DSS.UtilityLib;
-using DSS.FileOperationLib.TranscriptionDataAggregationAdministrator;
 
 using Task2 = System.Threading.Tasks.Task;
 

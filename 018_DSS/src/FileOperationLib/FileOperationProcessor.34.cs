@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 
-using DSS.Common;
 using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.DictationXMLLib;
-using DSS.DssMailIF;
 using DSS.WCSCommunicator;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.UtilityLib;
-using DSS.ActiveFolder;
 using DSS.GUIResourceLib;
 
 namespace DSS.FileOperationLib
@@ -710,7 +707,7 @@ namespace DSS.FileOperationLib
                 {
                     if (headerControl != null && headerControl.HasHeader)
                     {
-                        if (headerControl.GetHeaderInfo(ref headerInfo) == ResultCode.NORMAL)
+                        if (headerControl.GetHeaderInfo(out headerInfo) == ResultCode.NORMAL)
                         {
                             if (newWorkItem.DictationProcess != oldWorkItem.DictationProcess ||
                                 newWorkItem.DictationStatus != oldWorkItem.DictationStatus)
@@ -726,7 +723,7 @@ namespace DSS.FileOperationLib
                                 headerControl.SetHeaderInfo(headerInfo);
                                 //Make sure Instruction Comment info only if header modified...
 
-                                this.SyncHeaderToInstructionComment(newWorkItem);
+                                SyncHeaderToInstructionComment(newWorkItem);
 
                                 this.DeviceFlush(newWorkItem);
                             }

@@ -6,17 +6,14 @@ using System.Diagnostics;
 using System.Threading;
 using System.Security.Principal;
 using System.Collections.Generic;
-using DSS.OptionManagement;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.DssFormat;
-using DSS.MailLib;
 using DSS.FileOperationLib.Log;
 using DSS.CommonGUILib;
 using DSS.GUIResourceLib;
 using DSS.DictationLib;
 using DSS.DeviceOperation;
-using DSS.DictLibNetwork;
 
 namespace DSS.FileOperationLib
 {

@@ -292,7 +292,7 @@ namespace DSS.FileOperationLib
                         if (authorLoop != 1)
                         {
                             OptionManagement.CfgMfFTPProfile ftpProfile = null;
-                            ((OptionManagement.IOptionManager)MyOptionmanager).GetCfgMfFTPProfile(ruleDetail.clsFTPSender.uiProfile, ref ftpProfile);
+                            ((OptionManagement.IOptionManager)MyOptionmanager).GetCfgMfFTPProfile(ruleDetail.clsFTPSender.uiProfile, out ftpProfile);
 
                             if (null != ftpProfile && null != dictation.ReceiveInfo.FTP)
                             {
@@ -352,7 +352,7 @@ namespace DSS.FileOperationLib
             ResultCode retCode = MyResultCode.RESULT_FILE_NOT_LINKED;
             filepath = string.Empty;
             OptionManagement.CfgWfTransctiption transcription = null;
-            if (((OptionManagement.IOptionManager)MyOptionmanager).GetCfgWfTransctiption(ref transcription) != OptionManagement.Return.NoErr || transcription == null)
+            if (((OptionManagement.IOptionManager)MyOptionmanager).GetCfgWfTransctiption(out transcription) != OptionManagement.Return.NoErr || transcription == null)
             {
                 Log.Logging.Error(CLASSNAME, "GetTranscriptionTemplate", "GetCfgWfTransctiption");
                 return MyResultCode.RESULT_FILE_NOT_LINKED;
@@ -417,7 +417,7 @@ namespace DSS.FileOperationLib
         {
             filepath = string.Empty;
             OptionManagement.CfgWfTransctiption transcription = null;
-            if (((OptionManagement.IOptionManager)MyOptionmanager).GetCfgWfTransctiption(ref transcription) != OptionManagement.Return.NoErr || transcription == null)
+            if (((OptionManagement.IOptionManager)MyOptionmanager).GetCfgWfTransctiption(out transcription) != OptionManagement.Return.NoErr || transcription == null)
             {
                 Log.Logging.Error(CLASSNAME, "GetTranscriptionTemplate", "GetCfgWfTransctiption");
                 return MyResultCode.RESULT_FILE_NOT_LINKED;

@@ -12,12 +12,6 @@ using DSS.DictationLib;
 using DSS.FolderLib;
 using DSS.FileOperationLib.Log;
 using DSS.WCSCommunicator;
-using DSS.RTFAPI;
-using DSS.UILib;
-using DSS.WordLib;
-using DSS.SpeechLib;
-using DSS.Utility;
-using DSS.AccessControl;
 using DSS.GUIResourceLib;
 
 namespace DSS.FileOperationLib
@@ -68,7 +62,7 @@ namespace DSS.FileOperationLib
 
             // A finished, unlocked job that is linked to a source document first stamps that
             // document's completion date. It then tries to route the document along with the job.
-            if (status == DSS.DictationLib.DictationStatus.Finished &&
+            if (status == DictationStatus.Finished &&
                 !targetDictationRef.IsLocked)
             {
                 WorkItemProperties data = null;
@@ -548,7 +542,7 @@ namespace DSS.FileOperationLib
                                     }
                                     else if (autoMove == false)
                                     {
-                                        this.UpdateDocumentFromDictation(retItem, itemTemp);
+                                        UpdateDocumentFromDictation(retItem, itemTemp);
 
                                         ftf.ChangeItem(retItem, Folder.EventType.Innner);
                                     }

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DSS;
-using DSS.DeviceOperationLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.MailIfLib;
-using DSS.RemoteControl;
-using DSS.WCSCommunicatorLib;
-using DSS.RTFLib;
 namespace DSS.FileOperationLib;
 
 internal partial class FileOperationProcessor

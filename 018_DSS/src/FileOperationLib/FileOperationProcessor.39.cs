@@ -13,7 +13,6 @@ using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using DSS.PlayerLib;
 using OptionManagement;
-using RTF;
 
 namespace DSS.FileOperationLib
 {

@@ -9,11 +9,9 @@ using DSS.WorkflowLib;
 using OptionManagement;
 using DSS.DictationLib;
 using DSS.FolderLib;
-using Common;
 using DSS.CFAWrapperLib;
 using System.Text;
 using System.Linq;
-using DSS.LibCommunicator;
 
 namespace DSS.FileOperationLib
 {
@@ -53,9 +51,9 @@ namespace DSS.FileOperationLib
                 if (ac.IsEnable())
                 {
                     //ドライブ数を求める
-                    targetDevice.storageDev.GetVolumeNum(ref driveCount);
+                    targetDevice.storageDev.GetVolumeNum(out driveCount);
                     //パスのリストを求める
-                    targetDevice.storageDev.GetVolumeName(ref sourceDriveList);
+                    targetDevice.storageDev.GetVolumeName(out sourceDriveList);
                 }
             }
             //ドライブが取れない場合
@@ -186,7 +184,7 @@ namespace DSS.FileOperationLib
                 {
                     return false;
                 }
-                targetDevice.GetType(ref deviceType);
+                targetDevice.GetType(out deviceType);
                 //ODI？
                 if (deviceType == DeviceTypeKind.Debian)
                 {
@@ -201,7 +199,7 @@ namespace DSS.FileOperationLib
                     if (targetDevice.storageDev.odiDev.systemInfo != null && targetDevice.storageDev.odiDev.systemInfo.system3Info != null)
                     {
                         //フォルダ属性を取得する
-                        targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(ref basicSetting);
+                        targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(out basicSetting);
                         if (basicSetting != null)
                         {
                             if (basicSetting.activeMediaSetting == MediaSetting.DeviceMainMemory)
@@ -226,7 +224,7 @@ namespace DSS.FileOperationLib
                 {
                     string[] tempFolderPathList = null;
                     //フォルダリストを取得する
-                    targetDevice.storageDev.GetFolderPathList(ref tempFolderPathList);
+                    targetDevice.storageDev.GetFolderPathList(out tempFolderPathList);
                     if (tempFolderPathList == null || tempFolderPathList.Length == 0)
                     {
                         return false;
@@ -234,7 +232,7 @@ namespace DSS.FileOperationLib
 
                     MediaSetting tempTempMediaSetting = MediaSetting.NonSetting;
                     //汎用デバイスで使用するメディアを取得する
-                    targetDevice.storageDev.GetActiveMedia(ref tempTempMediaSetting);
+                    targetDevice.storageDev.GetActiveMedia(out tempTempMediaSetting);
                     if (tempTempMediaSetting == MediaSetting.DeviceMainMemory)
                     {
                         activeDriveNo = 1;
@@ -337,7 +335,7 @@ namespace DSS.FileOperationLib
                 }
             }
             CfgWfDownload cwd = null;
-            ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfDownload(ref cwd);
+            ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfDownload(out cwd);
             // The WCS route takes priority and ignores the downLoad flag; a local download runs
             // only when WCS is not chosen or the device is not a WCS target. cwd is dereferenced
             // without a null check, so the option manager must always fill it.
@@ -727,7 +725,7 @@ namespace DSS.FileOperationLib
             deviceFolderRef.TargetName.Enabled = true;
             deviceFolderRef.TargetName.Locked = deviceFolderRef.Locked;
             string folderName = null;
-            if (strdev.GetFolderName((DeviceVoiceFolderNo)setFolderCount, ref folderName) == ResultCode.SUCCESS)
+            if (strdev.GetFolderName((DeviceVoiceFolderNo)setFolderCount, out folderName) == ResultCode.SUCCESS)
             {
                 if (!string.IsNullOrEmpty(folderName))
                 {
@@ -975,7 +973,7 @@ namespace DSS.FileOperationLib
             ArrayList supportExtList = null;
 
             UsrOtherSettings osModel = null;
-            FileOperation.Instance.Processor.MyOptionmanager.GetUsrOtherSettings(ref osModel);
+            FileOperation.Instance.Processor.MyOptionmanager.GetUsrOtherSettings(out osModel);
 
             if (osModel == null)
             {

@@ -9,12 +9,9 @@ using DSS;
 using DSS.CFAWrapperLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
-using DSS.DssFileIndexLib;
-using DSS.FileKeyLib;
 using DSS.FileOperationLib.Log;
 using DSS.FileOperationLib.DiskVolumeFlush;
 using DSS.FolderLib;
-using DSS.DeviceControl;
 using DSS.DeviceOperation;
 using OptionManagement;
 
@@ -54,7 +51,7 @@ namespace DSS.FileOperationLib
             UsrOtherSettings otherSettings = null;
             // The option settings supply the extra file formats. Without them no listing is
             // attempted.
-            FileOperation.Instance.Processor.MyOptionmanager.GetUsrOtherSettings(ref otherSettings);
+            FileOperation.Instance.Processor.MyOptionmanager.GetUsrOtherSettings(out otherSettings);
             if (otherSettings == null)
             {
                 Logging.Error(CLASSNAME, "GetDeviceFolderItemsList_VPN", "GetUsrOtherSettings");
@@ -423,7 +420,7 @@ namespace DSS.FileOperationLib
                     {
                         // Header fields are used only when a header exists and GetHeaderInfo
                         // returns 0. Otherwise the file times and defaults below are used.
-                        if (cnt.HasHeader == true && 0 == cnt.GetHeaderInfo(ref header))
+                        if (cnt.HasHeader == true && 0 == cnt.GetHeaderInfo(out header))
                         {
                             DictationProcess process;
                             DictationStatus status;
@@ -701,7 +698,7 @@ namespace DSS.FileOperationLib
                 {
                     if (cnt != null)
                     {
-                        if (cnt.HasHeader == true && 0 == cnt.GetHeaderInfo(ref header))
+                        if (cnt.HasHeader == true && 0 == cnt.GetHeaderInfo(out header))
                         {
                             DictationProcess process;
                             DictationStatus status;

@@ -6,14 +6,11 @@ using System.IO;
 using System.Reflection;
 
 using DSS.CFAWrapperLib;
-using DSS.CommService;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.DssFormat;
 using DSS.FolderLib;
 using DSS.FileOperationLib.Log;
-using DSS.OptionManager;
-using DeviceController = DSS.DeviceIF.DeviceController;
 
 namespace DSS.FileOperationLib
 {

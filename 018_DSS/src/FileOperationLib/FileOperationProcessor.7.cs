@@ -8,19 +8,15 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Threading;
 
-using DssCrypt;
 
 using DSS.DssFormat;
-using DSS.DictationDeviceLib;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
-using DSS.UserTableLib;
-using DSS.UserTableLib.Sql;
 using DSS.UtilityLib;
 using DSS.WorkflowLib;
-using DeviceOperation;
+using DSS.DeviceOperation;
 using OptionManagement;
 
 namespace DSS.FileOperationLib
@@ -553,7 +549,7 @@ namespace DSS.FileOperationLib
                 WorkItemProperties item = null;
                 lock (targetFolder.workItemSync)
                 {
-                    item = this.GetWorkItemPropertiesFromCache(targetFolder, path);
+                    item = GetWorkItemPropertiesFromCache(targetFolder, path);
                     if (item != null)
                     {
                         dictation = new DictationReference(item);

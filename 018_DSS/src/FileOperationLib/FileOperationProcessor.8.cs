@@ -11,30 +11,17 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 
 using DSS.UtilityLib;
-using DSS.FileFormatConvert;
 using DSS.CommonGUILib;
-using DSS.MailAPI;
-using DSS.OptionLib;
 using DSS.DictationLib;
 using DSS.FolderLib;
-using DSS.AgendaLib;
 using DSS.DictationXMLLib;
-using DSS.FileOperationUtilityLib;
 using DSS.DeviceOperation;
 using DSS.WCSCommunicator;
-using DSS.WCSCommunicatorApp;
-using DSS.DictationDeviceFacade;
-using DSS.ServerClient;
-using DSS.Kernel;
-using DSS.ServerClient.WCS.Event;
-using DSS.ServerClient.WCS.Param;
-using DSS.ServerClient.WCS.Data;
 using DSS.FileOperationLib.Log;
 
 using static OptionManagement.OptionManager;
 
 using OptionManagement;
-using DSS.Mail;
 
 namespace DSS.FileOperationLib
 {
@@ -649,7 +636,7 @@ namespace DSS.FileOperationLib
                 objFtpAddressInfo.addressType = AddressInformation.AddressTypeNum.To;
 
                 OptionManagement.CfgMfFTPProfile ftpProfileInfo = null;
-                myOptionmanager.GetCfgMfFTPProfile(ftpInfo.uiProfile, ref ftpProfileInfo);
+                myOptionmanager.GetCfgMfFTPProfile(ftpInfo.uiProfile, out ftpProfileInfo);
                 // Receivers whose FTP profile no longer exists are dropped silently.
                 if (ftpProfileInfo != null)
                 {

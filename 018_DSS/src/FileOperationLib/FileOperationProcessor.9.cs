@@ -15,11 +15,6 @@ using DSS.DictationXMLLib;
 using DSS.FileOperationLib.Log;
 
 using OptionManagement;
-using DSS.WordController;
-using DSS.WordController.Dictation;
-using DSS.DictationManagementLib;
-using DSS.Validation;
-using DSS.Format.Mpeg;
 using System.Linq;
 
 
@@ -946,7 +941,7 @@ namespace DSS.FileOperationLib
 							//-----------------
 							// Folder情報作成
 							//-----------------
-							if (!this.MakePCFolderObject(subFolder, parentFolder.TargetType, FolderType.SubFolder, parentFolder, extentionList, true, out subFolderObject))
+							if (!MakePCFolderObject(subFolder, parentFolder.TargetType, FolderType.SubFolder, parentFolder, extentionList, true, out subFolderObject))
 							{
 								continue;
 							}
@@ -1564,7 +1559,7 @@ namespace DSS.FileOperationLib
 				UsrOtherSettings subUsrSettings = null;
 				// Missing user settings make the call fail, and RefreshFolder then stops with
 				// GeneralError.
-				if (MyOptionmanager.GetUsrOtherSettings(ref subUsrSettings) != Return.Success || subUsrSettings == null)
+				if (MyOptionmanager.GetUsrOtherSettings(out subUsrSettings) != Return.Success || subUsrSettings == null)
 				{
 					return false;
 				}
@@ -1585,7 +1580,7 @@ namespace DSS.FileOperationLib
 				// The document extensions come from MyDocument settings in the recorder module and
 				// from DocumentTray settings otherwise.
 				OptionManagement.FolderType type = (MyModuleType == ModuleType.Recorder) ? OptionManagement.FolderType.MyDocument : OptionManagement.FolderType.DocumentTray;
-				if (((IOptionManager)MyOptionmanager).GetCfgFdFolder((uint)type, false, ref cfgFdFolder) != Return.Success || cfgFdFolder == null)
+				if (((IOptionManager)MyOptionmanager).GetCfgFdFolder((uint)type, false, out cfgFdFolder) != Return.Success || cfgFdFolder == null)
 				{
 					return false;
 				}

@@ -1,19 +1,10 @@
 using System;
 using System.Collections;
-using DSS.DictationTransferLib;
-using DSS.DictationTransferLib.CreateTransferInfo;
-using DSS.Exceptions;
 using DSS.FileOperationLib.FolderAttributes;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.IPC;
-using DSS.IPC.Pipe.Specialized;
-using DSS.Logging;
 using DSS.WCSCommunicator;
 using OptionManagement;
-using DSS.CustomCollection;
-using DSS.CustomCollection.Exceptions;
-using DSS.Theme;
 using System.Windows.Forms;
 
 namespace DSS.FileOperationLib
@@ -715,7 +706,7 @@ namespace DSS.FileOperationLib
 		{
 			bool bResult = true;
 			CfgWfVRRealTime clsCfgWfVRRealTime = null;
-			if (MyOptionmanager.GetCfgWfVRRealTime(ref clsCfgWfVRRealTime) != Return.NoError || clsCfgWfVRRealTime == null)
+			if (MyOptionmanager.GetCfgWfVRRealTime(out clsCfgWfVRRealTime) != Return.NoError || clsCfgWfVRRealTime == null)
 			{
 				bResult = false;
 				return bResult;

@@ -4,15 +4,12 @@ using System.IO;
 using System.Threading;
 using System.Collections;
 using System.Windows.Forms;
-using DSSAppCore;
 using DSS;
 using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FolderLib;
 using DSS.PlayerLib;
 using DSS.UtilityLib;
-using DSS.OptionMngLib;
-using DSS.TranscriptionOpeLib;
 
 namespace DSS.FileOperationLib
 {

@@ -1,0 +1,27 @@
+namespace DSS.DictationLib
+{
+	/// <summary>
+	/// Values of an option item's settings (CfgWfOptionItem.uiEnable and uiInitDisplay), as the
+	/// device's input button defaults number them (Default 0, Blank 1, Prev 2).
+	/// </summary>
+	public static class Constants
+	{
+		/// <summary>
+		/// Whether the item may be entered: uiEnable.
+		/// </summary>
+		public enum OPTION_ITEM_INIT_ENABLE_TYPE : uint
+		{
+			DISABLE = 0,
+		}
+
+		/// <summary>
+		/// What the item shows when a dictation is new: uiInitDisplay.
+		/// </summary>
+		public enum OPTION_ITEM_INIT_DISPLAY_TYPE : uint
+		{
+			DEFAULT = 0,
+			BLANK = 1,
+			LAST_INPUT_VALUE = 2,
+		}
+	}
+}
