@@ -281,7 +281,10 @@ namespace OptionManagement
         typeNotificationDM,
 
         // Names the feedback profile gives the two modules
-        DS_7000 = typeDM, DS_7100 = typeTM
+        DS_7000 = typeDM, DS_7100 = typeTM,
+
+        // Names 018's transfer library gives the two modules
+        DM = typeDM, TM = typeTM
     }
 
    

@@ -1,4 +1,4 @@
-using Feedback;
+using static DSS.FeedbackLib.Feedback;
 using System;
 using System.Collections.Generic;
 using System.Linq;

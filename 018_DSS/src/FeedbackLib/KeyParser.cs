@@ -3,7 +3,7 @@
  using System.Linq;
  using System.Text;
  using System.Text.RegularExpressions;
-using Feedback;
+using static DSS.FeedbackLib.Feedback;
 
  namespace DSS.FeedbackLib
 {

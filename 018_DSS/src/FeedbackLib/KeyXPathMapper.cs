@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Feedback;
+using static DSS.FeedbackLib.Feedback;
 
 namespace DSS.FeedbackLib
 {

@@ -1,4 +1,3 @@
-using DSS.Command;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Xml.Serialization;

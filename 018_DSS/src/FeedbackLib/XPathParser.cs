@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Feedback;
+using static DSS.FeedbackLib.Feedback;
 
 namespace DSS.FeedbackLib
 {

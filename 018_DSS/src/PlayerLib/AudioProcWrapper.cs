@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using DSS.DeviceOperation;
 
 namespace DSS.PlayerLib
 {
@@ -15,10 +16,38 @@ namespace DSS.PlayerLib
         /// is marshalled as a pointer to a GUID structure.
         /// </summary>
         [DllImport("AudioProc.dll", EntryPoint = "#1", CharSet = CharSet.Unicode)]
-        internal static extern int AP_GetInstance(
+        private static extern int AP_GetNativeInstance(
 			[ In, MarshalAs(UnmanagedType.LPStruct)] Guid riid,
 			[ MarshalAs(UnmanagedType.IUnknown) ] out Object ppvObject
 		);
+
+		/// <summary>
+		/// The engine's controls come from its stand-in (stubs/AudioEngine); what the stand-in does
+		/// not make (the audio device lists) comes from the native library.
+		/// </summary>
+		internal static int AP_GetInstance(Guid riid, out Object ppvObject)
+		{
+			int result = AudioProc.AudioEngine.GetInstance(riid, out ppvObject);
+			return result >= 0 ? result : AP_GetNativeInstance(riid, out ppvObject);
+		}
+
+		/// <summary>
+		/// Releases an object of the engine: a COM object through Marshal.ReleaseComObject, which
+		/// refuses any other object, an object of the stand-in by closing it.
+		/// </summary>
+		internal static int Release(object instance)
+		{
+			if (Marshal.IsComObject(instance))
+			{
+				return Marshal.ReleaseComObject(instance);
+			}
+			IDisposable disposable = instance as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			return 0;
+		}
 		
 
 		

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using DSS.DeviceOperation;
 using OptionManagement;
 
 namespace DSS.PlayerLib
@@ -213,7 +214,7 @@ namespace DSS.PlayerLib
 					if ( iden.IsPlayAudio() == 0)
 						isAudio = true;
 
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(iden);
+					AudioProcWrapper.Release(iden);
 				}
 			}
 			catch(Exception ex)

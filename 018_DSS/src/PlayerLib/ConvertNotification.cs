@@ -3,8 +3,6 @@ using System.Security.Permissions;
 
 using DSS;
 using OM = OptionManagement;
-using OMD = OptionManagement.OptionManagementData;
-using OMDlg = OptionManagement.OptionManagementDialog;
 
 namespace DSS.PlayerLib
 {

@@ -61,7 +61,7 @@ namespace DSS.PlayerLib
             {
                 if (this.objConvertControl != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.objConvertControl);
+                    AudioProcWrapper.Release(this.objConvertControl);
                     this.objConvertControl = null;
                 }
             }
@@ -514,7 +514,7 @@ namespace DSS.PlayerLib
                 {
                     // The control is released after every item, so NewProcess must create a fresh
                     // control each time.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.objConvertControl);
+                    AudioProcWrapper.Release(this.objConvertControl);
                     this.objConvertControl = null;
                 }
 

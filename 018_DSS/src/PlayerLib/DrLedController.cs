@@ -173,7 +173,7 @@ namespace DSS.PlayerLib
         /// </summary>
         protected Device GetTargetDevice(string audioDeviceName)
         {
-            DeviceController ctrl = OB_Global.deviceController;
+            DeviceController ctrl = DeviceController.GetInstance(false);
             Device[] devices;
             ctrl.GetDeviceList(out devices);
 
@@ -191,7 +191,7 @@ namespace DSS.PlayerLib
 
                     // Requires an exact, case-sensitive match with a non-empty microphone name.
                     // The first matching device wins, and null is returned when nothing matches.
-                    if (device.GetMicrophone(out micName) == ResultCode.SUCCESS && !string.IsNullOrEmpty(micName) && micName == audioDeviceName)
+                    if ((ResultCode)device.GetMicrophone(out micName) == ResultCode.SUCCESS && !string.IsNullOrEmpty(micName) && micName == audioDeviceName)
                     {
                         return device;
                     }

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using DSS.Dictation;
 using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
-using DSS.OptionLib;
 using OptionManagement;
+using ConversionStatus = DSS.PlayerLib.ConverterStatus;
 
 namespace DSS.PlayerLib
 {
@@ -197,7 +196,7 @@ namespace DSS.PlayerLib
             // so each step holds at most one control.
             if (base.objConvertControl != null)
             {
-                Marshal.ReleaseComObject(base.objConvertControl);
+                AudioProcWrapper.Release(base.objConvertControl);
                 base.objConvertControl = null;
             }
 

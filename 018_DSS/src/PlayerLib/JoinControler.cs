@@ -4,10 +4,8 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 
 using DSS;
-using DSS.AudioProc;
 using DSS.FileOperationLib;
 using DSS.DictationLib;
-using DSS.DeviceLogic;
 
 namespace DSS.PlayerLib
 {
@@ -196,7 +194,7 @@ namespace DSS.PlayerLib
 			// step each run on their own control.
 			if (objConvertControl != null)
 			{
-				Marshal.ReleaseComObject(objConvertControl);
+				AudioProcWrapper.Release(objConvertControl);
 				objConvertControl = null;
 			}
 

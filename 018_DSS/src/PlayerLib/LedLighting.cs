@@ -89,7 +89,7 @@ namespace DSS.PlayerLib
 
             // Only the library's own devices are handled; any other device name is refused before
             // a request is queued.
-            if (AudioUtilities.IsCompanyDevice(deviceName) == false)
+            if (DeviceController.IsMinozaAudio(deviceName) == false)
             {
                 return ResultCode.Error_NotAvailable;
             }          
@@ -197,7 +197,7 @@ namespace DSS.PlayerLib
                 if (setting.DeviceName.Length == 0)
                 {
                     // Lighting off
-                    if (devOld != null && devOld.audioDev != null && devOld.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
+                    if (devOld != null && devOld.audioDev != null && (ResultCode)devOld.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
                     {
                         // The device is kept as lit only for a condition other than None.
                         if (setting.Condition != LEDSwitchCondition.None)
@@ -226,7 +226,7 @@ namespace DSS.PlayerLib
                             {
                                 // When no controller instance is available the list is empty, so
                                 // no device matches.
-                                controller.GetDeviceList(ref devList);
+                                controller.GetDeviceList(out devList);
                             }
                             else
                             {
@@ -238,11 +238,11 @@ namespace DSS.PlayerLib
                                 res = ResultCode.Error_DeviceDecision;
                                 if (setting.Microphone == true)
                                 {
-                                    res = devList[i].GetMicrophone(ref tmpName);
+                                    res = (ResultCode)devList[i].GetMicrophone(out tmpName);
                                 }
                                 else
                                 {
-                                    res = devList[i].GetSpeaker(ref tmpName);
+                                    res = (ResultCode)devList[i].GetSpeaker(out tmpName);
                                 }
 
                                 // The device's microphone or speaker name must equal the requested
@@ -258,7 +258,7 @@ namespace DSS.PlayerLib
                                 // Skip process in case of no change in device
                                 if (setting.Condition != currentCondition)
                                 {
-                                    if (devNew.audioDev != null && devNew.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
+                                    if (devNew.audioDev != null && (ResultCode)devNew.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
                                     {
                                         if (setting.Condition != LEDSwitchCondition.None)
                                         {
@@ -287,7 +287,7 @@ namespace DSS.PlayerLib
                                     // Lighting off in case of previous device exist
                                     devOld.audioDev.SetLEDSwitchCondition(LEDSwitchCondition.None);
                                 }
-                                if (devNew != null && devNew.audioDev != null && devNew.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
+                                if (devNew != null && devNew.audioDev != null && (ResultCode)devNew.audioDev.SetLEDSwitchCondition(setting.Condition) == ResultCode.NoError)
                                 {
                                     // Lighting on
                                     lightingDevice = devNew;

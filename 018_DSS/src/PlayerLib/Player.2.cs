@@ -12,8 +12,8 @@ using DSS.FileOperationLib;
 using DSS.UtilityLib;
 
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 
-using GUIResource;
 
 namespace DSS.PlayerLib
 {
@@ -1186,7 +1186,7 @@ namespace DSS.PlayerLib
 						if (crit.IsEnable())
 						{
 							// デバイスから作者IDを得る
-							result = device.GetAuthorID(ref authorID);
+							result = (ResultCode)device.GetAuthorID(out authorID);
 						}
 					}
 				}

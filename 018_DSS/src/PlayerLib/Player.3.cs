@@ -1,6 +1,5 @@
 using System;
 using DSS;
-using DSS.Data;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,7 +9,6 @@ using UtilityLib = DSS.UtilityLib;
 using DSS.DeviceOperation;
 using OptionManagement;
 using HeaderHistory = DSS.PlayerLib.HeaderHistory;
-using InstructionComment = DSS.DssFormat.InstructionComment;
 
 // 再生を容易にするためのライブラリ(ver.3)
 namespace DSS.PlayerLib
@@ -45,7 +43,7 @@ namespace DSS.PlayerLib
                             // The sense is read only while the audio-device lock is held; if the
                             // lock is not enabled, ret keeps the lookup's SUCCESS and sense stays
                             // NoSupport.
-                            ret = device.audioDev.GetMicSense(ref sense);
+                            ret = (ResultCode)device.audioDev.GetMicSense(out sense);
                         }
                     }
                 }
@@ -93,7 +91,7 @@ namespace DSS.PlayerLib
                     {
                         if (sl.IsEnable())
                         {
-                            ret = device.audioDev.SetMicSense(recSense);
+                            ret = (ResultCode)device.audioDev.SetMicSense(recSense);
                         }
                     }
                 }
@@ -152,7 +150,7 @@ namespace DSS.PlayerLib
                     {
                         if (sl.IsEnable() == false) { continue; }
 
-                        ResultCode result = devices[i].GetMicrophone(ref itemName);
+                        ResultCode result = (ResultCode)devices[i].GetMicrophone(out itemName);
 
                         if (matching && result != ResultCode.SUCCESS) { continue; }
 
@@ -215,7 +213,7 @@ namespace DSS.PlayerLib
                     {
                         if (sl.IsEnable() == false) { continue; }
 
-                        ResultCode result = devices[i].GetSpeaker(ref itemName);
+                        ResultCode result = (ResultCode)devices[i].GetSpeaker(out itemName);
 
                         if (matching && result != ResultCode.SUCCESS) { continue; }
 
@@ -339,7 +337,7 @@ namespace DSS.PlayerLib
                     }
                     // The COM reference is released on every path that obtained it; an exception
                     // is only logged, and the result stays SUCCESS.
-                    Marshal.ReleaseComObject(dev);
+                    AudioProcWrapper.Release(dev);
                     dev = null;
                 }
             }
@@ -382,7 +380,7 @@ namespace DSS.PlayerLib
                         dev.SetSpeaker(this.backupStandardSpeaker);
                     }
                     this.backupStandardSpeaker = null;
-                    Marshal.ReleaseComObject(dev);
+                    AudioProcWrapper.Release(dev);
                     dev = null;
                 }
             }
@@ -1314,7 +1312,7 @@ namespace DSS.PlayerLib
                         // null state ends in the catch below; the Stop transition above has
                         // already been applied by then, and the position is then reported as 0
                         // because GetPosition is skipped.
-                        Marshal.ReleaseComObject(state);
+                        AudioProcWrapper.Release(state);
 
                         objCurrentPlayControl.GetPosition(out position);
                     }

@@ -1117,7 +1117,7 @@ namespace DSS.PlayerLib
                     objAudioProcMgr.UnregisterNotification(objApNotification);
                     // The COM manager is released only after unregistering, so no notification
                     // reaches a released callback.
-                    Marshal.ReleaseComObject(objAudioProcMgr);
+                    AudioProcWrapper.Release(objAudioProcMgr);
                     objAudioProcMgr = null;
                 }
             }

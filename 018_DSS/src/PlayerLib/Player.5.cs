@@ -8,7 +8,6 @@ using System.Linq;
 using Color = System.Drawing.Color;
 
 using Timer = System.Windows.Forms.Timer;
-using DssLogger;
 using DSS.DictationLib;
 using DSS.FolderLib;
 using OptionManagement;
@@ -964,7 +963,7 @@ namespace DSS.PlayerLib
 					if (iPlayStatus != null)
 					{
 						// The COM state object is released right away, whatever state it reported.
-						Marshal.ReleaseComObject(iPlayStatus);
+						AudioProcWrapper.Release(iPlayStatus);
 					}
 
 					result = ApError.ToResultCode(returnValue);

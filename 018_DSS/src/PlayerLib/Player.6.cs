@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using DSS.DeviceOperation;
 using DSS.DssFormat;
 using DSS.WCSCommunicator;
-using DSS.WCSDictStatusManager;
-using Ds2.Util;
-using WordController;
 
 namespace DSS.PlayerLib
 {

@@ -224,7 +224,7 @@ namespace DSS.PlayerLib
                 {
                     // The COM object is released explicitly so the comment file is no longer held
                     // open when it is deleted below.
-                    Marshal.ReleaseComObject(this.objInstructionPlayControl);
+                    AudioProcWrapper.Release(this.objInstructionPlayControl);
                     this.objInstructionPlayControl = null;
                 }
 
@@ -837,7 +837,7 @@ namespace DSS.PlayerLib
                 if (audioDevice != null)
                 {
                     audioDevice.GetMicrophone(out deviceName);
-                    Marshal.ReleaseComObject(audioDevice);
+                    AudioProcWrapper.Release(audioDevice);
                     audioDevice = null;
                 }
             }

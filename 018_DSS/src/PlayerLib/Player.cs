@@ -4,23 +4,11 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using NCPlayCtrlLib;
-using OpusPlayCtrlLib;
-using RecCtrlLib;
-using DSS.CacheLib;
-using DSS.CommonLib;
 using DSS.DeviceOperation;
 using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
-using DSS.LogLib;
-using DSS.TransferLib;
-using DSS.TransferLib.Sftp;
-using DSS.RecMicLedController;
 using DSS.WorkflowLib;
-using DSS.WordDataControlLib;
-using DSS.GUILib;
-using DSS.GUILib.Resource;
 using OptionManagement;
 
 namespace DSS.PlayerLib
@@ -107,8 +95,8 @@ namespace DSS.PlayerLib
 
 		private DictationReference objOpenDictation = null;
 
-		private JobData jobData = null;
-		private JobData writeJobData = null;
+		private JobData jobData;
+		private JobData writeJobData;
 		private string pcSpeaker;
 		private string backupStandardSpeaker;
 
@@ -1011,7 +999,7 @@ namespace DSS.PlayerLib
 							{
 								// A comment control that did not reach Opend is dropped, so the
 								// dictation stays usable with the main voice only.
-								Marshal.ReleaseComObject( this.objInstructionPlayControl );
+								AudioProcWrapper.Release( this.objInstructionPlayControl );
 								this.objInstructionPlayControl = null;
 							}
 						}
@@ -1120,7 +1108,7 @@ namespace DSS.PlayerLib
                         {
                             // A control that failed to open is released here, so the caller only
                             // ever receives an opened control or null.
-                            Marshal.ReleaseComObject(mControl);
+                            AudioProcWrapper.Release(mControl);
                             mControl = null;
                         }
                     }
@@ -1157,7 +1145,7 @@ namespace DSS.PlayerLib
 					mControl.SetNotification( objPlayerNotification );
 					if( mControl.CreateNew( ref format, path ) != 0 )
 					{
-						Marshal.ReleaseComObject( mControl );
+						AudioProcWrapper.Release( mControl );
 						mControl = null;
 					}
 				}
@@ -1188,7 +1176,7 @@ namespace DSS.PlayerLib
 			{
 				foreach( object control in this.delayReleaseList )
 				{
-					Marshal.ReleaseComObject( control );
+					AudioProcWrapper.Release( control );
 				}
 				this.delayReleaseList.Clear();
 			}
@@ -1227,12 +1215,12 @@ namespace DSS.PlayerLib
 				// used, is released now.
 				if( this.objMainPlayControl != null )
 				{
-					Marshal.ReleaseComObject( this.objMainPlayControl );
+					AudioProcWrapper.Release( this.objMainPlayControl );
 					this.objMainPlayControl = null;
 				}
 				if( this.objInstructionPlayControl != null )
 				{
-					Marshal.ReleaseComObject( this.objInstructionPlayControl );
+					AudioProcWrapper.Release( this.objInstructionPlayControl );
 					this.objInstructionPlayControl = null;
 				}
 				result = ResultCode.SUCCESS;
@@ -1323,7 +1311,7 @@ namespace DSS.PlayerLib
 								plugDevice.audioDev.SetLEDControlMode(LEDControlMode.LC_EXT);
 								plugDevice.ChangeLed(DrLedConditionType.LedConditionOff);
 							}
-							ret = plugDevice.audioDev.SetLEDControlMode(ledCtrlMode); 
+							ret = (ResultCode)plugDevice.audioDev.SetLEDControlMode(ledCtrlMode); 
 						}
 					}
 				}

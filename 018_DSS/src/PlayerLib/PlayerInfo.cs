@@ -2,8 +2,6 @@ using System.Security.Permissions;
 
 using DSS;
 using OM = OptionManagement;
-using OMD = OptionManagement.OptionManagementData;
-using OMDlg = OptionManagement.OptionManagementDialog;
 
 namespace DSS.PlayerLib
 {
@@ -15,7 +13,7 @@ namespace DSS.PlayerLib
 		/// <summary>
 		/// ヘッダー情報
 		/// </summary>
-		internal DSS.DictationLib.JobData JobData;
+		internal JobData JobData;
 
 		/// <summary>
 		/// コンストラクタ。
@@ -24,7 +22,7 @@ namespace DSS.PlayerLib
 		{
 			// Every new header starts with its own empty JobData, so a fresh instance never shares
 			// header data.
-			JobData = new DSS.DictationLib.JobData();
+			JobData = new JobData();
 		}
 
 		/// <summary>

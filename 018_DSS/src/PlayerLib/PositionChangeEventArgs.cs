@@ -4,8 +4,6 @@ using System.Security.Permissions;
 
 using DSS;
 using OM = OptionManagement;
-using OMD = OptionManagement.OptionManagementData;
-using OMDlg = OptionManagement.OptionManagementDialog;
 
 namespace DSS.PlayerLib
 {

@@ -3,14 +3,11 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using DSS.Dictation;
 using DSS.DictationLib;
 using DSS.DssFormat;
-using DSS.SoundLib;
-using DSS.OptionLib;
-using DSS.FormatLib;
 using OptionManagement;
 using DSS.FileOperationLib;
+using ConversionStatus = DSS.PlayerLib.ConverterStatus;
 
 namespace DSS.PlayerLib
 {
@@ -120,7 +117,7 @@ namespace DSS.PlayerLib
 
             if (base.objConvertControl != null)
             {
-                Marshal.ReleaseComObject(base.objConvertControl);
+                AudioProcWrapper.Release(base.objConvertControl);
                 base.objConvertControl = null;
             }
 

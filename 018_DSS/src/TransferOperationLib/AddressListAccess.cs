@@ -3,7 +3,9 @@ using System.Collections;
 
 using OptionManagement;
 
-using DSS.Mail;
+using SOLLATRA.Mail;
+using DSSMail = SOLLATRA.Mail.SOLLATRAMail;
+using EnumDSSMailResult = SOLLATRA.Mail.EnumSOLLATRAMailResult;
 
 namespace DSS.TransferOperationLib
 {
@@ -199,7 +201,7 @@ namespace DSS.TransferOperationLib
 				CfgMfPopSmtpAddress cfgMfSmtpAddress = null;
 				// The address list here comes from saved settings, not from a server, so no
 				// connect or disconnect is needed.
-				if ( ((IOptionManager)this.optionManagerObject).GetCfgMfPopSmtpAddress( ref cfgMfSmtpAddress) != OptionManagement.Return.SUCCESS )
+				if ( ((IOptionManager)this.optionManagerObject).GetCfgMfPopSmtpAddress( out cfgMfSmtpAddress) != OptionManagement.Return.SUCCESS )
 				{
 					// 送信連絡先情報の取得処理失敗
 					result = AddressBookResult.E_Invalid_Mail_AddrList;

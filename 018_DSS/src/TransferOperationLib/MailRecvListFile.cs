@@ -3,7 +3,7 @@ using System.IO;
 using DSS.DSSLogger;
 using OptionManagement;
 using System.Xml.Serialization;
-using DSS.Mail;
+using SOLLATRA.Mail;
 
 namespace DSS.TransferOperationLib
 {

@@ -1,7 +1,7 @@
 using System;
 using DSS.DSSLogger;
 using System.Xml.Serialization;
-using DSS.Mail;
+using SOLLATRA.Mail;
 using OptionManagement;
 
 namespace DSS.TransferOperationLib

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using OptionManagement;
-using CommonDefinition;
+using enumSystemType = DSS.FileOperationLib.SystemType;
 
 namespace DSS.TransferOperationLib
 {

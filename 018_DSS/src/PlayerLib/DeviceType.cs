@@ -1,0 +1,12 @@
+namespace DSS.PlayerLib
+{
+	/// <summary>
+	/// Which audio devices are meant: the company's own recorders, the others, or all.
+	/// </summary>
+	public enum DeviceType
+	{
+		All,
+		Company,
+		Other,
+	}
+}

@@ -1,0 +1,13 @@
+namespace DSS.PlayerLib
+{
+	/// <summary>
+	/// Splits one audio file into parts: each part starts at its position and runs to the start of
+	/// the next one, or to the end.
+	/// </summary>
+	internal interface ISplitControl : IConvertControl
+	{
+		int Prepare(string srcPath, string password);
+		int SetAudioFormat(ref AUDIOFORMAT format);
+		int AddSplitInfo(string destPath, string password, uint startPosition);
+	}
+}

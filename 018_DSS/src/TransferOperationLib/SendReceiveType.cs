@@ -1,0 +1,11 @@
+namespace DSS.TransferOperationLib
+{
+	/// <summary>
+	/// Direction of a mail or FTP connection.
+	/// </summary>
+	public enum SendReceiveType
+	{
+		Send,
+		Receive,
+	}
+}

@@ -1,0 +1,343 @@
+// Stand-in for the audio engine (AudioProc.dll, a codec and sound device library that can't be had
+// here): the audio of one file as the engine keeps it while it is open, its format and its bytes.
+// The engine can't decode or encode audio; the bytes are taken at the format's bit rate, so a
+// file's length is its number of audio bytes at that rate, and recorded audio is silence (zero
+// samples) at that rate. Two layouts are read and written: the DSS file of the DssOperator
+// stand-in (its header block, then the audio; the header read through DssHeaderControl, encryption
+// through DssCrypt), and RIFF WAV with PCM data. Other files are not supported.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using DSS.DssFormat;
+using DSS.PlayerLib;
+
+namespace AudioProc
+{
+    internal class AudioFile
+    {
+        /// <summary>The header block of stubs/DssOperator (FILEHEADER in DssOperator.c): its size and magic, and where in it the file
+        /// format, the encryption state (flag, salt, iv, check) and the quality are.</summary>
+        private const int DssHeaderSize = 1084;
+        private const string DssMagic = "DSSSTUB1";
+        private const int FormatOffset = 8;
+        private const int EncryptionOffset = 12;
+        private const int EncryptionLength = 4 + 16 + 16 + 32;
+        private const int QualityOffset = 8 + 4 + 4 + 16 + 16 + 32 + 222 + 17;
+
+        internal AUDIOFORMAT Format;
+
+        /// <summary>The DSS header block the audio came with (its fields are kept when it is saved), or null.</summary>
+        internal byte[] Header;
+
+        internal byte[] Audio = new byte[0];
+
+        internal static AudioFile New(AUDIOFORMAT format)
+        {
+            return new AudioFile { Format = format };
+        }
+
+        /// <summary>Whether the file can be written: the DSS layout holds DSS and DS2, and WAV holds 8 or 16-bit PCM.</summary>
+        internal static bool IsSupported(AUDIOFORMAT format)
+        {
+            if (format.BitsPerSec == 0)
+            {
+                return false;
+            }
+            if ((FileType)format.FileType == FileType.WAV)
+            {
+                return format.Channels > 0 && (format.BitsPerSample == 8 || format.BitsPerSample == 16);
+            }
+            return (FileType)format.FileType == FileType.DSS || (FileType)format.FileType == FileType.DS2;
+        }
+
+        private int BlockAlign
+        {
+            get
+            {
+                int align = (FileType)this.Format.FileType == FileType.WAV ? this.Format.Channels * this.Format.BitsPerSample / 8 : 1;
+                return Math.Max(1, align);
+            }
+        }
+
+        /// <summary>The number of bytes of a length (ms), whole blocks.</summary>
+        internal int BytesOf(long milliseconds)
+        {
+            long bytes = milliseconds * this.Format.BitsPerSec / 8000;
+            return (int)(bytes - bytes % this.BlockAlign);
+        }
+
+        /// <summary>The length (ms) of a number of bytes.</summary>
+        internal uint LengthOf(long bytes)
+        {
+            return (uint)(bytes * 8000 / this.Format.BitsPerSec);
+        }
+
+        internal uint Duration
+        {
+            get { return this.LengthOf(this.Audio.Length); }
+        }
+
+        /// <summary>Silence of a length in this file's format.</summary>
+        internal byte[] Silence(long milliseconds)
+        {
+            byte[] silence = new byte[this.BytesOf(milliseconds)];
+            if ((FileType)this.Format.FileType == FileType.WAV && this.Format.BitsPerSample == 8)
+            {
+                // 8-bit PCM is unsigned: its zero level is 128.
+                for (int i = 0; i < silence.Length; i++)
+                {
+                    silence[i] = 128;
+                }
+            }
+            return silence;
+        }
+
+        /// <summary>The audio between two positions (ms).</summary>
+        internal byte[] Range(uint start, uint end)
+        {
+            int from = Math.Min(this.BytesOf(start), this.Audio.Length);
+            int to = Math.Min(Math.Max(this.BytesOf(end), from), this.Audio.Length);
+            byte[] part = new byte[to - from];
+            Array.Copy(this.Audio, from, part, 0, part.Length);
+            return part;
+        }
+
+        /// <summary>
+        /// A part of this audio in another format: the same bytes when the format codes audio the
+        /// same way, else (no codec here) silence of the same length.
+        /// </summary>
+        internal byte[] RangeAs(AUDIOFORMAT format, uint start, uint end)
+        {
+            AudioFile target = New(format);
+            if (this.Format.FileType == format.FileType && this.Format.BitsPerSec == format.BitsPerSec && this.Format.Channels == format.Channels
+                && this.Format.SamplesPerSec == format.SamplesPerSec && this.Format.BitsPerSample == format.BitsPerSample)
+            {
+                return this.Range(start, end);
+            }
+            return target.Silence(Math.Min(end, this.Duration) - Math.Min(start, this.Duration));
+        }
+
+        /// <summary>
+        /// Reads a file. An encrypted DSS file is decrypted with the password (in the temporary
+        /// folder); without the right password the result is S_OK with no file and encrypted set.
+        /// </summary>
+        internal static int Load(string path, string password, out AudioFile file, out bool encrypted)
+        {
+            file = null;
+            encrypted = false;
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_NOT_FOUND);
+            }
+            byte[] data;
+            try
+            {
+                data = File.ReadAllBytes(path);
+            }
+            catch (Exception)
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_READONLY);
+            }
+            if (IsDss(data))
+            {
+                return LoadDss(path, password, data, out file, out encrypted);
+            }
+            return LoadWav(data, out file);
+        }
+
+        private static bool IsDss(byte[] data)
+        {
+            return data.Length >= DssHeaderSize && Encoding.ASCII.GetString(data, 0, DssMagic.Length) == DssMagic;
+        }
+
+        private static int LoadDss(string path, string password, byte[] data, out AudioFile file, out bool encrypted)
+        {
+            file = null;
+            encrypted = false;
+            DssQualityDetail detail;
+            DssFileFormat fileFormat;
+            using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(path, false))
+            {
+                if (header == null || !header.HasHeader)
+                {
+                    return AudioEngine.Result(APErrorCode.AP_E_FILE_BROKEN);
+                }
+                fileFormat = header.FileFormat;
+                detail = header.QualityDetail;
+                encrypted = header.EncryptionStatus == DssEncryptStatus.Encrypt;
+            }
+            AUDIOFORMAT format = new AUDIOFORMAT((byte)fileFormat, (uint)detail.Quality, encrypted ? 1u : 0u, (ushort)detail.Channels,
+                detail.SamplesPerSec, detail.BitsPerSec, (ushort)detail.BitsPerSample);
+            if (!IsSupported(format))
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_NOT_SUPPORT);
+            }
+            if (encrypted)
+            {
+                if (string.IsNullOrEmpty(password))
+                {
+                    return 0;
+                }
+                string plain = Path.Combine(AudioProcManager.TemporaryFolder, Path.GetRandomFileName());
+                try
+                {
+                    if (DssCrypt.DecryptFile(plain, path, password, null, 0) != DssHeaderResult.Success)
+                    {
+                        return 0;
+                    }
+                    data = File.ReadAllBytes(plain);
+                }
+                finally
+                {
+                    File.Delete(plain);
+                }
+            }
+            file = new AudioFile { Format = format, Header = new byte[DssHeaderSize], Audio = new byte[data.Length - DssHeaderSize] };
+            Array.Copy(data, file.Header, DssHeaderSize);
+            Array.Copy(data, DssHeaderSize, file.Audio, 0, file.Audio.Length);
+            return 0;
+        }
+
+        private static int LoadWav(byte[] data, out AudioFile file)
+        {
+            file = null;
+            if (data.Length < 12 || Encoding.ASCII.GetString(data, 0, 4) != "RIFF" || Encoding.ASCII.GetString(data, 8, 4) != "WAVE")
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_NOT_SUPPORT);
+            }
+            AUDIOFORMAT format = new AUDIOFORMAT();
+            byte[] audio = null;
+            for (int chunk = 12; chunk + 8 <= data.Length; )
+            {
+                string id = Encoding.ASCII.GetString(data, chunk, 4);
+                int size = (int)Math.Min(BitConverter.ToUInt32(data, chunk + 4), (uint)(data.Length - chunk - 8));
+                if (id == "fmt " && size >= 16 && BitConverter.ToUInt16(data, chunk + 8) == 1)
+                {
+                    format = new AUDIOFORMAT((byte)FileType.WAV, 255u, 0u, BitConverter.ToUInt16(data, chunk + 10), BitConverter.ToUInt32(data, chunk + 12),
+                        8L * BitConverter.ToUInt32(data, chunk + 16), BitConverter.ToUInt16(data, chunk + 22));
+                }
+                else if (id == "data")
+                {
+                    audio = new byte[size];
+                    Array.Copy(data, chunk + 8, audio, 0, size);
+                }
+                chunk += 8 + size + (size & 1);
+            }
+            if (audio == null || !IsSupported(format))
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_NOT_SUPPORT);
+            }
+            file = new AudioFile { Format = format, Audio = audio };
+            return 0;
+        }
+
+        /// <summary>
+        /// Writes the file in its format's layout: a DSS file gets its header block (a new one when
+        /// it has none) telling its format, quality and recording time, encrypted with the password
+        /// when one is given.
+        /// </summary>
+        internal int Save(string path, string password)
+        {
+            if (!IsSupported(this.Format))
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FORMAT_NOT_SUPPORT);
+            }
+            try
+            {
+                if ((FileType)this.Format.FileType == FileType.WAV)
+                {
+                    if (!string.IsNullOrEmpty(password))
+                    {
+                        // Only the DSS layout holds an encrypted file.
+                        return AudioEngine.Result(APErrorCode.AP_E_FORMAT_NOT_SUPPORT);
+                    }
+                    File.WriteAllBytes(path, this.WavBytes());
+                    return 0;
+                }
+                byte[] header = this.Header != null ? (byte[])this.Header.Clone() : NewDssHeader();
+                BitConverter.GetBytes((uint)this.Format.FileType).CopyTo(header, FormatOffset);
+                BitConverter.GetBytes((uint)this.HeaderQuality()).CopyTo(header, QualityOffset);
+                Array.Clear(header, EncryptionOffset, EncryptionLength);
+                using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
+                {
+                    stream.Write(header, 0, header.Length);
+                    stream.Write(this.Audio, 0, this.Audio.Length);
+                }
+                using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
+                {
+                    control.RecTimeLength = (int)this.Duration;
+                }
+                if (!string.IsNullOrEmpty(password) && DssCrypt.EncryptFile(path, path, password, null, 0) != DssHeaderResult.Success)
+                {
+                    return AudioEngine.Result(APErrorCode.AP_E_ENCODE);
+                }
+                return 0;
+            }
+            catch (IOException)
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_DISK_IO);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_READONLY);
+            }
+        }
+
+        /// <summary>The header quality of the DSS format: QP at 16 kHz, LP at 8 kHz, else SP.</summary>
+        private DssQuality HeaderQuality()
+        {
+            switch (this.Format.SamplesPerSec)
+            {
+                case 16000: return DssQuality.QP;
+                case 8000: return DssQuality.LP;
+                default: return DssQuality.SP;
+            }
+        }
+
+        /// <summary>A new header block, as the DSS header library makes it for a file without one.</summary>
+        private static byte[] NewDssHeader()
+        {
+            string path = Path.Combine(AudioProcManager.TemporaryFolder, Path.GetRandomFileName());
+            try
+            {
+                File.WriteAllBytes(path, new byte[0]);
+                using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
+                {
+                    control.DSSNewHeader(null);
+                }
+                byte[] data = File.ReadAllBytes(path);
+                if (!IsDss(data))
+                {
+                    throw new IOException("no DSS header for a new file");
+                }
+                byte[] header = new byte[DssHeaderSize];
+                Array.Copy(data, header, DssHeaderSize);
+                return header;
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private byte[] WavBytes()
+        {
+            List<byte> bytes = new List<byte>(44 + this.Audio.Length);
+            bytes.AddRange(Encoding.ASCII.GetBytes("RIFF"));
+            bytes.AddRange(BitConverter.GetBytes(36 + this.Audio.Length));
+            bytes.AddRange(Encoding.ASCII.GetBytes("WAVEfmt "));
+            bytes.AddRange(BitConverter.GetBytes(16));
+            bytes.AddRange(BitConverter.GetBytes((ushort)1));
+            bytes.AddRange(BitConverter.GetBytes(this.Format.Channels));
+            bytes.AddRange(BitConverter.GetBytes(this.Format.SamplesPerSec));
+            bytes.AddRange(BitConverter.GetBytes(this.Format.BitsPerSec / 8));
+            bytes.AddRange(BitConverter.GetBytes((ushort)this.BlockAlign));
+            bytes.AddRange(BitConverter.GetBytes(this.Format.BitsPerSample));
+            bytes.AddRange(Encoding.ASCII.GetBytes("data"));
+            bytes.AddRange(BitConverter.GetBytes(this.Audio.Length));
+            bytes.AddRange(this.Audio);
+            return bytes.ToArray();
+        }
+    }
+}
