@@ -7,6 +7,7 @@
 // the engine's thread. Volume, mute, speaker and the sound filters are kept but change nothing,
 // since nothing is heard; the level meters read silence.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using DSS.PlayerLib;
@@ -35,6 +36,9 @@ namespace AudioProc
         private double speed = 1.0;
         private double seekSpeed = 1.0;
         private Timer endWatch;
+
+        /// <summary>The controls whose position moves, held as a sound device holds what it plays.</summary>
+        private static readonly HashSet<PlayControl> held = new HashSet<PlayControl>();
 
         private string speaker;
         private int volume = 100;
@@ -250,6 +254,10 @@ namespace AudioProc
                 {
                     this.endWatch = new Timer(_ => this.WatchEnd(), null, 20, 20);
                 }
+                lock (held)
+                {
+                    held.Add(this);
+                }
             }
             return 0;
         }
@@ -283,6 +291,10 @@ namespace AudioProc
             {
                 this.endWatch.Dispose();
                 this.endWatch = null;
+            }
+            lock (held)
+            {
+                held.Remove(this);
             }
         }
 

@@ -172,6 +172,8 @@ namespace interop.SoltaRel
         public void set_Advanced_NetworkList_SecurityBasic(ushort index, OA_NETWORK_SECURITY_BASIC security) { this.SetAt("Advanced_NetworkList_SecurityBasic", security, index); }
         public OA_NETWORK_SECURITY_ENTERPRISE get_Advanced_NetworkList_SecurityEnterprise(ushort index) { return this.GetAt<OA_NETWORK_SECURITY_ENTERPRISE>("Advanced_NetworkList_SecurityEnterprise", index); }
         public void set_Advanced_NetworkList_SecurityEnterprise(ushort index, OA_NETWORK_SECURITY_ENTERPRISE security) { this.SetAt("Advanced_NetworkList_SecurityEnterprise", security, index); }
+        public OA_NETWORK_IPADDRESS get_Advanced_NetworkList_IPAddress(ushort index) { return this.GetAt<OA_NETWORK_IPADDRESS>("Advanced_NetworkList_IPAddress", index); }
+        public void set_Advanced_NetworkList_IPAddress(ushort index, OA_NETWORK_IPADDRESS address) { this.SetAt("Advanced_NetworkList_IPAddress", address, index); }
         public string get_Advanced_Download_DownloadPath(oaDeviceFolder folder) { return this.GetAt<string>("Advanced_Download_DownloadPath", folder); }
         public void set_Advanced_Download_DownloadPath(oaDeviceFolder folder, string path) { this.SetAt("Advanced_Download_DownloadPath", path, folder); }
         public ushort get_Menu_Mail_ActiveMailProfileNo(ushort authorEntry) { return this.GetAt<ushort>("Menu_Mail_ActiveMailProfileNo", authorEntry); }

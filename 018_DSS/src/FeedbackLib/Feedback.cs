@@ -597,7 +597,7 @@ namespace DSS.FeedbackLib
 			IWebProxy proxy = null;
 			OptionManagement.CfgMfProxy cfgMfProxy = null;
 
-			((OptionManagement.IOptionManager)optionManager).GetCfgMfProxy(ref cfgMfProxy);
+			((OptionManagement.IOptionManager)optionManager).GetCfgMfProxy(out cfgMfProxy);
 
 			if (cfgMfProxy == null)
 			{
@@ -1649,16 +1649,16 @@ namespace DSS.FeedbackLib
 			try
 			{
 				// 接続されているデバイス一覧をを取得 
-				DSSDO.DeviceController.GetInstance().GetDeviceList(ref devices);
+				DSSDO.DeviceController.GetInstance().GetDeviceList(out devices);
 
 				foreach (DSSDO.Device den in devices)
 				{
-					den.GetType(ref type);
+					den.GetType(out type);
 
 					if (type == DSSDO.DeviceTypeKind.FootSwitch)
 					{
 						// デバイス名を取得
-						den.GetModelName(ref strModel);
+						den.GetModelName(out strModel);
 
 						//"DS-2500.fs"
 						string strFileName = string.Format("\\{0}.fs", strModel);
@@ -1783,7 +1783,7 @@ namespace DSS.FeedbackLib
 						continue;
 					}
 
-					if (deviceContorller.GetVirtualDevice(model, ref device) != ResultCode.SUCCESS)
+					if ((ResultCode)deviceContorller.GetVirtualDevice(model, out device) != ResultCode.SUCCESS)
 					{
 						// The same applies when no virtual device can be made for the model.
 						File.Delete(fileName);
@@ -1791,16 +1791,16 @@ namespace DSS.FeedbackLib
 					}
 
 					// USB接続か判定
-					device.GetType(ref kind);
+					device.GetType(out kind);
 
 					if (DSSDO.DeviceTypeKind.DvrDevice == kind)
 					{
-						device.GetDvrDeviceSetting(ref settingInterface);
+						device.GetDvrDeviceSetting(out settingInterface);
 						// The DVR settings are imported, masked through the COM interface, and
 						// then exported over the same file.
 						settingInterface.Import(fileName);
 
-						device.GetDvrCapabilities(ref capabilities);
+						device.GetDvrCapabilities(out capabilities);
 						AnonymizeDevAuthorList(capabilities, settingInterface);
 						AnonymizeDevWorktypeList(capabilities, settingInterface);
 						AnonymizeDevFolderPorpertyList(capabilities, settingInterface);
@@ -1881,11 +1881,11 @@ namespace DSS.FeedbackLib
 				for (ushort i = 0; i < miNum; ++i)
 				{
 					DSSAPI.OA_AUTHORPROFILE obj = new DSSAPI.OA_AUTHORPROFILE();
-					obj = setting[i];
+					obj = setting.get_Advanced_AuthorList_AuthorProfile(i);
 					// Each author ID is replaced with its 1-based position padded to eight
 					// characters. For example, entry 0 becomes "1_______".
 					obj.id = string.Format("{0}", i + 1).PadRight(8, '_');
-					setting[i] = obj;	// authorId
+					setting.set_Advanced_AuthorList_AuthorProfile(i, obj);	// authorId
 				}
 			}
 		}

@@ -162,6 +162,8 @@ namespace interop.SoltaRel
 		void set_Advanced_NetworkList_SecurityBasic(ushort index, OA_NETWORK_SECURITY_BASIC security);
 		OA_NETWORK_SECURITY_ENTERPRISE get_Advanced_NetworkList_SecurityEnterprise(ushort index);
 		void set_Advanced_NetworkList_SecurityEnterprise(ushort index, OA_NETWORK_SECURITY_ENTERPRISE security);
+		OA_NETWORK_IPADDRESS get_Advanced_NetworkList_IPAddress(ushort index);
+		void set_Advanced_NetworkList_IPAddress(ushort index, OA_NETWORK_IPADDRESS address);
 		string get_Advanced_Download_DownloadPath(oaDeviceFolder folder);
 		void set_Advanced_Download_DownloadPath(oaDeviceFolder folder, string path);
 		ushort get_Menu_Mail_ActiveMailProfileNo(ushort authorEntry);
