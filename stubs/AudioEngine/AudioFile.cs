@@ -266,6 +266,10 @@ namespace AudioProc
                 }
                 using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
                 {
+                    if (control == null)
+                    {
+                        return AudioEngine.Result(APErrorCode.AP_E_FILE_BROKEN);
+                    }
                     control.RecTimeLength = (int)this.Duration;
                 }
                 if (!string.IsNullOrEmpty(password) && DssCrypt.EncryptFile(path, path, password, null, 0) != DssHeaderResult.Success)
