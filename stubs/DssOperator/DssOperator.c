@@ -1,6 +1,7 @@
 /*
  * Stand-in for the native DSS header library (DssOperator.dll, and DssFormat.dll / olycfasv.dll
- * as 018's DssFormatHiddenWrapper calls them). It is not the real library and does not read the
+ * as 018's DssFormatHiddenWrapper calls them), and for the rest of olycfasv.dll, the client file
+ * access (FA_* functions of 018's CFAWrapperLib), over the files of this machine (see below). It is not the real library and does not read the
  * real DSS format: it keeps its own file layout, a fixed header block followed by the audio
  * bytes:
  *
@@ -13,12 +14,17 @@
  * the derived check value lets DssDecryptW refuse any other password. Built by the build into
  * bin/libDssOperator.so; Library.dll.config maps the DLL names and the ordinal entry points.
  */
+#include <dirent.h>
 #include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
+#include <unistd.h>
+#include <utime.h>
+#include <sys/stat.h>
+#include <sys/statvfs.h>
 #include <openssl/evp.h>
 #include <openssl/rand.h>
 
@@ -641,5 +647,323 @@ int DssDecryptTestW(const uint16_t *src, const uint16_t *pwd)
     }
     free(password);
     free(data);
+    return result;
+}
+
+/*
+ * olycfasv.dll's client file access (CFAWrapperLib's ClientFileAccesserWrapper): the files of the
+ * client machine are the files of this machine. Paths come as UTF-16 text; results are FA_HRESULT
+ * codes; a search, an open file, is a handle of its own.
+ */
+enum {
+    FA_S_OK = 0, FA_E_NOT_EXISTS = 0x80040000u, FA_E_ALREADY_EXISTS, FA_E_NOMORE_DATA, FA_E_NOT_OPEN,
+    FA_E_ACCESS, FA_E_LOST_PACKET, FA_E_INVALID_HANDLE, FA_E_VIRTUALCHANNEL_ACCESS, FA_E_VIRTUALCHANNEL_TIMEOUT,
+    FA_E_STANDALONE_MODE, FA_E_VIRTUALCHANNEL_OPEN, FA_E_GET_MUTEX, FA_E_INVALID_ARGUMENT,
+    FA_E_DEFICIENT_DISK_SPACE, FA_E_OPERATION_CANCELED, FA_E_DISACCORD_COMMAND_ID, FA_E_INSUFFICIENT_BUFFER,
+    FA_E_WINDOWS_API, FA_E_FILE_OPEN
+};
+#define FA_SERCH_FOLDER 1u
+#define FA_PROGRESS_CANCEL 1u
+#define FA_GENERIC_WRITE 0x40000000u
+#define FA_ATTRIBUTE_READONLY 0x1u
+#define FA_ATTRIBUTE_HIDDEN 0x2u
+#define FA_ATTRIBUTE_DIRECTORY 0x10u
+#define FA_ATTRIBUTE_NORMAL 0x80u
+
+typedef struct { uint16_t year, month, dayOfWeek, day, hour, minute, second, milliseconds; } FA_SYSTEMTIME;
+typedef struct {
+    FA_SYSTEMTIME creationTime, lastWriteTime, lastAccessTime;
+    uint64_t fileSize, fileSizeOnDisk;
+    uint32_t fileAttribute;
+} FA_FILESTATUS;
+typedef uint32_t (*FA_PROGRESSNOTIFYFUNC)(uint64_t totalFileSize, uint64_t totalBytesTransferred, uint32_t userParam);
+typedef struct { DIR *dir; char *path; uint32_t folders; } FA_FINDER;
+
+static uint32_t faError(void)
+{
+    switch (errno) {
+    case ENOENT: case ENOTDIR: return FA_E_NOT_EXISTS;
+    case EEXIST: return FA_E_ALREADY_EXISTS;
+    case EACCES: case EPERM: case EROFS: return FA_E_ACCESS;
+    case ENOSPC: return FA_E_DEFICIENT_DISK_SPACE;
+    default: return FA_E_WINDOWS_API;
+    }
+}
+
+/* UTF-8 text as UTF-16 into a buffer of max characters (with its terminating 0). */
+static int utf16(const char *s, uint16_t *out, uint32_t max)
+{
+    uint32_t o = 0;
+    for (const unsigned char *c = (const unsigned char *)s; *c; ) {
+        uint32_t u;
+        if (*c < 0x80) u = *c++;
+        else if (*c < 0xE0) { u = (*c & 0x1F) << 6 | (c[1] & 0x3F); c += 2; }
+        else if (*c < 0xF0) { u = (*c & 0x0F) << 12 | (c[1] & 0x3F) << 6 | (c[2] & 0x3F); c += 3; }
+        else { u = (*c & 0x07) << 18 | (c[1] & 0x3F) << 12 | (c[2] & 0x3F) << 6 | (c[3] & 0x3F); c += 4; }
+        if (u >= 0x10000) {
+            if (o + 2 >= max) return -1;
+            u -= 0x10000;
+            out[o++] = 0xD800 + (u >> 10);
+            out[o++] = 0xDC00 + (u & 0x3FF);
+        } else {
+            if (o + 1 >= max) return -1;
+            out[o++] = (uint16_t)u;
+        }
+    }
+    out[o] = 0;
+    return 0;
+}
+
+static void toSystemTime(time_t t, long nsec, FA_SYSTEMTIME *st)
+{
+    struct tm tm;
+    localtime_r(&t, &tm);
+    st->year = tm.tm_year + 1900; st->month = tm.tm_mon + 1; st->dayOfWeek = tm.tm_wday; st->day = tm.tm_mday;
+    st->hour = tm.tm_hour; st->minute = tm.tm_min; st->second = tm.tm_sec; st->milliseconds = nsec / 1000000;
+}
+
+uint32_t FA_FindFirstFile(void **handle, const uint16_t *searchPath, uint32_t searchFile)
+{
+    if (handle == NULL || searchPath == NULL) return FA_E_INVALID_ARGUMENT;
+    *handle = NULL;
+    char *path = path8(searchPath);
+    DIR *dir = opendir(path);
+    if (dir == NULL) { uint32_t r = faError(); free(path); return r; }
+    FA_FINDER *f = malloc(sizeof(FA_FINDER));
+    f->dir = dir; f->path = path; f->folders = searchFile == FA_SERCH_FOLDER;
+    *handle = f;
+    return FA_S_OK;
+}
+
+uint32_t FA_FindNextFile(void *handle, uint32_t maxLength, uint16_t *fileName)
+{
+    FA_FINDER *f = handle;
+    struct dirent *e;
+    if (f == NULL) return FA_E_INVALID_HANDLE;
+    while ((e = readdir(f->dir)) != NULL) {
+        if (strcmp(e->d_name, ".") == 0 || strcmp(e->d_name, "..") == 0) continue;
+        char *full = malloc(strlen(f->path) + strlen(e->d_name) + 2);
+        sprintf(full, "%s/%s", f->path, e->d_name);
+        struct stat st;
+        int isDir = stat(full, &st) == 0 && S_ISDIR(st.st_mode);
+        free(full);
+        if (isDir != (int)f->folders) continue;
+        return utf16(e->d_name, fileName, maxLength) == 0 ? FA_S_OK : FA_E_INSUFFICIENT_BUFFER;
+    }
+    return FA_E_NOMORE_DATA;
+}
+
+uint32_t FA_FindClose(void *handle)
+{
+    FA_FINDER *f = handle;
+    if (f == NULL) return FA_E_INVALID_HANDLE;
+    closedir(f->dir);
+    free(f->path);
+    free(f);
+    return FA_S_OK;
+}
+
+/* desiredAccess: the generic read/write bits; creationDisposition: 1 create new, 2 create always,
+   3 open existing, 4 open always, 5 truncate existing. */
+uint32_t FA_CreateFile(void **fileHandle, const uint16_t *fileName, uint32_t desiredAccess, uint32_t shareMode,
+                       uint32_t creationDisposition, uint32_t flagsAndAttributes)
+{
+    if (fileHandle == NULL || fileName == NULL) return FA_E_INVALID_ARGUMENT;
+    *fileHandle = NULL;
+    char *path = path8(fileName);
+    struct stat st;
+    int exists = stat(path, &st) == 0;
+    const char *mode;
+    uint32_t result = FA_S_OK;
+    if ((creationDisposition == 1 && exists)) result = FA_E_ALREADY_EXISTS;
+    else if ((creationDisposition == 3 || creationDisposition == 5) && !exists) result = FA_E_NOT_EXISTS;
+    else if (exists && S_ISDIR(st.st_mode)) result = FA_E_ACCESS;
+    if (result == FA_S_OK) {
+        if (creationDisposition == 2 || creationDisposition == 5 || (!exists && creationDisposition != 3)) mode = "w+b";
+        else mode = (desiredAccess & FA_GENERIC_WRITE) ? "r+b" : "rb";
+        FILE *f = fopen(path, mode);
+        if (f == NULL) result = faError();
+        else *fileHandle = f;
+    }
+    free(path);
+    return result;
+}
+
+uint32_t FA_ReadFile(void *fileHandle, uint8_t *buffer, uint32_t bytesToRead, uint32_t *readLength)
+{
+    if (fileHandle == NULL) return FA_E_INVALID_HANDLE;
+    if (buffer == NULL || readLength == NULL) return FA_E_INVALID_ARGUMENT;
+    *readLength = fread(buffer, 1, bytesToRead, (FILE *)fileHandle);
+    return ferror((FILE *)fileHandle) ? FA_E_WINDOWS_API : FA_S_OK;
+}
+
+uint32_t FA_CloseHandle(void *fileHandle)
+{
+    if (fileHandle == NULL) return FA_E_INVALID_HANDLE;
+    return fclose((FILE *)fileHandle) == 0 ? FA_S_OK : FA_E_WINDOWS_API;
+}
+
+uint32_t FA_DeleteFile(const uint16_t *fileName)
+{
+    if (fileName == NULL) return FA_E_INVALID_ARGUMENT;
+    char *path = path8(fileName);
+    uint32_t result = unlink(path) == 0 ? FA_S_OK : faError();
+    free(path);
+    return result;
+}
+
+/* Copies src to dest, reporting the bytes copied after each block; the callback's
+   FA_PROGRESS_CANCEL stops it and removes the partial copy. overwrite 0 refuses an existing dest. */
+static uint32_t copyFile(const char *src, const char *dest, uint32_t overwrite, FA_PROGRESSNOTIFYFUNC progress, uint32_t userParam)
+{
+    struct stat st, dst;
+    if (stat(src, &st) != 0) return faError();
+    if (S_ISDIR(st.st_mode)) return FA_E_ACCESS;
+    if (!overwrite && stat(dest, &dst) == 0) return FA_E_ALREADY_EXISTS;
+    FILE *in = fopen(src, "rb");
+    if (in == NULL) return faError();
+    FILE *out = fopen(dest, "wb");
+    if (out == NULL) { uint32_t r = faError(); fclose(in); return r; }
+    uint32_t result = FA_S_OK;
+    uint64_t done = 0;
+    char block[65536];
+    size_t n;
+    while (result == FA_S_OK && (n = fread(block, 1, sizeof(block), in)) > 0) {
+        if (fwrite(block, 1, n, out) != n) result = faError();
+        done += n;
+        if (result == FA_S_OK && progress != NULL && progress((uint64_t)st.st_size, done, userParam) == FA_PROGRESS_CANCEL)
+            result = FA_E_OPERATION_CANCELED;
+    }
+    if (result == FA_S_OK && st.st_size == 0 && progress != NULL && progress(0, 0, userParam) == FA_PROGRESS_CANCEL)
+        result = FA_E_OPERATION_CANCELED;
+    fclose(in);
+    if (fclose(out) != 0 && result == FA_S_OK) result = faError();
+    if (result != FA_S_OK) unlink(dest);
+    else { struct utimbuf times = { st.st_atime, st.st_mtime }; utime(dest, &times); }
+    return result;
+}
+
+static uint32_t transfer(const uint16_t *existingFileName, const uint16_t *newFileName, uint32_t overwrite,
+                         FA_PROGRESSNOTIFYFUNC progress, uint32_t userParam, int move)
+{
+    if (existingFileName == NULL || newFileName == NULL) return FA_E_INVALID_ARGUMENT;
+    char *src = path8(existingFileName), *dest = path8(newFileName);
+    struct stat st, dst;
+    uint32_t result;
+    if (stat(src, &st) != 0) result = faError();
+    else if (!overwrite && stat(dest, &dst) == 0) result = FA_E_ALREADY_EXISTS;
+    else if (move && rename(src, dest) == 0) {
+        result = FA_S_OK;
+        if (progress != NULL && progress((uint64_t)st.st_size, (uint64_t)st.st_size, userParam) == FA_PROGRESS_CANCEL) {
+            rename(dest, src);
+            result = FA_E_OPERATION_CANCELED;
+        }
+    }
+    else {
+        result = copyFile(src, dest, overwrite, progress, userParam);
+        if (result == FA_S_OK && move && unlink(src) != 0) result = faError();
+    }
+    free(src);
+    free(dest);
+    return result;
+}
+
+uint32_t FA_MoveFile(const uint16_t *existingFileName, const uint16_t *newFileName, uint32_t failIfExists, FA_PROGRESSNOTIFYFUNC progress, uint32_t userParam)
+{
+    return transfer(existingFileName, newFileName, failIfExists, progress, userParam, 1);
+}
+
+uint32_t FA_CopyFile(const uint16_t *existingFileName, const uint16_t *newFileName, uint32_t failIfExists, FA_PROGRESSNOTIFYFUNC progress, uint32_t userParam)
+{
+    return transfer(existingFileName, newFileName, failIfExists, progress, userParam, 0);
+}
+
+uint32_t FA_DownloadFile(const uint16_t *existingFileName, const uint16_t *newFileName, uint32_t failIfExists, FA_PROGRESSNOTIFYFUNC progress, uint32_t userParam)
+{
+    return transfer(existingFileName, newFileName, failIfExists, progress, userParam, 0);
+}
+
+uint32_t FA_GetFileStatus(const uint16_t *fileName, FA_FILESTATUS *fileStatus)
+{
+    if (fileName == NULL || fileStatus == NULL) return FA_E_INVALID_ARGUMENT;
+    char *path = path8(fileName);
+    struct stat st;
+    uint32_t result = FA_S_OK;
+    memset(fileStatus, 0, sizeof(*fileStatus));
+    if (stat(path, &st) != 0) result = faError();
+    else {
+        toSystemTime(st.st_ctim.tv_sec < st.st_mtim.tv_sec ? st.st_ctim.tv_sec : st.st_mtim.tv_sec, 0, &fileStatus->creationTime);
+        toSystemTime(st.st_mtim.tv_sec, st.st_mtim.tv_nsec, &fileStatus->lastWriteTime);
+        toSystemTime(st.st_atim.tv_sec, st.st_atim.tv_nsec, &fileStatus->lastAccessTime);
+        fileStatus->fileSize = S_ISDIR(st.st_mode) ? 0 : (uint64_t)st.st_size;
+        fileStatus->fileSizeOnDisk = (uint64_t)st.st_blocks * 512;
+        const char *name = strrchr(path, '/');
+        name = name != NULL ? name + 1 : path;
+        if (S_ISDIR(st.st_mode)) fileStatus->fileAttribute |= FA_ATTRIBUTE_DIRECTORY;
+        if (!(st.st_mode & S_IWUSR)) fileStatus->fileAttribute |= FA_ATTRIBUTE_READONLY;
+        if (name[0] == '.') fileStatus->fileAttribute |= FA_ATTRIBUTE_HIDDEN;
+        if (fileStatus->fileAttribute == 0) fileStatus->fileAttribute = FA_ATTRIBUTE_NORMAL;
+    }
+    free(path);
+    return result;
+}
+
+/* Sets the read-only attribute (the owner's write permission) and, where given (a year), the last
+   write and access times. */
+uint32_t FA_SetFileStatus(const uint16_t *fileName, const FA_FILESTATUS *fileStatus)
+{
+    if (fileName == NULL || fileStatus == NULL) return FA_E_INVALID_ARGUMENT;
+    char *path = path8(fileName);
+    struct stat st;
+    uint32_t result = FA_S_OK;
+    if (stat(path, &st) != 0) result = faError();
+    else {
+        mode_t mode = (fileStatus->fileAttribute & FA_ATTRIBUTE_READONLY) ? (st.st_mode & ~(S_IWUSR | S_IWGRP | S_IWOTH)) : (st.st_mode | S_IWUSR);
+        if (chmod(path, mode & 07777) != 0) result = faError();
+        const FA_SYSTEMTIME *w = &fileStatus->lastWriteTime, *a = &fileStatus->lastAccessTime;
+        if (result == FA_S_OK && (w->year != 0 || a->year != 0)) {
+            struct tm tm = {0};
+            struct utimbuf times = { st.st_atime, st.st_mtime };
+            if (w->year != 0) {
+                tm.tm_year = w->year - 1900; tm.tm_mon = w->month - 1; tm.tm_mday = w->day;
+                tm.tm_hour = w->hour; tm.tm_min = w->minute; tm.tm_sec = w->second; tm.tm_isdst = -1;
+                times.modtime = mktime(&tm);
+            }
+            if (a->year != 0) {
+                memset(&tm, 0, sizeof(tm));
+                tm.tm_year = a->year - 1900; tm.tm_mon = a->month - 1; tm.tm_mday = a->day;
+                tm.tm_hour = a->hour; tm.tm_min = a->minute; tm.tm_sec = a->second; tm.tm_isdst = -1;
+                times.actime = mktime(&tm);
+            }
+            if (utime(path, &times) != 0) result = faError();
+        }
+    }
+    free(path);
+    return result;
+}
+
+uint32_t FA_FileExists(const uint16_t *filePath)
+{
+    if (filePath == NULL) return FA_E_INVALID_ARGUMENT;
+    char *path = path8(filePath);
+    struct stat st;
+    uint32_t result = stat(path, &st) == 0 ? FA_S_OK : faError();
+    free(path);
+    return result;
+}
+
+uint32_t FA_GetDiskFreeSpace(const uint16_t *folderPath, uint64_t *available, uint64_t *total, uint64_t *freeBytes)
+{
+    if (folderPath == NULL || available == NULL || total == NULL || freeBytes == NULL) return FA_E_INVALID_ARGUMENT;
+    char *path = path8(folderPath);
+    struct statvfs vfs;
+    uint32_t result = FA_S_OK;
+    if (statvfs(path, &vfs) != 0) result = faError();
+    else {
+        *available = (uint64_t)vfs.f_bavail * vfs.f_frsize;
+        *total = (uint64_t)vfs.f_blocks * vfs.f_frsize;
+        *freeBytes = (uint64_t)vfs.f_bfree * vfs.f_frsize;
+    }
+    free(path);
     return result;
 }

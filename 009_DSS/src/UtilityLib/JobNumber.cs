@@ -387,6 +387,37 @@ namespace DSS.UtilityLib
 		}
 
 		/// <summary>
+		/// SerialNoだけを採番 (RecordingNumber)
+		/// </summary>
+		/// <param name="serialNo">採番SerialNo</param>
+		/// <returns>処理結果</returns>
+		public static ResultCode GetNewSerialNumber(out int serialNo)
+		{
+			using (JobNumberFile file = new JobNumberFile(GetPath()))
+			{
+				file.IncremanetSerialNo();
+				serialNo = (int)file.SerialNo;
+			}
+
+			return ResultCode.Success;
+		}
+
+		/// <summary>
+		/// 最終採番後のSerialNoを取得する (RecordingNumber)
+		/// </summary>
+		/// <param name="serialNo">採番SerialNo</param>
+		/// <returns>処理結果</returns>
+		public static ResultCode GetCurrentSerialNumber(out int serialNo)
+		{
+			using (JobNumberFile file = new JobNumberFile(GetPath()))
+			{
+				serialNo = (int)file.SerialNo;
+			}
+
+			return ResultCode.Success;
+		}
+
+		/// <summary>
 		/// 最終採番後のJobNoを取得する
 		/// </summary>
 		/// <param name="jobNo">採番JobNo</param>

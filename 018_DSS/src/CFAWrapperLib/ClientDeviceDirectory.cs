@@ -1,6 +1,5 @@
 using System;
 using DSS.FileOperationLib.Log;
-using DSS.CFAWrapper;
 
 namespace DSS.CFAWrapperLib
 {

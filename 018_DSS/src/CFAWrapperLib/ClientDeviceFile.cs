@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using DSS.FileOperationLib.Log;
-using DSS.CFAWrapper;
 
 namespace DSS.CFAWrapperLib
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using DSS.FileOperationLib.Log;
-using DSS.CFAWrapper;
 
 namespace DSS.CFAWrapperLib
 {

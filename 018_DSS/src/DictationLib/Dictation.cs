@@ -423,6 +423,38 @@ namespace DSS.DictationLib
                 return myProperrties.PlaybackPosition;
             }
         }
+
+        /// <summary>
+        /// the working document of the speech recognition
+        /// </summary>
+        public string VRWorkDoc
+        {
+            get { return myProperrties.VRWorkDoc; }
+        }
+
+        /// <summary>
+        /// whether the speech recognition is done
+        /// </summary>
+        public bool RecognitionDone
+        {
+            get { return myProperrties.RecognitionDone; }
+        }
+
+        /// <summary>
+        /// whether the dictation is adaptation data
+        /// </summary>
+        public bool IsAdaptationData
+        {
+            get { return myProperrties.IsAdaptationData; }
+        }
+
+        /// <summary>
+        /// the duration of the transcription
+        /// </summary>
+        public uint TranscriptionDuration
+        {
+            get { return myProperrties.TranscriptionDuration; }
+        }
         #endregion
     }
 }

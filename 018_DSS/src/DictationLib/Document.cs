@@ -5,7 +5,6 @@ using DSS.DictationXMLLib;
 using DSS.DssFormat;
 #region function items
 using DSS.FileOperationLib;
-using DSS.FileIO;
 using DSS.UtilityLib;
 #endregion
 
@@ -61,6 +60,10 @@ namespace DSS.DictationLib
         protected string notes;
         protected int playbackPosition;
         protected UserInfo offlineTranscriptionist;
+        protected string vrWorkDoc;
+        protected bool recognitionDone;
+        protected bool isAdaptationData;
+        protected uint transcriptionDuration;
 
         #region constructor
 
@@ -537,6 +540,42 @@ namespace DSS.DictationLib
         public LocationStatus Location
         {
             get { return locationStatus; }
+            set { }
+        }
+
+        /// <summary>
+        /// an accessor of the working document of the speech recognition
+        /// </summary>
+        public string VRWorkDoc
+        {
+            get { return vrWorkDoc; }
+            set { }
+        }
+
+        /// <summary>
+        /// an accessor of whether the speech recognition is done
+        /// </summary>
+        public bool RecognitionDone
+        {
+            get { return recognitionDone; }
+            set { }
+        }
+
+        /// <summary>
+        /// an accessor of whether the document is adaptation data
+        /// </summary>
+        public bool IsAdaptationData
+        {
+            get { return isAdaptationData; }
+            set { }
+        }
+
+        /// <summary>
+        /// an accessor of the duration of the transcription
+        /// </summary>
+        public uint TranscriptionDuration
+        {
+            get { return transcriptionDuration; }
             set { }
         }
         #endregion

@@ -2,7 +2,6 @@ using DSS.DictationXMLLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
 using DSS.FileOperationLib.Log;
-using DSS.Library;
 using System;
 using System.Collections.Generic;
 using System.IO;

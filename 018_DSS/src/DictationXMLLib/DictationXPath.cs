@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using DSS.FileIO;
 using DSS.DssFormat;
 
 #region function items

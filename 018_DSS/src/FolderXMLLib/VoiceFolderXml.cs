@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using DS2Util;
-using DSS.Command;
 
 
 namespace DSS.FolderXMLLib
@@ -59,7 +57,7 @@ namespace DSS.FolderXMLLib
                     // Reloads from disk under the lock so the rewrite starts from the saved file,
                     // not from stale in-memory state.
                     this.xmlDoc.Load(this.xmlPath);
-                    XmlNode listNode = this.xmlDoc.SelectSingleNode(this.xpathItemList);
+                    XmlNode listNode = this.xmlDoc.SelectSingleNode(xpathItemList);
                     if (listNode != null)
                     {
                         XmlNode pathNode = listNode.SelectSingleNode(xnameDictationFilePath);

@@ -6,7 +6,6 @@ using System.IO;
 
 using OptionManagement;
 using DSS.DssFormat;
-using DSS.EmpSelectLib;
 using DSS.UtilityLib;
 using DSS.DictationLib;
 using DSS.GUIResourceLib;
@@ -67,7 +66,7 @@ namespace DSS.WorkflowLib
             }
 
             CfgWfAuthor option = null;
-            optionManager.GetCfgWfAuthor(ref option);
+            optionManager.GetCfgWfAuthor(out option);
             if (option == null)
             {
                 return GetCorrectAuthorIDFromUserName();
@@ -154,7 +153,7 @@ namespace DSS.WorkflowLib
             }
 
             CfgWfAuthor option = null;
-            optionManager.GetCfgWfAuthor(ref option);
+            optionManager.GetCfgWfAuthor(out option);
 
             if (option == null)
             {
@@ -526,7 +525,7 @@ namespace DSS.WorkflowLib
 
             if (optionManager != null)
             {
-                optionManager.GetCfgWfVRRealTime(ref option);
+                optionManager.GetCfgWfVRRealTime(out option);
             }
             if (option == null)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 
 using DSS.FileOperationLib.Log;
-using DSS.CryptionLib;
 
 namespace DSS.WorkflowLib
 {

@@ -1,0 +1,41 @@
+using AlmeLor;
+
+namespace DSS.WorkflowLib
+{
+    /// <summary>
+    /// The session this process runs in, as the terminal service reports its client's protocol
+    /// (051's TerminalSessionHelpers): ICA is a Citrix session, RDP a terminal service session,
+    /// none the machine's own console.
+    /// </summary>
+    public static class RemoteSession
+    {
+        private static RemoteMode? session;
+
+        /// <summary>
+        /// The kind of the session, asked once.
+        /// </summary>
+        public static RemoteMode Session
+        {
+            get
+            {
+                if (session == null)
+                {
+                    AlmeLor.RemoteMode? protocol = TerminalSessionHelpers.DetermineRemoteMode();
+                    session = protocol == AlmeLor.RemoteMode.ICA ? RemoteMode.Citrix
+                        : protocol == AlmeLor.RemoteMode.RDP ? RemoteMode.TerminalService
+                        : RemoteMode.Local;
+                }
+                return session.Value;
+            }
+        }
+
+        /// <summary>
+        /// Whether the devices are those of a client reached by the client file access over TCP/IP
+        /// (CFAWrapperLib), rather than this machine's own.
+        /// </summary>
+        public static bool IsVpnMode
+        {
+            get { return Session == RemoteMode.TcpIpClient; }
+        }
+    }
+}
