@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace DSS.PlayerLib
 {
 	/// <summary>
@@ -5,6 +7,7 @@ namespace DSS.PlayerLib
 	/// and played, its position in milliseconds. Results are HRESULTs (negative = failure, see
 	/// APErrorCode).
 	/// </summary>
+	[Guid("3E060A38-4AF9-483D-A7D0-519701521F62")]
 	internal interface IPlayControl
 	{
 		int SetNotification(IPlayNotificationCB callback);

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace DSS.PlayerLib
 {
 	/// <summary>
@@ -5,6 +7,7 @@ namespace DSS.PlayerLib
 	/// (inserting or overwriting), erases a selection, undoes and redoes these edits and saves the
 	/// file.
 	/// </summary>
+	[Guid("4BECFCB6-B95B-4FDF-B925-BD56D95DBD04")]
 	internal interface IRecControl : IPlayControl
 	{
 		int CreateNew(ref AUDIOFORMAT format, string path);
