@@ -3552,6 +3552,12 @@ namespace DSS.DeviceOperation
 			return this._manufacturerDvr3[oaMediaType.OA_MEDIATYPE_BUILTIN];
 		}
 
+		/// <summary>ReadOnly属性の設定 (内蔵メディア)</summary>
+		public void SetReadOnlyAttribute(bool readOnlyAttr)
+		{
+			this._manufacturerDvr3[oaMediaType.OA_MEDIATYPE_BUILTIN] = readOnlyAttr;
+		}
+
 		/// <summary>ReadOnly属性の取得</summary>
 		public bool GetReadOnlyAttrAccess(out bool readOnlyAttr)
 		{
