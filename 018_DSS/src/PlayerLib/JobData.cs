@@ -114,6 +114,23 @@ namespace DSS.PlayerLib
 			}
 		}
 
+		/// <summary>ジョブのファイルのパスと名前 (the job data dialog shows and renames them)</summary>
+		public string FilePath { get; set; }
+		public string FileName { get; set; }
+
+		/// <summary>オプションフィールド as the dictation's queue of option items</summary>
+		public System.Collections.Generic.Queue<DssOptionItem> OptionItemData
+		{
+			set
+			{
+				OptionItems = value != null ? value.ToArray() : null;
+			}
+			get
+			{
+				return new System.Collections.Generic.Queue<DssOptionItem>(optionItems ?? new DssOptionItem[0]);
+			}
+		}
+
 		/// <summary>指定されたデータを等しいオブジェクトを格納した新しいインスタンスを初期化します</summary>
 		public JobData(JobData data)
 		{
