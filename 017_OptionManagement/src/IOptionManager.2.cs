@@ -1039,6 +1039,30 @@ namespace OptionManagement
 		}
 
 		/// <summary>
+		/// The settings of the recognition of dictations by the speech application (range, noise
+		/// cancellation, automatic playback); retError where the profile has none.
+		/// </summary>
+		public Return GetCfgWfVoiceRecognition(out CfgWfVoiceRecognition clsObj)
+		{
+			clsObj = null;
+			if(odProfileData == null)
+			{
+				return Return.retError;
+			}
+			StringBuilder strXPath = new StringBuilder();
+			strXPath.AppendFormat(strWfVoiceRecognitionXPath,(uiModelType==1)?strDm:strTm);
+			XmlNode opNode = odProfileData.getXmlNode(strXPath.ToString());
+			if(opNode == null)
+			{
+				return Return.retError;
+			}
+			XmlDocument opXml = new XmlDocument();
+			opXml.LoadXml(opNode.OuterXml);
+			clsObj = new CfgWfVoiceRecognition(opXml);
+			return Return.retSuccess;
+		}
+
+		/// <summary>
 		/// ボイスレコグニション・全般取得
 		/// </summary>
 		/// <param name="clsObj">ボイスレコグニション・全般情報クラス</param>

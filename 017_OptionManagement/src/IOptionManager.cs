@@ -299,6 +299,9 @@ namespace OptionManagement
         //*********************** Addition End
 
 
+        /// <summary>Workflow/VoiceRecognition: the recognition of dictations by the speech application</summary>
+        private const string strWfVoiceRecognitionXPath = @"/Profile/{0}/Workflow/VoiceRecognition";
+
         /// <summary>Workflow/VoiceRecognition2/General基本ノード</summary>
         private const string strWfVRGeneralXPath = @"/Profile/{0}/Workflow/VoiceRecognition2/General";
 

@@ -268,7 +268,20 @@ namespace OptionManagement
 
         // Names of the profile update step: the finished folder whose adaptation queuing follows the adaptation rule, and any other
         FINISHED_JOBS = TM_Finished,
-        OTHERS = None
+        OTHERS = None,
+
+        // The first type of a root folder (a folder tree's own trays; 0 is the tree's root)
+        RootFolderMin = DM_DictationTray,
+
+        // Trays of the signing / dispatch workflow, which 018's folder tree names by their fixed texts
+        DssRecoverMe = 601, IdRecoverMe, DssSEW, IdSEW, IdSendMe, IdSendMeExternal, DssSign, IdSign,
+        IdSyncSign, IdMark, DssDispatch, IdDispatch, IdSyncDispatch, DssDispatchValid, IdDispatchValid,
+        IdSyncDispatchValid, DssAuthroize, IdSyncAuthroize, IdAuthroize, FolderIdDispatchRemark,
+        DssSignInvalid, IdSignInvalid, DssSEWInvalid, IdSEWInvalid, DssSendMeExternalInvalid,
+        IdSendMeExternalInvalid, DssSendMeInvalid, IdSendMeInvalid, IdMarkInvalid, DssMakeMarkExternalOut,
+        CustMakeMarkExternalOut, DssMakeMarkExternalOutInvalid, CustMakeMarkExternalOutInvalid,
+        DssMakeMarkExternalIn, CustMakeMarkExternalIn, DssDispatchMarkExternal, CustDispatchMarkExternal,
+        DssDispatchMarkExternalInvalid, CustDispatchMarkExternalInvalid, CustAuthMarkExternal
     }
 
 

@@ -1116,6 +1116,12 @@ namespace DSS
 		DateTime delivDate;					//配信が処理された日時
 		string sourceFolderPath;						//送信元のふぉるだ
 		bool failed;
+		/// <summary>
+		/// The columns of the lists that show deliveries; 018's column profiles are kept per list.
+		/// </summary>
+		public enum COLUMNS
+		{
+		}
 		public Delivery()
 		{}
 		/// <summary>

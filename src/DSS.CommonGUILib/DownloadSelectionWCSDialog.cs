@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.DeviceOperation;
-using DSS.GUIResourceLib;
+using Glossary = DSS.GUIResourceLib.Glossary;
 
 namespace DSS.CommonGUILib
 {

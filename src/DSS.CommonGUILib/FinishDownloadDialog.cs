@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.GUIResourceLib;
+using Glossary = DSS.GUIResourceLib.Glossary;
 
 namespace DSS.CommonGUILib
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.GUIResourceLib;
+using Glossary = DSS.GUIResourceLib.Glossary;
 using OptionManagement;
 
 namespace DSS.CommonGUILib

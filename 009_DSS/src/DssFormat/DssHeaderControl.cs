@@ -158,6 +158,39 @@ namespace DSS.DssFormat
         }
 
         /// <summary>
+        /// Initializes the header library for the files of a remote (VPN) client: the library that
+        /// DssFormatHiddenWrapper's VPN entry points reach.
+        /// </summary>
+        public static DssHeaderResult DssHeaderInitialize_VPN()
+        {
+            DssHeaderResult result = DssHeaderResult.ErrorFail;
+            try
+            {
+                result = DssFormatWrapper.DssHeaderInitialize();
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Ends the header library for the files of a remote (VPN) client.
+        /// </summary>
+        public static DssHeaderResult DssHeaderFinalize_VPN()
+        {
+            DssHeaderResult result = DssHeaderResult.ErrorFail;
+            try
+            {
+                result = DssFormatWrapper.DssHeaderFinalize();
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
         /// エラー時に戻り値ではなく例外への通知を有効にします。
         /// </summary>
         public static bool EnableThrowException

@@ -7,6 +7,12 @@ namespace DSS.DictationLib
 	public static class Constants
 	{
 		/// <summary>
+		/// Text ids of the import's question whether the imported originals are deleted.
+		/// </summary>
+		public const int STR_MSGBOX_CANCEL_WHEN_ORG_DELETE = 932002;
+		public const int STR_MSGBOX_TITLE_QUESTION = 932003;
+
+		/// <summary>
 		/// Whether the item may be entered: uiEnable.
 		/// </summary>
 		public enum OPTION_ITEM_INIT_ENABLE_TYPE : uint

@@ -50,7 +50,7 @@ internal class ChangeFolderPathCommand : IFoCommand
 
   protected ChangeFolderPathCommand()
   {
-    this.commandSpecific = new CommandSpecification(allClear: true, AsyncCommand.Unknown);
+    this.commandSpecific = new CommandSpecification(syncMethod: true, AsyncCommand.Unknown);
     // The result stays at this failure code until the worker finishes the whole folder list
     // without an exception.
     this.commandResult = (ResultCode)(-100000);

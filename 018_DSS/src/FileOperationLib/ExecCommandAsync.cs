@@ -43,6 +43,7 @@ namespace DSS.FileOperationLib
         DeleteAdaptationLog,
         ExportAdaptationData,
         RestorationNetwokStatus,
-        WCSDownload
+        WCSDownload,
+        StartDNS
     }
 }

@@ -21,6 +21,11 @@ namespace DSS.FileOperationLib
     public class FileOperation
     {
         private const string className = "FileOperation";
+        /// <summary>
+        /// The marker file, at the root of the module's work folders, that tells a change to the security
+        /// mode; a wireless download run after the change removes it.
+        /// </summary>
+        internal const string CHANGE_TO_SECURITY_MODE_INFO_FILE = "ChangeToSecurityMode.info";
         private FileOperationProcessor myProcessor;
         private static FileOperation myInstance = null;
         private readonly System.Windows.Forms.Control invokeControl;
@@ -963,14 +968,14 @@ namespace DSS.FileOperationLib
             fileopeInstance = new FileOperation();
 
             // ヘッダコントロールの初期化
-            if (DssHeaderControl.DssHeaderInitialize() != ResultCode.SUCCESS)
+            if (DssHeaderControl.DssHeaderInitialize() != DssHeaderResult.SUCCESS)
             {
                 Log.Logging.Error(className, "Initialize", "DssHeaderInitialize Error");
             }
 
             if (RemoteSession.IsVpnMode)
             {
-                if (DssHeaderControl.DssHeaderInitialize_VPN() != ResultCode.SUCCESS)
+                if (DssHeaderControl.DssHeaderInitialize_VPN() != DssHeaderResult.SUCCESS)
                 {
                     Log.Logging.Error(className, "Initialize", "DssHeaderInitialize_VPN Error");
                 }
@@ -1997,7 +2002,7 @@ namespace DSS.FileOperationLib
             {
                 // A profile name counts when any FTP profile of any sending item matches. Both
                 // loops are left on the first hit.
-                foreach (OptionManagement.FTPProfile profile in sendItem.SendTargetInfo.FTP.Profiles)
+                foreach (FTPProfile profile in sendItem.SendTargetInfo.FTP.Profiles)
                 {
                     if (profileName == profile.Name)
                     {
@@ -2040,7 +2045,7 @@ namespace DSS.FileOperationLib
             wdSettings = new AdvancedWirelessDownloadEx();
 
             DeviceInfo info;
-            if (device.GetDeviceInformation(out info) != ResultCode.SUCCESS)
+            if (device.GetDeviceInformation(out info) != DeviceOperation.ResultCode.Success)
             {
                 return false;
             }
@@ -2048,7 +2053,7 @@ namespace DSS.FileOperationLib
             // false before the device settings are read.
             if (string.Compare(info.product, "DS-9500") == 0 && info.version >= 0x10005) // 1.05以降
             {
-                if (device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedWirelessDownloadEx(ref wdSettings) == ResultCode.SUCCESS)
+                if (device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedWirelessDownloadEx(out wdSettings) == DeviceOperation.ResultCode.Success)
                 {
                     // All three conditions must hold: wireless download on, a host name that is
                     // neither null nor empty, and a nonzero port.

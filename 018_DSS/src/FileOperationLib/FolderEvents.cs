@@ -55,7 +55,26 @@ namespace DSS.FileOperationLib
         SpeechRecognitionFinished,
 
         //// Adaptation Waiting List
-        AdaptationWaitingList
+        AdaptationWaitingList,
+
+        //// Folders that no folder tree of this product holds
+        DocumentFinished,
+        Compromised,
+        AillfULPreparationFolder,
+        DownloadPreparationFolder,
+        ServerPreparationFolder,
+        NotManaged,
+
+        //// Other names of the folders above
+        FolderTypeUnknow = Unknown,
+        None = Unknown,
+        DocumentInbox = DocumentTray,
+        // the first of the download tray's folders A to G, which a recorder's folders 0 to 6 fill
+        Dictation00 = FolderA,
+        // the out-boxes, where items wait to be sent
+        UploadPreparationFolder = DictationOutBox,
+        EMailPreparationFolder = DictationEmail,
+        FTPPreparationFolder = DictationFTP,
     }
     public enum FoldersTargetFile
     {
@@ -63,7 +82,10 @@ namespace DSS.FileOperationLib
         Dictation,
         Document,
         Log,
-        SpeechRecognition
+        SpeechRecognition,
+
+        // The documents (templates) that go with the dictations
+        Template = Document
     }
     //// enum SystemType
     public enum SystemType
@@ -72,12 +94,18 @@ namespace DSS.FileOperationLib
         /// StandaloneSystem is the default value.
         /// </summary>
         StandaloneSystem,
-        WorkgroupSystem
+        WorkgroupSystem,
+
+        // The system of the players, which keep their dictations on this PC
+        PLAYER_SYSTEM = StandaloneSystem
     }
     public enum LoadItemTarget
     {
         All,
         Online,
-        Offline
+        Offline,
+
+        // Other name of All: the online and the offline items
+        Both = All
     }
 }

@@ -13,7 +13,7 @@ namespace DSS.FileOperationLib
     /// </summary>
     class FolderManageInfo
     {
-        private FolderType innerType = FolderType.FolderTypeUnknow;
+        private FolderType innerType = FileOperationLib.FolderType.FolderTypeUnknow;
         private CfgFdFolder cfgFolder = null;
         private ExtendedFolderInfo extendedFolder = null;
         private uint folderType = UInt32.MaxValue;
@@ -45,7 +45,7 @@ namespace DSS.FileOperationLib
                 parentType = folder.uiParent;
                 // A root-range type stored with parent 0 is treated as having no parent. Other
                 // types keep 0 as a real parent code.
-                if (folderType >= (uint)FolderType.RootFolderMin && parentType == 0)
+                if (folderType >= (uint)OptionManagement.FolderType.RootFolderMin && parentType == 0)
                 {
                     parentType = UInt32.MaxValue;
                 }
@@ -98,7 +98,7 @@ namespace DSS.FileOperationLib
                     name = fixedName;
                 }
                 else 
-                if (null != cfgFolder && innerType != FolderType.SubFolder)   //非顶层文件夹
+                if (null != cfgFolder && innerType != FileOperationLib.FolderType.SubFolder)   //非顶层文件夹
                 {
                     name = cfgFolder.strName;
                 }
@@ -148,88 +148,88 @@ namespace DSS.FileOperationLib
             string name = string.Empty;
             switch (type)
             {
-                case (uint)FolderType.DssRecoverMe:
-                case (uint)FolderType.IdRecoverMe:
+                case (uint)OptionManagement.FolderType.DssRecoverMe:
+                case (uint)OptionManagement.FolderType.IdRecoverMe:
                     name = Glossary.GetString(3181);
                     break;
-                case (uint)FolderType.DssSEW:
-                case (uint)FolderType.IdSEW:
+                case (uint)OptionManagement.FolderType.DssSEW:
+                case (uint)OptionManagement.FolderType.IdSEW:
                     name = Glossary.GetString(3172);
                     break;
-                case (uint)FolderType.IdSendMe:
-                case (uint)FolderType.IdSendMeExternal:
+                case (uint)OptionManagement.FolderType.IdSendMe:
+                case (uint)OptionManagement.FolderType.IdSendMeExternal:
                     name = Glossary.GetString(3175);
                     break;
-                case (uint)FolderType.DssSign:
-                case (uint)FolderType.IdSign:
-                case (uint)FolderType.IdSyncSign:
+                case (uint)OptionManagement.FolderType.DssSign:
+                case (uint)OptionManagement.FolderType.IdSign:
+                case (uint)OptionManagement.FolderType.IdSyncSign:
                     name = Glossary.GetString(3173);
                     break;
-                case (uint)FolderType.IdMark:
+                case (uint)OptionManagement.FolderType.IdMark:
                     name = Glossary.GetString(3178);
                     break;
-                case (uint)FolderType.DssDispatch:
-                case (uint)FolderType.IdDispatch:
-                case (uint)FolderType.IdSyncDispatch:
+                case (uint)OptionManagement.FolderType.DssDispatch:
+                case (uint)OptionManagement.FolderType.IdDispatch:
+                case (uint)OptionManagement.FolderType.IdSyncDispatch:
                     name = Glossary.GetString(3176);
                     break;
-                case (uint)FolderType.DssDispatchValid:
-                case (uint)FolderType.IdDispatchValid:
-                case (uint)FolderType.IdSyncDispatchValid:
+                case (uint)OptionManagement.FolderType.DssDispatchValid:
+                case (uint)OptionManagement.FolderType.IdDispatchValid:
+                case (uint)OptionManagement.FolderType.IdSyncDispatchValid:
                     name = Glossary.GetString(3251);
                     break;
-                case (uint)FolderType.DssAuthroize:
-                case (uint)FolderType.IdSyncAuthroize:
+                case (uint)OptionManagement.FolderType.DssAuthroize:
+                case (uint)OptionManagement.FolderType.IdSyncAuthroize:
                     name = Glossary.GetString(3174);
                     break;
                 // IdAuthroize shares its string with CustAuthMarkExternal, not with the other
                 // authorize types.
-                case (uint)FolderType.IdAuthroize:
+                case (uint)OptionManagement.FolderType.IdAuthroize:
                     name = Glossary.GetString(3252);
                     break;
-                case (uint)FolderType.FolderIdDispatchRemark:
+                case (uint)OptionManagement.FolderType.FolderIdDispatchRemark:
                     name = Glossary.GetString(3171);
                     break;
-                case (uint)FolderType.DssSignInvalid:
-                case (uint)FolderType.IdSignInvalid:
+                case (uint)OptionManagement.FolderType.DssSignInvalid:
+                case (uint)OptionManagement.FolderType.IdSignInvalid:
                     name = Glossary.GetString(3250);
                     break;
-                case (uint)FolderType.DssSEWInvalid:
-                case (uint)FolderType.IdSEWInvalid:
+                case (uint)OptionManagement.FolderType.DssSEWInvalid:
+                case (uint)OptionManagement.FolderType.IdSEWInvalid:
                     name = Glossary.GetString(3249);
                     break;
-                case (uint)FolderType.DssSendMeExternalInvalid:
-                case (uint)FolderType.IdSendMeExternalInvalid:
+                case (uint)OptionManagement.FolderType.DssSendMeExternalInvalid:
+                case (uint)OptionManagement.FolderType.IdSendMeExternalInvalid:
                     name = Glossary.GetString(3177);
                     break;
-                case (uint)FolderType.DssSendMeInvalid:
-                case (uint)FolderType.IdSendMeInvalid:
+                case (uint)OptionManagement.FolderType.DssSendMeInvalid:
+                case (uint)OptionManagement.FolderType.IdSendMeInvalid:
                     name = Glossary.GetString(3253);
                     break;
-                case (uint)FolderType.IdMarkInvalid:
+                case (uint)OptionManagement.FolderType.IdMarkInvalid:
                     name = Glossary.GetString(3182);
                     break;
-                case (uint)FolderType.DssMakeMarkExternalOut:
-                case (uint)FolderType.CustMakeMarkExternalOut:
+                case (uint)OptionManagement.FolderType.DssMakeMarkExternalOut:
+                case (uint)OptionManagement.FolderType.CustMakeMarkExternalOut:
                     name = Glossary.GetString(4561);
                     break;
-                case (uint)FolderType.DssMakeMarkExternalOutInvalid:
-                case (uint)FolderType.CustMakeMarkExternalOutInvalid:
+                case (uint)OptionManagement.FolderType.DssMakeMarkExternalOutInvalid:
+                case (uint)OptionManagement.FolderType.CustMakeMarkExternalOutInvalid:
                     name = Glossary.GetString(4562);
                     break;
-                case (uint)FolderType.DssMakeMarkExternalIn:
-                case (uint)FolderType.CustMakeMarkExternalIn:
+                case (uint)OptionManagement.FolderType.DssMakeMarkExternalIn:
+                case (uint)OptionManagement.FolderType.CustMakeMarkExternalIn:
                     name = Glossary.GetString(4563);
                     break;
-                case (uint)FolderType.DssDispatchMarkExternal:
-                case (uint)FolderType.CustDispatchMarkExternal:
+                case (uint)OptionManagement.FolderType.DssDispatchMarkExternal:
+                case (uint)OptionManagement.FolderType.CustDispatchMarkExternal:
                     name = Glossary.GetString(4247);
                     break;
-                case (uint)FolderType.DssDispatchMarkExternalInvalid:
-                case (uint)FolderType.CustDispatchMarkExternalInvalid:
+                case (uint)OptionManagement.FolderType.DssDispatchMarkExternalInvalid:
+                case (uint)OptionManagement.FolderType.CustDispatchMarkExternalInvalid:
                     name = Glossary.GetString(4564);
                     break;
-                case (uint)FolderType.CustAuthMarkExternal:
+                case (uint)OptionManagement.FolderType.CustAuthMarkExternal:
                     name = Glossary.GetString(3252);
                     break;
             }

@@ -116,14 +116,37 @@ namespace DSS.FileOperationLib
         MoreThan,
         LessThan,
         Selected,
-        Specified   //// Specified file
+        Specified,   //// Specified file
+
+        //// Other name of None: the filter does not filter
+        Unfiltered = None
     }
     ////////////////////////////////////////////////////////////////////
     //// enum ModuleType
     public enum ModuleType
     {
         DictationModule, //// Recorder,DSVR
-        TranscriptionModule //// DSS Player
+        TranscriptionModule, //// DSS Player
+
+        //// Other names of the modules above
+        Dictation = DictationModule,
+        Standard = DictationModule,
+        DM = DictationModule,
+        Recorder = DictationModule,
+        RecordModule = DictationModule,
+        DSS = TranscriptionModule,
+
+        //// No module yet (the value before one is set)
+        ModuleUnknow = -1,
+        //// The speech recognition module of another product line, which this product's files name
+        DRACON = 2,
+        //// The modules of other product lines, which this product's files name
+        M,
+        ControlModule,
+        DocWorksModule,
+        RecognitionModule,
+        DSClient,
+        DSS_APP
     }
     ////////////////////////////////////////////////////////////////////
     //// enum CopyEffect

@@ -185,7 +185,7 @@ namespace DSS.FileOperationLib
             if ( option != null )
             {
                 CfgWfLogging cfgWfLog = null;
-                ((IOptionManager)option).GetCfgWfLogging(ref cfgWfLog);
+                ((IOptionManager)option).GetCfgWfLogging(out cfgWfLog);
                 if ( cfgWfLog != null )
                 {
                     LogSetting setting = new LogSetting();
@@ -198,7 +198,7 @@ namespace DSS.FileOperationLib
                 }
 
                 CfgMnLogging cfgMnLog = null;
-                ((IOptionManager)option).GetCfgMnLogging(ref cfgMnLog);
+                ((IOptionManager)option).GetCfgMnLogging(out cfgMnLog);
                 if ( cfgMnLog != null )
                 {
                     LogSetting setting = new LogSetting();
@@ -869,7 +869,7 @@ namespace DSS.FileOperationLib
                         return string.Empty;
                     }
 
-                    device.GetModelName(ref drv);
+                    device.GetModelName(out drv);
                 }
 
                 path = target.Remove(0, Path.GetPathRoot(target).Length);

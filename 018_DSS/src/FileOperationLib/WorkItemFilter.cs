@@ -341,7 +341,7 @@ namespace DSS.FileOperationLib
                     WorkItemNumericFilter numericFilter = new WorkItemNumericFilter((UsrWcMainWindowListItem)opt.cntItems[keyPriortyLevel]);
                     // Only a filter that actually restricts something is kept. A null field means
                     // that column is not checked in IsFiltering.
-                    if (numericFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (numericFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.priortyLevelFilter = numericFilter;
                         this.enableFilter = true;
@@ -352,7 +352,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyPriorty))
                 {
                     WorkItemPriorityFilter intFilter = new WorkItemPriorityFilter((UsrWcMainWindowListItem)opt.cntItems[keyPriorty]);
-                    if (intFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (intFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.priortyFilter = intFilter;
                         this.enableFilter = true;
@@ -362,7 +362,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyLocked))
                 {
                     WorkItemBooleanFilter boolFilter = new WorkItemBooleanFilter((UsrWcMainWindowListItem)opt.cntItems[keyLocked]);
-                    if (boolFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (boolFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.lockedFilter = boolFilter;
                         this.enableFilter = true;
@@ -372,7 +372,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyEncrypted))
                 {
                     WorkItemBooleanFilter boolFilter = new WorkItemBooleanFilter((UsrWcMainWindowListItem)opt.cntItems[keyEncrypted]);
-                    if (boolFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (boolFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.encryptedFilter = boolFilter;
                         this.enableFilter = true;
@@ -382,7 +382,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyVoiceRecognition))
                 {
                     WorkItemBooleanFilter boolFilter = new WorkItemBooleanFilter((UsrWcMainWindowListItem)opt.cntItems[keyVoiceRecognition]);
-                    if (boolFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (boolFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.voiceRecognitionFilter = boolFilter;
                         this.enableFilter = true;
@@ -392,7 +392,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyInstructionComment))
                 {
                     WorkItemBooleanFilter boolFilter = new WorkItemBooleanFilter((UsrWcMainWindowListItem)opt.cntItems[keyInstructionComment]);
-                    if (boolFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (boolFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.instructionCommentFilter = boolFilter;
                         this.enableFilter = true;
@@ -402,7 +402,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyFileName))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyFileName]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.fileNameFilter = stringFilter;
                         this.enableFilter = true;
@@ -412,7 +412,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyAuthor))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyAuthor]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.authorFilter = stringFilter;
                         this.enableFilter = true;
@@ -422,7 +422,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyWorkType))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyWorkType]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.workTypeFilter = stringFilter;
                         this.enableFilter = true;
@@ -432,7 +432,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyCreatedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyCreatedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.createdDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -442,7 +442,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyCompletedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyCompletedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.completedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -452,7 +452,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDownloadedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyDownloadedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.downloadedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -462,7 +462,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDeletedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyDeletedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.deletedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -472,7 +472,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyBackupedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyBackupedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.backupedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -482,7 +482,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyTranscriptionist))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyTranscriptionist]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.transcriptionistFilter = stringFilter;
                         this.enableFilter = true;
@@ -492,7 +492,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyTargeted))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyTargeted]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.targetedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -502,7 +502,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyTranscriptionStart))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyTranscriptionStart]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.transcriptionStartDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -512,7 +512,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyTranscriptionCompleted))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyTranscriptionCompleted]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.transcriptionCompletedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -522,7 +522,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyProcessStatus))
                 {
                     WorkItemProcessStatusFilter processStatusFilter = new WorkItemProcessStatusFilter((UsrWcMainWindowListItem)opt.cntItems[keyProcessStatus]);
-                    if (processStatusFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (processStatusFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.processStatusFilter = processStatusFilter;
                         this.enableFilter = true;
@@ -532,7 +532,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyComment))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyComment]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.commentFilter = stringFilter;
                         this.enableFilter = true;
@@ -542,7 +542,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyLength))
                 {
                     WorkItemNumericFilter numericFilter = new WorkItemNumericFilter((UsrWcMainWindowListItem)opt.cntItems[keyLength]);
-                    if (numericFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (numericFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.lengthFilter = numericFilter;
                         this.enableFilter = true;
@@ -552,7 +552,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyFileSize))
                 {
                     WorkItemNumericFilter numericFilter = new WorkItemNumericFilter((UsrWcMainWindowListItem)opt.cntItems[keyFileSize]);
-                    if (numericFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (numericFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.fileSizeFilter = numericFilter;
                         this.enableFilter = true;
@@ -567,7 +567,7 @@ namespace DSS.FileOperationLib
                     if (opt.cntItems.ContainsKey(keyOptionItem))
                     {
                         WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyOptionItem]);
-                        if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                        if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                         {
                             this.optionItemIdFilter[cn] = stringFilter;
                             this.enableFilter = true;
@@ -578,7 +578,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyForwardedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyForwardedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.forwardedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -588,7 +588,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyLocationStatus))
                 {
                     WorkItemBooleanFilter boolFilter = new WorkItemBooleanFilter((UsrWcMainWindowListItem)opt.cntItems[keyLocationStatus]);
-                    if (boolFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (boolFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.locationStatusFilter = boolFilter;
                         this.enableFilter = true;
@@ -598,7 +598,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDocument))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyDocument]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.documentFilter = stringFilter;
                         this.enableFilter = true;
@@ -609,7 +609,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDictation))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyDictation]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.folderFilter = stringFilter;
                         this.enableFilter = true;
@@ -621,7 +621,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyFileFormat))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyFileFormat]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.extensionFilter = stringFilter;
                         this.enableFilter = true;
@@ -633,7 +633,7 @@ namespace DSS.FileOperationLib
                     // The audio format filter checks the file format together with the quality
                     // detail.
                     WorkItemAudioFormatFilter stringFilter = new WorkItemAudioFormatFilter((UsrWcMainWindowListItem)opt.cntItems[keyAudioFormat]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.audioFormatFilter = stringFilter;
                         this.enableFilter = true;
@@ -643,7 +643,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyOriginalLocation))
                 {
                     WorkItemTextFilter2 stringFilter = new WorkItemTextFilter2((UsrWcMainWindowListItem)opt.cntItems[keyOriginalLocation]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.originalFolderFilter = stringFilter;
                         this.enableFilter = true;
@@ -655,7 +655,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyReceiver))
                 {
                     WorkItemTextFilter stringFilter = new WorkItemTextFilter((UsrWcMainWindowListItem)opt.cntItems[keyReceiver]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.receiverFilter = stringFilter;
                         this.enableFilter = true;
@@ -665,7 +665,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keySentDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keySentDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.sentDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -676,7 +676,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDssLicense))
                 {
                     WorkItemLicenseFilter stringFilter = new WorkItemLicenseFilter((UsrWcMainWindowListItem)opt.cntItems[keyDssLicense]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.licenseFilter = stringFilter;
                         this.enableFilter = true;
@@ -686,7 +686,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keySender))
                 {
                     WorkItemTextFilter stringFilter = new WorkItemTextFilter((UsrWcMainWindowListItem)opt.cntItems[keySender]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.senderFilter = stringFilter;
                         this.enableFilter = true;
@@ -696,7 +696,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyReceivedDate))
                 {
                     WorkItemDateTimeFilter dateFilter = new WorkItemDateTimeFilter((UsrWcMainWindowListItem)opt.cntItems[keyReceivedDate]);
-                    if (dateFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (dateFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.receivedDateFilter = dateFilter;
                         this.enableFilter = true;
@@ -706,7 +706,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyJobNumber))
                 {
                     WorkItemNumericFilter numericFilter = new WorkItemNumericFilter((UsrWcMainWindowListItem)opt.cntItems[keyJobNumber]);
-                    if (numericFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (numericFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.jobNumberFilter = numericFilter;
                         this.enableFilter = true;
@@ -716,7 +716,7 @@ namespace DSS.FileOperationLib
                 if (opt.cntItems.ContainsKey(keyDestination))
                 {
                     WorkItemTextFilter stringFilter = new WorkItemTextFilter((UsrWcMainWindowListItem)opt.cntItems[keyDestination]);
-                    if (stringFilter.FilterType != WorkItemFilter.WorkItemFilterType.Unfiltered)
+                    if (stringFilter.FilterType != WorkItemFilterType.Unfiltered)
                     {
                         this.destinationFilter = stringFilter;
                         this.enableFilter = true;

@@ -18,7 +18,10 @@ namespace DSS.FileOperationLib.CommandParams
         /// </summary>
         Deletecompletely,
         MoveToRecycleBox,
-        Unknown
+        Unknown,
+
+        // Other name of the move to the recycle box
+        Moveitem = MoveToRecycleBox
     }
 
 }

@@ -544,6 +544,171 @@ namespace DSS.FileOperationLib.CommandProc
 			return " (" + errCodeLabel + ":0x" + strErrCode + ")" + Environment.NewLine + eMessage;
 		}
 
+		/// <summary>
+		/// Adapts the acoustics of the queued dictations' authors, one dictation after the other:
+		/// the dictation's audio is decrypted with the first password that opens it and converted
+		/// for the engine, the author's speech profile (through the user mapping) is opened, the
+		/// audio is transcribed and corrected to the text of the dictation's accurate document, and
+		/// the profile is saved, which adapts it. Progress is reported against the dictation's
+		/// random folder; a cancel stops before the next dictation.
+		/// </summary>
+		public sealed override void ThreadFunc(object param)
+		{
+			MethodBase mb = MethodBase.GetCurrentMethod();
+			VRLog.Output(VRLog.LogType.Info, mb, "In");
+			DSS.FileOperationLib.CommandParams.AdaptationParam adaptationParam = param as DSS.FileOperationLib.CommandParams.AdaptationParam;
+			if (adaptationParam == null || adaptationParam.DictationList == null)
+			{
+				VRLog.Output(VRLog.LogType.Error, mb, "param == null");
+				AfterProcess(this);
+				return;
+			}
+			UpdateDictationList(adaptationParam.DictationList);
+
+			IOptionManager optionManager = FileOperation.Instance.Processor.MyOptionmanager;
+			optionManager.GetCfgWfVRDragonDM(out configDM);
+			optionManager.GetCfgWfVRDragonTM(out configTM);
+			optionManager.GetCfgWfAuthor(out _configAuthor);
+			CfgWfVRBackground configBackground;
+			optionManager.GetCfgWfVRBackground(out configBackground);
+			noiseCancel = configBackground != null && configBackground.uiEnableNoiceCancel == 1;
+
+			string tempFolder = Path2.Combine(Path.GetTempPath(), "Minoza\\dns");
+			ResultCode result = ResultCode.SUCCESS;
+			ZalmeroEngineControl zalmeroEngine = null;
+			ZalmeroDictCustom zalmeroDictCustom = null;
+			try
+			{
+				Directory.CreateDirectory(tempFolder);
+				zalmeroEngine = new ZalmeroEngineControl();
+				zalmeroEngine.Register(null);
+				roamingMode = Convert.ToBoolean(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionRoamingUserOn));
+				roamingDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionMasterUserDirectory));
+				roamingCacheDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionLocalCacheDirectory));
+				speakerDirectory = roamingMode ? roamingDirectory : zalmeroEngine.SpeakerDirectory;
+				zalmeroDictCustom = new ZalmeroDictCustom();
+				zalmeroDictCustom.Register(null);
+
+				while (true)
+				{
+					if (IsAborted() || IsCanceled())
+					{
+						result = ResultCode.ErrorCancel;
+						break;
+					}
+					lock (DictationQueue.SyncRoot)
+					{
+						if (DictationQueue.Count == 0)
+						{
+							break;
+						}
+						previousAdaptItem = currentAdaptItem;
+						currentAdaptItem = (AdaptationItem)DictationQueue.Dequeue();
+					}
+					ZalmeroDictCustom1_MakeChanges(0, currentAdaptItem.dictationPath);
+
+					string speakerName;
+					uint dicSource;
+					string topic;
+					UserMapping(out speakerName, out dicSource, out topic);
+					string effectiveDir = GetEffectiveSpeakerDirectory();
+					if (!IsSpeakerAvailable(zalmeroEngine, speakerName, effectiveDir))
+					{
+						FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentAdaptItem.randomFolder, 100, (int)BackgroundVRResultCode.NoDragonProfile, DateTime.Now, "", 0);
+						continue;
+					}
+
+					string baseName = Path.Combine(tempFolder, Path.GetRandomFileName());
+					string wavePath = baseName + ".wav";
+					string textPath = baseName + ".txt";
+					try
+					{
+						string password;
+						DssHeaderResult passwordResult = GetDecryptablePassword(currentAdaptItem.folder, currentAdaptItem.dictationPath, out password);
+						WorkItemProperties sourceItem = new WorkItemProperties();
+						sourceItem.FolderPath = Path.GetDirectoryName(currentAdaptItem.dictationPath);
+						sourceItem.FileName = Path.GetFileName(currentAdaptItem.dictationPath);
+						currentDict = new DictationReference(sourceItem);
+						WorkItemProperties waveItem = new WorkItemProperties();
+						waveItem.FolderPath = tempFolder;
+						waveItem.FileName = Path.GetFileName(wavePath);
+						ResultCode convertResult;
+						using (DSS.PlayerLib.FormatConverter converter = new DSS.PlayerLib.FormatConverter())
+						{
+							convertResult = converter.Preparation(new DictationReference(waveItem), currentDict, passwordResult == DssHeaderResult.NoError ? password : null, AudioFormat.LPCM16_22);
+							if (convertResult == ResultCode.SUCCESS)
+							{
+								converter.ExcludeInstructionComment = true;
+								converter.DeleteVerbalComment = true;
+								converter.NoiseCancelSetting = noiseCancel ? DSS.PlayerLib.NCParam.NC1 : DSS.PlayerLib.NCParam.NONE;
+								convertResult = converter.Start(true);
+							}
+						}
+						if (convertResult != ResultCode.SUCCESS)
+						{
+							FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentAdaptItem.randomFolder, 100, (int)convertResult, DateTime.Now, "", 0);
+							continue;
+						}
+						ZalmeroDictCustom1_MakeChanges(40, currentAdaptItem.dictationPath);
+
+						string correctText = string.Empty;
+						if (_oRichTextBuilder.GetTextData(currentAdaptItem.accDocument, textPath) == RichTextFormat.ResultCode.Success)
+						{
+							correctText = File.ReadAllText(textPath);
+						}
+
+						OpenSpeaker(zalmeroEngine, effectiveDir, speakerName, topic, dicSource);
+						zalmeroDictCustom.Reset();
+						zalmeroDictCustom.TranscribeFile(wavePath);
+						string recognized = string.Empty;
+						zalmeroDictCustom.TextGet(ref recognized, null, null);
+						zalmeroDictCustom.TextSet(correctText, 0, recognized.Length);
+						ZalmeroDictCustom1_MakeChanges(80, currentAdaptItem.dictationPath);
+						zalmeroEngine.SpeakerSave();
+						CloseSpeaker(zalmeroEngine);
+						FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentAdaptItem.randomFolder, 100, 0, DateTime.Now, "", 0);
+					}
+					catch (Exception ex)
+					{
+						string message = (ex is COMException) ? createErrorMessage(((COMException)ex).ErrorCode, ex.Message) : " : " + ex.Message;
+						VRLog.Output(VRLog.LogType.Error, mb, message);
+						FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentAdaptItem.randomFolder, 100, (int)BackgroundVRResultCode.CouldNotLoadDragonUserProfile, DateTime.Now, message, 0);
+					}
+					finally
+					{
+						foreach (string tempFile in new string[] { wavePath, textPath })
+						{
+							if (File.Exists(tempFile))
+							{
+								File.Delete(tempFile);
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				VRLog.Output(VRLog.LogType.Error, mb, ex.Message);
+				result = ResultCode.UNEXPECTED_ERROR;
+			}
+			finally
+			{
+				if (zalmeroDictCustom != null)
+				{
+					zalmeroDictCustom.UnRegister();
+				}
+				EndProcess(zalmeroEngine);
+			}
+
+			if (result == ResultCode.ErrorCancel)
+			{
+				FileOperation.Instance.Processor.NotifyAdaptProgressItem("", 100, (int)result, DateTime.Now, "", 0);
+			}
+			FileOperation.Instance.Processor.NotifyAsyncCommandCompleted(this.CommandType, result, null);
+			VRLog.Output(VRLog.LogType.Info, mb, "Out");
+			AfterProcess(this);
+		}
+
 		public sealed override void UpdateProgressNotify()
 		{
 		}

@@ -19,6 +19,8 @@ using DSS.UtilityLib;
 using OptionManagement;
 using RichTextFormat;
 using DSS.FileOperationLib.Log;
+using DSS.PlayerLib;
+using DSS.Data.ColumnProfiles;
 
 namespace DSS.FileOperationLib.CommandProc
 {
@@ -164,8 +166,8 @@ namespace DSS.FileOperationLib.CommandProc
             // run.
             this.waitDNSHandle = new ManualResetEvent(false);
             this.waitVRManagerCleanUpHandle = new ManualResetEvent(false);
-            this.waitHandles = new ManualResetEvent[(int)WaitHandleType.Max];
-            for (int i = 0; i < (int)WaitHandleType.Max; i++)
+            this.waitHandles = new ManualResetEvent[(int)WaitHandleKind.WaitHandleNum];
+            for (int i = 0; i < (int)WaitHandleKind.WaitHandleNum; i++)
             {
                 this.waitHandles[i] = new ManualResetEvent(false);
             }
@@ -239,7 +241,7 @@ namespace DSS.FileOperationLib.CommandProc
                 {
                     // Cancel only signals the handle. The worker thread has to observe it; nothing
                     // is interrupted here.
-                    waitHandles[(int)WaitHandleType.Cancel].Set();
+                    waitHandles[(int)WaitHandleKind.Cancel].Set();
                 }
                 catch (Exception ex)
                 {
@@ -264,6 +266,174 @@ namespace DSS.FileOperationLib.CommandProc
             }
         }
         #endregion
+
+        /// <summary>
+        /// Recognizes the listed dictations one after the other, taking each from the head of the
+        /// list (which UpdateDictationList may replace meanwhile): the author's speech profile of
+        /// the user mapping is opened, the dictation's audio is converted for the engine and
+        /// transcribed, the recognized text is written into the author's template as an RTF
+        /// document that is linked to the dictation, and the dictation is marked recognized. Each
+        /// step's failure is reported for that dictation, which is then released; a cancel stops
+        /// before the next one.
+        /// </summary>
+        public sealed override void ThreadFunc(object param)
+        {
+            MethodBase method = MethodBase.GetCurrentMethod();
+            VRLog.Output(VRLog.LogType.Info, method, "In");
+            if (!UpdateDictationList(param))
+            {
+                return;
+            }
+            SetConfig();
+            if (this.config == null)
+            {
+                VRLog.Output(VRLog.LogType.Error, method, "config == null");
+                AfterProcess(this);
+                return;
+            }
+            bool noiseCancel = IsNoiceCancelEnable();
+            string tempFolder = Path2.Combine(Path.GetTempPath(), "Minoza\\dns");
+            ResultCode result = ResultCode.SUCCESS;
+            ZalmeroEngineControl zalmeroEngine = null;
+            ZalmeroDictCustom zalmeroDictCustom = null;
+            try
+            {
+                Directory.CreateDirectory(tempFolder);
+                zalmeroEngine = new ZalmeroEngineControl();
+                zalmeroEngine.Register(null);
+                this.roamingMode = Convert.ToBoolean(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionRoamingUserOn));
+                this.roamingDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionMasterUserDirectory));
+                this.roamCacheDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionLocalCacheDirectory));
+                this.speakerDirectory = this.roamingMode ? this.roamingDirectory : zalmeroEngine.SpeakerDirectory;
+                zalmeroDictCustom = new ZalmeroDictCustom();
+                zalmeroDictCustom.Register(null);
+
+                while (true)
+                {
+                    if (IsAborted() || IsCanceled())
+                    {
+                        result = ResultCode.ErrorCancel;
+                        break;
+                    }
+                    lock (syncDictList)
+                    {
+                        if (this.dictationList.Count == 0)
+                        {
+                            break;
+                        }
+                        this.previousVRItem = this.currentVRItem;
+                        this.currentVRItem = this.dictationList[0];
+                        this.dictationList.RemoveAt(0);
+                    }
+
+                    Folder targetFolder = null;
+                    if (CheckDictation(ref targetFolder))
+                    {
+                        continue;
+                    }
+                    NotifyVRProgressItemExt(0, 0, "", 1);
+                    string speakerName = string.Empty;
+                    if (!OpenSpeaker(zalmeroEngine, ref speakerName))
+                    {
+                        ChangeDictationProcessStatusToRecordingFinished();
+                        continue;
+                    }
+
+                    string baseName = Path.Combine(tempFolder, Path.GetRandomFileName());
+                    string wavePath = baseName + ".wav";
+                    string idxPath = baseName + ".idx";
+                    string rtfPath = baseName + ChaheFileExt;
+                    try
+                    {
+                        string password = null;
+                        if (this.workItem.IsEncrypted)
+                        {
+                            FileOperation.Instance.Processor.GetDefaultDecryptPassword(this.workItem, out password);
+                        }
+                        WorkItemProperties waveItem = new WorkItemProperties();
+                        waveItem.FolderPath = tempFolder;
+                        waveItem.FileName = Path.GetFileName(wavePath);
+                        ResultCode convertResult;
+                        using (FormatConverter converter = new FormatConverter())
+                        {
+                            convertResult = converter.Preparation(new DictationReference(waveItem), new DictationReference(this.workItem), password, OptionManagement.AudioFormat.LPCM16_22);
+                            if (convertResult == ResultCode.SUCCESS)
+                            {
+                                converter.ExcludeInstructionComment = true;
+                                converter.DeleteVerbalComment = true;
+                                converter.NoiseCancelSetting = noiseCancel ? NCParam.NC1 : NCParam.NONE;
+                                convertResult = converter.Start(true);
+                            }
+                        }
+                        if (convertResult != ResultCode.SUCCESS)
+                        {
+                            NotifyVRProgressItemExt(100, (int)convertResult, "", 0);
+                            ChangeDictationProcessStatusToRecordingFinished();
+                            continue;
+                        }
+                        NotifyVRProgressItemExt(30, 0, "", 1);
+
+                        zalmeroDictCustom.Reset();
+                        zalmeroDictCustom.TranscribeFile(wavePath);
+                        zalmeroDictCustom.SnapshotSave(idxPath, null);
+                        NotifyVRProgressItemExt(80, 0, "", 1);
+
+                        string templateName;
+                        BackgroundVRResultCode exportResult = ExportToRTF(zalmeroEngine, this.workItem, idxPath, rtfPath, new List<DssVerbalComment>(), out templateName);
+                        if (exportResult != BackgroundVRResultCode.ExportSuccess)
+                        {
+                            NotifyVRProgressItemExt(100, (int)exportResult, templateName, 0);
+                            ChangeDictationProcessStatusToRecordingFinished();
+                            continue;
+                        }
+                        if (LinkDocumentToDictation(this.currentVRItem.dictationPath, rtfPath) != ResultCode.Success)
+                        {
+                            NotifyVRProgressItemExt(100, (int)BackgroundVRResultCode.BrassStudioExportError, "", 0);
+                            ChangeDictationProcessStatusToRecordingFinished();
+                            continue;
+                        }
+                        ChangeDictationProcessStatus(DictationProcess.BackgroundVR, DictationStatus.RecordingFinished);
+                        NotifyVRProgressItemExt(100, 0, "", 0);
+                    }
+                    catch (Exception ex)
+                    {
+                        string message = (ex is COMException) ? createErrorMessage(((COMException)ex).ErrorCode, ex.Message) : createErrorMessage(ex.Message);
+                        VRLog.Output(VRLog.LogType.Error, method, message, ex);
+                        NotifyVRProgressItemExt(100, (int)BackgroundVRResultCode.BrassStudioExportError, message, 0);
+                        ChangeDictationProcessStatusToRecordingFinished();
+                    }
+                    finally
+                    {
+                        foreach (string tempFile in new string[] { wavePath, idxPath, rtfPath })
+                        {
+                            if (File.Exists(tempFile))
+                            {
+                                File.Delete(tempFile);
+                            }
+                        }
+                        // The speaker is closed after each dictation, since the next one may map to another profile.
+                        if (!String.IsNullOrEmpty(zalmeroEngine.Speaker))
+                        {
+                            zalmeroEngine.SpeakerSave();
+                            CloseSpeaker(zalmeroEngine);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                VRLog.Output(VRLog.LogType.Error, method, ex.Message, ex);
+                result = ResultCode.UNEXPECTED_ERROR;
+            }
+            finally
+            {
+                EndProcess(zalmeroEngine, zalmeroDictCustom, true);
+            }
+
+            FileOperation.Instance.Processor.NotifyAsyncCommandCompleted(this.CommandType, result, null);
+            VRLog.Output(VRLog.LogType.Info, method, "Out");
+            AfterProcess(this);
+        }
 
         #region private member function
 
@@ -855,12 +1025,12 @@ namespace DSS.FileOperationLib.CommandProc
             // other module type config stays null, and SetData skips the mapping tags.
             if (myModuleType == ModuleType.TranscriptionModule)
             {
-                ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVRDragonTM(ref configTM);
+                ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVRDragonTM(out configTM);
                 this.config = configTM;
             }
             else if (myModuleType == ModuleType.DictationModule)
             {
-                ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVRDragonDM(ref configDM);
+                ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVRDragonDM(out configDM);
                 this.config = configDM;
             }
 

@@ -885,7 +885,7 @@ namespace DSS.FileOperationLib.CommandProc
 			return result;
 		}
 
-		protected void SetProgress(int progress, string from, string to, long remain)
+		protected void SetProgress(int progress, string from, string to = null, long remain = 0)
 		{
 			if (showProgress != null)
 			{

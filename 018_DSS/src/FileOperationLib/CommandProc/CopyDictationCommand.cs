@@ -1414,7 +1414,7 @@ namespace DSS.FileOperationLib.CommandProc
             // SubFolder type is used and the method returns FAILED.
             FolderType type = param.DestFolder.FolderType;
             bool isActiveFolderName = false;
-            if (type == global::DSS.FolderLib.FolderType.SubFolder)
+            if (type == global::DSS.FileOperationLib.FolderType.SubFolder)
             {
                 Folder parentFolder = FileOperationUtilities.GetSubfoldersParent(FileOperation.Instance.Processor.GetFolder(param.DestFolder.IDString), true);
                 if (parentFolder != null)
@@ -1530,7 +1530,7 @@ namespace DSS.FileOperationLib.CommandProc
             string path = string.Empty;
             OptionManagement.CfgWfAutoCollection arule = null;
             // Rule set 0 is used for the dictation module and 1 for any other module.
-            FileOperation.Instance.Processor.MyOptionmanager.GetCfgWfAutoCollection(ref arule,(uint)(FileOperation.Instance.Processor.MyModuleType == ModuleType.DictationModule? 0:1));
+            FileOperation.Instance.Processor.MyOptionmanager.GetCfgWfAutoCollection(out arule,(uint)(FileOperation.Instance.Processor.MyModuleType == ModuleType.DictationModule? 0:1));
             if (null == arule)
             {
                 Logging.Error(className, "GetFinishedRuleFolderPath", "ルールの取得に失敗");

@@ -17,6 +17,7 @@ using DSS.DssFormat;
 using DSS.CommonGUILib;
 using System.Windows.Forms;
 using System.Drawing;
+using OpcType = DSS.FileOperationLib.ModuleType;
 
 namespace DSS.FileOperationLib.CommandProc
 {
@@ -128,7 +129,7 @@ namespace DSS.FileOperationLib.CommandProc
             string currentCachedPassword = null;
 
             CfgWfVoiceRecognition voiceRecOption = null;
-            ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVoiceRecognition(ref voiceRecOption);
+            ((IOptionManager)FileOperation.Instance.Processor.MyOptionmanager).GetCfgWfVoiceRecognition(out voiceRecOption);
             bool voiceRecRangeSpecified = false;
             bool voiceRecUseNoiseCancel = false;
             if (voiceRecOption != null)
@@ -154,11 +155,11 @@ namespace DSS.FileOperationLib.CommandProc
                 myModuleTypeIsDracon = FileOperation.Instance.Processor.MyModuleType == OpcType.DRACON;
 
                 #region 処理開始できるアイテムを選別する
-                foreach(DictationReference dictRef in prm.DictationList)
+                foreach(VoiceRecognitionItem vrItem in prm.DictationList)
                 {
                     Folder parentFolder = FileOperation.Instance.Processor.GetFolderAutoJudge(
                         null,
-                        dictRef.FilePath);
+                        vrItem.dictationPath);
 
                     WorkItemProperties wip = null;
 
@@ -174,10 +175,11 @@ namespace DSS.FileOperationLib.CommandProc
 
                         wip = FileOperationProcessor.GetWorkItemPropertiesFromCache(
                             parentFolder,
-                            dictRef.FilePath);
+                            vrItem.dictationPath);
 
                         if (wip != null)
                         {
+                            DictationReference dictRef = new DictationReference(wip);
                             #region パスワードチェック（暗号化の場合）
                             if (dictRef.IsEncrypted)
                             {
@@ -243,7 +245,7 @@ namespace DSS.FileOperationLib.CommandProc
                                     wip,
                                     DictationProcess.HANDLE_DICTATION,
                                     DictationStatus.HANDLING,
-                                    forEditor:true);
+                                    history: true, saveManageInfo: true);
                                 parentFolder.ChangeItem(
                                     wip, Folder.EventType.Innner );
                                 allItemList.Add(wip);
@@ -349,14 +351,14 @@ namespace DSS.FileOperationLib.CommandProc
                         FileOperationUtilities.ChangeDictationProcessStatus(
                             allItemList[i],
                             DictationProcess.HANDLE_DICTATION, DictationStatus.WAITING,
-                            forEditor:true);
+                            history: true, saveManageInfo: true);
                         parentFolder.ChangeItem(allItemList[i], Folder.EventType.Innner);
 
                         if (null == errorList)
                         {
                             errorList = new List<ERROR_WORKITEM>();
                         }
-                        ERROR_WORKITEM errItem;
+                        ERROR_WORKITEM errItem = new ERROR_WORKITEM();
                         errItem.code = ret;
                         errItem.item = allItemList[i];
                         errorList.Add(errItem);
@@ -388,7 +390,7 @@ namespace DSS.FileOperationLib.CommandProc
                              wip,
                              DictationProcess.HANDLE_DICTATION,
                              DictationStatus.WAITING,
-                             forEditor:true );
+                             history: true, saveManageInfo: true );
                     }
                     goto terminateDictation;
                 }
@@ -466,7 +468,7 @@ namespace DSS.FileOperationLib.CommandProc
                             workItem,
                             DictationProcess.HANDLE_DICTATION,
                             DictationStatus.WAITING,
-                            forEditor: true);
+                            history: true, saveManageInfo: true);
                         EntryEditJob(
                             workItem,
                             EditJobHistory.JobKind.Restore);
@@ -477,7 +479,7 @@ namespace DSS.FileOperationLib.CommandProc
                         {
                             errorList = new List<ERROR_WORKITEM>();
                         }
-                        ERROR_WORKITEM errItem;
+                        ERROR_WORKITEM errItem = new ERROR_WORKITEM();
                         errItem.code = ret;
                         errItem.item = workItem;
                         errorList.Add(errItem);
@@ -555,7 +557,7 @@ namespace DSS.FileOperationLib.CommandProc
                                     processItemList[0],
                                     DictationProcess.HANDLE_DICTATION,
                                     DictationStatus.OPERATING,
-                                    forEditor: true);
+                                    history: true, saveManageInfo: true);
                                 EntryEditJob(
                                     processItemList[0],
                                     EditJobHistory.JobKind.ProcExec);
@@ -603,7 +605,7 @@ namespace DSS.FileOperationLib.CommandProc
                                     processItemList[0],
                                     DictationProcess.HANDLE_DICTATION,
                                     DictationStatus.FINISHED,
-                                    forEditor:true);
+                                    history: true, saveManageInfo: true);
                                 // The recognition flag is written to the management file only the
                                 // first time, which avoids a locked rewrite when the item was
                                 // already recognised before.

@@ -194,7 +194,7 @@ namespace DSS.FileOperationLib.CommandProc
                             break;
                         }
                         FolderReference destRef;
-                        FileOperation.Instance.Processor.GetPCFolderReference(out destRef, destFolder);
+                        FileOperation.Instance.Processor.GetPCFolderReference(out destRef, destFolder, false);
                         if (destRef == null)
                             break;
 

@@ -188,7 +188,7 @@ namespace DSS.FileOperationLib.CommandProc
                             ret = FileOperationUtilities.DeleteItemFileSet(item);
                         //ファイルを削除できたらアイテムのメモリを削除
                         if (ret == 0) {
-                            folder.DeleteItem(item);
+                            folder.DeleteItem(item, Folder.EventType.Innner);
                         } else {
                             // The list is created lazily, so a null list means no failures.
                             if (errorItems == null) {

@@ -152,7 +152,7 @@ namespace DSS.FileOperationLib.CommandProc
                             // its meaning is defined by DeleteItemFileSet.
                             ret = FileOperationUtilities.DeleteItemFileSet(item, true);
                             if (ret == ResultCode.SUCCESS) {
-                                folder.DeleteItem(item);
+                                folder.DeleteItem(item, Folder.EventType.Innner);
 
                                 // ﾐ161774 関連機能 音声定型数追加送信 #257
                                 // 連携データのファイル名情報をクリア

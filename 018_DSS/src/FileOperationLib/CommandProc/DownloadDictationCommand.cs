@@ -1135,7 +1135,7 @@ namespace DSS.FileOperationLib.CommandProc
                 FileOperationUtilities.DeleteItemFileSet(overwriteItem);
             }
             // ダウンロードしたファイルのプロパティ作成
-            FileOperationProcessor.MakeNewDictationProperty(new FileInfo(tempFilePath), out newItem);
+            FileOperationProcessor.MakeNewDictationProperty(new FileInfo(tempFilePath), out newItem, true);
             //ダウンロード日時のみ旧アイテム情報を引き継ぎます。（他の項目はファイル情報から取得する項目です・・・要起案した方が良さそう）
             newItem.DownloadDate = workItem.DownloadDate;
             //バグ9755で増えたが、xmlのschedule_idを0にリセットします。ダウンロードの場合は他機へ物理移動する為初期化する。
@@ -1279,7 +1279,7 @@ namespace DSS.FileOperationLib.CommandProc
 
             FileOperation.Instance.Processor.OperationLog.ItemDownloaded(workItem, destFolder);
 
-            FileOperationProcessor.MakeNewDictationProperty(new FileInfo(tempFilePath), out newItem);
+            FileOperationProcessor.MakeNewDictationProperty(new FileInfo(tempFilePath), out newItem, true);
             //ダウンロード日時のみ旧アイテム情報を引き継ぎます。（他の項目はファイル情報から取得する項目です・・・要起案した方が良さそう）
             newItem.DownloadDate = workItem.DownloadDate;
             // 9755修正で増えたが初期化位置が他の初期化と異なっていたので見なしました（ここだけ先に処理している理由は実際の動きを見ていないので把握できませんでした。
@@ -1321,7 +1321,7 @@ namespace DSS.FileOperationLib.CommandProc
             {
                 DictationLib.WorkItemProperties backupItem = new DictationLib.WorkItemProperties(newItem);
                 // 一時ダウンロードフォルダに暗号化フォルダを作成してそこに移動
-                autoCopy = new FileCopyAutoConvert(new FolderReference(Path2.Combine(GetDownloadTempPath(), "Enc"), OptionManagement.FolderType.Unknown) { EncryptionFormat = destFolderRef.EncryptionFormat }, newItem);
+                autoCopy = new FileCopyAutoConvert(new FolderReference(Path2.Combine(GetDownloadTempPath(), "Enc"), FolderType.Unknown) { EncryptionFormat = destFolderRef.EncryptionFormat }, newItem);
                 autoCopy.UpdateProgress = new FileCopyAutoConvert.ProgressCallback(FileCopyProgress);
                 autoCopy.AutoRename = downloadParam.AutoRename; // 被ったら 暗号化に 投げてあげる必要アリ
                 autoCopy.EncryptPassword = strEcryptPassword; // 暗号化を実行するトリガ
@@ -1527,7 +1527,7 @@ namespace DSS.FileOperationLib.CommandProc
                     }
 
                     DictationSetting setting = null;
-                    device.storageDev.odiDev.systemInfo.system3Info.GetDictationSetting(ref setting);
+                    device.storageDev.odiDev.systemInfo.system3Info.GetDictationSetting(out setting);
 
                     if ((setting == null) || (setting.downloadFileSetting == DownloadSetting.Invalid))
                     {
@@ -1754,7 +1754,7 @@ namespace DSS.FileOperationLib.CommandProc
                             continue;
                         }
                         string[] volumeNameList = null;
-                        _devices[i].storageDev.GetVolumeName(ref volumeNameList);
+                        _devices[i].storageDev.GetVolumeName(out volumeNameList);
                         if (true && RemoteSession.IsVpnMode)
                         {
                             bool blCustomerDrive = false;
@@ -2307,7 +2307,7 @@ namespace DSS.FileOperationLib.CommandProc
                 DeviceOperation.Device device = this.GetDeviceByFolderPath(folderPath);
                 if (device != null)
                 {
-                    if (device.GetModelName(ref modelName) != ResultCode.Success)
+                    if (device.GetModelName(out modelName) != DeviceOperation.ResultCode.Success)
                     {
                         modelName = "";
                     }
@@ -2420,7 +2420,7 @@ namespace DSS.FileOperationLib.CommandProc
             {
                 using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(filePath, vpn))
                 {
-                    DssHeaderResult result = control.GetHeaderInfo(ref headerInfo);
+                    DssHeaderResult result = control.GetHeaderInfo(out headerInfo);
                     if (result != DssHeaderResult.Success)
                     {
                         string errMsg =

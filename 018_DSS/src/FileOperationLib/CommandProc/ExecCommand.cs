@@ -35,7 +35,11 @@ namespace DSS.FileOperationLib
         Processing,
         Completed,
         Canceled,
-        Error
+        Error,
+
+        // Other names of the state before the start
+        None = Unprocessing,
+        Ready = Unprocessing
     }
 
     internal interface IFoCommand

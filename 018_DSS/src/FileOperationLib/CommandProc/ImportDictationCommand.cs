@@ -239,7 +239,7 @@ namespace DSS.FileOperationLib.CommandProc
                             if (workItem is null)
                             {
                                 bool created = false;
-                                using (var dssFormat = DssHeaderControl.GetHeaderControl(item))
+                                using (var dssFormat = DssHeaderControl.GetHeaderControl(item, false))
                                 {
                                     if (dssFormat is not null)
                                     {
@@ -324,7 +324,7 @@ namespace DSS.FileOperationLib.CommandProc
                                 // The first rule matching both author and worktype decides the
                                 // destination. An empty rule value is a wildcard, but a null rule
                                 // value or a null ID on the item never matches.
-                                foreach (var rule in importParam.RuleList)
+                                foreach (CfgWfRule rule in importParam.RuleList)
                                 {
                                     bool matchAuthor = false;
                                     if (rule.strAuthor != null && workItem.AuthorID != null)

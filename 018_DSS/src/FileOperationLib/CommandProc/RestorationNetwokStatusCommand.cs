@@ -407,7 +407,7 @@ namespace DSS.FileOperationLib.CommandProc
 						//ネットワークフォルダを確保する
 						if (FileOperationProcessor.MakePCFolderObject(folder.TargetPath, folder.TargetType, folder.MyFolderType, folder.ParentFolder, folder.Extentions, false, out folderServer))
 						{
-							FileOperation.Instance.Processor.LoadAllWorkItems(folderServer, folderServer.ParentFolder, folderServer.TargetType, folderServer.Extentions, LoadItemTarget.Online);
+							FileOperation.Instance.Processor.LoadAllWorkItems(folderServer, folderServer.ParentFolder, folderServer.TargetType, folderServer.Extentions, LoadItemTarget.Online, null);
 							// The old folder's index must be released before the new one builds
 							// its own over the same path.
 							folder.Terminate();     // 索引を解除

@@ -853,7 +853,7 @@ namespace DSS.FileOperationLib.CommandProc
                         && this.device.storageDev.odiDev.systemInfo.system3Info != null)
                     {
                         DSS.DeviceOperation.WorkTypeList workTypeList = null;
-                        this.device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(ref workTypeList);
+                        this.device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(out workTypeList);
                         if (workTypeList != null)
                         {
                             // Work types read from the device are added to the list the dialog
@@ -865,13 +865,13 @@ namespace DSS.FileOperationLib.CommandProc
                     device.ButtonEventNotify += device_ButtonEventNotify;
                     // デバイスタイプ
                     DeviceTypeKind deviceType = DeviceTypeKind.NONE;
-                    device.GetType(ref deviceType);
+                    device.GetType(out deviceType);
                     SetDeviceEvnetButton(deviceType);
                     // The model name is passed to the dialog for display next to the button
                     // captions.
-                    device.GetModelName(ref modelName);
+                    device.GetModelName(out modelName);
                     uint deviceMode = 0;
-                    device.GetMode(ref deviceMode);
+                    device.GetMode(out deviceMode);
                     // A device in storage mode (StorageMode, 1) disables the dialog's status bar.
                     // Any other mode value enables it.
                     if (deviceMode != StorageMode)

@@ -727,6 +727,16 @@ namespace DSS.FileOperationLib.CommandProc
 		}
 
 		/// <summary>
+		/// The top-left point that centres a window of the given size on the primary screen's working
+		/// area.
+		/// </summary>
+		internal static Point GetStartPosition(Size size)
+		{
+			Rectangle area = Screen.PrimaryScreen.WorkingArea;
+			return new Point(area.Left + (area.Width - size.Width) / 2, area.Top + (area.Height - size.Height) / 2);
+		}
+
+		/// <summary>
 		/// 現在のプロセスのメインウィンドウ名と一致するフォームを探す
 		/// </summary>
 		/// <returns>見つかったフォーム。見つからない場合はnull</returns>

@@ -12,6 +12,8 @@ using OptionManagement;
 using System.Collections;
 using DNSTools;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using DSS.FileOperationLib.CommandParams;
 
 namespace DSS.FileOperationLib.CommandProc
 {
@@ -264,7 +266,7 @@ namespace DSS.FileOperationLib.CommandProc
 
             if (Directory.Exists(effctveDir))
             {
-                Array speakerArray = (Array)ZalmeroEngineControl1.SpeakersInDirectory[effctveDir];
+                IEnumerable speakerArray = ZalmeroEngineControl1.get_SpeakersInDirectory(effctveDir);
                 foreach (string val in speakerArray)
                 {
                     if (val.Equals(speakerName))
@@ -514,6 +516,111 @@ namespace DSS.FileOperationLib.CommandProc
         {
             VRLog.Output(VRLog.LogType.Info, "VocAdaptationCommand", "vocTools_OnStart", "Voc Start event occured");
             FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentDict.randomFolder, 0, 0, DateTime.Now, "", 0);
+        }
+        #endregion
+
+        #region ThreadFunc
+        /// <summary>
+        /// Adapts the vocabulary of the queued dictations' authors, one dictation after the other:
+        /// the author's speech profile (through the user mapping of this module's speech settings)
+        /// is opened and the vocabulary tools rebuild its language model, reporting their progress
+        /// against the dictation's random folder. A cancel stops before the next dictation; the
+        /// finish is reported when the queue is done.
+        /// </summary>
+        public sealed override void ThreadFunc(object param)
+        {
+            MethodBase mb = MethodInfo.GetCurrentMethod();
+            VRLog.Output(VRLog.LogType.Info, mb, "In");
+            AdaptationParam adaptationParam = param as AdaptationParam;
+            if (adaptationParam == null || adaptationParam.DictationList == null)
+            {
+                VRLog.Output(VRLog.LogType.Error, mb, "param == null");
+                AfterProcess(this);
+                return;
+            }
+            UpdateDictationList(adaptationParam.DictationList);
+
+            IOptionManager optionManager = FileOperation.Instance.Processor.MyOptionmanager;
+            optionManager.GetCfgWfVRDragonDM(out configDM);
+            optionManager.GetCfgWfVRDragonTM(out configTM);
+            optionManager.GetCfgWfAuthor(out _configAuthor);
+
+            ZalmeroEngineControl zalmeroEngine = null;
+            TorlaNo.VocabularyTools vocTools = null;
+            ResultCode result = ResultCode.SUCCESS;
+            try
+            {
+                zalmeroEngine = new ZalmeroEngineControl();
+                zalmeroEngine.Register(null);
+                roamingMode = Convert.ToBoolean(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionRoamingUserOn));
+                roamingDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionMasterUserDirectory));
+                roamingCacheDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionLocalCacheDirectory));
+                speakerDirectory = roamingMode ? roamingDirectory : zalmeroEngine.SpeakerDirectory;
+
+                while (true)
+                {
+                    if (IsAborted() || IsCanceled())
+                    {
+                        result = ResultCode.ErrorCancel;
+                        break;
+                    }
+                    lock (DictationQueue.SyncRoot)
+                    {
+                        if (DictationQueue.Count == 0)
+                        {
+                            break;
+                        }
+                        previousDict = currentDict;
+                        currentDict = (AdaptationItem)DictationQueue.Dequeue();
+                    }
+
+                    uint dicSource;
+                    UserMapping(out dnsSpeakerName, out dicSource, out dnsSpeakerTopic);
+                    string effectiveDir = GetEffectiveSpeakerDirectory();
+                    if (!IsSpeakerAvailable(zalmeroEngine, dnsSpeakerName, effectiveDir))
+                    {
+                        FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentDict.randomFolder, 100, (int)BackgroundVRResultCode.NoDragonProfile, DateTime.Now, "", 0);
+                        continue;
+                    }
+                    try
+                    {
+                        OpenSpeaker(zalmeroEngine, effectiveDir, dnsSpeakerName, dnsSpeakerTopic, dicSource);
+
+                        vocTools = new TorlaNo.VocabularyTools();
+                        vocTools.OnStart += vocTools_OnStart;
+                        vocTools.OnProgress += vocTools_OnProgress;
+                        vocTools.OnFinish += vocTools_OnFinish;
+                        vocTools.Initialize(effectiveDir + @"\" + dnsSpeakerName, dnsSpeakerTopic);
+                        vocTools.Uninitialize();
+                        vocTools = null;
+                        zalmeroEngine.SpeakerSave();
+                        FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentDict.randomFolder, 100, 0, DateTime.Now, "", 0);
+                    }
+                    catch (Exception ex)
+                    {
+                        VRLog.Output(VRLog.LogType.Error, mb, ex.Message);
+                        string message = (ex is COMException) ? createErrorMessage(((COMException)ex).ErrorCode, ex.Message) : createErrorMessage(ex.Message);
+                        FileOperation.Instance.Processor.NotifyAdaptProgressItem(currentDict.randomFolder, 100, (int)BackgroundVRResultCode.CouldNotLoadDragonUserProfile, DateTime.Now, message, 0);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                VRLog.Output(VRLog.LogType.Error, mb, ex.Message);
+                result = ResultCode.UNEXPECTED_ERROR;
+            }
+            finally
+            {
+                EndProcess(zalmeroEngine, vocTools);
+            }
+
+            if (result == ResultCode.ErrorCancel)
+            {
+                FileOperation.Instance.Processor.NotifyAdaptProgressItem("", 100, (int)result, DateTime.Now, "", 0);
+            }
+            FileOperation.Instance.Processor.NotifyVocAdaptFinish(null, 100, (int)result, DateTime.Now, "", 0);
+            VRLog.Output(VRLog.LogType.Info, mb, "Out");
+            AfterProcess(this);
         }
         #endregion
 

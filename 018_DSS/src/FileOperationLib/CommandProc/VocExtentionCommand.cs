@@ -15,6 +15,8 @@ using DSS.FileOperationLib.Log;
 using OptionManagement;
 
 using DNSTools;
+using System.Collections.Generic;
+using DSS.FileOperationLib.CommandParams;
 
 namespace DSS.FileOperationLib.CommandProc
 {
@@ -80,8 +82,8 @@ namespace DSS.FileOperationLib.CommandProc
 			// Handles are created fresh on every Start, so IsDNSMessage and Cancel must not be
 			// called before Start.
 			waitDNSHandle = new ManualResetEvent(false);
-			waitHandles = new ManualResetEvent[(int)WaitHandles.Max];
-			for (int i = 0; i < (int)WaitHandles.Max; i++)
+			waitHandles = new ManualResetEvent[(int)WaitHandleKind.WaitHandleNum];
+			for (int i = 0; i < (int)WaitHandleKind.WaitHandleNum; i++)
 				waitHandles[i] = new ManualResetEvent(false);
             
 			myModuleType = FileOperation.Instance.Processor.MyModuleType;
@@ -151,7 +153,7 @@ namespace DSS.FileOperationLib.CommandProc
 			{
 				try
 				{
-					waitHandles[(int)WaitHandles.Terminate].Set();
+					waitHandles[(int)WaitHandleKind.Cancel].Set();
 				}
 				catch (Exception ex)
 				{
@@ -456,6 +458,114 @@ namespace DSS.FileOperationLib.CommandProc
 			Progress,
 			TranscriptionFinished,
 			SpeakeClosing
+		}
+
+		/// <summary>
+		/// Adds the listed words to the vocabularies of their authors' speech profiles: for each
+		/// author (in the order the words come) the profile of the user mapping is opened, the
+		/// vocabulary tools are initialized on its topic (rebuilding its language model, with
+		/// progress reported), and each word is given its spoken form through the tools' vocabulary
+		/// builder, which then saves the changes. A cancel stops before the next author.
+		/// </summary>
+		public sealed override void ThreadFunc(object param)
+		{
+			VRLog.Output(VRLog.LogType.Info, className, "ThreadFunc", "In");
+			DNSVocExtParm extParam = param as DNSVocExtParm;
+			if (extParam == null || extParam.WordList == null)
+			{
+				VRLog.Output(VRLog.LogType.Error, className, "ThreadFunc", "param == null");
+				AfterProcess(this);
+				return;
+			}
+
+			IOptionManager optionManager = FileOperation.Instance.Processor.MyOptionmanager;
+			optionManager.GetCfgWfVRDragonDM(out configDM);
+			optionManager.GetCfgWfVRDragonTM(out configTM);
+
+			List<string> authors = new List<string>();
+			foreach (DSS.UtilityLib.vocAdaptWord word in extParam.WordList)
+			{
+				if (!authors.Contains(word.author))
+				{
+					authors.Add(word.author);
+				}
+			}
+
+			ResultCode result = ResultCode.SUCCESS;
+			ZalmeroEngineControl zalmeroEngine = null;
+			try
+			{
+				zalmeroEngine = new ZalmeroEngineControl();
+				zalmeroEngine.Register(null);
+				roamingMode = Convert.ToBoolean(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionRoamingUserOn));
+				roamingDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionMasterUserDirectory));
+				roamingCacheDirectory = Convert.ToString(zalmeroEngine.get_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionLocalCacheDirectory));
+				speakerDirectory = roamingMode ? roamingDirectory : zalmeroEngine.SpeakerDirectory;
+
+				foreach (string author in authors)
+				{
+					if (IsAborted() || IsCanceled())
+					{
+						result = ResultCode.ErrorCancel;
+						break;
+					}
+					string speakerName;
+					uint dicSource;
+					string topic;
+					if (!UserMapping(author, out speakerName, out dicSource, out topic))
+					{
+						speakerName = author;
+					}
+					string effectiveDir = GetEffectiveSpeakerDirectory();
+					if (!IsSpeakerAvailable(zalmeroEngine, speakerName, effectiveDir))
+					{
+						VRLog.Output(VRLog.LogType.Info, className, "ThreadFunc", "No speaker profile: " + speakerName);
+						result = ResultCode.UNEXPECTED_ERROR;
+						continue;
+					}
+					OpenSpeaker(zalmeroEngine, effectiveDir, speakerName, topic, dicSource);
+
+					TorlaNo.VocabularyTools vocTools = new TorlaNo.VocabularyTools();
+					vocTools.OnProgress += vocTools_OnProgress;
+					try
+					{
+						vocTools.Initialize(effectiveDir + @"\" + speakerName, topic);
+						TorlaNo.IZalmeroVocabularyBuilder builder = (TorlaNo.IZalmeroVocabularyBuilder)vocTools.GetZalmeroSP();
+						foreach (DSS.UtilityLib.vocAdaptWord word in extParam.WordList)
+						{
+							if (word.author == author)
+							{
+								builder.SetWordAlternateForm(word.writtenForm, string.IsNullOrEmpty(word.spokenForm) ? word.writtenForm : word.spokenForm);
+							}
+						}
+						builder.SaveChanges();
+						zalmeroEngine.SpeakerSave();
+					}
+					catch (Exception ex)
+					{
+						VRLog.Output(VRLog.LogType.Error, className, "ThreadFunc", ex.Message);
+						result = ResultCode.UNEXPECTED_ERROR;
+					}
+					finally
+					{
+						vocTools.Uninitialize();
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				VRLog.Output(VRLog.LogType.Error, className, "ThreadFunc", ex.Message);
+				result = ResultCode.UNEXPECTED_ERROR;
+			}
+			finally
+			{
+				EndProcess(zalmeroEngine);
+			}
+
+			FileOperation.Instance.Processor.NotifyVRProgressItem(currentDict, 100, (int)result, DateTime.Now, "", 2);
+			FileOperation.Instance.Processor.NotifyAsyncCommandCompleted(this.CommandType, result, null);
+			VRLog.Output(VRLog.LogType.Info, className, "ThreadFunc", "Out");
+			AfterProcess(this);
 		}
 
 		public sealed override void UpdateProgressNotify()

@@ -263,7 +263,7 @@ namespace DSS.FileOperationLib.CommandProc
 
                 FolderPropertyList fileOperationMode = null;
                 // If the folder properties cannot be read, the run ends with no dialog.
-                if (ResultCode.SUCCESS != system3Info.GetFolderPropertyList(out fileOperationMode))
+                if (DeviceOperation.ResultCode.Success != system3Info.GetFolderPropertyList(out fileOperationMode))
                 {
                     return false;
                 }
@@ -365,7 +365,7 @@ namespace DSS.FileOperationLib.CommandProc
             // The read-only attribute is lifted only if it could be read and was set. It is
             // restored under the same condition after the loop, so a device that was not read-only
             // is left unchanged.
-            bool getReadOnlyAttrRet = currentDevice.GetReadOnlyAttrAccess(ref orgReadOnly);
+            bool getReadOnlyAttrRet = currentDevice.GetReadOnlyAttrAccess(out orgReadOnly);
             if (getReadOnlyAttrRet && orgReadOnly != false)
             {
                 currentDevice.SetReadOnlyAttribute(false /*ReadOnly解除*/);
@@ -549,7 +549,7 @@ namespace DSS.FileOperationLib.CommandProc
             if (device.GetDictationManageDB(dbPath))
             {
                 // The database is opened read-only. The caller owns the handler and disposes it.
-                return new OlDictDBHandler(dbPath, readOnly: true);
+                return new OlDictDBHandler(dbPath, autoDeleteDB: true);
             }
 
             return null;

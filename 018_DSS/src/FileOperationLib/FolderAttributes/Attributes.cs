@@ -157,6 +157,10 @@ namespace DSS.FileOperationLib.FolderAttributes
             Unknown,
             MoveToRecycleBox,
             Completedeletion,
+
+            // Other names of the two options
+            Move = MoveToRecycleBox,
+            Delete = Completedeletion,
         }
 
         public Conditions Condition

@@ -10,7 +10,9 @@ namespace DSS.FileOperationLib.FolderAttributes
             Month,
             Week,
             Day,
-            Unkown                  //未設定用
+            Unkown,                 //未設定用
+            Minute,
+            Hour
         }
 
         private uint period;
