@@ -288,6 +288,10 @@ namespace OptionManagement
         //-----------------------------------------------------------
         /// <summary>自動ダウンロード</summary>
         public uint uiAutoDownload { get { return getUintValue(strAutoDownloadXPath); } set { setValue(strAutoDownloadXPath, value.ToString()); } }
+        /// <summary>Values of uiAutoDownload: ACTIONON downloads a connected recorder into the folder</summary>
+        public enum ECfgFdFolderAutoDownload : uint { ACTIONON = 1 }
+        /// <summary>The download tray of each module, the folder a recorder downloads into</summary>
+        public enum CfgFolderType : uint { MYBOX = FolderType.DM_DownloadTray, TRANSFERBOX = FolderType.TM_DownloadTray }
         /// <summary>自動ダウンロードグループ管理</summary>
         public string strAutoDownloadGroup { get { return getValue(strAutoDownloadGroupXPath); } set { setValue(strAutoDownloadGroupXPath, value); } }
         /// <summary>自動ダウンロードユーザー管理</summary>

@@ -8,6 +8,7 @@ using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using OptionManagement;
+using ResultBaseCode = DSS.ResultCode;
 
 namespace DSS.FileOperationLib
 {

@@ -648,7 +648,7 @@ namespace DSS.FileOperationLib
 
 			if (FolderAttributes.IsSupported.Ownership(this.MyModuleType, targetType) != FolderAttributes.SupportKind.NotSupported)
 			{
-				destFolder.Ownership = new Ownership();
+				destFolder.Ownership = new FolderAttributes.Ownership();
 				destFolder.Ownership.Enabled = (srcCfgFolder.uiOwnership != 0);						// Ownership
 				destFolder.Ownership.Locked = ((srcCfgFolder.strOwnershipGroup != "") || (srcCfgFolder.strOwnershipUser != ""));		// Lock
 			}

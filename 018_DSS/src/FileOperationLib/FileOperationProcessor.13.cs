@@ -875,11 +875,11 @@ namespace DSS.FileOperationLib
 
             if (cfgFolder == null)
             {
-                DSS.FileOperationLib.Log.Logging.Error(CLASSNAME, "CreateFolderReference", Standard.Codes.ResultCode.FAIL_INVALID_ARGUMENTS.ToString());
-                return Standard.Codes.ResultCode.FAIL_INVALID_ARGUMENTS;
+                DSS.FileOperationLib.Log.Logging.Error(CLASSNAME, "CreateFolderReference", ResultCode.FAIL_INVALID_ARGUMENTS.ToString());
+                return ResultCode.FAIL_INVALID_ARGUMENTS;
             }
 
-            ResultCode result = Standard.Codes.ResultCode.FAIL_UNEXPECTED;
+            ResultCode result = ResultCode.FAIL_UNEXPECTED;
             try
             {
                 FolderType innerType = folderDesignFacade.GetInnerFolderType(cfgFolder.uiType);
@@ -908,7 +908,7 @@ namespace DSS.FileOperationLib
                 // zero.
                 folderRef.TypeInXML = (uint)((cfgFolder.uiType >= OPTIONMNG_FOLDER_TYPE_CUSTOM && cfgFolder.uiType < 10000) ? (Int32)cfgFolder.uiType : 0);
 
-                result = Standard.Codes.ResultCode.SUCCESS;
+                result = ResultCode.SUCCESS;
             }
             catch (System.Exception ex)
             {
@@ -924,7 +924,7 @@ namespace DSS.FileOperationLib
 
             if (folder == null)
             {
-                return Standard.Codes.ResultCode.FAIL_INVALID_ARGUMENTS;
+                return ResultCode.FAIL_INVALID_ARGUMENTS;
             }
 
             return this.CreateFolderReference(out folderRef, folder.TargetPath);
@@ -933,7 +933,7 @@ namespace DSS.FileOperationLib
         internal ResultCode CreateFolderReference(out FolderReference folderRef, string folderPath)
         {
             FolderManageInfo folderInfo = folderDesignFacade.GetFolder(folderPath);
-            ResultCode result = Standard.Codes.ResultCode.FAIL_UNEXPECTED;
+            ResultCode result = ResultCode.FAIL_UNEXPECTED;
             folderRef = null;
             if (folderInfo != null)
             {

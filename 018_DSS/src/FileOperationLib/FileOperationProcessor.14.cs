@@ -6,13 +6,11 @@ using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using DSS.TransferOperationLib;
-using DSS.DssFormat;
 using OptionManagement;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using DSS.WCSCommunicator;
 using Microsoft.Win32;
 
 

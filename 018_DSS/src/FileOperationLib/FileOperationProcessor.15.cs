@@ -15,6 +15,7 @@ using DSS.DictationLib;
 using DSS.DictationXMLLib;
 using DSS.FolderLib;
 using DSS.TransferOperationLib;
+using NotesAddressConv = SOLLATRA.Mail.NotesAddressConv;
 using OptionManagement;
 using GUIResourceLib = DSS.GUIResourceLib;
 using TransferOperationLib = DSS.TransferOperationLib;

@@ -9,6 +9,7 @@ using DSS.UtilityLib;
 using DSS.GUIResourceLib;
 using DSS.CommonGUILib;
 using DSS.PlayerLib;
+using DSS.App.FileDownloader;
 using DSS.FileOperationLib.Log;
 using System.Text;
 using System.Threading;

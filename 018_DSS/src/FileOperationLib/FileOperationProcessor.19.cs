@@ -539,7 +539,7 @@ namespace DSS.FileOperationLib
                 if (hasHeader == true && headerControl.HasHeader == true)
                 {
                     headerInfo.LicenseID = (DssLicenseID)headerControl.LicenseID;
-                    if (headerControl.LastError == DssApi.DssError.Ok)
+                    if (headerControl.LastError == DssHeaderResult.NoError)
                     {
                         readOK = true;
                     }

@@ -7,6 +7,7 @@ namespace DSS.FileOperationLib
     using DSS.FileOperationLib.Log;
     using DSS.FolderLib;
     using DSS.GUIResourceLib;
+    using OptionManagement;
     using DSS.PlayerLib;
     using DSS.UtilityLib;
     using DSS.WorkflowLib;
@@ -179,7 +180,7 @@ namespace DSS.FileOperationLib
                 var fld = GetFolder(dropTargetFolder.IDString);
                 if (fld == null)
                 {
-                    Logging.Error(CLASSNAME, "GetAvailableDropFiles", "Get source folder:" + dropTargetFolder.TargetPath.Str());
+                    Logging.Error(CLASSNAME, "GetAvailableDropFiles", "Get source folder:" + Logging.Str(dropTargetFolder.TargetPath));
                     return ResultCode.SS_E_PROHIBITED_DROP;
                 }
 

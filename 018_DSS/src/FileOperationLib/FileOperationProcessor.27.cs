@@ -15,6 +15,7 @@ using ElapsedEventArgs = System.Timers.ElapsedEventArgs;
 using Microsoft.Win32;
 using DSS.FolderLib;
 using DSS.FileOperationLib.Log;
+using DSS.UtilityLib;
 
 namespace DSS.FileOperationLib
 {

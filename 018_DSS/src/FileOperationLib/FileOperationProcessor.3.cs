@@ -482,7 +482,7 @@ internal partial class FileOperationProcessor
                 {
                     string folderName = null;
 
-                    if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == ResultCode.SUCCESS)
+                    if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == DeviceOperation.ResultCode.SUCCESS)
                     {
                         if (string.IsNullOrEmpty(folderName) == false)
                         {
@@ -533,7 +533,7 @@ internal partial class FileOperationProcessor
                         {
                             string folderName = null;
 
-                            if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == ResultCode.SUCCESS)
+                            if (device.storageDev.GetFolderName(DEVICE_FOLDER_NAME_TABLE[incrFolderNumber].folderNo, out folderName) == DeviceOperation.ResultCode.SUCCESS)
                             {
                                 if (string.IsNullOrEmpty(folderName) == false)
                                 {

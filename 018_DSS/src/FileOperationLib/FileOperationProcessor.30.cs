@@ -10,7 +10,6 @@ using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
-using DSS.DeviceOperation;
 using System.Timers;
 using System.Diagnostics;
 

@@ -277,7 +277,7 @@ namespace DSS.FileOperationLib
                     {
                       continue;
                     }
-                    if (folder2.TargetType == DSS.ServerLib.FoldersTargetFile.Log)
+                    if (folder2.TargetType == FoldersTargetFile.Log)
                     {
                       // ログフォルダは作り直さない
                       findedFilePathHash.Remove(currParam);

@@ -707,7 +707,7 @@ namespace DSS.FileOperationLib
                 {
                     if (headerControl != null && headerControl.HasHeader)
                     {
-                        if (headerControl.GetHeaderInfo(out headerInfo) == ResultCode.NORMAL)
+                        if (headerControl.GetHeaderInfo(out headerInfo) == DssHeaderResult.Normal)
                         {
                             if (newWorkItem.DictationProcess != oldWorkItem.DictationProcess ||
                                 newWorkItem.DictationStatus != oldWorkItem.DictationStatus)

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.Security.Principal;
 using System.Collections.Generic;
+using OptionManagement;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.DssFormat;

@@ -13,6 +13,7 @@ using DSS.FolderLib;
 using DSS.FileOperationLib.Log;
 using DSS.WCSCommunicator;
 using DSS.GUIResourceLib;
+using RebuildCode = DSS.FileOperationLib.RebuildManageFile;
 
 namespace DSS.FileOperationLib
 {

@@ -24,7 +24,7 @@ internal partial class FileOperationProcessor
 	{
 		// The command spec is always marked as excluded, whatever the outcome, including the early
 		// returns.
-		commandSpec = new CommandSpecification(excludeCommand: true);
+		commandSpec = new CommandSpecification(true, AsyncCommand.Unknown);
 		if (targetDictationRef == null)
 		{
 			Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", ResultCode.DNS_DICTATION_REF_IS_NULL.ToString());
@@ -163,7 +163,7 @@ internal partial class FileOperationProcessor
 				TranscriptionDurationCounter.Finish(status);
 				item.TranscriptionDuration = TranscriptionDurationCounter.Duration;
 				dictationXML2.TranscriptionDuration = TranscriptionDurationCounter.Duration;
-				using (DssHeaderControl headerControl = DssHeaderControl.GetHeaderControl(filePath, fileWriteAccess: false))
+				using (DssHeaderControl headerControl = DssHeaderControl.GetHeaderControl(filePath, false))
 				{
 					DssHeaderInfo header = default(DssHeaderInfo);
 					if (headerControl != null && headerControl.HasHeader)
@@ -202,7 +202,7 @@ internal partial class FileOperationProcessor
 						}
 						item.DictationProcess = DictationProcess.End;
 						item.DictationStatus = status;
-						UpdateDictationProcessStatus(item, isRewirted, ref header, isEnd: true, dictationXML2);
+						UpdateDictationProcessStatus(item, isRewirted, ref header, true, dictationXML2);
 						if (item.EditHistory == null)
 						{
 							item.EditHistory = new Queue<EditJobHistory>();
@@ -267,25 +267,25 @@ internal partial class FileOperationProcessor
 						{
 							item.DictationProcess = previousDictationInfo.Process;
 							item.DictationStatus = previousDictationInfo.Status;
-							UpdateDictationProcessStatus(item, isRewirted, ref header, isEnd: true, dictationXML2);
+							UpdateDictationProcessStatus(item, isRewirted, ref header, true, dictationXML2);
 							item.TranscriptionStartedDate = previousDictationInfo.TranscriptionStartedDate;
 							dictationXML2.TranscriptionStartedDate = item.TranscriptionStartedDate;
 							item.Transcriptionist = previousDictationInfo.Transcriptionist;
 							dictationXML2.Transcriptionist = item.Transcriptionist;
 							item.TypistID = previousDictationInfo.TypistID;
-							UpdateDictationTypsitID(item, isRewirted, ref header, isEnd: true, dictationXML2);
+							UpdateDictationTypsitID(item, isRewirted, ref header, true, dictationXML2);
 						}
 						else
 						{
 							item.DictationProcess = DictationProcess.Transcription;
 							item.DictationStatus = DictationStatus.Hold;
-							UpdateDictationProcessStatus(item, isRewirted, ref header, isEnd: true, dictationXML2);
+							UpdateDictationProcessStatus(item, isRewirted, ref header, true, dictationXML2);
 							item.TranscriptionStartedDate = DateTime.MinValue;
 							dictationXML2.TranscriptionStartedDate = item.TranscriptionStartedDate;
 							item.Transcriptionist = new UserInfo(Environment.MachineName, Environment.UserName);
 							dictationXML2.Transcriptionist = item.Transcriptionist;
 							item.TypistID = string.Empty;
-							UpdateDictationTypsitID(item, isRewirted, ref header, isEnd: true, dictationXML2);
+							UpdateDictationTypsitID(item, isRewirted, ref header, true, dictationXML2);
 						}
 						if (item.EditHistory == null)
 						{

@@ -725,7 +725,7 @@ namespace DSS.FileOperationLib
             deviceFolderRef.TargetName.Enabled = true;
             deviceFolderRef.TargetName.Locked = deviceFolderRef.Locked;
             string folderName = null;
-            if (strdev.GetFolderName((DeviceVoiceFolderNo)setFolderCount, out folderName) == ResultCode.SUCCESS)
+            if (strdev.GetFolderName((DeviceVoiceFolderNo)setFolderCount, out folderName) == DeviceOperation.ResultCode.SUCCESS)
             {
                 if (!string.IsNullOrEmpty(folderName))
                 {

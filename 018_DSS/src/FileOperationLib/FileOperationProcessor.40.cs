@@ -346,7 +346,12 @@ namespace DSS.FileOperationLib
             /// <summary>
             /// Item document
             /// </summary>
-            ITEM_DOCUMENT = 2
+            ITEM_DOCUMENT = 2,
+
+            /// <summary>
+            /// Item dictation and document
+            /// </summary>
+            ITEM_ALL = ITEM_DICTATION | ITEM_DOCUMENT
 
         }
 
@@ -448,6 +453,7 @@ namespace DSS.FileOperationLib
             /// Result of success
             /// </summary>
             SuccessFound = 0,
+            Found = SuccessFound,
 
             /// <summary>
             /// Error of invalid the directory path or device safety function

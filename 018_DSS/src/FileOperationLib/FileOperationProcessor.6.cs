@@ -171,7 +171,7 @@ namespace DSS.FileOperationLib
 						FileOperationUtilities.GetOptionItemData(header.OptionItems, workItem);
 						workItem.WorkTypeID = header.WorkTypeID;
 						// 音声認識依頼フラグがTrueの場合、EnablesAutoVoiceRecognitionに音声認識依頼オプションをセットする
-						if (header.AutoVoiceRecognition == DictationFlag.True)
+						if (header.AutoVoiceRecognition == DssAutoVoiceRecognition.Enable)
 						{
 							workItem.EnablesAutoVoiceRecognition = true;
 						}

@@ -16,7 +16,6 @@ using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.WorkflowLib;
-using DSS.DeviceOperation;
 using OptionManagement;
 
 namespace DSS.FileOperationLib

@@ -18,6 +18,7 @@ using DSS.DictationXMLLib;
 using DSS.DeviceOperation;
 using DSS.WCSCommunicator;
 using DSS.FileOperationLib.Log;
+using NotesAddressConv = SOLLATRA.Mail.NotesAddressConv;
 
 using static OptionManagement.OptionManager;
 
@@ -783,7 +784,7 @@ namespace DSS.FileOperationLib
             }
 
             bool onDssEnryption = false;
-            if (targetDictationItem.ReplyEncryption != null && targetDictationItem.ReplyEncryption.EncryptionType == DSS.ServerClient.WCS.Data.ReplyEncryption.EncryptionPlace.OnDSS)
+            if (targetDictationItem.ReplyEncryption != null && targetDictationItem.ReplyEncryption.EncryptionType == ReplyEncryption.EncryptionPlace.OnDSS)
             {
                 onDssEnryption = true;
             }
@@ -880,7 +881,7 @@ namespace DSS.FileOperationLib
             {
                 return ResultCode.FileNotFound;
             }
-            if (GetPCFolderReference(out docOutBox, targetFolderType) == false)
+            if (GetPCFolderReference(out docOutBox, targetFolderType, false) == false)
             {
                 return ResultCode.Failed;
             }

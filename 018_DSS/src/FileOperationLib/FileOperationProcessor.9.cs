@@ -1056,7 +1056,7 @@ namespace DSS.FileOperationLib
 			ResultCode result = ResultCode.Success;
 			// Only folders of types A to G, DictationInbox and CustomFolder are refreshed. A
 			// subfolder is judged by the type of the top-level folder above it.
-			List<Folder> folders = GetFolders();
+			Folder[] folders = GetFolders();
 
 			foreach (Folder folder in folders)
 			{

@@ -15,7 +15,6 @@ using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.WorkflowLib;
 using OptionManagement;
-using DSS.WCSCommunicator;
 using WorkItemProperties = DSS.DictationLib.WorkItemProperties;
 
 namespace DSS.FileOperationLib

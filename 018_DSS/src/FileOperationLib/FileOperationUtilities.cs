@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 using DSS.CFAWrapperLib;
 using DSS.CommonGUILib;
 using DSS.DictationLib;
@@ -939,7 +938,7 @@ namespace DSS.FileOperationLib
         /// existedBefore): the item there takes the dictation's send reservation and waits to be
         /// sent.
         /// </summary>
-        internal static ResultCode ChangeSendReservationInfo(DictationReference dictation, Folder outBox, string fileName, bool existedBefore)
+        internal static ResultCode ChangeSendReservationInfo(WorkItemProperties dictation, Folder outBox, string fileName, bool existedBefore)
         {
             if (dictation == null || outBox == null || string.IsNullOrEmpty(fileName))
             {
@@ -1206,7 +1205,7 @@ namespace DSS.FileOperationLib
         /// <summary>
         /// The folders A to G that the download from a recorder's folders fills.
         /// </summary>
-        internal static bool IsDownloadTraysFolder(FolderType folderType)
+        internal static bool IsDownloadTraysFolder(this FolderType folderType)
         {
             return folderType >= FolderType.FolderA && folderType <= FolderType.FolderG;
         }

@@ -461,13 +461,15 @@ namespace DSS.FileOperationLib
         }
 
         /// <summary>
-        /// The folders whose parent is folderType (0: the folders at the top of the tree).
+        /// The folders whose parent is folderType (0, the PC root: the folders at the top of the
+        /// tree, which have no parent).
         /// </summary>
         public FolderManageInfo[] GetSubFolders(uint folderType)
         {
             lock (designSync)
             {
-                return folders.Values.Where(f => f.ParentType == folderType && f.FolderType != folderType)
+                return folders.Values.Where(f => (f.ParentType == folderType || (folderType == FOLDER_TYPE_ROOT && f.ParentType == FOLDER_TYPE_INVALID))
+                    && f.FolderType != folderType)
                     .OrderBy(f => f.FolderType).ToArray();
             }
         }
@@ -482,6 +484,18 @@ namespace DSS.FileOperationLib
                 return new FolderManageInfo[0];
             }
             return folderList.OrderBy(f => GetSubFolderDepth(f.FolderType)).ThenBy(f => f.FolderType).ToArray();
+        }
+
+        /// <summary>
+        /// Folder settings in the same order: parents before their subfolders.
+        /// </summary>
+        public CfgFdFolder[] SortFolder(CfgFdFolder[] cfgFolders)
+        {
+            if (cfgFolders == null)
+            {
+                return new CfgFdFolder[0];
+            }
+            return cfgFolders.OrderBy(f => GetSubFolderDepth(f.uiType)).ThenBy(f => f.uiType).ToArray();
         }
 
         /// <summary>
@@ -592,6 +606,10 @@ namespace DSS.FileOperationLib
             if (folderType == FOLDER_TYPE_ROOT)
             {
                 return FolderType.PCRoot;
+            }
+            if (FileOperation.Instance == null || FileOperation.Instance.Processor == null)
+            {
+                return FolderType.Unknown;
             }
             return FileOperation.Instance.Processor.ConvertFolderTypes(folderType);
         }
@@ -792,7 +810,6 @@ namespace DSS.FileOperationLib
         private void ApplyConfig(FolderManageInfo info, CfgFdFolder cfg)
         {
             info.FolderType = cfg.uiType;
-            info.ParentType = cfg.uiParent;
             info.InnerType = GetInnerFolderType(cfg.uiType);
             info.FolderPath = FileOperationProcessor.IsVirtualFolder(cfg.uiType) && string.IsNullOrEmpty(cfg.strPath)
                 ? string.Empty : FolderPathPlastic(PathFromOption(cfg.strPath));
