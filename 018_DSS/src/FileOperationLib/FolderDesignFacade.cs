@@ -645,14 +645,17 @@ namespace DSS.FileOperationLib
         #endregion lookup
 
         #region paths
+        /// <summary>
+        /// The directory of an option path (its alias resolved), with this system's separators.
+        /// </summary>
         public string PathFromOption(string path)
         {
             string dirPath;
             if (path == null || optionManager == null || !optionManager.Alias2Dir(path, out dirPath))
             {
-                return path;
+                dirPath = path;
             }
-            return dirPath;
+            return (dirPath == null) ? null : dirPath.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
         }
 
         private string PathToOption(string path)
@@ -666,7 +669,8 @@ namespace DSS.FileOperationLib
         }
 
         /// <summary>
-        /// A folder path in one form for comparing: full, without a trailing separator.
+        /// A folder path in one form for comparing: this system's separators, a rooted path made
+        /// full, without a trailing separator.
         /// </summary>
         public static string FolderPathPlastic(string path)
         {
@@ -686,7 +690,10 @@ namespace DSS.FileOperationLib
             string plastic = path.Replace('/', Path.DirectorySeparatorChar).Replace('\\', Path.DirectorySeparatorChar);
             try
             {
-                plastic = Path.GetFullPath(plastic);
+                if (Path.IsPathRooted(plastic))
+                {
+                    plastic = Path.GetFullPath(plastic);
+                }
             }
             catch (Exception e)
             {
