@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace UpdateManager {
   /// <summary>

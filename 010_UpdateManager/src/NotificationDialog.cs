@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace UpdateManager {
   /// <summary>

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace UpdateManager {
   /// <summary>
