@@ -36,13 +36,13 @@ namespace DSS.FileOperationLib
 
 		private readonly DEVICE_FOLDER_NAMES[] DEVICE_FOLDER_NAME_TABLE = new DEVICE_FOLDER_NAMES[]
 		{
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_A, "DSS_FLDA", FolderType.FolderA),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_B, "DSS_FLDB", FolderType.FolderB),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_C, "DSS_FLDC", FolderType.FolderC),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_D, "DSS_FLDD", FolderType.FolderD),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_E, "DSS_FLDE", FolderType.FolderE),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_F, "DSS_FLDF", FolderType.FolderF),
-			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.Folder_G, "DSS_FLDG", FolderType.FolderG),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderA, "DSS_FLDA", FolderType.FolderA),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderB, "DSS_FLDB", FolderType.FolderB),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderC, "DSS_FLDC", FolderType.FolderC),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderD, "DSS_FLDD", FolderType.FolderD),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderE, "DSS_FLDE", FolderType.FolderE),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderF, "DSS_FLDF", FolderType.FolderF),
+			new DEVICE_FOLDER_NAMES(DSS.DeviceOperation.DeviceVoiceFolderNo.FolderG, "DSS_FLDG", FolderType.FolderG),
 		};
 		private int m_nInvalidMessageID = -1;
 		private object lockNotifyAllWorkItems = new object();

@@ -558,7 +558,7 @@ namespace DSS.FileOperationLib
         private bool GetDeviceSubFoldersForNoneOdi(string targetDrive, StorageDevice strdev, FolderReference rootFolderRef)
         {
             //フォルダ数分ループ
-            for (int i = 0; i <= (int)DeviceVoiceFolderNo.Wp; i++)
+            for (int i = 0; i <= (int)(DeviceVoiceFolderNo.FolderG - DeviceVoiceFolderNo.FolderA); i++)
             {
                 // Scans a fixed range of folder numbers, from Dictation01 up to Wp, in the name
                 // table starting at DICTATION01. targetDrive must already end with a separator,
@@ -584,7 +584,7 @@ namespace DSS.FileOperationLib
 
                     // A folder that exists but whose name cannot be read from the device is left
                     // out of the tree.
-                    if (SetFolderInfoFromFolderProperty(strdev, (uint)DeviceVoiceFolderNo.Dictation01 + (uint)i, ref fr))
+                    if (SetFolderInfoFromFolderProperty(strdev, (uint)DeviceVoiceFolderNo.FolderA + (uint)i, ref fr))
                     {
                         if (rootFolderRef.SubFolders == null)
                         {//フォルダフォルダ参照リストがまだ作られてなかったら作る

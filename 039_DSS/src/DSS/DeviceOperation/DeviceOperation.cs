@@ -54,11 +54,6 @@ namespace DSS.DeviceOperation
         /// not rely on the name.
         /// </summary>
         FolderEndNo = 7,
-
-        // Other names the callers give these values: Dictation01 is the first folder, Wp the
-        // offset of the last from the first
-        Folder_A = FolderA, Folder_B = FolderB, Folder_C = FolderC, Folder_D = FolderD, Folder_E = FolderE,
-        Folder_F = FolderF, Folder_G = FolderG, Dictation01 = FolderA, Wp = FolderG - FolderA,
     }
     /// <summary>
     /// Device Type
