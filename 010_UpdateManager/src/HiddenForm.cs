@@ -148,6 +148,8 @@ namespace UpdateManager {
     }
 
     private void HiddenForm_FormClosing(object sender, FormClosingEventArgs e) {
+      // Mono's NotifyIcon, disposed while shown after a balloon tip, fails again when finalized at exit.
+      notifyIcon.Visible = false;
       UpdateManagerCommon.UninitializeServer(_stub);
     }
 

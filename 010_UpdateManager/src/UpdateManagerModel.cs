@@ -175,21 +175,33 @@ namespace UpdateManager
             // profile.
             foreach (Process pc in Process.GetProcesses())
             {
-                if (dictationProName == pc.ProcessName)
+                // Mono reads a process's name only when asked, which fails for one that has ended
+                // since the list was taken; such a process is passed over.
+                string processName;
+                try
+                {
+                    processName = pc.ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+
+                if (dictationProName == processName)
                 {
                     _shaedProfile = new SharedProfile(ProfileSource.DSSPlayerProDM, GetProfilePathPro());
                     _installPath = GetInstallPath(REG_DICTATION_MODULE_INSTALL);
                     isReady = true;
                     break;
                 }
-                else if (transProName == pc.ProcessName)
+                else if (transProName == processName)
                 {
                     _shaedProfile = new SharedProfile(ProfileSource.DSSPlayerProTM, GetProfilePathPro());
                     _installPath = GetInstallPath(REG_TRANSCRIPTION_MODULE_INSTALL);
                     isReady = true;
                     break;
                 }
-                else if (dcpProName == pc.ProcessName)
+                else if (dcpProName == processName)
                 {
                     _shaedProfile = new SharedProfile(ProfileSource.DeviceCustomizationProgram, GetProfilePathDCP());
                     _installPath = GetInstallPath(REG_DCP_INSTALL);

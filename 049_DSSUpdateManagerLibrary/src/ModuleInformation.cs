@@ -1511,13 +1511,14 @@ namespace DSS.UpdateManagerLibrary
 				// アップデータプロセスを起動する
 				UpdateManagerCommon.Logger.Info("ModuleInformation", "UpdateThread", "Updater process start：" + setup);
 				Process process = null;
+				// Mono starts the file as named, with no shell to take the quotes off.
 				if (param._updataArg.Length == 0)
 				{
-					process = Process.Start(setup);
+					process = Process.Start(setup.Trim('"'));
 				}
 				else
 				{
-					process = Process.Start(setup, param._updataArg);
+					process = Process.Start(setup.Trim('"'), param._updataArg);
 				}
 
 				if (process == null)

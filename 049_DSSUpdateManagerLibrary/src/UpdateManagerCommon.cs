@@ -19,7 +19,8 @@ namespace DSS.UpdateManagerLibrary
 
 		public static string SoftwareUpdataBasePath { get => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Minoza\UpdateManager\Software\"); }
 		public static string DCPUpdataBasePath { get => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),  @"Minoza\UpdateManager\Software\DCP"); }
-		public static string FirmwareUpdataBasePath { get => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Minoza\UpdateManager\Firmware\"); }
+		// The folder UpdateManager downloads firmware into (spelled as it does: file names have case outside Windows).
+		public static string FirmwareUpdataBasePath { get => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Minoza\UpdateManager\firmware\"); }
 
         public static IDssLog Logger
         {

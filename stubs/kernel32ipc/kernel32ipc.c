@@ -2,9 +2,10 @@
  * Stand-in for the kernel32.dll calls of Windows' named pipes and named events, which Mono does not
  * have between processes: CreateNamedPipe, ConnectNamedPipe, CreateFile (of \\.\pipe\<name>),
  * ReadFile, WriteFile, CloseHandle, GetLastError and Sleep as 049's NamedPipeMethod imports them,
- * and CreateEventW, SetEvent, ResetEvent and WaitForSingleObject for the named events of
- * EventWaitHandle.cs beside this file. Library.dll.config maps just these entry points of
- * "kernel32" to it; the build makes it bin/libkernel32ipc.so.
+ * and CreateEventW, SetEvent, ResetEvent, CreateMutexW, ReleaseMutex and WaitForSingleObject for
+ * the named events and mutexes of EventWaitHandle.cs and Mutex.cs beside this file.
+ * Library.dll.config maps just these entry points of "kernel32" to it; the build makes it
+ * bin/libkernel32ipc.so.
  *
  * Named objects belong to a session, as on Windows: here the session is the home folder ($HOME).
  *
@@ -22,6 +23,9 @@
  * handle is open anywhere; the first handle opened after the last one was closed (or its process
  * ended) starts it afresh in its initial state. WaitForSingleObject looks every 10 ms; of the
  * waiters on an auto-reset event, the one that removes <name>.set takes it.
+ *
+ * A named mutex is the file <name>.mutex there: a handle owns the mutex while it holds the
+ * exclusive lock on it, which ends with ReleaseMutex, CloseHandle or its process.
  */
 #define _GNU_SOURCE
 #include <errno.h>
@@ -57,6 +61,7 @@
 #define PIPE_NOWAIT 0x00000001
 #define PIPE_UNLIMITED_INSTANCES 255
 #define WAIT_OBJECT_0 0
+#define ERROR_NOT_OWNER 288
 #define WAIT_TIMEOUT 0x102
 #define WAIT_FAILED 0xFFFFFFFFu
 #define INFINITE 0xFFFFFFFFu
@@ -65,12 +70,12 @@
 #define HANDLE_BASE 0x1000
 #define MAX_HANDLES 1024
 
-enum kind { FREE, PIPE_SERVER, PIPE_CLIENT, EVENT };
+enum kind { FREE, PIPE_SERVER, PIPE_CLIENT, EVENT, MUTEX };
 
 struct handle {
     enum kind kind;
     int listen_fd; /* a pipe instance still waiting for its client */
-    int fd;        /* the connection; the lock file of an event */
+    int fd;        /* the connection; the lock file of an event or mutex */
     int nowait;
     int manual;
     char set_path[PATH_MAX];
@@ -291,36 +296,44 @@ int WriteFile(void *h, const void *buffer, uint32_t count, int32_t *written, voi
     return 1;
 }
 
-static int event_path(char *path, size_t size, const char *dir, const char *name, const char *extension)
+/* The name of an object as UTF-8 (an unnamed one gets a name of its own), with the characters a
+ * file name can't hold replaced. */
+static void object_name(char *name, size_t size, const uint16_t *wideName)
 {
+    static unsigned long unnamed;
+    size_t n = 0;
+    if (!wideName) {
+        pthread_mutex_lock(&table_lock);
+        snprintf(name, size, "unnamed-%d-%lu", (int)getpid(), ++unnamed);
+        pthread_mutex_unlock(&table_lock);
+        return;
+    }
+    for (; *wideName && n + 4 < size; wideName++) {
+        uint32_t c = *wideName;
+        if (c == '/' || c == '\\') c = '_';
+        if (c < 0x80) name[n++] = (char)c;
+        else if (c < 0x800) { name[n++] = (char)(0xC0 | (c >> 6)); name[n++] = (char)(0x80 | (c & 0x3F)); }
+        else { name[n++] = (char)(0xE0 | (c >> 12)); name[n++] = (char)(0x80 | ((c >> 6) & 0x3F)); name[n++] = (char)(0x80 | (c & 0x3F)); }
+    }
+    name[n] = 0;
+}
+
+/* The file of a named object in $HOME/.kernel32ipc. */
+static int object_path(char *path, size_t size, const char *name, const char *extension)
+{
+    char dir[PATH_MAX];
+    snprintf(dir, sizeof(dir), "%s/.kernel32ipc", session());
+    mkdir(dir, 0700);
     int n = snprintf(path, size, "%s/%s%s", dir, name, extension);
     return n > 0 && (size_t)n < size;
 }
 
 void *CreateEventW(void *securityAttributes, int manualReset, int initialState, const uint16_t *wideName)
 {
-    static unsigned long unnamed;
-    char name[256], dir[PATH_MAX], lock_path[PATH_MAX], set_path[PATH_MAX];
-    size_t n = 0;
+    char name[256], lock_path[PATH_MAX], set_path[PATH_MAX];
     (void)securityAttributes;
-    if (wideName) {
-        /* the name as UTF-8, with the characters a file name can't hold replaced */
-        for (; *wideName && n + 4 < sizeof(name); wideName++) {
-            uint32_t c = *wideName;
-            if (c == '/' || c == '\\' || c == 0) c = '_';
-            if (c < 0x80) name[n++] = (char)c;
-            else if (c < 0x800) { name[n++] = (char)(0xC0 | (c >> 6)); name[n++] = (char)(0x80 | (c & 0x3F)); }
-            else { name[n++] = (char)(0xE0 | (c >> 12)); name[n++] = (char)(0x80 | ((c >> 6) & 0x3F)); name[n++] = (char)(0x80 | (c & 0x3F)); }
-        }
-        name[n] = 0;
-    } else {
-        pthread_mutex_lock(&table_lock);
-        snprintf(name, sizeof(name), "unnamed-%d-%lu", (int)getpid(), ++unnamed);
-        pthread_mutex_unlock(&table_lock);
-    }
-    snprintf(dir, sizeof(dir), "%s/.kernel32ipc", session());
-    mkdir(dir, 0700);
-    if (!event_path(lock_path, sizeof(lock_path), dir, name, ".lock") || !event_path(set_path, sizeof(set_path), dir, name, ".set")) {
+    object_name(name, sizeof(name), wideName);
+    if (!object_path(lock_path, sizeof(lock_path), name, ".lock") || !object_path(set_path, sizeof(set_path), name, ".set")) {
         last_error = ERROR_INVALID_NAME;
         return NULL;
     }
@@ -369,6 +382,42 @@ int ResetEvent(void *h)
     return 1;
 }
 
+void *CreateMutexW(void *securityAttributes, int initialOwner, const uint16_t *wideName)
+{
+    char name[256], path[PATH_MAX];
+    (void)securityAttributes;
+    object_name(name, sizeof(name), wideName);
+    if (!object_path(path, sizeof(path), name, ".mutex")) {
+        last_error = ERROR_INVALID_NAME;
+        return NULL;
+    }
+    int fd = open(path, O_RDWR | O_CREAT | O_CLOEXEC, 0600);
+    if (fd < 0) {
+        last_error = ERROR_PATH_NOT_FOUND;
+        return NULL;
+    }
+    void *h = new_handle(MUTEX, -1, fd);
+    if (!h) {
+        close(fd);
+        last_error = ERROR_NOT_ENOUGH_MEMORY;
+        return NULL;
+    }
+    if (initialOwner) flock(fd, LOCK_EX | LOCK_NB);
+    last_error = 0;
+    return h;
+}
+
+int ReleaseMutex(void *h)
+{
+    struct handle *mutex = get(h, 1 << MUTEX);
+    if (!mutex) return 0;
+    if (flock(mutex->fd, LOCK_UN) != 0) {
+        last_error = ERROR_NOT_OWNER;
+        return 0;
+    }
+    return 1;
+}
+
 static uint64_t now_ms(void)
 {
     struct timespec t;
@@ -378,11 +427,12 @@ static uint64_t now_ms(void)
 
 uint32_t WaitForSingleObject(void *h, uint32_t milliseconds)
 {
-    struct handle *event = get(h, 1 << EVENT);
+    struct handle *object = get(h, (1 << EVENT) | (1 << MUTEX));
     uint64_t start = now_ms();
-    if (!event) return WAIT_FAILED;
+    if (!object) return WAIT_FAILED;
     for (;;) {
-        if (event->manual ? access(event->set_path, F_OK) == 0 : unlink(event->set_path) == 0) return WAIT_OBJECT_0;
+        if (object->kind == MUTEX ? flock(object->fd, LOCK_EX | LOCK_NB) == 0
+            : object->manual ? access(object->set_path, F_OK) == 0 : unlink(object->set_path) == 0) return WAIT_OBJECT_0;
         if (milliseconds != INFINITE && now_ms() - start >= milliseconds) return WAIT_TIMEOUT;
         usleep(10000);
     }
@@ -399,7 +449,7 @@ int CloseHandle(void *h)
             close(entry->listen_fd);
         }
         if (entry->fd >= 0) {
-            if (entry->kind != EVENT) shutdown(entry->fd, SHUT_RDWR);
+            if (entry->kind == PIPE_SERVER || entry->kind == PIPE_CLIENT) shutdown(entry->fd, SHUT_RDWR);
             close(entry->fd);
         }
         entry->kind = FREE;

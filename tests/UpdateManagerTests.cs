@@ -1,0 +1,183 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using DSS.UpdateManagerLibrary;
+using Tests.Helpers;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 010_UpdateManager (bin/UpdateManager.exe) with its clients' library 049: a client's
+    /// UpdateManagerWrapper starts it and hands it the calls over the named pipe; updates come from
+    /// a web server of the test.
+    /// </summary>
+    public class UpdateManagerTests : IDisposable
+    {
+        const string Package = "Dictation Management System R7";
+        const string Module = "DORVETRO R7 DM";
+
+        readonly UpdateServer server = new UpdateServer();
+        readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public UpdateManagerTests()
+        {
+            Directory.CreateDirectory(dir);
+            UpdateManagerHost.EndAll();
+            UpdateManagerHost.Prepare();
+        }
+
+        public void Dispose()
+        {
+            UpdateManagerHost.EndAll();
+            UpdateManagerHost.Clean();
+            server.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Serves version 7.1.0.5 of the module: its installer, its description.</summary>
+        byte[] ServeSoftware(string argumentsFile)
+        {
+            byte[] installer = UpdateManagerHost.Installer(argumentsFile);
+            server.Add("update_info.xml", UpdateManagerHost.UpdateInfo("software_update", server.Url, Package, Module, "7.1.0.5", "setup.exe", installer, "description.xml"));
+            server.Add("setup.exe", installer);
+            server.Add("description.xml", "<minoza-rss-top><def_code/><item lang=\"ENU\">Long files play to the end</item><item lang=\"DEU\">Lange Dateien</item></minoza-rss-top>");
+            return installer;
+        }
+
+        [Fact]
+        public void NewerSoftwareIsConfirmedDownloadedResumedAndInstalledThenTheManagerEnds()
+        {
+            string arguments = Path.Combine(dir, "installer.args");
+            byte[] installer = ServeSoftware(arguments);
+            server.CutOnce("setup.exe", installer.Length / 2);
+
+            using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+            {
+                Assert.True(client.CheckUpdate(Package, Module, "Standalone", "7.1.0.4", server.Url + "update_info.xml", true, false));
+            }
+            // The user is asked, shown the description in the profile's language.
+            Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Shown("Long files play to the end"), 30));
+            Assert.False(UpdateManagerHost.Shown("Lange Dateien"));
+            UpdateManagerHost.Click("Yes");
+
+            string module = Path.Combine(UpdateManagerCommon.SoftwareUpdataBasePath, UpdateManagerHost.Md5(installer));
+            Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(module, "fin")), 60), "the download did not complete");
+            Assert.Equal(installer, File.ReadAllBytes(Path.Combine(module, "setup.exe")));
+            Assert.Contains("setup.exe bytes=" + installer.Length / 2 + "-", server.Requests);
+
+            using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+            {
+                Assert.True(client.Execute(module, Path.Combine(dir, "DictationModule.exe"), "/restart"));
+            }
+            Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(arguments), 30), "the installer did not run");
+            Assert.Equal(new[] { "/s", "/vSYSTEM=STANDALONE DSSRESTART=/restart /qb" }, File.ReadAllLines(arguments));
+            Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 0, 30), "the update manager did not end");
+        }
+
+        [Fact]
+        public void TheSameVersionIsNoUpdateAndTheManagerClosesAfterItsIdleTime()
+        {
+            byte[] installer = ServeSoftware(Path.Combine(dir, "installer.args"));
+
+            using (UpdateManagerWrapper client = UpdateManagerHost.Client(2000))
+            {
+                client.CheckUpdate(Package, Module, "Standalone", "7.1.0.5", server.Url + "update_info.xml", false, true);
+            }
+            Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 0, 20), "the update manager did not close itself");
+            Assert.Contains("update_info.xml bytes=0-", server.Requests);
+            Assert.DoesNotContain(server.Requests, r => r.StartsWith("setup.exe"));
+            Assert.False(Directory.Exists(Path.Combine(UpdateManagerCommon.SoftwareUpdataBasePath, UpdateManagerHost.Md5(installer))));
+        }
+
+        [Fact]
+        public void AnInstallerNotOfItsHashFailsAndIsNotKept()
+        {
+            byte[] installer = ServeSoftware(Path.Combine(dir, "installer.args"));
+            server.Add("setup.exe", installer.Concat(new byte[] { 0 }).ToArray());
+
+            using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+            {
+                client.CheckUpdate(Package, Module, "Standalone", "7.1.0.4", server.Url + "update_info.xml", false, true);
+            }
+            string module = Path.Combine(UpdateManagerCommon.SoftwareUpdataBasePath, UpdateManagerHost.Md5(installer));
+            Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(module, "dat")) && File.ReadAllText(Path.Combine(module, "dat")).Contains("<status>Failed</status>"), 30));
+            Assert.False(File.Exists(Path.Combine(module, "setup.exe")));
+        }
+
+        [Fact]
+        public void FirmwareIsDownloadedAndWrittenToTheRecorderThenTheManagerExitsOnRequest()
+        {
+            string recorder = Path.Combine(dir, "recorders", "DS9500");
+            Directory.CreateDirectory(recorder);
+            string deviceFile = Path.Combine(recorder, "device.xml");
+            new XDocument(new XElement("Recorder", new XElement("Device",
+                new XElement("DeviceType", "OA_DEVICE_DVR"),
+                new XElement("DeviceName", "DS-9500"),
+                new XElement("SerialNumber", "SN0001"),
+                new XElement("FirmwareVersion", 0x00020004)))).Save(deviceFile);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", Path.Combine(dir, "recorders"));
+            byte[] image = System.Text.Encoding.ASCII.GetBytes("2.5\nfirmware of the DS-9500\n");
+            server.Add("firmware_download.xml", UpdateManagerHost.UpdateInfo("firmware_update", server.Url, "DS-9500", "firmware", "2.5", "DS9500.bin", image, "DS9500.xml"));
+            server.Add("DS9500.bin", image);
+            server.Add("DS9500.xml", "<minoza-rss-top><def_code/><item>Firmware 2.5</item></minoza-rss-top>");
+            try
+            {
+                // The recorder is made known, then its latest firmware is fetched.
+                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                {
+                    client.RequestToUpdateFirmware("DS-9500", "SN0001");
+                }
+                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                {
+                    client.RequestToDownloadLatestFirmware(server.Url + "firmware_download.xml");
+                }
+                string firmware = Path.Combine(UpdateManagerHost.FirmwareFolder, "firmware", UpdateManagerHost.Md5(image));
+                Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(firmware, "fin")), 30), "the firmware was not downloaded");
+                Assert.Equal(image, File.ReadAllBytes(Path.Combine(firmware, "DS9500.bin")));
+
+                // Asked to, the user agrees, and the firmware is written to the recorder.
+                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                {
+                    client.RequestToUpdateFirmware("DS-9500", "SN0001");
+                }
+                UpdateManagerHost.Click("Yes");
+                Assert.True(UpdateManagerHost.WaitFor(() => XDocument.Load(deviceFile).Root.Element("Device").Element("FirmwareVersion").Value == "131077", 30), "the firmware was not written");
+
+                // With the firmware kept it stays, until asked to exit.
+                Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 1, 20));
+                Assert.True(UpdateManagerHost.RequestExit());
+                Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 0, 20), "the update manager did not exit");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", null);
+            }
+        }
+
+        [Fact]
+        public void TheTestSwitchOpensTheTestFormAndTheIdleTimeRunsOnceItIsClosed()
+        {
+            using (Process manager = Process.Start(new ProcessStartInfo("mono", "UpdateManager.exe -test -t 1000") { WorkingDirectory = UpdateManagerHost.Bin, UseShellExecute = false }))
+            {
+                Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Shown("Update Manager Test"), 30), "no test form");
+                Assert.False(manager.WaitForExit(2000));
+                UpdateManagerHost.Click("Close");
+                Assert.True(manager.WaitForExit(20000), "the update manager did not close itself");
+            }
+        }
+
+        [Fact]
+        public void WithoutAnUpdateManagerTheClientAnswersFalse()
+        {
+            using (UpdateManagerWrapper client = new UpdateManagerWrapper())
+            {
+                Assert.False(client.Initialize(Path.Combine(dir, "UpdateManager.exe"), "100", 1000));
+                Assert.False(client.CheckUpdate(Package, Module, "Standalone", "7.1.0.4", server.Url + "update_info.xml", false, true));
+                Assert.False(client.Execute(dir, "", ""));
+            }
+        }
+    }
+}
