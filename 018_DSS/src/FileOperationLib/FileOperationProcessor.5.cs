@@ -532,9 +532,9 @@ namespace DSS.FileOperationLib
                     workItem.EditHistory = null;
                     workItem.FileName = fileInfo.Name;
                     workItem.FileSize = fileInfo.Length;
-                    // The folder path is everything before the last backslash, so "F:\A\x.dss"
+                    // The folder path is everything before the last separator (a backslash on Windows), so "F:\A\x.dss"
                     // gives "F:\A".
-                    workItem.FolderPath = fileInfo.FullName.Substring(0, fileInfo.FullName.LastIndexOf('\\'));
+                    workItem.FolderPath = fileInfo.FullName.Substring(0, fileInfo.FullName.LastIndexOf(Path.DirectorySeparatorChar));
                     workItem.GUID = Guid.NewGuid();
                     workItem.InstructionCommentName = "";
                     workItem.LastSentInfo = null;
