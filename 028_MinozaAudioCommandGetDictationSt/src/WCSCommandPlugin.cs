@@ -151,7 +151,7 @@ namespace Minoza.Audio.Command.GetDictationStatus
                 new Dictionary<string, ResponseGetDictationStatus.DictationStatus>();
 
             Dictionary<string, HashSet<string>> dictinfo =
-                new Dictionary<string, HashSet<string>>();
+                new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
 
 
             //Check Websending
@@ -218,7 +218,7 @@ namespace Minoza.Audio.Command.GetDictationStatus
                             else
                             {
                                 var hashSet = new HashSet<string> { Infos[i].GUID };
-                                dictinfo.Add(Infos[i].DownloadPath.ToLower(),
+                                dictinfo.Add(Infos[i].DownloadPath,
                                             hashSet);
                             }
                         }
