@@ -21,10 +21,10 @@ namespace Tests
     public class DictationModelTests
     {
         /// <summary>A dictation as a recorder records it: audio bytes with a DSS header of an author and a work type.</summary>
-        internal static string NewDictation(string folder, string name)
+        internal static string NewDictation(string folder, string name, int audioBytes = 1370)
         {
             string path = Path.Combine(folder, name);
-            File.WriteAllBytes(path, new byte[1370]);
+            File.WriteAllBytes(path, new byte[audioBytes]);
             Assert.Equal(DssHeaderResult.Success, DssHeaderControl.DssHeaderInitialize());
             using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
             {

@@ -3,13 +3,16 @@
 // at the playback speed (at the seek speed when winding, backwards for rewind and review) and play
 // stops at the end (winding back, at the start), reported to the notification callback. Opening
 // without waiting reads the file on a thread and reports its end. Notifications are posted to the
-// synchronization context of the thread that set the callback (a window's thread), else raised on
-// the engine's thread. Volume, mute, speaker and the sound filters are kept but change nothing,
-// since nothing is heard; the level meters read silence.
+// synchronization context of the thread that set the callback (a window's thread: through a window
+// of that thread, since Mono's WinForms context posts to the first window thread of the process),
+// else raised on the engine's thread. Volume, mute, speaker and the sound filters are kept but
+// change nothing, since nothing is heard; the level meters read silence.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Threading.Timer;
 using DSS.PlayerLib;
 
 namespace AudioProc
@@ -22,6 +25,11 @@ namespace AudioProc
 
         private IPlayNotificationCB callback;
         private SynchronizationContext context;
+
+        /// <summary>A window of each window thread that sets a callback, which its notifications are posted to.</summary>
+        [ThreadStatic]
+        private static Control threadWindow;
+        private Control window;
 
         private ApOpenState openState = ApOpenState.NotOpen;
         private readonly ManualResetEvent openEnded = new ManualResetEvent(false);
@@ -48,6 +56,15 @@ namespace AudioProc
         {
             this.callback = callback;
             this.context = SynchronizationContext.Current;
+            if (this.context is WindowsFormsSynchronizationContext)
+            {
+                if (threadWindow == null)
+                {
+                    threadWindow = new Control();
+                    threadWindow.CreateControl();
+                }
+                this.window = threadWindow;
+            }
             return 0;
         }
 
@@ -58,7 +75,11 @@ namespace AudioProc
             {
                 return;
             }
-            if (this.context != null)
+            if (this.window != null)
+            {
+                this.window.BeginInvoke(new MethodInvoker(() => call(target)));
+            }
+            else if (this.context != null)
             {
                 this.context.Post(_ => call(target), null);
             }

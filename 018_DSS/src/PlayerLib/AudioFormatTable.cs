@@ -56,6 +56,9 @@ namespace DSS.PlayerLib
                 audioFormatStructList.Add(new AUDIOFORMAT(3, 23u, 0u, 2, 22050u, 32000u, 16));
                 audioFormatStructList.Add(new AUDIOFORMAT(3, 17u, 0u, 2, 44100u, 64000u, 16));
                 audioFormatStructList.Add(new AUDIOFORMAT(3, 19u, 0u, 2, 44100u, 128000u, 16));
+                // DS2, the player's format for a new recording when none is set: DS2 standard play,
+                // as format 18 (which FormatToId still answers for such a file).
+                audioFormatStructList.Add(new AUDIOFORMAT(2, 0u, 0u, 1, 12000u, 13700u, 16));
             }
 
             // The IDs are not unique: 16 and 18 each appear twice. Looking up an ID returns only
@@ -90,6 +93,7 @@ namespace DSS.PlayerLib
                 audioFormatEnumList.Add((AudioFormat)25);
                 audioFormatEnumList.Add((AudioFormat)26);
                 audioFormatEnumList.Add((AudioFormat)27);
+                audioFormatEnumList.Add(AudioFormat.DS2);
             }
         }
 

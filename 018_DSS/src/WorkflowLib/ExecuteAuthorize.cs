@@ -128,6 +128,16 @@ namespace DSS.WorkflowLib
 
             if (mutex != null)
             {
+                // Let go before closing: Mono keeps a named mutex that a thread still owns after
+                // its handles are closed, so it would stay held. Off the owning thread (the
+                // finalizer) there is nothing to let go.
+                try
+                {
+                    mutex.ReleaseMutex();
+                }
+                catch (ApplicationException)
+                {
+                }
                 mutex.Close();
                 mutex = null;
             }
