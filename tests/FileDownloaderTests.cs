@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -40,7 +42,10 @@ namespace Tests
         {
             Directory.CreateDirectory(this.recorders);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recorders);
-            Registry.LocalMachine.CreateSubKey(@"Software\Minoza\ODMSR6\File Downloader\Install").SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            using (RegistryKey install = Registry.LocalMachine.CreateSubKey(@"Software\Minoza\ODMSR6\File Downloader\Install"))
+            {
+                install.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            }
             // Each test starts from the default settings, with no dictations on the PC.
             Delete(Path.GetDirectoryName(ConfigXml.GetFilePath()));
             Delete(this.dictations);
@@ -405,6 +410,32 @@ namespace Tests
             {
                 stop.Set();
                 first.Join();
+            }
+        }
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr FindWindow(string className, string windowName);
+
+        [DllImport("user32.dll")]
+        private static extern bool PostMessage(IntPtr window, uint message, uint wParam, uint lParam);
+
+        [Fact]
+        public void TheProgramRunsUntilAnotherProgramTellsItsExitReceiverToEnd()
+        {
+            var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileDownloader.exe")) { UseShellExecute = false };
+            using (Process program = Process.Start(start))
+            {
+                IntPtr receiver = IntPtr.Zero;
+                for (int i = 0; i < 150 && receiver == IntPtr.Zero && !program.HasExited; i++)
+                {
+                    Thread.Sleep(200);
+                    receiver = FindWindow(null, "DORVETRO R6 File Downloader");
+                }
+                Assert.NotEqual(IntPtr.Zero, receiver);
+                Assert.False(program.HasExited);
+
+                Assert.True(PostMessage(receiver, 0x0411, 0, 0));
+                Assert.True(program.WaitForExit(30000), "the File Downloader did not end");
             }
         }
     }
