@@ -118,6 +118,11 @@ namespace Tests
         /// </summary>
         private string Connect(string serial, params string[] files)
         {
+            return Connect(serial, new XElement[0], files);
+        }
+
+        private string Connect(string serial, XElement[] settings, params string[] files)
+        {
             string laidOut = Path.Combine(Path.GetTempPath(), "fd-recorder-" + Guid.NewGuid().ToString("N"));
             foreach (string file in files)
             {
@@ -147,7 +152,7 @@ namespace Tests
                     new XElement("DriveLetter", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), plugged),
                     new XElement("ReadOnlyAttribute", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), false)),
                 new XElement("Settings",
-                    FolderProperty("OA_DEVICE_FOLDER_A"), FolderProperty("OA_DEVICE_FOLDER_B")),
+                    FolderProperty("OA_DEVICE_FOLDER_A"), FolderProperty("OA_DEVICE_FOLDER_B"), settings),
                 new XElement("Capabilities",
                     new XElement("Advanced_FolderPropertyList_FolderCount", 2),
                     new XElement("Menu_General_File_FileMaxCount", 200),
@@ -157,6 +162,7 @@ namespace Tests
                         "Advanced_Dictation_DSSModes_Supported", "Advanced_Dictation_DownloadFileTypes_Supported", "Advanced_FunctionButton_SliderTypes_Supported",
                         "Advanced_General_BeepEventTypes_Supported", "Advanced_Security_Authentication_PINAuthModes_Supported",
                         "Advanced_Security_Authentication_PINAuthTry_MaxCount", "Advanced_Security_FolderEncryption_Supported" }.Select(name => new XElement(name, 0))))).Save(Path.Combine(laidOut, "device.xml"));
+            WriteDictationManageDB(laidOut, files);
             Directory.Move(laidOut, plugged);
             return plugged;
         }
@@ -436,6 +442,87 @@ namespace Tests
 
                 Assert.True(PostMessage(receiver, 0x0411, 0, 0));
                 Assert.True(program.WaitForExit(30000), "the File Downloader did not end");
+            }
+        }
+
+        /// <summary>
+        /// The recorder's dictation management database (its DictationManage.db): one table a folder,
+        /// each dictation finished (status 100) and not yet downloaded (no GUID).
+        /// </summary>
+        private static void WriteDictationManageDB(string recorder, string[] files)
+        {
+            using (var db = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(recorder, "DictationManage.db")))
+            {
+                db.Open();
+                foreach (char folder in "abcdefg")
+                {
+                    using (var create = db.CreateCommand())
+                    {
+                        create.CommandText = "CREATE TABLE dictations_folder_" + folder + " (file_name TEXT, guid TEXT, dictation_status INTEGER)";
+                        create.ExecuteNonQuery();
+                    }
+                }
+                foreach (string file in files)
+                {
+                    string[] parts = file.Split('/');
+                    using (var insert = db.CreateCommand())
+                    {
+                        insert.CommandText = "INSERT INTO dictations_folder_" + parts[0].ToLowerInvariant() + " (file_name, dictation_status) VALUES (@name, 100)";
+                        insert.Parameters.AddWithValue("@name", parts[1]);
+                        insert.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ADS9500SetToDownloadWirelesslySendsItsDictationsToTheWirelessDownloader()
+        {
+            string destination = Path.Combine(this.recorders, "wcs-destination");
+            Directory.CreateDirectory(destination);
+            Configure(config => config.DownloadViaWCS = ConfigBase.DS9500DownloadDestination.Dest_DownloadWCS);
+            XElement[] wireless =
+            {
+                new XElement("Advanced_Download_WirelessCommunicationService", new XElement("hostName", "localhost"), new XElement("port", WirelessDownloaderHost.Port)),
+                new XElement("Advanced_Download_DownloadPath", new XAttribute("index", "OA_DEVICE_FOLDER_A"), destination),
+            };
+            // The download asks first; the user answers yes.
+            var confirmed = new ManualResetEventSlim();
+            var answer = new System.Threading.Timer(state =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (form is ConfirmWCSDownloadDialog)
+                    {
+                        form.BeginInvoke(new MethodInvoker(() => form.DialogResult = DialogResult.Yes));
+                        confirmed.Set();
+                    }
+                }
+            }, null, 200, 200);
+            try
+            {
+                WirelessDownloaderHost.Run(() =>
+                {
+                    Start();
+                    Connect("SN1005", wireless, "A/DS950051.DS2/AUTH1/5");
+                    Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(destination, "DS950051.DS2")), 30000),
+                        "nothing came to the Wireless Downloader: " + string.Join("; ", this.errors));
+                    Assert.True(confirmed.IsSet);
+                    Assert.Empty(Downloaded("Folder A"));
+
+                    // A recorder with no dictations to send: no target files, nothing is asked or sent.
+                    Assert.True(this.ended.Wait(30000));
+                    this.ended.Reset();
+                    confirmed.Reset();
+                    Connect("SN1006", wireless);
+                    Assert.True(this.ended.Wait(30000));
+                    Assert.False(confirmed.IsSet);
+                    Assert.Equal(new[] { "DS950051.DS2" }, Directory.GetFiles(destination).Select(Path.GetFileName).Where(name => name.EndsWith(".DS2")).ToArray());
+                });
+            }
+            finally
+            {
+                answer.Dispose();
             }
         }
     }

@@ -3827,7 +3827,12 @@ namespace DSS.DeviceOperation
 					info.GetDictationManageDB(preferentialMedia, outputPath);
 					ret = true;
 
-					Marshal.ReleaseComObject(info);
+					// A device that is a managed object (the recorder stand-in) comes back as itself,
+					// not as a COM wrapper to release.
+					if (Marshal.IsComObject(info))
+					{
+						Marshal.ReleaseComObject(info);
+					}
 					info = null;
 				}
 			}
