@@ -183,6 +183,7 @@ namespace Tests
                 control.GetHeaderInfo(out DssHeaderInfo info);
                 info.AuthorID = author;
                 info.JobNumber = jobNumber;
+                info.RecTimeLength = 2;
                 control.SetHeaderInfo(info);
                 control.SetOptionalHeaderInfo(new DssOptionalInfo { WorkTypeID = worktype });
             }
@@ -524,6 +525,27 @@ namespace Tests
             {
                 answer.Dispose();
             }
+        }
+
+        [Fact]
+        public void AFolderThatConvertsGetsItsDictationsAsWaveFilesOfTheirLength()
+        {
+            ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
+            {
+                folder.SetFormatConversionEnabled(true);
+                folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.PCM800kHz16bitMono);
+                folder.SetDeletedOriginalFileInFormatConversion(true);
+            });
+            Start();
+
+            Connect("SN1007", "A/DS950061.DS2/AUTH1/1");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950061.wav" }, Downloaded("Folder A"));
+            byte[] wave = File.ReadAllBytes(Path.Combine(this.dictations, "Download Tray", "Folder A", "DS950061.wav"));
+            Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wave, 0, 4));
+            Assert.Equal(8000, BitConverter.ToInt32(wave, 24));
+            Assert.Equal(44 + 2 * 8000 * 2, wave.Length);
         }
     }
 }

@@ -7,7 +7,16 @@
  * names. AP_GetInstance hands out a COM object with the IEnumAudioDevice members for the interface
  * asked for (the microphones for IEnumMicrophoneDevice, the speakers for IEnumSpeakerDevice),
  * holding the endpoints present when it is made. Built by the build into bin/libAudioProc.so.
+ *
+ * For the File Downloader's format conversion (055's AudioProcFormatConverter) it hands out the
+ * IFormatConvertControl and IAudioProcManager members it calls. A conversion can't decode DSS audio
+ * (no codec is to be had here): to a PCM format it checks the password of an encrypted source (with
+ * the DssOperator stand-in beside this library) and writes a silent PCM WAV file of the source's
+ * recording time, at the rate, channels and sample size asked for; any other target format, and an
+ * encrypted output, is refused (E_NOTIMPL). Start runs the conversion at once.
  */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <dirent.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -172,6 +181,8 @@ static char *elementText(const char *folder, const char *recorder, const char *e
     return value;
 }
 
+static int32_t ConversionInstance(const GUID *riid, void **object);
+
 int32_t AP_GetInstance(const GUID *riid, void **object)
 {
     const char *element;
@@ -183,8 +194,7 @@ int32_t AP_GetInstance(const GUID *riid, void **object)
         element = "Speaker";
         kind = &IID_IEnumSpeakerDevice;
     } else {
-        *object = NULL;
-        return E_NOINTERFACE;
+        return ConversionInstance(riid, object);
     }
 
     Endpoints *endpoints = calloc(1, sizeof(Endpoints));
@@ -210,4 +220,291 @@ int32_t AP_GetInstance(const GUID *riid, void **object)
 
     *object = endpoints;
     return S_OK;
+}
+
+/* ---- Format conversion (IFormatConvertControl) and the manager (IAudioProcManager) ---- */
+
+static const GUID IID_IFormatConvertControl = { 0xAF703C24, 0xF600, 0x4826, { 0x98, 0xF4, 0xC6, 0x3E, 0xB9, 0xB9, 0x32, 0x80 } };
+static const GUID IID_IAudioProcManager = { 0x74933957, 0xB5C5, 0x4DBA, { 0xA5, 0xDC, 0x88, 0x6F, 0x08, 0xCC, 0x2D, 0x8E } };
+
+#define E_FAIL ((int32_t)0x80004005)
+#define FILETYPE_WAV 7
+enum { Unprocessing = 0, Processing = 1, Complete = 2, Interruption = 3 };
+
+#pragma pack(push, 1)
+typedef struct { uint8_t FileType, Quality, Encrypt; uint16_t Channels; uint32_t SamplesPerSec, BitsPerSec; uint16_t BitsPerSample; } AUDIOFORMAT;
+#pragma pack(pop)
+
+typedef struct Converter Converter;
+typedef struct {
+    int32_t (*QueryInterface)(Converter *self, const GUID *riid, void **object);
+    uint32_t (*AddRef)(Converter *self);
+    uint32_t (*Release)(Converter *self);
+    int32_t (*Start)(Converter *self, int32_t sync);
+    int32_t (*Stop)(Converter *self);
+    int32_t (*GetProgress)(Converter *self, uint32_t *progress);
+    int32_t (*GetState)(Converter *self, uint32_t *state);
+    int32_t (*SetNotification)(Converter *self, void *callback);
+    int32_t (*Prepare)(Converter *self, const uint16_t *dest, const uint16_t *src, const char *password, AUDIOFORMAT *format);
+    int32_t (*GetOutputPath)(Converter *self, uint16_t **path);
+    int32_t (*SetOutputPath)(Converter *self, const uint16_t *path, const char *password);
+    int32_t (*SetEncryptVersion)(Converter *self, int32_t high);
+    int32_t (*GetAudioFormat)(Converter *self, AUDIOFORMAT *format);
+    int32_t (*SetAudioFormat)(Converter *self, AUDIOFORMAT *format);
+    int32_t (*AddSelection)(Converter *self, uint32_t start, uint32_t end);
+    int32_t (*GetSelectionCount)(Converter *self);
+    int32_t (*GetSelection)(Converter *self, int32_t index, uint32_t *start, uint32_t *end);
+    int32_t (*ClearSelection)(Converter *self);
+    int32_t (*GetNoiseCancelValue)(Converter *self, int32_t *value);
+    int32_t (*SetNoiseCancelValue)(Converter *self, int32_t value);
+} ConverterVtbl;
+
+struct Converter {
+    const ConverterVtbl *vtbl;
+    uint32_t references, state, progress;
+    char *dest;
+    uint16_t *src, *password;
+    AUDIOFORMAT format;
+};
+
+/* A UTF-16 path as a file system path (UTF-8, "/" for "\"). */
+static char *pathOf(const uint16_t *w)
+{
+    size_t n = 0;
+    while (w[n]) n++;
+    char *s = malloc(n * 3 + 1), *p = s;
+    for (size_t i = 0; i < n; i++) {
+        uint16_t c = w[i] == '\\' ? '/' : w[i];
+        if (c < 0x80) *p++ = (char)c;
+        else if (c < 0x800) { *p++ = (char)(0xC0 | (c >> 6)); *p++ = (char)(0x80 | (c & 0x3F)); }
+        else { *p++ = (char)(0xE0 | (c >> 12)); *p++ = (char)(0x80 | ((c >> 6) & 0x3F)); *p++ = (char)(0x80 | (c & 0x3F)); }
+    }
+    *p = 0;
+    return s;
+}
+
+static uint16_t *copyWide(const uint16_t *w)
+{
+    size_t n = 0;
+    while (w[n]) n++;
+    uint16_t *c = malloc((n + 1) * sizeof(uint16_t));
+    memcpy(c, w, (n + 1) * sizeof(uint16_t));
+    return c;
+}
+
+static uint16_t *wideOf(const char *s)
+{
+    size_t n = strlen(s);
+    uint16_t *w = malloc((n + 1) * sizeof(uint16_t));
+    for (size_t i = 0; i <= n; i++) w[i] = (unsigned char)s[i];
+    return w;
+}
+
+/* An entry point of the DssOperator stand-in, which lies beside this library. */
+static void *dssOperator(const char *name)
+{
+    static void *lib;
+    if (!lib) {
+        Dl_info info;
+        char path[4096];
+        if (dladdr((void *)dssOperator, &info) && info.dli_fname) {
+            snprintf(path, sizeof path, "%s", info.dli_fname);
+            char *slash = strrchr(path, '/');
+            if (slash) {
+                snprintf(slash + 1, sizeof path - (slash + 1 - path), "libDssOperator.so");
+                lib = dlopen(path, RTLD_NOW);
+            }
+        }
+    }
+    return lib ? dlsym(lib, name) : NULL;
+}
+
+static void putLE(FILE *f, uint32_t value, int bytes)
+{
+    for (int i = 0; i < bytes; i++) fputc((value >> (8 * i)) & 0xFF, f);
+}
+
+static int32_t Convert(Converter *self)
+{
+    int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
+    int (*seconds)(uint32_t, uint32_t *) = dssOperator("DssGetRecTimeLength");
+    int (*encrypted)(uint32_t, uint32_t *) = dssOperator("DssGetEncryptStatus");
+    int (*close)(uint32_t) = dssOperator("DssCloseFile");
+    int (*test)(const uint16_t *, const uint16_t *) = dssOperator("DssDecryptTestW");
+    uint32_t handle, length = 0, isEncrypted = 0;
+    if (!open || !seconds || !encrypted || !close || !test || open(&handle, self->src) != 0)
+        return E_FAIL;
+    int result = seconds(handle, &length);
+    if (result == 0) result = encrypted(handle, &isEncrypted);
+    close(handle);
+    if (result != 0) return E_FAIL;
+    if (isEncrypted && (!self->password || test(self->src, self->password) != 0))
+        return E_FAIL;
+
+    FILE *f = fopen(self->dest, "wb");
+    if (!f) return E_FAIL;
+    uint32_t blockAlign = self->format.Channels * (self->format.BitsPerSample / 8);
+    uint32_t dataSize = self->format.SamplesPerSec * blockAlign * length;
+    fwrite("RIFF", 1, 4, f); putLE(f, 36 + dataSize, 4); fwrite("WAVEfmt ", 1, 8, f);
+    putLE(f, 16, 4); putLE(f, 1, 2); putLE(f, self->format.Channels, 2); putLE(f, self->format.SamplesPerSec, 4);
+    putLE(f, self->format.SamplesPerSec * blockAlign, 4); putLE(f, blockAlign, 2); putLE(f, self->format.BitsPerSample, 2);
+    fwrite("data", 1, 4, f); putLE(f, dataSize, 4);
+    for (uint32_t i = 0; i < dataSize; i++) fputc(0, f);
+    return fclose(f) == 0 ? S_OK : E_FAIL;
+}
+
+static int32_t ConverterQueryInterface(Converter *self, const GUID *riid, void **object)
+{
+    if (same(riid, &IID_IUnknown) || same(riid, &IID_IFormatConvertControl)) {
+        *object = self;
+        self->references++;
+        return S_OK;
+    }
+    *object = NULL;
+    return E_NOINTERFACE;
+}
+
+static uint32_t ConverterAddRef(Converter *self) { return ++self->references; }
+
+static uint32_t ConverterRelease(Converter *self)
+{
+    uint32_t left = --self->references;
+    if (left == 0) {
+        free(self->dest);
+        free(self->src);
+        free(self->password);
+        free(self);
+    }
+    return left;
+}
+
+static int32_t Start(Converter *self, int32_t sync)
+{
+    if (!self->dest || !self->src) return E_FAIL;
+    self->state = Processing;
+    int32_t result = Convert(self);
+    self->state = result == S_OK ? Complete : Interruption;
+    self->progress = result == S_OK ? 100 : 0;
+    return result;
+}
+
+static int32_t Stop(Converter *self)
+{
+    if (self->state == Processing) self->state = Interruption;
+    return S_OK;
+}
+
+static int32_t GetProgress(Converter *self, uint32_t *progress) { *progress = self->progress; return S_OK; }
+static int32_t GetState(Converter *self, uint32_t *state) { *state = self->state; return S_OK; }
+static int32_t SetNotification(Converter *self, void *callback) { return E_NOTIMPL; }
+
+static int32_t Prepare(Converter *self, const uint16_t *dest, const uint16_t *src, const char *password, AUDIOFORMAT *format)
+{
+    if (!dest || !src || !format) return E_INVALIDARG;
+    if (format->FileType != FILETYPE_WAV || format->BitsPerSample == 0 || format->Channels == 0) return E_NOTIMPL;
+    free(self->dest); free(self->src); free(self->password);
+    self->dest = pathOf(dest);
+    self->src = copyWide(src);
+    self->password = password ? wideOf(password) : NULL;
+    self->format = *format;
+    self->state = Unprocessing;
+    return S_OK;
+}
+
+static int32_t GetOutputPath(Converter *self, uint16_t **path) { return E_NOTIMPL; }
+static int32_t SetOutputPath(Converter *self, const uint16_t *path, const char *password) { return E_NOTIMPL; }
+static int32_t SetEncryptVersion(Converter *self, int32_t high) { return E_NOTIMPL; }
+static int32_t GetAudioFormat(Converter *self, AUDIOFORMAT *format) { *format = self->format; return S_OK; }
+static int32_t SetAudioFormat(Converter *self, AUDIOFORMAT *format) { return E_NOTIMPL; }
+static int32_t AddSelection(Converter *self, uint32_t start, uint32_t end) { return E_NOTIMPL; }
+static int32_t GetSelectionCount(Converter *self) { return 0; }
+static int32_t GetSelection(Converter *self, int32_t index, uint32_t *start, uint32_t *end) { return E_INVALIDARG; }
+static int32_t ClearSelection(Converter *self) { return S_OK; }
+static int32_t GetNoiseCancelValue(Converter *self, int32_t *value) { return E_NOTIMPL; }
+static int32_t SetNoiseCancelValue(Converter *self, int32_t value) { return E_NOTIMPL; }
+
+static const ConverterVtbl converterVtbl = {
+    ConverterQueryInterface, ConverterAddRef, ConverterRelease, Start, Stop, GetProgress, GetState, SetNotification,
+    Prepare, GetOutputPath, SetOutputPath, SetEncryptVersion, GetAudioFormat, SetAudioFormat, AddSelection,
+    GetSelectionCount, GetSelection, ClearSelection, GetNoiseCancelValue, SetNoiseCancelValue
+};
+
+/* The manager: only its temporary folder is kept (the conversion here needs none). */
+typedef struct Manager Manager;
+typedef int32_t (*ManagerCall)(Manager *self);
+typedef struct {
+    int32_t (*QueryInterface)(Manager *self, const GUID *riid, void **object);
+    uint32_t (*AddRef)(Manager *self);
+    uint32_t (*Release)(Manager *self);
+    ManagerCall GetDefaultSpeaker, SetDefaultSpeaker, GetDefaultMicrophone, SetDefaultMicrophone, GetDefaultVolume,
+        SetDefaultVolume, GetDefaultMicrophoneLevel, SetDefaultMicrophoneLevel, GetTemporaryFolderPath;
+    int32_t (*SetTemporaryFolderPath)(Manager *self, const uint16_t *folder);
+    ManagerCall RegisterNotification, UnregisterNotification, AsyncRelease;
+} ManagerVtbl;
+
+struct Manager {
+    const ManagerVtbl *vtbl;
+    uint32_t references;
+    char *temporaryFolder;
+};
+
+static int32_t ManagerQueryInterface(Manager *self, const GUID *riid, void **object)
+{
+    if (same(riid, &IID_IUnknown) || same(riid, &IID_IAudioProcManager)) {
+        *object = self;
+        self->references++;
+        return S_OK;
+    }
+    *object = NULL;
+    return E_NOINTERFACE;
+}
+
+static uint32_t ManagerAddRef(Manager *self) { return ++self->references; }
+
+static uint32_t ManagerRelease(Manager *self)
+{
+    uint32_t left = --self->references;
+    if (left == 0) {
+        free(self->temporaryFolder);
+        free(self);
+    }
+    return left;
+}
+
+static int32_t NotImplemented(Manager *self) { return E_NOTIMPL; }
+
+static int32_t SetTemporaryFolderPath(Manager *self, const uint16_t *folder)
+{
+    if (!folder) return E_INVALIDARG;
+    free(self->temporaryFolder);
+    self->temporaryFolder = pathOf(folder);
+    return S_OK;
+}
+
+static const ManagerVtbl managerVtbl = {
+    ManagerQueryInterface, ManagerAddRef, ManagerRelease,
+    NotImplemented, NotImplemented, NotImplemented, NotImplemented, NotImplemented,
+    NotImplemented, NotImplemented, NotImplemented, NotImplemented,
+    SetTemporaryFolderPath, NotImplemented, NotImplemented, NotImplemented
+};
+
+/* AP_GetInstance hands these out for their interfaces (called from AP_GetInstance above). */
+static int32_t ConversionInstance(const GUID *riid, void **object)
+{
+    if (same(riid, &IID_IFormatConvertControl)) {
+        Converter *converter = calloc(1, sizeof(Converter));
+        converter->vtbl = &converterVtbl;
+        converter->references = 1;
+        *object = converter;
+        return S_OK;
+    }
+    if (same(riid, &IID_IAudioProcManager)) {
+        Manager *manager = calloc(1, sizeof(Manager));
+        manager->vtbl = &managerVtbl;
+        manager->references = 1;
+        *object = manager;
+        return S_OK;
+    }
+    *object = NULL;
+    return E_NOINTERFACE;
 }
