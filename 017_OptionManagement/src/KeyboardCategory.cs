@@ -297,7 +297,10 @@ namespace OptionManagement
         DS_7000 = typeDM, DS_7100 = typeTM,
 
         // Names 018's transfer library gives the two modules
-        DM = typeDM, TM = typeTM
+        DM = typeDM, TM = typeTM,
+
+        // Names the notifier gives the modules whose options it reads
+        TypistClient = typeNotificationTM, DictationClient = typeNotificationDM
     }
 
    

@@ -75,5 +75,7 @@ namespace  DSS
 		DELETED = Delete, Deleted_7 = Delete,
 		Dictating = Recording,
 		FINISHED = Finished,
+		// The notifier's names: a dictation, its transcription, its speech recognition
+		dpDictation = Recording, dpEditing = Transcription, dpDictationandEdit = VoiceRecognition,
 	};
 }

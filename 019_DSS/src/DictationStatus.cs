@@ -61,5 +61,6 @@ namespace DSS
 		Uncompleted = Incomplete, UNCOMPLETED = Incomplete,
 		SENDING = Sending,
 		Downloaded = Download,
+		dsFinished = Finished,
 	};
 }

@@ -2,8 +2,6 @@ namespace Notification
 {
     using System.Windows.Forms;
     using DSS.GUIResourceLib;
-    using DssBaseProjConfig;
-    using DSSLogger;
 
     enum ColumnItem
     {

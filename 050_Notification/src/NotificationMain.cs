@@ -4,8 +4,6 @@ using System.Linq;
 using DSS;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
-using DSS.Glossary;
-using DSS.OptionManagement;
 using Microsoft.Win32;
 using OptionManagement;
 
@@ -960,7 +958,7 @@ namespace Notification
                     DictationReference dictation = null;
 
                     // XMLも単票もチェック対象になっているはずなので、このタイミングで実ファイルのチェックを行なう
-                    FileOperation.GetDictationFromPath(sPath, ref dictation);  // 文書XMLファイルパスから文書を構成
+                    FileOperation.GetDictationFromPath(sPath, out dictation);  // 文書XMLファイルパスから文書を構成
 
                     //ディクテーション単票情報を取得できなかった場合は、改竄ファイルと考えて除外
                     if (dictation == null || dictation.GUID == Guid.Empty)  // ディクテーション単票情報を取得できなかった場合
@@ -1138,7 +1136,7 @@ namespace Notification
 
                     DictationReference dictation = null;
 
-                    FileOperation.GetDictationFromPath(sPath, ref dictation);  // 文書XMLファイルパスから文書を構成
+                    FileOperation.GetDictationFromPath(sPath, out dictation);  // 文書XMLファイルパスから文書を構成
 
                     if (dictation == null || dictation.GUID == Guid.Empty)  // ディクテーション単票情報を取得できなかった場合
                     {

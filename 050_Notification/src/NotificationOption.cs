@@ -337,7 +337,7 @@ namespace Notification
             // The field is reset first so that a failed read leaves it null. All the getters then
             // fall back to their defaults rather than to stale values.
             cfgWfNotification = null;
-            ((IOptionManager)option).GetCfgWfNotification(ref cfgWfNotification);
+            ((IOptionManager)option).GetCfgWfNotification(out cfgWfNotification);
 
             // The display columns, folders and sound file are only refreshed when the notification
             // settings were read. Otherwise they keep their earlier values, and the method returns
@@ -363,7 +363,7 @@ namespace Notification
             // General settings are read regardless of the notification settings. They update the
             // colour and language without affecting the return value.
             CfgUsGeneral cfgUsGeneral = null;
-            ((IOptionManager)option).GetCfgUsGeneral(ref cfgUsGeneral);
+            ((IOptionManager)option).GetCfgUsGeneral(out cfgUsGeneral);
             if(cfgUsGeneral != null)
             {
                 var priorityColor = cfgUsGeneral.uiDictationColorHighPriorityValue;
@@ -523,7 +523,7 @@ namespace Notification
                 return items;
             }
             ArrayList selectedItems = null;
-            ((IOptionManager)option).GetCfgFdFolderList(ref selectedItems);
+            ((IOptionManager)option).GetCfgFdFolderList(out selectedItems);
             if (selectedItems == null)
             {
                 OutLog.Warn(MethodBase.GetCurrentMethod(), "No Setting: FolderDesign-FolderList");

@@ -240,7 +240,7 @@ namespace Notification
             bool result = false;
             // [ワークフロー]-[自分宛通知]オプションキーの取得
             cfgWfNotificationAuthor = null;
-            ((OptionManagement.IOptionManager)optionManager).GetCfgWfNotificationAuthor(ref cfgWfNotificationAuthor);
+            ((OptionManagement.IOptionManager)optionManager).GetCfgWfNotificationAuthor(out cfgWfNotificationAuthor);
             if (cfgWfNotificationAuthor != null)
             {
                 // ExtractDisplayItem and GetTargetFolder read cfgWfNotificationAuthor and the
@@ -264,7 +264,7 @@ namespace Notification
             }
             // [ワークフロー]-[作成者ID]オプションキーの取得
             cfgWfAuthor = null;
-            ((OptionManagement.IOptionManager)optionManager).GetCfgWfAuthor(ref cfgWfAuthor);
+            ((OptionManagement.IOptionManager)optionManager).GetCfgWfAuthor(out cfgWfAuthor);
             if (cfgWfAuthor != null)
             {
                 result = true;
@@ -275,7 +275,7 @@ namespace Notification
 
             // [総合-全般]オプションキーの取得
             OptionManagement.CfgUsGeneral general = null;
-            ((OptionManagement.IOptionManager)optionManager).GetCfgUsGeneral(ref general);
+            ((OptionManagement.IOptionManager)optionManager).GetCfgUsGeneral(out general);
             if(general != null)
             {
                 Language = general.strLanguageSelectionLanguage;
@@ -446,7 +446,7 @@ namespace Notification
             }
             // [フォルダ設計]-[フォルダリスト]オプションキーの取得
             ArrayList folders = null;
-            ((OptionManagement.IOptionManager)optionManager).GetCfgFdFolderList(ref folders);
+            ((OptionManagement.IOptionManager)optionManager).GetCfgFdFolderList(out folders);
             if (folders == null)
             {
                 OutLog.Warn(MethodBase.GetCurrentMethod(), "No Setting: FolderDesign-FolderList");

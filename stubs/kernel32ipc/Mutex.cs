@@ -3,6 +3,7 @@
 // manager of a session may serve the pipe. Declared in 049's namespace, this class takes the place
 // of System.Threading.Mutex there, with the members its code calls: a named one is made through the
 // kernel32ipc stand-in (kernel32ipc.c); an unnamed one, which stays in its process, is Mono's.
+// 018's ExecuteAuthorize takes its single-instance mutexes (the notifier's, the modules') from it too.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -12,6 +13,7 @@ namespace DSS.UpdateManagerLibrary
     internal class Mutex : IDisposable
     {
         private const uint WAIT_OBJECT_0 = 0;
+        private const uint ERROR_ALREADY_EXISTS = 183;
 
         [DllImport("kernel32", EntryPoint = "CreateMutexW", CharSet = CharSet.Unicode)]
         private static extern IntPtr CreateMutex(IntPtr mutexAttributes, bool initialOwner, string name);
@@ -24,6 +26,9 @@ namespace DSS.UpdateManagerLibrary
 
         [DllImport("kernel32")]
         private static extern bool CloseHandle(IntPtr handle);
+
+        [DllImport("kernel32")]
+        private static extern uint GetLastError();
 
         private readonly System.Threading.Mutex unnamed;
         private IntPtr handle;
@@ -40,6 +45,13 @@ namespace DSS.UpdateManagerLibrary
             {
                 throw new IOException("The mutex " + name + " can't be made");
             }
+        }
+
+        /// <summary>createdNew: false when another handle owned the mutex already, which then is not owned.</summary>
+        public Mutex(bool initiallyOwned, string name, out bool createdNew)
+            : this(initiallyOwned, name)
+        {
+            createdNew = GetLastError() != ERROR_ALREADY_EXISTS;
         }
 
         public bool WaitOne(int millisecondsTimeout, bool exitContext)

@@ -402,8 +402,8 @@ void *CreateMutexW(void *securityAttributes, int initialOwner, const uint16_t *w
         last_error = ERROR_NOT_ENOUGH_MEMORY;
         return NULL;
     }
-    if (initialOwner) flock(fd, LOCK_EX | LOCK_NB);
-    last_error = 0;
+    /* a mutex another handle owns was there before: ERROR_ALREADY_EXISTS, as Windows says it */
+    last_error = initialOwner && flock(fd, LOCK_EX | LOCK_NB) != 0 ? ERROR_ALREADY_EXISTS : 0;
     return h;
 }
 

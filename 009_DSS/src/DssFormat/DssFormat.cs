@@ -681,6 +681,7 @@ namespace DSS.DssFormat
         NORMAL = Normal, None = Normal,
         DSS_PRIORITY_HIGH = High, HIGH = High, True = High,
         DSS_PRIORITY_URGENT = Urgency,
+        ddpsNormal = Normal, ddpsHigh = High,
 
     }
 

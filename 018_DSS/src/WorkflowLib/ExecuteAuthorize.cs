@@ -3,6 +3,7 @@ using System.Threading;
 
 using DSS.UtilityLib;
 using DSS.FileOperationLib.Log;
+using Mutex = DSS.UpdateManagerLibrary.Mutex;
 
 namespace DSS.WorkflowLib
 {
