@@ -83,10 +83,10 @@ namespace Minoza.Audio.WCSLogger
 				list.Add(buffer + "[Exception:Message] " + exception.Message);
 				list.Add(buffer + "[Exception:Source] " + exception.Source);
 				list.Add(buffer + "[Exception:StackTrace] " + stackTrace);
-				list.Add(buffer + "[Exception:TargetSite.Module] " + exception.TargetSite.Module);
-				string type = exception.TargetSite.DeclaringType != null ? exception.TargetSite.DeclaringType.FullName : "null";
+				list.Add(buffer + "[Exception:TargetSite.Module] " + (exception.TargetSite == null ? null : exception.TargetSite.Module));
+				string type = exception.TargetSite != null && exception.TargetSite.DeclaringType != null ? exception.TargetSite.DeclaringType.FullName : "null";
 				list.Add(buffer + "[Exception:TargetSite.DeclaringType] " + type);
-				list.Add(buffer + "[Exception:TargetSite.Name] " + exception.TargetSite.Name);
+				list.Add(buffer + "[Exception:TargetSite.Name] " + (exception.TargetSite == null ? null : exception.TargetSite.Name));
 
 				Exception innerExcepton = exception.InnerException;
 				if (innerExcepton != null)

@@ -51,12 +51,15 @@ namespace OptionManagement
         WAVPCM16ch16bitMS32kHz,
         WAVPCM16ch16bitIMA32kHz,
         WAVPCM17ch16bitIMA17kHz,
+        // The WMA conversions of DSS sources that the converters check for (not DSS or DSS Pro)
+        WMA1,
+        WMA3,
 
         // Other names the callers give these values
         NONE = None, NONE_1 = None, CodeNone = None, NotSpecified = None, Unknown = None, NO_CONVERTSION = None,
         Original = None, CNV_PRESERVE = None, OnlyOneStream = None,
-        DSS_SP = DSS, DssSP = DSS, AUDIO_DSS = DSS, WMA1 = DSS,
-        DSS2SP = DS2_SP, DSSPro = DS2_SP, WMA3 = DS2_SP,
+        DSS_SP = DSS, DssSP = DSS, AUDIO_DSS = DSS,
+        DSS2SP = DS2_SP, DSSPro = DS2_SP,
         DSS2LP = DS2_QP,
         StandardWMA32kbit = WMA_M, StandardWMA48kbit = WMA_XQ, StandardWMA64kbit = WMA_PC,
     }

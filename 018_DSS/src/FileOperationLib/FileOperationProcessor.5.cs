@@ -1006,7 +1006,7 @@ namespace DSS.FileOperationLib
                     workItem.EditHistory = null;
                     workItem.FileName = fileInfo.Name;
                     workItem.FileSize = fileInfo.Length;
-                    workItem.FolderPath = fileInfo.FullName.Substring(0, fileInfo.FullName.LastIndexOf('\\'));
+                    workItem.FolderPath = fileInfo.FullName.Substring(0, fileInfo.FullName.LastIndexOf(Path.DirectorySeparatorChar));
                     workItem.GUID = Guid.NewGuid();
                     // Index marks and verbal comments are always set to empty lists, so this
                     // builder never carries them over from the header.

@@ -1150,8 +1150,8 @@ namespace DSS.FileOperationLib
                 case DssHeaderResult.ErrorReadFault:
                 case DssHeaderResult.ErrorWriteFault: return ResultCode.ErrorFileIO;
                 case DssHeaderResult.ErrorEncrypted: return ResultCode.ErrorPasswordNecessary;
-                case DssHeaderResult.ErrorDecrypt:
-                case DssHeaderResult.ErrorInvalidPassword: return ResultCode.ErrorDecryptionFailure;
+                case DssHeaderResult.ErrorDecrypt: return ResultCode.ErrorDecryptionFailure;
+                case DssHeaderResult.ErrorInvalidPassword: return ResultCode.SB_VALIDTION_ERROR_FILE_PASSWORD_81981;
                 case DssHeaderResult.ErrorNotSupport: return ResultCode.ErrorNoSupport;
             }
             return ResultCode.Error;

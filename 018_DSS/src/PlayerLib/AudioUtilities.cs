@@ -38,6 +38,10 @@ namespace DSS.PlayerLib
 			string extension = string.Empty;
 			switch( audioFormat )
 			{
+				// The WAV ids of the format table that the callers name (a copy saved as WAV, the
+				// recognition's 22 kHz PCM).
+				case AudioFormat.WAV:
+				case AudioFormat.LPCM16_22:
 				case AudioFormat.DS2SP:
 				case AudioFormat.DS2HQ:
 				case AudioFormat.DS2SPStereo:

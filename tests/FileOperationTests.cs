@@ -1,0 +1,341 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using DSS;
+using DSS.CommonGUILib;
+using DSS.DictationLib;
+using DSS.DssFormat;
+using DSS.FileOperationLib;
+using DSS.FileOperationLib.CommandParams;
+using DSS.FolderLib;
+using OptionManagement;
+using Tests.Helpers;
+using Xunit;
+using AudioFormat = OptionManagement.AudioFormat;
+using FolderType = DSS.FileOperationLib.FolderType;
+
+namespace Tests
+{
+    /// <summary>
+    /// The file-operation engine (018 FileOperationLib) through FileOperation, as the dictation
+    /// module drives it: folders and options from 017's default settings in the test's home, the
+    /// commands started on the UI thread, their dialogs answered as the user would.
+    /// </summary>
+    [Collection("FileOperation")]
+    public class FileOperationTests
+    {
+        private readonly FileOperationHost host = FileOperationHost.Start();
+        private readonly string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public FileOperationTests()
+        {
+            Directory.CreateDirectory(this.source);
+        }
+
+        /// <summary>A dictation as a recorder leaves it: audio bytes with a DSS header of an author, recording finished.</summary>
+        internal static string NewDss(string folder, string name, string author)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, new byte[1600]);
+            using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(path, false))
+            {
+                control.DSSNewHeader(null);
+                control.AuthorID = author;
+                control.StatusWord = DssStatusWord.Finished;
+            }
+            return path;
+        }
+
+        private string NewDss(string name)
+        {
+            return NewDss(this.source, name, "AUTH1");
+        }
+
+        /// <summary>A PCM WAV file of silence: 8 kHz, 16 bit, mono.</summary>
+        private string NewWav(string name, int seconds)
+        {
+            string path = Path.Combine(this.source, name);
+            int bytes = 8000 * 2 * seconds;
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("RIFF"));
+                w.Write(36 + bytes);
+                w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+                w.Write(16);
+                w.Write((short)1);
+                w.Write((short)1);
+                w.Write(8000);
+                w.Write(16000);
+                w.Write((short)2);
+                w.Write((short)16);
+                w.Write(Encoding.ASCII.GetBytes("data"));
+                w.Write(bytes);
+                w.Write(new byte[bytes]);
+            }
+            return path;
+        }
+
+        internal FolderReference Folder(FolderType type)
+        {
+            FolderReference folder = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetFolder(out folder, type)));
+            return folder;
+        }
+
+        internal List<DictationReference> Dictations(FolderReference folder, UsrWcMainWindowListView filter = null)
+        {
+            List<DictationReference> dictations = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetAllDictations(folder, filter, out dictations)));
+            return dictations;
+        }
+
+        private DictationReference Dictation(FolderType type, string name)
+        {
+            return Dictations(Folder(type)).Single(d => d.FileName == name);
+        }
+
+        private DictationReference Import(string file, FolderType type)
+        {
+            FolderReference folder = Folder(type);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ImportFile(new List<string> { file }, folder, false, out spec)).ResultCode);
+            return Dictation(type, Path.GetFileName(file));
+        }
+
+        /// <summary>The kinds of the history entries in a dictation's manage file.</summary>
+        private static EditJobHistory.JobKind[] History(DictationReference dictation)
+        {
+            return XDocument.Load(dictation.FilePath + ".xml").Descendants("History")
+                .Select(h => (EditJobHistory.JobKind)Enum.Parse(typeof(EditJobHistory.JobKind), h.Element("Kind").Value)).ToArray();
+        }
+
+        private static string ManageValue(DictationReference dictation, string element)
+        {
+            return XDocument.Load(dictation.FilePath + ".xml").Root.Element(element).Value;
+        }
+
+        private static void TypePasswords(Form dialog, string password)
+        {
+            foreach (TextBox box in dialog.Controls.OfType<TextBox>())
+            {
+                box.Text = password;
+            }
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+
+        [Fact]
+        public void RegistersTheFoldersOfTheProfileAndANewSubfolder()
+        {
+            List<FolderReference> folders = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetAllFolders(out folders)));
+            List<FolderReference> trays = Assert.Single(folders).SubFolders;
+            FolderReference folderA = trays.Single(f => f.FolderType == FolderType.FolderA);
+            Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dictation", "FolderA"), folderA.TargetPath.PathIs);
+            Assert.True(Directory.Exists(folderA.TargetPath.PathIs));
+            Assert.Contains(trays, f => f.FolderType == FolderType.DownloadTray);
+            Assert.Contains(trays, f => f.FolderType == FolderType.RecycleBox);
+
+            CommandSpecification spec = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.NewFolder(folderA, "Letters", "", out spec)));
+            string letters = Path.Combine(folderA.TargetPath.PathIs, "Letters");
+            Assert.True(Directory.Exists(letters));
+            this.host.Invoke(() => this.host.Engine.GetAllFolders(out folders));
+            FolderReference sub = Assert.Single(folders[0].SubFolders.Single(f => f.FolderType == FolderType.FolderA).SubFolders);
+            Assert.Equal(FolderType.SubFolder, sub.FolderType);
+            Assert.Equal(letters, sub.TargetPath.PathIs);
+            // The subfolder is kept in the option profile, under Folder A, with a folder type of its own.
+            System.Collections.ArrayList profile;
+            Assert.Equal(Return.retSuccess, this.host.Options.GetCfgFdFolderList(out profile));
+            CfgFdFolder kept = profile.Cast<CfgFdFolder>().Single(f => f.strName == "Letters");
+            Assert.Equal(3u, kept.uiParent);
+            Assert.True(kept.uiType >= 20000);
+        }
+
+        [Fact]
+        public void ImportsADssAndAWavFileIntoAFolder()
+        {
+            DictationReference dss = Import(NewDss("import.dss"), FolderType.FolderB);
+            DictationReference wav = Import(NewWav("speech.wav", 2), FolderType.FolderB);
+
+            Assert.Equal("AUTH1", dss.AuthorID);
+            Assert.Equal(DictationStatus.Finished, dss.DictationStatus);
+            Assert.Contains(EditJobHistory.JobKind.ImportDictation, History(dss));
+            Assert.True(File.Exists(wav.FilePath + ".xml"));
+            // The originals stay where they were; a copy of each is kept in the backup folder.
+            Assert.True(File.Exists(Path.Combine(this.source, "import.dss")));
+            Assert.True(File.Exists(Path.Combine(Folder(FolderType.Backup).TargetPath.PathIs, "import.dss")));
+        }
+
+        [Fact]
+        public void CopiesMovesAndDeletesDictations()
+        {
+            DictationReference dictation = Import(NewDss("copy.dss"), FolderType.FolderC);
+
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.PasteFile(Folder(FolderType.FolderD), new List<string> { dictation.FilePath }, CopyEffect.EFFECT_COPY, out spec), AsyncCommand.PasteFile).ResultCode);
+            Assert.Equal("AUTH1", Dictation(FolderType.FolderD, "copy.dss").AuthorID);
+            Assert.True(File.Exists(dictation.FilePath));
+
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.PasteFile(Folder(FolderType.FolderE), new List<string> { dictation.FilePath }, CopyEffect.EFFECT_MOVE, out spec), AsyncCommand.PasteFile).ResultCode);
+            DictationReference moved = Dictation(FolderType.FolderE, "copy.dss");
+            Assert.DoesNotContain(Dictations(Folder(FolderType.FolderC)), d => d.FileName == "copy.dss");
+            Assert.False(File.Exists(dictation.FilePath));
+            Assert.True(File.Exists(moved.FilePath + ".xml"));
+
+            // Deleting moves the dictation into the recycle box (the default delete option).
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.DeleteDictation(Folder(FolderType.FolderE), new List<DictationReference> { moved }, false, out spec)).ResultCode);
+            Assert.DoesNotContain(Dictations(Folder(FolderType.FolderE)), d => d.FileName == "copy.dss");
+            Assert.False(File.Exists(moved.FilePath));
+            DictationReference recycled = Dictation(FolderType.RecycleBox, "copy.dss");
+            Assert.Contains(EditJobHistory.JobKind.AtMoveToRecycler_EmptyAdditionalValue, History(recycled));
+        }
+
+        [Fact]
+        public void ChangesTheStatusAndEditsTheJobDataWithHistory()
+        {
+            DictationReference dictation = Import(NewDss("status.dss"), FolderType.FolderC);
+            CommandSpecification spec = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.ChangeDictationProcessStatus(dictation, DictationProcess.Waiting, DictationStatus.Edited, out spec)));
+            DictationReference changed = Dictation(FolderType.FolderC, "status.dss");
+            Assert.Equal(DictationProcess.Waiting, changed.DictationProcess);
+            Assert.Equal(DictationStatus.Edited, changed.DictationStatus);
+            Assert.Contains(EditJobHistory.JobKind.ProcessStatusWasChanged, History(changed));
+
+            // The job data dialog edits the dictation's reference, which EditDictation then writes.
+            DictationReference edited = Import(NewDss("jobdata.dss"), FolderType.FolderC);
+            edited.AuthorID = "AUTH2";
+            edited.WorkTypeID = "LETTER";
+            edited.Notes = "call back";
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.EditDictation(edited, out spec, false, true)));
+            DictationReference read = Dictation(FolderType.FolderC, "jobdata.dss");
+            Assert.Equal(new[] { "AUTH2", "LETTER", "call back" }, new[] { read.AuthorID, read.WorkTypeID, read.Notes });
+            Assert.Equal("LETTER", ManageValue(read, "WorkTypeID"));
+            using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(read.FilePath, false))
+            {
+                Assert.Equal("AUTH2", header.AuthorID);
+            }
+            Assert.Equal(new[] { EditJobHistory.JobKind.ImportDictation, EditJobHistory.JobKind.Author, EditJobHistory.JobKind.WorkType, EditJobHistory.JobKind.Note }, History(read));
+        }
+
+        [Fact]
+        public void EncryptsAndDecryptsADictationRefusingAWrongPassword()
+        {
+            DictationReference dictation = Import(NewDss("secret.dss"), FolderType.FolderE);
+            this.host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.DoEncryptFile(Folder(FolderType.FolderE), new List<DictationReference> { dictation }, out spec)).ResultCode);
+            DictationReference encrypted = Dictation(FolderType.FolderE, "secret.dss");
+            Assert.True(encrypted.IsEncrypted);
+            using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(encrypted.FilePath, false))
+            {
+                Assert.Equal(DssEncryptStatus.Encrypted, header.EncryptionStatus);
+            }
+
+            // A wrong password is refused with a warning and asked for again.
+            int told = this.host.Told.Count;
+            this.host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "wrong"));
+            this.host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "secret"));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.DoDecryptFile(Folder(FolderType.FolderE), new List<DictationReference> { encrypted }, out spec)).ResultCode);
+            Assert.Equal(told + 1, this.host.Told.Count);
+            Assert.False(Dictation(FolderType.FolderE, "secret.dss").IsEncrypted);
+            using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(encrypted.FilePath, false))
+            {
+                Assert.Equal(DssEncryptStatus.NotEncrypted, header.EncryptionStatus);
+                Assert.Equal("AUTH1", header.AuthorID);
+            }
+        }
+
+        [Fact]
+        public void ConvertsADictationToWav()
+        {
+            FolderReference folder = Folder(FolderType.FolderF);
+            DictationReference dictation = Import(NewDss("convert.dss"), FolderType.FolderF);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ConvertDictation(folder, folder.TargetPath.PathIs, new List<DictationReference> { dictation }, AudioFormat.WAV, false, DeleteKinds.Moveitem, out spec)).ResultCode);
+
+            DictationReference wav = Dictation(FolderType.FolderF, "convert.wav");
+            Assert.Equal("AUTH1", wav.AuthorID);
+            byte[] riff = File.ReadAllBytes(wav.FilePath);
+            Assert.Equal("RIFFWAVE", Encoding.ASCII.GetString(riff, 0, 4) + Encoding.ASCII.GetString(riff, 8, 4));
+            Assert.True(File.Exists(dictation.FilePath));
+        }
+
+        [Fact]
+        public void SplitsADictationAndJoinsTwo()
+        {
+            FolderReference folder = Folder(FolderType.FolderF);
+            DictationReference whole = Import(NewDss("whole.dss"), FolderType.FolderF);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.SplitDictation(folder, whole, new Queue<string>(new[] { "part1.dss", "part2.dss" }), 400, AudioFormat.DSS, out spec)).ResultCode);
+            long part1 = new FileInfo(Dictation(FolderType.FolderF, "part1.dss").FilePath).Length;
+            long part2 = new FileInfo(Dictation(FolderType.FolderF, "part2.dss").FilePath).Length;
+            Assert.True(part1 < part2);
+            Assert.True(File.Exists(whole.FilePath));
+
+            List<DictationReference> two = new List<DictationReference> { Import(NewDss("first.dss"), FolderType.FolderF), Import(NewDss("second.dss"), FolderType.FolderF) };
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.JoinDictation(folder, two, "joined.dss", AudioFormat.DSS, out spec)).ResultCode);
+            DictationReference joined = Dictation(FolderType.FolderF, "joined.dss");
+            // The audio of both (1600 bytes each, taken in whole frames), after one header.
+            long header = new FileInfo(two[0].FilePath).Length - 1600;
+            Assert.InRange(new FileInfo(joined.FilePath).Length - header, 3190, 3200);
+        }
+
+        [Fact]
+        public void ExportsADictationToAFolder()
+        {
+            DictationReference dictation = Import(NewDss("export.dss"), FolderType.FolderG);
+            string target = Path.Combine(this.source, "exported");
+            Directory.CreateDirectory(target);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ExportFile(Folder(FolderType.FolderG), new List<DictationReference> { dictation }, target, false, DeleteKinds.Moveitem, out spec)).ResultCode);
+            // An export is always saved as WAV.
+            Assert.Equal(new[] { "export.wav" }, Directory.GetFiles(target).Select(Path.GetFileName).Where(f => !f.EndsWith(".xml")).ToArray());
+            Assert.True(File.Exists(dictation.FilePath));
+        }
+
+        [Fact]
+        public void FiltersAFolderByStatus()
+        {
+            Import(NewDss("finished.dss"), FolderType.FolderD);
+            string pendingFile = NewDss("pending.dss");
+            using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(pendingFile, false))
+            {
+                control.StatusWord = DssStatusWord.Pending;
+            }
+            Import(pendingFile, FolderType.FolderD);
+
+            // The list view's settings (options' list view information) with its process/status
+            // column filtered to finished recordings.
+            XmlDocument settings = new XmlDocument();
+            settings.LoadXml("<classification kind='DownloadTray'><sort_info><target/><order>0</order></sort_info><items>"
+                + "<process_status enabled='1' order='0' width='80'><filter enabled='1'><kind>selected</kind><specify>Recording,Finished</specify></filter></process_status>"
+                + "</items></classification>");
+            UsrWcMainWindowListView view = new UsrWcMainWindowListView(settings.DocumentElement);
+            string[] shown = Dictations(Folder(FolderType.FolderD), view).Select(d => d.FileName).ToArray();
+            Assert.Contains("finished.dss", shown);
+            Assert.DoesNotContain("pending.dss", shown);
+            Assert.Contains(Dictations(Folder(FolderType.FolderD)), d => d.FileName == "pending.dss");
+        }
+
+        [Fact]
+        public void ACommandOnALockedDictationReportsItsErrorCode()
+        {
+            string file = NewDss("locked.dss");
+            using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(file, false))
+            {
+                control.AttributeFlag = DssAttributeFlag.Lock;
+            }
+            DictationReference locked = Import(file, FolderType.FolderG);
+            Assert.True(locked.IsLocked);
+
+            CommandSpecification spec = null;
+            Assert.Equal(ResultCode.CannotChangeForFileLockWarning, this.host.Invoke(() => this.host.Engine.ChangeDictationAuthorID(locked, "AUTH2", out spec)));
+            Assert.Equal(ResultCode.CANNOT_OPERATE_LOCKED_DICT, this.host.Invoke(() => this.host.Engine.ChangeDictationProcessStatus(locked, DictationProcess.Waiting, DictationStatus.Edited, out spec)));
+            Assert.Equal("AUTH1", Dictation(FolderType.FolderG, "locked.dss").AuthorID);
+
+            // Deleting it asks first; No keeps it.
+            this.host.AnswerMessage("No");
+            this.host.Run((out CommandSpecification delete) => this.host.Engine.DeleteDictation(Folder(FolderType.FolderG), new List<DictationReference> { locked }, false, out delete));
+            Assert.True(File.Exists(locked.FilePath));
+        }
+    }
+}

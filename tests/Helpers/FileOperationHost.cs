@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using DSS;
+using DSS.FileOperationLib;
+using Microsoft.Win32;
+using OptionManagement;
+using Xunit;
+
+namespace Tests.Helpers
+{
+    /// <summary>
+    /// The file-operation engine (018 FileOperationLib) as the dictation module starts it: 017's
+    /// option manager on a new profile of the test's home folder (its default settings in the install
+    /// folder, tests/bin), then FileOperation.Initialize on a UI thread that pumps messages, where the
+    /// engine raises its events. The engine is one per process, so it is started once and kept.
+    /// </summary>
+    public sealed class FileOperationHost
+    {
+        private static FileOperationHost started;
+        private Control ui;
+        public FileOperation Engine;
+        public OptionManager Options;
+        private readonly BlockingCollection<AsyncCommandCompletedEventArgs> completed = new BlockingCollection<AsyncCommandCompletedEventArgs>();
+        private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+
+        /// <summary>"caption: text" of each message box the engine showed (each is closed with its default button).</summary>
+        public readonly List<string> Told = new List<string>();
+
+        public static FileOperationHost Start()
+        {
+            if (started == null)
+            {
+                started = new FileOperationHost();
+            }
+            return started;
+        }
+
+        private FileOperationHost()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+            {
+                key.SetValue("InstallMode", "0");
+                key.SetValue("ConfigManagementMode", "0");
+                key.SetValue("Language", "ENU");
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Dictation Module\Install"))
+            {
+                key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion"))
+            {
+                key.SetValue("MediaPathUnexpanded", Path.Combine(Path.GetTempPath(), "Media"));
+            }
+            string profileFolder = OptionManager.GetMinozaProfileBasePath(@"ODMSR8\DMTM");
+            if (Directory.Exists(profileFolder))
+            {
+                Directory.Delete(profileFolder, true);
+            }
+            DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+            var ready = new ManualResetEvent(false);
+            ResultCode result = ResultCode.SUCCESS;
+            var thread = new Thread(() =>
+            {
+                this.ui = new Control();
+                this.ui.CreateControl();
+                this.Options = new OptionManager();
+                this.Options.Initialize(OptionManagement.ModuleType.typeDM, false);
+                result = FileOperation.Initialize(DSS.FileOperationLib.ModuleType.DictationModule, SystemType.StandaloneSystem, this.Options, true, out this.Engine);
+                if (this.Engine != null)
+                {
+                    this.Engine.AsyncCommandConmpleted += (sender, e) => this.completed.Add(e);
+                }
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            Assert.Equal(ResultCode.SUCCESS, result);
+            new Thread(this.AnswerWindows) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Gives the next window of type T that a command opens (on whatever thread) to the answer,
+        /// on the window's thread, as the user would fill it in and close it.
+        /// </summary>
+        public void Answer<T>(Action<T> answer) where T : Form
+        {
+            lock (this.answers)
+            {
+                this.answers.Add(form =>
+                {
+                    if (!(form is T))
+                    {
+                        return false;
+                    }
+                    form.BeginInvoke(new MethodInvoker(() => answer((T)form)));
+                    return true;
+                });
+            }
+        }
+
+        /// <summary>Answers the next message box with its button of that text ("Yes", "No" ...).</summary>
+        public void AnswerMessage(string button)
+        {
+            lock (this.answers)
+            {
+                this.answers.Add(form =>
+                {
+                    if (form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                    {
+                        return false;
+                    }
+                    form.BeginInvoke(new MethodInvoker(() => form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick()));
+                    return true;
+                });
+            }
+        }
+
+        private void AnswerWindows()
+        {
+            while (true)
+            {
+                Thread.Sleep(200);
+                Form[] open;
+                try
+                {
+                    open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+                lock (this.answers)
+                {
+                    foreach (Form form in open.Where(f => !this.answered.Contains(f)))
+                    {
+                        Func<Form, bool> answer = this.answers.FirstOrDefault(a => a(form));
+                        if (answer != null)
+                        {
+                            this.answers.Remove(answer);
+                            this.answered.Add(form);
+                        }
+                        else
+                        {
+                            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            if (text != null)
+                            {
+                                this.answered.Add(form);
+                                this.Told.Add(form.Text + ": " + text.GetValue(form));
+                                form.BeginInvoke(new MethodInvoker(form.Close));
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>Runs the call on the UI thread, as the program's windows call the engine.</summary>
+        public T Invoke<T>(Func<T> call)
+        {
+            return (T)this.ui.Invoke(call);
+        }
+
+        public delegate ResultCode Command(out CommandSpecification spec);
+
+        /// <summary>
+        /// Starts an asynchronous command on the UI thread and waits for the engine to report its end;
+        /// gives the end's event (a command that ends at once gives its result alone).
+        /// </summary>
+        public AsyncCommandCompletedEventArgs Run(Command command, AsyncCommand kind = AsyncCommand.Unknown)
+        {
+            AsyncCommandCompletedEventArgs e;
+            while (this.completed.TryTake(out e))
+            {
+            }
+            CommandSpecification spec = null;
+            Assert.Equal(ResultCode.SUCCESS, this.Invoke(() => command(out spec)));
+            if (spec != null)
+            {
+                Assert.False(spec.IsSyncMethod);
+                kind = spec.CommandName;
+            }
+            while (this.completed.TryTake(out e, 60000))
+            {
+                if (e.CommandKind == kind)
+                {
+                    // The command leaves the engine's working list after it reported its end.
+                    Assert.True(SpinWait.SpinUntil(() => this.Engine.IsEndProcess(), 30000));
+                    return e;
+                }
+            }
+            throw new TimeoutException(kind + " did not end");
+        }
+    }
+}
