@@ -29,11 +29,12 @@ namespace Tests
     [Collection("FileOperation")]
     public class FileOperationTests
     {
-        private readonly FileOperationHost host = FileOperationHost.Start();
+        private readonly FileOperationHost host;
         private readonly string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-        public FileOperationTests()
+        public FileOperationTests(FileOperationHost host)
         {
+            this.host = host;
             Directory.CreateDirectory(this.source);
         }
 

@@ -18,12 +18,14 @@ namespace Tests.Helpers
     /// The file-operation engine (018 FileOperationLib) as the dictation module starts it: 017's
     /// option manager on a new profile of the test's home folder (its default settings in the install
     /// folder, tests/bin), then FileOperation.Initialize on a UI thread that pumps messages, where the
-    /// engine raises its events. The engine is one per process, so it is started once and kept.
+    /// engine raises its events. The engine is the process's one: the test classes that drive it share
+    /// this fixture (collection "FileOperation"), and it is ended when they are done, so that the
+    /// other parts' tests run without it.
     /// </summary>
-    public sealed class FileOperationHost
+    public sealed class FileOperationHost : IDisposable
     {
-        private static FileOperationHost started;
         private Control ui;
+        private volatile bool ended;
         public FileOperation Engine;
         public OptionManager Options;
         private readonly BlockingCollection<AsyncCommandCompletedEventArgs> completed = new BlockingCollection<AsyncCommandCompletedEventArgs>();
@@ -33,16 +35,7 @@ namespace Tests.Helpers
         /// <summary>"caption: text" of each message box the engine showed (each is closed with its default button).</summary>
         public readonly List<string> Told = new List<string>();
 
-        public static FileOperationHost Start()
-        {
-            if (started == null)
-            {
-                started = new FileOperationHost();
-            }
-            return started;
-        }
-
-        private FileOperationHost()
+        public FileOperationHost()
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
             {
@@ -125,9 +118,28 @@ namespace Tests.Helpers
             }
         }
 
+        /// <summary>
+        /// Ends the engine as the program does on closing (its processor, the window that carries
+        /// its events and the watchers of its folders), but leaves the DSS header library, which the
+        /// other parts' tests go on using, to the end of the process; then no engine is the process's.
+        /// </summary>
+        public void Dispose()
+        {
+            this.ended = true;
+            this.ui.Invoke(new MethodInvoker(() =>
+            {
+                object processor = typeof(FileOperation).GetProperty("Processor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine);
+                processor.GetType().GetMethod("Terminate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(processor, null);
+                ((Control)typeof(FileOperation).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine)).Dispose();
+                typeof(FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
+                Application.ExitThread();
+            }));
+            typeof(FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         private void AnswerWindows()
         {
-            while (true)
+            while (!this.ended)
             {
                 Thread.Sleep(200);
                 Form[] open;
@@ -200,5 +212,11 @@ namespace Tests.Helpers
             }
             throw new TimeoutException(kind + " did not end");
         }
+    
+    }
+
+    [CollectionDefinition("FileOperation")]
+    public class FileOperationCollection : ICollectionFixture<FileOperationHost>
+    {
     }
 }
