@@ -469,6 +469,18 @@ int FtpGetStatus(uint32_t hClient)
     return c == NULL ? -1 : c->status;
 }
 
+/* A local file by the path the callers write, with their Windows separators ('\\') made '/'. */
+static FILE *open_local(const char *path, const char *mode)
+{
+    char *name = strdup(path);
+    FILE *file;
+
+    for (char *p = name; p != NULL && *p; p++) if (*p == '\\') *p = '/';
+    file = name == NULL ? NULL : fopen(name, mode);
+    free(name);
+    return file;
+}
+
 int FtpPutFileA(uint32_t hClient, const char *lpszLocalFile, const char *lpszRemoteFile, uint32_t dwOptions,
                 uint32_t dwReserved)
 {
@@ -485,7 +497,7 @@ int FtpPutFileA(uint32_t hClient, const char *lpszLocalFile, const char *lpszRem
     if (lpszLocalFile == NULL || lpszRemoteFile == NULL) {
         return fail(ftpErrorInvalidParameter);
     }
-    file = fopen(lpszLocalFile, "rb");
+    file = open_local(lpszLocalFile, "rb");
     if (file == NULL) {
         return fail(ftpErrorLocalFile);
     }
@@ -526,7 +538,7 @@ int FtpGetFileA(uint32_t hClient, const char *lpszLocalFile, const char *lpszRem
     if (data < 0) {
         return -1;
     }
-    file = fopen(lpszLocalFile, "wb");
+    file = open_local(lpszLocalFile, "wb");
     if (file == NULL) {
         close(data);
         read_reply(c);

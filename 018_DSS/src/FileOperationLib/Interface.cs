@@ -134,6 +134,8 @@ namespace DSS.FileOperationLib
         DM = DictationModule,
         Recorder = DictationModule,
         RecordModule = DictationModule,
+        //// The recording terminal, whose sent items go to Sent Items
+        ControlModule = DictationModule,
         DSS = TranscriptionModule,
 
         //// No module yet (the value before one is set)
@@ -142,7 +144,6 @@ namespace DSS.FileOperationLib
         DRACON = 2,
         //// The modules of other product lines, which this product's files name
         M,
-        ControlModule,
         DocWorksModule,
         RecognitionModule,
         DSClient,
