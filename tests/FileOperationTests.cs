@@ -81,18 +81,14 @@ namespace Tests
             return path;
         }
 
-        internal FolderReference Folder(FolderType type)
+        private FolderReference Folder(FolderType type)
         {
-            FolderReference folder = null;
-            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetFolder(out folder, type)));
-            return folder;
+            return this.host.Folder(type);
         }
 
-        internal List<DictationReference> Dictations(FolderReference folder, UsrWcMainWindowListView filter = null)
+        private List<DictationReference> Dictations(FolderReference folder, UsrWcMainWindowListView filter = null)
         {
-            List<DictationReference> dictations = null;
-            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetAllDictations(folder, filter, out dictations)));
-            return dictations;
+            return this.host.Dictations(folder, filter);
         }
 
         private DictationReference Dictation(FolderType type, string name)

@@ -26,6 +26,10 @@ namespace Tests.Helpers
     {
         private Control ui;
         private volatile bool ended;
+        private DSS.DeviceOperation.DeviceController recorders;
+
+        /// <summary>The folder of the stand-in recorders (stubs/RecorderSdk) that are connected while the engine runs.</summary>
+        public readonly string RecordersFolder = Path.Combine(Path.GetTempPath(), "fo-recorders-" + Guid.NewGuid().ToString("N"));
         public FileOperation Engine;
         public OptionManager Options;
         private readonly BlockingCollection<AsyncCommandCompletedEventArgs> completed = new BlockingCollection<AsyncCommandCompletedEventArgs>();
@@ -119,8 +123,8 @@ namespace Tests.Helpers
         }
 
         /// <summary>
-        /// Ends the engine as the program does on closing (its processor, the window that carries
-        /// its events and the watchers of its folders), but leaves the DSS header library, which the
+        /// Ends the engine as the program does on closing (the device controller, its processor, the
+        /// window that carries its events and the watchers of its folders), but leaves the DSS header library, which the
         /// other parts' tests go on using, to the end of the process; then no engine is the process's.
         /// </summary>
         public void Dispose()
@@ -128,6 +132,10 @@ namespace Tests.Helpers
             this.ended = true;
             this.ui.Invoke(new MethodInvoker(() =>
             {
+                if (this.recorders != null)
+                {
+                    this.recorders.Dispose();
+                }
                 object processor = typeof(FileOperation).GetProperty("Processor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine);
                 processor.GetType().GetMethod("Terminate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(processor, null);
                 ((Control)typeof(FileOperation).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine)).Dispose();
@@ -180,6 +188,37 @@ namespace Tests.Helpers
         public T Invoke<T>(Func<T> call)
         {
             return (T)this.ui.Invoke(call);
+        }
+
+        /// <summary>
+        /// The device controller as the dictation module starts it on its UI thread, over the
+        /// stand-in recorders laid out in RecordersFolder.
+        /// </summary>
+        public DSS.DeviceOperation.DeviceController Recorders()
+        {
+            if (this.recorders == null)
+            {
+                Directory.CreateDirectory(this.RecordersFolder);
+                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
+                this.recorders = this.Invoke(() => DSS.DeviceOperation.DeviceController.GetInstance());
+            }
+            return this.recorders;
+        }
+
+        /// <summary>The folder of that type, as the folder tree shows it.</summary>
+        public DSS.FolderLib.FolderReference Folder(DSS.FileOperationLib.FolderType type)
+        {
+            DSS.FolderLib.FolderReference folder = null;
+            Assert.Equal(ResultCode.SUCCESS, this.Invoke(() => this.Engine.GetFolder(out folder, type)));
+            return folder;
+        }
+
+        /// <summary>The dictations a folder's list shows, through the list view's filter setting.</summary>
+        public List<DSS.DictationLib.DictationReference> Dictations(DSS.FolderLib.FolderReference folder, UsrWcMainWindowListView filter = null)
+        {
+            List<DSS.DictationLib.DictationReference> dictations = null;
+            Assert.Equal(ResultCode.SUCCESS, this.Invoke(() => this.Engine.GetAllDictations(folder, filter, out dictations)));
+            return dictations;
         }
 
         public delegate ResultCode Command(out CommandSpecification spec);

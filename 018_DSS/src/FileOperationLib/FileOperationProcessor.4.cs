@@ -82,7 +82,9 @@ namespace DSS.FileOperationLib
             }
 
             //ドライブが取れているので、ルートフォルダの作成
-            checkTrgetDrive = sourceDriveList[activeDriveNo].ToUpper();
+            // The drive is kept as the device names it: a file system that tells case apart (not
+            // Windows') would not find it upper-cased.
+            checkTrgetDrive = sourceDriveList[activeDriveNo];
             bool foundDrive = false;
 
             //ドライブ接続されていない状態を配慮して、連続でエラーになったら有効なドライブを探す処理を入れる
@@ -110,7 +112,7 @@ namespace DSS.FileOperationLib
                 // the originally requested drive is skipped in every round.
                 for (uint j = 0; j < driveCount; ++j)
                 {//本体のドライブはドライブトレーマスターの先頭
-                    checkTrgetDrive = sourceDriveList[j].ToUpper();
+                    checkTrgetDrive = sourceDriveList[j];
                     if (j != activeDriveNo && FolderExistForNetwork(checkTrgetDrive) == ResultDirectryFind.Found)
                     {
                         foundDrive = true;
@@ -134,7 +136,7 @@ namespace DSS.FileOperationLib
             // active entry by the returned index.
             for (int i = 0; i < sourceDriveList.Length; ++i)
             {
-                checkTrgetDrive = sourceDriveList[i].ToUpper();
+                checkTrgetDrive = sourceDriveList[i];
                 AddBackslash(ref checkTrgetDrive);
                 targetDriveList.Add(checkTrgetDrive);
             }
@@ -151,7 +153,9 @@ namespace DSS.FileOperationLib
         {
             if (pathName[pathName.Length - 1] != '\\')
             {
-                if (pathName[0] != '\\' && pathName[pathName.Length - 1] != ':')
+                // A drive named by its folder (a mount point, where there are no drive letters)
+                // gets no ":" either.
+                if (pathName[0] != '\\' && !Path.IsPathRooted(pathName) && pathName[pathName.Length - 1] != ':')
                 {
                     pathName = pathName + ":";
                 }

@@ -66,7 +66,8 @@ namespace DSS.DeviceOperation
 		Unknown = 16,
 
 		// Other names the callers give these values
-		DeviceOperation = Device, System = Device, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio
+		// (the sections 018 takes for the drives and the system settings of a device guard its storage object)
+		DeviceOperation = Storage, System = Storage, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio
 	}
 
 	/// <summary>
