@@ -416,11 +416,11 @@ namespace DSS.DssFormat
 
         UNKNOWN = Unknown, None = Unknown, Unknown_Format = Unknown,
         DSS = Dss, DSSDictationFile = Dss,
-        DS2 = DssPro, Dds2 = DssPro, DSS_PRO = DssPro, Pro = DssPro,
+        DS2 = DssPro, Dds2 = DssPro, DSS_PRO = DssPro, Pro = DssPro, DSS2SP = DssPro, DSS2LP = DssPro,
         WMA = Wma, WAV = Wav, MP3 = Mp3, EmbeddedWmaData = Wav, WMAPlayer = Wma, WAVEFormat = Wav, NotConvert = Wav, DSSPlayer = Dss, DSSProPlayer = DssPro,
 
         // Formats the callers name that the list above lacks
-        A1 = 9, A2, A3, AWS, DSS2LP, DSS2SP, DSSShortDictationFile, DSSStartupDictationFile, Invalid, IP3, IP6, NoComment,
+        A1 = 9, A2, A3, AWS, DSSShortDictationFile = 15, DSSStartupDictationFile, Invalid, IP3, IP6, NoComment,
         RES, SVF2, WMA_ASR, WmaCd, WmaDvd, WumProtocolDictationFile, WumProtocolPartialDictationFile,
     }
 
@@ -724,7 +724,7 @@ namespace DSS.DssFormat
         NA = Unknown, DSS_SP = SP, LPSQ = LP, LPSQ2 = LP_SCVA, DSS_QP = QP, QP2 = QP_SCVA,
         Wma_LP = WmaLP, Wma_SP = WmaSP, Wma_HQ = WmaHQ, Wma_XQ = WmaXQ, Wma_SLP = WmaSLP, Wma_SSP = WmaSSP, Wma_SHQ = WmaSHQ, Wma_SXQ = WmaSXQ,
         WmaCd_High, WmaCd_Normal, WmaCd_Low, WmaDvd_High, WmaDvd_Normal, WmaDvd_Low,
-        DSS2SP = 201, DSS2LP, DDS2_FL, DDS2_LP, DDS2_SP, DDS2_LP8, DDS2_LP8WAV, DDS2_SP8, DDS2_SP8WAV, DDS2_ZP8,
+        DSS2SP = SP, DSS2LP = LP, DDS2_FL = 203, DDS2_LP, DDS2_SP, DDS2_LP8, DDS2_LP8WAV, DDS2_SP8, DDS2_SP8WAV, DDS2_ZP8,
 
         Standard = SP, High = QP,
     }

@@ -911,7 +911,7 @@ namespace DSS.FileOperationLib
                 lock (this.PCFolderRootSync)
                 {
                     // 得到parentFolder
-                    parentFolder = this.GetFolderFromPath(newFilePath.Substring(0, newFilePath.LastIndexOf('\\')));
+                    parentFolder = this.GetFolderFromPath(newFilePath.Substring(0, newFilePath.LastIndexOf(Path.DirectorySeparatorChar)));
                     if (parentFolder == null)
                     {
                         Logging.Error(CLASSNAME, "AfterMakeDictationFile", "Get folder:" + Logging.Str(newFilePath));
