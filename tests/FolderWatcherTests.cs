@@ -50,7 +50,8 @@ namespace Tests
                 // The engine's watch thread takes its folders up soon after the start; a file
                 // that came before is seen when it changes, so it is touched until it is seen.
                 DictationReference seen = null;
-                for (int i = 0; i < 20 && (seen == null || seen.FileName != Path.GetFileName(watched)); i++)
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while ((seen == null || seen.FileName != Path.GetFileName(watched)) && DateTime.Now < end)
                 {
                     if (!added.TryTake(out seen, 1000))
                     {
