@@ -35,15 +35,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// A DS-9500 as its drive shows it (folders DSS_FLDA and DSS_FLDB), with the dictations
-        /// "A/file/author/job number" recorded on it.
+        /// A DS-9500 as its drive shows it (folders DSS_FLDA, DSS_FLDB ... of those named), with
+        /// the settings given and the dictations "A/file/author/job number" recorded on it, listed
+        /// in its dictation management database.
         /// </summary>
-        private string LayOut(string serial, params string[] files)
+        private string LayOut(string serial, string folders, XElement[] settings, params string[] files)
         {
             this.host.Recorders();
             string laidOut = Path.Combine(Path.GetTempPath(), "fo-recorder-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDA"));
-            Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDB"));
+            foreach (char folder in folders)
+            {
+                Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLD" + folder));
+            }
             foreach (string file in files)
             {
                 string[] parts = file.Split('/');
@@ -71,11 +74,11 @@ namespace Tests
                     new XElement("DriveCount", 1),
                     new XElement("DriveLetter", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), plugged),
                     new XElement("ReadOnlyAttribute", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), false)),
-                new XElement("Settings",
-                    new[] { "A", "B" }.Select(f => new XElement("Advanced_FolderPropertyList_FolderProperty", new XAttribute("index", "OA_DEVICE_FOLDER_" + f),
+                new XElement("Settings", settings,
+                    folders.Select(f => new XElement("Advanced_FolderPropertyList_FolderProperty", new XAttribute("index", "OA_DEVICE_FOLDER_" + f),
                         new XElement("enable", 1), new XElement("name", f)))),
                 new XElement("Capabilities",
-                    new XElement("Advanced_FolderPropertyList_FolderCount", 2),
+                    new XElement("Advanced_FolderPropertyList_FolderCount", folders.Length),
                     new XElement("Menu_General_File_FileMaxCount", 200),
                     new XElement("Menu_General_USBModes_Supported", "OA_USB_MODES_MODE1"),
                     new[] { "Menu_General_VoiceFolderFormats_Supported", "Menu_General_LCDContrast_MaxValue", "Menu_Playback_Volume_MaxValue",
@@ -84,6 +87,27 @@ namespace Tests
                         "Advanced_General_BeepEventTypes_Supported", "Advanced_Security_Authentication_PINAuthModes_Supported",
                         "Advanced_Security_Authentication_PINAuthTry_MaxCount", "Advanced_Security_FolderEncryption_Supported",
                         "Advanced_WorktypeList_MaxCount" }.Select(name => new XElement(name, 0))))).Save(Path.Combine(laidOut, "device.xml"));
+            using (var db = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(laidOut, "DictationManage.db")))
+            {
+                db.Open();
+                foreach (char folder in "abcdefg")
+                {
+                    using (var create = db.CreateCommand())
+                    {
+                        create.CommandText = "CREATE TABLE dictations_folder_" + folder + " (file_name TEXT, guid TEXT, dictation_status INTEGER)";
+                        create.ExecuteNonQuery();
+                    }
+                }
+                foreach (string file in files)
+                {
+                    using (var insert = db.CreateCommand())
+                    {
+                        insert.CommandText = "INSERT INTO dictations_folder_" + file.Substring(0, 1).ToLowerInvariant() + " (file_name, dictation_status) VALUES (@name, 100)";
+                        insert.Parameters.AddWithValue("@name", file.Split('/')[1]);
+                        insert.ExecuteNonQuery();
+                    }
+                }
+            }
             Directory.Move(laidOut, plugged);
             return plugged;
         }
@@ -124,7 +148,7 @@ namespace Tests
         [Fact]
         public void DownloadsAllDictationsOfARecorderIntoTheTrayRenamedAndUploadsOneBack()
         {
-            string recorderFolder = LayOut("SN0100", "A/DS950001.DSS/AUTH1/21", "B/DS950002.DSS/AUTH2/22");
+            string recorderFolder = LayOut("SN0100", "AB", new XElement[0], "A/DS950001.DSS/AUTH1/21", "B/DS950002.DSS/AUTH2/22");
             Device recorder;
             FolderReference deviceRoot = Connect("SN0100", out recorder);
             Assert.Equal(new[] { FolderType.FolderA, FolderType.FolderB }, deviceRoot.SubFolders.Select(f => f.FolderType).ToArray());
@@ -161,6 +185,54 @@ namespace Tests
                 Assert.Equal("AUTH1", header.AuthorID);
             }
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
+        }
+    
+
+        [Fact]
+        public void ARecorderSetToDownloadWirelesslySendsItsDictationsThroughTheRunningWcsCore()
+        {
+            string destination = Path.Combine(Path.GetTempPath(), "fo-wcs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(destination);
+            XElement[] wireless =
+            {
+                new XElement("Advanced_Download_EnableWirelessDownload", true),
+                new XElement("Advanced_Download_WirelessCommunicationService", new XElement("hostName", "localhost"), new XElement("port", WirelessDownloaderHost.Port)),
+                new XElement("Advanced_Download_DownloadPath", new XAttribute("index", "OA_DEVICE_FOLDER_A"), destination),
+            };
+            CfgWfDownload download;
+            this.host.Options.GetCfgWfDownload(out download);
+            download.uiAutoDownloadOptionDownloadViaWCS = DS9500DonwloadDestination.WCS;
+            Assert.Equal(Return.retSuccess, this.host.Options.SetCfgWfDownload(download));
+            try
+            {
+                WirelessDownloaderHost.Run(() =>
+                {
+                    string recorderFolder = LayOut("SN0200", "ABCDEFG", wireless, "A/DS950051.DSS/AUTH1/5");
+                    // Its recording finished (what the recorder keeps beside the file).
+                    new XElement("DictationFile", new XElement("DssDictationStatus", "OA_DSS_DICTATION_STATUS_RECORDING_FINISHED"))
+                        .Save(Path.Combine(recorderFolder, "DSS_FLDA", "DS950051.DSS.xml"));
+                    // The download asks first; the user answers yes, then closes the end's message.
+                    this.host.Answer<ConfirmWCSDownloadDialog>(dialog => dialog.DialogResult = System.Windows.Forms.DialogResult.Yes);
+                    this.host.Answer<FinishDownloadDialog>(dialog => dialog.Close());
+                    Device recorder;
+                    Connect("SN0200", out recorder);
+                    Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(destination, "DS950051.DSS")), 30000));
+                    Assert.True(SpinWait.SpinUntil(() => this.host.Engine.IsEndProcess() && !this.host.Engine.IsDownloading, 30000));
+                    using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(Path.Combine(destination, "DS950051.DSS"), false))
+                    {
+                        Assert.Equal("AUTH1", header.AuthorID);
+                    }
+                    // The recorder keeps the dictation, marked with the GUID the core gave it.
+                    Assert.True(File.Exists(Path.Combine(recorderFolder, "DSS_FLDA", "DS950051.DSS")));
+                    Assert.Matches("^\\{?[0-9A-Fa-f-]{36}\\}?$", (string)XDocument.Load(Path.Combine(recorderFolder, "DSS_FLDA", "DS950051.DSS.xml")).Root.Element("DssDownloadGUID"));
+                    Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
+                });
+            }
+            finally
+            {
+                download.uiAutoDownloadOptionDownloadViaWCS = DS9500DonwloadDestination.Dest_DownloadDORVETRO;
+                this.host.Options.SetCfgWfDownload(download);
+            }
         }
     }
 }
