@@ -385,38 +385,12 @@ namespace Tests
         }
 
         [Fact]
-        public void AStartWhileTheDictationModuleRunsSaysWhyAndEndsAndASecondStartEndsQuietly()
+        public void AStartWhileTheDictationModuleRunsSaysWhyAndEnds()
         {
-            using (Mutex dictationModule = new Mutex(true, "MINOZA-DICTATION"))
+            using (DSS.UpdateManagerLibrary.Mutex dictationModule = new DSS.UpdateManagerLibrary.Mutex(true, "MINOZA-DICTATION"))
             {
                 Assert.Contains(StartInOwnDomain(), text => text.Contains("can't start while the dictation or transcription module is running"));
                 dictationModule.ReleaseMutex();
-            }
-            // The first File Downloader holds its mutex on a thread of its own (Mono frees a named
-            // mutex that is closed unreleased only when the thread that owned it ends).
-            var running = new ManualResetEventSlim();
-            var stop = new ManualResetEventSlim();
-            var first = new Thread(() =>
-            {
-                using (DSS.App.FileDownloader.Activator activator = new DSS.App.FileDownloader.Activator())
-                {
-                    if (activator.Activate(out bool other))
-                    {
-                        running.Set();
-                    }
-                    stop.Wait();
-                }
-            });
-            first.Start();
-            try
-            {
-                Assert.True(running.Wait(10000));
-                Assert.Empty(StartInOwnDomain());
-            }
-            finally
-            {
-                stop.Set();
-                first.Join();
             }
         }
 
@@ -427,7 +401,7 @@ namespace Tests
         private static extern bool PostMessage(IntPtr window, uint message, uint wParam, uint lParam);
 
         [Fact]
-        public void TheProgramRunsUntilAnotherProgramTellsItsExitReceiverToEnd()
+        public void TheProgramRunsUntilAnotherProgramTellsItsExitReceiverToEndAndASecondStartEndsMeanwhile()
         {
             var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileDownloader.exe")) { UseShellExecute = false };
             using (Process program = Process.Start(start))
@@ -439,6 +413,13 @@ namespace Tests
                     receiver = FindWindow(null, "DORVETRO R6 File Downloader");
                 }
                 Assert.NotEqual(IntPtr.Zero, receiver);
+                Assert.False(program.HasExited);
+
+                // A second start ends at once, without a word, while the first runs on.
+                using (Process second = Process.Start(start))
+                {
+                    Assert.True(second.WaitForExit(30000), "the second File Downloader did not end");
+                }
                 Assert.False(program.HasExited);
 
                 Assert.True(PostMessage(receiver, 0x0411, 0, 0));

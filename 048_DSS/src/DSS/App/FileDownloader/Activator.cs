@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Threading;
+using Mutex = DSS.UpdateManagerLibrary.Mutex;
 
 namespace DSS.App.FileDownloader
 {
