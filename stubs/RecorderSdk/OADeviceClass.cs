@@ -7,7 +7,7 @@
 // SubCPUVersion, microphone sensitivity and LED, ReadOnlyAttribute (per medium); State is connected
 // while the device file is there. The built-in memory is the recorder's folder, a removable medium
 // its subfolder Removable; folders A to G (or DSS_FLDA to DSS_FLDG, as a recorder's drive names them) of a
-// medium hold the dictation files. ChangeMode writes the new USB mode, and the recorder connects
+// medium hold the dictation files. ChangeMode (or setting a foot switch's USBMode) writes the new USB mode, and the recorder connects
 // again in it half a second later (a disconnect and a connect notification). The settings and
 // capabilities objects and the firmware update are reached through Query*FunctionInterface, as in
 // the SDK.
@@ -19,7 +19,7 @@ using System.Xml.Linq;
 
 namespace interop.SoltaRel
 {
-    internal class OADeviceClass : OADevice, IOADvrDevice, IOARmDevice2, IOAFsDevice, IOAGeneralDevice, IOAMediaDevice,
+    internal class OADeviceClass : OADevice, IOADvrDevice, IOARmDevice2, IOAFsDevice2, IOAGeneralDevice, IOAMediaDevice,
         IOAManufacturerDevice2, IOAManufacturerDvrDevice4, IOAManufacturerMediaDevice
     {
         private const int E_NOINTERFACE = unchecked((int)0x80004002);
@@ -67,7 +67,7 @@ namespace interop.SoltaRel
         public oaMediaType ActiveMedia { get { return this.Get<oaMediaType>("ActiveMedia"); } }
         public uint DriveCount { get { return this.Get<uint>("DriveCount"); } }
         public oaDestination Destination { get { return this.Get<oaDestination>("Destination"); } }
-        public oaUSBModes USBMode { get { return this.Get<oaUSBModes>("USBMode"); } }
+        public oaUSBModes USBMode { get { return this.Get<oaUSBModes>("USBMode"); } set { this.ChangeMode(value); } }
         public oaMicrophoneSensitivity MicrophoneSensitivity { get { return this.Get<oaMicrophoneSensitivity>("MicrophoneSensitivity"); } set { this.Set("MicrophoneSensitivity", value); } }
         public oaLEDControlMode LEDControlMode { get { return this.Get<oaLEDControlMode>("LEDControlMode"); } set { this.Set("LEDControlMode", value); } }
         public oaLEDColor LEDColor { set { this.Set("LEDColor", value); } }
@@ -160,7 +160,7 @@ namespace interop.SoltaRel
 
         public void QueryFsFunctionInterface(ref Guid riid, out IntPtr ppObject)
         {
-            ppObject = this.Query(riid, typeof(IOAFsCapabilities), () => new OAFsCapabilitiesClass(this.File), null, null);
+            ppObject = this.Query(riid, typeof(IOAKeyboardFunctionSettings), () => new OAKeyboardFunctionSettingsClass(this.File), typeof(IOAFsCapabilities), () => new OAFsCapabilitiesClass(this.File));
         }
 
         /// <summary>A new settings, capabilities or firmware update object for the interface asked for, as a COM pointer.</summary>

@@ -60,9 +60,9 @@ namespace interop.SoltaRel
         public oaLEDColor Advanced_Display_LEDColor_RecOver { get { return this.Get<oaLEDColor>(); } }
         public oaLEDColor Advanced_Display_LEDColor_RecInsert { get { return this.Get<oaLEDColor>(); } }
         public oaLEDColor Advanced_Display_LEDColor_Play { get { return this.Get<oaLEDColor>(); } }
-        public oaLock Advanced_Display_LEDColor_Lock { get { return this.Get<oaLock>(); } }
-        public oaFileInformation Advanced_Display_FileInformation { get { return this.Get<oaFileInformation>(); } }
-        public oaLock Advanced_Display_FileInformation_Lock { get { return this.Get<oaLock>(); } }
+        public oaLock Advanced_Display_LEDColor_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
+        public oaFileInformation Advanced_Display_FileInformation { get { return this.Get<oaFileInformation>(); } set { this.Set(value); } }
+        public oaLock Advanced_Display_FileInformation_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
         public bool Advanced_WorktypeList_SelectionPrompt { get { return this.Get<bool>(); } set { this.Set(value); } }
         public oaLock Advanced_WorktypeList_SelectionPrompt_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
         public oaLock Advanced_WorktypeList_Worktype_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
@@ -137,6 +137,8 @@ namespace interop.SoltaRel
         public oaUSBModes Menu_General_USBMode { get { return this.Get<oaUSBModes>(); } set { this.Set(value); } }
         public oaLock Menu_General_USBMode_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
         public oaBeepSounds Menu_General_BeepSound { get { return this.Get<oaBeepSounds>(); } set { this.Set(value); } }
+        public oaLock Menu_General_BeepSound_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
+        public bool Menu_General_EnableBeep { get { return this.Get<bool>(); } set { this.Set(value); } }
         public oaLock Menu_General_EnableBeep_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
         public oaPowerSaveModes Menu_General_PowerSaveMode { get { return this.Get<oaPowerSaveModes>(); } set { this.Set(value); } }
         public oaLock Menu_General_PowerSaveMode_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
@@ -146,7 +148,7 @@ namespace interop.SoltaRel
         public bool Menu_General_CueReview_Sound { get { return this.Get<bool>(); } set { this.Set(value); } }
         public oaLock Menu_General_CueReview_Lock { get { return this.Get<oaLock>(); } set { this.Set(value); } }
         public oaCueReviewSpeed Menu_General_CueReview_Speed { get { return this.Get<oaCueReviewSpeed>(); } set { this.Set(value); } }
-        public oaLEDColor this[oaLEDColorOperation operation] { get { return this.GetAt<oaLEDColor>("Advanced_Display_LEDColor", operation); } }
+        public oaLEDColor this[oaLEDColorOperation operation] { get { return this.GetAt<oaLEDColor>("Advanced_Display_LEDColor", operation); } set { this.SetAt("Advanced_Display_LEDColor", value, operation); } }
         public OA_WORKTYPE get_Advanced_WorktypeList_WorkType(ushort index) { return this.GetAt<OA_WORKTYPE>("Advanced_WorktypeList_WorkType", index); }
         public void set_Advanced_WorktypeList_WorkType(ushort index, OA_WORKTYPE workType) { this.SetAt("Advanced_WorktypeList_WorkType", workType, index); }
         public OA_AUTHORPROFILE get_Advanced_AuthorList_AuthorProfile(ushort index) { return this.GetAt<OA_AUTHORPROFILE>("Advanced_AuthorList_AuthorProfile", index); }
@@ -154,6 +156,7 @@ namespace interop.SoltaRel
         public OA_FOLDERPROPERTY get_Advanced_FolderPropertyList_FolderProperty(oaDeviceFolder folder) { return this.GetAt<OA_FOLDERPROPERTY>("Advanced_FolderPropertyList_FolderProperty", folder); }
         public void set_Advanced_FolderPropertyList_FolderProperty(oaDeviceFolder folder, OA_FOLDERPROPERTY property) { this.SetAt("Advanced_FolderPropertyList_FolderProperty", property, folder); }
         public byte get_Advanced_FunctionButton_Function(oaFunctionButtonMode mode, oaButtonID button) { return this.GetAt<byte>("Advanced_FunctionButton_Function", button, mode); }
+        public oaDvrFunctionID get_Advanced_FunctionButton_Function(oaButtonID button, oaFunctionButtonMode mode) { return (oaDvrFunctionID)this.get_Advanced_FunctionButton_Function(mode, button); }
         public void set_Advanced_FunctionButton_Function(oaButtonID button, oaFunctionButtonMode mode, oaDvrFunctionID function) { this.SetAt("Advanced_FunctionButton_Function", (byte)function, button, mode); }
         public oaHandsFreeFunctionID get_Advanced_HandsFree_Function(oaButtonID button) { return this.GetAt<oaHandsFreeFunctionID>("Advanced_HandsFree_Function", button); }
         public void set_Advanced_HandsFree_Function(oaButtonID button, oaHandsFreeFunctionID function) { this.SetAt("Advanced_HandsFree_Function", function, button); }

@@ -51,6 +51,8 @@ namespace interop.SoltaRel
             this.version = ((uint)major << 16) | minor;
         }
 
+        public uint TargetFirmwareVersion { get { return this.version; } }
+
         public void StartUpdate(OAProgressEvent progressEvent)
         {
             if (this.version == 0)

@@ -754,7 +754,9 @@ namespace SCPClient
 
             if (dorvetroManager != null)
                 dorvetroManager.Deinit();
-            base.Dispose();
+            // Called from the Disposed event: Mono's Control raises it again on a second Dispose
+            if (!IsDisposed)
+                base.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -42,6 +42,14 @@ namespace DSS.DeviceOperation
         return this.fileControl;
       }
 
+      /// <summary>
+      /// The SDK's device of a handle, whose settings 048's SCPClient reads and writes.
+      /// </summary>
+      public OADevice GetDevice(uint handle)
+      {
+        return this.deviceManager.GetDevice(handle);
+      }
+
       private partial class DeviceNotifyInfoASDK
       {
         /// <summary>

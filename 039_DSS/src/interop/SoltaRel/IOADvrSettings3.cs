@@ -53,9 +53,9 @@ namespace interop.SoltaRel
 		oaLEDColor Advanced_Display_LEDColor_RecOver { get; }
 		oaLEDColor Advanced_Display_LEDColor_RecInsert { get; }
 		oaLEDColor Advanced_Display_LEDColor_Play { get; }
-		oaLock Advanced_Display_LEDColor_Lock { get; }
-		oaFileInformation Advanced_Display_FileInformation { get; }
-		oaLock Advanced_Display_FileInformation_Lock { get; }
+		oaLock Advanced_Display_LEDColor_Lock { get; set; }
+		oaFileInformation Advanced_Display_FileInformation { get; set; }
+		oaLock Advanced_Display_FileInformation_Lock { get; set; }
 		bool Advanced_WorktypeList_SelectionPrompt { get; set; }
 		oaLock Advanced_WorktypeList_SelectionPrompt_Lock { get; set; }
 		oaLock Advanced_WorktypeList_Worktype_Lock { get; set; }
@@ -130,6 +130,8 @@ namespace interop.SoltaRel
 		oaUSBModes Menu_General_USBMode { get; set; }
 		oaLock Menu_General_USBMode_Lock { get; set; }
 		oaBeepSounds Menu_General_BeepSound { get; set; }
+		oaLock Menu_General_BeepSound_Lock { get; set; }
+		bool Menu_General_EnableBeep { get; set; }
 		oaLock Menu_General_EnableBeep_Lock { get; set; }
 		oaPowerSaveModes Menu_General_PowerSaveMode { get; set; }
 		oaLock Menu_General_PowerSaveMode_Lock { get; set; }
@@ -142,7 +144,7 @@ namespace interop.SoltaRel
 
 		/// <summary>LED colour per recording or playback operation.</summary>
 		[IndexerName("Advanced_Display_LEDColor")]
-		oaLEDColor this[oaLEDColorOperation operation] { get; }
+		oaLEDColor this[oaLEDColorOperation operation] { get; set; }
 
 		OA_WORKTYPE get_Advanced_WorktypeList_WorkType(ushort index);
 		void set_Advanced_WorktypeList_WorkType(ushort index, OA_WORKTYPE workType);
@@ -151,6 +153,8 @@ namespace interop.SoltaRel
 		OA_FOLDERPROPERTY get_Advanced_FolderPropertyList_FolderProperty(oaDeviceFolder folder);
 		void set_Advanced_FolderPropertyList_FolderProperty(oaDeviceFolder folder, OA_FOLDERPROPERTY property);
 		byte get_Advanced_FunctionButton_Function(oaFunctionButtonMode mode, oaButtonID button);
+		/// <summary>The same function, for a caller that names the button first.</summary>
+		oaDvrFunctionID get_Advanced_FunctionButton_Function(oaButtonID button, oaFunctionButtonMode mode);
 		void set_Advanced_FunctionButton_Function(oaButtonID button, oaFunctionButtonMode mode, oaDvrFunctionID function);
 		oaHandsFreeFunctionID get_Advanced_HandsFree_Function(oaButtonID button);
 		void set_Advanced_HandsFree_Function(oaButtonID button, oaHandsFreeFunctionID function);

@@ -17,6 +17,9 @@ namespace interop.SoltaRel
 
 		void PrepareFirmware(string firmwarePath);
 
+		/// <summary>The version of the prepared image, (major &lt;&lt; 16) | minor as IOADevice.FirmwareVersion.</summary>
+		uint TargetFirmwareVersion { get; }
+
 		void StartUpdate(OAProgressEvent progressEvent);
 	}
 }

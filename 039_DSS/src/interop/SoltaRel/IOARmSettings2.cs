@@ -22,6 +22,16 @@ namespace interop.SoltaRel
 		oaMicStandDetection Basic_General_MicStandDetection { get; set; }
 		oaMicSettingProfileType Basic_MicSetting_ActiveProfile { get; set; }
 		OA_MICSETTINGPROFILE get_Basic_MicSetting_Profile(oaMicSettingProfileType profileType);
+		void set_Basic_MicSetting_Profile(oaMicSettingProfileType profileType, OA_MICSETTINGPROFILE profile);
+		oaPowerMode Basic_General_PowerMode { get; set; }
+		oaRmButtonMode Basic_General_ButtonMode { set; }
+		/// <summary>What a button sends in keyboard mode: a multimedia key, a shortcut, a mouse or a microphone event.</summary>
+		void set_Basic_KeyboardSetting_MultimediaFunction(oaButtonID button, OA_KEYBOARD_MULTIMEDIA_FUNCTION function);
+		void set_Basic_KeyboardSetting_ShortcutFunction(oaButtonID button, OA_KEYBOARD_SHORTCUT_FUNCTION function);
+		void set_Basic_KeyboardSetting_MouseFunction(oaButtonID button, oaMouseEvent mouseEvent);
+		void set_Basic_KeyboardSetting_MicrophoneFunction(oaButtonID button, oaMicFunctionEvent microphoneEvent);
+		/// <summary>Each button set here sends nothing in keyboard mode.</summary>
+		oaButtonID Basic_KeyboardSetting_DisableFunction { set; }
 		[IndexerName("Basic_CustomButton_Function")]
 		oaFunctionID this[oaButtonID button] { get; set; }
 		void Transfer();

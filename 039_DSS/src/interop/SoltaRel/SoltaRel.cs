@@ -270,6 +270,14 @@ namespace interop.SoltaRel
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Basic_CustomButton_CustomizableButtons_List([In] uint uSize, [In][Out] ref oaButtonID pVal);
 
+		/// <summary>The functions a custom button can take, filled in like the button list.</summary>
+		void Basic_CustomButton_Functions_List([In] uint uSize, [In][Out] ref oaFunctionID pVal);
+
+		bool Basic_General_Mouse_Available { get; }
+		oaButtonType Basic_General_ButtonType { get; }
+		oaBeepSounds Basic_General_BeepSounds_Supported { get; }
+		oaRmButtonMode Basic_General_ButtonMode_Supported { get; }
+
 		[DispId(1610743810)]
 		oaMicSettingProfileType Basic_MicSetting_ProfileType_Supported
 		{

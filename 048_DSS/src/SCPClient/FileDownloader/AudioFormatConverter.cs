@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using DSS.App.FileDownloader.DictationFile;
+using static DSS.App.FileDownloader.DictationFile;
 
 namespace SCPClient.FileDownloader
 {

@@ -5,16 +5,16 @@ using System.Text;
 using interop.SoltaRel;
 using System.IO;
 using SCPClient.Util;
-using System.Data.SQLite;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using System.Reflection;
-using DSS.ExtensionLibrary;
 using DSS;
 using System.Web;
 using DSS.DeviceOperation;
 using DSS.App.FileDownloader;
+using SOLLATRA.App.FileDownloader;
+using StorageDevice = DSS.App.FileDownloader.StorageDevice;
 
 namespace SCPClient.FileDownloader
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using interop.SoltaRel;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using SCPClient.Util;
 using System.Collections.Specialized;
@@ -99,7 +98,7 @@ namespace SCPClient.HardwareManager
                     { "username",    MainControl.apiCon.Username },
                     { "devicekey",   this.CurrentDeviceKey },
                     { "udid",        this.CurrentDeviceUdid },
-                    { "sync_status", status == ProfileSyncStatus.OK ? "1" : "0" }
+                    { "sync_status", status == ProfileSyncStatus.Ok ? "1" : "0" }
                 },
                 5000
             );
@@ -115,6 +114,13 @@ namespace SCPClient.HardwareManager
         public virtual void AssignWorktypes(List<JsonWorktype> todo) { }
 
         public virtual void AssignNetworks(List<JsonNetworkData> todo) { }
+
+        public virtual ProfileSyncStatus AssignDeviceProfile(Dictionary<string, string> deviceProperties)
+        {
+            return ProfileSyncStatus.Ok;
+        }
+
+        public virtual void CommitProfile() { }
         #endregion
         //----
 
@@ -184,5 +190,15 @@ namespace SCPClient.HardwareManager
         }
 
         public virtual void Dispose() { }
+
+        /// <summary>
+        /// Releases an SDK object's COM wrapper. The recorder stand-in's objects are managed objects,
+        /// which Marshal.ReleaseComObject refuses; they need no release.
+        /// </summary>
+        protected static void ReleaseComObject(object sdkObject)
+        {
+            if (System.Runtime.InteropServices.Marshal.IsComObject(sdkObject))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(sdkObject);
+        }
     }
 }

@@ -80,9 +80,9 @@ namespace SCPClient.HardwareManager
 		/// </summary>
 		public override void Dispose()
 		{
-			Marshal.ReleaseComObject(firmupdate);
-			Marshal.ReleaseComObject(dvrCapabilities);
-			Marshal.ReleaseComObject(dvrSettings);
+			ReleaseComObject(firmupdate);
+			ReleaseComObject(dvrCapabilities);
+			ReleaseComObject(dvrSettings);
 			base.Dispose();
 		}
 
@@ -2064,7 +2064,7 @@ namespace SCPClient.HardwareManager
 					{
 						switch (String.Format("mail_profiles[{0}]_smtpauth_type", profileIdx).LookupMetavalue<oaProfileSMTPAuthenticationType>(smtpAuthType))
 						{
-							case oaProfileSMTPAuthenticationType.OA_PROFILE_SMTPAUTHENTICATION_SMTP:
+							case oaProfileSMTPAuthenticationType.OA_PROFILE_SMTP_AUTHENTICATION_LOGON:
 								if (data.TryGetValue(String.Format("mail_profiles[{0}]_logon_username", profileIdx), out string logonUsername)
 										&& data.TryGetValue(String.Format("mail_profiles[{0}]_logon_password", profileIdx), out string logonPassword))
 								{

@@ -3,6 +3,7 @@ using SCPClient.Util;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using IOLYDevice = interop.SoltaRel.IOAFsDevice;
 
 
 #nullable disable
@@ -54,9 +55,9 @@ internal class FsDeviceWorker : DeviceWorker
 
   public override void Dispose()
   {
-    Marshal.ReleaseComObject((object) this.fsCapabilities);
+    ReleaseComObject((object) this.fsCapabilities);
     if (this.kbdFuncSettings != null)
-      Marshal.ReleaseComObject((object) this.kbdFuncSettings);
+      ReleaseComObject((object) this.kbdFuncSettings);
     base.Dispose();
   }
 

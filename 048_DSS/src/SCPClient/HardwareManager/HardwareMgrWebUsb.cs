@@ -22,6 +22,7 @@ namespace SCPClient.HardwareManager
         /// </summary>
         private List<Form_main.DeviceChannel> deviceChannels = new List<Form_main.DeviceChannel>();
         private Form_main mainform = null;
+        private DeviceController deviceController;
 
         private const string logComponent = "Hardware Manager";
 
@@ -57,22 +58,22 @@ namespace SCPClient.HardwareManager
                 try
                 {
                     // Device connected
-                    if (args.connectEvent == DeviceController.DeviceConnectEvent.ARRIVAL)
+                    if (args.connectEvent == DeviceController.DeviceConnectEvent.EventAddConnection)
                     {
                         string modelName = null;
-                        args.targetDevice.GetModelName(ref modelName);
+                        args.targetDevice.GetModelName(out modelName);
 
                         // A second arrival for a handle already held is ignored, so one device
                         // never gets two panels or two workers.
-                        if (deviceChannels.FirstOrDefault(c => c.Handle == args.targetDevice.Handle) != null)
+                        if (deviceChannels.FirstOrDefault(c => c.Handle == args.targetDevice.GetDeviceHandle()) != null)
                         {
-                            Log.Debug(logComponent, $"Received duplicate device connect for {args.targetDevice.Handle} @ {modelName}");
+                            Log.Debug(logComponent, $"Received duplicate device connect for {args.targetDevice.GetDeviceHandle()} @ {modelName}");
                             return;
                         }
                         
                         // Returns null when no panel is free. The device then stays unmanaged, and
                         // its later removal is ignored below.
-                        Form_main.DeviceChannel channel = mainform.AcquireDeviceChannel(modelName, args.targetDevice.Handle);
+                        Form_main.DeviceChannel channel = mainform.AcquireDeviceChannel(modelName, args.targetDevice.GetDeviceHandle());
                         
                         if (channel != null)
                         {
@@ -89,9 +90,9 @@ namespace SCPClient.HardwareManager
                         }
                     }
                     // Device disconnected
-                    else if (args.connectEvent == DeviceController.DeviceConnectEvent.REMOVAL)
+                    else if (args.connectEvent == DeviceController.DeviceConnectEvent.EvendDisConnection)
                     {
-                        var channel = deviceChannels.FirstOrDefault(c => c.Handle == args.targetDevice.Handle);
+                        var channel = deviceChannels.FirstOrDefault(c => c.Handle == args.targetDevice.GetDeviceHandle());
 
                         // Also reached for devices that were refused a panel on arrival.
                         if (channel == null)
@@ -140,7 +141,7 @@ namespace SCPClient.HardwareManager
 
                 // For any other COM error the worker stays null, so the check below does nothing.
                 Log.Warn(logComponent, String.Format("Failed to acquire device from handle {0} for unknown reason: {1}",
-                    deviceChannel.Handle, (VelvodorSDKResult) e.ErrorCode));
+                    deviceChannel.Handle, (OlySDKResult) e.ErrorCode));
             }
 
             deviceWorkerThread?.CheckDeviceConfig();
@@ -173,6 +174,7 @@ namespace SCPClient.HardwareManager
         private Form_main.DeviceChannel channelData;
         private string logComponent;
         private OADevice rawDevice;
+        private DeviceController deviceController;
 
         /// <summary>
         /// Invoke runs the balloon on the UI thread and blocks until it is shown. ttl is in
@@ -539,7 +541,7 @@ namespace SCPClient.HardwareManager
                                     catch (Exception e2)
                                     {
                                         if (e2 is COMException) 
-                                            Log.Error(logComponent, "An SDK error occured during firmware update: " + ((COMException) e2).ErrorCode.GetVelvodorSDKResultHumanReadable(), e2);
+                                            Log.Error(logComponent, "An SDK error occured during firmware update: " + ((COMException) e2).ErrorCode.GetOlySDKResultHumanReadable(), e2);
                                         else
                                             Log.Error(logComponent, "An internal error occured during profile transmission", e2);
                                         mainform.apiCon.Call(
@@ -558,7 +560,7 @@ namespace SCPClient.HardwareManager
                                 catch (Exception e)
                                 {
                                     if (e is COMException)
-                                        Log.Error(logComponent, "An SDK error occured during firmware update preparation: " + ((COMException) e).ErrorCode.GetVelvodorSDKResultHumanReadable(), e);
+                                        Log.Error(logComponent, "An SDK error occured during firmware update preparation: " + ((COMException) e).ErrorCode.GetOlySDKResultHumanReadable(), e);
                                     else
                                         Log.Error(logComponent, "An internal error occured during profile transmission", e);
                                     mainform.apiCon.Call(
@@ -698,7 +700,7 @@ namespace SCPClient.HardwareManager
                     catch (Exception e2)
                     {
                         if (e2 is COMException)
-                            Log.Error(logComponent, "An SDK error occured during profile assignment: " + ((COMException) e2).ErrorCode.GetVelvodorSDKResultHumanReadable(), e2);
+                            Log.Error(logComponent, "An SDK error occured during profile assignment: " + ((COMException) e2).ErrorCode.GetOlySDKResultHumanReadable(), e2);
                         else
                             Log.Error(logComponent, "An internal error occured during profile assignment", e2);
                     }
@@ -727,7 +729,7 @@ namespace SCPClient.HardwareManager
                         catch (Exception e2)
                         {
                             if (e2 is COMException) 
-                                Log.Error(logComponent, "An SDK error occured during profile transmission: " + ((COMException) e2).ErrorCode.GetVelvodorSDKResultHumanReadable(), e2);
+                                Log.Error(logComponent, "An SDK error occured during profile transmission: " + ((COMException) e2).ErrorCode.GetOlySDKResultHumanReadable(), e2);
                             else
                                 Log.Error(logComponent, "An internal error occured during profile transmission", e2);
                             // The bar is filled even on failure, and Failed is reported.

@@ -1,5 +1,4 @@
 using interop.SoltaRel;
-using SCPClient.OlySDKGateway;
 using SCPClient.Util;
 
 namespace SCPClient.HardwareManager

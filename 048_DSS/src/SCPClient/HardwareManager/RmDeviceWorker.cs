@@ -1357,9 +1357,9 @@ namespace SCPClient.HardwareManager
             // The wrappers created in the constructor are released before the base class cleans
             // up. The worker must not be used afterwards, since calls through a released wrapper
             // throw InvalidComObjectException.
-            Marshal.ReleaseComObject(this.firmupdate);
-            Marshal.ReleaseComObject(this.rmCapabilities);
-            Marshal.ReleaseComObject(this.rmSettings);
+            ReleaseComObject(this.firmupdate);
+            ReleaseComObject(this.rmCapabilities);
+            ReleaseComObject(this.rmSettings);
             base.Dispose();
         }
     }

@@ -18,7 +18,7 @@ namespace SCPClient.Util
         /// Turns a raw int result, usually COMException.ErrorCode, into "hex: meaning" text for
         /// logs and messages. Never throws for an unknown code.
         /// </summary>
-        public static string GetOlySDKResultHumanReadable(int errcode)
+        public static string GetOlySDKResultHumanReadable(this int errcode)
         {
             // The check uses the unsigned form of the code. COM errors arrive as negative ints,
             // and the enum is compared in its uint form here. Enum.IsEnumDefined throws
@@ -183,7 +183,7 @@ namespace SCPClient.Util
         /// DeviceName also lands in the default branch, because a string switch without a null case
         /// treats null as no match.
         /// </summary>
-        public static OlyDeviceModel GetDeviceModel(OADevice dev)
+        public static OlyDeviceModel GetDeviceModel(this OADevice dev)
         {
             string deviceModel = dev.DeviceName;
             switch (deviceModel)
@@ -345,7 +345,7 @@ namespace SCPClient.Util
         /// </summary>
         /// <param name="act"></param>
         /// <returns></returns>
-        public static bool WrapException(Action act, out string err, out Exception errExcp)
+        public static bool WrapException(this Action act, out string err, out Exception errExcp)
         {
             // Both out values start as null, so on success the caller sees true with no message
             // and no exception.
@@ -785,7 +785,7 @@ namespace SCPClient.Util
         /// error raised when val has no match. An unregistered K throws KeyNotFoundException from
         /// the type lookup, before any value is compared.
         /// </summary>
-        public static K LookupMetavalue<K>(string key, string val)
+        public static K LookupMetavalue<K>(this string key, string val)
         {
             // Lazy initialisation of the type table on first lookup. There is no lock, so two
             // threads racing here may each build the table once.
@@ -1220,7 +1220,7 @@ namespace SCPClient.Util
         /// not the DeviceName form "DS-9000" used by GetDeviceModel. The match is exact, so any
         /// other string, including null, sets both flags false.
         /// </summary>
-        public static bool SupportedDisplayItem(string dev, oaDisplayItem item)
+        public static bool SupportedDisplayItem(this string dev, oaDisplayItem item)
         {
             // The two model groups do not overlap. An item tied to one group is therefore never
             // reported for the other.

@@ -1,6 +1,5 @@
 using System;
 using interop.SoltaRel;
-using ACSC = interop.SoltaRel.CAOShortcutsClass;
 
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 using Formatting = Newtonsoft.Json.Formatting;
