@@ -1,4 +1,3 @@
-using DSS.OptionManagement;
 
 namespace DSS.GUIControlLib
 {

@@ -1,12 +1,6 @@
 using DSS.GUIControlLib.OptionDialog.UserSettingsKeyboardDetailUC;
 using DSS.DeviceOperation;
-using DSS.GUIControlLib.Dictation;
-using DSS.Service;
-using DSS.Addmin;
-using DSS.MainController;
-using DSS.OptionManager;
 using DSS.PlayerLib;
-using DSSProductCommon;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -7,15 +7,11 @@ using DSS.DictationLib;
 using DSS.DeviceOperation;
 using System.Threading;
 using DSS.GUIResourceLib;
-using DSS.DSS_ServiceLib;
-using DSS.UpdateModuleLib;
 using DSS.FolderLib;
 using DSS.WorkflowLib;
-using static DSS.DeviceOperation.TBMExt_Interop;
 using DSS;
 using DSS.UtilityLib;
 using DSS.CommonGUILib;
-using DSS.GUIDialog;
 
 namespace DSS.GUIControlLib
 {

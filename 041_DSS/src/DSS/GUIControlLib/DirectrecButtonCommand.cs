@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

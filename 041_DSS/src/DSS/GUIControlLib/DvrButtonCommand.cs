@@ -1,4 +1,4 @@
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DSS;
-using DSS.ConfigurationLib;
 using DSS.UtilityLib;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
-using DSS.PreviewContentLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
 

@@ -13,7 +13,6 @@ using DSS.UtilityLib;
 using DSS.DssFormat;
 using DSS.PlayerLib;
 using OptionManagement;
-using CSS.Service;
 
 
 namespace DSS.GUIControlLib

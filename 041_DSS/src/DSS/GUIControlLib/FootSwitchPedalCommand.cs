@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

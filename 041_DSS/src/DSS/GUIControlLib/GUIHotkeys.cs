@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using OptionManagement;
-using GUIRecordingLib;
 using DSS.UtilityLib;
 namespace DSS.GUIControlLib
 {

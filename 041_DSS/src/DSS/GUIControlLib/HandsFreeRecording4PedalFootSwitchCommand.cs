@@ -1,5 +1,4 @@
-using DSS.CommonGui;
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

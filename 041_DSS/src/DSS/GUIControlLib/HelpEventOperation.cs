@@ -7,16 +7,9 @@
 using System;
 using System.Collections;
 
-using DSSFileManagerGUI.HelpGUIControl;
-using DSS.OptionManagement;
-using DSS.GUICommon;
+using OptionManagement;
 using DSS.FileOperationLib;
-using DSS.DSSFormat;
-using DSS.DSSPlayer;
 using DSS.DeviceOperation;
-using DSS.DSPCC;
-using DSSFileManagerGUI.OptionGUIControl;
-using DSS.DirectDssDevice;
 
 namespace DSS.GUIControlLib
 {

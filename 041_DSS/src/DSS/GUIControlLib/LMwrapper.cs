@@ -2,12 +2,10 @@ using System ;
 using System.Text ;
 
 using DSS;
-using DSS.Component;
 using DSS.UtilityLib;
 using DSS.GUIResourceLib;
 using OptionManagement ;
 
-using Common;
 
 namespace DSS.GUIControlLib
 {

@@ -8,7 +8,6 @@ using System.Media;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using DSS.Common;
 using DSS.CommonGUILib;
 using DSS.DeviceOperation;
 using DSS.DictationLib;
@@ -21,10 +20,8 @@ using DSS.DssFormat;
 using DSS.WorkflowLib;
 
 using OptionManagement;
-using DORVETROCloudDesktopApp.Utility;
 using DSS.UtilityLib;
 
-using DSSMailServiceIF;
 namespace DSS.GUIControlLib
 {
     /// <summary>

@@ -6,40 +6,20 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 
-using DSS.Log4cli;
 
-using DSS.ExceptionLib;
-using DSS.StructureLib;
-using DSS.SystemOperationLib;
-using DSS.ServiceLib;
-using DSS.AnalyzerLib;
 using DSS.DictationLib;
 using DSS.TransferOperationLib;
-using DSS.WebAPILib;
 
 using DSS.FileOperationLib;
 using DSS.PlayerLib;
-using DSS.DeviceOperationLib;
 using DSS.UtilityLib;
-using DSS.JobReportLib;
-using DSS.WordLib;
-using DSS.WordCommandLib;
-using DSS.AdaptationLib;
-using DSS.SpeechLib;
-using DSS.PropertyLib;
 using DSS.GUIResourceLib;
-using DSS.AnalyzerCommandLib;
-using DSS.Audio2PrintLib;
-using DSS.CommonLib;
 using DSS.CommonGUILib;
-using DSS.SpeechServerControllerLib;
-using RTF;
 using OptionManagement;
 using DSS.GUIControlLib.OptionDialog;
 using static DSS.GUIControlLib.OptionDialog.ConvertAudioFileDialog;
 using DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
 using DSS.GUIControlLib.Wizard;
-using DSS.GUIControlLib.ToolBarSetting;
 
 namespace DSS.GUIControlLib
 {

@@ -1,5 +1,5 @@
 using System;
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

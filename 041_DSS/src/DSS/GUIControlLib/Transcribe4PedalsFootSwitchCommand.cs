@@ -1,6 +1,5 @@
 using System;
-using DSS.CommonGui;
-using DSS.OptionManagement;
+using OptionManagement;
 
 namespace DSS.GUIControlLib
 {

@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DSS.Common;
-using DSS.Common.DeviceOperation;
 using DSS.GUIResourceLib;
-using DSS.RecorderLib;
 using DSS.DictationLib;
 using DSS.FolderLib;
 
 using DSS;
-using DSS.BackUpLib.Backup;
-using DSS.RTFAPI;
 using DSS.DssFormat;
 
-using GUIControl.Properties;
 using System.Resources;
 
 namespace DSS.GUIControlLib
