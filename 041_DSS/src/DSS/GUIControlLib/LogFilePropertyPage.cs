@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using DSS.DictationLib;
 using DSS.UtilityLib;
+using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib
 {

@@ -6,6 +6,7 @@ using System.ComponentModel.Design;
 
 using DSS.UtilityLib;
 using DSS.DictationLib;
+using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.Property
 {

@@ -6,9 +6,8 @@ namespace DSS.GUIControlLib.Property
     using System.Windows.Forms.Design;
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
-    using DSS.GUIResource;
+    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
-    using GUIResource = DSS.GUIResource.GUIResource;
 
     #region DocumentFTPPropertyPageForTranscription
 

@@ -1,7 +1,7 @@
 using DSS.FileOperationLib;
 using DSS.FormatConversion;
 using System.ComponentModel;
-using DSS.GUIResource;
+using DSS.GUIResourceLib;
 using DSS.FileOperationLib.FolderSecurity;
 using DSS.ADAccessLib;
 using DSS.MailControlNew;

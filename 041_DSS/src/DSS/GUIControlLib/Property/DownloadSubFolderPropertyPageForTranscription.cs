@@ -3,7 +3,7 @@ using DSS.FileOperationLib;
 using DSS.FormatConversion;
 using System.ComponentModel;
 using System.IO;
-using DSS.GUIResource;
+using DSS.GUIResourceLib;
 using DSS.MailControlNew;
 using DSS.FileOperationLib.FolderSecurity;
 using DSS.DirectoryAccessLib.UserAndUserGroup;

@@ -3,7 +3,7 @@ using DSS.GUIControlLib.Control;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using DSS.GUIResource;
+using DSS.GUIResourceLib;
 using DSS.FormatConversion;
 using DSS.ConvertedFolderOperationLib;
 using DSS.MailControlNew;

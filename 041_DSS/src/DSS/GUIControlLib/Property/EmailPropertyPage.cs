@@ -3,9 +3,8 @@ namespace DSS.GUIControlLib.Property
     using System.ComponentModel;
     using System.Windows.Forms.Design;
     using DSS.FileOperationLib;
-    using DSS.GUIResource;
+    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
-    using GUIResource = DSS.GUIResource.GUIResource;
 
     #region EmailPropertyPage
 

@@ -6,10 +6,9 @@ namespace DSS.GUIControlLib.Property
     using System.Windows.Forms.Design;
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
-    using DSS.GUIResource;
+    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
     using OptionManagement;
-    using GUIResource = DSS.GUIResource.GUIResource;
 
     #region EmailPropertyPageForTranscription
 

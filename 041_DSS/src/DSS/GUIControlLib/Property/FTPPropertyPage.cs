@@ -3,7 +3,7 @@ namespace DSS.GUIControlLib.Property
     using System.ComponentModel;
     using System.Windows.Forms.Design;
     using DSS.FileOperationLib;
-    using DSS.GUIResource;
+    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
 
     #region FTPPropertyPage

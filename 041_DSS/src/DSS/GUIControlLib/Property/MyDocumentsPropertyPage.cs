@@ -1,6 +1,7 @@
 using DSS.FileOperationLib;
 using DSS.UtilityLib;
 using System.ComponentModel;
+using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.Property
 {

@@ -2,6 +2,7 @@ using DSS.FileOperationLib;
 using DSS.UtilityLib;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.Property
 {

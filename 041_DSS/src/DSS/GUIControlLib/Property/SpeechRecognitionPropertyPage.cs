@@ -1,5 +1,6 @@
 using DSS.FileOperationLib;
 using System.ComponentModel;
+using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.Property
 {

@@ -1,0 +1,18 @@
+namespace DSS.GUIResourceLib
+{
+    public static class Constants
+    {
+        /// <summary>
+        /// Text ids of the categories and descriptions of the mail and FTP folder property pages.
+        /// </summary>
+        public static class ID
+        {
+            public const int PropCategory_Basic = 943000;
+            public const int PropDescEmailDisplay = 943001;
+            public const int PropDescFolderName = 943002;
+            public const int PropDescFolderPath = 943003;
+            public const int PropDescFTPDisplay = 943004;
+            public const int PropDescOutboxDisplay = 943005;
+        }
+    }
+}
