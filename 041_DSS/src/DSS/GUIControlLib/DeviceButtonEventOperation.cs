@@ -1,4 +1,4 @@
-using DSS.GUIControlLib.OptionDialog.UserSettingsKeyboardDetailUC;
+using OptionManagement;
 using DSS.DeviceOperation;
 using DSS.PlayerLib;
 using System;
@@ -45,7 +45,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         private static KeyboardCommand[] commandIDs = new KeyboardCommand[]{
             KeyboardCommand.NewDictation, KeyboardCommand.EditDictation, KeyboardCommand.PropertyView, KeyboardCommand.HotkeysOnOff,
-            KeyboardCommand.DownlowdAll, KeyboardCommand.PlayStop, KeyboardCommand.Stop, KeyboardCommand.FastForward, KeyboardCommand.Rewind,
+            KeyboardCommand.DownloadAll, KeyboardCommand.PlayStop, KeyboardCommand.Stop, KeyboardCommand.FastForward, KeyboardCommand.Rewind,
             KeyboardCommand.NextIndexMark, KeyboardCommand.PreviousIndexMark, KeyboardCommand.NextVerbalComment, KeyboardCommand.PreviousVerbalComment,
             KeyboardCommand.JumpToTop, KeyboardCommand.JumpToEnd, KeyboardCommand.VolumeUp, KeyboardCommand.VolumeDown, KeyboardCommand.SpeedUp,
             KeyboardCommand.SpeedDown, KeyboardCommand.ToneUp, KeyboardCommand.ToneDown, KeyboardCommand.NoiseCancellationLevel,

@@ -817,7 +817,7 @@ namespace DSS.GUIControlLib
                 return false;
             }
 
-            if (CommonMethods.LicenseType == DSS.OptionManagement.LicenseType.Local)
+            if (CommonMethods.LicenseType == CommonMethods.LicenseCheckType.Local)
             {
                 return false;
             }

@@ -2,6 +2,7 @@ using System ;
 using System.Text ;
 
 using DSS;
+using DSS.Component;
 using DSS.UtilityLib;
 using DSS.GUIResourceLib;
 using OptionManagement ;

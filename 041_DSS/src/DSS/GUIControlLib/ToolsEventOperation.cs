@@ -157,7 +157,7 @@ namespace DSS.GUIControlLib
                 transferOperation.Initialize(UtilDataManager.GetInstance().ModuleType, AppCoreModule.SystemType, op, ref transferExec);
 
                 //口述ファイル移動後に起動するイベントハンドラ
-                UtilDataManager.DgtDictationMoveEventHandler += new StructureLib.DictationMoveEventHandler(Option_DictationMove);
+                UtilDataManager.DgtDictationMoveEventHandler += new DictationMoveEventHandler(Option_DictationMove);
 
                 // Status events only reach the status bar if Initialize produced an executor
                 // through the ref argument.
@@ -1901,7 +1901,7 @@ namespace DSS.GUIControlLib
 
             // The wizard is also blocked without license data or when it is disabled in external
             // settings.
-            if (CommonMethods.LicenseType == OptionManagement.LicenseType.NoData)
+            if (CommonMethods.LicenseType == CommonMethods.LicenseCheckType.NoData)
             {
                 return false;
             }
