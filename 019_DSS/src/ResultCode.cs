@@ -436,6 +436,7 @@ namespace DSS
 		WorkItemLoadFail = -100154,
 		WorkItemManagementFileUpdateFailure = -100155,
 		WRN_INTERNAL_COUNT_MISSING = -100156,
+		RegisterOriginalHotkeyFail = -100157,
 
 	}
 }

@@ -29,6 +29,8 @@ namespace DSS.GUIResourceLib
         public const int CATEGORY_GENERAL_SETTINGS = 900021;
         public const int CATEGORY_PLAYBACK_CONTROL = 900022;
         public const int CATEGORY_TRANSCRIBE_BAR = 900023;
+        public const int CONFIRM_CHANGE_TRANSCRIBED = 900024;
+        public const int CONFIRM_RENAME_LOCKED = 900025;
 
         /// <summary>
         /// Text ids of the option and device screens.
