@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using IBindCtx = System.Runtime.InteropServices.ComTypes.IBindCtx;
 
 namespace DShowNet
 {

@@ -5,8 +5,6 @@ using System.Reflection;
 
 using DSS.WorkflowLib;
 using DSS.UtilityLib;
-using DSS.WorkflowLib.Package;
-using DSS.DSSFTP;
 using DSS.GUIResourceLib;
 using DSS.DSSLogger.Diagnosis;
 

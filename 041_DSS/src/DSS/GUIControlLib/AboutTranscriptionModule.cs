@@ -7,8 +7,6 @@ using System.Reflection;
 using DSS.WorkflowLib;
 using DSS.UtilityLib;
 using DSS.GUIResourceLib;
-using DSS.WorkflowLib.Package;
-using DSS.DSSFTP;
 using DSS.DSSLogger;
 using DSS.DSSLogger.Diagnosis;
 

@@ -3,8 +3,6 @@ namespace DSS.GUIControlLib
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Common;
-	using Common.Convert;
 	using GUIResourceLib;
 	using OptionManagement;
 
@@ -41,7 +39,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region 適応に投入
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(4732)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]

@@ -9,10 +9,10 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DSS.FileOperationLib;
-using DSS.FolderLib.DataContracts;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 using SelsaTro;
 
 namespace DSS.GUIControlLib

@@ -3,10 +3,9 @@ namespace DSS.GUIControlLib
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Common;
-	using DSS.Common.Convert;
 	using DSS.GUIResourceLib;
 	using OptionManagement;
+	using FolderType = DSS.FileOperationLib.FolderType;
 	using DSS.FileOperationLib;
 
 	/// <summary>
@@ -46,7 +45,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region 音声認識データ生成対象
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(3159)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]
@@ -64,7 +63,7 @@ namespace DSS.GUIControlLib
 			}
 		}
 
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(4571)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]

@@ -4,7 +4,7 @@ namespace DSS.GUIControlLib
 	using System.ComponentModel;
 	using DSS.FileOperationLib;
 	using DSS.FileOperationLib.FolderAttributes;
-	using DSS.FileOperationLib.FolderAttributes.AutoCleaning;
+	using static DSS.FileOperationLib.FolderAttributes.AutoCleaning;
 	using DSS.GUIResourceLib;
 
 	/// <summary>
@@ -96,7 +96,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region 有効／無効
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(3156)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]

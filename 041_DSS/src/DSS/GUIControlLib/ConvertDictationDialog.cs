@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.Data.Option;
 using DSS.GUIControlLib.OptionDialog;
 using OptionManagement;
 using DSS.GUIResourceLib;
-using DSS.GUIResourceLib.DictAppGUICore;
 
 namespace DSS.GUIControlLib
 {

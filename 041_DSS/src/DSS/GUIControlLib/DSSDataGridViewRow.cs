@@ -9,7 +9,7 @@ namespace DSS.GUIControlLib
     /// Grid row that holds either a folder or a work item, with display state for priority,
     /// processing stage, status and column order.
     /// </summary>
-    public class DSSDataGridViewRow : SelsaTro.OlyDataGridViewRow
+    public class DSSDataGridViewRow : SelsaTro.RenteTecRow
     {
         FolderLib.FolderReference folder;
         /// <summary>

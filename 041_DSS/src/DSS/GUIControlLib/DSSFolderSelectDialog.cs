@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using DSS.OptionLib;
-using DSS.TreeView;
 
 namespace DSS.GUIControlLib
 {

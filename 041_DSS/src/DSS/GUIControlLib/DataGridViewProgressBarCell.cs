@@ -232,7 +232,7 @@ namespace DSS.GUIControlLib
     }
 
     #region VRDataGridViewRow Class
-    public class VRDataGridViewRow : OlyDataGridViewRow, IMelonDataGridViewRow
+    public class VRDataGridViewRow : RenteTecRow, IMelonDataGridViewRow
     {
         public string FileName { get; set; }
         public string Folder { get; set; }

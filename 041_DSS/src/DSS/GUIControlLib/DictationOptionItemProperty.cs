@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using OptionManagement;
 using DSS.DssFormat;
-using Common;
 using System.ComponentModel;
-using VelvodorDataGridView;
 using DSS.FileOperationLib;
 using DSS.DictationLib;
 

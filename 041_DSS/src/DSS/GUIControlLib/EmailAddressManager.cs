@@ -1,4 +1,3 @@
-using DSS.Mail;
 using DSS.GUIResourceLib;
 using OptionManagement;
 using System;

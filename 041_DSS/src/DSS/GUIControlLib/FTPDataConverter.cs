@@ -1,8 +1,5 @@
 using System.Collections ;
 
-using Common ;
-using DSS.Component ;
-using DSSFTP ;
 
 using OptionManagement ;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
-using Common;
 
 namespace DSS.GUIControlLib
 {
@@ -100,7 +99,7 @@ namespace DSS.GUIControlLib
 
                         this._lstItems.Items.Add(fileNameFormatItem);
                     } catch(System.Exception ex) {    // Maybe Unmatch multi_languageID.
-                        Common.Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                        Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
                     }
                 }
 
@@ -116,7 +115,7 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// リネームフォーマットのセパレータ
         /// </summary>
-        public DSS.OptionManagement.RenameFormatSeparator FileNameFormatSeparetor
+        public OptionManagement.RenameFormatSeparator FileNameFormatSeparetor
         {
             get
             {
@@ -208,7 +207,7 @@ namespace DSS.GUIControlLib
 
             this.InitializeUserComponent();
 
-            Common.Log.Output(Log.LogType.Info, "FileNameFormatDialog", "FileNameFormatDialog", "コンストラクタがコールされた");
+            Log.Output(Log.LogType.Info, "FileNameFormatDialog", "FileNameFormatDialog", "コンストラクタがコールされた");
         }
 
         #region Private Methods
@@ -318,7 +317,7 @@ namespace DSS.GUIControlLib
                         clsRenameFormatDestination = arrCfgWfRenameFormat;
                     }
                 } catch(Exception ex) {
-                    Common.Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                    Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
                 }
             }
 
@@ -408,7 +407,7 @@ namespace DSS.GUIControlLib
                 break;
 
             default:
-                Common.Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), "想定外のパラメータ。デグレが発生している可能性あり。");
+                Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), "想定外のパラメータ。デグレが発生している可能性あり。");
                 break;
             }
 
@@ -467,11 +466,11 @@ namespace DSS.GUIControlLib
                             break;
                         }
                     } catch(Exception ex) {
-                        Common.Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                        Log.OutputAndAssert(Log.LogType.Warn, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
                     }
                 }
             } catch(Exception ex) {
-                Common.Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
             }
         }
 
@@ -517,7 +516,7 @@ namespace DSS.GUIControlLib
 
                 this.ChangeRenameFormatList(sourceItem.Text, destinationItem.Text);
             } catch(Exception ex) {
-                Common.Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
             }
         }
 
@@ -557,7 +556,7 @@ namespace DSS.GUIControlLib
 
                 this.ChangeRenameFormatList(sourceItem.Text, destinationItem.Text);
             } catch(Exception ex) {
-                Common.Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
             }
         }
 
@@ -569,7 +568,7 @@ namespace DSS.GUIControlLib
             try {
                 this._lblPreviewFileName.Text = this.CreatePreviewFileName();
             } catch(Exception ex) {
-                Common.Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
             }
         }
 
@@ -583,7 +582,7 @@ namespace DSS.GUIControlLib
                 // DialogResult on the button closes the dialog after this handler runs.
                 this.cfgWfRenameFormatList = this.CopyRenameFormatArrayList(this.cfgWfRenameFormatListWorker);
             } catch(Exception ex) {
-                Common.Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
+                Log.OutputAndAssert(Log.LogType.Error, System.Reflection.MethodInfo.GetCurrentMethod(), string.Empty, ex);
             }
         }
 

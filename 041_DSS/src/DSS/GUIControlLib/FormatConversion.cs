@@ -1,7 +1,6 @@
 namespace DSS.GUIControlLib
 {
 	using System;
-	using DSS.Common.Convert;
 	using DSS.GUIResourceLib;
 	using OptionManagement;
 	using System.ComponentModel;
@@ -148,7 +147,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region 有効／無効
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(3159)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]
@@ -167,7 +166,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region OriginalDeletion
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(3162)]
 		[DefaultValue(false)]
 		[ReadOnly(false)]

@@ -8,7 +8,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Security.Principal;
 using System.Security;
-using DSS.OlyOatCommunicator;
 using DraneNo;
 
 namespace DSS.GUIControlLib

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib {
     /// <summary>

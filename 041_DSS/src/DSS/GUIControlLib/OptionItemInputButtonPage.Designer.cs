@@ -4,6 +4,7 @@ namespace DSS.GUIControlLib
     using System.Drawing;
     using System.Windows.Forms;
     using DSS.GUIResourceLib;
+    using Label = System.Windows.Forms.Label;
 
     public class OptionItemInputButtonPage : WizardPageBase
     {

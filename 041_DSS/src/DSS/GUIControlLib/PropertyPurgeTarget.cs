@@ -4,10 +4,7 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using DSS.FolderLib;
 using DSS.DictationLib;
-using DSS.WCFControl;
 using DSS.GUIControlLib.Property;
-using DSS.UserInfoManagement;
-using DSS.VRControlLib;
 using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib

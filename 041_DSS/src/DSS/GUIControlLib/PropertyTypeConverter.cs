@@ -1507,6 +1507,35 @@ internal class PropertySortableTypeConverter : PropertyResourceConverter
         }
         return false;
     }
+
+    /// <summary>
+    /// The page's rows in the order its class declares them, a base class's rows first, when the
+    /// page shows categories; otherwise the rows as they come.
+    /// </summary>
+    protected PropertyDescriptorCollection SortByDeclaration(ITypeDescriptorContext context, PropertyDescriptorCollection collection, object value)
+    {
+        if (value == null || !IsSortNeed(context))
+        {
+            return collection;
+        }
+        List<Type> types = new List<Type>();
+        for (Type type = value.GetType(); type != null && type != typeof(object); type = type.BaseType)
+        {
+            types.Insert(0, type);
+        }
+        List<string> names = new List<string>();
+        foreach (Type type in types)
+        {
+            foreach (System.Reflection.PropertyInfo info in type.GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+            {
+                if (!names.Contains(info.Name))
+                {
+                    names.Add(info.Name);
+                }
+            }
+        }
+        return collection.Sort(names.ToArray());
+    }
 }
 
 /// <summary>

@@ -91,7 +91,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		#region 有効／無効
-		[TypeConverter(typeof(Common.Convert.BoolConverter))]
+		[TypeConverter(typeof(BoolConverter))]
 		[ResourceDescription(1500)]
 		[DefaultValue(true)]
 		[ReadOnly(false)]

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.OptionDialog;
-using DSS.UIControl;
 using OptionManagement;
 using DSS.FolderLib;
 using DSS.UtilityLib;

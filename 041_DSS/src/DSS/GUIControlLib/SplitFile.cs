@@ -1,12 +1,12 @@
 namespace DSS.GUIControlLib
 {
-    using Common;
     using DSS;
     using DSS.CommonGUILib;
     using DSS.DictationLib;
     using DSS.FileOperationLib;
     using DSS.FolderLib;
     using DSS.GUIResourceLib;
+    using Label = System.Windows.Forms.Label;
     using DSS.PlayerLib;
     using DSS.UtilityLib;
     using OptionManagement;

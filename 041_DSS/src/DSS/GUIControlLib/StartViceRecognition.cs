@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 
-using DeviceOp = DeviceOperation;
-using DSSLogger;
-using Common;
-
 namespace DSS.GUIControlLib {
     //***********************************************************************************
     /// <summary>

@@ -2,16 +2,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-using DSS.Lib;
-using DSS.Types;
 using DSS.GUIResourceLib;
-using DSS.GUIControlLib.FrmDefReportLibrary;
-using DSS.Account;
-using DSS.SolutionLib;
-using DSS.AppLib;
-using DSS.FormatLib;
-using DSS.RuleEditor;
-using DSS.RepDefs;
 
 
 namespace DSS.GUIControlLib

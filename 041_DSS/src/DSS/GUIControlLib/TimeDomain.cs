@@ -3,7 +3,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
-using DSS.CommonLib;
 
 
 namespace DSS.GUIControlLib

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.ComponentModel;
 using DSS.GUIResourceLib;
-using DSS.CommonLib;
 
 namespace DSS.GUIControlLib
 {

@@ -13,13 +13,11 @@ using System.ComponentModel;
 using System.Data;
 using DSS.DeviceOperation;
 using DSS.FileOperationLib;
-using DSS.Common;
 using DSS.FolderLib;
 using DSS.DictationLib;
 using DSS.GUIResourceLib;
 
 using System.Linq;
-using AppCoreModule = DSS.DssAppCore.DssSmartDocument.AppCoreModule;
 
 
 namespace DSS.GUIControlLib

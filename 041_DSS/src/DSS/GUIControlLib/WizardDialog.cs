@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
-using DSS.SystemLib;
 
 namespace DSS.GUIControlLib
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SOLLATRA.GUIResourceLib;
-using CommonGUI;
+using DSS.GUIControlLib;
 
 namespace SOLLATRA.GUIControlLib
 {

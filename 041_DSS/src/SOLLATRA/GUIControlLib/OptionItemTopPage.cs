@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SOLLATRA.GUIResourceLib;
-using CommonGUI;
+using DSS.GUIControlLib;
 
 namespace SOLLATRA.GUIControlLib
 {

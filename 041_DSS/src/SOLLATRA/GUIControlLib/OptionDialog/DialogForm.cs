@@ -4,14 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SOLLATRA.MonitoringLib;
-using SOLLATRA.AccessControlLib;
-using SOLLATRA.FileOperationLib;
-using SOLLATRA.FolderLib;
-using SOLLATRA.GUIControlLib.OptionDialog;
-using SOLLATRA.SupportToolLib;
-
-using SOLLATRA.OptionManagerLib;
+using DSS;
+using DSS.FileOperationLib;
+using DSS.FolderLib;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
 
 namespace SOLLATRA.GUIControlLib.OptionDialog
 {
@@ -144,7 +141,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             string OptionResult = "";
             // A type configured on the folder itself is returned as the bare code, without any
             // path suffix.
-            if (fileOperationModule.GetOptionFolderType(ref optionType, folder) == ErrorCodeConst.Success)
+            if (fileOperationModule.GetOptionFolderType(out optionType, folder) == ResultCode.Success)
             {
                 OptionResult = optionType.ToString();
                 return OptionResult;
@@ -163,7 +160,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                     while ((parent != null) && (folderType == FolderType.FOLDER_TYPE_ROOT))
                     {
                         folderType = parent.FolderType;
-                        if (fileOperationModule.GetOptionFolderType(ref optionType, parent) == ErrorCodeConst.Success)
+                        if (fileOperationModule.GetOptionFolderType(out optionType, parent) == ResultCode.Success)
                         {
                             OptionResult = optionType.ToString();
                             // The first ancestor with a configured type wins; its type code is

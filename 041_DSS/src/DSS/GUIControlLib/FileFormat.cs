@@ -1,0 +1,13 @@
+namespace DSS.GUIControlLib
+{
+    /// <summary>
+    /// The document file formats of the convert dialog
+    /// </summary>
+    public enum FileFormat
+    {
+        TXT,
+        WORD,
+        RTF,
+        OASIS
+    }
+}
