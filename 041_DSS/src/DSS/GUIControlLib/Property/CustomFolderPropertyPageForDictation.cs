@@ -4,7 +4,6 @@ namespace DSS.GUIControlLib.Property
     using System.Windows.Forms.Design;
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
-    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
     using DSS.VREngineLib;
     using DSS.WordInterfaceLib;

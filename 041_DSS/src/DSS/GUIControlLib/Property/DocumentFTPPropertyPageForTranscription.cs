@@ -6,7 +6,6 @@ namespace DSS.GUIControlLib.Property
     using System.Windows.Forms.Design;
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
-    using DSS.GUIResourceLib;
     using DSS.UtilityLib;
 
     #region DocumentFTPPropertyPageForTranscription

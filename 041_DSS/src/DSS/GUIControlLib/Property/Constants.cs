@@ -1,5 +1,9 @@
-namespace DSS.GUIResourceLib
+namespace DSS.GUIControlLib.Property
 {
+    /// <summary>
+    /// The id table the mail and FTP folder pages name; it stands here rather than in the glossary's
+    /// DSS.GUIResourceLib, where the engine's files also see DSS.DictationLib.Constants.
+    /// </summary>
     public static class Constants
     {
         /// <summary>
