@@ -7,14 +7,11 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Reflection;
 
-using DSS.Log;
 using DSS.DictationLib;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.FileOperationLib;
-using DSS.DeviceLib;
-using DSS.StartLib;
-using DSS.OptionManagement;
+using OptionManagement;
 
 
 namespace DSS.GUIControlLib

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using DSSTool.Util;
 using DSS.DssFormat;
-using Option = DSSTool.Util.Option;
 
 namespace DSS.GUIControlLib
 {
@@ -1267,7 +1265,7 @@ namespace DSS.GUIControlLib
                     this.volumeMeter.Width = 28;
                     wTotalWidth += 28;
                     this.tblColumnWidthAbsolute += this.tblColumnWidth[COL_VOLUMEMETER]; 
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Volume表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Volume表示。");
                 }
                
             }
@@ -1277,7 +1275,7 @@ namespace DSS.GUIControlLib
                 {
                     this.tblLayoutPanelDubleBuff.ColumnStyles[COL_VOLUMEMETER].Width = 0;
                     this.tblLayoutPanelDubleBuff.ColumnStyles[COL_SPACE11].Width = 0;
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Volume非表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Volume非表示。");
                     wTotalWidth -= 28;
                     this.tblColumnWidthAbsolute -= this.tblColumnWidth[COL_VOLUMEMETER];
                     // Only the spacer of a hidden column is added to optionbuttionsize. It is
@@ -1297,7 +1295,7 @@ namespace DSS.GUIControlLib
                     this.speed.Width = this.cNORMAL_BTN_SIZE;
                     wTotalWidth += this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute += this.tblColumnWidth[COL_SPEED];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Speed表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Speed表示。");
                 }
 
             }
@@ -1310,7 +1308,7 @@ namespace DSS.GUIControlLib
                     wTotalWidth -= this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute -= this.tblColumnWidth[COL_SPEED];
                     this.optionbuttionsize += this.tblColumnWidth[COL_SPACE12];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Speed非表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Speed非表示。");
                 }
                
             }
@@ -1324,7 +1322,7 @@ namespace DSS.GUIControlLib
                     this.noise.Width = this.cNORMAL_BTN_SIZE;
                     wTotalWidth += this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute += this.tblColumnWidth[COL_NOISE];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Noise表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Noise表示。");
                 }
 
             }
@@ -1337,7 +1335,7 @@ namespace DSS.GUIControlLib
                     wTotalWidth -= this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute -= this.tblColumnWidth[COL_NOISE];
                     this.optionbuttionsize += this.tblColumnWidth[COL_SPACE13];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Noise非表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Noise非表示。");
                 }
               
             }
@@ -1351,7 +1349,7 @@ namespace DSS.GUIControlLib
                     this.tone.Width = this.cNORMAL_BTN_SIZE;
                     wTotalWidth += this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute += this.tblColumnWidth[COL_TONE];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Tone表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Tone表示。");
                 }
 
             }
@@ -1364,7 +1362,7 @@ namespace DSS.GUIControlLib
                     wTotalWidth -= this.cNORMAL_BTN_SIZE;
                     this.tblColumnWidthAbsolute -= this.tblColumnWidth[COL_TONE];
                     this.optionbuttionsize += this.tblColumnWidth[COL_SPACE14];
-                    DSSTool.Util.Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Tone非表示。");
+                    Log.Output(Log.LogType.Info, "ControlPanel", "LineUpControls", "Tone非表示。");
                 }
                
             }

@@ -5,15 +5,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
 // Common
-using Common.UILanguageResource;
-using Common.Value;
-using Common.Utility;
-using Common.Message;
 // GUIControl
-using GUIControl.TimeScaleComponent;
-using GUIControl.TimeScaleSlider;
 // DSS
-using DSS.Forms;
 using DSS.GUIResourceLib;
 
 #endregion Imports==========================================================================

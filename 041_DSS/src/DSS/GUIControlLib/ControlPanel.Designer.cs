@@ -1,4 +1,3 @@
-using DSSControlLib;
 using System;
 using DSS.GUIResourceLib;
 using System.ComponentModel;
@@ -23,7 +22,6 @@ namespace DSS.GUIControlLib
         }
         
 
-        private ImageButton insertOverButton;
         /// <summary>
         /// Обрабатывает событие окончания перетаскивания кнпоки вставки/замены.
         /// </summary>
@@ -38,8 +36,6 @@ namespace DSS.GUIControlLib
                 insertOverButton.ToolTipText = Glossary.GetStringTrimAccesskey(2091);
             }
         }
-        private TimeDomainSlider timeDomainSlider;
-        private Indicator indicator;
 
 
         public event MouseEventHandler VideoConferenceRecordeMouseUp
@@ -63,9 +59,5 @@ namespace DSS.GUIControlLib
             remove { }
         }
 
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
     }
 }

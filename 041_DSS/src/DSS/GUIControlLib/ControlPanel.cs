@@ -6,12 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using OptionSetting;
 using WordController;
-using Logger;
-using LogManager.DLLLogLib.DSSLogger;
-using CommonGUI;
-using OptionManager;
 
 #endregion // Using Directives
 
@@ -22,18 +17,6 @@ namespace DSS.GUIControlLib
     /// </summary>
     public partial class ControlPanel : System.Windows.Forms.UserControl, ButtonInterface
     {
-        /// <summary>
-        /// Double-buffered layout panel, so resizing and image swaps on the buttons do not flicker.
-        /// </summary>
-        private TableLayoutPanelDubleBuffer tblLayoutPanelDubleBuff;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Button cancelButton;
-        private TimeScale timeScale;
-        private System.Windows.Forms.Button closeButton;
-        /// <summary>
-        /// Double-buffered like the layout panel, so the indicator area repaints without flicker.
-        /// </summary>
-        private PanelDoubleBuffer indipanel;
         private TimeDomain.ScaleChanged scaleChanged;
         /// <summary>
         /// When set, insCommentOnImage is shown for the instruction comment.
@@ -79,11 +62,6 @@ namespace DSS.GUIControlLib
         private bool isSupportCloseTalk;
         private ToolTip tooltip;
 
-        /// <summary>
-        /// Signature mirrors Control.ProcessCmdKey, so a handler can take a key before the panel
-        /// does; a true return means the key was handled.
-        /// </summary>
-        public delegate bool ProcessCmdKeyToDivertDelegate(ref Message m, Keys keyData);
         private ProcessCmdKeyToDivertDelegate dgtProcessCmdKeyToDivert;
         private bool isHotkeyFunc;
         private TranscribeEndStatus.StatusType statusType;
@@ -114,131 +92,7 @@ namespace DSS.GUIControlLib
 
         private float optionbuttionsize = 0;
         private System.ComponentModel.IContainer components;
-        private TimeDomain timeDomain;
-        private TimeDomainSlider timeDomainSlider;
-        private VolumeMeter volumeMeter;
-        private ImageButton priorityButton;
-        private ImageButton recordButton;
-        private ImageButton PBInstCommentButton;
-        private ImageButton recodeVerbalButton;
-        private ImageButton infoButton;
-        private ImageButton insertOverButton;
-        private ImageButton transciribeBarButton;
-        private ImageButton instCommentButton;
-        private ImageButton statusButton;
-        private ImageButton toolButton;
-        private ImageButton micButton;
-        private Button finifshedButton;
-        private Button pendingButton;
-        private ImageButton userCustomizeButton;
-        private ImageButton stopButton;
-        private ImageButton settingButton;
-        private ImageButton endButton;
-        private ImageButton nextIndexMarkButton;
-        private ImageButton fastForwardButton;
-        private ImageButton playButton;
-        private ImageButton rewindButton;
-        private ImageButton previousIndexMarkButton;
-        private ImageButton startButton;
-        /// <summary>
-        /// One ImageList for each button state, so each button needs four lists, and all four must
-        /// hold images in the same order.
-        /// </summary>
-        private System.Windows.Forms.ImageList _imglstPriorityDown;
-        private System.Windows.Forms.ImageList _imglstPriorityOver;
-        private System.Windows.Forms.ImageList _imglstPriorityNormal;
-        private System.Windows.Forms.ImageList _imglstInstCommentDown;
-        private System.Windows.Forms.ImageList _imglstInstCommentOver;
-        private System.Windows.Forms.ImageList _imglstInstCommentNormal;
-        private System.Windows.Forms.ImageList _imglstPriorityDisable;
-        private System.Windows.Forms.ImageList _imglstInstCommentDisable;
-        private System.Windows.Forms.ImageList _imglstInfoDown;
-        private System.Windows.Forms.ImageList _imglstInfoNormal;
-        private System.Windows.Forms.ImageList _imglstInfoDisable;
-        private System.Windows.Forms.ImageList _imglstInfoOver;
-        private System.Windows.Forms.ImageList _imglstInsertOverDown;
-        private System.Windows.Forms.ImageList _imglstInsertOverNormal;
-        private System.Windows.Forms.ImageList _imglstInsertOverOver;
-        private System.Windows.Forms.ImageList _imglstInsertOverDisable;
-        private System.Windows.Forms.ImageList _imglstMicDisable;
-        private System.Windows.Forms.ImageList _imglstMicDown;
-        private System.Windows.Forms.ImageList _imglstMicNormal;
-        private System.Windows.Forms.ImageList _imglstMicOver;
-        private System.Windows.Forms.ImageList _imglstToolDown;
-        private System.Windows.Forms.ImageList _imglstToolNormal;
-        private System.Windows.Forms.ImageList _imglstToolOver;
-        private System.Windows.Forms.ImageList _imglstStatusDown;
-        private System.Windows.Forms.ImageList _imglstStatusNormal;
-        private System.Windows.Forms.ImageList _imglstStatusOver;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentDisable;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentDown;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentNormal;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentOver;
-        private System.Windows.Forms.ImageList _imglstRecodeDisable;
-        private System.Windows.Forms.ImageList _imglstRecodeDown;
-        private System.Windows.Forms.ImageList _imglstRecodeNormal;
-        private System.Windows.Forms.ImageList _imglstRecodeOver;
-        /// <summary>
-        /// These names start with "_lmglst", not "_imglst"; search for both when looking for image
-        /// lists.
-        /// </summary>
-        private System.Windows.Forms.ImageList _lmglstPlayDisable;
-        private System.Windows.Forms.ImageList _lmglstPlayDown;
-        private System.Windows.Forms.ImageList _lmglstPlayNormal;
-        private System.Windows.Forms.ImageList _lmglstPlayOver;
 
-        private Speed speed;
-        private Noise noise;
-        private Tone tone;
-        private PositionLength positionLength;
-        private Volume volume;
-        private Indicator indicator;
-        private System.Windows.Forms.PictureBox separator4;
-        private System.Windows.Forms.PictureBox separator3;
-        private System.Windows.Forms.PictureBox separator1;
-        private System.Windows.Forms.PictureBox separator2;
-        /// <summary>
-        /// Active versions of the button image sets; each keeps the same four states, Normal, Over,
-        /// Down and Disable, as the plain sets above.
-        /// </summary>
-        private System.Windows.Forms.ImageList _imglstPriorityDownActive;
-        private System.Windows.Forms.ImageList _imglstPriorityOverActive;
-        private System.Windows.Forms.ImageList _imglstMicDisableActive;
-        private System.Windows.Forms.ImageList _imglstPriorityNormalActive;
-        private System.Windows.Forms.ImageList _imglstInstCommentDownActive;
-        private System.Windows.Forms.ImageList _imglstMicOverActive;
-        private System.Windows.Forms.ImageList _imglstInstCommentOverActive;
-        private System.Windows.Forms.ImageList _imglstInstCommentNormalActive;
-        private System.Windows.Forms.ImageList _imglstInsertOverDisableActive;
-        private System.Windows.Forms.ImageList _imglstMicDownActive;
-        private System.Windows.Forms.ImageList _imglstInsertOverDownActive;
-        private System.Windows.Forms.ImageList _imglstPriorityDisableActive;
-        private System.Windows.Forms.ImageList _imglstInsertOverNormalActive;
-        private System.Windows.Forms.ImageList _imglstInsertOverOverActive;
-        private System.Windows.Forms.ImageList _imglstToolDownActive;
-        private System.Windows.Forms.ImageList _imglstInstCommentDisableActive;
-        private System.Windows.Forms.ImageList _imglstToolNormalActive;
-        private System.Windows.Forms.ImageList _imglstToolOverActive;
-        private System.Windows.Forms.ImageList _imglstInfoDownActive;
-        private System.Windows.Forms.ImageList _imglstInfoNormalActive;
-        private System.Windows.Forms.ImageList _imglstStatusDownActive;
-        private System.Windows.Forms.ImageList _imglstInfoDisableActive;
-        private System.Windows.Forms.ImageList _imglstStatusNormalActive;
-        private System.Windows.Forms.ImageList _imglstInfoOverActive;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentOverActive;
-        private System.Windows.Forms.ImageList _imglstStatusOverActive;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentDisableActive;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentDownActive;
-        private System.Windows.Forms.ImageList _imglstPBInstCommentNormalActive;
-        private System.Windows.Forms.ImageList _imglstRecodeDisableActive;
-        private System.Windows.Forms.ImageList _imglstRecodeDownActive;
-        private System.Windows.Forms.ImageList _imglstRecodeNormalActive;
-        private System.Windows.Forms.ImageList _imglstRecodeOverActive;
-        private System.Windows.Forms.ImageList _lmglstPlayDisableActive;
-        private System.Windows.Forms.ImageList _lmglstPlayDownActive;
-        private System.Windows.Forms.ImageList _lmglstPlayNormalActive;
-        private System.Windows.Forms.ImageList _lmglstPlayOverActive;
-        private System.Windows.Forms.ImageList _imglstMicNormalActive;
 
         #region ScaleChanged & TimeScale & Others
 
@@ -261,10 +115,6 @@ namespace DSS.GUIControlLib
             get { return dgtProcessCmdKeyToDivert; }
             set { dgtProcessCmdKeyToDivert = value; }
         }
-        /// <summary>
-        /// Timer that drives diffXPosition when the controls shift.
-        /// </summary>
-        private Timer diffTimer;
 
         #region custom event
 

@@ -13,13 +13,11 @@ using System.Diagnostics;
 using OptionManagement;
 
 using SelsaTro;
-using DSS.Option;
 using DSS.FolderLib;
 using DSS.DssFormat;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.DeviceOperation;
-using DSS.WordControlLib;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 

@@ -13,7 +13,6 @@ using DSS.FolderLib;
 using DSS.FileOperationLib;
 using DSS.FileOperationLib.FolderAttributes;
 using DSS.GUIResourceLib;
-using DSS.DeviceOperationLib;
 
 using OptionManagement;
 

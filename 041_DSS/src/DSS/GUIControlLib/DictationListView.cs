@@ -7,9 +7,7 @@ using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
-using DSS.ConstValue;
 using DSS.DeviceOperation;
-using DSS.Utility;
 using DSS.UtilityLib;
 
 namespace DSS.GUIControlLib

@@ -7,7 +7,6 @@ using DSS.DssFormat;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
-using GUIControl;
 using OptionManagement;
 using GeneralDataGridView = DSS.GUIControlLib.GeneralDataGridView;
 

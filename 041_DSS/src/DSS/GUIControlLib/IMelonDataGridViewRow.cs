@@ -1,7 +1,7 @@
 namespace DSS.GUIControlLib
 {
 	/// <summary>
-	/// 音声認識・辞書適用の一覧（VRDataGridView）に並ぶ行が実装するインターフェースです。
+	/// 音声認識・辞書適用の一覧（VRResultGridView、AdaptationWaitingList）に並ぶ行が実装するインターフェースです。
 	/// </summary>
 	public interface IMelonDataGridViewRow
 	{

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DSS.PlayerLib;
 using DSS.DictationLib;
 using DSS.FolderLib;
-using DSS.GUIToolLib;
 using DSS.GUIResourceLib;
 using System.IO;
 

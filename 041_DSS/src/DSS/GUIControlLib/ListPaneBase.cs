@@ -8,17 +8,6 @@ using OptionManagement;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
-using DSS.OperationQueueLib;
-using DSS.RecognitionLib;
-using DSS.RecognitionLib.RecognitionInfo;
-using DSS.RecognitionLib.RequestInfo;
-using DSS.RecognitionLib.RequestInfo.DeleteJob;
-using EventOperation;
-using RecognitionModuleWrapper;
-using RuleParameters = DSS.RecognitionLib.RequestInfo.RuleParameters;
-using SendMailModule;
-using DSS.RecognitionLib.Job;
-using DSS.UpdateManagerLib.AdaptationDataReferences.adaptationdatareference;
 using DSS.UtilityLib;
 using DSS.PlayerLib;
 

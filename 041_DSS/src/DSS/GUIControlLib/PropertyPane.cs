@@ -5,15 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DSS.GUIResourceLib;
-using DSS.Log;
 using DSS.GUIControlLib.Property;
 using DSS.FolderLib;
-using DSS.Application;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
-using DSS.OptionManagement;
+using OptionManagement;
 using DSS.DssFormat;
-using DSS.DssAppCore;
 using DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib

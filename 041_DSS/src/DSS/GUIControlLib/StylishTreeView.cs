@@ -2,7 +2,6 @@ using DSS.DeviceOperation;
 using DSS.FileOperationLib;
 using DSS.FileOperationLib.FolderAttributes;
 using DSS.FolderLib;
-using DSS.Properties;
 using DSS.UtilityLib;
 using Microsoft.Win32;
 using System;

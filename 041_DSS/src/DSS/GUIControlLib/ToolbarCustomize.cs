@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
-using DSS.GUILibF;
 using OptionManagement;
-using CommonGUI;
 
 namespace DSS.GUIControlLib
 {

@@ -34,10 +34,10 @@ namespace DSS.GUIControlLib
         private EventHandler requeue;
         private EventHandler details;
         private EventHandler clearQueue;
-        private VRDataGridView.EnableCheck removeCheck;
-        private VRDataGridView.EnableCheck requeueCheck;
-        private VRDataGridView.EnableCheck detailsCheck;
-        private VRDataGridView.EnableCheck clearQueueCheck;
+        private EnableCheck removeCheck;
+        private EnableCheck requeueCheck;
+        private EnableCheck detailsCheck;
+        private EnableCheck clearQueueCheck;
 
         public enum ColumnTypeID
         {
@@ -283,28 +283,28 @@ namespace DSS.GUIControlLib
                 clearQueue = value;
             }
         }
-        public VRDataGridView.EnableCheck RemoveCheckHandler
+        public EnableCheck RemoveCheckHandler
         {
             set
             {
                 removeCheck = value;
             }
         }
-        public VRDataGridView.EnableCheck RequeueCheckHandler
+        public EnableCheck RequeueCheckHandler
         {
             set
             {
                 requeueCheck = value;
             }
         }
-        public VRDataGridView.EnableCheck DetailCheckHandler
+        public EnableCheck DetailCheckHandler
         {
             set
             {
                 detailsCheck = value;
             }
         }
-        public VRDataGridView.EnableCheck ClearQueueCheckHandler
+        public EnableCheck ClearQueueCheckHandler
         {
             set
             {
@@ -997,7 +997,7 @@ namespace DSS.GUIControlLib
                 null,
                 clearQueue
             };
-            VRDataGridView.EnableCheck[] check = new VRDataGridView.EnableCheck[]{
+            EnableCheck[] check = new EnableCheck[]{
                 requeueCheck,
                 removeCheck,
                 null,
@@ -1009,7 +1009,7 @@ namespace DSS.GUIControlLib
             e.Cancel = false;
         }
 
-        public void SetContextMenu(string[] list, bool[] period, string[] images, EventHandler[] events, VRDataGridView.EnableCheck[] check)
+        public void SetContextMenu(string[] list, bool[] period, string[] images, EventHandler[] events, EnableCheck[] check)
         {
             cellContextMenu.Items.Clear();
             if (list == null)

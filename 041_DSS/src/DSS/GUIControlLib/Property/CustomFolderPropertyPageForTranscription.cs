@@ -5,7 +5,6 @@ namespace DSS.GUIControlLib.Property
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
     using DSS.UtilityLib;
-    using DSS.WordInterfaceLib;
     using OptionManagement;
 
     #region CustomFolderPropertyPageForTranscription

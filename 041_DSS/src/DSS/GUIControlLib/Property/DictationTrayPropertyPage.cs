@@ -1,21 +1,8 @@
 using DSS.FileOperationLib;
-using DSS.GUIControlLib.Control;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using DSS.GUIResourceLib;
-using DSS.FormatConversion;
-using DSS.ConvertedFolderOperationLib;
-using DSS.MailControlNew.EMailSetting;
-using DSS.MailControlNew.MailOperation;
 using DSS.UtilityLib;
-using DSS.DirectoryAccessLib.UserAndUserGroup;
-using DSS.OptionXML;
-using DSS.ADAccessLib;
-using DSS.MailControlNew.Common;
-using DSS.SerialPortController;
-using DSS.MailControlNew;
-using DSS.DirectoryLookUpTools;
 
 namespace DSS.GUIControlLib.Property
 {

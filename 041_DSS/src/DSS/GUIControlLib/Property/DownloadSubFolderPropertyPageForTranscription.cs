@@ -1,23 +1,9 @@
 using System;
 using DSS.FileOperationLib;
-using DSS.FormatConversion;
 using System.ComponentModel;
 using System.IO;
-using DSS.GUIResourceLib;
-using DSS.MailControlNew;
-using DSS.FileOperationLib.FolderSecurity;
-using DSS.DirectoryAccessLib.UserAndUserGroup;
-using DSS.GUIControlLib.Control;
-using DSS.Common;
 using DSS.UtilityLib;
-using DSS.MailControlNew.EMailSetting;
-using DSS.MailControlNew.MailOperation;
-using DSS.OptionXML;
 using DSS.FTP;
-using DSS.SerialPortController;
-using DSS.ADAccessLib;
-using DSS.MailControlNew.Common;
-using DSS.BackgroundSpeechRecognition;
 
 namespace DSS.GUIControlLib.Property
 {

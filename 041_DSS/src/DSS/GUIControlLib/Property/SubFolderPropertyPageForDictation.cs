@@ -5,9 +5,6 @@ namespace DSS.GUIControlLib.Property
     using DSS.CommonGUILib;
     using DSS.FileOperationLib;
     using DSS.UtilityLib;
-    using DSS.VREngineLib;
-    using DSS.VREngineLib.VRComponent;
-    using DSS.WordInterfaceLib;
     using OptionManagement;
 
     #region SubFolderPropertyPageForDictation

@@ -4,9 +4,6 @@ namespace DSS.GUIControlLib.Property
     using System.Windows.Forms.Design;
     using DSS.FileOperationLib;
     using DSS.UtilityLib;
-    using DSS.VREngineLib;
-    using DSS.VREngineLib.VRComponent;
-    using DSS.WordInterfaceLib;
     using OptionManagement;
 
     #region SubFolderPropertyPageForTranscription

@@ -1,0 +1,206 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using OptionManagement;
+using DSS.DictationLib;
+
+namespace DSS.GUIControlLib
+{
+	/// <summary>
+	/// トランスクライブバーです。再生バー（ControlPanel）だけを載せた小さなウィンドウで、渡された
+	/// PlayButtonEventOperation はこのバーの再生バーをボタン操作の相手にします。
+	/// </summary>
+	public class TranscribeBar : Form
+	{
+		/// <summary>
+		/// ボタンの並び（ButtonCustomize のキー）になるコントロールの種類
+		/// </summary>
+		public enum ControlType
+		{
+			Volume,
+			SpeedControl,
+			NoiseCancel,
+			ToneControl,
+			SelectChannel,
+			InsertDeleteIndexMark,
+			PropertyView,
+			SwitchViewMode,
+		}
+
+		private readonly ControlPanel controlPanel;
+		private readonly ModuleType moduleType;
+		private readonly DisplayMode displayMode;
+		private PlayButtonEventOperation playButtonEventOperation;
+		private Hashtable buttonCustomize = new Hashtable();
+		private readonly Dictionary<uint, uint> shortcuts = new Dictionary<uint, uint>();
+		private DictationReference dictation;
+		private bool enabledRecording;
+		private bool showPicPriorityButton;
+		private string recordingFileName;
+
+		public TranscribeBar()
+			: this(UtilDataManager.GetInstance().ModuleType, DisplayMode.Playback)
+		{
+		}
+
+		public TranscribeBar(ModuleType moduleType, DisplayMode displayMode)
+		{
+			this.moduleType = moduleType;
+			this.displayMode = displayMode;
+
+			this.controlPanel = new ControlPanel();
+			this.controlPanel.Dock = DockStyle.Fill;
+			this.Controls.Add(this.controlPanel);
+
+			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+			this.ShowInTaskbar = (displayMode == DisplayMode.Playback);
+			this.TopMost = true;
+			this.ClientSize = new Size(this.controlPanel.Width, this.controlPanel.Height);
+		}
+
+		/// <summary>
+		/// 載せている再生バー
+		/// </summary>
+		public ControlPanel ButtonPanel
+		{
+			get { return controlPanel; }
+		}
+
+		/// <summary>
+		/// 再生・録音の操作。設定するとこのバーの再生バーがボタン操作の相手になります。
+		/// </summary>
+		public PlayButtonEventOperation PlayButtonEventOperation
+		{
+			get { return playButtonEventOperation; }
+			set
+			{
+				playButtonEventOperation = value;
+				if (value != null)
+				{
+					value.ButtonInterface = controlPanel;
+				}
+			}
+		}
+
+		/// <summary>
+		/// コントロールの種類（ControlType の名前）ごとの並び順。0 のコントロールは表示しません。
+		/// </summary>
+		public Hashtable ButtonCustomize
+		{
+			get { return buttonCustomize; }
+			set
+			{
+				buttonCustomize = value ?? new Hashtable();
+				controlPanel.ShowVolumeMeter = IsCustomizedVisible(ControlType.Volume);
+				controlPanel.ShowSpeedControl = IsCustomizedVisible(ControlType.SpeedControl);
+				controlPanel.ShowNoiseControl = IsCustomizedVisible(ControlType.NoiseCancel);
+				controlPanel.ShowToneControl = IsCustomizedVisible(ControlType.ToneControl);
+			}
+		}
+
+		private bool IsCustomizedVisible(ControlType type)
+		{
+			object order = buttonCustomize[type.ToString()];
+			return order == null || Convert.ToUInt32(order) != 0;
+		}
+
+		public bool ShowInstructionCommentButton
+		{
+			get { return controlPanel.ShowInstructionCommentButton; }
+			set { controlPanel.ShowInstructionCommentButton = value; }
+		}
+
+		public bool ShowPBInstructionCommentButton
+		{
+			get { return controlPanel.ShowPBInstructionCommentButton; }
+			set { controlPanel.ShowPBInstructionCommentButton = value; }
+		}
+
+		public bool ShowPriorityButton
+		{
+			get { return controlPanel.ShowPriorityButton; }
+			set { controlPanel.ShowPriorityButton = value; }
+		}
+
+		/// <summary>
+		/// 優先度の絵のボタンを表示するか
+		/// </summary>
+		public bool ShowPicPriorityButton
+		{
+			get { return showPicPriorityButton; }
+			set { showPicPriorityButton = value; }
+		}
+
+		/// <summary>
+		/// 録音できるか
+		/// </summary>
+		public bool EnabledRecording
+		{
+			get { return enabledRecording; }
+			set
+			{
+				enabledRecording = value;
+				controlPanel.EnableRecordButton = value;
+			}
+		}
+
+		/// <summary>
+		/// 新しく録音するファイルの名前
+		/// </summary>
+		public string RecordingFileName
+		{
+			get { return recordingFileName; }
+			set { recordingFileName = value; }
+		}
+
+		/// <summary>
+		/// 新しく録音するときの形式
+		/// </summary>
+		public AudioFormat RecordingAudioFormat
+		{
+			get { return (playButtonEventOperation != null) ? playButtonEventOperation.NewRecordingAudioFormat : AudioFormat.None; }
+			set
+			{
+				if (playButtonEventOperation != null)
+				{
+					playButtonEventOperation.NewRecordingAudioFormat = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 再生するディクテーション。設定すると再生・録音の操作で開きます。
+		/// </summary>
+		public DictationReference Dictation
+		{
+			get { return dictation; }
+			set
+			{
+				dictation = value;
+				if (value != null && playButtonEventOperation != null)
+				{
+					playButtonEventOperation.OpenDictation(value, null);
+				}
+			}
+		}
+
+		/// <summary>
+		/// コマンドごとのショートカットキー（ホットキーの設定変更で更新されます）
+		/// </summary>
+		public IDictionary<uint, uint> Shortcuts
+		{
+			get { return shortcuts; }
+		}
+
+		/// <summary>
+		/// ホットキーの設定が変わったときに、コマンドのキーを記録します。
+		/// </summary>
+		public void ShortcutRefreshEvent(uint name, uint stroke)
+		{
+			shortcuts[name] = stroke;
+		}
+	}
+}
