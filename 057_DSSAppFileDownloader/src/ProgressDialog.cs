@@ -35,6 +35,18 @@ namespace DSS.App.FileDownloader
         /// </summary>
         private const int ADJUST_CANCEL_BUTTON_SIZE = 60;
 
+        /// <summary>
+        /// Text ids of the label formats the main window's progress shows: the source and the
+        /// destination of a conversion, the file a split or a join makes, the recorder and the
+        /// folder of a download.
+        /// </summary>
+        public const uint FROM_LABEL = 900100;
+        public const uint TO_LABEL = 900101;
+        public const uint SPLIT_LABEL = 900102;
+        public const uint JOIN_LABEL = 900103;
+        public const uint DOWNLOAD_FROM_LABEL = 900104;
+        public const uint DOWNLOAD_TO_LABEL = 900105;
+
         #region コントロール関連
 
         private System.Windows.Forms.ProgressBar progressBar;

@@ -33,6 +33,45 @@ namespace DSS.GUIResourceLib
         public const int CONFIRM_RENAME_LOCKED = 900025;
 
         /// <summary>
+        /// Text ids of the main-window kit's own dialogs (DSS.GUIControlLib).
+        /// </summary>
+        public const int DLG_CONFIRM_SAVE_MESSAGE = 900110;
+        public const int DLG_RECORDING_END_MESSAGE = 900111;
+        public const int DLG_PENDING = 900112;
+        public const int DLG_FINISHED = 900113;
+        public const int DLG_FINISH_TITLE = 900114;
+        public const int DLG_FILE_NAME = 900115;
+        public const int DLG_SAVE_FOLDER = 900116;
+        public const int DLG_SEND_DICTATION = 900117;
+        public const int DLG_SEND_RECEIVE_TITLE = 900118;
+        public const int DLG_STOP = 900119;
+        public const int DLG_MAIL_STATUS_INIT = 900120;
+        public const int DLG_MAIL_STATUS_CONNECTING = 900121;
+        public const int DLG_MAIL_STATUS_SENDING = 900122;
+        public const int DLG_MAIL_STATUS_RECEIVING = 900123;
+        public const int DLG_MAIL_STATUS_FINISHED = 900124;
+        public const int DLG_MAIL_STATUS_CAUTION = 900125;
+        public const int DLG_MAIL_STATUS_FAILED = 900126;
+        public const int DLG_MAIL_STATUS_CANCELLING = 900127;
+        public const int DLG_SEND_EMAIL_TITLE = 900128;
+        public const int DLG_MAIL_TO = 900129;
+        public const int DLG_MAIL_CC = 900130;
+        public const int DLG_MAIL_BCC = 900131;
+        public const int DLG_MAIL_SUBJECT = 900132;
+        public const int DLG_MAIL_BODY = 900133;
+        public const int DLG_JOB_DATA_TITLE = 900134;
+        public const int DLG_AUTHOR_ID = 900135;
+        public const int DLG_WORKTYPE_ID = 900136;
+        public const int DLG_PRIORITY = 900137;
+        public const int DLG_COMMENT = 900138;
+        public const int DLG_FILE_NAME_TOO_LONG = 900139;
+        public const int DLG_NOT_ITEM_MESSAGE = 900140;
+        public const int DLG_EXPORT_FORMAT = 900141;
+        public const int DLG_DO_NOT_EXPORT = 900142;
+        public const int DLG_YES = 900143;
+        public const int DLG_NO = 900144;
+
+        /// <summary>
         /// Text ids of the option and device screens.
         /// </summary>
         public enum ID

@@ -494,6 +494,25 @@ namespace DSS.GUIControlLib
 			}
 			MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
+
+		/// <summary>
+		/// 転送の結果のエラーメッセージを表示します。
+		/// </summary>
+		public static void ErrorMessageShow(CommandModuleType moduleType, DSS.TransferOperationLib.TransferResult result)
+		{
+			switch (result)
+			{
+				case DSS.TransferOperationLib.TransferResult.Success:
+					ErrorMessageShow(moduleType, ResultCode.Success);
+					break;
+				case DSS.TransferOperationLib.TransferResult.E_Invalid:
+					ErrorMessageShow(moduleType, ResultCode.ErrorInvalidArgument);
+					break;
+				default:
+					ErrorMessageShow(moduleType, ResultCode.Error);
+					break;
+			}
+		}
 		#endregion
 
 		#region ファイル操作

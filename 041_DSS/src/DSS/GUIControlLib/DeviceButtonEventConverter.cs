@@ -205,7 +205,7 @@ namespace DSS.GUIControlLib
                             // and the original button message is kept.
                             if (acs.IsEnable())
                             {
-                                result = objDevice.hidDev.directrecDev.GetCurrentFunction(drButtonID, ref function);
+                                result = objDevice.hidDev.directrecDev.GetCurrentFunction(drButtonID, out function);
                             }
                         }
 
@@ -446,7 +446,7 @@ namespace DSS.GUIControlLib
                 }
 
                 objDevice.GetModelName(out modelName);
-                objDevice.GetType(ref deviceType);
+                objDevice.GetType(out deviceType);
                 deviceDetailType = objDevice.DeviceDetailType;
             }
 

@@ -357,7 +357,7 @@ namespace DSS.GUIControlLib
                 {
                     device.GetButtonType(ref this.buttonType);
                     device.ButtonEventNotify += new Device.DelegateButtonEventNotify(this.device_ButtonEventNotify);
-                    this.device.GetType(ref kind);
+                    this.device.GetType(out kind);
                     // A POCKET_DICT with SW-type buttons has no stop button. That makes play act
                     // as play/stop and lets the record button stop recording.
                     if (kind == DeviceTypeKind.KINDTYPE_POCKET_DICT && buttonType == ButtonType.BUTTON_TYPE_SW)

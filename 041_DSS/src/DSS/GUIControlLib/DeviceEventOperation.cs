@@ -140,7 +140,7 @@ namespace DSS.GUIControlLib
             FolderReference destFolder = null;
 
             //ダウンロード先のフォルダの取得
-            fileoperation.GetFolder(ref destFolder, ID);
+            fileoperation.GetFolder(out destFolder, ID);
             //オブジェクト参照をダウンロード先フォルダに追加
             destFolderList.Add(destFolder);
 
@@ -189,7 +189,7 @@ namespace DSS.GUIControlLib
             FolderReference outputFolder = null;
 
             //ダウンロード先のフォルダの取得
-            fileoperation.GetFolder(ref outputFolder, inputFolder.FolderType);
+            fileoperation.GetFolder(out outputFolder, inputFolder.FolderType);
 
             //デバイス内のファイルのダウンロードを行う．
 
@@ -200,7 +200,7 @@ namespace DSS.GUIControlLib
             bool isreadonly = DataLossPrevention.Enables;
 
             CommandSpecification cmdspec = null;
-            resultCode = fileoperation.DownloadFilesFromDevice(inputFolder, inputDictationList, outputFolder, isreadonly ,ref cmdspec);
+            resultCode = fileoperation.DownloadFilesFromDevice(inputFolder, inputDictationList, outputFolder, isreadonly ,out cmdspec);
 
             CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, resultCode);
 
@@ -252,7 +252,7 @@ namespace DSS.GUIControlLib
                 {
 
                     FolderReference destFolder = null;
-                    fileoperation.GetFolder(ref destFolder, src.FolderType);
+                    fileoperation.GetFolder(out destFolder, src.FolderType);
                     if (destFolder != null)
                     {
                         destFolderList.Add(destFolder);
@@ -387,7 +387,7 @@ namespace DSS.GUIControlLib
 
                 //現在のモードを取得する．
                 selectDev.GetMode(out currentDevMode);
-                selectDev.GetSupportSetMode(ref modeSetSup);
+                selectDev.GetSupportSetMode(out modeSetSup);
                 // The mode values are bit flags, so each mode is tested with a bitwise AND rather
                 // than an equality check. For example, if the current mode has both the data bit
                 // and another bit set, this test still sees data mode.
@@ -449,7 +449,7 @@ namespace DSS.GUIControlLib
                         return;
                     }
 
-                    device.GetType(ref deviceType);
+                    device.GetType(out deviceType);
 
                     
                     // Only SS and DS device types get their clock set. Both the device lock and
@@ -568,7 +568,7 @@ namespace DSS.GUIControlLib
 
                 DeviceTypeKind currentDeviceType = default(DeviceTypeKind);
                 //操作対象となるデバイスのタイプを取得する．
-                selectDev.GetType(ref currentDeviceType);
+                selectDev.GetType(out currentDeviceType);
 
                 //現在の面を取得する．
                 MediaSetting currentMedia = (MediaSetting)250;
@@ -576,7 +576,7 @@ namespace DSS.GUIControlLib
                 // logs and ends without changing anything.
                 if (currentDeviceType == DeviceTypeKind.DVR_SS_DEV)
                 {
-                    selectDev.storageDev.GetActiveMedia(ref currentMedia);
+                    selectDev.storageDev.GetActiveMedia(out currentMedia);
 
                     //切り換え先の面を決定する．
                     if (currentMedia == MediaSetting.MEDIA_FORMAT_MP3)
@@ -595,7 +595,7 @@ namespace DSS.GUIControlLib
                 }
                 else if (currentDeviceType == DeviceTypeKind.DVR_DS_DEV)
                 {
-                    selectDev.storageDev.GetActiveMedia(ref currentMedia);
+                    selectDev.storageDev.GetActiveMedia(out currentMedia);
 
                     //切り換え先の面を決定する．
                     if (currentMedia == MediaSetting.MEDIA_FORMAT_MP3)
@@ -640,7 +640,7 @@ namespace DSS.GUIControlLib
                     // Exceptions raised while checking are ignored, and processing continues.
                     if (selectDev.IsLinuxDevice())
                     {
-                        selectDev.GetType(ref deviceType);
+                        selectDev.GetType(out deviceType);
 
                         if (deviceType == DeviceTypeKind.LAN_DEV)
                         {

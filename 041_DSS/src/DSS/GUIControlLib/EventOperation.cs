@@ -8,6 +8,7 @@ using DSS.FolderLib;
 using DSS.FileOperationLib;
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
+using ProgressDialog = DSS.App.FileDownloader.ProgressDialog;
 
 namespace DSS.GUIControlLib
 {
@@ -125,6 +126,21 @@ namespace DSS.GUIControlLib
         /// 右側の一覧
         /// </summary>
         protected ContentsListPane listPane;
+
+        /// <summary>
+        /// デバイスのツリービュー
+        /// </summary>
+        protected DeviceTreeView deviceTree;
+
+        /// <summary>
+        /// インフォメーションペイン
+        /// </summary>
+        protected InformationPane informationPane;
+
+        /// <summary>
+        /// プロパティペイン
+        /// </summary>
+        protected PropertyPane Propertypane;
 
         /// <summary>
         /// オーディオ変更エラーのディクテーション
@@ -289,6 +305,30 @@ namespace DSS.GUIControlLib
         {
             get { return this.dictationTree; }
             set { this.dictationTree = value; }
+        }
+        /// <summary>
+        /// デバイスのツリービュー
+        /// </summary>
+        public virtual DeviceTreeView deviceTreeView
+        {
+            get { return this.deviceTree; }
+            set { this.deviceTree = value; }
+        }
+        /// <summary>
+        /// インフォメーションペイン
+        /// </summary>
+        public InformationPane InformationList
+        {
+            get { return this.informationPane; }
+            set { this.informationPane = value; }
+        }
+        /// <summary>
+        /// プロパティペイン
+        /// </summary>
+        public PropertyPane PropertyPane
+        {
+            get { return this.Propertypane; }
+            set { this.Propertypane = value; }
         }
         /// <summary>
         /// メインウィンドウ終了通知のメッセージID
@@ -745,7 +785,7 @@ namespace DSS.GUIControlLib
                 // チェックによっては既にネットワークプログレスバーが消えている可能性がある
                 StatusStripBar.VisibleNetWorkProgress = false;   // ネットワークプログレスバー消去
                 NetCheck(true);
-                if (e.ResultCode != DSS.FileIF.FileIFConstants.API_SUCCESS && e.ErrorDictaions != null && e.ErrorDictaions.Count > 0)
+                if (e.ResultCode != DSS.ResultCode.Success && e.ErrorDictaions != null && e.ErrorDictaions.Count > 0)
                 {
                     this.dictationList = e.ErrorDictaions;
                     Inaccurate(dictationList, null);
@@ -756,7 +796,7 @@ namespace DSS.GUIControlLib
                 // Subclass finish hooks run only when the result is success. On failure, dictation
                 // errors take priority over document errors, and at most one list is reported. A
                 // failure with both lists empty shows no dialog.
-                if (e.ResultCode == DSS.FileIF.FileIFConstants.API_SUCCESS)
+                if (e.ResultCode == DSS.ResultCode.Success)
                 {
                     // FileOperationからの終了通知が発行され、正常に終了した場合、処理を分岐する
                     Log.Output(Log.LogType.Info, "EventOperation", "ComandSpecEvent", string.Format("FileOperationからの終了通知({0})が発生した", e.CommandKind));
@@ -830,7 +870,7 @@ namespace DSS.GUIControlLib
         {
             // Only the first non-empty list is reported, dictations before documents. The cached
             // dictationList and documentList are overwritten, not merged.
-            if (e.ResultCode != DSS.FileIF.FileIFConstants.API_SUCCESS)
+            if (e.ResultCode != DSS.ResultCode.Success)
             {
                 // オーディオ変更エラーのディクテーションを保持
 

@@ -368,7 +368,7 @@ namespace DSS.GUIControlLib
             passWord = "";
             string defaultPassWord = "";
 
-            fileOperation.GetDefaultDecryptPassword(dictation, ref defaultPassWord);
+            fileOperation.GetDefaultDecryptPassword(dictation, out defaultPassWord);
             // The stored default password is tried first. If it decrypts the header, the user is
             // not prompted at all.
             if (!string.IsNullOrEmpty(defaultPassWord) && DssCryptMulti.DecryptTest(dictation.FilePath, defaultPassWord, false) == DssHeaderResult.HEADER_RESULT_OK)

@@ -241,7 +241,7 @@ namespace DSS.GUIControlLib
                     dictationTreeView.Tree.NewOrAddedFolder = dictationTreeView.Tree.RightClickedFolder;
                     CommandSpecification sDetail = default(CommandSpecification);
                     ResultCode result = fileOperation.AddFolder
-                        (dictationTreeView.Tree.RightClickedFolder, sNewPath, ref sDetail);
+                        (dictationTreeView.Tree.RightClickedFolder, sNewPath, out sDetail);
                     CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, result);
                 }
                 else
@@ -311,7 +311,7 @@ namespace DSS.GUIControlLib
 
                     CommandSpecification sDetail = default(CommandSpecification);
                     ResultCode rc = fileOperation.RemoveFolder
-                        (dictationTreeView.Tree.RightClickedFolder, ref sDetail);
+                        (dictationTreeView.Tree.RightClickedFolder, out sDetail);
                     CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, rc);
 
                     //フォーカスonEnter選択されるようにする

@@ -286,7 +286,7 @@ namespace DSS.GUIControlLib
                 // 選択デバイス確認
                 if (auto.IsEnable())
                 {
-                    selectedDevice.GetDeviceInformation(ref deviceInfo);
+                    selectedDevice.GetDeviceInformation(out deviceInfo);
                 }
             }
 

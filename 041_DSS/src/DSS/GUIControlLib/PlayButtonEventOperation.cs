@@ -20,6 +20,7 @@ using DSS.DssFormat;
 using DSS.WorkflowLib;
 
 using OptionManagement;
+using ValueChangedEventHandler = DSS.GUIControlLib.EventBase.ValueChangedEventHandler;
 using DSS.UtilityLib;
 
 namespace DSS.GUIControlLib
@@ -1112,7 +1113,7 @@ namespace DSS.GUIControlLib
                 {
                     Device equipment = e.Device;
                     DeviceTypeKind deviceType = default(DeviceTypeKind);
-                    equipment.GetType(ref deviceType);
+                    equipment.GetType(out deviceType);
                     bool check = (deviceType == DeviceTypeKind.FootSwitch);
 
                     if (e.Device == value || check)
@@ -1890,7 +1891,7 @@ namespace DSS.GUIControlLib
             }
 
             DeviceTypeKind deviceType = default(DeviceTypeKind);
-            device.GetType(ref deviceType);
+            device.GetType(out deviceType);
             // Foot switches are collected in footSwitchList, which is handed to every dialog shown
             // here; listeners learn of the change through FootSwitchConnectionChanged.
             if (deviceType == DeviceTypeKind.FootSwitch)
@@ -1934,14 +1935,14 @@ namespace DSS.GUIControlLib
                 DeviceTypeKind deviceType = default(DeviceTypeKind);
                 foreach (DeviceButtonEventOperation e in deviceButtonEvents)
                 {
-                    e.Device.GetType(ref deviceType);
+                    e.Device.GetType(out deviceType);
                     if (deviceType != DeviceTypeKind.FootSwitch)
                     {
                         this.Device = e.Device;
                         break;
                     }
                 }
-                device.GetType(ref deviceType);
+                device.GetType(out deviceType);
                 if (deviceType == DeviceTypeKind.FootSwitch && footSwitchList != null)
                 {
                     footSwitchList.Remove(device);
@@ -4084,7 +4085,7 @@ namespace DSS.GUIControlLib
             List<string> autoPasswordList = new List<string>();
             if (fileOperation != null)
             {
-                fileOperation.GetDefaultDecryptPassword(PlayDictationData, ref autoPasswordList);
+                fileOperation.GetDefaultDecryptPassword(PlayDictationData, out autoPasswordList);
             }
 
             foreach (String password in autoPasswordList)
@@ -5904,7 +5905,7 @@ namespace DSS.GUIControlLib
                 FileNameRenameDialog fileNameReDialog = new FileNameRenameDialog();
                 fileNameReDialog.FileName = finalFileName;
                 fileNameReDialog.RecodingFolderPath = playerWrapper.Folder.TargetPath.PathIs;
-                fileNameReDialog.Show();
+                fileNameReDialog.ShowDialog();
                 if (fileNameReDialog.DialogResult == System.Windows.Forms.DialogResult.OK)
                 {
                     finalFileName = fileNameReDialog.FileName;

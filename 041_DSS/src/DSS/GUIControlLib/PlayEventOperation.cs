@@ -9,6 +9,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
+using ValueChangedEventHandler = DSS.GUIControlLib.EventBase.ValueChangedEventHandler;
 
 namespace DSS.GUIControlLib
 {
@@ -839,7 +840,7 @@ namespace DSS.GUIControlLib
 			// stays null.
 			if (dictation.IsEncrypted)
 			{
-				FileOperation.Instance.GetDefaultDecryptPassword(dictation, ref passComment);
+				FileOperation.Instance.GetDefaultDecryptPassword(dictation, out passComment);
 			}
 
             playButtonOperation.PlayDictationData = dictation;

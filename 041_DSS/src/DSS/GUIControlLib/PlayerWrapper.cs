@@ -738,7 +738,7 @@ namespace DSS.GUIControlLib
                             // ボタンタイプを取得
                             this.device.GetButtonType(ref this.buttonType);
                             // 変更可能モードを取得
-                            this.device.GetSupportSetMode(ref this.supportSetMode);
+                            this.device.GetSupportSetMode(out this.supportSetMode);
                         }
                     }
                     
@@ -2378,7 +2378,7 @@ namespace DSS.GUIControlLib
         public ResultCode GetStandardMicrophoneDevice(out string deviceName)
         {
             deviceName = string.Empty;
-            return this.player.GetStandardMicrophoneDevice(ref deviceName);
+            return this.player.GetStandardMicrophoneDevice(out deviceName);
         }
 
 		#endregion
@@ -3147,7 +3147,7 @@ namespace DSS.GUIControlLib
                 {
                     // The password is passed by reference and may stay null when none is stored.
                     // The open is then tried without one.
-                    file.GetDefaultDecryptPassword(targetDictation, ref currentPassword);
+                    file.GetDefaultDecryptPassword(targetDictation, out currentPassword);
                 }
                 this.pendingToPlay = false;
                 ret = this.player.OpenDictation(targetDictation, currentPassword, OpenMode.Playback);
@@ -3232,7 +3232,7 @@ namespace DSS.GUIControlLib
             // available.
             if (targetDictation.IsEncrypted && (file != null))
             {
-                file.GetDefaultDecryptPassword(targetDictation, ref currentPassword);
+                file.GetDefaultDecryptPassword(targetDictation, out currentPassword);
             }
             // Both pending flags are cleared before preparing, so a play requested for the
             // previous file does not start on this one when its open ends.
@@ -3422,7 +3422,7 @@ namespace DSS.GUIControlLib
             if (newRecord && !this.blnAudioCapture)
             {
                 // 新規作成直前の最終番号を保持
-                DSS.UtilityLib.RecordingNumber.GetCurrentNumber(ref this.curRecordingNo);
+                DSS.UtilityLib.RecordingNumber.GetCurrentNumber(out this.curRecordingNo);
             }
 
             bool ret = this.ReadyOpenDictationToRecord();
@@ -3435,7 +3435,7 @@ namespace DSS.GUIControlLib
             if (newRecord && !this.blnAudioCapture)
             {
                 // 新規作成ファイル名決定直前の現在の最終番号を保持
-                DSS.UtilityLib.RecordingNumber.GetCurrentNumber(ref this.newRecordingNo);
+                DSS.UtilityLib.RecordingNumber.GetCurrentNumber(out this.newRecordingNo);
             }
 
             // モードチェンジリクエスト
@@ -3563,12 +3563,12 @@ namespace DSS.GUIControlLib
                     // Capture recordings are created from the folder and the name set earlier.
                     // Other new recordings get their folder from the workflow, which also fills
                     // defaultSaveFolder.
-                    ret = file.GetEditableDictationForCapture(Folder, this.edittedFileName, ref editableDictation);
+                    ret = file.GetEditableDictationForCapture(Folder, this.edittedFileName, out editableDictation);
                 }
                 else
                 {
                     // Folder情報は使わない
-                    ret = file.GetEditableDictation(null, ref editableDictation, ref this.defaultSaveFolder, false);
+                    ret = file.GetEditableDictation(null, out editableDictation, out this.defaultSaveFolder, false);
                 }
             }
             else
@@ -3593,9 +3593,9 @@ namespace DSS.GUIControlLib
                 // The password is reset before the lookup, so a failed lookup leaves null and not
                 // the previous file's password.
                 this.originalPassword = null;
-                file.GetDefaultDecryptPassword(this.dictation, ref this.originalPassword);
+                file.GetDefaultDecryptPassword(this.dictation, out this.originalPassword);
                 // Folder情報は使わない
-                ret = file.GetEditableDictation(this.dictation, ref editableDictation, ref this.defaultSaveFolder, false);
+                ret = file.GetEditableDictation(this.dictation, out editableDictation, out this.defaultSaveFolder, false);
             }
 
             // A missing dictation is checked before ret. This way a call that reports success but
@@ -3734,7 +3734,7 @@ namespace DSS.GUIControlLib
                         // device変更ロックを行う
                         if (ac.IsEnable())
                         {
-                            res = wrapper.device.GetMicrophone(ref mic);
+                            res = wrapper.device.GetMicrophone(out mic);
                         }
                     }
 
@@ -3886,7 +3886,7 @@ namespace DSS.GUIControlLib
             {
                 // -1.bmp, -2.bmp といった形に名前を変更する
                 string newPath = string.Empty;
-                if (FilenameGenerater.GetSequentialName(ref newPath, newFileName) == ResultCode.SUCCESS)
+                if (FilenameGenerater.GetSequentialName(out newPath, newFileName) == ResultCode.SUCCESS)
                 {
                     newFileName = newPath;
                 }
@@ -3910,7 +3910,7 @@ namespace DSS.GUIControlLib
                 {
                     // 現在の番号が0の場合や、発番後に番号が進んでいる場合は戻さない
                     int lastNumber = 0;
-                    DSS.UtilityLib.RecordingNumber.GetCurrentNumber(ref lastNumber);
+                    DSS.UtilityLib.RecordingNumber.GetCurrentNumber(out lastNumber);
                     if ((lastNumber != 0) &&
                         (lastNumber == this.newRecordingNo))
                     {

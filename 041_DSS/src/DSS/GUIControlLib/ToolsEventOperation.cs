@@ -154,7 +154,7 @@ namespace DSS.GUIControlLib
                 }
 
                 transferOperation = new TransferOperation(op);
-                transferOperation.Initialize(UtilDataManager.GetInstance().ModuleType, AppCoreModule.SystemType, op, ref transferExec);
+                transferOperation.Initialize(UtilDataManager.GetInstance().ModuleType, AppCoreModule.SystemType, op, out transferExec);
 
                 //口述ファイル移動後に起動するイベントハンドラ
                 UtilDataManager.DgtDictationMoveEventHandler += new DictationMoveEventHandler(Option_DictationMove);
@@ -280,7 +280,7 @@ namespace DSS.GUIControlLib
             // GetCfgMfEmailProfile yields for the saved profile id.
             uint id = other.uiSendViaEmailProfile;
             CfgMfEmailProfile emailProfile = null;
-            option.GetCfgMfEmailProfile(id, ref emailProfile);
+            option.GetCfgMfEmailProfile(id, out emailProfile);
             return emailProfile;
         }
 
@@ -888,7 +888,7 @@ namespace DSS.GUIControlLib
                         foreach (uint uiProfile in optionSettingDlg.ProfileIds)
                         {
                             CfgMfFTPProfile profile = null;
-                            op.GetCfgMfFTPProfile(uiProfile, ref profile);
+                            op.GetCfgMfFTPProfile(uiProfile, out profile);
                             if (profile != null)
                             {
                                 reference.SendReservationInfo.FTP.Profiles.Add(new FTPProfile(profile.uiProfileId, profile.strProfileName));
@@ -914,7 +914,7 @@ namespace DSS.GUIControlLib
                         foreach (uint uiProfile in optionSettingDlg.ProfileIds)
                         {
                             CfgMfFTPProfile profile = null;
-                            op.GetCfgMfFTPProfile(uiProfile, ref profile);
+                            op.GetCfgMfFTPProfile(uiProfile, out profile);
                             if (profile != null)
                             {
                                 reference.SendReservationInfo.FTP.Profiles.Add(new FTPProfile(profile.uiProfileId, profile.strProfileName));

@@ -307,13 +307,13 @@ namespace DSS.GUIControlLib {
         private void GetOptionSettingData()
         {
             ((IOptionManager)OptionManager).GetCfgUsKeyboard( out _objCfgUsKeyboard );
-            ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording( ref _objCfgWfHandsFreeRecording );
+            ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording( out _objCfgWfHandsFreeRecording );
             ((IOptionManager)OptionManager).GetCfgUsPlaybackControl( ref _objCfgUsPlaybackControl );
-            ((IOptionManager)OptionManager).GetCfgWfImport( ref _objCfgWfImport );
-            ((IOptionManager)OptionManager).GetCfgApplicationStatus(ref _objCfgApplicationStatus);           
-            ((IOptionManager)OptionManager).GetCfgMnSoftwareUpdate( ref _objCfgMnSoftwareUpdate );
-            ((IOptionManager)OptionManager).GetCfgMnViewableOptions( ref _objCfgMnViewableOptions );
-            ((IOptionManager)OptionManager).GetCfgWfDownload( ref _objCfgWfDownload );
+            ((IOptionManager)OptionManager).GetCfgWfImport( out _objCfgWfImport );
+            ((IOptionManager)OptionManager).GetCfgApplicationStatus(out _objCfgApplicationStatus);           
+            ((IOptionManager)OptionManager).GetCfgMnSoftwareUpdate( out _objCfgMnSoftwareUpdate );
+            ((IOptionManager)OptionManager).GetCfgMnViewableOptions( out _objCfgMnViewableOptions );
+            ((IOptionManager)OptionManager).GetCfgWfDownload( out _objCfgWfDownload );
         }
 
 		/// <summary>
@@ -380,7 +380,7 @@ namespace DSS.GUIControlLib {
 		/// マイドキュメントからXMLを取ってきて、画面に反映させます。
 		/// </summary>
 		private void GetUserFileData() {
-			_objOptionManager.GetUsrWcTextCorrectionWindow(ref _objUsrWcTextCorrectionWindow);
+			_objOptionManager.GetUsrWcTextCorrectionWindow(out _objUsrWcTextCorrectionWindow);
 			if(_enumModuleType == ModuleType.DSS) {
 				Enum.GetNames(typeof(DmViewListItems));
 			}
@@ -389,10 +389,10 @@ namespace DSS.GUIControlLib {
 			}
 
             _objOptionManager.GetUsrWcMainWindow(out _objUsrWcMainWindow);
-            _objOptionManager.GetUsrWcTranscribeBar(ref _objUsrWcTranscribeBar);
-            _objOptionManager.GetUsrOtherSettings(ref _objUsrOtherSettings);
-            _objOptionManager.GetUsrWcDirectrecordingWindow(ref _objUsrWcDirectrecordingWindow);
-            _objOptionManager.GetUsrWcPlaybackControlWindow(ref _objUsrWcPlaybackControlWindow);
+            _objOptionManager.GetUsrWcTranscribeBar(out _objUsrWcTranscribeBar);
+            _objOptionManager.GetUsrOtherSettings(out _objUsrOtherSettings);
+            _objOptionManager.GetUsrWcDirectrecordingWindow(out _objUsrWcDirectrecordingWindow);
+            _objOptionManager.GetUsrWcPlaybackControlWindow(out _objUsrWcPlaybackControlWindow);
 
             if (_objUsrWcMainWindow != null) {
                 // The list-view property object is shared with the main-window settings, not
@@ -623,7 +623,7 @@ namespace DSS.GUIControlLib {
 			rk.Close();
 
 			CfgMnDeviceDetector cfg = null;
-			((IOptionManager)_objOptionManager).GetCfgMnDeviceDetector(ref cfg);
+			((IOptionManager)_objOptionManager).GetCfgMnDeviceDetector(out cfg);
 			if (cfg == null) {
 				Log.Output(Log.LogType.Error, "UtilDataManager", "MargeDeviceDetectorSettings", "OptionManagerでDeviceDetectorの情報がない");
 				return;
@@ -803,7 +803,7 @@ namespace DSS.GUIControlLib {
             // The settings are read again from the store so that strAdditionalFormat, which
             // another writer may have changed, is carried over instead of overwritten by the copy
             // held here.
-            _objOptionManager.GetUsrOtherSettings(ref uos);        // 一回読んでからオプションを更新するいままでと違う設定を削除する
+            _objOptionManager.GetUsrOtherSettings(out uos);        // 一回読んでからオプションを更新するいままでと違う設定を削除する
 
             // When the store returns nothing, the value held in memory is written back unchanged.
             if (uos!=null) { _objUsrOtherSettings.strAdditionalFormat = uos.strAdditionalFormat; }  // WordInteropから書き込んだオプションは保持する
@@ -858,7 +858,7 @@ namespace DSS.GUIControlLib {
         /// <returns></returns>
         public CfgWfHandsFreeRecording GetCfgWfHandsFreeRecording()
         {
-            ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording(ref _objCfgWfHandsFreeRecording);
+            ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording(out _objCfgWfHandsFreeRecording);
             return _objCfgWfHandsFreeRecording;
         }
         /// <summary>foot pedal 3pedal情報を取得

@@ -155,7 +155,7 @@ namespace DSS.GUIControlLib
 
             }
 
-            DSS.Log.Output(Log.LogType.Info, "ViewEventOperation", "Refresh", "Refresh終了");
+            Log.Output(Log.LogType.Info, "ViewEventOperation", "Refresh", "Refresh終了");
         }
 
         #region プロパティ情報更新ｲﾍﾞﾝﾄ捕捉

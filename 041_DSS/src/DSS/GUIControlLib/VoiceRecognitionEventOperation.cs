@@ -928,7 +928,7 @@ namespace DSS.GUIControlLib
             if ( this.IsNewDictation == true )
             {
                 number = 0;
-                RecordingNumber.GetCurrentNumber( ref number );
+                RecordingNumber.GetCurrentNumber( out number );
                 if ( number != 0 && number == this.newRecordingNo )
                 {
                     RecordingNumber.UpdateLastNumber( this.curRecordingNo );
@@ -976,7 +976,7 @@ namespace DSS.GUIControlLib
             bool showFinishedDialog = true;
 
             CfgWfVRTextCorrection cf = null;
-            ((IOptionManager)base.optionManager).GetCfgWfVRTextCorrection(ref cf);
+            ((IOptionManager)base.optionManager).GetCfgWfVRTextCorrection(out cf);
 
             // When uiExport is 0, the dialog is shown. Any other value skips the dialog and is
             // treated as OK. If the setting cannot be read, the dialog is shown.
@@ -1019,19 +1019,19 @@ namespace DSS.GUIControlLib
                 {
                     switch( tcwFinishedDialog.SelectedFormat )
                     {
-                        case VoiceRecognitionOutputFormat.DOC:
+                        case VoiceRecognitionOutputFormat.MSWordDoc:
                             format = ExportFormat.DOC;
                             break;
-                        case VoiceRecognitionOutputFormat.DOCX:
+                        case VoiceRecognitionOutputFormat.MSWordDocx:
                             format = ExportFormat.DOCX;
                             break;
-                        case VoiceRecognitionOutputFormat.RTF:
+                        case VoiceRecognitionOutputFormat.RichText:
                             format = ExportFormat.RTF;
                             break;
-                        case VoiceRecognitionOutputFormat.TXT:
+                        case VoiceRecognitionOutputFormat.PlainText:
                             format = ExportFormat.TXT;
                             break;
-                        case VoiceRecognitionOutputFormat.WPD:
+                        case VoiceRecognitionOutputFormat.WordPerfectWpd:
                             format = ExportFormat.WPD;
                             break;
                         default:
@@ -1156,7 +1156,7 @@ namespace DSS.GUIControlLib
                 {
                     if (criticalSection.IsEnable())
                     {
-                        nowDevice.GetType( ref type );
+                        nowDevice.GetType( out type );
 
                         if (type == DeviceTypeKind.FootSwitch)
                         {
@@ -1474,12 +1474,12 @@ namespace DSS.GUIControlLib
             {
                 // curRecordingNo is the counter value before the new dictation is created, and
                 // CleanUp rolls back to it.
-                RecordingNumber.GetCurrentNumber(ref this.curRecordingNo);
+                RecordingNumber.GetCurrentNumber(out this.curRecordingNo);
 
                 VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(Initialize), string.Format("録音番号:{0}", this.curRecordingNo));
                 VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(Initialize), $"GetEditableDictation 呼び出し");
 
-                result = this.fileOperation.GetEditableDictation(null, ref editable, ref this.defaultSaveFolder, true);
+                result = this.fileOperation.GetEditableDictation(null, out editable, out this.defaultSaveFolder, true);
 
                 VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(Initialize), $"GetEditableDictation:{result}");
 
@@ -1515,7 +1515,7 @@ namespace DSS.GUIControlLib
 
                     VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(Initialize), $"GetEditableDictation 呼び出し");
 
-                    result = this.fileOperation.GetEditableDictation(openDictation, ref editable, ref this.defaultSaveFolder, true);             
+                    result = this.fileOperation.GetEditableDictation(openDictation, out editable, out this.defaultSaveFolder, true);             
 
                     VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(Initialize), $"GetEditableDictation:{result}");
                 }
@@ -1762,7 +1762,7 @@ namespace DSS.GUIControlLib
 
             CfgWfAuthor author = null;
 
-            ((IOptionManager)base.optionManager).GetCfgWfAuthor(ref author);
+            ((IOptionManager)base.optionManager).GetCfgWfAuthor(out author);
 
             // Every failure to get a configured author falls back to the adjusted Windows user
             // name. This covers a missing configuration, an empty list and a first entry of the
@@ -2008,7 +2008,7 @@ namespace DSS.GUIControlLib
                 VRLog.Output(VRLog.LogType.Info, currentMethod, $"Export Folderパス取得");
 
                 OptionManagement.CfgWfVRTextCorrection textCorrection = null;
-                ((IOptionManager)base.optionManager).GetCfgWfVRTextCorrection(ref textCorrection);
+                ((IOptionManager)base.optionManager).GetCfgWfVRTextCorrection(out textCorrection);
 
                 // Without the text correction settings, nothing is exported and success is still
                 // returned.
@@ -2033,7 +2033,7 @@ namespace DSS.GUIControlLib
                     OptionManagement.CfgFdFolder optionFd = null;
                     if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.dssVocimase)
                     {
-                        ((IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(120, ref optionFd);
+                        ((IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(120, out optionFd);
                         if (optionFd != null && !string.IsNullOrEmpty(optionFd.strPath))
                         {
                             newFolderPath = optionFd.strPath;
@@ -2045,7 +2045,7 @@ namespace DSS.GUIControlLib
                     }
                     else
                     {
-                        ((IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(19, ref optionFd);
+                        ((IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(19, out optionFd);
                         if (optionFd != null && !string.IsNullOrEmpty(optionFd.strPath))
                         {
                             newFolderPath = optionFd.strPath;
@@ -2225,7 +2225,7 @@ namespace DSS.GUIControlLib
             {
                 if (criticalSection.IsEnable())
                 {
-                    device.GetType(ref type);
+                    device.GetType(out type);
 
                     // A newly connected foot switch is added only in the dssVocimase module. Other
                     // device types are not added to either list here.
@@ -2462,7 +2462,7 @@ namespace DSS.GUIControlLib
                 if (criticalSection.IsEnable())
                 {
 
-                    device.GetType(ref deviceType);
+                    device.GetType(out deviceType);
                     device.GetButtonType(ref type);
 
                     // In the dssPlayer module, foot switch presses never reach subscribers here.
@@ -2589,7 +2589,7 @@ namespace DSS.GUIControlLib
                 {
                     using (AutoCriticalSection criticalSection = new AutoCriticalSection(e.targetDevice))
                     {
-                        e.targetDevice.GetType( ref deviceType );
+                        e.targetDevice.GetType( out deviceType );
 
                         // Connection changes are forwarded only in the dssVocimase module. In
                         // other modules only the internal lists are kept up to date.
