@@ -12,6 +12,7 @@ using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.FileOperationLib;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 
 namespace DSS.GUIControlLib

@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 using SelsaTro;
 using DSS.FolderLib;

@@ -3,6 +3,7 @@ using DSS.FolderLib;
 using DSS.FileOperationLib;
 using DSS.UtilityLib;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -54,7 +54,7 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// イントロスキャン停止イベントです。
         /// </summary>
-        public event IntroScanStopEvent IntroScanStop;
+        public event EventOperation.IntroScanStopEvent IntroScanStop;
 
         public delegate bool playStopCheck();
 

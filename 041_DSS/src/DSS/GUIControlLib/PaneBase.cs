@@ -34,6 +34,14 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// ペインの中のコントロールにフォーカスがあるか
+		/// </summary>
+		public bool FocusedPane
+		{
+			get { return this.ContainsFocus; }
+		}
+
+		/// <summary>
 		/// ペインの内容を初めて作ります。
 		/// </summary>
 		public virtual void Initialize()

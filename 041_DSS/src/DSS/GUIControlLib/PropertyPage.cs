@@ -29,6 +29,7 @@ namespace DSS.GUIControlLib
 		private FolderReference folder;
 		private string clipboardData;
 		private bool setFolderData;
+		private bool parentEnabled = true;
 
 		/// <summary>
 		/// ページの値が変更されたときに発生します。
@@ -36,12 +37,12 @@ namespace DSS.GUIControlLib
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
-		/// 読み取り専用か
+		/// 読み取り専用か（親の設定が無効のときも読み取り専用）
 		/// </summary>
 		[Browsable(false)]
 		public virtual bool ReadOnly
 		{
-			get { return readOnlyValue; }
+			get { return readOnlyValue || !parentEnabled; }
 			set { readOnlyValue = value; }
 		}
 
@@ -133,6 +134,16 @@ namespace DSS.GUIControlLib
 		{
 			get { return setFolderData; }
 			set { setFolderData = value; }
+		}
+
+		/// <summary>
+		/// 親（フォルダ）の設定が有効か。無効のときこのページは読み取り専用です。
+		/// </summary>
+		[Browsable(false)]
+		public bool ParentEnabled
+		{
+			get { return parentEnabled; }
+			set { parentEnabled = value; }
 		}
 
 		/// <summary>

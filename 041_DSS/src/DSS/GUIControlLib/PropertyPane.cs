@@ -10,6 +10,7 @@ using DSS.FolderLib;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
 using DSS.DssFormat;
 using DSS.DeviceOperation;
 

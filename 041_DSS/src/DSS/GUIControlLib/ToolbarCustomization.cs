@@ -11,13 +11,13 @@ namespace DSS.GUIControlLib
 	{
 		private System.Windows.Forms.Label IconSizeLabel;
 		// ツールバーリスト1
-		private List<clsToolData>[] allToolButtonList;
+		private List<ToolData>[] allToolButtonList;
 		// ツールバーリスト2
-		private List<clsToolData>[] useToolButtonList;
+		private List<ToolData>[] useToolButtonList;
 
-		private List<clsToolData>[] defaultToolButtonList;
-		private List<clsToolData>[] defaultToolButtonList2;
-		private clsToolData oToolData;						//構造体宣言
+		private List<ToolData>[] defaultToolButtonList;
+		private List<ToolData>[] defaultToolButtonList2;
+		private ToolData oToolData;						//構造体宣言
 
 		//ファイル
 		private int[] fileToolID;						//ツールボタンID
@@ -373,43 +373,43 @@ namespace DSS.GUIControlLib
 															"DM_TM_Icon_VR_ClearFieldDelimiters_22.png"
 				};
 
-				allToolButtonList = new List<clsToolData>[7];
-				allToolButtonList[0] = new List<clsToolData>();
-				allToolButtonList[1] = new List<clsToolData>();
-				allToolButtonList[2] = new List<clsToolData>();
-				allToolButtonList[3] = new List<clsToolData>();
-				allToolButtonList[4] = new List<clsToolData>();
-				allToolButtonList[5] = new List<clsToolData>();
-				allToolButtonList[6] = new List<clsToolData>();
+				allToolButtonList = new List<ToolData>[7];
+				allToolButtonList[0] = new List<ToolData>();
+				allToolButtonList[1] = new List<ToolData>();
+				allToolButtonList[2] = new List<ToolData>();
+				allToolButtonList[3] = new List<ToolData>();
+				allToolButtonList[4] = new List<ToolData>();
+				allToolButtonList[5] = new List<ToolData>();
+				allToolButtonList[6] = new List<ToolData>();
 
-				useToolButtonList = new List<clsToolData>[7];
-				useToolButtonList[0] = new List<clsToolData>();
-				useToolButtonList[1] = new List<clsToolData>();
-				useToolButtonList[2] = new List<clsToolData>();
-				useToolButtonList[3] = new List<clsToolData>();
-				useToolButtonList[4] = new List<clsToolData>();
-				useToolButtonList[5] = new List<clsToolData>();
-				useToolButtonList[6] = new List<clsToolData>();
+				useToolButtonList = new List<ToolData>[7];
+				useToolButtonList[0] = new List<ToolData>();
+				useToolButtonList[1] = new List<ToolData>();
+				useToolButtonList[2] = new List<ToolData>();
+				useToolButtonList[3] = new List<ToolData>();
+				useToolButtonList[4] = new List<ToolData>();
+				useToolButtonList[5] = new List<ToolData>();
+				useToolButtonList[6] = new List<ToolData>();
 
-				defaultToolButtonList = new List<clsToolData>[7];
-				defaultToolButtonList[0] = new List<clsToolData>();
-				defaultToolButtonList[1] = new List<clsToolData>();
-				defaultToolButtonList[2] = new List<clsToolData>();
-				defaultToolButtonList[3] = new List<clsToolData>();
-				defaultToolButtonList[4] = new List<clsToolData>();
-				defaultToolButtonList[5] = new List<clsToolData>();
-				defaultToolButtonList[6] = new List<clsToolData>();
+				defaultToolButtonList = new List<ToolData>[7];
+				defaultToolButtonList[0] = new List<ToolData>();
+				defaultToolButtonList[1] = new List<ToolData>();
+				defaultToolButtonList[2] = new List<ToolData>();
+				defaultToolButtonList[3] = new List<ToolData>();
+				defaultToolButtonList[4] = new List<ToolData>();
+				defaultToolButtonList[5] = new List<ToolData>();
+				defaultToolButtonList[6] = new List<ToolData>();
 
-				defaultToolButtonList2 = new List<clsToolData>[7];
-				defaultToolButtonList2[0] = new List<clsToolData>();
-				defaultToolButtonList2[1] = new List<clsToolData>();
-				defaultToolButtonList2[2] = new List<clsToolData>();
-				defaultToolButtonList2[3] = new List<clsToolData>();
-				defaultToolButtonList2[4] = new List<clsToolData>();
-				defaultToolButtonList2[5] = new List<clsToolData>();
-				defaultToolButtonList2[6] = new List<clsToolData>();
+				defaultToolButtonList2 = new List<ToolData>[7];
+				defaultToolButtonList2[0] = new List<ToolData>();
+				defaultToolButtonList2[1] = new List<ToolData>();
+				defaultToolButtonList2[2] = new List<ToolData>();
+				defaultToolButtonList2[3] = new List<ToolData>();
+				defaultToolButtonList2[4] = new List<ToolData>();
+				defaultToolButtonList2[5] = new List<ToolData>();
+				defaultToolButtonList2[6] = new List<ToolData>();
 
-				oToolData = new clsToolData();					//構造体宣言
+				oToolData = new ToolData();					//構造体宣言
 			}
 			else if( iModule_Id == 2 )
 			{
@@ -518,35 +518,35 @@ namespace DSS.GUIControlLib
 				};	
 
 
-				allToolButtonList = new List<clsToolData>[5];
-				allToolButtonList[0] = new List<clsToolData>();
-				allToolButtonList[1] = new List<clsToolData>();
-				allToolButtonList[2] = new List<clsToolData>();
-				allToolButtonList[3] = new List<clsToolData>();
-				allToolButtonList[4] = new List<clsToolData>();
+				allToolButtonList = new List<ToolData>[5];
+				allToolButtonList[0] = new List<ToolData>();
+				allToolButtonList[1] = new List<ToolData>();
+				allToolButtonList[2] = new List<ToolData>();
+				allToolButtonList[3] = new List<ToolData>();
+				allToolButtonList[4] = new List<ToolData>();
 
-				useToolButtonList = new List<clsToolData>[5];
-				useToolButtonList[0] = new List<clsToolData>();
-				useToolButtonList[1] = new List<clsToolData>();
-				useToolButtonList[2] = new List<clsToolData>();
-				useToolButtonList[3] = new List<clsToolData>();
-				useToolButtonList[4] = new List<clsToolData>();
+				useToolButtonList = new List<ToolData>[5];
+				useToolButtonList[0] = new List<ToolData>();
+				useToolButtonList[1] = new List<ToolData>();
+				useToolButtonList[2] = new List<ToolData>();
+				useToolButtonList[3] = new List<ToolData>();
+				useToolButtonList[4] = new List<ToolData>();
 
-				defaultToolButtonList = new List<clsToolData>[5];
-				defaultToolButtonList[0] = new List<clsToolData>();
-				defaultToolButtonList[1] = new List<clsToolData>();
-				defaultToolButtonList[2] = new List<clsToolData>();
-				defaultToolButtonList[3] = new List<clsToolData>();
-				defaultToolButtonList[4] = new List<clsToolData>();
+				defaultToolButtonList = new List<ToolData>[5];
+				defaultToolButtonList[0] = new List<ToolData>();
+				defaultToolButtonList[1] = new List<ToolData>();
+				defaultToolButtonList[2] = new List<ToolData>();
+				defaultToolButtonList[3] = new List<ToolData>();
+				defaultToolButtonList[4] = new List<ToolData>();
 
-				defaultToolButtonList2 = new List<clsToolData>[5];
-				defaultToolButtonList2[0] = new List<clsToolData>();
-				defaultToolButtonList2[1] = new List<clsToolData>();
-				defaultToolButtonList2[2] = new List<clsToolData>();
-				defaultToolButtonList2[3] = new List<clsToolData>();
-				defaultToolButtonList2[4] = new List<clsToolData>();
+				defaultToolButtonList2 = new List<ToolData>[5];
+				defaultToolButtonList2[0] = new List<ToolData>();
+				defaultToolButtonList2[1] = new List<ToolData>();
+				defaultToolButtonList2[2] = new List<ToolData>();
+				defaultToolButtonList2[3] = new List<ToolData>();
+				defaultToolButtonList2[4] = new List<ToolData>();
 
-				oToolData = new clsToolData();					//構造体宣言
+				oToolData = new ToolData();					//構造体宣言
 			}
 
 			// A Blank entry goes only into the catalog of defaults, never into allToolButtonList.
@@ -554,7 +554,7 @@ namespace DSS.GUIControlLib
 			// 2409, Blank, 3213, 3216 the buttons get orders 0, 2 and 3.
 			for( int i = 0; i < fileToolID.Length; i++ )
 			{
-				oToolData = new clsToolData();
+				oToolData = new ToolData();
 				// An id whose trimmed text equals the Blank text is treated as a separator. The
 				// comparison is on text, so any id whose string reads as Blank is handled the same
 				// way.
@@ -581,7 +581,7 @@ namespace DSS.GUIControlLib
 			// list.
 			for( int i = 0; i < defaultFileToolID.Length; i++ )
 			{
-				oToolData = new clsToolData();
+				oToolData = new ToolData();
 				oToolData.ToolName = DSS.GUIResourceLib.Glossary.GetStringTrimAccesskey( defaultFileToolID[i] );
 				oToolData.FileImageName = defaultFileImageFileList[i];
 				oToolData.ItemOrder = (uint)i;
@@ -594,7 +594,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < editToolID.Length; i++ )
 				{
 					//編集	
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( editToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( editToolID[i] );
@@ -616,7 +616,7 @@ namespace DSS.GUIControlLib
 				// correction window the full edit table also serves as the default.
 				for( int i = 0; i < defaultEditToolID.Length; i++ )
 				{
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					oToolData.ToolName = DSS.GUIResourceLib.Glossary.GetStringTrimAccesskey( defaultEditToolID[i] );
 					oToolData.FileImageName = defaultEditImageFileList[i];
 					oToolData.ItemOrder = (uint)i;
@@ -629,7 +629,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < editToolID.Length; i++ )
 				{
 					//編集	
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( editToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( editToolID[i] );
@@ -655,7 +655,7 @@ namespace DSS.GUIControlLib
 			for( int i = 0; i < dictationToolID.Length; i++ )
 			{
 				//口述
-				oToolData = new clsToolData();
+				oToolData = new ToolData();
 				if( GUIResourceLib.Glossary.GetStringTrimAccesskey( dictationToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 				{
 					oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( dictationToolID[i] );
@@ -682,7 +682,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < dragonToolID.Length; i++ )
 				{
 					//音声認識	
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( dragonToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( dragonToolID[i] );
@@ -706,7 +706,7 @@ namespace DSS.GUIControlLib
 				for( int j = 0; j < templateToolID.Length; j++ )
 				{
 					//テンプレート	
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( templateToolID[j] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( templateToolID[j] );
@@ -730,7 +730,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < voiceInfoToolID.Length; i++ )
 				{
 					//音声情報
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( voiceInfoToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )				//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( voiceInfoToolID[i] );
@@ -754,7 +754,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < fontToolID.Length; i++ )
 				{
 					//フォント整形
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( fontToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( fontToolID[i] );
@@ -781,7 +781,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < voiceInfoToolID.Length; i++ )
 				{
 					//音声情報
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( voiceInfoToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )				//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( voiceInfoToolID[i] );
@@ -805,7 +805,7 @@ namespace DSS.GUIControlLib
 				for( int i = 0; i < fontToolID.Length; i++ )
 				{
 					//フォント整形
-					oToolData = new clsToolData();
+					oToolData = new ToolData();
 					if( GUIResourceLib.Glossary.GetStringTrimAccesskey( fontToolID[i] ) != GUIResourceLib.Glossary.GetString( 1939 ) )					//Blank
 					{
 						oToolData.ToolName = GUIResourceLib.Glossary.GetStringTrimAccesskey( fontToolID[i] );

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 using OptionManagement;
 
 namespace DSS.GUIControlLib

@@ -56,14 +56,14 @@ namespace DSS.GUIControlLib.Property
 		}
 
 		[Browsable(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get { return base.BackgroundSpeechRecognition; }
 			set { base.BackgroundSpeechRecognition = value; }
 		}
 
 		[Browsable(true)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{

@@ -42,7 +42,7 @@ namespace DSS.GUIControlLib.Property
 		}
 
 		[Browsable(true)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{
@@ -55,7 +55,7 @@ namespace DSS.GUIControlLib.Property
 		}
 
 		[Browsable(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get { return base.BackgroundSpeechRecognition; }
 			set { base.BackgroundSpeechRecognition = value; }

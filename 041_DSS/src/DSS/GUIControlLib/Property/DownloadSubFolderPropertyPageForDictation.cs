@@ -47,7 +47,7 @@ namespace DSS.GUIControlLib.Property
 
 		[Browsable(true)]
 		[ReadOnly(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get { return base.BackgroundSpeechRecognition; }
 			set { base.BackgroundSpeechRecognition = value; }
@@ -55,7 +55,7 @@ namespace DSS.GUIControlLib.Property
 
 		[Browsable(true)]
 		[ReadOnly(true)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{
@@ -286,10 +286,10 @@ namespace DSS.GUIControlLib.Property
 			// the parent's writable state.
 			Clean = (Clean)objParentProperty.Clean.Clone();
 			Clean.ReadOnly = true;
-			FormatConversion = (FormatConversion.FormatConversion)objParentProperty.FormatConversion.Clone();
+			FormatConversion = (FormatConversion)objParentProperty.FormatConversion.Clone();
 			//有些參數是DownloadFolder的性質，這裏不顯示
 			FormatConversion.ReadOnly = true;
-			BackgroundSpeechRecognition = (BackgroundSpeechRecognition.BackgroundSpeechRecognition)objParentProperty.BackgroundSpeechRecognition.Clone();
+			BackgroundSpeechRecognition = (BackgroundSpeechRecognition)objParentProperty.BackgroundSpeechRecognition.Clone();
 			BackgroundSpeechRecognition.ReadOnly = true;
 
 			SubmitForEmail = (SubmitForEmail)objParentProperty.SubmitForEmail.Clone();

@@ -29,7 +29,7 @@ namespace DSS.GUIControlLib.Property
 
 		[ReadOnly(true)]
 		[Browsable(true)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{
@@ -238,7 +238,7 @@ namespace DSS.GUIControlLib.Property
 
 		[ReadOnly(true)]
 		[Browsable(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get { return base.BackgroundSpeechRecognition; }
 			set { base.BackgroundSpeechRecognition = value; }
@@ -271,9 +271,9 @@ namespace DSS.GUIControlLib.Property
 
 			// Each nested setting is cloned so that the subfolder never shares a mutable object
 			// with its parent, then locked.
-			FormatConversion = (FormatConversion.FormatConversion)objParentProperty.FormatConversion.Clone();
+			FormatConversion = (FormatConversion)objParentProperty.FormatConversion.Clone();
 			FormatConversion.ReadOnly = true;//有些參數是DownloadFolder的性質，這裏不顯示
-			BackgroundSpeechRecognition = (BackgroundSpeechRecognition.BackgroundSpeechRecognition)objParentProperty.BackgroundSpeechRecognition.Clone();
+			BackgroundSpeechRecognition = (BackgroundSpeechRecognition)objParentProperty.BackgroundSpeechRecognition.Clone();
 			BackgroundSpeechRecognition.ReadOnly = true;
 
 			SubmitForEmail = (SubmitForEmail)objParentProperty.SubmitForEmail.Clone();

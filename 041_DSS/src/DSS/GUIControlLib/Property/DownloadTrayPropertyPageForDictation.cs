@@ -146,7 +146,7 @@ namespace DSS.GUIControlLib.Property
 		[ResourceCategory(1698)]
 		[ResourceDescription(3125)]
 		[Browsable(true)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{
@@ -232,7 +232,7 @@ namespace DSS.GUIControlLib.Property
 		}
 
 		[Browsable(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get
 			{

@@ -120,7 +120,7 @@ namespace DSS.GUIControlLib.Property
 		[Browsable(true)]
 		[ResourceCategory(1698)]
 		[ResourceDescription(3125)]
-		public override FormatConversion.FormatConversion FormatConversion
+		public override FormatConversion FormatConversion
 		{
 			get
 			{
@@ -211,7 +211,7 @@ namespace DSS.GUIControlLib.Property
 		}
 
 		[Browsable(true)]
-		public override BackgroundSpeechRecognition.BackgroundSpeechRecognition BackgroundSpeechRecognition
+		public override BackgroundSpeechRecognition BackgroundSpeechRecognition
 		{
 			get
 			{

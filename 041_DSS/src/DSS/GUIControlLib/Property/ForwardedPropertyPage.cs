@@ -21,7 +21,7 @@ namespace DSS.GUIControlLib.Property
         [Browsable(true)]
         [ResourceCategory(ResourceStyle.FOLDER)]
         [ResourceDescription(ResouceDescriptions.CLEAN_FORWARDED)]
-        public override DSS.FileOperationLib.Clean Clean
+        public override Clean Clean
         {
             get { return base.Clean; }
             set { base.Clean = value; }

@@ -32,7 +32,7 @@ namespace DSS.GUIControlLib.Property
         /// Editable here; inbox subfolders show a read-only copy of this value.
         /// </summary>
         [Browsable(true)]
-        public override DSS.FileOperationLib.FormatConversion FormatConversion
+        public override FormatConversion FormatConversion
         {
             get { return base.FormatConversion; }
             set { base.FormatConversion = value; }
@@ -83,7 +83,7 @@ namespace DSS.GUIControlLib.Property
     {
         [Browsable(true)]
         [ReadOnly(true)]
-        public override DSS.FileOperationLib.FormatConversion FormatConversion
+        public override FormatConversion FormatConversion
         {
             get { return base.FormatConversion; }
             set { base.FormatConversion = value; }

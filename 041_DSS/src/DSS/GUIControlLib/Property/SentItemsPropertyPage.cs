@@ -30,7 +30,7 @@ namespace DSS.GUIControlLib.Property
         [ResourceCategory(ResourceStyle.FOLDER)]
         [ResourceDescription(ResouceDescriptions.CLEAN)]
         [Browsable(true)]
-        public override DSS.FileOperationLib.Clean Clean
+        public override Clean Clean
         {
             get { return base.Clean; }
             set { base.Clean = value; }
