@@ -53,5 +53,13 @@ namespace DSS.CommonGUILib
         {
             get { return passwordBox.Text; }
         }
+
+        /// <summary>
+        /// Clears the password typed, for another try.
+        /// </summary>
+        public void TextCrear()
+        {
+            passwordBox.Clear();
+        }
     }
 }

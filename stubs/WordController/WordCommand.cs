@@ -13,6 +13,23 @@ namespace WordController
         private const string ContentTypesEntry = "[Content_Types].xml";
 
         /// <summary>
+        /// The Word installed: none, or one that writes the XML document format (.docx).
+        /// </summary>
+        public enum WordType
+        {
+            NotInstalled,
+            WordX,
+        }
+
+        /// <summary>
+        /// Which Word can export a document. There is no Word here, so none.
+        /// </summary>
+        public static WordType IsExportToMSWordDocSupported()
+        {
+            return WordType.NotInstalled;
+        }
+
+        /// <summary>
         /// Writes a new document from templatePath to documentPath; false when the template is
         /// not a Word XML template.
         /// </summary>

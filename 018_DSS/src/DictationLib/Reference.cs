@@ -488,12 +488,14 @@ namespace DSS.DictationLib {
 		/// </summary>
 		public DateTime CreatedDate {
 			get { return base.CreatedDate; }
+			set { base.CreatedDate = value; }
 		}
 		/// <summary>
 		/// 入力完了(後回し含む)日時を取得する
 		/// </summary>
 		public DateTime CompletedDate {
 			get { return base.CompletedDate; }
+			set { base.CompletedDate = value; }
 		}
 		/// <summary>
 		/// 受信日時を取得する
@@ -518,6 +520,7 @@ namespace DSS.DictationLib {
 		/// </summary>
 		public int RecordingTime {
 			get { return base.RecordingTime; }
+			set { base.RecordingTime = value; }
 		}
 		/// <summary>
 		/// 音声サイズを取得する

@@ -16,7 +16,7 @@ namespace DSS.DssFormat
             return DssCrypt.EncryptFile(dest, source, password, callback, param);
         }
 
-        public static DssHeaderResult DecryptFile(string dest, string source, string password, DssProgressFunc callback, int param, bool isVPN)
+        public static DssHeaderResult DecryptFile(string dest, string source, string password, DssProgressFunc callback, int param = 0, bool isVPN = false)
         {
             return DssCrypt.DecryptFile(dest, source, password, callback, param);
         }

@@ -86,6 +86,20 @@ namespace DSS.GUIResourceLib
         }
 
         /// <summary>
+        /// The text of an id that callers hold as an unsigned number (an id table member cast to
+        /// uint).
+        /// </summary>
+        public static string GetString(uint id)
+        {
+            return GetString((int)id);
+        }
+
+        public static string GetStringTrimAccesskey(uint id)
+        {
+            return GetStringTrimAccesskey((int)id);
+        }
+
+        /// <summary>
         /// The text of an id of the ID table; callers pass the member itself.
         /// </summary>
         public static string GetString(ID id)

@@ -196,7 +196,7 @@ namespace DSS.GUIControlLib
                             return dontConverted;
                         }
 
-                        ResultCode result = ResultCode.UNDEFINED;
+                        DeviceOperation.ResultCode result = DeviceOperation.ResultCode.UNDEFINED;
                         DirectrecFunctionID function = DirectrecFunctionID.DIRECTREC_FUNC_ID_NONE;
 
                         using (AutoCriticalSection acs = new AutoCriticalSection(objDevice.hidDev))
@@ -209,7 +209,7 @@ namespace DSS.GUIControlLib
                             }
                         }
 
-                        if (result == ResultCode.SUCCESS)
+                        if (result == DeviceOperation.ResultCode.SUCCESS)
                         {
                             // DirectRecの現在のファンクション→メッセージに変換する（ボタンID→メッセージ）
                             buttonMessage = ConvertFunctionToMessge(function);

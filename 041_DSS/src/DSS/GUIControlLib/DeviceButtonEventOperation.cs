@@ -355,7 +355,7 @@ namespace DSS.GUIControlLib
             {
                 if (autoLock.IsEnable())
                 {
-                    device.GetButtonType(ref this.buttonType);
+                    device.GetButtonType(out this.buttonType);
                     device.ButtonEventNotify += new Device.DelegateButtonEventNotify(this.device_ButtonEventNotify);
                     this.device.GetType(out kind);
                     // A POCKET_DICT with SW-type buttons has no stop button. That makes play act

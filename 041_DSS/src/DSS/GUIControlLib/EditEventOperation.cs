@@ -80,7 +80,7 @@ namespace DSS.GUIControlLib
             // Running intro playback is stopped before the command acts on the list.
             if (introStop != null) introStop(true);
 
-            ListView listView = ContentList.CurrentView;
+            DSSDataGridView listView = ContentList.CurrentView;
         }
 
 
@@ -93,7 +93,7 @@ namespace DSS.GUIControlLib
 
             if (introStop != null) introStop(true);
 
-            ListView listView = ContentList.CurrentView;
+            DSSDataGridView listView = ContentList.CurrentView;
         }
 
 

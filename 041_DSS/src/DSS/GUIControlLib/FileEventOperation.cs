@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using DSS.FileOperationLib;
+using ModuleType = OptionManagement.ModuleType;
 using GUIResFile = DSS.GUIResourceLib;
 using DSS.DictationLib;
 using DSS.CommonGUILib;

@@ -153,7 +153,7 @@ namespace DSS.GUIControlLib
                         dictationTreeView.Tree.NewOrAddedFolder = dictationTreeView.Tree.RightClickedFolder;
                         CommandSpecification sDetail = default(CommandSpecification);
                         ResultCode result = fileOperation.NewFolder
-                            (dictationTreeView.Tree.RightClickedFolder, NewFolderDlg.NewFolderName, sNewPath, ref sDetail);
+                            (dictationTreeView.Tree.RightClickedFolder, NewFolderDlg.NewFolderName, sNewPath, out sDetail);
                         CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, result);
 
                         // Selection moves to the parent only when the file operation ends

@@ -9,6 +9,7 @@ using System.Collections;
 
 using OptionManagement;
 using DSS.FileOperationLib;
+using ModuleType = OptionManagement.ModuleType;
 using DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib

@@ -1272,6 +1272,21 @@ namespace DSS.GUIControlLib
         }
 
         /// <summary>
+        /// ディクテーションが、録音（編集）中のディクテーションかどうか。
+        /// </summary>
+        /// <param name="dictation">調べるディクテーション</param>
+        /// <returns>録音モードで、同じファイルを開いていれば true</returns>
+        public bool IsEditing(DictationReference dictation)
+        {
+            DictationReference editing = CurrentDictation;
+            if (dictation == null || editing == null || !IsRecoedMode)
+            {
+                return false;
+            }
+            return string.Equals(editing.FilePath, dictation.FilePath, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// 再生しているディクテーションリファレンス。
         /// </summary>
         public DictationReference PlayDictationData

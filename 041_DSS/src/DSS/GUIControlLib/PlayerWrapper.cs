@@ -736,7 +736,7 @@ namespace DSS.GUIControlLib
                             // デバイスの現在のモードを取得
                             this.device.GetMode(out this.modeKind);
                             // ボタンタイプを取得
-                            this.device.GetButtonType(ref this.buttonType);
+                            this.device.GetButtonType(out this.buttonType);
                             // 変更可能モードを取得
                             this.device.GetSupportSetMode(out this.supportSetMode);
                         }
@@ -3726,7 +3726,7 @@ namespace DSS.GUIControlLib
                 int retryMax = cGET_MIC_WAIT / cGET_MIC_INTERVAL;
                 for (int n = 0; n < retryMax; n++)
                 {
-                    ResultCode res = ResultCode.NG;
+                    DeviceOperation.ResultCode res = DeviceOperation.ResultCode.NG;
                     // The lock is taken on each attempt and released before the sleep, so the
                     // device is not held for the whole wait of up to 5 seconds.
                     using (AutoCriticalSection ac = new AutoCriticalSection(wrapper.device))
@@ -3740,7 +3740,7 @@ namespace DSS.GUIControlLib
 
                     // Only "no valid value yet" and timeout are treated as worth retrying. Any
                     // other result, success or a hard error, ends the loop at once.
-                    if (res != ResultCode.ERR_NOT_FOUND_VALID_VALUE && res != ResultCode.ERR_TIMEOUT)
+                    if (res != DeviceOperation.ResultCode.ERR_NOT_FOUND_VALID_VALUE && res != DeviceOperation.ResultCode.ERR_TIMEOUT)
                     {
                         break;
                     }

@@ -269,6 +269,28 @@ namespace DSS.GUIControlLib {
         {
             get { return _objCfgApplicationStatus; }
         }
+
+        /// <summary>E-mailのプロファイルの一覧（オプションから読み直す）</summary>
+        public ArrayList CfgMfEmailProfileList
+        {
+            get
+            {
+                ArrayList list = null;
+                ((IOptionManager)_objOptionManager).GetCfgMfEmailProfileList(out list);
+                return list ?? new ArrayList();
+            }
+        }
+
+        /// <summary>FTPのプロファイルの一覧（オプションから読み直す）</summary>
+        public ArrayList CfgMfFTPProfileList
+        {
+            get
+            {
+                ArrayList list = null;
+                ((IOptionManager)_objOptionManager).GetCfgMfFTPProfileList(out list);
+                return list ?? new ArrayList();
+            }
+        }
         #endregion
 
         /// <summary>
@@ -808,7 +830,7 @@ namespace DSS.GUIControlLib {
             // When the store returns nothing, the value held in memory is written back unchanged.
             if (uos!=null) { _objUsrOtherSettings.strAdditionalFormat = uos.strAdditionalFormat; }  // WordInteropから書き込んだオプションは保持する
             _objOptionManager.SetUsrOtherSettings(_objUsrOtherSettings);
-			_objOptionManager.SetUsrTextCorrectionWindow(_objUsrWcTextCorrectionWindow);
+			_objOptionManager.SetUsrWcTextCorrectionWindow(_objUsrWcTextCorrectionWindow);
 		}
 
 

@@ -12,6 +12,7 @@ namespace DSS.GUIControlLib
     using DSS.DictationLib;
     using DSS.DictationXMLLib;
     using DSS.FileOperationLib;
+    using ModuleType = OptionManagement.ModuleType;
     using DSS.GUIResourceLib;
     using DSS.UtilityLib;
     using OptionManagement;
@@ -248,7 +249,7 @@ namespace DSS.GUIControlLib
                 string label = GUIResourceLib.Glossary.GetString(resourceID[i]);
                 // The fourth argument is the column's index, so columns are made in columnKey
                 // order.
-                AddColumn(label, 200, false, i);
+                AddColumn(label, 200, false, i, true, true, true);
             }
 
 			// 列のカスタマイズ

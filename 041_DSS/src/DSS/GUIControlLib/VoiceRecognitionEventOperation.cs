@@ -2270,7 +2270,7 @@ namespace DSS.GUIControlLib
                 // The selected microphone is checked again after every disconnect. If it is no
                 // longer listed, or the list is empty, or the query throws, the selection is
                 // cleared to an empty string.
-                base.PlayButtonEventOperation.GetMicrophoneDevices(out vrMicrophone);
+                base.PlayButtonEventOperation.GetMicrophoneDevices(out vrMicrophone, DeviceType.All);
 
                 if (vrMicrophone != null && vrMicrophone.Length > 0)
                 {
@@ -2463,7 +2463,7 @@ namespace DSS.GUIControlLib
                 {
 
                     device.GetType(out deviceType);
-                    device.GetButtonType(ref type);
+                    device.GetButtonType(out type);
 
                     // In the dssPlayer module, foot switch presses never reach subscribers here.
                     if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.dssPlayer && deviceType == DeviceOperation.DeviceTypeKind.FootSwitch)
