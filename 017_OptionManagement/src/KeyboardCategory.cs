@@ -394,7 +394,12 @@ namespace OptionManagement
         REN_TYPE_OPT5 = OptionItem5, REN_TYPE_OPT6 = OptionItem6, REN_TYPE_OPT7 = OptionItem7, REN_TYPE_OPT8 = OptionItem8,
         REN_TYPE_OPT9 = OptionItem9, REN_TYPE_OPT10 = OptionItem10, REN_TYPE_NOTES = Comment,
         REN_TYPE_DOWNLOAD_DATE = DownloadedDate, REN_TYPE_RECEIVE_DATE = ReceivedDate,
-        PriorityStatus = ReceivedDate + 1, StartTime, EndTime, FileID, REN_TYPE_DOWNLOAD_DATE_OLALL
+        PriorityStatus = ReceivedDate + 1, StartTime, EndTime, FileID, REN_TYPE_DOWNLOAD_DATE_OLALL,
+
+        // The items of 041's file name format dialog: its option items, and the parts the list above lacks
+        Option1 = OptionItem1, Option2 = OptionItem2, Option3 = OptionItem3, Option4 = OptionItem4, Option5 = OptionItem5,
+        Option6 = OptionItem6, Option7 = OptionItem7, Option8 = OptionItem8, Option9 = OptionItem9, Option10 = OptionItem10,
+        YYMMDD = REN_TYPE_DOWNLOAD_DATE_OLALL + 1, HH, MM, SS, UserName, ActiveOffice, SequenceNumber, Continue, Free1, Free2, Free3
     }
 
 

@@ -77,5 +77,7 @@ namespace  DSS
 		FINISHED = Finished,
 		// The notifier's names: a dictation, its transcription, its speech recognition
 		dpDictation = Recording, dpEditing = Transcription, dpDictationandEdit = VoiceRecognition,
+		// the process of a list row not yet given a work item
+		DICTATION_PROCESS_INIT = Unknown,
 	};
 }

@@ -62,5 +62,7 @@ namespace DSS
 		SENDING = Sending,
 		Downloaded = Download,
 		dsFinished = Finished,
+		// the status of a list row not yet given a work item
+		STATUS_DEFAULT = Unknown,
 	};
 }

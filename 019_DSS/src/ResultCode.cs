@@ -437,6 +437,16 @@ namespace DSS
 		WorkItemManagementFileUpdateFailure = -100155,
 		WRN_INTERNAL_COUNT_MISSING = -100156,
 		RegisterOriginalHotkeyFail = -100157,
+		// Results 041's kit names that the list above lacks: the file can't be encrypted (its
+		// format), and the encryption had not the resources it needs
+		ERR_ENCRYPTION_NOT_TARGET = -100158,
+		ERR_ENCRYPT_INSUFFICIENT_RESOURCE = -100159,
+
+		// Other names 041's kit gives the values above
+		FILE_PATH_TOO_LONGER = ErrorFilePathLength, NAME_ERROR_TOO_LONG = ErrorFilePathLength,
+		ERR_ENCRYPT_COULD_NOT_DECRYPT = ErrorDecryptionFailure, ERR_INVALID_VALUE = ErrorInvalidArgument,
+		INVALLID_PARAM = ErrorInvalidArgument, ERR_NOT_FOUND_VALID_VALUE = ErrorNoData, ERR_TIMEOUT = ErrorTimeout,
+		NG = Error, UNDEFINED = Error,
 
 	}
 }

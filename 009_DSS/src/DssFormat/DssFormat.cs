@@ -422,6 +422,12 @@ namespace DSS.DssFormat
         // Formats the callers name that the list above lacks
         A1 = 9, A2, A3, AWS, DSSShortDictationFile = 15, DSSStartupDictationFile, Invalid, IP3, IP6, NoComment,
         RES, SVF2, WMA_ASR, WmaCd, WmaDvd, WumProtocolDictationFile, WumProtocolPartialDictationFile,
+
+        // The file formats under the names of 041's join and split dialogs
+        DssFile = Dss, DssProFile = DssPro, DssFileFormatDS2 = DssPro, WavFile = Wav, WmaFile = Wma,
+        FileFormat_WAV = Wav, FileFormat_DSP = Dss, FileFormat_DS2 = DssPro, FileFormat_WMA = Wma, FileFormat_WMA_DSS = WmaDss,
+        // Formats these dialogs name that the list above lacks
+        WmaProFile = WumProtocolPartialDictationFile + 1, Wma10ProFile, FileFormat_WMA_HQ, FileFormat_WMA_HS,
     }
 
     [Serializable]
@@ -678,7 +684,7 @@ namespace DSS.DssFormat
         High = 0x01,
         Urgency = 0x02,
 
-        NORMAL = Normal, None = Normal,
+        NORMAL = Normal, None = Normal, PRIORITY_NONE = Normal,
         DSS_PRIORITY_HIGH = High, HIGH = High, True = High,
         DSS_PRIORITY_URGENT = Urgency,
         ddpsNormal = Normal, ddpsHigh = High,
@@ -727,6 +733,16 @@ namespace DSS.DssFormat
         DSS2SP = SP, DSS2LP = LP, DDS2_FL = 203, DDS2_LP, DDS2_SP, DDS2_LP8, DDS2_LP8WAV, DDS2_SP8, DDS2_SP8WAV, DDS2_ZP8,
 
         Standard = SP, High = QP,
+
+        // The qualities under the names of 041's join and split dialogs: the standard, long and high
+        // qualities with their second (SCVA) variants, and WMA's
+        DssQualityStd = SP, DssQualityMono = SP_SCVA, DssQualityL1 = LP, DssQualityL2 = LP_SCVA,
+        DssQualityHQ1 = QP, DssQualityHQ2 = QP_SCVA, Low = LP,
+        AudioFormat_WMA_LP = WmaLP, AudioFormat_WMA_HQ = WmaHQ,
+        // Qualities these dialogs name that the list above lacks
+        LP4FEC = 301, SP4FEC, QP4FEC, AudioFormat_16LIN_M, AudioFormat_8ALAW_M, AudioFormat_WMA_M, AudioFormat_WMA_S,
+        AudioFormat_WMA_DS2, AudioFormat_WMA_L, WMA, WMAPRO, WMAPRO_L, WMAPRO_M, WMA_10PRO, WMA_10PRO_L, WMA_10PRO_M,
+        WMA_LOSSLESS,
     }
 
     [Serializable]

@@ -64,6 +64,9 @@ namespace DSS.FileOperationLib
         DownloadPreparationFolder,
         ServerPreparationFolder,
         NotManaged,
+        // the meeting rooms' in-trays the audio capture dialog also saves to
+        RoomIn,
+        RegularRoomIn,
 
         //// Other names of the folders above
         FolderTypeUnknow = Unknown,

@@ -14,5 +14,8 @@ namespace DSS.PlayerLib
 
 		None = NotOpen,
 		Unknown = NotOpen,
+		// for playback without stopping the player (the join dialog), and for editing (the split dialog)
+		NONSTOP = Play,
+		ReadWrite = Edit,
 	}
 }

@@ -24,5 +24,10 @@ namespace DSS.PlayerLib
 
 		FileClose = NotOpen,
 		PLAYING = Play,
+
+		// The states under the names 041's player wrapper and dialogs give them (PW_REQ: the
+		// dictation waits for its password)
+		Close = NotOpen, EMPTY = NotOpen, WaitOpen = Loading, STOP = Stop, PLAY = Play, Recording = Rec,
+		FastForward = FF, Rewind = REW, Cue = CUE, Review = REV, PW_REQ = Encrypted,
 	}
 }

@@ -15,5 +15,20 @@ namespace DSS.UtilityLib
         {
             return JobNumber.GetCurrentSerialNumber(out number);
         }
+
+        /// <summary>
+        /// Makes the number the last one issued (a dialog gives back the number it took), the job
+        /// number staying as it is.
+        /// </summary>
+        public static ResultCode UpdateLastNumber(int number)
+        {
+            int jobNo;
+            ResultCode result = JobNumber.GetCurrentNumber(out jobNo);
+            if (result != ResultCode.Success)
+            {
+                return result;
+            }
+            return JobNumber.UpdateLastNumber(jobNo, number);
+        }
     }
 }

@@ -10,5 +10,13 @@ namespace DSS.WorkflowLib
         Citrix,
         TerminalService,
         TcpIpClient,
+
+        // The remote sessions 041's About boxes name: the dictation and transcription modules'
+        // speech and driverless remote sessions, and the express player's remote recording and
+        // remote playback
+        SpeechRemote,
+        DriverlessRemote,
+        remotely,
+        playback,
     }
 }

@@ -92,7 +92,7 @@ namespace DSS.GUIControlLib
                 = new DSS.DSSLogger.Diagnosis.PatchInformation();
 
             int type = 0;
-            string patchInfo = pInformation.GetPatchInformationString(ref type);
+            string patchInfo = pInformation.GetPatchInformationString(out type);
             // The patch text is appended only when it is non-empty, so an unpatched install gets
             // no trailing space after the version.
             if (!string.IsNullOrEmpty(patchInfo))

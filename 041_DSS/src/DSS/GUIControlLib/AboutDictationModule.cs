@@ -111,7 +111,7 @@ namespace DSS.GUIControlLib
 			string versionInfo = Glossary.GetString(2809) + " " + Application.ProductVersion;
 			PatchInformation patchInfo = new PatchInformation(R5Module.DM);
 			int dummyPatch = 0;
-			string patchInformationString = patchInfo.GetPatchInformationString(ref dummyPatch);
+			string patchInformationString = patchInfo.GetPatchInformationString(out dummyPatch);
 			// The patch text is appended only when present, so a plain version has no trailing
 			// space.
 			if (!String.IsNullOrEmpty(patchInformationString))

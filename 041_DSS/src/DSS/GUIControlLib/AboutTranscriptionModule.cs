@@ -109,7 +109,7 @@ namespace DSS.GUIControlLib
 			string versionInfo = Glossary.GetString(2809) + " " + Application.ProductVersion;
 			PatchInformation patchInfo = new PatchInformation(R5Module.TM);
 			int dummyPatch = 0;
-			string patchInformationString = patchInfo.GetPatchInformationString(ref dummyPatch);
+			string patchInformationString = patchInfo.GetPatchInformationString(out dummyPatch);
 			// Append the patch level only when one is reported, keeping the version line free of a
 			// trailing space.
 			if (!String.IsNullOrEmpty(patchInformationString))

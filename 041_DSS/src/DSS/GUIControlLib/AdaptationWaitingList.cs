@@ -141,37 +141,37 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// エラーチェック関数
         /// </summary>
-        private VRDataGridView.EnableCheck adaptAllFilesCheck;
+        private EnableCheck adaptAllFilesCheck;
 
-        public VRDataGridView.EnableCheck AdaptAllFilesCheckHandler
+        public EnableCheck AdaptAllFilesCheckHandler
         {
             set { adaptAllFilesCheck = value; }
         }
 
-        private VRDataGridView.EnableCheck doVocAdapatCheck;
+        private EnableCheck doVocAdapatCheck;
 
-        public VRDataGridView.EnableCheck DoVocAdaptCheckHandler
+        public EnableCheck DoVocAdaptCheckHandler
         {
             set { doVocAdapatCheck = value; }
         }
 
-        private VRDataGridView.EnableCheck doAcoAdapatCheck;
+        private EnableCheck doAcoAdapatCheck;
 
-        public VRDataGridView.EnableCheck DoAcoAdaptCheckHandler
+        public EnableCheck DoAcoAdaptCheckHandler
         {
             set { doAcoAdapatCheck = value; }
         }
 
-        private VRDataGridView.EnableCheck removeFromQueueCheck;
+        private EnableCheck removeFromQueueCheck;
 
-        public VRDataGridView.EnableCheck RemoveFromQueueCheckHandler
+        public EnableCheck RemoveFromQueueCheckHandler
         {
             set { removeFromQueueCheck = value; }
         }
 
-        private VRDataGridView.EnableCheck clearQueueCheck;
+        private EnableCheck clearQueueCheck;
 
-        public VRDataGridView.EnableCheck ClearQueueCheckHandler
+        public EnableCheck ClearQueueCheckHandler
         {
             set { clearQueueCheck = value; }
         }
@@ -573,7 +573,7 @@ namespace DSS.GUIControlLib
 
 
 
-            VRDataGridView.EnableCheck[] check = { adaptAllFilesCheck,
+            EnableCheck[] check = { adaptAllFilesCheck,
                                         null,
                                         doVocAdapatCheck,
                                         doAcoAdapatCheck,
@@ -593,7 +593,7 @@ namespace DSS.GUIControlLib
         /// <param name="images"></param>
         /// <param name="events"></param>
         /// <param name="check"></param>
-        public void SetContextMenu(string[] list, bool[] period, string[] images, EventHandler[] events, VRDataGridView.EnableCheck[] check)
+        public void SetContextMenu(string[] list, bool[] period, string[] images, EventHandler[] events, EnableCheck[] check)
         {
             cellContextMenu.Items.Clear();
             if (list == null)

@@ -157,9 +157,9 @@ namespace DSS.GUIControlLib
 
                 // 先頭のリストフォルダの取得
                 TreeNode[] tnTreeNode = _objNodes.Find(
-                    DSS.FileOperationLib.FolderType.List1.ToString(), true);
+                    DSS.FileOperationLib.FolderType.FolderA.ToString(), true);
 
-                // If the tree has no List1 node, the folder stays null and Load searches for
+                // If the tree has no FolderA node, the folder stays null and Load searches for
                 // another one.
                 if (tnTreeNode.Length != 0)
                 {
@@ -270,9 +270,9 @@ namespace DSS.GUIControlLib
             int _number = 0;
             // The current number is read before a new one is reserved, so the form can roll back
             // on cancel. For example, current 12 and new 13 give a name ending in "0013".
-            RecordingNumber.GetCurrentNumber(ref _number);
+            RecordingNumber.GetCurrentNumber(out _number);
             curRecordingNo = _number;
-            RecordingNumber.GetNewNumber(ref _number);
+            RecordingNumber.GetNewNumber(out _number);
             newRecordingNo = _number;
             // The format pads the number to at least four digits, so 7 becomes "0007". A number of
             // five or more digits is written in full.
@@ -432,7 +432,7 @@ namespace DSS.GUIControlLib
                 // フォルダタイプ
                 DSS.FileOperationLib.FolderType fldtype = objFld.FolderType;
                 // 「リスト」か「ルーム」
-                if ((fldtype >= FileOperationLib.FolderType.List1 && fldtype <= FileOperationLib.FolderType.List7) ||
+                if ((fldtype >= FileOperationLib.FolderType.FolderA && fldtype <= FileOperationLib.FolderType.FolderG) ||
                     (fldtype == FileOperationLib.FolderType.RoomIn || fldtype == FileOperationLib.FolderType.RegularRoomIn))
                 {
                     // Disabled folders are skipped, but their child nodes are still searched
@@ -532,11 +532,11 @@ namespace DSS.GUIControlLib
                 {
                     // 対象のファイルがあったら、通番で上書きしないファイル名を決める
                     String PathOut = "";
-                    if (FilenameGenerater.GetSequentialName(out PathOut, strFullPathName) == (int)FilenameGenerater.ERROR_CODE.INT_ERR_CODE_SUCCESS)
+                    if (FilenameGenerater.GetSequentialName(out PathOut, strFullPathName) == ResultCode.Success)
                     {
                         if (String.IsNullOrEmpty(PathOut) == false)
                         {
-                            this.txtFileName.Text = Path.GetFileName(PathOut);
+                            this.txtFileName.Text = System.IO.Path.GetFileName(PathOut);
                         }
                     }
                 }
@@ -700,7 +700,7 @@ namespace DSS.GUIControlLib
             // キャンセルした場合でも、自動発番で取得した番号が、現在の内部番号と一緒で、かつ、
             // ダイアログ表示時のカレントの番号ナンバーと違えば、発行した番号をもとに戻す。
             int _number = 0;
-            RecordingNumber.GetCurrentNumber(ref _number);
+            RecordingNumber.GetCurrentNumber(out _number);
             // The number is restored only if it is nonzero and still equals the one this dialog
             // reserved. If another number was issued after the dialog opened, the counter is left
             // alone.

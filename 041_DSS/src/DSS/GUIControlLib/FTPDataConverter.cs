@@ -29,7 +29,7 @@ namespace DSS.GUIControlLib
         FTPProfile objFTPProfile = new FTPProfile() ;
         objFTPProfile.ID = objFTPInfo.uiProfile ;
         CfgMfFTPProfile objCfgMfFTPProfile = null ;
-        objOptionManager.GetCfgMfFTPProfile( objFTPInfo.uiProfile, ref objCfgMfFTPProfile ) ;
+        objOptionManager.GetCfgMfFTPProfile( objFTPInfo.uiProfile, out objCfgMfFTPProfile ) ;
         // The master profile wins when it exists. Otherwise the name and address saved with the
         // entry are used, so deleted profiles still show.
         if( objCfgMfFTPProfile != null )
@@ -62,7 +62,7 @@ namespace DSS.GUIControlLib
         CfgWfFTPInfo objFTPInfo = new CfgWfFTPInfo() ;
         objFTPInfo.uiProfile = objFTPProfile.ID ;
         CfgMfFTPProfile objCfgMfFTPProfile = null ;
-        objOptionManager.GetCfgMfFTPProfile( objFTPProfile.ID, ref objCfgMfFTPProfile ) ;
+        objOptionManager.GetCfgMfFTPProfile( objFTPProfile.ID, out objCfgMfFTPProfile ) ;
         if( objCfgMfFTPProfile != null )
         {
           objFTPInfo.strName = objCfgMfFTPProfile.strProfileName ;

@@ -221,119 +221,119 @@ namespace DSS.GUIControlLib
             {
                 // The tray types here and below ignore local and return a single image, whether
                 // the folder is local or on the network.
-                case FolderType.DICTATION_TRAY_SYSTEM:
+                case FolderType.DictationTray:
                     img = dictationTrayImage;
                     break;
-                case FolderType.DOWNLOAD_TRAY_SYSTEM:
+                case FolderType.DownloadTray:
                     img = downloadTrayImage;
                     break;
-                case FolderType.USER1_SYSTEM:
+                case FolderType.FolderA:
                     // The seven user folders map in order to the images A through G. Adding a user
                     // folder type needs a new pair of images loaded in the constructor and a case
                     // here.
                     img = local ? closeFolderAImage : closeFolderANetworkImage;
                     break;
-                case FolderType.USER2_SYSTEM:
+                case FolderType.FolderB:
                     img = local ? closeFolderBImage : closeFolderBNetworkImage;
                     break;
-                case FolderType.USER3_SYSTEM:
+                case FolderType.FolderC:
                     img = local ? closeFolderCImage : closeFolderCNetworkImage;
                     break;
-                case FolderType.USER4_SYSTEM:
+                case FolderType.FolderD:
                     img = local ? closeFolderDImage : closeFolderDNetworkImage;
                     break;
-                case FolderType.USER5_SYSTEM:
+                case FolderType.FolderE:
                     img = local ? closeFolderEImage : closeFolderENetworkImage;
                     break;
-                case FolderType.USER6_SYSTEM:
+                case FolderType.FolderF:
                     img = local ? closeFolderFImage : closeFolderFNetworkImage;
                     break;
-                case FolderType.USER7_SYSTEM:
+                case FolderType.FolderG:
                     img = local ? closeFolderGImage : closeFolderGNetworkImage;
                     break;
                 // CUSTOM1 and CUSTOM2 share one pair of images, so the two custom folders cannot
                 // be told apart by their icon.
-                case FolderType.CUSTOM1_SYSTEM:
+                case FolderType.CustomFolder:
                     img = local ? closeCustomFolderImage : closeCustomFolderNetworkImage;
                     break;
-                case FolderType.CUSTOM2_SYSTEM:
+                case FolderType.SubFolder:
                     img = local ? closeCustomFolderImage : closeCustomFolderNetworkImage;
                     break;
-                case FolderType.RECORD_TRAY_SYSTEM:
+                case FolderType.RecordingTray:
                     img = recordingTrayImage;
                     break;
                 // Inbox and outbox have no network variant.
-                case FolderType.INBOX_FOLDER_SYSTEM:
+                case FolderType.DictationInbox:
                     img = inboxImage;
                     break;
-                case FolderType.OUTBOX_FOLDER_SYSTEM:
+                case FolderType.DictationOutBox:
                     img = outboxFolderImage;
                     break;
-                case FolderType.EMAILINBOX_SYSTEM:
+                case FolderType.DictationEmail:
                     img = local ? emailFolderImage : emailFolderNetworkImage;
                     break;
-                case FolderType.FTPINBOX_SYSTEM:
+                case FolderType.DictationFTP:
                     img = local ? ftpFolderImage : ftpFolderNetworkImage;
                     break;
                 // The forwarded folder has both local and network images. The network image is
                 // loaded under the resource name spelled ForwordedNetword.
-                case FolderType.FORWORDED_SYSTEM:
+                case FolderType.Forwarded:
                     img = local ? forwordedImage : forwordedNetworkImage;
                     break;
-                case FolderType.FINISHED_FOLDER_SYSTEM:
+                case FolderType.Finished:
                     img = local ? finishiedFolderImage : finishiedFolderNetworkImage;
                     break;
-                case FolderType.BACKUP_FOLDER_SYSTEM:
+                case FolderType.Backup:
                     img = local ? backupFolderImage : backupFolderNetworkImage;
                     break;
-                case FolderType.RECYCLE_POOL_SYSTEM:
+                case FolderType.RecycleBox:
                     img = local ? recycleBoxImage : recycleBoxNetworkImage;
                     break;
                 // The transcriptionist tray has only one image.
-                case FolderType.TRANSCRIPTIONIST_TRAY_SYSTEM:
+                case FolderType.TranscriptionistTray:
                     img = transcriptionistTrayImage;
                     break;
-                case FolderType.DOCUMENTS_TRAY_SYSTEM:
+                case FolderType.DocumentTray:
                     img = local ? documentTrayImage : documentTrayNetworkImage;
                     break;
-                case FolderType.MYDOCUMENTS_SYSTEM:
+                case FolderType.MyDocument:
                     img = local ? myDocumentImage : myDocumentNetworkImage;
                     break;
                 // The relay folder reuses the outbox image and has no network variant, so it looks
                 // the same as OUTBOX_FOLDER_SYSTEM.
-                case FolderType.RELAY_SYSTEM:
+                case FolderType.DocumentOutBox:
                     img = outboxFolderImage;
                     break;
                 // E-mail outbox returns the same images as the e-mail inbox, so both directions
                 // share one icon.
-                case FolderType.EMAILOUTBOX_SYSTEM:
+                case FolderType.DocumentEMail:
                     img = local ? emailFolderImage : emailFolderNetworkImage;
                     break;
                 // FTP outbox returns the same images as the FTP inbox.
-                case FolderType.FTPOUTBOX_SYSTEM:
+                case FolderType.DocumentFTP:
                     img = local ? ftpFolderImage : ftpFolderNetworkImage;
                     break;
-                case FolderType.SEND_SYSTEM:
+                case FolderType.SentItem:
                     img = local ? sentItemsFolderImage : sentItemsFolderNetworkImage;
                     break;
                 // Adaptation and its waiting list each have a network variant. The
                 // forwarded-to-adaptor folder and the speech recognition folders do not.
-                case FolderType.ADAPTATION_SYSTEM:
+                case FolderType.Adaptation:
                     img = local ? adaptationImage : adaptationNetworkImage;
                     break;
-                case FolderType.FORWORDED_TO_ADAPTOR_SYSTEM:
+                case FolderType.AdaptationForwarded:
                     img = adaptationForwardedImage;
                     break;
-                case FolderType.SPEECH_RECOGNITION_SYSTEM:
+                case FolderType.SpeechRecognition:
                     img = speechRecognitionImage;
                     break;
-                case FolderType.SPEECH_RECOGNITION_QUEUE_SYSTEM:
+                case FolderType.SpeechRecognitionQueue:
                     img = speechRecognitionQueueImage;
                     break;
-                case FolderType.SPEECH_RECOGNITION_FINISHED_SYSTEM:
+                case FolderType.SpeechRecognitionFinished:
                     img = speechRecognitionFinishedImage;
                     break;
-                case FolderType.ADAPTATION_WAITING_LIST_SYSTEM:
+                case FolderType.AdaptationWaitingList:
                     img = local ? adaptationWaitingListImage : adaptationWaitingListNetworkImage;
                     break;
             }

@@ -721,7 +721,7 @@ namespace DSS.GUIControlLib
 				if(this._reverseList[openIndex].IsEncrypted){
 					if(string.IsNullOrEmpty(_passwordList[openIndex])){
 						string password = null;
-						FileOperationLib.FileOperation.Instance.GetDefaultDecryptPassword(_reverseList[openIndex],ref password);
+						FileOperationLib.FileOperation.Instance.GetDefaultDecryptPassword(_reverseList[openIndex],out password);
 						_passwordList[openIndex] = password;
 					}
 				}
@@ -864,7 +864,7 @@ namespace DSS.GUIControlLib
 		private void SetJoinFileName(DictationLib.DictationReference dictation)
 		{
 			string dicFileName = "";
-			UtilityLib.FilenameGenerater.GetJoinName(ref this.dest, dictation.FileName);
+			UtilityLib.FilenameGenerater.GetJoinName(out this.dest, dictation.FileName);
 			dicFileName = RemoveAddedFormat(this.dest);
 			this._topFileName = dicFileName;
 			this.joinTextBox.Text = this._topFileName;
@@ -882,7 +882,7 @@ namespace DSS.GUIControlLib
 			string dicFileName = "";
 			string firstDicFileName = "";
 			dicFileName = this.joinListView.Items[0].SubItems[1].Text;
-			UtilityLib.FilenameGenerater.GetJoinName(ref firstDicFileName, dicFileName);
+			UtilityLib.FilenameGenerater.GetJoinName(out firstDicFileName, dicFileName);
 			firstDicFileName = RemoveAddedFormat(firstDicFileName);
 			firstDicFileName = CommonMethods.GetSelectedExtensionCombinedFileName(firstDicFileName, this._extensionList[this.fileFormatComboBox.SelectedIndex], this._extensionList);
 			this._topFileName = firstDicFileName;

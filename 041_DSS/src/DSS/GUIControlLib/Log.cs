@@ -118,5 +118,20 @@ namespace DSS.GUIControlLib
 		{
 			Output(type, method.DeclaringType.Name, method.Name, message, exception);
 		}
+
+		/// <summary>
+		/// Logs a case that should not happen and asserts on it in a debug build.
+		/// </summary>
+		public static void OutputAndAssert(LogType type, MethodBase method, string message)
+		{
+			Output(type, method, message);
+			System.Diagnostics.Debug.Assert(false, message);
+		}
+
+		public static void OutputAndAssert(LogType type, MethodBase method, string message, Exception exception)
+		{
+			Output(type, method, message, exception);
+			System.Diagnostics.Debug.Assert(false, message, exception.ToString());
+		}
 	}
 }

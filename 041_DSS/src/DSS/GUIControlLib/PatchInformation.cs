@@ -11,6 +11,10 @@ namespace DSS.DSSLogger.Diagnosis
         R5_NONE = 0x00000000,
         R5_DM = 0x00000001,
         R5_TM = 0x00000002,
+
+        // The names the About boxes give the modules
+        DM = R5_DM,
+        TM = R5_TM,
     }
 
     internal class PatchInformation
@@ -26,6 +30,14 @@ namespace DSS.DSSLogger.Diagnosis
         public PatchInformation(R5Module module)
         {
             _module = module;
+        }
+
+        /// <summary>
+        /// The patches of no module of R5 (the express player's About box): none are found.
+        /// </summary>
+        public PatchInformation()
+            : this(R5Module.R5_NONE)
+        {
         }
 
         public string GetPatchInformationString(out int versionNumber)

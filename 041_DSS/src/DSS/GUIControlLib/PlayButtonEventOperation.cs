@@ -4774,7 +4774,7 @@ namespace DSS.GUIControlLib
         {
             if (UtilDataManager.GetInstance().ModuleType != OptionManagement.ModuleType.TranscribeBar) return; // CS00011 変更			
             // 2010.01.05 修正 後戻り不具合対応		
-            CfgUsPlayBar cfgUsPlayBar = UtilDataManager.GetInstance().CfgPlaybackControl;
+            CfgUsPlaybackControl cfgUsPlayBar = UtilDataManager.GetInstance().CfgPlaybackControl;
             if (cfgUsPlayBar == null)
             {
                 Log.Output(Log.LogType.Error, GetType().Name, "RestoreDiaplayLengthInstedOfRemaining", "Transcribe bar オプションマネージャデータが取得できません。");

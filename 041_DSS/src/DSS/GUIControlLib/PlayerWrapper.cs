@@ -3992,7 +3992,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         public void RestoreOptionManagerData()
         {
-            OptionManagement.CfgUsPlayBar playBarOpt = UtilDataManager.GetInstance().CfgPlaybackControl;
+            OptionManagement.CfgUsPlaybackControl playBarOpt = UtilDataManager.GetInstance().CfgPlaybackControl;
             if (playBarOpt == null)
             {
 				Log.Output(Log.LogType.Error, "PlayerWrapper", "RestoreOptionManagerData", "Play backオプションマネージャ情報が取得できませんでした。");

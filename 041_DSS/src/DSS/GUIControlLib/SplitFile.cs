@@ -709,14 +709,14 @@ namespace DSS.GUIControlLib
                 string pPassword = null;
                 if (this._objMotherDictationData.IsEncrypted)
                 {
-                    FileOperation.Instance.GetDefaultDecryptPassword(this._objMotherDictationData, ref pPassword);
+                    FileOperation.Instance.GetDefaultDecryptPassword(this._objMotherDictationData, out pPassword);
                 }
                 if (((int) this._objPlayer.OpenDictation(this._objMotherDictationData, pPassword, OpenMode.ReadWrite)) != 0)
                 {
                     return;
                 }
                 this.inputNameTextBox.Text = this._objMotherDictationData.FileName;
-                FilenameGenerater.GetSplitName(ref this._destList, this._objMotherDictationData.FileName);
+                FilenameGenerater.GetSplitName(out this._destList, this._objMotherDictationData.FileName);
                 this.firstTimeTextBox.Text = this.ConvertTime(0);
                 this.firstNameTextBox.Text = this.RemoveAddedFormat(this._destList[0]);
                 this.lastNameTextBox.Text = this.RemoveAddedFormat(this._destList[1]);

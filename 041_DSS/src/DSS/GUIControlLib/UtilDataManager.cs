@@ -49,7 +49,7 @@ namespace DSS.GUIControlLib {
 
 		private CfgUsGeneral _objCfgUsGeneral = null;
 		private CfgUsKeyboard _objCfgUsKeyboard = null;
-		private CfgUsPlayBar _objCfgUsPlaybackControl = null;
+		private CfgUsPlaybackControl _objCfgUsPlaybackControl = null;
 		private CfgUsTranscribeBar _objCfgUsTranscribeBar = null;
 
 		private CfgDvDevice _objCfgDvDevice = null;
@@ -244,7 +244,7 @@ namespace DSS.GUIControlLib {
             get { return _objCfgUsKeyboard; }
             set { _objCfgUsKeyboard = value; }
         }
-        public CfgUsPlayBar CfgPlaybackControl
+        public CfgUsPlaybackControl CfgPlaybackControl
         {
             get { return _objCfgUsPlaybackControl; }
             set { _objCfgUsPlaybackControl = value; }
