@@ -7,5 +7,10 @@ namespace DSS.PlayerLib
 	{
 		Auto,
 		Cue,
+
+		// The player wrapper's actions: a continuous fast forward without sound (started or
+		// carried on)
+		Continuous,
+		ContinuousStart,
 	}
 }

@@ -7,5 +7,11 @@ namespace DSS.PlayerLib
 	{
 		Auto,
 		Review,
+
+		// The player wrapper's actions: a continuous rewind without sound (started or carried on),
+		// and the automatic one under its name
+		Continuous,
+		ContinuousStart,
+		CheckOrFF = Auto,
 	}
 }

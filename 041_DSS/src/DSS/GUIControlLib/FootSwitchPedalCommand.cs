@@ -16,6 +16,22 @@ namespace DSS.GUIControlLib
         public const uint IDNotSetValue = 0;
         public const Int32 ParameterNotSetValue = -1;
 
+        /// <summary>
+        /// コマンドなし（パラメータも 0 以下はなし）
+        /// </summary>
+        public const uint NoneCommandID = IDNotSetValue;
+        public const Int32 NoneCommandParam = ParameterNotSetValue;
+
+        /// <summary>
+        /// ハンズフリー（連続操作）の「最前面」：どのペダル機能にも割り当てられていないコード 4
+        /// </summary>
+        public const uint ForceFrontmostCommandID = 1004;
+
+        /// <summary>
+        /// 「最前面」を取り消したときのコマンド。どの機能も実行しない。
+        /// </summary>
+        public const uint DummyRecordOrPauseCommandID = uint.MaxValue;
+
 		public FootSwitchPedalCommand()
 		{
 			commandTable = new Hashtable();

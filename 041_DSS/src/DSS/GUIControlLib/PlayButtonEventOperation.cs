@@ -67,6 +67,7 @@ namespace DSS.GUIControlLib
             /// 録音窓
             /// </summary>
             RcordingWindow = 0,
+            DirectRecording = RcordingWindow,
             /// <summary>
             /// メイン窓
             /// </summary>
