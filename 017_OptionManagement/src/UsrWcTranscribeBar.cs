@@ -7,12 +7,30 @@ namespace OptionManagement
     /// </summary>
     public class UsrWcTranscribeBar : XmlData
     {
+        private const string strPositionXXPath = "/transcribe_bar/position/@x";
+        private const string strPositionYXPath = "/transcribe_bar/position/@y";
+
         /// <summary>
         /// Constructor
         /// </summary>
         public UsrWcTranscribeBar(XmlDocument xmlDoc)
             : base(xmlDoc)
         {
+        }
+
+        /// <summary>
+        /// Position of the bar, relative to the visible area of the screen
+        /// </summary>
+        public uint uiPositionX
+        {
+            get { return getUintValue(strPositionXXPath); }
+            set { setValue(strPositionXXPath, value.ToString()); }
+        }
+
+        public uint uiPositionY
+        {
+            get { return getUintValue(strPositionYXPath); }
+            set { setValue(strPositionYXPath, value.ToString()); }
         }
     }
 }
