@@ -330,7 +330,7 @@ namespace DSS.GUIControlLib {
         {
             ((IOptionManager)OptionManager).GetCfgUsKeyboard( out _objCfgUsKeyboard );
             ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording( out _objCfgWfHandsFreeRecording );
-            ((IOptionManager)OptionManager).GetCfgUsPlaybackControl( ref _objCfgUsPlaybackControl );
+            ((IOptionManager)OptionManager).GetCfgUsPlaybackControl( out _objCfgUsPlaybackControl );
             ((IOptionManager)OptionManager).GetCfgWfImport( out _objCfgWfImport );
             ((IOptionManager)OptionManager).GetCfgApplicationStatus(out _objCfgApplicationStatus);           
             ((IOptionManager)OptionManager).GetCfgMnSoftwareUpdate( out _objCfgMnSoftwareUpdate );
