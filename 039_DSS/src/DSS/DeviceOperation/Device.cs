@@ -490,6 +490,25 @@ namespace DSS.DeviceOperation
 
 		#region イベント
 
+		/// <summary>
+		/// The commands a transcription foot switch pedal (slider) is set to, as the pedal settings
+		/// number them (PedalCustomize: speed control 10 and noise cancel 11 carry a value).
+		/// </summary>
+		public enum SLIDER_COMMAND : uint
+		{
+			SLIDER_CMD_RW_PRESS = 1,
+			SLIDER_CMD_PLAY_STOP_PRESS = 2,
+			SLIDER_CMD_FF_PRESS = 3,
+			SLIDER_CMD_INDEX_MARK_PRESS = 4,
+			SLIDER_CMD_INFO_PRESS = 5,
+			SLIDER_CMD_EOF_BOF_PRESS = 6,
+			SLIDER_CMD_INST_PLAY_PRESS = 7,
+			SLIDER_CMD_FINISH_TRANSCRIPTION_PRESS = 8,
+			SLIDER_CMD_PLAY_STOP_TOGGLE_PRESS = 9,
+			SLIDER_CMD_SPEED_PRESS = 10,
+			SLIDER_CMD_NC_PRESS = 11,
+		}
+
 		/// <summary>現在のモード状態を返却する通知をデリゲート型で宣言する</summary>
 		public delegate void DelegateModeChangeNotify(object sender, ModeChangeEventArgs e);
 
