@@ -620,7 +620,7 @@ namespace DSS.GUIControlLib
             }
             
             
-            SelsaTro.VelvodorDataGridViewRow selectedRow = lastSelectView.Rows[lastSelectView.CurrentCell.RowIndex] as SelsaTro.VelvodorDataGridViewRow;
+            SelsaTro.RenteTecRow selectedRow = lastSelectView.Rows[lastSelectView.CurrentCell.RowIndex] as SelsaTro.RenteTecRow;
             if (selectedRow == null)
             {
                 return;
@@ -666,8 +666,8 @@ namespace DSS.GUIControlLib
             // The folder is stored as an option folder type code, not as a path. If the lookup
             // fails, the previous saved values are kept.
             uint optionFolderType = 0;
-            var er = fileOperation.GetOptionFolderType(ref optionFolderType, folder);
-            if (er != FolderError.OK)
+            var er = fileOperation.GetOptionFolderType(out optionFolderType, folder);
+            if (er != ResultCode.Success)
             {
                 return;
             }

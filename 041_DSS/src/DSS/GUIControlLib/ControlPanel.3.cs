@@ -945,7 +945,7 @@ namespace DSS.GUIControlLib
 		{
 			get
 			{
-				List<DssVerbalComment> list = indicator.VerbalComments;
+				List<DssVerbalComment> list = new List<DssVerbalComment>(indicator.VerbalComments);
 				DssVerbalComment[] ret = new DssVerbalComment[list.Count];
 				int nCount=0;
 

@@ -78,7 +78,7 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// Side of a normal square button in pixels, the unit the layout widths are built from.
         /// </summary>
-        private const int cNORMAL_BTN_SIZE = 38;
+        private readonly int cNORMAL_BTN_SIZE = 38;
         /// <summary>
         /// Width limit of the layout table, in pixels; here it is nearly 32 normal 38-pixel buttons
         /// wide (32 × 38 = 1216).

@@ -1927,7 +1927,7 @@ namespace DSS.GUIControlLib
 			this.CellEnter += new SelsaTro.SelsaTro.DataGridViewCellEventHandler(DSSDataGridView_CellEnter);
 			this.CellClick += new SelsaTro.SelsaTro.DataGridViewCellEventHandler(DSSDataGridView_CellClick);
 
-			this.VisibleChanged += new EventHandler(GeneralDataGridView_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(GeneralDataGridView_VisibleChanged);
 
 			this.folder = null;
 
@@ -1942,8 +1942,8 @@ namespace DSS.GUIControlLib
 			this.fileOperation = FileOperation.Instance;
 
 			// フィルタパネルイベントの登録
-			filterPanel.CancelClick += new EventHandler(filterPanelCancelButton_Click);
-			filterPanel.OkClick += new EventHandler(filterPanelOkButton_Click);
+			filterPanel.CancelClick += new System.EventHandler(filterPanelCancelButton_Click);
+			filterPanel.OkClick += new System.EventHandler(filterPanelOkButton_Click);
 			this.rowToBeEdit = null;
 
 			this.drag = false;

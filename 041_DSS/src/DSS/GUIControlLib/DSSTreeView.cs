@@ -632,7 +632,7 @@ namespace DSS.GUIControlLib
 				return null;
 			FolderReference reference = null;
 			// Any non-zero return from the file operation means no folder for that option number.
-			if (fileOperation.GetFolderReferenceFromOption(ref reference, typeInt)
+			if (fileOperation.GetFolderReferenceFromOption(out reference, typeInt)
 				!= 0)
 			{
 				return null;

@@ -1992,7 +1992,7 @@ namespace DSS.GUIControlLib
 
             OptionXML.OptionXml clsXml = new OptionXML.OptionXml(strPath);
             XmlDocument objXml = new XmlDocument();
-            if (!clsXml.FileLoad(ref objXml))
+            if (!clsXml.FileLoad(out objXml))
             {
                 return false;
             }

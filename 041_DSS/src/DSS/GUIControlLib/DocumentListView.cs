@@ -70,7 +70,7 @@ namespace DSS.GUIControlLib
         /// <param name="create">SET FALSE WHEN UPDATE</param>
         public void UpdateItem(DSSDataGridViewRow row, DocumentReference doc, bool create)
         {
-            Icon fileIcon = AppCoreModule.GetExtensionIcon();
+            ExtensionIcon fileIcon = AppCoreModule.GetExtensionIcon();
             VisibleType[] tableColumn = GetVisibleTable(Folder.FolderType);
             DssOptionItem[] options = null;
             if (doc.OptionItemData != null)

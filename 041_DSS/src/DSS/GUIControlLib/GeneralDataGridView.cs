@@ -345,7 +345,7 @@ namespace DSS.GUIControlLib
 					{
 						continue;
 					}
-					string key = ColumnKey[(int)GetColumnType(column.Index)];
+					string key = ColumnKey[(int)GetColumnType(column)];
 					if (!items.ContainsKey(key))
 					{
 						items.Add(key, item);
@@ -381,17 +381,9 @@ namespace DSS.GUIControlLib
 		/// <summary>
 		/// 列の種別を取得します。
 		/// </summary>
-		public new ColumnType GetColumnType(int index)
-		{
-			return (ColumnType)base.GetColumnType(index);
-		}
-
-		/// <summary>
-		/// 列の種別を取得します。
-		/// </summary>
 		public ColumnType GetColumnType(DataGridViewColumn column)
 		{
-			return GetColumnType(column.Index);
+			return (ColumnType)GetColumnType(column.Index);
 		}
 
 		/// <summary>
@@ -431,7 +423,7 @@ namespace DSS.GUIControlLib
 			{
 				return null;
 			}
-			return GetMatchListItem(items, ColumnKey[(int)GetColumnType(columnIndex)]);
+			return GetMatchListItem(items, ColumnKey[GetColumnType(columnIndex)]);
 		}
 
 		/// <summary>
@@ -492,7 +484,7 @@ namespace DSS.GUIControlLib
 				List<KeyValuePair<int, DataGridViewColumn>> order = new List<KeyValuePair<int, DataGridViewColumn>>();
 				foreach (DataGridViewColumn column in this.Columns)
 				{
-					int type = (int)GetColumnType(column.Index);
+					int type = GetColumnType(column.Index);
 					DSSDataGridView.VisibleType flags = visible[type];
 					UsrWcMainWindowListItem item = GetMatchListItem(items, ColumnKey[type]);
 					bool show = (flags & DSSDataGridView.VisibleType.DefaultVisible) != 0;
@@ -573,7 +565,7 @@ namespace DSS.GUIControlLib
 		{
 			foreach (DataGridViewColumn column in this.Columns)
 			{
-				if (GetColumnType(column.Index) != type)
+				if (GetColumnType(column) != type)
 				{
 					continue;
 				}
@@ -978,7 +970,7 @@ namespace DSS.GUIControlLib
 		protected void GeneralDataGridView_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
 		{
 			sorting = true;
-			CompareFunc func = GetCompareFunc(GetColumnType(e.Column.Index));
+			CompareFunc func = GetCompareFunc(GetColumnType(e.Column));
 			e.SortResult = func(e.CellValue1, e.CellValue2);
 			e.Handled = true;
 		}
@@ -1008,7 +1000,7 @@ namespace DSS.GUIControlLib
 			{
 				return;
 			}
-			ColumnType type = GetColumnType(column.Index);
+			ColumnType type = GetColumnType(column);
 			UsrWcMainWindowListItem item = GetUsrWcMainWindowListItem(column);
 			List<string> selected = new List<string>();
 			if (item != null && item.uiFilter == 1 && item.strSpecify != null)
@@ -1060,7 +1052,7 @@ namespace DSS.GUIControlLib
 			List<FilterList> lists = new List<FilterList>();
 			filterPanel.SelectedMenu(ref lists);
 			UsrWcMainWindowListItem item = GetUsrWcMainWindowListItem(filterColumn);
-			int type = (int)GetColumnType(filterColumn.Index);
+			int type = GetColumnType(filterColumn.Index);
 			if (item != null)
 			{
 				if (lists.Count == 0)

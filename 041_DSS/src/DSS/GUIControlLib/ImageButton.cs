@@ -233,6 +233,69 @@ namespace DSS.GUIControlLib
 			return blinkTimer != null && blinkTimer.Enabled;
 		}
 
+		/// <summary>
+		/// 機器ボタン・ホットキーによる押下を、ボタンを押したときと同じ MouseDown として発生させます。
+		/// </summary>
+		public void OnDown()
+		{
+			OnMouseDown(CreateDeviceButtonEventArgs());
+		}
+
+		/// <summary>
+		/// 機器ボタン・ホットキーによる押下（巻き戻しか、トグル動作か）を発生させます。
+		/// </summary>
+		public void OnDown(bool rev, bool toggle)
+		{
+			DeviceButtonEventArgs e = CreateDeviceButtonEventArgs();
+			e.Rev = rev;
+			e.Toggle = toggle;
+			OnMouseDown(e);
+		}
+
+		/// <summary>
+		/// 飛ばし聞き（Cue）の押下を発生させます。
+		/// </summary>
+		public void OnDownForCue()
+		{
+			DeviceButtonEventArgs e = CreateDeviceButtonEventArgs();
+			e.Cue = true;
+			OnMouseDown(e);
+		}
+
+		/// <summary>
+		/// 機器ボタン・ホットキーによる解除を、ボタンを離したときと同じ MouseUp として発生させます。
+		/// </summary>
+		public void OnUp()
+		{
+			OnMouseUp(CreateDeviceButtonEventArgs());
+		}
+
+		/// <summary>
+		/// 機器ボタン・ホットキーによる解除（再生か、トグル動作か）を発生させます。
+		/// </summary>
+		public void OnUp(bool play, bool toggle)
+		{
+			DeviceButtonEventArgs e = CreateDeviceButtonEventArgs();
+			e.Play = play;
+			e.Toggle = toggle;
+			OnMouseUp(e);
+		}
+
+		/// <summary>
+		/// 機器ボタン・ホットキーによる解除（作業指示コメントを有効にするか）を発生させます。
+		/// </summary>
+		public void OnUp(bool activatesComment)
+		{
+			DeviceButtonEventArgs e = CreateDeviceButtonEventArgs();
+			e.ActivatesComment = activatesComment;
+			OnMouseUp(e);
+		}
+
+		private DeviceButtonEventArgs CreateDeviceButtonEventArgs()
+		{
+			return new DeviceButtonEventArgs(MouseButtons.Left, 1, this.Width / 2, this.Height / 2, 0);
+		}
+
 		#endregion
 
 		#region 描画

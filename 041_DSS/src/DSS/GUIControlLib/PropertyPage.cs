@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
+using DSS.DictationLib;
+using DSS.FileOperationLib;
 using DSS.FolderLib;
 
 namespace DSS.GUIControlLib
@@ -162,6 +164,56 @@ namespace DSS.GUIControlLib
 					}
 				}
 				return handlers;
+			}
+		}
+
+		/// <summary>
+		/// ページで変更したディクテーションの値をファイルに書き込みます。失敗したときはエラーを表示します。
+		/// </summary>
+		protected void EditDictationMethod(DictationReference dictation, out CommandSpecification commandSpec)
+		{
+			commandSpec = null;
+			FileOperation fileOperation = AppCoreModule.GetFileOperation();
+			if (fileOperation == null || dictation == null)
+			{
+				return;
+			}
+			ShowResult(fileOperation.EditDictation(dictation, out commandSpec, false));
+		}
+
+		/// <summary>
+		/// ページで変更した文書の値をファイルに書き込みます。失敗したときはエラーを表示します。
+		/// </summary>
+		protected void EditDocumentMethod(DocumentReference document, out CommandSpecification commandSpec)
+		{
+			commandSpec = null;
+			FileOperation fileOperation = AppCoreModule.GetFileOperation();
+			if (fileOperation == null || document == null)
+			{
+				return;
+			}
+			ShowResult(fileOperation.EditDocument(document, out commandSpec));
+		}
+
+		/// <summary>
+		/// 文書のファイル名を変更します（FileName に設定した名前へ）。失敗したときはエラーを表示します。
+		/// </summary>
+		protected void ChangeFileName(DocumentReference document, out CommandSpecification commandSpec)
+		{
+			commandSpec = null;
+			FileOperation fileOperation = AppCoreModule.GetFileOperation();
+			if (fileOperation == null || document == null)
+			{
+				return;
+			}
+			ShowResult(fileOperation.ChangeFileName(document, out commandSpec));
+		}
+
+		private static void ShowResult(ResultCode result)
+		{
+			if (result != ResultCode.Success)
+			{
+				CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, result);
 			}
 		}
 

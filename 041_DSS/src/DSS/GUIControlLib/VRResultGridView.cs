@@ -215,20 +215,20 @@ namespace DSS.GUIControlLib
             // errorID values must be unique.
             initErrorIDTable();
 
-            this.SelectionChanged += new DSS.GUIControlLib.SelsaTro.SelsaTro.EventHandler(GeneralDataGriddView_SelectionChanged);
-            this.CellBeginEdit += new DSS.GUIControlLib.SelsaTro.SelsaTro.DataGridViewCellCancelEventHandler(DictationListView_CellBeginEdit);
-            this.CellContentClick += new DSS.GUIControlLib.SelsaTro.SelsaTro.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
-            this.MouseDown += new DSS.GUIControlLib.SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseDown);
-            this.MouseMove += new DSS.GUIControlLib.SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseMove);
-            this.CurrentCellChanged += new DSS.GUIControlLib.SelsaTro.SelsaTro.EventHandler(GeneralDataGriddView_CurrentCellChanged);
-            this.ColumnDisplayIndexChanged += new DSS.GUIControlLib.SelsaTro.SelsaTro.DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnDisplayIndexChanged);
-            this.ColumnWidthChanged += new DSS.GUIControlLib.SelsaTro.SelsaTro.DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnWidthChanged);
-            this.MouseDoubleClick += new DSS.GUIControlLib.SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseDoubleClick);
+            this.SelectionChanged += new SelsaTro.SelsaTro.EventHandler(GeneralDataGriddView_SelectionChanged);
+            this.CellBeginEdit += new SelsaTro.SelsaTro.DataGridViewCellCancelEventHandler(DictationListView_CellBeginEdit);
+            this.CellContentClick += new SelsaTro.SelsaTro.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.MouseDown += new SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseDown);
+            this.MouseMove += new SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseMove);
+            this.CurrentCellChanged += new SelsaTro.SelsaTro.EventHandler(GeneralDataGriddView_CurrentCellChanged);
+            this.ColumnDisplayIndexChanged += new SelsaTro.SelsaTro.DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnDisplayIndexChanged);
+            this.ColumnWidthChanged += new SelsaTro.SelsaTro.DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnWidthChanged);
+            this.MouseDoubleClick += new SelsaTro.SelsaTro.MouseEventHandler(VRResultGridView_MouseDoubleClick);
 
-            this.VisibleChanged += new EventHandler(GeneralDataGridView_VisibleChanged);
-            this.SortCompare += new DSS.GUIControlLib.SelsaTro.SelsaTro.DataGridViewSortCompareEventHandler(GeneralDataGridView_SortCompare);
-            this.Sorted += new DSS.GUIControlLib.SelsaTro.SelsaTro.EventHandler(GeneralDataGridView_Sorted);
-            this.FilterButtonMouseClick += new DSS.GUIControlLib.SelsaTro.SelsaTro.FilterButtonEventHandler(GeneralDataGridView_FilterClick);
+            this.VisibleChanged += new System.EventHandler(GeneralDataGridView_VisibleChanged);
+            this.SortCompare += new SelsaTro.SelsaTro.DataGridViewSortCompareEventHandler(GeneralDataGridView_SortCompare);
+            this.Sorted += new SelsaTro.SelsaTro.EventHandler(GeneralDataGridView_Sorted);
+            this.FilterButtonMouseClick += new SelsaTro.SelsaTro.FilterButtonEventHandler(GeneralDataGridView_FilterClick);
             this.filterPanel.CancelClick += new System.EventHandler(filterPanelCancelButton_Click);
             this.filterPanel.OkClick += new System.EventHandler(filterPanelOkButton_Click);
             this.headerContextMenu.ItemClicked += new ToolStripItemClickedEventHandler(headerContextMenu_ItemClicked);
@@ -1430,7 +1430,7 @@ namespace DSS.GUIControlLib
                 // Looks up the item by physical column index. The file-name column is never hidden
                 // here.
                 UsrWcMainWindowListItem info = GetMatchListItem(items, column.Index);
-                if (GetColumnType(column.Index) != ColumnType.FileName)
+                if (GetColumnType(column) != ColumnType.FileName)
                 {
                     if (info != null)
                     {
@@ -1465,7 +1465,7 @@ namespace DSS.GUIControlLib
                         UsrWcMainWindowListItem info = GetMatchListItem(items, c.Index);
                         if (info != null)
                         {
-                            ColumnType columntype = GetColumnType(c.Index);
+                            ColumnType columntype = GetColumnType(c);
                             uint displayIndex = info.uiOrder;
                             if (displayIndex == destDisplayIndex)
                             {
