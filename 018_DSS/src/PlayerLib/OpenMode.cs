@@ -17,5 +17,16 @@ namespace DSS.PlayerLib
 		// for playback without stopping the player (the join dialog), and for editing (the split dialog)
 		NONSTOP = Play,
 		ReadWrite = Edit,
+		// 041's player wrapper: for playback (Normal, Playback), prepared and loaded on the first
+		// play (Wait), for insert recording (RecordInsert)
+		Normal = Play,
+		Playback = Play,
+		Wait = Prepare,
+		RecordInsert = Edit,
+		// opened by another window (the text editors, the folder player), which the player
+		// wrapper leaves alone
+		Editor = Prepare + 1,
+		EditorDocument,
+		Folder,
 	}
 }
