@@ -19,6 +19,11 @@ namespace DSS.FileOperationLib
             ReserveEmailFTP,
             AutoCorrection,
             ChangeProcessStatus,
+            // requests to the background speech recognition to change its state
+            RequestContinueVRState,
+            RequestPauseVRState,
+            RequestResumeVRState,
+            RequestReturnVRStateToBeforePause,
         }
 
         private List<ChangedFile> changedFileList;

@@ -6,6 +6,10 @@ namespace DSS.UtilityLib
     public class VoiceRecognitionItem
     {
         public string dictationPath;
+        public int objectID;
+        public int priority;
+        public string author;
+        public string filename;
 
         public VoiceRecognitionItem(string dictationPath)
         {

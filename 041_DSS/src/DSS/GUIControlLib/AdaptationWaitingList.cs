@@ -1624,7 +1624,7 @@ namespace DSS.GUIControlLib
             foreach (DataGridViewTextBoxColumn column in Columns)
             {
                 var uII = GetMatchListItem(table, column.Index);
-                if (GetColumnType(column.Index) == ColumnType.FileName)
+                if (GetColumnType(column) == ColumnType.FileName)
                 {
                     continue;
                 }

@@ -419,7 +419,7 @@ namespace DSS.GUIControlLib
             if (contentsDataGridView == null || contentsDataGridView.Folder == null || contentsDataGridView.Folder.TargetName == null)
             {
                 titleLabel.Text = DSS.GUIResourceLib.Glossary.GetString(1425);
-                DSS.Log.Log.Output(DSS.Log.Log.LogType.Info, System.Reflection.MethodBase.GetCurrentMethod(), "フォルダー名関連オブジェクトがnull");
+                Log.Output(Log.LogType.Info, System.Reflection.MethodBase.GetCurrentMethod(), "フォルダー名関連オブジェクトがnull");
                 return;
             }
             buf.Append(this.contentsDataGridView.Folder.TargetName.NameIs);
@@ -600,7 +600,7 @@ namespace DSS.GUIControlLib
             OptionManagement.UsrOtherSettings otherSetting = UtilDataManager.GetInstance().UserOtherSettings;
             if (otherSetting == null)
             {
-                Log.Output(DSS.Log.Log.LogType.Error, "ContentsListPane","MainClosed", "OtherSettingの情報が取得されなかった");
+                Log.Output(Log.LogType.Error, "ContentsListPane","MainClosed", "OtherSettingの情報が取得されなかった");
                 return;
             }
 

@@ -83,7 +83,7 @@ namespace DSS.GUIControlLib
         /// Width limit of the layout table, in pixels; here it is nearly 32 normal 38-pixel buttons
         /// wide (32 × 38 = 1216).
         /// </summary>
-        private const int cTBL_LAYOUT_PRE_MAXSIZE = 1211;
+        private readonly int cTBL_LAYOUT_PRE_MAXSIZE = 1211;
         /// <summary>
         /// Starts false; the panel only knows it was called from the main window when this is set.
         /// </summary>

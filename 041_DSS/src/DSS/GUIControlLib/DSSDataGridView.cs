@@ -443,6 +443,8 @@ namespace DSS.GUIControlLib
 			/// hide it, order 3.
 			/// </summary>
 			NonVisible = 0,	// 非表示状態
+			Invisible = NonVisible,	// 非表示状態（別名）
+			None = NonVisible,	// 非表示状態（別名）
 			EnableNonVisible = 0x0100,	// 表示可能状態
 			DisableNonVisible = 0x200,	// 表示不可能状態
 			DefaultVisible = 0x400,	// 初期表示状態

@@ -921,7 +921,7 @@ namespace DSS.GUIControlLib
 
             // The row style is reapplied on every update, so priority, status, send info, document
             // link and overdue changes show up without rebuilding the row.
-            ChangeRowViewStyle(row, dictation.PriorityStatus, dictation.DictationProcess, dictation.DictationStatus, dictation.SendReservationInfo, dictation.LastSentInfo, dictation.LinkFilePath, dictation.Overdue);
+            ChangeRowViewStyle(row, dictation.PriorityStatus, dictation.DictationProcess, dictation.DictationStatus, dictation.LinkFilePath, dictation.Overdue);
 
             // Process and status are stored on the row only at creation, like Priority above.
             if (create)

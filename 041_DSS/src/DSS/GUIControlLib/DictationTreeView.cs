@@ -396,7 +396,7 @@ namespace DSS.GUIControlLib
                 if (fileOperation != null)
                 {
                     FolderReference folder = null;
-                    fileOperation.GetFolderReferenceFromPath(out folder, fi.Directory.FullName);
+                    fileOperation.GetFolderReferenceFromPath(out folder, fi.Directory.FullName, false);
                     if (folder != null)
                     {
                         returnNode = _treeDictation.FindNode(
@@ -404,7 +404,8 @@ namespace DSS.GUIControlLib
                             folder.FolderType,
                             folder.FolderID,
                             null,
-                            true);
+                            true,
+                            false);
 
                         if (returnNode != null)
                         {
@@ -448,7 +449,8 @@ namespace DSS.GUIControlLib
                             folder.FolderType,
                             folder.FolderID,
                             null,
-                            true);
+                            true,
+                            false);
 
                         if (returnNode != null)
                         {

@@ -618,6 +618,14 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// 登録表から ObjectID を除きます。
+		/// </summary>
+		public void RemoveObjID(object objID)
+		{
+			objIDs.Remove(objID);
+		}
+
+		/// <summary>
 		/// 行を削除し、登録表からも除きます。
 		/// </summary>
 		protected void RemoveRow(VRDataGridViewRow row)

@@ -55,6 +55,7 @@ namespace DSS.GUIControlLib
 		private bool enabledImageList = true;
 		private bool enabledSpaceKey = true;
 		private bool tbarMode;
+		private bool downActiveButton;
 		private string toolTipText;
 		private ToolTip toolTip;
 
@@ -182,6 +183,28 @@ namespace DSS.GUIControlLib
 				}
 				toolTip.SetToolTip(this, value);
 			}
+		}
+
+		/// <summary>
+		/// 離したときでなく押したときにクリックとするか（押している間続く操作のボタン）
+		/// </summary>
+		public bool DownActiveButton
+		{
+			get { return downActiveButton; }
+			set
+			{
+				downActiveButton = value;
+				this.SetStyle(ControlStyles.StandardClick, !value);
+			}
+		}
+
+		/// <summary>
+		/// 押された状態（処理中の画像）にします。
+		/// </summary>
+		public void ButtonDown()
+		{
+			buttonPushed = true;
+			Invalidate();
 		}
 
 		/// <summary>
@@ -414,6 +437,10 @@ namespace DSS.GUIControlLib
 				Invalidate();
 			}
 			base.OnMouseDown(e);
+			if (downActiveButton && e.Button == MouseButtons.Left)
+			{
+				OnClick(e);
+			}
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)

@@ -28,7 +28,12 @@ namespace DSS.GUIControlLib
 		private bool lockReadOnly;
 		private bool processStatusEnable = true;
 		private PropertySort propertySort = PropertySort.Categorized;
-		private FolderReference folder;
+		/// <summary>対象のフォルダ（Folder の値）</summary>
+		protected FolderReference folder;
+		/// <summary>ファイルがロックされているか</summary>
+		protected bool locked;
+		/// <summary>ファイル操作</summary>
+		protected FileOperation fileOperation = AppCoreModule.GetFileOperation();
 		private string clipboardData;
 		private bool setFolderData;
 		private bool parentEnabled = true;
@@ -173,7 +178,6 @@ namespace DSS.GUIControlLib
 		protected void EditDictationMethod(DictationReference dictation, out CommandSpecification commandSpec)
 		{
 			commandSpec = null;
-			FileOperation fileOperation = AppCoreModule.GetFileOperation();
 			if (fileOperation == null || dictation == null)
 			{
 				return;
@@ -187,7 +191,6 @@ namespace DSS.GUIControlLib
 		protected void EditDocumentMethod(DocumentReference document, out CommandSpecification commandSpec)
 		{
 			commandSpec = null;
-			FileOperation fileOperation = AppCoreModule.GetFileOperation();
 			if (fileOperation == null || document == null)
 			{
 				return;
@@ -201,12 +204,19 @@ namespace DSS.GUIControlLib
 		protected void ChangeFileName(DocumentReference document, out CommandSpecification commandSpec)
 		{
 			commandSpec = null;
-			FileOperation fileOperation = AppCoreModule.GetFileOperation();
 			if (fileOperation == null || document == null)
 			{
 				return;
 			}
 			ShowResult(fileOperation.ChangeFileName(document, out commandSpec));
+		}
+
+		/// <summary>
+		/// はい・いいえの表示文字列
+		/// </summary>
+		protected static string GetYesNoText(bool value)
+		{
+			return DSS.GUIResourceLib.Glossary.GetString(value ? 1270 : 1271);
 		}
 
 		private static void ShowResult(ResultCode result)

@@ -107,7 +107,7 @@ namespace DSS.GUIControlLib
 
 			SetAccessibility();
 
-			Log.Log.Output( DSS.Log.Log.LogType.Info, "PropertyPane", "PropertyPane", "コンストラクタ処理終了" );
+			Log.Output( Log.LogType.Info, "PropertyPane", "PropertyPane", "コンストラクタ処理終了" );
 		}
 
 		public static Color PropertyGridForeColor

@@ -1030,7 +1030,7 @@ namespace DSS.GUIControlLib
 					else
 					{
                         Image img = (images == null)? null : (images[i] == null)? null : Accessor.GetImage(images[i]);
-                        EventHandler ev = (events == null)? null : (events[i] == null)? null : events[i];
+                        System.EventHandler ev = (events == null)? null : (events[i] == null)? null : new System.EventHandler(events[i]);
                         cellContextMenu.Items.Add(s.ToString(), img, ev);
                         // check has no null guard, unlike images and events. Callers must pass an
                         // array at least as long as list.
