@@ -281,7 +281,29 @@ namespace OptionManagement
         IdSendMeExternalInvalid, DssSendMeInvalid, IdSendMeInvalid, IdMarkInvalid, DssMakeMarkExternalOut,
         CustMakeMarkExternalOut, DssMakeMarkExternalOutInvalid, CustMakeMarkExternalOutInvalid,
         DssMakeMarkExternalIn, CustMakeMarkExternalIn, DssDispatchMarkExternal, CustDispatchMarkExternal,
-        DssDispatchMarkExternalInvalid, CustDispatchMarkExternalInvalid, CustAuthMarkExternal
+        DssDispatchMarkExternalInvalid, CustDispatchMarkExternalInvalid, CustAuthMarkExternal,
+
+        // The trays under the names of 041's folder property page (SR: the transcription module's)
+        FolderUnknown = None,
+        FolderDownloadTray = DM_DownloadTray, FolderDownloadTraySR = TM_DownloadTray,
+        FolderFolderA = DM_FolderA, FolderFolderB = DM_FolderB, FolderFolderC = DM_FolderC, FolderFolderD = DM_FolderD,
+        FolderFolderE = DM_FolderE, FolderFolderF = DM_FolderF, FolderFolderG = DM_FolderG,
+        FolderFolderASR = TM_FolderA, FolderFolderBSR = TM_FolderB, FolderFolderCSR = TM_FolderC, FolderFolderDSR = TM_FolderD,
+        FolderFolderESR = TM_FolderE, FolderFolderFSR = TM_FolderF, FolderFolderGSR = TM_FolderG,
+        FolderInTray = DM_DictationTray, FolderInTraySR = TM_Inbox,
+        FolderOutbox = DM_Outbox, FolderOutboxSR = TM_OutboxOfDictationTray, FolderDictationOutboxSR = TM_OutboxOfDictationTray,
+        FolderMailBox = DM_Email, FolderMailBoxSR = TM_EmailAsDictationTray,
+        FolderSent = DM_SentItems, FolderSentSR = TM_SentItems,
+        FolderArchive = DM_Finished, FolderArchiveSR = TM_Finished,
+        FolderDeletedTracks = DM_RecycleBox, FolderDeletedTracksSR = TM_RecycleBox,
+        FolderWaitingList = DM_AdaptationWaitingList, FolderWaitingListSR = TM_AdaptationWaitingList,
+        FolderDocumentOutboxSR = TM_OutboxOfDocumentTray, FolderDocumentMailBoxSR = TM_EmailOfDocumentTray,
+        FolderDocumentSentSR = TM_SentItems, FolderDocumentDeletedSR = TM_RecycleBox,
+        FolderUserFolder = DM_MyDocument, FolderUserFolderSR = TM_MyDocument,
+        // Trays of that page that the list above lacks
+        FolderOutTray = 701, FolderOutTraySR, FolderRecoveredTracks, FolderRecoveredTracksSR,
+        FolderRetentionPeriodExpired, FolderRetentionPeriodExpiredSR, FolderExtraFolder1, FolderExtraFolder1SR,
+        FolderExtraFolder2, FolderExtraFolder2SR, FolderExtraFolder3, FolderExtraFolder3SR
     }
 
 
@@ -300,7 +322,12 @@ namespace OptionManagement
         DM = typeDM, TM = typeTM,
 
         // Names the notifier gives the modules whose options it reads
-        TypistClient = typeNotificationTM, DictationClient = typeNotificationDM
+        TypistClient = typeNotificationTM, DictationClient = typeNotificationDM,
+        // Names 041's panes give the two modules (the recording and the transcribing side)
+        Dictation = typeDM, RecordingLiteDM = typeDM,
+        Transcription = typeTM, Typist = typeTM, Secretary = typeTM, CorrectOriginalTM = typeTM,
+        // The playback-only module of another product line, which 041's document list names
+        Player = 100
     }
 
    

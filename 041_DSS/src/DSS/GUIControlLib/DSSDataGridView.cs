@@ -2675,9 +2675,9 @@ namespace DSS.GUIControlLib
 			isNetwork = false;
 			isOnline = false;
 			// 取得対象フォルダの判定
-			if (folder.FolderType == FolderType.FolderType_Unknown ||
-				folder.FolderType == FolderType.FolderType_SpeechRecognitionQueue ||
-				folder.FolderType == FolderType.FolderType_SpeechRecognitionFinished)
+			if (folder.FolderType == FolderType.Unknown ||
+				folder.FolderType == FolderType.SpeechRecognitionQueue ||
+				folder.FolderType == FolderType.SpeechRecognitionFinished)
 			{
 				// 独自フォルダアイコン取得
 				FolderIcon folderIcon = FolderIcon.GetInstance();
@@ -3210,13 +3210,13 @@ namespace DSS.GUIControlLib
 			// Documents get status choices only outside the send, recycle, backup, sent, inbox and
 			// outbox trays, and only when they are not in progress. This uses this.Folder, not the
 			// folder parameter.
-			if (this.Folder.FolderType != FolderType.FolderType_OutboxEmail &&
-				this.Folder.FolderType != FolderType.FolderType_Recycle &&
-				this.Folder.FolderType != FolderType.FolderType_BackupTray &&
-				this.Folder.FolderType != FolderType.FolderType_SentItems &&
-				this.Folder.FolderType != FolderType.FolderType_Inbox &&
-				this.Folder.FolderType != FolderType.FolderType_OutboxFTP &&
-				this.Folder.FolderType != FolderType.FolderType_Outbox &&
+			if (this.Folder.FolderType != FolderType.DictationEmail &&
+				this.Folder.FolderType != FolderType.RecycleBox &&
+				this.Folder.FolderType != FolderType.Backup &&
+				this.Folder.FolderType != FolderType.SentItem &&
+				this.Folder.FolderType != FolderType.DictationInbox &&
+				this.Folder.FolderType != FolderType.DictationFTP &&
+				this.Folder.FolderType != FolderType.DictationOutBox &&
 				status != DictationStatus.DictationStatus_InProgress)
 			{
 				defaultPs = CommonMethods.GetDefaultProcessStatus();
@@ -3376,35 +3376,35 @@ namespace DSS.GUIControlLib
 						visibles = downloadTrayCustomDM;
 						break;
 					//レコーディングトレイ
-					case FolderType.FolderType_Inbox:
+					case FolderType.DictationInbox:
 						visibles = recordingDM;
 						break;
 					//メールトレイ送信予定
-					case FolderType.FolderType_OutboxEmail:
+					case FolderType.DictationEmail:
 						visibles = outboxEmailFTPDM;
 						break;
 					//FTP送信予定
-					case FolderType.FolderType_OutboxFTP:
+					case FolderType.DictationFTP:
 						visibles = outboxEmailFTPDM;
 						break;
 					//すべて送信予定
-					case FolderType.FolderType_Outbox:
+					case FolderType.DictationOutBox:
 						visibles = outboxEmailFTPDM;
 						break;
 					//送信済みアイテム
-					case FolderType.FolderType_SentItems:
+					case FolderType.SentItem:
 						visibles = sentItemsDM;
 						break;
 					//完了トレイ
-					case FolderType.FolderType_Finished:
+					case FolderType.Finished:
 						visibles = finishedDM;
 						break;
 					//バックアップトレイ
-					case FolderType.FolderType_BackupTray:
+					case FolderType.Backup:
 						visibles = backupDM;
 						break;
 					//ごみ箱トレイ
-					case FolderType.FolderType_Recycle:
+					case FolderType.RecycleBox:
 						visibles = recycleBoxDM;
 						break;
 					//参照文書トレイ（ファイル）
@@ -3428,16 +3428,16 @@ namespace DSS.GUIControlLib
 						visibles = documentDM;
 						break;
 					//音声認識Queue
-					case FolderType.FolderType_SpeechRecognition:
+					case FolderType.SpeechRecognition:
 						// speechRecognitionDM is all zeros, so every column in it is NonVisible.
 						visibles = speechRecognitionDM;
 						break;
 					//音声認識受付済みボックス
-					case FolderType.FolderType_SpeechRecognitionQueue:
+					case FolderType.SpeechRecognitionQueue:
 						visibles = speechRecognitionQueueDM;
 						break;
 					//音声認識送信済みボックス
-					case FolderType.FolderType_SpeechRecognitionFinished:
+					case FolderType.SpeechRecognitionFinished:
 						visibles = speechRecognitionFinishedDM;
 						break;
 					//ディクテーション判型書類参照機能
@@ -3445,7 +3445,7 @@ namespace DSS.GUIControlLib
 						visibles = adaptationDM;
 						break;
 					//ディクテーション判型書類参照機能送信予定トレイ
-					case FolderType.FolderType_Adapt:
+					case FolderType.Adaptation:
 						visibles = adaptationWaitingListDM;
 						break;
 
@@ -3494,35 +3494,35 @@ namespace DSS.GUIControlLib
 						visibles = inboxTM;
 						break;
 					//メールトレイ送信予定typ
-					case FolderType.FolderType_OutboxEmail:
+					case FolderType.DictationEmail:
 						visibles = outboxEmailFTPForwardedTM;
 						break;
 					//FTP送信予定typ
-					case FolderType.FolderType_OutboxFTP:
+					case FolderType.DictationFTP:
 						visibles = outboxEmailFTPForwardedTM;
 						break;
 					//すべて送信予定typ
-					case FolderType.FolderType_Outbox:
+					case FolderType.DictationOutBox:
 						visibles = outboxEmailFTPForwardedTM;
 						break;
 					//転送済みアイテムtyp
-					case FolderType.FolderType_Fwd:
+					case FolderType.Forwarded:
 						visibles = outboxEmailFTPForwardedTM;
 						break;
 					//完了トレイtyp
-					case FolderType.FolderType_Finished:
+					case FolderType.Finished:
 						visibles = finishedTM;
 						break;
 					//バックアップトレイtyp
-					case FolderType.FolderType_BackupTray:
+					case FolderType.Backup:
 						visibles = backupTM;
 						break;
 					//ごみ箱トレイtyp
-					case FolderType.FolderType_Recycle:
+					case FolderType.RecycleBox:
 						visibles = recycleBoxTM;
 						break;
 					//ダウンロードトレイtypist
-					case FolderType.FolderType_Unknown:
+					case FolderType.Unknown:
 						visibles = downloadTrayCustomTM;
 						break;
 					//参照文書トレイ(ファイル）typ
@@ -3546,19 +3546,19 @@ namespace DSS.GUIControlLib
 						visibles = documentTM;
 						break;
 					//送信済みアイテムtyp
-					case FolderType.FolderType_SentItems:
+					case FolderType.SentItem:
 						visibles = outboxEmailFTPSentItemsTM;
 						break;
 					//音声認識Queuetyp
-					case FolderType.FolderType_SpeechRecognition:
+					case FolderType.SpeechRecognition:
 						visibles = speechRecognitionTM;
 						break;
 					//音声認識受付済みボックスtyp
-					case FolderType.FolderType_SpeechRecognitionQueue:
+					case FolderType.SpeechRecognitionQueue:
 						visibles = speechRecognitionQueueTM;
 						break;
 					//音声認識送信済みボックスtyp
-					case FolderType.FolderType_SpeechRecognitionFinished:
+					case FolderType.SpeechRecognitionFinished:
 						visibles = speechRecognitionFinishedTM;
 						break;
 					//ディクテーション判型書類参照機能
@@ -3566,11 +3566,11 @@ namespace DSS.GUIControlLib
 						visibles = adaptationTM;
 						break;
 					//ディクテーション判型書類参照機能送信予定トレイ
-					case FolderType.FolderType_Adapt:
+					case FolderType.Adaptation:
 						visibles = adaptationWaitingListTM;
 						break;
 					//ディクテーション判型書類参照機能送信済みトレイ
-					case FolderType.FolderType_AdaptFwd:
+					case FolderType.AdaptationForwarded:
 						visibles = adaptationFwdTM;
 						break;
 					default:
@@ -4112,9 +4112,9 @@ namespace DSS.GUIControlLib
 			FolderType type = this.Folder.FolderType;
 			// Send trays and adaptation file trays accept only dictation or document drags. Other
 			// folders also accept plain file drops.
-			if (type == FolderType.FolderType_OutboxEmail ||
-				type == FolderType.FolderType_OutboxFTP ||
-				type == FolderType.FolderType_Outbox ||
+			if (type == FolderType.DictationEmail ||
+				type == FolderType.DictationFTP ||
+				type == FolderType.DictationOutBox ||
 				type == FolderType.FolderType_AdaptFileN ||
 				type == FolderType.FolderType_AdaptFile ||
 				type == FolderType.FolderType_AdaptFileA)
@@ -4298,9 +4298,9 @@ namespace DSS.GUIControlLib
 
 			//送信予定トレイと参照文書トレイでは、ディクテーションか文書のみ
 			FolderType type = this.Folder.FolderType;
-			if (type == FolderType.FolderType_OutboxEmail ||
-				type == FolderType.FolderType_OutboxFTP ||
-				type == FolderType.FolderType_Outbox ||
+			if (type == FolderType.DictationEmail ||
+				type == FolderType.DictationFTP ||
+				type == FolderType.DictationOutBox ||
 				type == FolderType.FolderType_AdaptFileN ||
 				type == FolderType.FolderType_AdaptFile ||
 				type == FolderType.FolderType_AdaptFileA)

@@ -71,8 +71,8 @@ namespace DSS.GUIControlLib
 					// The walk stops at the tree root or at the first inbox or outbox ancestor, so
 					// every name above that point is left out of the path.
 					tempNode = tempNode.Parent as DSSTreeNode;
-					if( tempNode == null || tempNode.TreeFolder.FolderType == FolderType.InBox
-						|| tempNode.TreeFolder.FolderType == FolderType.OutBox )
+					if( tempNode == null || tempNode.TreeFolder.FolderType == FolderType.DictationInbox
+						|| tempNode.TreeFolder.FolderType == FolderType.DictationOutBox )
 					{
 						break;
 					}
@@ -311,8 +311,8 @@ namespace DSS.GUIControlLib
 				switch (this.command)
 				{
 					case CallCommand.Copy :
-						if ( newSubNode.TreeFolder.FolderType == FolderType.InBox				//ユーザー受信箱
-						  || newSubNode.TreeFolder.FolderType == FolderType.OutBox				//ユーザー送信箱
+						if ( newSubNode.TreeFolder.FolderType == FolderType.DictationInbox				//ユーザー受信箱
+						  || newSubNode.TreeFolder.FolderType == FolderType.DictationOutBox				//ユーザー送信箱
 						  || newSubNode.TreeFolder.FolderType == FolderType.UserOfficialCategory	//ユーザー登録フォルダ
 						  || newSubNode.TreeFolder.FolderType == FolderType.SentItems			//送信済み
 						  || newSubNode.TreeFolder.FolderType == FolderType.DeleteItems			//削除済み
@@ -336,8 +336,8 @@ namespace DSS.GUIControlLib
 						// Move also lists trash and filter folder types. Trash stays visible here
 						// so its subfolders can be reached, but OKButton_Click still rejects trash
 						// itself.
-						if ( newSubNode.TreeFolder.FolderType == FolderType.InBox					//ユーザー受信箱
-						  || newSubNode.TreeFolder.FolderType == FolderType.OutBox					//ユーザー送信箱
+						if ( newSubNode.TreeFolder.FolderType == FolderType.DictationInbox					//ユーザー受信箱
+						  || newSubNode.TreeFolder.FolderType == FolderType.DictationOutBox					//ユーザー送信箱
 						  || newSubNode.TreeFolder.FolderType == FolderType.UserOfficialCategory	//ユーザー登録フォルダ
 						  || newSubNode.TreeFolder.FolderType == FolderType.SentItems				//送信済み
 						  || newSubNode.TreeFolder.FolderType == FolderType.DeleteItems				//削除済み
@@ -366,8 +366,8 @@ namespace DSS.GUIControlLib
 						break;
 					case CallCommand.DirectRecEndFileDialog :
 						// This list differs from Copy only by adding InBoxPrivate.
-						if( newSubNode.TreeFolder.FolderType == FolderType.InBox				//ユーザー受信箱
-							|| newSubNode.TreeFolder.FolderType == FolderType.OutBox				//ユーザー送信箱
+						if( newSubNode.TreeFolder.FolderType == FolderType.DictationInbox				//ユーザー受信箱
+							|| newSubNode.TreeFolder.FolderType == FolderType.DictationOutBox				//ユーザー送信箱
 							|| newSubNode.TreeFolder.FolderType == FolderType.UserOfficialCategory	//ユーザー登録フォルダ
 							|| newSubNode.TreeFolder.FolderType == FolderType.SentItems			//送信済み
 							|| newSubNode.TreeFolder.FolderType == FolderType.DeleteItems			//削除済み
@@ -390,8 +390,8 @@ namespace DSS.GUIControlLib
 						break;
 					case CallCommand.AudioCapture :
 						// This list is the same as the one for Copy.
-						if ( newSubNode.TreeFolder.FolderType == FolderType.InBox				//ユーザー受信箱
-							|| newSubNode.TreeFolder.FolderType == FolderType.OutBox				//ユーザー送信箱
+						if ( newSubNode.TreeFolder.FolderType == FolderType.DictationInbox				//ユーザー受信箱
+							|| newSubNode.TreeFolder.FolderType == FolderType.DictationOutBox				//ユーザー送信箱
 							|| newSubNode.TreeFolder.FolderType == FolderType.UserOfficialCategory	//ユーザー登録フォルダ
 							|| newSubNode.TreeFolder.FolderType == FolderType.SentItems			//送信済み
 							|| newSubNode.TreeFolder.FolderType == FolderType.DeleteItems			//削除済み
@@ -474,8 +474,8 @@ namespace DSS.GUIControlLib
 			selectFolder = node.TreeFolder;
 
 			//受信箱＋送信箱＋ごみ箱＋呼び出し元フォルダは選択不可
-			if( selectFolder.FolderType == FolderType.InBox			//ユーザー受信箱
-				|| selectFolder.FolderType == FolderType.OutBox		//ユーザー送信箱
+			if( selectFolder.FolderType == FolderType.DictationInbox			//ユーザー受信箱
+				|| selectFolder.FolderType == FolderType.DictationOutBox		//ユーザー送信箱
 				|| selectFolder.FolderType == FolderType.UserTrash 	//ｺﾞﾐ箱
 				|| selectFolder == callFolder )		
 			{

@@ -645,7 +645,7 @@ namespace DSS.GUIControlLib
                 (type == FolderType.OutboxForDictation)||
                 (type == FolderType.PCSoftForDictation)||
                 (type == FolderType.DocumentTrayForDictation)||
-                (type == FolderType.My_Document)||
+                (type == FolderType.MyDocument)||
 				(UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.Transcription && type == FolderType.HardwareForDictation
 				))
             {
@@ -677,7 +677,7 @@ namespace DSS.GUIControlLib
 						return recordingTrayNode.TreeFolder;
 					}
 				}
-				if (type == FolderType.Outbox)
+				if (type == FolderType.DictationOutBox)
 				{
 					if (dictationOutBoxNode.TreeFolder != null)
 					{
@@ -702,7 +702,7 @@ namespace DSS.GUIControlLib
 						return recordingTrayNode.TreeFolder;
 					}
 				}
-				if (type == FolderType.Outbox)
+				if (type == FolderType.DictationOutBox)
 				{
 					if (dictationOutBoxNode.TreeFolder != null)
 					{
@@ -839,37 +839,37 @@ namespace DSS.GUIControlLib
 				case FolderType.DictationReport:
 					index = treeImageList.Images.IndexOfKey(downloadTrayIcon);
 					break;
-				case FolderType.A:
+				case FolderType.FolderA:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderAIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderANetworkIcon);
 					break;
-				case FolderType.B:
+				case FolderType.FolderB:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderBIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderBNetworkIcon);
 					break;
-				case FolderType.C:
+				case FolderType.FolderC:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderCIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderCNetworkIcon);
 					break;
-				case FolderType.D:
+				case FolderType.FolderD:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderDIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderDNetworkIcon);
 					break;
-				case FolderType.E:
+				case FolderType.FolderE:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderEIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderENetworkIcon);
 					break;
-				case FolderType.F:
+				case FolderType.FolderF:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderFIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderFNetworkIcon);
 					break;
-				case FolderType.G:
+				case FolderType.FolderG:
 					index = local ?
 						treeImageList.Images.IndexOfKey(closeFolderGIcon) :
 						treeImageList.Images.IndexOfKey(closeFolderGNetworkIcon);
@@ -887,23 +887,23 @@ namespace DSS.GUIControlLib
 				case FolderType.RecordingTray:
 					index = treeImageList.Images.IndexOfKey(recordingTrayIcon);
 					break;
-				case FolderType.Inbox:
+				case FolderType.DictationInbox:
 					index = treeImageList.Images.IndexOfKey(inboxIcon);
 					break;
-				case FolderType.Outbox:
+				case FolderType.DictationOutBox:
 					index = treeImageList.Images.IndexOfKey(outboxFolderIcon);
 					break;
-				case FolderType.Email:
+				case FolderType.DictationEmail:
 					index = local ?
 						treeImageList.Images.IndexOfKey(emailFolderIcon)
 						: treeImageList.Images.IndexOfKey(emailFolderNetworkIcon);
 					break;
-				case FolderType.FTP:
+				case FolderType.DictationFTP:
 					index = local ?
 						treeImageList.Images.IndexOfKey(ftpFolderIcon) :
 						treeImageList.Images.IndexOfKey(ftpFolderNetworkIcon);
 					break;
-                case FolderType.Webs:
+                case FolderType.Forwarded:
                     index = local ?
                         treeImageList.Images.IndexOfKey(forwordedIcon) :
 						treeImageList.Images.IndexOfKey(forwordedNetworkIcon);
@@ -918,7 +918,7 @@ namespace DSS.GUIControlLib
 						treeImageList.Images.IndexOfKey(backupFolderIcon) :
 						treeImageList.Images.IndexOfKey(backupFolderNetworkIcon);
 					break;
-				case FolderType.Trash:
+				case FolderType.RecycleBox:
 					index = local ?
 						treeImageList.Images.IndexOfKey(recycleBoxIcon) :
 						treeImageList.Images.IndexOfKey(recycleBoxNetworkIcon);
@@ -931,7 +931,7 @@ namespace DSS.GUIControlLib
 						treeImageList.Images.IndexOfKey(documentTrayIcon) :
                         treeImageList.Images.IndexOfKey(documentTrayNetworkIcon);
                     break;
-                case FolderType.My_Document:
+                case FolderType.MyDocument:
 					index = local ?
 						treeImageList.Images.IndexOfKey(myDocumentIcon) :
 						treeImageList.Images.IndexOfKey(myDocumentNetworkIcon);
@@ -1010,11 +1010,11 @@ namespace DSS.GUIControlLib
 		{
 			if (folder == null)
 				return false;
-			if (folder.FolderType == FolderType.Email)
+			if (folder.FolderType == FolderType.DictationEmail)
 				return true;
-			if (folder.FolderType == FolderType.FTP)
+			if (folder.FolderType == FolderType.DictationFTP)
 				return true;
-			if (folder.FolderType == FolderType.Outbox)
+			if (folder.FolderType == FolderType.DictationOutBox)
 				return true;
 			if (folder.FolderType == FolderType.OutboxForDictation)
 				return true;
@@ -1040,37 +1040,37 @@ namespace DSS.GUIControlLib
 				case FolderType.DictationReport:
 					index = treeImageList.Images.IndexOfKey(downloadTrayIcon);
 					break;
-				case FolderType.A:
+				case FolderType.FolderA:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderAIcon) :
 						treeImageList.Images.IndexOfKey(openFolderANetworkIcon);
 					break;
-				case FolderType.B:
+				case FolderType.FolderB:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderBIcon) :
 						treeImageList.Images.IndexOfKey(openFolderBNetworkIcon);
 					break;
-				case FolderType.C:
+				case FolderType.FolderC:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderCIcon):
 						treeImageList.Images.IndexOfKey(openFolderCNetworkIcon);
 					break;
-				case FolderType.D:
+				case FolderType.FolderD:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderDIcon) :
 						treeImageList.Images.IndexOfKey(openFolderDNetworkIcon);
 					break;
-				case FolderType.E:
+				case FolderType.FolderE:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderEIcon) :
 						treeImageList.Images.IndexOfKey(openFolderENetworkIcon);
 					break;
-				case FolderType.F:
+				case FolderType.FolderF:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderFIcon) :
 						treeImageList.Images.IndexOfKey(openFolderFNetworkIcon);
 					break;
-				case FolderType.G:
+				case FolderType.FolderG:
 					index = local ?
 						treeImageList.Images.IndexOfKey(openFolderGIcon) :
 						treeImageList.Images.IndexOfKey(openFolderGNetworkIcon);
@@ -1088,23 +1088,23 @@ namespace DSS.GUIControlLib
 				case FolderType.RecordingTray:
 					index = treeImageList.Images.IndexOfKey(recordingTrayIcon);
 					break;
-				case FolderType.Inbox:
+				case FolderType.DictationInbox:
 					index = treeImageList.Images.IndexOfKey(inboxIcon);
 					break;
-				case FolderType.Outbox:
+				case FolderType.DictationOutBox:
 					index = treeImageList.Images.IndexOfKey(outboxFolderIcon);
 					break;
-				case FolderType.Email:
+				case FolderType.DictationEmail:
 					index = local ?
 						treeImageList.Images.IndexOfKey(emailFolderIcon)
 						: treeImageList.Images.IndexOfKey(emailFolderNetworkIcon);
 					break;
-				case FolderType.FTP:
+				case FolderType.DictationFTP:
 					index = local ?
 						treeImageList.Images.IndexOfKey(ftpFolderIcon) :
 						treeImageList.Images.IndexOfKey(ftpFolderNetworkIcon);
 					break;
-                case FolderType.Webs:
+                case FolderType.Forwarded:
 					index = local ?
                         treeImageList.Images.IndexOfKey(forwordedIcon) :
 						treeImageList.Images.IndexOfKey(forwordedNetworkIcon);
@@ -1119,7 +1119,7 @@ namespace DSS.GUIControlLib
 						treeImageList.Images.IndexOfKey(backupFolderIcon) :
 						treeImageList.Images.IndexOfKey(backupFolderNetworkIcon);
 					break;
-				case FolderType.Trash:
+				case FolderType.RecycleBox:
 					index = local ?
 						treeImageList.Images.IndexOfKey(recycleBoxIcon) :
 						treeImageList.Images.IndexOfKey(recycleBoxNetworkIcon);
@@ -1132,7 +1132,7 @@ namespace DSS.GUIControlLib
 						treeImageList.Images.IndexOfKey(documentTrayIcon) :
                         treeImageList.Images.IndexOfKey(documentTrayNetworkIcon);
                     break;
-                case FolderType.My_Document:
+                case FolderType.MyDocument:
 					index = local ?
 						treeImageList.Images.IndexOfKey(myDocumentIcon) :
 						treeImageList.Images.IndexOfKey(myDocumentNetworkIcon);
@@ -1260,7 +1260,7 @@ namespace DSS.GUIControlLib
 			DSSTreeNode childNode = null;
 			// A device lookup needs a device. Without one there is nothing to compare TreeDevice
 			// against.
-			if (type == FolderType.Device)
+			if (type == FolderType.DeviceRoot)
 			{
 				if (device == null)
 					return null;
@@ -1275,14 +1275,14 @@ namespace DSS.GUIControlLib
 					(childNode.TreeDevice == null))
 					continue;
 				// フォルダは存在する
-				if (type == FolderType.Device)
+				if (type == FolderType.DeviceRoot)
 				{
 					// A device node is matched by reference equality on TreeDevice, and only among
 					// nodes with no folder or with a DeviceManager or Device folder. Device
 					// lookups never descend into children.
 					if (((childNode.TreeFolder == null)
 						|| (childNode.TreeFolder.FolderType == FolderType.DeviceManager)
-						|| (childNode.TreeFolder.FolderType == FolderType.Device))
+						|| (childNode.TreeFolder.FolderType == FolderType.DeviceRoot))
 						&& (childNode.TreeDevice == device))
 					{
 						resultNode = childNode;
@@ -1483,11 +1483,11 @@ namespace DSS.GUIControlLib
 						if (parentNode != null)
 						{
 							// 孫ノードが作成された時の挙動
-							if (node.TreeFolder.FolderType == FolderType.A)
+							if (node.TreeFolder.FolderType == FolderType.FolderA)
 							{
 								parentNode.EnsureVisible();
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.B)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderB)
 							{
 								if (parentNode.Nodes[0].Nodes.Count != 0
 									&& parentNode.Nodes[0].IsExpanded == true)
@@ -1499,7 +1499,7 @@ namespace DSS.GUIControlLib
 									parentNode.Nodes[0].EnsureVisible();
 								}
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.C)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderC)
 							{
 								if (parentNode.Nodes[1].Nodes.Count != 0
 									&& parentNode.Nodes[1].IsExpanded == true)
@@ -1511,7 +1511,7 @@ namespace DSS.GUIControlLib
 									parentNode.Nodes[1].EnsureVisible();
 								}
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.D)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderD)
 							{
 								if (parentNode.Nodes[2].Nodes.Count != 0
 									&& parentNode.Nodes[2].IsExpanded == true)
@@ -1523,7 +1523,7 @@ namespace DSS.GUIControlLib
 									parentNode.Nodes[2].EnsureVisible();
 								}
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.E)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderE)
 							{
 								if (parentNode.Nodes[3].Nodes.Count != 0
 									&& parentNode.Nodes[3].IsExpanded == true)
@@ -1535,7 +1535,7 @@ namespace DSS.GUIControlLib
 									parentNode.Nodes[3].EnsureVisible();
 								}
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.F)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderF)
 							{
 								if (parentNode.Nodes[4].Nodes.Count != 0
 									&& parentNode.Nodes[4].IsExpanded == true)
@@ -1547,7 +1547,7 @@ namespace DSS.GUIControlLib
 									parentNode.Nodes[4].EnsureVisible();
 								}
 							}
-                            else if (node.TreeFolder.FolderType == FolderType.G)
+                            else if (node.TreeFolder.FolderType == FolderType.FolderG)
 							{
 								if (parentNode.Nodes[5].Nodes.Count != 0
 									&& parentNode.Nodes[5].IsExpanded == true)
@@ -1828,7 +1828,7 @@ namespace DSS.GUIControlLib
 				}
 			}
 
-			if (folder.FolderType == FolderType.Outbox)
+			if (folder.FolderType == FolderType.DictationOutBox)
 			{
 				dictationOutBoxNode.TreeFolder = folder;
 				if(folder.TargetName != null)
@@ -1896,43 +1896,43 @@ namespace DSS.GUIControlLib
 				case FolderType.DictationReport:
 				case FolderType.Z:
 				case FolderType.RecordingTray:
-				case FolderType.Inbox:
-				case FolderType.Outbox:
+				case FolderType.DictationInbox:
+				case FolderType.DictationOutBox:
 				case FolderType.Finished:
 				case FolderType.Backup:
-				case FolderType.Trash:
+				case FolderType.RecycleBox:
 				case FolderType.TranscriptionistTray:
 					parent = FolderType.DictationTray;
 					break;
 				case FolderType.Unknown:
 				case FolderType.Blank:
 				case FolderType.DeviceManager:
-				case FolderType.Device:
+				case FolderType.DeviceRoot:
 				case FolderType.DictationTray:
 				case FolderType.CustomFolder:
 				case FolderType.DocumentTray:
 					parent = FolderType.Unknown;
 					break;
-				case FolderType.Email:
-				case FolderType.FTP:
-					parent = FolderType.Outbox;
+				case FolderType.DictationEmail:
+				case FolderType.DictationFTP:
+					parent = FolderType.DictationOutBox;
 					break;
 				case FolderType.OutboxForDictation:
 				case FolderType.PCSoftForDictation:
 					parent = FolderType.DocumentTrayForDictation;
 					break;
-                case FolderType.My_Document:
+                case FolderType.MyDocument:
 				case FolderType.DocumentTrayForDictation:
 					parent = FolderType.DocumentTray;
 					break;
-				case FolderType.A:
-				case FolderType.B:
-				case FolderType.C:
-				case FolderType.D:
-				case FolderType.E:
-				case FolderType.F:
-				case FolderType.G:
-                case FolderType.Webs:
+				case FolderType.FolderA:
+				case FolderType.FolderB:
+				case FolderType.FolderC:
+				case FolderType.FolderD:
+				case FolderType.FolderE:
+				case FolderType.FolderF:
+				case FolderType.FolderG:
+                case FolderType.Forwarded:
 					parent = FolderType.DictationReport;
 					break;
 				case FolderType.HardwareForDictation:
@@ -2154,7 +2154,7 @@ namespace DSS.GUIControlLib
 						resultNode = recordingTrayNode;
 						break;
 					}
-					if(folder != null && folder.FolderType == FolderType.Outbox)
+					if(folder != null && folder.FolderType == FolderType.DictationOutBox)
 					{
 						resultNode = dictationOutBoxNode;
 						break;
@@ -2284,17 +2284,17 @@ namespace DSS.GUIControlLib
 			FolderType type = folder.FolderType;
 			int num = 0;
 			// 仕様書「文書トレイの表示数」の記載に従う
-			if (type == FolderType.Email || type == FolderType.FTP
+			if (type == FolderType.DictationEmail || type == FolderType.DictationFTP
 				|| type == FolderType.OutboxForDictation || type == FolderType.PCSoftForDictation)
 			{
 				num = (int)folder.Contents;
 			}
-			else if (type == FolderType.A || type == FolderType.B || type == FolderType.C
-				|| type == FolderType.D || type == FolderType.E || type == FolderType.F
-				|| type == FolderType.G || type == FolderType.Z || type == FolderType.CustomFolder
-				|| type == FolderType.RecordingTray || type == FolderType.Inbox || type == FolderType.Webs
+			else if (type == FolderType.FolderA || type == FolderType.FolderB || type == FolderType.FolderC
+				|| type == FolderType.FolderD || type == FolderType.FolderE || type == FolderType.FolderF
+				|| type == FolderType.FolderG || type == FolderType.Z || type == FolderType.CustomFolder
+				|| type == FolderType.RecordingTray || type == FolderType.DictationInbox || type == FolderType.Forwarded
 				|| type == FolderType.Finished || type == FolderType.Backup
-				|| type == FolderType.Trash || type == FolderType.TranscriptionistTray
+				|| type == FolderType.RecycleBox || type == FolderType.TranscriptionistTray
 				|| type == FolderType.HardwareForDictation
 				)
 			{
@@ -2518,13 +2518,13 @@ namespace DSS.GUIControlLib
 			else
 			{
 				// デバイス関係は基本的に扱わない
-				if (folder.FolderType == FolderType.A
-					|| folder.FolderType == FolderType.B
-					|| folder.FolderType == FolderType.C
-					|| folder.FolderType == FolderType.D
-					|| folder.FolderType == FolderType.E
-					|| folder.FolderType == FolderType.F
-					|| folder.FolderType == FolderType.G
+				if (folder.FolderType == FolderType.FolderA
+					|| folder.FolderType == FolderType.FolderB
+					|| folder.FolderType == FolderType.FolderC
+					|| folder.FolderType == FolderType.FolderD
+					|| folder.FolderType == FolderType.FolderE
+					|| folder.FolderType == FolderType.FolderF
+					|| folder.FolderType == FolderType.FolderG
 					|| folder.FolderType == FolderType.CustomFolder
 					)
 					return;
@@ -2537,7 +2537,7 @@ namespace DSS.GUIControlLib
 										folder.FolderID, device, false, false);
 			if (node == null)	// 表示されていない状態である場合
 			{
-				if (folder.FolderType == FolderType.Device)
+				if (folder.FolderType == FolderType.DeviceRoot)
 				{
 				}
 				else if (folder.Enabled == null || folder.Enabled.Enabled == false)
@@ -2561,7 +2561,7 @@ namespace DSS.GUIControlLib
 					}
 					if (parentNode != null &&
 						parentNode.TreeFolder != null &&
-						parentNode.TreeFolder.FolderType == FolderType.Device)
+						parentNode.TreeFolder.FolderType == FolderType.DeviceRoot)
 					{
 						// Device nodes are always expanded when a folder is added under them.
 						parentNode.Expand();
@@ -2578,7 +2578,7 @@ namespace DSS.GUIControlLib
 				listChange = true;
 				// An existing device node takes the new folder and media setting. Other existing
 				// nodes are left as they are, and only listChange is set.
-				if (folder.FolderType == FolderType.Device)
+				if (folder.FolderType == FolderType.DeviceRoot)
 				{
 					// デバイス追加の場合（誘導コールで階層化してしまう動き）
 					node.TreeFolder = folder;
@@ -2602,7 +2602,7 @@ namespace DSS.GUIControlLib
 				}
 			}
 
-			if (folder.FolderType == FolderType.Outbox)
+			if (folder.FolderType == FolderType.DictationOutBox)
 			{
 				dictationOutBoxNode.TreeFolder = folder;
 				if(folder.TargetName != null)
@@ -3026,7 +3026,7 @@ namespace DSS.GUIControlLib
 				}
 				if ((node.TreeFolder == null)
 					|| (node.TreeFolder.FolderType == FolderType.DeviceManager)
-					|| (node.TreeFolder.FolderType == FolderType.Device))
+					|| (node.TreeFolder.FolderType == FolderType.DeviceRoot))
 				{
 					if(node.TreeDevice != null)
 					{	// デバイスでフォルダ情報がどちらか
@@ -3196,27 +3196,27 @@ namespace DSS.GUIControlLib
 		// トレイのツリー
 		static private FolderType[] folderTypes = new FolderType[]{
 		FolderType.Blank,
-		FolderType.Device,
+		FolderType.DeviceRoot,
 		FolderType.DictationTray,
 		FolderType.DictationReport,
-		FolderType.A,
-		FolderType.B,
-		FolderType.C,
-		FolderType.D,
-		FolderType.E,
-		FolderType.F,
-		FolderType.G,
+		FolderType.FolderA,
+		FolderType.FolderB,
+		FolderType.FolderC,
+		FolderType.FolderD,
+		FolderType.FolderE,
+		FolderType.FolderF,
+		FolderType.FolderG,
 		FolderType.Z,
 		FolderType.CustomFolder,
 		FolderType.RecordingTray,
-		FolderType.Inbox,
-		FolderType.Outbox,
-		FolderType.Email,
-		FolderType.FTP,
-		FolderType.Webs,
+		FolderType.DictationInbox,
+		FolderType.DictationOutBox,
+		FolderType.DictationEmail,
+		FolderType.DictationFTP,
+		FolderType.Forwarded,
 		FolderType.Finished,
 		FolderType.Backup,
-		FolderType.Trash,
+		FolderType.RecycleBox,
 		FolderType.TranscriptionistTray,
 		FolderType.SpeechRecognition,
 		FolderType.SpeechRecognitionQueue,
@@ -3225,7 +3225,7 @@ namespace DSS.GUIControlLib
 		FolderType.AdaptationWaitingList,
 		FolderType.AdaptationSend,
 		FolderType.DocumentTray,
-		FolderType.My_Document,
+		FolderType.MyDocument,
 		FolderType.DocumentTrayForDictation,
 		FolderType.OutboxForDictation,
 		FolderType.PCSoftForDictation,
@@ -3239,11 +3239,11 @@ namespace DSS.GUIControlLib
 		FolderType.DictationTray,
 		FolderType.DictationReport,
 		FolderType.RecordingTray,
-		FolderType.Outbox,
+		FolderType.DictationOutBox,
 		FolderType.DocumentTrayForDictation,
 		FolderType.Backup,
 		FolderType.DocumentTray,
-		FolderType.Device,
+		FolderType.DeviceRoot,
 		FolderType.TranscriptionistTray,
 		FolderType.HardwareForDictation};
 		/// <summary>
@@ -3254,19 +3254,19 @@ namespace DSS.GUIControlLib
 		FolderType.DictationTray,
 		FolderType.DictationReport,
 		FolderType.RecordingTray,
-		FolderType.Outbox,
+		FolderType.DictationOutBox,
 		FolderType.DocumentTrayForDictation,
-		FolderType.Email,
+		FolderType.DictationEmail,
 		FolderType.OutboxForDictation,
-		FolderType.FTP,
+		FolderType.DictationFTP,
 		FolderType.PCSoftForDictation,
 		FolderType.HardwareForDictation,
 		FolderType.Finished,
 		FolderType.Backup,
-		FolderType.Trash,
+		FolderType.RecycleBox,
 		FolderType.DocumentTray,
-		FolderType.Inbox,
-		FolderType.Webs,
+		FolderType.DictationInbox,
+		FolderType.Forwarded,
 		FolderType.Adaptation};
 		/// <summary>
 		/// These keys tie the images in InitImageList to the lookups, so a key has to be the same

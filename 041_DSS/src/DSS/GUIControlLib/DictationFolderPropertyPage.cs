@@ -1914,22 +1914,22 @@ namespace DSS.GUIControlLib
             // Returns an option-form path with the [PersonalFolder] placeholder for the few folder
             // types that have one. Any other type gives string.Empty, and that empty string is
             // then returned as the default path.
-            if (folderType == FolderType.DownLoadTray)
+            if (folderType == FolderType.DownloadTray)
             {
                 parentPath = @"[PersonalFolder]DORVETRO\Message";
             }
-            if (folderType == FolderType.TMDocumentOutbox)
+            if (folderType == FolderType.DocumentOutBox)
             {
                 parentPath = @"[PersonalFolder]DORVETRO\TranscriptionModule\DocumentOutbox";
             }
 
             // Outbox has different parent paths in the Dictation and Transcription modules, so the
             // component type decides which one applies.
-            if (this.componentType == ComponentType.DictationModule && folderType == FolderType.Outbox)
+            if (this.componentType == ComponentType.DictationModule && folderType == FolderType.DictationOutBox)
             {
                 parentPath = @"[PersonalFolder]DORVETRO\DictationModule\Outbox";
             }
-            else if (this.componentType == ComponentType.TranscriptionModule && folderType == FolderType.Outbox)
+            else if (this.componentType == ComponentType.TranscriptionModule && folderType == FolderType.DictationOutBox)
             {
                 parentPath = @"[PersonalFolder]DORVETRO\TranscriptionModule\DictationOutbox";
             }
@@ -2093,7 +2093,7 @@ namespace DSS.GUIControlLib
             // The download tray itself is not written. Instead each of the seven sub-folders A to
             // G gets the new tray path plus its default sub-folder name. No old path is passed, so
             // the first configuration entry of each type is used.
-            if (this.folderType == FolderType.DownLoadTray)
+            if (this.folderType == FolderType.DownloadTray)
             {
                 List<FolderType> folderTypeList = new List<FolderType>();
                 folderTypeList.Add(FolderType.FolderA);
@@ -2206,7 +2206,7 @@ namespace DSS.GUIControlLib
             {
                 // With the cache manager, custom folders come from the custom folder list; every
                 // other type is looked up one by one through its OptionManagement type.
-                if ((folderType != FolderType.CustomFolder1) && (folderType != FolderType.CustomFolder2))
+                if ((folderType != FolderType.CustomFolder) && (folderType != FolderType.SubFolder))
                 {
                     OptionManagement.CfgFdFolder cfgFd;
                     optionManager.GetCfgFdFolder((uint)this.GetOptionManagementFolderType(folderType), out cfgFd);
@@ -2238,7 +2238,7 @@ namespace DSS.GUIControlLib
                 // which makes the caller log an error and stop.
                 switch (folderType)
                 {
-                    case FolderType.DownLoadTray:
+                    case FolderType.DownloadTray:
                         cfgFd = UtilDataManager.GetInstance().CfgFolderDownLoadTray;
                         // These properties are added even when they are null, and a null entry
                         // would throw later when its strPath is read.
@@ -2288,8 +2288,8 @@ namespace DSS.GUIControlLib
                         }
                         break;
 
-                    case FolderType.CustomFolder1:
-                    case FolderType.CustomFolder2:
+                    case FolderType.CustomFolder:
+                    case FolderType.SubFolder:
                         ArrayList customCfgFdFolderList = UtilDataManager.GetInstance().CfgFolderCustomFolderList;
                         for (int i = 0; i < customCfgFdFolderList.Count; i++)
                         {
@@ -2375,7 +2375,7 @@ namespace DSS.GUIControlLib
 
             switch (fileOperationFolderType)
             {
-                case FolderType.DownLoadTray:
+                case FolderType.DownloadTray:
                     rev = ((isDictation == true) ? FolderFolderType.FolderDownloadTray : FolderFolderType.FolderDownloadTraySR);
                     break;
 
@@ -2419,11 +2419,11 @@ namespace DSS.GUIControlLib
                     rev = ((isDictation == true) ? FolderFolderType.FolderUnknown : FolderFolderType.FolderMailBoxSR);
                     break;
 
-                case FolderType.SentBox:
+                case FolderType.SentItem:
                     rev = ((isDictation == true) ? FolderFolderType.FolderUnknown : FolderFolderType.FolderSentSR);
                     break;
 
-                case FolderType.TMDocumentMailBox:
+                case FolderType.DocumentEMail:
                     rev = ((isDictation == true) ? FolderFolderType.FolderUnknown : FolderFolderType.FolderDocumentMailBoxSR);
                     break;
 
@@ -2443,7 +2443,7 @@ namespace DSS.GUIControlLib
                     rev = ((isDictation == true) ? FolderFolderType.FolderExtraFolder3 : FolderFolderType.FolderExtraFolder3SR);
                     break;
 
-                case FolderType.WaitingList:
+                case FolderType.AdaptationWaitingList:
                     rev = ((isDictation == true) ? FolderFolderType.FolderWaitingList : FolderFolderType.FolderWaitingListSR);
                     break;
 
@@ -2490,7 +2490,7 @@ namespace DSS.GUIControlLib
 
             switch (folderType)
             {
-                case FolderType.DownLoadTray:
+                case FolderType.DownloadTray:
                     UtilDataManager.GetInstance().CfgFolderDownLoadTray = cfgFdFolder;
                     break;
 
@@ -2526,7 +2526,7 @@ namespace DSS.GUIControlLib
                     UtilDataManager.GetInstance().OptionManager.SetCfgFdFolder(cfgFdFolder);
                     break;
 
-                case FolderType.CustomFolder1:
+                case FolderType.CustomFolder:
                     // Every slot in the custom folder list is filled with the same entry, and only
                     // CustomFolder1 is handled; CustomFolder2 reaches the default branch and is
                     // logged as an error.
@@ -2556,7 +2556,7 @@ namespace DSS.GUIControlLib
             // Key is the FileOperationLib folder type as uint, and the value is the
             // OptionManagement type as int. The value appears as the type attribute in the
             // default-file XPath.
-            hashFolderType.Add((uint)FolderType.DownLoadTray, (int)FolderFolderType.FolderDownloadTray);
+            hashFolderType.Add((uint)FolderType.DownloadTray, (int)FolderFolderType.FolderDownloadTray);
             hashFolderType.Add((uint)FolderType.FolderA, (int)FolderFolderType.FolderFolderA);
             hashFolderType.Add((uint)FolderType.FolderB, (int)FolderFolderType.FolderFolderB);
             hashFolderType.Add((uint)FolderType.FolderC, (int)FolderFolderType.FolderFolderC);
@@ -2565,15 +2565,15 @@ namespace DSS.GUIControlLib
             hashFolderType.Add((uint)FolderType.FolderF, (int)FolderFolderType.FolderFolderF);
             hashFolderType.Add((uint)FolderType.FolderG, (int)FolderFolderType.FolderFolderG);
             hashFolderType.Add((uint)FolderType.Track, (int)FolderFolderType.FolderDeletedTracks);
-            hashFolderType.Add((uint)FolderType.Outbox, (int)FolderFolderType.FolderOutbox);
+            hashFolderType.Add((uint)FolderType.DictationOutBox, (int)FolderFolderType.FolderOutbox);
             hashFolderType.Add((uint)FolderType.MailBox, (int)FolderFolderType.FolderMailBox);
-            hashFolderType.Add((uint)FolderType.SentBox, (int)FolderFolderType.FolderSent);
+            hashFolderType.Add((uint)FolderType.SentItem, (int)FolderFolderType.FolderSent);
             hashFolderType.Add((uint)FolderType.UserFolder, (int)FolderFolderType.FolderUserFolder);
             hashFolderType.Add((uint)FolderType.OutTray, (int)FolderFolderType.FolderOutTray);
             hashFolderType.Add((uint)FolderType.InTray, (int)FolderFolderType.FolderInTray);
             hashFolderType.Add((uint)FolderType.RecoveredTracks, (int)FolderFolderType.FolderRecoveredTracks);
             hashFolderType.Add((uint)FolderType.RetentionPeriodExpired, (int)FolderFolderType.FolderRetentionPeriodExpired);
-            hashFolderType.Add((uint)FolderType.WaitingList, (int)FolderFolderType.FolderWaitingList);
+            hashFolderType.Add((uint)FolderType.AdaptationWaitingList, (int)FolderFolderType.FolderWaitingList);
             hashFolderType.Add((uint)FolderType.Archive, (int)FolderFolderType.FolderArchive);
         }
 
@@ -2582,7 +2582,7 @@ namespace DSS.GUIControlLib
             hashFolderType.Clear();
             // The Transcription table uses the SR types and includes types the Dictation table
             // lacks. Track here is TMTrack and not Track.
-            hashFolderType.Add((uint)FolderType.DownLoadTray, (int)FolderFolderType.FolderDownloadTraySR); // Download Tray SR
+            hashFolderType.Add((uint)FolderType.DownloadTray, (int)FolderFolderType.FolderDownloadTraySR); // Download Tray SR
             hashFolderType.Add((uint)FolderType.FolderA, (int)FolderFolderType.FolderFolderASR); // A SR
             hashFolderType.Add((uint)FolderType.FolderB, (int)FolderFolderType.FolderFolderBSR); // B SR
             hashFolderType.Add((uint)FolderType.FolderC, (int)FolderFolderType.FolderFolderCSR); // C SR
@@ -2591,19 +2591,19 @@ namespace DSS.GUIControlLib
             hashFolderType.Add((uint)FolderType.FolderF, (int)FolderFolderType.FolderFolderFSR); // F SR
             hashFolderType.Add((uint)FolderType.FolderG, (int)FolderFolderType.FolderFolderGSR); // G SR
             hashFolderType.Add((uint)FolderType.TMDictationOutbox, (int)FolderFolderType.FolderDictationOutboxSR);
-            hashFolderType.Add((uint)FolderType.Outbox, (int)FolderFolderType.FolderOutboxSR);
+            hashFolderType.Add((uint)FolderType.DictationOutBox, (int)FolderFolderType.FolderOutboxSR);
             hashFolderType.Add((uint)FolderType.MailBox, (int)FolderFolderType.FolderMailBoxSR);
-            hashFolderType.Add((uint)FolderType.SentBox, (int)FolderFolderType.FolderSentSR);
+            hashFolderType.Add((uint)FolderType.SentItem, (int)FolderFolderType.FolderSentSR);
             hashFolderType.Add((uint)FolderType.TMTrack, (int)FolderFolderType.FolderDeletedTracksSR);
             hashFolderType.Add((uint)FolderType.OutTray, (int)FolderFolderType.FolderOutTraySR);
             hashFolderType.Add((uint)FolderType.InTray, (int)FolderFolderType.FolderInTraySR);
             hashFolderType.Add((uint)FolderType.RecoveredTracks, (int)FolderFolderType.FolderRecoveredTracksSR);
             hashFolderType.Add((uint)FolderType.RetentionPeriodExpired, (int)FolderFolderType.FolderRetentionPeriodExpiredSR);
-            hashFolderType.Add((uint)FolderType.TMDocumentOutbox, (int)FolderFolderType.FolderDocumentOutboxSR);
-            hashFolderType.Add((uint)FolderType.TMDocumentMailBox, (int)FolderFolderType.FolderDocumentMailBoxSR);
+            hashFolderType.Add((uint)FolderType.DocumentOutBox, (int)FolderFolderType.FolderDocumentOutboxSR);
+            hashFolderType.Add((uint)FolderType.DocumentEMail, (int)FolderFolderType.FolderDocumentMailBoxSR);
             hashFolderType.Add((uint)FolderType.TMDocumentSentBox, (int)FolderFolderType.FolderDocumentSentSR);
             hashFolderType.Add((uint)FolderType.UserFolder, (int)FolderFolderType.FolderUserFolderSR);
-            hashFolderType.Add((uint)FolderType.WaitingList, (int)FolderFolderType.FolderWaitingListSR);
+            hashFolderType.Add((uint)FolderType.AdaptationWaitingList, (int)FolderFolderType.FolderWaitingListSR);
             hashFolderType.Add((uint)FolderType.TMDocumentTrack, (int)FolderFolderType.FolderDocumentDeletedSR);
             hashFolderType.Add((uint)FolderType.Archive, (int)FolderFolderType.FolderArchiveSR);
         }

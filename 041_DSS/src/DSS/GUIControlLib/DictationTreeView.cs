@@ -536,13 +536,13 @@ namespace DSS.GUIControlLib
                     case FolderType.SubFolder:
                         node.ContextMenuStrip = _cmenuSubFolder;
                         break;
-                    case FolderType.TrashBox:
+                    case FolderType.RecycleBox:
                         node.ContextMenuStrip = _cmenuTrashBox;
                         break;
                     case FolderType.InProgress:
-                    case FolderType.Inbox:
-                    case FolderType.Outbox:
-                    case FolderType.SentBox:
+                    case FolderType.DictationInbox:
+                    case FolderType.DictationOutBox:
+                    case FolderType.SentItem:
                     case FolderType.UploadErrBox:
                     case FolderType.UploadErrBox2:
                     case FolderType.LowPriorityBox:
@@ -565,13 +565,13 @@ namespace DSS.GUIControlLib
                     case FolderType.SubFolder:
                         node.ContextMenuStrip = _cmenuSubFolder;
                         break;
-                    case FolderType.TrashBox:
+                    case FolderType.RecycleBox:
                         node.ContextMenuStrip = _cmenuTrashBox;
                         break;
                     case FolderType.InProgress:
-                    case FolderType.Inbox:
-                    case FolderType.Outbox:
-                    case FolderType.SentBox:
+                    case FolderType.DictationInbox:
+                    case FolderType.DictationOutBox:
+                    case FolderType.SentItem:
                     case FolderType.UploadErrBox:
                     case FolderType.UploadErrBox2:
                     case FolderType.LowPriorityBox:
@@ -580,7 +580,7 @@ namespace DSS.GUIControlLib
                     case FolderType.MailInbox:
                         node.ContextMenuStrip = _cmenuInbox;
                         break;
-                    case FolderType.FinishedBox:
+                    case FolderType.Finished:
                         node.ContextMenuStrip = _cmenuOutbox;
                         break;
                     default:
@@ -636,9 +636,9 @@ namespace DSS.GUIControlLib
             // New Folder is offered for the fixed system boxes and for custom, sub and mail inbox
             // folders, and only when strNewUser is empty. The dictation tray is not in this list.
             if (Tree.RightClickedFolder.FolderType == FolderType.InProgress ||
-                Tree.RightClickedFolder.FolderType == FolderType.Inbox ||
-                Tree.RightClickedFolder.FolderType == FolderType.Outbox ||
-                Tree.RightClickedFolder.FolderType == FolderType.SentBox ||
+                Tree.RightClickedFolder.FolderType == FolderType.DictationInbox ||
+                Tree.RightClickedFolder.FolderType == FolderType.DictationOutBox ||
+                Tree.RightClickedFolder.FolderType == FolderType.SentItem ||
                 Tree.RightClickedFolder.FolderType == FolderType.UploadErrBox ||
                 Tree.RightClickedFolder.FolderType == FolderType.UploadErrBox2 ||
                 Tree.RightClickedFolder.FolderType == FolderType.LowPriorityBox ||
@@ -735,9 +735,9 @@ namespace DSS.GUIControlLib
             if (null == Tree.RightClickedFolder) { return false; }
 
             if (Tree.RightClickedFolder.FolderType == FolderType.InProgress ||
-                Tree.RightClickedFolder.FolderType == FolderType.Inbox ||
-                Tree.RightClickedFolder.FolderType == FolderType.Outbox ||
-                Tree.RightClickedFolder.FolderType == FolderType.SentBox ||
+                Tree.RightClickedFolder.FolderType == FolderType.DictationInbox ||
+                Tree.RightClickedFolder.FolderType == FolderType.DictationOutBox ||
+                Tree.RightClickedFolder.FolderType == FolderType.SentItem ||
                 Tree.RightClickedFolder.FolderType == FolderType.UploadErrBox ||
                 Tree.RightClickedFolder.FolderType == FolderType.UploadErrBox2 ||
                 Tree.RightClickedFolder.FolderType == FolderType.LowPriorityBox ||
@@ -824,7 +824,7 @@ namespace DSS.GUIControlLib
                     break;
                 }
                 if(parentDssTreeNode.TreeFolder.FolderType == FolderType.DictationTray ||
-                   parentDssTreeNode.TreeFolder.FolderType == FolderType.RecodingTray)
+                   parentDssTreeNode.TreeFolder.FolderType == FolderType.RecordingTray)
                 {
                     retStr = retStr + _treeDictation.SelectedNode.Text;
                     break;
@@ -1284,7 +1284,7 @@ namespace DSS.GUIControlLib
             _treeDictation.ImeMode = ImeMode.NoControl;
             _treeDictation.IsDeviceTree = false;
             _treeDictation.LabelEdit = true;
-            _treeDictation.LastSelectedNode = FolderType.Root;
+            _treeDictation.LastSelectedNode = FolderType.PCRoot;
             _treeDictation.Location = new System.Drawing.Point(0, 51);
             _treeDictation.Margin = new Padding(3, 4, 3, 4);
             _treeDictation.Name = "_treeDictation";

@@ -58,7 +58,7 @@ namespace DSS.GUIControlLib
             {
                 // Any folder type other than Inbox opens the dialog in DownloadTray mode.
                 BackgroundSpeechRecognitionDialog.BackgroundSRFolderType type = BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.DownloadTray;
-                if (property.FolderType == FolderType.Inbox)
+                if (property.FolderType == FolderType.DictationInbox)
                 {
                     type = BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.Inbox;
                 }
@@ -134,7 +134,7 @@ namespace DSS.GUIControlLib
                 // DragonSpeech.IsValid() must report true.
                 if (useDictationApplication && installDragonSpeech)
                 {
-                    using (BackgroundSpeechRecognitionDialog dialog = new BackgroundSpeechRecognitionDialog(property.FolderType == FolderType.Inbox ? BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.Inbox : BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.DownloadTray))
+                    using (BackgroundSpeechRecognitionDialog dialog = new BackgroundSpeechRecognitionDialog(property.FolderType == FolderType.DictationInbox ? BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.Inbox : BackgroundSpeechRecognitionDialog.BackgroundSRFolderType.DownloadTray))
                     {
                         // プロパティからダイアログへ
                         dialog.AddToRecognition = property.AutoEnqueue;

@@ -276,10 +276,10 @@ namespace DSS.GUIControlLib
 					{
 						switch (folder.FolderType)
 						{
-							case FolderType.DICTATION_BACKUP:
+							case FolderType.Backup:
 								setPage = dictationPropertyDMBackup;
 								break;
-							case FolderType.DICTATION_RECYCLEBOX:
+							case FolderType.RecycleBox:
 								setPage = dictationPropertyDMRecycleBox;
 								break;
 							case FolderType.DICTATION_DELETED_MONTHLYTRAY:
@@ -306,10 +306,10 @@ namespace DSS.GUIControlLib
 					{
 						switch (folder.FolderType)
 						{
-							case FolderType.DICTATION_BACKUP:
+							case FolderType.Backup:
 								setPage = dictationPropertyTMBackup;
 								break;
-							case FolderType.DICTATION_RECYCLEBOX:
+							case FolderType.RecycleBox:
 								setPage = dictationPropertyTMRecycleBox;
 								break;
 							case FolderType.DICTATION_DELETED_MONTHLYTRAY:

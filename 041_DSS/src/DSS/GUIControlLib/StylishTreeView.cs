@@ -496,14 +496,14 @@ namespace DSS.GUIControlLib
 
                 // The trash icon is drawn here and then drawn again by the device branch below
                 // when the node has a device.
-                if (folder != null && folder.FolderType == FolderType.Trash)
+                if (folder != null && folder.FolderType == FolderType.RecycleBox)
                 {
                     index = e.Node.ImageIndex;
                     this.DrawTreeIcon(e.Graphics, index, equalBounds);
                 }
 
                 if (((folder == null) ||
-                    (folder.FolderType == FolderType.Trash) ||
+                    (folder.FolderType == FolderType.RecycleBox) ||
                     (folder.FolderType == FolderType.AllFilesFolder)) &&
                     (device != null))
                 {

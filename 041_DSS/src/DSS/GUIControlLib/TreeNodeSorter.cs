@@ -49,11 +49,11 @@ namespace DSS.GUIControlLib
             folderTypeOrder.Add(FolderType.RequestFolder, folderOrder++);
             folderTypeOrder.Add(FolderType.CompletedFolder, folderOrder++);
             folderTypeOrder.Add(FolderType.EncryptFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.OutboxFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.InboxFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.SentFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.DownloadFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.DocumentFolder, folderOrder++);
+            folderTypeOrder.Add(FolderType.DictationOutBox, folderOrder++);
+            folderTypeOrder.Add(FolderType.DictationInbox, folderOrder++);
+            folderTypeOrder.Add(FolderType.SentItem, folderOrder++);
+            folderTypeOrder.Add(FolderType.DownloadTray, folderOrder++);
+            folderTypeOrder.Add(FolderType.DocumentTray, folderOrder++);
             folderTypeOrder.Add(FolderType.TranscriptionFolder, folderOrder++);
             folderTypeOrder.Add(FolderType.ArchiveFolder, folderOrder++);
             folderTypeOrder.Add(FolderType.LinkDataFolder, folderOrder++);
@@ -74,11 +74,11 @@ namespace DSS.GUIControlLib
 
             //RecycleBoxは、IntroduceListの下にする
             folderTypeOrder.Add(FolderType.IntroduceRecycleBox, folderOrder++);
-            folderTypeOrder.Add(FolderType.BackupFolder, folderOrder++);
-            folderTypeOrder.Add(FolderType.RecycleBoxFolder, folderOrder++);
+            folderTypeOrder.Add(FolderType.Backup, folderOrder++);
+            folderTypeOrder.Add(FolderType.RecycleBox, folderOrder++);
 
             //フォルダ種別不明時
-            folderTypeOrder.Add(FolderType.UnknownFolder, 1000);
+            folderTypeOrder.Add(FolderType.Unknown, 1000);
         }
 
         const int FOLDER_DEVICENEWER = 100;

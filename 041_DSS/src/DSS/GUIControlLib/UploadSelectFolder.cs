@@ -258,13 +258,13 @@ namespace DSS.GUIControlLib
 				// Only these folder types are copied; a folder of any other type is skipped
 				// together with all its children, even if some children have a listed type.
 				if (node.TreeFolder.FolderType == FolderType.DeletedBox ||
-					node.TreeFolder.FolderType == FolderType.InBox ||
+					node.TreeFolder.FolderType == FolderType.DictationInbox ||
 					node.TreeFolder.FolderType == FolderType.EditingBox ||
 					node.TreeFolder.FolderType == FolderType.UncheckedBox ||
 					node.TreeFolder.FolderType == FolderType.CheckedFinishedBox ||
 					node.TreeFolder.FolderType == FolderType.TransFinishedBox ||
 					node.TreeFolder.FolderType == FolderType.TransferringBox ||
-					node.TreeFolder.FolderType == FolderType.OutBox ||
+					node.TreeFolder.FolderType == FolderType.DictationOutBox ||
 					node.TreeFolder.FolderType == FolderType.FreeBox ||
 					node.TreeFolder.FolderType == FolderType.SharedFreeBox ||
 					node.TreeFolder.FolderType == FolderType.Sharing)

@@ -485,7 +485,7 @@ namespace DSS.GUIControlLib {
 			if(_enumModuleType == ModuleType.DSS) {
 				DmViewListItems item = DmViewListItems.DownloadTray;
 				switch(type) {
-					case DSS.FileOperationLib.FolderType.Download:
+					case DSS.FileOperationLib.FolderType.DownloadTray:
 					case DSS.FileOperationLib.FolderType.IncludeInbox:
 					case DSS.FileOperationLib.FolderType.IncludeInboxForwarded:
 					case DSS.FileOperationLib.FolderType.MasterInbox:
@@ -498,11 +498,11 @@ namespace DSS.GUIControlLib {
 					case DSS.FileOperationLib.FolderType.WpSentItems:
                     case DSS.FileOperationLib.FolderType.MasterSpRecognized:
                     case DSS.FileOperationLib.FolderType.DistributeList:
-					case DSS.FileOperationLib.FolderType.Inbox:
+					case DSS.FileOperationLib.FolderType.DictationInbox:
 					case DSS.FileOperationLib.FolderType.WorkDownloadTray:
 						item = DmViewListItems.DownloadTray;
 						break;
-					case DSS.FileOperationLib.FolderType.RecordingFolder:
+					case DSS.FileOperationLib.FolderType.RecordingTray:
 						item = DmViewListItems.RecordingFolder;
 						break;
 					case DSS.FileOperationLib.FolderType.WorkForwarded:
@@ -528,10 +528,10 @@ namespace DSS.GUIControlLib {
 					case DSS.FileOperationLib.FolderType.WpOutbox:
 						item = DmViewListItems.SentItems;
 						break;
-                    case DSS.FileOperationLib.FolderType.RecoQueue:
+                    case DSS.FileOperationLib.FolderType.SpeechRecognitionQueue:
 						item = DmViewListItems.SpeechRecognitionQueue;
 						break;
-                    case DSS.FileOperationLib.FolderType.RecoFinished:
+                    case DSS.FileOperationLib.FolderType.SpeechRecognitionFinished:
 						item = DmViewListItems.SpeechRecognitionFinished;
 						break;
                     case DSS.FileOperationLib.FolderType.Adaptation:
@@ -549,7 +549,7 @@ namespace DSS.GUIControlLib {
 			else {
 				TmViewListItems item = TmViewListItems.DownloadTray;
 				switch(type) {
-					case DSS.FileOperationLib.FolderType.Download:
+					case DSS.FileOperationLib.FolderType.DownloadTray:
 					case DSS.FileOperationLib.FolderType.IncludeInbox:
 					case DSS.FileOperationLib.FolderType.IncludeInboxForwarded:
 					case DSS.FileOperationLib.FolderType.MasterInbox:
@@ -558,13 +558,13 @@ namespace DSS.GUIControlLib {
 					case DSS.FileOperationLib.FolderType.OtherForwarded:
 					case DSS.FileOperationLib.FolderType.Recycle:
 					case DSS.FileOperationLib.FolderType.Work:
-					case DSS.FileOperationLib.FolderType.RecordingFolder:
+					case DSS.FileOperationLib.FolderType.RecordingTray:
 					case DSS.FileOperationLib.FolderType.WpDownloadTray:
                     case DSS.FileOperationLib.FolderType.MasterSpRecognized:
                     case DSS.FileOperationLib.FolderType.DistributeList:
 						item = TmViewListItems.DownloadTray;
 						break;
-					case DSS.FileOperationLib.FolderType.Inbox:
+					case DSS.FileOperationLib.FolderType.DictationInbox:
 						item = TmViewListItems.Inbox;
 						break;
 					case DSS.FileOperationLib.FolderType.WorkDownloadTray:
@@ -592,10 +592,10 @@ namespace DSS.GUIControlLib {
 					case DSS.FileOperationLib.FolderType.WpSentItems:
 						item = TmViewListItems.OutboxSentItems;
 						break;
-                    case DSS.FileOperationLib.FolderType.RecoQueue:
+                    case DSS.FileOperationLib.FolderType.SpeechRecognitionQueue:
 						item = TmViewListItems.SpeechRecognitionQueue;
 						break;
-                    case DSS.FileOperationLib.FolderType.RecoFinished:
+                    case DSS.FileOperationLib.FolderType.SpeechRecognitionFinished:
 						item = TmViewListItems.SpeechRecognitionFinished;
 						break;
                     case DSS.FileOperationLib.FolderType.Adaptation:

@@ -78,7 +78,7 @@ namespace DSS.GUIControlLib.Property
             set { base.AutoQueuingToWaitingList = value; }
         }
 
-        public AdaptationPropertyPageForDictation() : base(FolderType.ADAPTATION)
+        public AdaptationPropertyPageForDictation() : base(FolderType.Adaptation)
         {
         }
 
@@ -185,7 +185,7 @@ namespace DSS.GUIControlLib.Property
             set { base.AdaptationAutoRouting = value; }
         }
 
-        public AdaptationPropertyPageTranscription() : base(FolderType.ADAPTATION)
+        public AdaptationPropertyPageTranscription() : base(FolderType.Adaptation)
         {
         }
     }
@@ -227,7 +227,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public AdaptationWaitingListPropertyPage() : base(FolderType.ADAPTATIONWAITINGLIST)
+        public AdaptationWaitingListPropertyPage() : base(FolderType.AdaptationWaitingList)
         {
         }
     }
@@ -282,7 +282,7 @@ namespace DSS.GUIControlLib.Property
         }
 
         public AdaptationForwardedPropertyPage()
-            : base(FolderType.ADAPTATIONFORWARDED)
+            : base(FolderType.AdaptationForwarded)
         {
         }
     }

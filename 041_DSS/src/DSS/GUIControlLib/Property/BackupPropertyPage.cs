@@ -44,7 +44,7 @@ namespace DSS.GUIControlLib.Property
         }
 
         public BackupPropertyPage()
-            : base(FolderType.BACKUP)
+            : base(FolderType.Backup)
         {
         }
     }

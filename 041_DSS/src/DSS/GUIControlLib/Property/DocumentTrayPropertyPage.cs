@@ -34,7 +34,7 @@ namespace DSS.GUIControlLib.Property
         /// Ties the page to the DOCUMENT folder type.
         /// </summary>
         public DocumentTrayPropertyPage()
-            : base(FolderType.DOCUMENT)
+            : base(FolderType.DocumentTray)
         {
         }
     }

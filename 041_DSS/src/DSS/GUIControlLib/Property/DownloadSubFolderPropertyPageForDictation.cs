@@ -259,7 +259,7 @@ namespace DSS.GUIControlLib.Property
 		/// The nested setting objects themselves are also flagged read-only, because the row-level
 		/// ReadOnly attribute alone does not lock the objects' own editable members.
 		/// </summary>
-		public DownloadSubFolderPropertyPageForDictation() : base(FolderType.DownloadSubFolder)
+		public DownloadSubFolderPropertyPageForDictation() : base(FolderType.SubFolder)
 		{
 			//有些參數是DownloadFolder的性質，這裏不顯示
 			Clean.ReadOnly = true;
@@ -274,7 +274,7 @@ namespace DSS.GUIControlLib.Property
 		/// <summary>
 		/// Builds a subfolder page that inherits the parent's values and lock flags.
 		/// </summary>
-		public DownloadSubFolderPropertyPageForDictation(DictationFolderPropertyPage objParentProperty) : base(FolderType.DownloadSubFolder)
+		public DownloadSubFolderPropertyPageForDictation(DictationFolderPropertyPage objParentProperty) : base(FolderType.SubFolder)
 		{
 			AutoDownload = objParentProperty.AutoDownload;
 			AutoDownloadLocked = objParentProperty.AutoDownloadLocked;

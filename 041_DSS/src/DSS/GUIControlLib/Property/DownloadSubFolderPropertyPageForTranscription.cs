@@ -248,7 +248,7 @@ namespace DSS.GUIControlLib.Property
 		/// The nested setting objects are locked as well as their grid rows; Clean does not exist
 		/// on this page, so it is not set here.
 		/// </summary>
-		public DownloadSubFolderPropertyPageForTranscription() : base(FolderType.DownloadSubFolder)
+		public DownloadSubFolderPropertyPageForTranscription() : base(FolderType.SubFolder)
 		{
 			FormatConversion.ReadOnly = true;
 			SubmitForEmail.ReadOnly = true;
@@ -262,7 +262,7 @@ namespace DSS.GUIControlLib.Property
 		/// Copies the parent's settings, lock flags and identity. Encryption, Ownership and
 		/// Password are not copied here, unlike on the dictation subfolder page.
 		/// </summary>
-		public DownloadSubFolderPropertyPageForTranscription(DictationFolderPropertyPage objParentProperty) : base(FolderType.DownloadSubFolder)
+		public DownloadSubFolderPropertyPageForTranscription(DictationFolderPropertyPage objParentProperty) : base(FolderType.SubFolder)
 		{
 			AutoDownload = objParentProperty.AutoDownload;
 			AutoDownloadLocked = objParentProperty.AutoDownloadLocked;

@@ -50,7 +50,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public FinishedPropertyPageDictation() : base(FolderType.FINISH)
+        public FinishedPropertyPageDictation() : base(FolderType.Finished)
         {
         }
     }
@@ -92,7 +92,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public FinishedPropertyPageTranscription() : base(FolderType.FINISH)
+        public FinishedPropertyPageTranscription() : base(FolderType.Finished)
         {
         }
     }

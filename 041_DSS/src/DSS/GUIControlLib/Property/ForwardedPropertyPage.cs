@@ -43,7 +43,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public ForwardedPropertyPage() : base(FolderType.FORWARDED)
+        public ForwardedPropertyPage() : base(FolderType.Forwarded)
         {
         }
     }
@@ -70,7 +70,7 @@ namespace DSS.GUIControlLib.Property
             set { base.Name = value; }
         }
 
-        public TranscriptionistTrayPropertyPage() : base(FolderType.TRANSCRIPTIONISTTRAY)
+        public TranscriptionistTrayPropertyPage() : base(FolderType.TranscriptionistTray)
         {
         }
     }

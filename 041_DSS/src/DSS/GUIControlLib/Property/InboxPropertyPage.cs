@@ -70,7 +70,7 @@ namespace DSS.GUIControlLib.Property
             set { base.BackgroundSpeechRecognition = value; }
         }
 
-        public InboxPropertyPage() : base(FolderType.INBOX)
+        public InboxPropertyPage() : base(FolderType.DictationInbox)
         {
         }
     }

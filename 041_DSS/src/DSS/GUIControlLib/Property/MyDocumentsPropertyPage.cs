@@ -56,7 +56,7 @@ namespace DSS.GUIControlLib.Property
         }
 
         public MyDocumentPropertyPageForDictation()
-            : base(FolderType.MYDOCUMENTS)
+            : base(FolderType.MyDocument)
         {
         }
     }
@@ -106,7 +106,7 @@ namespace DSS.GUIControlLib.Property
         }
 
         public MyDocumentPropertyPageForTranscription()
-            : base(FolderType.MYDOCUMENTS)
+            : base(FolderType.MyDocument)
         {
         }
     }

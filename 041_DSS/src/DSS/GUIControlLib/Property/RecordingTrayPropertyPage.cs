@@ -59,7 +59,7 @@ namespace DSS.GUIControlLib.Property
         /// any check.
         /// </summary>
         public RecordingTrayPropertyPage()
-            : base(FolderType.RECORDING_TRAY)
+            : base(FolderType.RecordingTray)
         {
         }
     }

@@ -67,7 +67,7 @@ namespace DSS.GUIControlLib.Property
         /// <summary>
         /// The folder type passed to the base decides which folder these settings belong to.
         /// </summary>
-        public SentItemsPropertyPageForDictation() : base(FolderType.SENTITEMS)
+        public SentItemsPropertyPageForDictation() : base(FolderType.SentItem)
         {
         }
     }
@@ -109,7 +109,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public SentItemsPropertyPageForTranscription() : base(FolderType.SENTITEMS)
+        public SentItemsPropertyPageForTranscription() : base(FolderType.SentItem)
         {
         }
     }

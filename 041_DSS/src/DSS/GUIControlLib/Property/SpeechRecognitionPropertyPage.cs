@@ -30,7 +30,7 @@ namespace DSS.GUIControlLib.Property
             set { base.Name = value; }
         }
 
-        public SpeechRecognitionPropertyPage() : base(FolderType.SPEECHRECOGNITION)
+        public SpeechRecognitionPropertyPage() : base(FolderType.SpeechRecognition)
         {
         }
     }
@@ -57,7 +57,7 @@ namespace DSS.GUIControlLib.Property
             set { base.Name = value; }
         }
 
-        public SpeechRecognitionQueuePropertyPage() : base(FolderType.SPEECHRECOGNITIONQUEUE)
+        public SpeechRecognitionQueuePropertyPage() : base(FolderType.SpeechRecognitionQueue)
         {
         }
     }
@@ -84,7 +84,7 @@ namespace DSS.GUIControlLib.Property
             set { base.Name = value; }
         }
 
-        public SpeechRecognitionFinishedPropertyPage() : base(FolderType.SPEECHRECOGNITIONFINISHED)
+        public SpeechRecognitionFinishedPropertyPage() : base(FolderType.SpeechRecognitionFinished)
         {
         }
     }

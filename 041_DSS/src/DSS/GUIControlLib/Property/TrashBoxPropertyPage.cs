@@ -43,7 +43,7 @@ namespace DSS.GUIControlLib.Property
             }
         }
 
-        public TrashBoxPropertyPage() : base(FolderType.TRASHBOX)
+        public TrashBoxPropertyPage() : base(FolderType.RecycleBox)
         {
         }
     }

@@ -154,10 +154,10 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                 FolderReference parent = GetParentFolder(root, folder);
                 if (parent != null)
                 {
-                    FolderType folderType = FolderType.FOLDER_TYPE_ROOT;
+                    FolderType folderType = FolderType.SubFolder;
                     // Walks upward only while the folder just visited is of root type; a non-root
                     // folder without a configured type stops the walk and yields an empty string.
-                    while ((parent != null) && (folderType == FolderType.FOLDER_TYPE_ROOT))
+                    while ((parent != null) && (folderType == FolderType.SubFolder))
                     {
                         folderType = parent.FolderType;
                         if (fileOperationModule.GetOptionFolderType(out optionType, parent) == ResultCode.Success)
