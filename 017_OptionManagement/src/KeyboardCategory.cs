@@ -324,8 +324,8 @@ namespace OptionManagement
         // Names the notifier gives the modules whose options it reads
         TypistClient = typeNotificationTM, DictationClient = typeNotificationDM,
         // Names 041's panes give the two modules (the recording and the transcribing side)
-        Dictation = typeDM, RecordingLiteDM = typeDM,
-        Transcription = typeTM, Typist = typeTM, Secretary = typeTM, CorrectOriginalTM = typeTM,
+        Dictation = typeDM, RecordingLiteDM = typeDM, DictationWorkflow = typeDM,
+        Transcription = typeTM, Typist = typeTM, Secretary = typeTM, CorrectOriginalTM = typeTM, TranscriptionWorkflow = typeTM,
         // The playback-only module of another product line, which 041's document list names
         Player = 100
     }

@@ -45,6 +45,19 @@ namespace DSS.CommonGUILib
         }
 
         /// <summary>
+        /// confirm: the password is typed twice (a new password); else once, in the first box (the
+        /// password set before, shown there through Password, is kept or changed).
+        /// </summary>
+        public EncryptionPasswordDialog(bool confirm)
+            : this()
+        {
+            confirmPassword = confirm;
+            confirmPasswordBox.Visible = confirm;
+        }
+
+        private bool confirmPassword = true;
+
+        /// <summary>
         /// The dictation to encrypt.
         /// </summary>
         public string FileName
@@ -58,6 +71,11 @@ namespace DSS.CommonGUILib
         public string Password
         {
             get { return newPasswordBox.Text; }
+            set
+            {
+                newPasswordBox.Text = value ?? string.Empty;
+                confirmPasswordBox.Text = value ?? string.Empty;
+            }
         }
 
         /// <summary>
@@ -70,7 +88,7 @@ namespace DSS.CommonGUILib
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            if (newPasswordBox.Text.Length == 0 || newPasswordBox.Text != confirmPasswordBox.Text)
+            if (newPasswordBox.Text.Length == 0 || (confirmPassword && newPasswordBox.Text != confirmPasswordBox.Text))
             {
                 MessageBox.Show(this, "The passwords do not match.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 confirmPasswordBox.Focus();

@@ -12,6 +12,15 @@ namespace DSS.CommonGUILib
         private readonly ComboBox formatBox = new ComboBox();
 
         public EncryptionProPasswordDialog()
+            : this(true)
+        {
+        }
+
+        /// <summary>
+        /// confirm: the password is typed twice (see EncryptionPasswordDialog).
+        /// </summary>
+        public EncryptionProPasswordDialog(bool confirm)
+            : base(confirm)
         {
             formatBox.DropDownStyle = ComboBoxStyle.DropDownList;
             formatBox.Items.Add(EncryptionFormatType.STANDARD);

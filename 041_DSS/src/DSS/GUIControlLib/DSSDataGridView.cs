@@ -12,6 +12,8 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using OptionManagement;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
+using ProcessStatus = DSS.CommonGUILib.ProcessStatus;
 
 using SelsaTro;
 using DSS.FolderLib;

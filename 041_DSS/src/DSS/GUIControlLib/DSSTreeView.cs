@@ -2618,7 +2618,7 @@ namespace DSS.GUIControlLib
 				FolderReference fld = null;
 				// The adaptation folder always gets its send folder as a child. listChange is
 				// passed on as the extend flag for it.
-				fileOperation.GetFolder(ref fld, FolderType.AdaptationSend);
+				fileOperation.GetFolder(out fld, FolderType.AdaptationSend);
 				if (fld != null)
 				{
 					AddFolder(node, fld, device, mediaSettings, listChange);
@@ -2788,6 +2788,100 @@ namespace DSS.GUIControlLib
 			{
 				deviceNode.DeleteDeviceFolder(folder);
 			}
+		}
+		//////////////////////////////////////////////////////////////////////
+		// PCフォルダ追加（FileOperation.PCFolderAdded）
+		//////////////////////////////////////////////////////////////////////
+		public void DSSTreeView_FolderAdded(object sender, FolderStatusChangedEventArgs e)
+		{
+			// The file operation raises its folder events on its own threads.
+			if (InvokeRequired)
+			{
+				BeginInvoke(new FolderStatusChangedEventHandler(DSSTreeView_FolderAdded), sender, e);
+				return;
+			}
+			if (e == null || e.TargetFolders == null)
+				return;
+			foreach (FolderReference folder in e.TargetFolders)
+			{
+				if (folder == null)
+					continue;
+				// A subfolder goes under the node whose folder lists it; a fixed folder under the
+				// node of its parent type.
+				DSSTreeNode parentNode = FindParentNodeOf(Nodes, folder);
+				if (parentNode == null)
+				{
+					parentNode = SeekParentFolder(folder.FolderType);
+				}
+				AddFolder(parentNode, folder, null, MediaSetting.NoSetting, false);
+			}
+			if (FolderAddEvent != null)
+			{
+				FolderAddEvent();
+			}
+		}
+		//////////////////////////////////////////////////////////////////////
+		// PCフォルダ変更（FileOperation.PCFolderChanged）
+		//////////////////////////////////////////////////////////////////////
+		public void DSSTreeView_FolderModify(object sender, FolderStatusChangedEventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new FolderStatusChangedEventHandler(DSSTreeView_FolderModify), sender, e);
+				return;
+			}
+			if (e == null || e.TargetFolders == null)
+				return;
+			bool transTrayNeedChange = false;
+			Rectangle rectangle = new Rectangle();
+			foreach (FolderReference folder in e.TargetFolders)
+			{
+				if (folder == null)
+					continue;
+				ModifyFolder(null, folder, null, true, ref transTrayNeedChange, ref rectangle);
+			}
+			Invalidate();
+		}
+		//////////////////////////////////////////////////////////////////////
+		// PCフォルダ削除（FileOperation.PCFolderDeleted）
+		//////////////////////////////////////////////////////////////////////
+		public void DSSTreeView_FolderDelete(object sender, FolderStatusChangedEventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new FolderStatusChangedEventHandler(DSSTreeView_FolderDelete), sender, e);
+				return;
+			}
+			if (e == null)
+				return;
+			DeleteFolder(e.TargetFolders, null);
+		}
+		// The node whose folder has the folder among its subfolders (same type and id), searched
+		// through the whole tree.
+		private DSSTreeNode FindParentNodeOf(TreeNodeCollection nodes, FolderReference folder)
+		{
+			foreach (TreeNode treeNode in nodes)
+			{
+				DSSTreeNode node = treeNode as DSSTreeNode;
+				if (node == null)
+					continue;
+				if (node.TreeFolder != null && node.TreeFolder.SubFolders != null)
+				{
+					foreach (FolderReference sub in node.TreeFolder.SubFolders)
+					{
+						if (sub != null && sub.FolderType == folder.FolderType && sub.FolderID == folder.FolderID)
+						{
+							return node;
+						}
+					}
+				}
+				DSSTreeNode found = FindParentNodeOf(node.Nodes, folder);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
 		}
 		//////////////////////////////////////////////////////////////////////
 		//機能		：フォルダ追加の通知

@@ -147,11 +147,11 @@ namespace DSS.GUIControlLib
 				return string.Empty;
 			}
 			string text;
-			if (device.GetAuthorID(out text) == ResultCode.Sts_OK && !string.IsNullOrEmpty(text))
+			if (device.GetAuthorID(out text) == DSS.DeviceOperation.ResultCode.Sts_OK && !string.IsNullOrEmpty(text))
 			{
 				return text;
 			}
-			if (device.GetModelName(out text) == ResultCode.Sts_OK && text != null)
+			if (device.GetModelName(out text) == DSS.DeviceOperation.ResultCode.Sts_OK && text != null)
 			{
 				return text;
 			}

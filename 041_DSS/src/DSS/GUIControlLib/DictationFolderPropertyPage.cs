@@ -18,6 +18,7 @@ using OptionManagement;
 
 using FolderType = DSS.FileOperationLib.FolderType;
 using FolderFolderType = OptionManagement.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 
 namespace DSS.GUIControlLib
 {

@@ -44,6 +44,68 @@ namespace DSS.GUIControlLib
 			}
 		}
 
+        /// <summary>
+        /// The dictation's work type (empty without a dictation).
+        /// </summary>
+        [Browsable(false)]
+        public string WorkTypeID
+        {
+            get { return (dictation == null || dictation.WorkTypeID == null) ? string.Empty : dictation.WorkTypeID; }
+        }
+
+        /// <summary>
+        /// The work types the user may choose for the dictation: the current one first (so that it
+        /// shows even when the settings no longer list it), then every work type of the settings.
+        /// </summary>
+        public IList<string> GetWorkTypeIDList(string currentWorkTypeID)
+        {
+            List<string> list = new List<string>();
+            if (!string.IsNullOrEmpty(currentWorkTypeID))
+            {
+                list.Add(currentWorkTypeID);
+            }
+            UtilDataManager manager = UtilDataManager.GetInstance();
+            CfgWfWorktype workTypes = (manager == null) ? null : manager.CfgWorktype;
+            if (workTypes != null && workTypes.arrWorktypeIDList != null)
+            {
+                foreach (CfgWfWorktypeID workType in workTypes.arrWorktypeIDList)
+                {
+                    if (workType != null && !string.IsNullOrEmpty(workType.strId) && !list.Contains(workType.strId))
+                    {
+                        list.Add(workType.strId);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The authors the user may choose for a dictation of the work type: the dictation's
+        /// author first, then every author of the settings (the settings do not tie authors to
+        /// work types, so the work type leaves the list as it is).
+        /// </summary>
+        public IList<string> GetAuthorIDList(string workTypeID)
+        {
+            List<string> list = new List<string>();
+            if (dictation != null && !string.IsNullOrEmpty(dictation.AuthorID))
+            {
+                list.Add(dictation.AuthorID);
+            }
+            UtilDataManager manager = UtilDataManager.GetInstance();
+            CfgWfAuthor authors = (manager == null) ? null : manager.CfgAuthor;
+            if (authors != null && authors.arrAuthorIDList != null)
+            {
+                foreach (CfgWfAuthorID author in authors.arrAuthorIDList)
+                {
+                    if (author != null && !string.IsNullOrEmpty(author.strId) && !list.Contains(author.strId))
+                    {
+                        list.Add(author.strId);
+                    }
+                }
+            }
+            return list;
+        }
+
         public FileOperation SetFileOperation
         {
             set

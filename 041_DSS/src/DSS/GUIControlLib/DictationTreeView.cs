@@ -4,6 +4,7 @@ using DSS.FileOperationLib;
 using DSS.UtilityLib;
 using OptionManagement;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -952,8 +953,8 @@ namespace DSS.GUIControlLib
 
         private void DSSTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // 受信セキュリティの状態を初期化する
-            DataLossPrevention.Enables = false;
+            // 受信セキュリティの状態: DataLossPrevention.Enables is read from the connected
+            // recorders each time it is asked, so a new selection has no state of it to reset.
 
             if (_AfterSelectEvent != null)
             {

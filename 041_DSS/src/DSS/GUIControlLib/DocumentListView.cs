@@ -8,6 +8,8 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
+using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 using GeneralDataGridView = DSS.GUIControlLib.GeneralDataGridView;
 
 namespace DSS.GUIControlLib

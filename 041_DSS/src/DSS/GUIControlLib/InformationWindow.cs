@@ -457,7 +457,7 @@ namespace DSS.GUIControlLib
             switch (name)
             {
                 //プロパティ表示メニュー
-                case (uint)PlayerCommandEvent.PROPERTY_COMMAND:
+                case (uint)OptionManagement.KeyboardCommand.PropertyView:
                     // Only the property command has a menu item. Other commands are ignored.
                     ShortCutSet(propertyViewMenuItem, keys, keyStr);
                     break;

@@ -10,6 +10,7 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.UtilityLib;
 using DSS.PlayerLib;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib
 {

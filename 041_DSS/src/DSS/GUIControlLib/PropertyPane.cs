@@ -11,6 +11,7 @@ using DSS.DictationLib;
 using DSS.FileOperationLib;
 using OptionManagement;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 using DSS.DssFormat;
 using DSS.DeviceOperation;
 

@@ -134,6 +134,100 @@ namespace DSS.GUIControlLib {
 		/// <summary>Module Type</summary>
 		public ModuleType ModuleType { get { return _enumModuleType; } }
 
+		#region folder settings of the folder property page
+		// The settings of the download tray, folders A to G and the custom folders, read from and
+		// written to the option manager's profile under the module's folder type (DM or TM).
+		private CfgFdFolder GetCfgFolder(OptionManagement.FolderType dictationType, OptionManagement.FolderType transcriptionType)
+		{
+			CfgFdFolder folder = null;
+			if (_objOptionManager != null)
+			{
+				uint type = (uint)((_enumModuleType == ModuleType.Dictation) ? dictationType : transcriptionType);
+				_objOptionManager.GetCfgFdFolder(type, out folder);
+			}
+			return folder;
+		}
+
+		private void SetCfgFolder(CfgFdFolder folder)
+		{
+			if (_objOptionManager != null && folder != null)
+			{
+				_objOptionManager.SetCfgFdFolder(folder);
+			}
+		}
+
+		public CfgFdFolder CfgFolderDownLoadTray
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderDownloadTray, OptionManagement.FolderType.FolderDownloadTraySR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderA
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderA, OptionManagement.FolderType.FolderFolderASR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderB
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderB, OptionManagement.FolderType.FolderFolderBSR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderC
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderC, OptionManagement.FolderType.FolderFolderCSR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderD
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderD, OptionManagement.FolderType.FolderFolderDSR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderE
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderE, OptionManagement.FolderType.FolderFolderESR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderF
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderF, OptionManagement.FolderType.FolderFolderFSR); }
+			set { SetCfgFolder(value); }
+		}
+		public CfgFdFolder CfgFolderFolderG
+		{
+			get { return GetCfgFolder(OptionManagement.FolderType.FolderFolderG, OptionManagement.FolderType.FolderFolderGSR); }
+			set { SetCfgFolder(value); }
+		}
+
+		/// <summary>The custom folders' settings (CfgFdFolder each); set: each is stored under its type.</summary>
+		public ArrayList CfgFolderCustomFolderList
+		{
+			get
+			{
+				ArrayList list = null;
+				if (_objOptionManager != null)
+				{
+					_objOptionManager.GetCfgFdCustomFolderList(out list);
+				}
+				return list ?? new ArrayList();
+			}
+			set
+			{
+				if (value == null)
+				{
+					return;
+				}
+				foreach (object folder in value)
+				{
+					SetCfgFolder(folder as CfgFdFolder);
+				}
+			}
+		}
+
+		public int CfgFolderCustomFolderCount
+		{
+			get { return (_objOptionManager == null) ? 0 : _objOptionManager.GetCfgFdCustomFolderCount(); }
+		}
+		#endregion
+
         public IOptionManager AppropriateOptionManager
         {
             get

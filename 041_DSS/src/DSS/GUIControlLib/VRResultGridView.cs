@@ -11,6 +11,8 @@ using DSS.GUIResourceLib;
 
 using OptionManagement;
 using DSS.DssFormat;
+using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 
 namespace DSS.GUIControlLib
 {
@@ -56,6 +58,17 @@ namespace DSS.GUIControlLib
         /// arrays. errorIDs maps an error code to its index here, so code 32 gives index 13 and
         /// selects 4444, 4170 and 4447. All five must stay the same length and order.
         /// </summary>
+        /// <summary>
+        /// Named entries of the result tables: ERROR_E_FAIL is the index in errorStrID (and the
+        /// parallel tables) of the general failure (code 1), whose texts also stand for codes the
+        /// tables lack; ERROR_UNDONE is the result code of a row whose recognition has not run yet
+        /// (the waiting state, shown with the normal style).
+        /// </summary>
+        public enum VoiceResultErrorIndex
+        {
+            ERROR_E_FAIL = 0,
+            ERROR_UNDONE = 30,
+        }
         public static int[] errorID = { 1, 2, 4, 5, 9, 12, 14, 18, 19, 20, 25, 10, 11, 32 };//0 is defalt ID.
         public static int[] errorStrID = { 4035, 4036, 4038, 4039, 4040, 4041, 4042, 4043, 4044, 4045, 4046, 4186, 4189, 4444};
         public static int[] detailStrID = { 4163, 4164, 4165, 4166, 4167, 4168, 4169, 4170, 4171, 4172, 4168, 4185, 4192, 4170 };

@@ -6,6 +6,7 @@ namespace DSS.GUIControlLib.Property
     using DSS.FileOperationLib;
     using DSS.UtilityLib;
     using OptionManagement;
+    using FolderType = DSS.FileOperationLib.FolderType;
 
     #region CustomFolderPropertyPageForDictation
 

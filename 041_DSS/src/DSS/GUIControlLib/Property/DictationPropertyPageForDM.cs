@@ -14,6 +14,9 @@ namespace DSS.GUIControlLib.Property
     /// </summary>
     public class DictationPropertyPageForDM : DictationFilePropertyPage
     {
+        /// <summary>The author id of a dictation without an author.</summary>
+        internal const string NO_AUTHOR_ID = "";
+
         /// <summary>
         /// ワークタイプリストの取得プロパティ
         /// </summary>
@@ -55,12 +58,13 @@ namespace DSS.GUIControlLib.Property
                     IList<string> list = this.optionItem.GetAuthorIDList(this.optionItem.WorkTypeID);
                     if (list != null)
                     {
-                        // A no-author entry is put in front only when this dictation has no author
-                        // and the list is short enough, so the current value still shows in the
-                        // drop-down.
-                        if (( list.Count <= VersionCheck.VERSION3_1_0409_0013 ) && ( DictationInfo.AuthorID == DictationFile.NO_AUTHOR_ID))
+                        // A no-author entry is put in front when this dictation has no author, so the
+                        // current value still shows in the drop-down. (The check was written against a
+                        // version table and a dictation file class that exist nowhere; the dictation
+                        // of this page and its empty author id are what it names.)
+                        if (this.dictation != null && string.IsNullOrEmpty(this.dictation.AuthorID))
                         {
-                            list.Insert( 0, DictationFile.NO_AUTHOR_ID );
+                            list.Insert( 0, NO_AUTHOR_ID );
                         }
                     }
                     return list;

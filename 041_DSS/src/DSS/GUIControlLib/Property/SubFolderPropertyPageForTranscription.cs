@@ -5,6 +5,7 @@ namespace DSS.GUIControlLib.Property
     using DSS.FileOperationLib;
     using DSS.UtilityLib;
     using OptionManagement;
+    using FolderType = DSS.FileOperationLib.FolderType;
 
     #region SubFolderPropertyPageForTranscription
 
