@@ -327,7 +327,9 @@ namespace OptionManagement
         Dictation = typeDM, RecordingLiteDM = typeDM, DictationWorkflow = typeDM,
         Transcription = typeTM, Typist = typeTM, Secretary = typeTM, CorrectOriginalTM = typeTM, TranscriptionWorkflow = typeTM,
         // The playback-only module of another product line, which 041's document list names
-        Player = 100
+        Player = 100,
+        // The fax module of another product line, which 041's folder selection dialog names
+        FAX
     }
 
    

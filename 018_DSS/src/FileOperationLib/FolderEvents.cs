@@ -67,8 +67,11 @@ namespace DSS.FileOperationLib
         // the meeting rooms' in-trays the audio capture dialog also saves to
         RoomIn,
         RegularRoomIn,
-        // the folder types of 041's trees, lists and property pages that no folder tree of this
-        // product holds either
+        // the folder types of 041's trees, lists, property pages and folder selection dialog that
+        // no folder tree of this product holds either
+        UserOfficialCategory, SentItems, DeleteItems, DraftItems, UserAdminSendFax, UserAdminSendVoice,
+        UserAdminSendEmail, UserAdminSendFile, GeneralLinkFolder, userOfficialCategoryFilter, UserTrash, Filter,
+        FilterTrash, FilterSentItems, FilterWorking, FilterInBox, InBoxPrivate,
         TMDictationOutbox, Recycle, AdaptationSend, AfterSalesSearchResult, AllFilesFolder, Alldocument, Archive, ArchiveFolder,
         AuthorDictate, Blank, CM4Std, COMMON_TASK_INPUT_TRAY, CheckedFinishedBox, CloudUploadFolder,
         CompletedFolder, ConferenceFolder, ConferenceRoomFolder, Correcting, DICTATION_DELETED_MONTHLYTRAY,

@@ -161,6 +161,10 @@ namespace DSS.FileOperationLib.FolderAttributes
             // Other names of the two options
             Move = MoveToRecycleBox,
             Delete = Completedeletion,
+
+            // Names 041's cleaning settings give the options (manual: to the recycle box, automatic deletion), and the checkout option of its settings dialog
+            Unkown = Unknown, Manual = MoveToRecycleBox, AutomaticDeletion = Completedeletion,
+            always = Completedeletion, checkout = 3,
         }
 
         public Conditions Condition

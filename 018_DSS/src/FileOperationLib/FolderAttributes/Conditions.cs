@@ -12,7 +12,10 @@ namespace DSS.FileOperationLib.FolderAttributes
             Day,
             Unkown,                 //未設定用
             Minute,
-            Hour
+            Hour,
+
+            // Names 041's cleaning and purge settings give the units, and the unit they add
+            _day = Day, _month = Month, day = Day, month = Month, week = Week, _year = 6,
         }
 
         private uint period;

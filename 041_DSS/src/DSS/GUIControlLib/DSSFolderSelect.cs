@@ -5,6 +5,8 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
+using ModuleType = OptionManagement.ModuleType;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib
 {

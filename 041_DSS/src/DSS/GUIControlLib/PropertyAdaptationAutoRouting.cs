@@ -57,7 +57,7 @@ namespace DSS.GUIControlLib
             OptionManagement.Return ret = UtilDataManager.GetInstance().AppropriateOptionManager.GetCfgWfVRAdaptationRoutingRule(out cfgRoutingRule);
             if ((ret != OptionManagement.Return.NoError) || (cfgRoutingRule == null))
             {
-                DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgWfVRAdaptationRoutingRule()に失敗");
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgWfVRAdaptationRoutingRule()に失敗");
                 return null;
             }
 
@@ -73,7 +73,7 @@ namespace DSS.GUIControlLib
             OptionManagement.Return ret = UtilDataManager.GetInstance().AppropriateOptionManager.SetCfgWfVRAdaptationRoutingRule(cfgRoutingRule);
             if (ret != OptionManagement.Return.NoError)
             {
-                DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, System.Reflection.MethodBase.GetCurrentMethod(), "optionManager.SetCfgWfVRAdaptationRoutingRule()に失敗");
+                Log.Output(Log.LogType.Error, System.Reflection.MethodBase.GetCurrentMethod(), "optionManager.SetCfgWfVRAdaptationRoutingRule()に失敗");
             }
         }
 
@@ -88,7 +88,7 @@ namespace DSS.GUIControlLib
             OptionManagement.Return ret = UtilDataManager.GetInstance().AppropriateOptionManager.GetCfgMfEmailProfileList(out emailProfileList);
             if (ret != OptionManagement.Return.NoError || emailProfileList == null)
             {
-                DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgMfEmailProfileList()に失敗");
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgMfEmailProfileList()に失敗");
                 return null;
             }
 
@@ -108,7 +108,7 @@ namespace DSS.GUIControlLib
             OptionManagement.Return ret = om.GetCfgMfFTPProfileList(out ftpProfileList);
             if (ret != OptionManagement.Return.NoError || ftpProfileList == null)
             {
-                DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgMfFTPProfileList()に失敗");
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "optionManager.GetCfgMfFTPProfileList()に失敗");
                 return null;
             }
 
@@ -134,21 +134,21 @@ namespace DSS.GUIControlLib
                 // dialog is given RuleList directly and it is written back on OK.
                 if ((cfgRoutingRule == null) || (cfgRoutingRule.RuleList == null))
                 {
-                    DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "(cfgRoutingRule == null) || (cfgRoutingRule.RuleList == null)");
+                    Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "(cfgRoutingRule == null) || (cfgRoutingRule.RuleList == null)");
                     return false;
                 }
 
                 ArrayList emailProfileList = GetConfigEmailProfileList();
                 if (emailProfileList == null)
                 {
-                    DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "emailProfileList == null");
+                    Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "emailProfileList == null");
                     return false;
                 }
 
                 ArrayList ftpProfileList = GetConfigFtpProfileList();
                 if (ftpProfileList == null)
                 {
-                    DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), "ftpProfileList == null");
+                    Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "ftpProfileList == null");
                     return false;
                 }
 
@@ -194,7 +194,7 @@ namespace DSS.GUIControlLib
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             MethodBase mb = MethodBase.GetCurrentMethod();
-            DSSLogger.Log.Output(DSSLogger.Log.LogType.Info, mb, "イベント発生");
+            Log.Output(Log.LogType.Info, mb, "イベント発生");
 
             object ret = null;
 

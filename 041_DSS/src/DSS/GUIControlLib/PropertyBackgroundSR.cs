@@ -97,7 +97,7 @@ namespace DSS.GUIControlLib
             catch (Exception ex)
             {
                 // Exceptions are logged and end in a false return, the same result as Cancel.
-                DSSLogger.Log.Output(DSSLogger.Log.LogType.Error, MethodBase.GetCurrentMethod(), ex.Message, ex);
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), ex.Message, ex);
             }
             return false;
         }
@@ -111,7 +111,7 @@ namespace DSS.GUIControlLib
         /// <returns></returns>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            DSSLogger.Log.Output(DSSLogger.Log.LogType.Info, MethodBase.GetCurrentMethod(), "イベント発生");
+            Log.Output(Log.LogType.Info, MethodBase.GetCurrentMethod(), "イベント発生");
 
             object ret = null;
 

@@ -42,7 +42,7 @@ namespace DSS.GUIControlLib
         {
             // Editor for Clean settings; the dialog's FolderCleaningOption and FolderPeriodUnit
             // are mapped to and from the FolderAttributes enums of FileOperationLib.
-            DSSLogger.Log.Output(DSSLogger.Log.LogType.Info, "PropertyClean", "EditValue", "イベント発生");
+            Log.Output(Log.LogType.Info, "PropertyClean", "EditValue", "イベント発生");
 
             Clean clean = value as Clean;
             // context.Instance may be some other object; in that case dlg.type is never set.
@@ -154,7 +154,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            DSSLogger.Log.Output(DSSLogger.Log.LogType.Info, "PropertyCleanTarget", "EditValue", "イベント発生");
+            Log.Output(Log.LogType.Info, "PropertyCleanTarget", "EditValue", "イベント発生");
 
             // Any other owner gets the value back unchanged, so the null check after the cast
             // below never fails.

@@ -49,7 +49,7 @@ namespace DSS.GUIControlLib
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            DSSLogger.Log.Output(DSSLogger.Log.LogType.Info, "PropertyFormatConvertion", "EditValue", "イベント発生");
+            Log.Output(Log.LogType.Info, "PropertyFormatConvertion", "EditValue", "イベント発生");
 
             object ret = null;
 
