@@ -49,6 +49,8 @@ namespace DSS
 		WaitingForAutoCorrecting = 35,
 		WaitingSend = 36,
 		WordOpen = 37,
+		// the send's last state in 041's list (the dictation has gone), after sending
+		Sent = 38,
 
 		// Other names the callers give the values above
 		AlreadyCompleted_3 = Finished, COMP = Finished, COMPLETE = Finished, COMPLETED = Finished, Completed = Finished,

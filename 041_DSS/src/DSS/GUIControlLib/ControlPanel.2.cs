@@ -373,15 +373,15 @@ namespace DSS.GUIControlLib
 				if (this.isSupportCloseTalk) {
 					if( micButton.Index == 2 )
 					{
-						return AudioRecSense.CLOSE_TALK;
+						return AudioRecSense.VoiceRecognitionOrCloseTalk;
 					}
 					else if( micButton.Index == 1 )
 					{
-						return AudioRecSense.NORMAL;
+						return AudioRecSense.Normal;
 					}
 					else
 					{
-						return AudioRecSense.NORMAL_3CH;
+						return AudioRecSense.HighSense;
 					}
 				} else {
 					// Without close talk support, index 1 is read as CLOSE_TALK, and this getter
@@ -389,17 +389,17 @@ namespace DSS.GUIControlLib
 					// the button shows.
 					if( micButton.Index == 2 )
 					{
-						return AudioRecSense.CLOSE_TALK;
+						return AudioRecSense.VoiceRecognitionOrCloseTalk;
 					}
 					else if( micButton.Index == 1 )
 					{
 						// having no close talk, maximum should be close talk
 						micButton.Index = 2;
-						return AudioRecSense.CLOSE_TALK;
+						return AudioRecSense.VoiceRecognitionOrCloseTalk;
 					}
 					else
 					{
-						return AudioRecSense.NORMAL;
+						return AudioRecSense.Normal;
 					}
 				}
 			}
@@ -408,11 +408,11 @@ namespace DSS.GUIControlLib
 				// Without close talk support, every value except CLOSE_TALK, NORMAL_3CH included,
 				// becomes index 0, which reads back as NORMAL.
 				if (this.isSupportCloseTalk) {
-					if( value == AudioRecSense.CLOSE_TALK )
+					if( value == AudioRecSense.VoiceRecognitionOrCloseTalk )
 					{
 						micButton.Index = 2;
 					}
-					else if ( value == AudioRecSense.NORMAL_3CH )
+					else if ( value == AudioRecSense.HighSense )
 					{
 						micButton.Index = 0;
 					}
@@ -422,7 +422,7 @@ namespace DSS.GUIControlLib
 					}
 				} else {
 					// having no close talk, maximum should be close talk
-					if( value == AudioRecSense.CLOSE_TALK )
+					if( value == AudioRecSense.VoiceRecognitionOrCloseTalk )
 					{
 						micButton.Index = 2;
 					}

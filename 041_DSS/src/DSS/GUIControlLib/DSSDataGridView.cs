@@ -36,69 +36,69 @@ namespace DSS.GUIControlLib
 		/// 各ユーザ作業状態コードの配置
 		/// </summary>
 		static private DictationProcess[] processs =
-			  { DictationProcess.DictationProcess_None,
-				  DictationProcess.DictationProcess_Record,
-				  DictationProcess.DictationProcess_Playback,
-				  DictationProcess.DictationProcess_Export,
-				  DictationProcess.DictationProcess_Transcription,
-				  DictationProcess.DictationProcess_SpeechRecognition,
-				  DictationProcess.DictationProcess_Archiving,
-				  DictationProcess.DictationProcess_Send,
-				  DictationProcess.DictationProcess_Delete
+			  { DictationProcess.None,
+				  DictationProcess.Recording,
+				  DictationProcess.Playback,
+				  DictationProcess.Export,
+				  DictationProcess.Transcription,
+				  DictationProcess.VoiceRecognition,
+				  DictationProcess.Archiving,
+				  DictationProcess.Sending,
+				  DictationProcess.Delete
 			  };
 
 		/// <summary>
 		/// 各システム状態コードの配置
 		/// </summary>
 		static private DictationStatus[] statuss =
-			  { DictationStatus.DictationStatus_None,
-				  DictationStatus.DictationStatus_New,
-				  DictationStatus.DictationStatus_InProgress,
-				  DictationStatus.DictationStatus_Pending,
-				  DictationStatus.DictationStatus_Finished,
-				  DictationStatus.DictationStatus_Processed,
-				  DictationStatus.DictationStatus_Sent
+			  { DictationStatus.NoStatus,
+				  DictationStatus.New,
+				  DictationStatus.Inprogress,
+				  DictationStatus.Pending,
+				  DictationStatus.Finished,
+				  DictationStatus.Done,
+				  DictationStatus.Sent
 			  };
 
 		/// <summary>
 		/// 各状態変化の組み合わせ配置
 		/// </summary>
 		private DictationProcess[] processsForFilter =
-			  { DictationProcess.DictationProcess_Record,
-				  DictationProcess.DictationProcess_Record,
-				  DictationProcess.DictationProcess_Record,
-				  DictationProcess.DictationProcess_Transcription,
-				  DictationProcess.DictationProcess_Transcription,
-				  DictationProcess.DictationProcess_Transcription,
-				  DictationProcess.DictationProcess_SpeechRecognition,
-				  DictationProcess.DictationProcess_SpeechRecognition,
-				  DictationProcess.DictationProcess_SpeechRecognition,
-				  DictationProcess.DictationProcess_SpeechRecognition,
-				  DictationProcess.DictationProcess_Send,
-				  DictationProcess.DictationProcess_Send,
-				  DictationProcess.DictationProcess_Send,
-				  DictationProcess.DictationProcess_Send,
-				  DictationProcess.DictationProcess_Delete
+			  { DictationProcess.Recording,
+				  DictationProcess.Recording,
+				  DictationProcess.Recording,
+				  DictationProcess.Transcription,
+				  DictationProcess.Transcription,
+				  DictationProcess.Transcription,
+				  DictationProcess.VoiceRecognition,
+				  DictationProcess.VoiceRecognition,
+				  DictationProcess.VoiceRecognition,
+				  DictationProcess.VoiceRecognition,
+				  DictationProcess.Sending,
+				  DictationProcess.Sending,
+				  DictationProcess.Sending,
+				  DictationProcess.Sending,
+				  DictationProcess.Delete
 			  };
 		/// <summary>
 		/// 各状態変化の組み合わせ配置
 		/// </summary>
 		private DictationStatus[] statussForFilter =
-			  { DictationStatus.DictationStatus_InProgress,
-				  DictationStatus.DictationStatus_New,
-				  DictationStatus.DictationStatus_Finished,
-				  DictationStatus.DictationStatus_InProgress,
-				  DictationStatus.DictationStatus_New,
-				  DictationStatus.DictationStatus_Finished,
-				  DictationStatus.DictationStatus_InProgress,
-				  DictationStatus.DictationStatus_New,
-				  DictationStatus.DictationStatus_Finished,
-				  DictationStatus.DictationStatus_Processed,
-				  DictationStatus.DictationStatus_Processed,
-				  DictationStatus.DictationStatus_InProgress,
-				  DictationStatus.DictationStatus_Sent,
-				  DictationStatus.DictationStatus_Finished,
-				  DictationStatus.DictationStatus_Finished
+			  { DictationStatus.Inprogress,
+				  DictationStatus.New,
+				  DictationStatus.Finished,
+				  DictationStatus.Inprogress,
+				  DictationStatus.New,
+				  DictationStatus.Finished,
+				  DictationStatus.Inprogress,
+				  DictationStatus.New,
+				  DictationStatus.Finished,
+				  DictationStatus.Done,
+				  DictationStatus.Done,
+				  DictationStatus.Inprogress,
+				  DictationStatus.Sent,
+				  DictationStatus.Finished,
+				  DictationStatus.Finished
 			  };
 
 //----------------------
@@ -2785,7 +2785,7 @@ namespace DSS.GUIControlLib
 					row.BackColor = this.DefaultCellStyle.BackColor;
 				}
 			}
-			else if (priority == DssPriorityStatus.DssPriorityStatus_High)
+			else if (priority == DssPriorityStatus.High)
 			{
 				if (row.BackColor != highPriorityColor)
 				{
@@ -2804,8 +2804,8 @@ namespace DSS.GUIControlLib
 			// new (bold). Transcription in progress, new and finished each get their own colour.
 			// Finished is italic, except in AdaptDictation where it is regular text in the new
 			// colour.
-			if ((process == DictationProcess.DictationProcess_Record && status == DictationStatus.DictationStatus_Finished) ||
-				 process == DictationProcess.DictationProcess_SpeechRecognition)
+			if ((process == DictationProcess.Recording && status == DictationStatus.Finished) ||
+				 process == DictationProcess.VoiceRecognition)
 			{
 				if (row.ForeColor != this.newColor)
 				{
@@ -2819,7 +2819,7 @@ namespace DSS.GUIControlLib
 				foreChanged = true;
 				fontChanged = true;
 			}
-			else if (process == DictationProcess.DictationProcess_Transcription && status == DictationStatus.DictationStatus_InProgress)
+			else if (process == DictationProcess.Transcription && status == DictationStatus.Inprogress)
 			{
 				if (row.ForeColor != inProgressColor)
 				{
@@ -2827,7 +2827,7 @@ namespace DSS.GUIControlLib
 				}
 				foreChanged = true;
 			}
-			else if (process == DictationProcess.DictationProcess_Transcription && status == DictationStatus.DictationStatus_New)
+			else if (process == DictationProcess.Transcription && status == DictationStatus.New)
 			{
 				if (row.ForeColor != pendingColor)
 				{
@@ -2835,7 +2835,7 @@ namespace DSS.GUIControlLib
 				}
 				foreChanged = true;
 			}
-			else if (process == DictationProcess.DictationProcess_Transcription && status == DictationStatus.DictationStatus_Finished)
+			else if (process == DictationProcess.Transcription && status == DictationStatus.Finished)
 			{
 				Color color = finishedColor;
 				Font font = GetFont(FontStyle.Italic);
@@ -2912,30 +2912,30 @@ namespace DSS.GUIControlLib
 			string processString = Glossary.GetString(1525);
 			switch (process)
 			{
-				case DictationProcess.DictationProcess_Record:
+				case DictationProcess.Recording:
 					processString = Glossary.GetString(1116);
 					break;
-				case DictationProcess.DictationProcess_Playback:
+				case DictationProcess.Playback:
 					processString = Glossary.GetString(1107);
 					break;
-				case DictationProcess.DictationProcess_Export:
+				case DictationProcess.Export:
 					processString = Glossary.GetString(1029);
 					break;
 
-				case DictationProcess.DictationProcess_Transcription:
+				case DictationProcess.Transcription:
 					processString = Glossary.GetString(1134);
 					break;
-				case DictationProcess.DictationProcess_SpeechRecognition:
+				case DictationProcess.VoiceRecognition:
 					processString = Glossary.GetString(1145);
 					break;
 
-				case DictationProcess.DictationProcess_Archiving:
+				case DictationProcess.Archiving:
 					processString = Glossary.GetString(1358);
 					break;
-				case DictationProcess.DictationProcess_Send:
+				case DictationProcess.Sending:
 					processString = Glossary.GetString(1489);
 					break;
-				case DictationProcess.DictationProcess_Delete:
+				case DictationProcess.Delete:
 					// Delete uses the accelerator-trimmed form of its string, unlike the other
 					// entries.
 					processString = Glossary.GetStringTrimAccesskey(1012);
@@ -2963,30 +2963,30 @@ namespace DSS.GUIControlLib
 			Image processImage = null;
 			switch (process)
 			{
-				case DictationProcess.DictationProcess_Record:
+				case DictationProcess.Recording:
 					processImage = GUIResourceLib.Accessor.GetImage(recordingImage);
 					break;
-				case DictationProcess.DictationProcess_Playback:
+				case DictationProcess.Playback:
 					processImage = GUIResourceLib.Accessor.GetImage(playbackImage);
 					break;
-				case DictationProcess.DictationProcess_Export:
+				case DictationProcess.Export:
 					processImage = GUIResourceLib.Accessor.GetImage(exportImage);
 					break;
 
-				case DictationProcess.DictationProcess_Transcription:
+				case DictationProcess.Transcription:
 					processImage = GUIResourceLib.Accessor.GetImage(transcriptionImage);
 					break;
-				case DictationProcess.DictationProcess_SpeechRecognition:
+				case DictationProcess.VoiceRecognition:
 					processImage = GUIResourceLib.Accessor.GetImage(voiceRecognitionImage);
 					break;
 
-				case DictationProcess.DictationProcess_Archiving:
+				case DictationProcess.Archiving:
 					processImage = GUIResourceLib.Accessor.GetImage(archivingImage);
 					break;
-				case DictationProcess.DictationProcess_Send:
+				case DictationProcess.Sending:
 					processImage = GUIResourceLib.Accessor.GetImage(sendingImage);
 					break;
-				case DictationProcess.DictationProcess_Delete:
+				case DictationProcess.Delete:
 					processImage = GUIResourceLib.Accessor.GetImage(deleteImage);
 					break;
 				default: break;
@@ -3012,22 +3012,22 @@ namespace DSS.GUIControlLib
 			string statusString = Glossary.GetString(1525);
 			switch (status)
 			{
-				case DictationStatus.DictationStatus_New:
+				case DictationStatus.New:
 					statusString = Glossary.GetString(1106);
 					break;
-				case DictationStatus.DictationStatus_InProgress:
+				case DictationStatus.Inprogress:
 					statusString = Glossary.GetString(1445);
 					break;
-				case DictationStatus.DictationStatus_Pending:
+				case DictationStatus.Pending:
 					statusString = Glossary.GetString(1446);
 					break;
-				case DictationStatus.DictationStatus_Finished:
+				case DictationStatus.Finished:
 					statusString = Glossary.GetString(1007);
 					break;
-				case DictationStatus.DictationStatus_Processed:
+				case DictationStatus.Done:
 					statusString = Glossary.GetString(1577);
 					break;
-				case DictationStatus.DictationStatus_Sent:
+				case DictationStatus.Sent:
 					statusString = Glossary.GetString(1439);
 					break;
 				default: break;
@@ -3142,7 +3142,7 @@ namespace DSS.GUIControlLib
 			List<ProcessStatus> defaultPs = null;
 			// Status choices are offered only when the status-change command is allowed for this
 			// dictation in this folder. Otherwise the list keeps only the current value.
-			if (CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dictation }, folder, MainCommand.Typist_LogicalActionsMenuReturnItemsCanChangeStatus))
+			if (CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dictation }, folder, MainCommand.ChangeStatus))
 			{
 				defaultPs = CommonMethods.GetDefaultProcessStatus();
 			}
@@ -3219,7 +3219,7 @@ namespace DSS.GUIControlLib
 				this.Folder.FolderType != FolderType.DictationInbox &&
 				this.Folder.FolderType != FolderType.DictationFTP &&
 				this.Folder.FolderType != FolderType.DictationOutBox &&
-				status != DictationStatus.DictationStatus_InProgress)
+				status != DictationStatus.Inprogress)
 			{
 				defaultPs = CommonMethods.GetDefaultProcessStatus();
 			}

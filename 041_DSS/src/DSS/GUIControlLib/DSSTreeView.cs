@@ -1720,13 +1720,13 @@ namespace DSS.GUIControlLib
 						// 子フォルダ指定外の追加
 						DSSTreeNode parentFolderNode = SeekParentFolder(folder.FolderType);
 						AddFolder(parentFolderNode,
-							folder, device, MediaSetting.NoSetting, false);
+							folder, device, MediaSetting.NonSetting, false);
 						return;
 					}
 					else
 					{
 						AddFolder(parentNode,
-							folder, device, MediaSetting.NoSetting, false);
+							folder, device, MediaSetting.NonSetting, false);
 						return;
 					}
 				}
@@ -2813,7 +2813,7 @@ namespace DSS.GUIControlLib
 				{
 					parentNode = SeekParentFolder(folder.FolderType);
 				}
-				AddFolder(parentNode, folder, null, MediaSetting.NoSetting, false);
+				AddFolder(parentNode, folder, null, MediaSetting.NonSetting, false);
 			}
 			if (FolderAddEvent != null)
 			{
@@ -3146,10 +3146,10 @@ namespace DSS.GUIControlLib
 						//録画機能デバイスとデバイスモードの対応次第では
 						//録画機能デバイスがDM2対応モードの表示になる
 						if (node.TreeDevice.IsProDvrDevice()
-							&& node.TreeMediaSettings != MediaSetting.NoSetting)
+							&& node.TreeMediaSettings != MediaSetting.NonSetting)
 						{
 							if (node.TreeMediaSettings
-								== MediaSetting.InternalStorageMicrosdCard)
+								== MediaSetting.MicroSDCard)
 							{
 								index = ImageList.Images.IndexOfKey(sdCard);
 							}

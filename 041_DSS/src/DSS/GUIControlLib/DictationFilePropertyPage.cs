@@ -129,9 +129,9 @@ namespace DSS.GUIControlLib
 		{
 			get
 			{
-				if (dictation.PriorityStatus == DssPriorityStatus.NormalPriority)
+				if (dictation.PriorityStatus == DssPriorityStatus.Normal)
 					return Glossary.GetString((int)GlossaryIndex.NormalStrID);
-				else if (dictation.PriorityStatus == DssPriorityStatus.HighPriority)
+				else if (dictation.PriorityStatus == DssPriorityStatus.High)
 					return Glossary.GetString((int)GlossaryIndex.HighStrID);
 				// Any status other than normal or high shows as an empty cell.
 				return "";
@@ -139,11 +139,11 @@ namespace DSS.GUIControlLib
 			set
 			{
 				// Text that matches neither localized word falls back to normal priority.
-				DssPriorityStatus status = DssPriorityStatus.NormalPriority;
+				DssPriorityStatus status = DssPriorityStatus.Normal;
 				if (value == Glossary.GetString((int)GlossaryIndex.HighStrID))
-					status = DssPriorityStatus.HighPriority;
+					status = DssPriorityStatus.High;
 				else if (value == Glossary.GetString((int)GlossaryIndex.NormalStrID))
-					status = DssPriorityStatus.NormalPriority;
+					status = DssPriorityStatus.Normal;
 				// The status is compared after the text is mapped, so choosing the current value
 				// issues no edit.
 				if (dictation.PriorityStatus == status) return;

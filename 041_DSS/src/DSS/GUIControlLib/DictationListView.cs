@@ -273,11 +273,11 @@ namespace DSS.GUIControlLib
 
                                 // A priority status that is neither on nor off leaves the tag as
                                 // it was.
-                                if (dictation.PriorityStatus == DssPriorityStatus.PriorityOn)
+                                if (dictation.PriorityStatus == DssPriorityStatus.High)
                                 {
                                     UpdateTagItem(cell, 1.ToString());
                                 }
-                                else if (dictation.PriorityStatus == DssPriorityStatus.PriorityOff)
+                                else if (dictation.PriorityStatus == DssPriorityStatus.Normal)
                                 {
                                     UpdateTagItem(cell, 0.ToString());
                                 }
@@ -969,7 +969,7 @@ namespace DSS.GUIControlLib
             // it.
             if (!hashOnly)
             {
-                if (dictation.PriorityStatus == DssPriorityStatus.PriorityOn)
+                if (dictation.PriorityStatus == DssPriorityStatus.High)
                 {
                     Rows.Insert(highIndex, newrow);
                     highIndex++;
@@ -1286,17 +1286,17 @@ namespace DSS.GUIControlLib
                         // the dictation already has changes nothing.
                         if ((string)cell.Value == "1")
                         {
-                            if (doc.PriorityStatus == DssPriorityStatus.PriorityOff)
+                            if (doc.PriorityStatus == DssPriorityStatus.Normal)
                             {
-                                doc.PriorityStatus = DssPriorityStatus.PriorityOn;
+                                doc.PriorityStatus = DssPriorityStatus.High;
                                 isChanged = true;
                             }
                         }
                         else if ((string)cell.Value == "0")
                         {
-                            if (doc.PriorityStatus == DssPriorityStatus.PriorityOn)
+                            if (doc.PriorityStatus == DssPriorityStatus.High)
                             {
-                                doc.PriorityStatus = DssPriorityStatus.PriorityOff;
+                                doc.PriorityStatus = DssPriorityStatus.Normal;
                                 isChanged = true;
                             }
                         }
@@ -1305,14 +1305,14 @@ namespace DSS.GUIControlLib
                     case (int)ColumnType.FileName:
 
                         //Check edit right
-                        if (!CommonMethods.GetCommandCarry(doc, Folder, MainCommand.Property))
+                        if (!CommonMethods.GetCommandCarry(doc, Folder, MainCommand.Properties))
                         {
                             cell.Value = doc.FileName;
                             return;
                         }
 
                         //Dictation after transcription cannot be changed.
-                        CommonMethods.showDialogResult result = CommonMethods.isShowDialogOfUnacceptableStatus(doc, Folder, MainCommand.Property);
+                        CommonMethods.showDialogResult result = CommonMethods.isShowDialogOfUnacceptableStatus(doc, Folder, MainCommand.Properties);
                         // True means the user accepted resetting the dictation: it is saved as
                         // incomplete and not transcribed before the rename. False reverts the name
                         // and skips this row. Any other result goes straight on to the rename.
@@ -1407,7 +1407,7 @@ namespace DSS.GUIControlLib
                     case (int)ColumnType.ProcessStatus:
 
                         //a transcription is running or a transcription has already done.
-                        CommonMethods.showDialogResult retRes = CommonMethods.isShowDialogOfUnacceptableStatus(doc, Folder, MainCommand.Property);
+                        CommonMethods.showDialogResult retRes = CommonMethods.isShowDialogOfUnacceptableStatus(doc, Folder, MainCommand.Properties);
                         // False keeps the old process and status and only resets the cell text;
                         // any other result lets the change through.
                         if (retRes == CommonMethods.showDialogResult.False)
@@ -1425,7 +1425,7 @@ namespace DSS.GUIControlLib
                             // returns.
                             if ((doc.DictationProcess != process) || (doc.DictationStatus != status))
                             {
-                                if (!CommonMethods.GetCommandCarry(doc, Folder, MainCommand.UpdateStatus))
+                                if (!CommonMethods.GetCommandCarry(doc, Folder, MainCommand.ChangeStatus))
                                 {
                                     cell.Value = DSSDataGridView.GetProcessStatusStringForCombo(doc.DictationProcess, doc.DictationStatus);
                                     return;

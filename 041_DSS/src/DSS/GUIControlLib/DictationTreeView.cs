@@ -160,10 +160,9 @@ namespace DSS.GUIControlLib
             if(adDown.uiAdvancedDownload == 1)
             { 
                 CfgFdFolder commFolderFdFolder;
-                // The common folder setting is read for the folder ID picked by uiModelType: model
-                // type 1 uses MediaSetting.DSSFolder, and any other model type uses the fixed ID
-                // shown here.
-                UInt32 devTypeVal = (option.uiModelType == 1) ? (UInt32)MediaSetting.DSSFolder : (UInt32)102;;
+                // The common setting is the download tray's folder setting, read on the side picked
+                // by uiModelType: model type 1 (DM) reads DM_DownloadTray, any other TM_DownloadTray.
+                UInt32 devTypeVal = (option.uiModelType == 1) ? (UInt32)OptionManagement.FolderType.DM_DownloadTray : (UInt32)OptionManagement.FolderType.TM_DownloadTray;;
                 option.GetCfgFdFolder(devTypeVal, out commFolderFdFolder);
                 if (commFolderFdFolder != null && commFolderFdFolder.uiAutoDownload == 1) flag = true;
             }
@@ -364,7 +363,7 @@ namespace DSS.GUIControlLib
             _treeDictation.Initializing = true;
 
             // 構造を登録する。
-            _treeDictation.AddFolder(null, otherFolders[0], null, MediaSetting.Obj, true);
+            _treeDictation.AddFolder(null, otherFolders[0], null, MediaSetting.NonSetting, true);
 
             // 名称順にソート
             _treeDictation.Sort();

@@ -295,7 +295,7 @@ namespace DSS.GUIControlLib
                 // read-only.
                 if (!readOnly)
                 {
-                    if (CommonMethods.GetFOCommandCheck(new List<DictationReference> { ppp.Dictation}, Folder, MainCommand.CanEditComment))
+                    if (CommonMethods.GetFOCommandCheck(new List<DictationReference> { ppp.Dictation}, Folder, MainCommand.EditJobData))
                     {
                         // VPNの場合は読み取り専用とする
                         if (IsVpn)

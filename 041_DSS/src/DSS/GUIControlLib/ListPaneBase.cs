@@ -1048,7 +1048,7 @@ namespace DSS.GUIControlLib
 
                 if (dr != null)
                 {
-                    if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, MainCommand.DraEdit))
+                    if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, MainCommand.EditDictation))
                     {
                         return false;
                     }
@@ -1142,7 +1142,7 @@ namespace DSS.GUIControlLib
 
                 if (dr != null)
                 {
-                    if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, MainCommand.DraEdit))
+                    if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, MainCommand.EditDictation))
                     {
                         return false;
                     }
@@ -1244,7 +1244,7 @@ namespace DSS.GUIControlLib
             {
                 // The read-only call and the editable call are checked against different commands,
                 // so the same dictation can allow viewing a correction but not editing it.
-                if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, isReadOnly ? MainCommand.FilesEditCorrection : MainCommand.EditCorrectionScreen))
+                if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { dr }, this.CurrentView.Folder, isReadOnly ? MainCommand.StartCorrection_ReadOnly : MainCommand.StartCorrection))
                 {
                     return false;
                 }
@@ -1320,7 +1320,7 @@ namespace DSS.GUIControlLib
             if (SelectedDictations != null)
             {
                 // The convert command must be allowed for the whole selection.
-                if (!CommonMethods.GetFOCommandCheck(SelectedDictations, this.CurrentView.Folder, MainCommand.YotakuConpvert))
+                if (!CommonMethods.GetFOCommandCheck(SelectedDictations, this.CurrentView.Folder, MainCommand.Convert))
                 {
                     return false;
                 }
@@ -1385,7 +1385,7 @@ namespace DSS.GUIControlLib
             // below.
             if (this.SelectedDictationsCount != 0)
             {
-                if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.DicExport))
+                if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.Export))
                 {
                     return true;
                 }
@@ -1430,7 +1430,7 @@ namespace DSS.GUIControlLib
             // for it.
             if (this.SelectedDictationsCount == 1)
             {
-                if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { this.SelectedDictations[0] }, this.CurrentView.Folder, MainCommand.BunkatuSplit))
+                if (!CommonMethods.GetFOCommandCheck(new List<DictationReference>() { this.SelectedDictations[0] }, this.CurrentView.Folder, MainCommand.Split))
                 {
                     return false;
                 }
@@ -1470,7 +1470,7 @@ namespace DSS.GUIControlLib
                     // Each selected dictation is checked for the join permission on its own: the
                     // list holds one item, is tested, then cleared. With A, B and C selected and
                     // only A and C allowed, the count reaches 2 at C and the method returns true.
-                    if (CommonMethods.GetFOCommandCheck(list, this.CurrentView.Folder, MainCommand.UniteExec))
+                    if (CommonMethods.GetFOCommandCheck(list, this.CurrentView.Folder, MainCommand.Join))
                     {
                         count++;
                     }
@@ -1536,7 +1536,7 @@ namespace DSS.GUIControlLib
                 {
                     // The command check covers the whole dictation selection. Only after it passes
                     // does a single unencrypted dictation or document enable encryption.
-                    if (!CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.SetSecretLevel))
+                    if (!CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.Encrypt))
                     {
                         return false;
                     }
@@ -1634,7 +1634,7 @@ namespace DSS.GUIControlLib
                 {
                     // This mirrors encryption: the command check covers the whole selection, then
                     // one encrypted dictation or document is enough to enable decryption.
-                    if (!CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.CancelSecretLevel))
+                    if (!CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.Decrypt))
                     {
                         return false;
                     }
@@ -1887,7 +1887,7 @@ namespace DSS.GUIControlLib
                 dic.Add(this.SelectedDictations[0]);
                 if (dic != null)
                 {
-                    if (!CommonMethods.GetFOCommandCheck(dic, this.CurrentView.Folder, MainCommand.SagyoJobEdit))
+                    if (!CommonMethods.GetFOCommandCheck(dic, this.CurrentView.Folder, MainCommand.EditJobData))
                     {
                         return false;
                     }
@@ -2001,7 +2001,7 @@ namespace DSS.GUIControlLib
             }
 
             // The whole selection must be allowed the status-change command.
-            if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.PhraseJobStatusChange))
+            if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.ChangeStatus))
             {
                 return true;
             }
@@ -2060,7 +2060,7 @@ namespace DSS.GUIControlLib
             {
                 // Transcription needs exactly one dictation that is allowed the trace-screen
                 // command.
-                if (CommonMethods.GetFOCommandCheck(new List<DictationReference>() { this.SelectedDictations[0] }, this.CurrentView.Folder, MainCommand.BunkiTraceScreen))
+                if (CommonMethods.GetFOCommandCheck(new List<DictationReference>() { this.SelectedDictations[0] }, this.CurrentView.Folder, MainCommand.StartTranscription))
                 {
                     return true;
                 }
@@ -2208,7 +2208,7 @@ namespace DSS.GUIControlLib
             {
                 // Dictations enable deletion only when the delete command is allowed for all of
                 // them. If it is not, selected documents or logs can still enable deletion.
-                if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.FileSakujo))
+                if (CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, MainCommand.Delete))
                 {
                     return true;
                 }

@@ -354,7 +354,7 @@ namespace DSS.GUIControlLib
 				{
 					// The permission is checked for the VIEW_PROPERTY command on a one-item list.
 					// The page is editable only when that check passes.
-					if( CommonMethods.GetFOCommandCheck( new System.Collections.Generic.List<DictationReference>() { dict }, folder,  MainCommand.VIEW_PROPERTY ) )
+					if( CommonMethods.GetFOCommandCheck( new System.Collections.Generic.List<DictationReference>() { dict }, folder,  MainCommand.Properties ) )
 					{
 						setPage.ReadOnly = false;
 					}
@@ -389,7 +389,7 @@ namespace DSS.GUIControlLib
 				//アクセス権限
 				if( setPage != null )
 				{
-					if( CommonMethods.GetFOCommandCheck( new System.Collections.Generic.List<DocumentReference>() { doc }, folder, MainCommand.VIEW_PROPERTY ) )
+					if( CommonMethods.GetFOCommandCheck( new System.Collections.Generic.List<DocumentReference>() { doc }, folder, MainCommand.Properties ) )
 					{
 						setPage.ReadOnly = false;
 					}

@@ -533,11 +533,11 @@ namespace DSS.GUIControlLib
                     this.DrawTreeIcon(e.Graphics, index, equalBounds);
 
                     // プロ向けデバイスか
-                    if (node.TreeDevice.IsProDvrDevice() && node.TreeMediaSettings != MediaSetting.Unknown)
+                    if (node.TreeDevice.IsProDvrDevice() && node.TreeMediaSettings != MediaSetting.UNKNOWN)
                     {
                         // プロ向けデバイスである場合、
                         // メディア設定状態に合わせて違うアイコンを表示
-                        if (node.TreeMediaSettings == MediaSetting.Media)
+                        if (node.TreeMediaSettings == MediaSetting.SDCard)
                         {
                             index = this.ImageList.Images.IndexOfKey(DSSTreeView.sdCard);
                         }
@@ -699,7 +699,7 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// メディア設定状態
         /// </summary>
-        private MediaSetting media = MediaSetting.Unknown;
+        private MediaSetting media = MediaSetting.UNKNOWN;
 
         private bool needDeviceUpdate;
 

@@ -49,7 +49,7 @@ namespace DSS.GUIControlLib
 
                     // A filter whose type comes out Undefined counts as inactive. It is dropped
                     // and does not turn filtering on.
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.FilterAuthor = filter;
                         // EnablesFilter is only ever set to true here, never cleared. Calling
@@ -64,7 +64,7 @@ namespace DSS.GUIControlLib
                     WorkItemTextFilter2 filter = new WorkItemTextFilter2(
                         (UsrWcMainWindowListItem)opt.cntItems[keySpeechRecognitionResult]);
 
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.filterSpeechRecognitionResult = filter;
                         this.EnablesFilter = true;
@@ -76,7 +76,7 @@ namespace DSS.GUIControlLib
                     WorkItemTextFilter2 filter = new WorkItemTextFilter2(
                         (UsrWcMainWindowListItem)opt.cntItems[keySpeechRecognitionDetail]);
 
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.filterSpeechRecognitionDetail = filter;
                         this.EnablesFilter = true;
@@ -90,7 +90,7 @@ namespace DSS.GUIControlLib
                     WorkItemDateTimeFilter filter = new WorkItemDateTimeFilter(
                         (UsrWcMainWindowListItem)opt.cntItems[keySpeechRecognitionDate]);
 
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.filterSpeechRecognitionDate = filter;
                         this.EnablesFilter = true;
@@ -102,7 +102,7 @@ namespace DSS.GUIControlLib
                     WorkItemTextFilter2 filter = new WorkItemTextFilter2(
                         (UsrWcMainWindowListItem)opt.cntItems[keyAdaptationStatus]);
 
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.filterAdaptationStatus = filter;
                         this.EnablesFilter = true;
@@ -114,7 +114,7 @@ namespace DSS.GUIControlLib
                     WorkItemTextFilter2 filter = new WorkItemTextFilter2(
                         (UsrWcMainWindowListItem)opt.cntItems[keyAdaptationDetail]);
 
-                    if (filter.FilterType != WorkItemFilterType.Undefined)
+                    if (filter.FilterType != WorkItemFilterType.None)
                     {
                         this.filterAdaptationDetail = filter;
                         this.EnablesFilter = true;
