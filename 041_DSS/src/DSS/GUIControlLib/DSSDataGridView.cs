@@ -4205,18 +4205,18 @@ namespace DSS.GUIControlLib
 					fileList.Add(element);
 				}
 
-				CopyEffect moveOrCopy = CopyEffect.COPY;
+				CopyEffect moveOrCopy = CopyEffect.EFFECT_COPY;
 
 
 				// Plain files are copied or moved to match the drop effect. Any other effect, such
 				// as Link, cancels the drop.
 				if (e.Effect == DragDropEffects.Copy)
 				{
-					moveOrCopy = CopyEffect.COPY;
+					moveOrCopy = CopyEffect.EFFECT_COPY;
 				}
 				else if (e.Effect == DragDropEffects.Move)
 				{
-					moveOrCopy = CopyEffect.MOVE;
+					moveOrCopy = CopyEffect.EFFECT_MOVE;
 				}
 				else
 				{

@@ -203,7 +203,7 @@ namespace DSS.GUIControlLib
                                 {
                                     // Only a local file whose folder path differs from this
                                     // folder's target path gets tag "1".
-                                    if ((dictation.Location == LocationStatus.Local) && 
+                                    if ((dictation.Location == LocationStatus.LocalItem) && 
                                         (dictation.FolderPath != Folder.TargetPath.PathIs))
                                     {
                                         UpdateTagItem(cell, 1.ToString());
@@ -1657,7 +1657,7 @@ namespace DSS.GUIControlLib
                 }
 
                 if (Folder.FolderType == FolderType.RecTemplate
-                    && dictation.DictationProcess == DictationProcess.Rec)
+                    && dictation.DictationProcess == DictationProcess.Recording)
                 {
                     if(dictation.DictationStatus == DictationStatus.None || 
                         dictation.DictationStatus == DictationStatus.Transcribing) 

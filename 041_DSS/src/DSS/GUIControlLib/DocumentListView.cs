@@ -115,11 +115,12 @@ namespace DSS.GUIControlLib
                                 // 二重登録フラグの表示
                                 if ((UtilDataManager.GetInstance().ModuleType != ModuleType.Player) && (Folder.TargetPath != null))
                                 {
-                                    // "1" marks a copied document whose own folder path differs
-                                    // from this view's target path. The flag is set only outside
+                                    // "1" marks a local document whose own folder path differs
+                                    // from this view's target path (a copy listed here, as in the
+                                    // dictation list). The flag is set only outside
                                     // the Player module and only when the folder has a target
                                     // path; otherwise the cell keeps its existing tag.
-                                    if ((doc.Location == LocationStatus.Copied) && (doc.FolderPath != Folder.TargetPath.PathIs))
+                                    if ((doc.Location == LocationStatus.LocalItem) && (doc.FolderPath != Folder.TargetPath.PathIs))
                                         UpdateTagItem(cell, "1");
                                     else
                                         UpdateTagItem(cell, "0");

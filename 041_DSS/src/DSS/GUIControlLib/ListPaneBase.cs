@@ -943,7 +943,7 @@ namespace DSS.GUIControlLib
             }
 
             // Adaptation data folders never accept items into the recognition queue.
-            if ((view.Folder.FolderType == FolderType.ADAPTATION_DATA_WAITING) || (view.Folder.FolderType == FolderType.ADAPTATION_DATA_APPLYING))
+            if ((view.Folder.FolderType == FolderType.Adaptation) || (view.Folder.FolderType == FolderType.AdaptationForwarded))
             {
                 return false;
             }
@@ -1155,7 +1155,7 @@ namespace DSS.GUIControlLib
                 //Dra形式の、DRA再生/DRA編集ボタン制御共通条件を満たす場合
                 //・DRA再生/DRA編集ボタンの有効化制御のためファイルがロックされていないか判定する
                 if (
-                    (this.CurrentView.Folder.FolderType == FolderType.SPEECH_RECOGNITION_QUEUE)
+                    (this.CurrentView.Folder.FolderType == FolderType.SpeechRecognitionQueue)
                     && (dr.DictationProcess == DictationProcess.SCANNED_READOUT))
                 {
                     if ((dr.DictationStatus == DictationStatus.SPEECH_RECOGNITION_WAITING) ||
@@ -1711,10 +1711,10 @@ namespace DSS.GUIControlLib
                     case FolderType.READIN_YAKU_FAIL:
                         // Allと条件一致ファイルの場合は文書を開く制御不能
                         return false;
-                    case FolderType.SPEECH_RECOGNITION_QUEUE:
+                    case FolderType.SpeechRecognitionQueue:
                         return false;
-                    case FolderType.ADAPTATION_DATA_WAITING:
-                    case FolderType.ADAPTATION_DATA_APPLYING:
+                    case FolderType.Adaptation:
+                    case FolderType.AdaptationForwarded:
                         return false;
                 }
             }
@@ -1772,10 +1772,10 @@ namespace DSS.GUIControlLib
                 FolderType ft = this.CurrentView.Folder.FolderType;
                 switch (ft)
                 {
-                    case FolderType.SPEECH_RECOGNITION_QUEUE:
+                    case FolderType.SpeechRecognitionQueue:
                         return false;
-                    case FolderType.ADAPTATION_DATA_WAITING:
-                    case FolderType.ADAPTATION_DATA_APPLYING:
+                    case FolderType.Adaptation:
+                    case FolderType.AdaptationForwarded:
                         return false;
                 }
             }
@@ -1817,10 +1817,10 @@ namespace DSS.GUIControlLib
                 FolderType ft = this.CurrentView.Folder.FolderType;
                 switch (ft)
                 {
-                    case FolderType.SPEECH_RECOGNITION_QUEUE:
+                    case FolderType.SpeechRecognitionQueue:
                         return false;
-                    case FolderType.ADAPTATION_DATA_WAITING:
-                    case FolderType.ADAPTATION_DATA_APPLYING:
+                    case FolderType.Adaptation:
+                    case FolderType.AdaptationForwarded:
                         return false;
                 }
             }
@@ -1920,7 +1920,7 @@ namespace DSS.GUIControlLib
                 {
                     // In the visible view, only the adaptation-applying folder blocks intro scan.
                     // Any dictation selection enables it otherwise.
-                    if (view.Folder.FolderType == FolderType.ADAPTATION_DATA_APPLYING)
+                    if (view.Folder.FolderType == FolderType.AdaptationForwarded)
                     {
                         return false;
                     }
@@ -2106,8 +2106,8 @@ namespace DSS.GUIControlLib
                 return false;
             }
 
-            if (view.Folder.FolderType == FolderType.ADAPTATION_DATA_WAITING ||
-                view.Folder.FolderType == FolderType.ADAPTATION_DATA_APPLYING)
+            if (view.Folder.FolderType == FolderType.Adaptation ||
+                view.Folder.FolderType == FolderType.AdaptationForwarded)
             {
                 return false;
             }
@@ -2161,8 +2161,8 @@ namespace DSS.GUIControlLib
                 return false;
             }
 
-            if (view.Folder.FolderType == FolderType.ADAPTATION_DATA_WAITING ||
-                view.Folder.FolderType == FolderType.ADAPTATION_DATA_APPLYING)
+            if (view.Folder.FolderType == FolderType.Adaptation ||
+                view.Folder.FolderType == FolderType.AdaptationForwarded)
             {
                 return false;
             }
@@ -2293,7 +2293,7 @@ namespace DSS.GUIControlLib
             // exception.
             if ((this.CurrentView != null) &&
                 (this.CurrentView.Folder != null) &&
-                (this.CurrentView.Folder.FolderType == FolderType.ADAPTATION_DATA_APPLYING))
+                (this.CurrentView.Folder.FolderType == FolderType.AdaptationForwarded))
             {
                 return true;
             }
@@ -2320,7 +2320,7 @@ namespace DSS.GUIControlLib
             }
 
             //2.辞書適応受信フォルダが表示されている
-            if ((this.Folder == null) || (this.Folder.FolderType != FolderType.ADAPTATION_DATA_WAITING))
+            if ((this.Folder == null) || (this.Folder.FolderType != FolderType.Adaptation))
             {
                 return false;
             }

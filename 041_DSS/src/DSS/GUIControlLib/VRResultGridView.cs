@@ -150,7 +150,7 @@ namespace DSS.GUIControlLib
                 columnKeys.Add(ColumnKey[i], i);
             }
             //set column head
-            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognition_Queue);
+            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognitionQueue);
             double headerHeight = FontSet.GetFont(FontStyle.Regular).GetHeight();
             SetHeaderColumnHeight(false, (float)headerHeight);
 
@@ -778,7 +778,7 @@ namespace DSS.GUIControlLib
         }
         protected override UsrWcMainWindowListItem GetUsrWcMainWindowListItem(DataGridViewColumn column)
         {
-            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognition_Queue);
+            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognitionQueue);
             if (items == null)
             {
                 return null;
@@ -885,7 +885,7 @@ namespace DSS.GUIControlLib
                 case FolderType.SpeechRecognition_HoldQueue:
                 case FolderType.SpeechRecognition_InWork:
                 case FolderType.SpeechRecognition_PauseQueue:
-                case FolderType.SpeechRecognition_Queue:
+                case FolderType.SpeechRecognitionQueue:
                 case FolderType.SpeechRecognition_OutWork:
                 case FolderType.SpeechRecognition_UserErrorQueue:
                 case FolderType.SpeechRecognition_WaitQueue:
@@ -913,7 +913,7 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognition_Queue);
+            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognitionQueue);
             if (items == null)
             {
                 return;
@@ -1433,7 +1433,7 @@ namespace DSS.GUIControlLib
 
         internal void SetColumnsToDisplay()
         {
-            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognition_Queue);
+            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognitionQueue);
             if (items == null)
             {
                 return;
@@ -1468,7 +1468,7 @@ namespace DSS.GUIControlLib
         {
             ordering = true;
 
-            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognition_Queue);
+            Hashtable items = UtilDataManager.GetInstance().GetListViewItems(FolderType.SpeechRecognitionQueue);
             if (items != null)
             {
                 for (int destDisplayIndex = 0; destDisplayIndex < this.Columns.Count; destDisplayIndex++)

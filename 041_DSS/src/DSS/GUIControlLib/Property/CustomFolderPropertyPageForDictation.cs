@@ -293,7 +293,7 @@ namespace DSS.GUIControlLib.Property
         /// this.folderType, so the type chosen here decides which name rules apply.
         /// </summary>
         public CustomFolderPropertyPageForDictation()
-            : base(FolderType.COMPONENT)
+            : base(FolderType.CustomFolder)
         {
         }
     }

@@ -297,7 +297,7 @@ namespace DSS.GUIControlLib.Property
         /// Ownership are fixed read-only while Password stays editable.
         /// </summary>
         public CustomFolderPropertyPageForTranscription()
-            : base(FolderType.COMPONENT)//カスタムフォルダはcomponentフォルダ
+            : base(FolderType.CustomFolder)//カスタムフォルダはcomponentフォルダ
         {
         }
     }

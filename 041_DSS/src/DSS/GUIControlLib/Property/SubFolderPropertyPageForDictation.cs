@@ -294,7 +294,7 @@ namespace DSS.GUIControlLib.Property
         /// サブフォルダは名前変更以外はReadOnlyに変更する。
         /// </summary>
         public SubFolderPropertyPageForDictation()
-            : base(FolderType.SUB)
+            : base(FolderType.SubFolder)
         {
             // The settings objects are the base page's own instances; marking each one read-only
             // keeps the grid from editing a subfolder's inherited settings.
@@ -312,7 +312,7 @@ namespace DSS.GUIControlLib.Property
         /// </summary>
         /// <param name="objParentProperty">親フォルダのプロパティページ</param>
         public SubFolderPropertyPageForDictation(DictationFolderPropertyPage objParentProperty)
-            : base(FolderType.SUB)
+            : base(FolderType.SubFolder)
         {
             // Encryption, password and ownership are copied with their lock flags, so a subfolder
             // stays locked wherever the parent is.

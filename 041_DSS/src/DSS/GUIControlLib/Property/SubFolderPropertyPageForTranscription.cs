@@ -293,7 +293,7 @@ namespace DSS.GUIControlLib.Property
         /// サブフォルダは名前変更以外はReadOnlyに変更する。
         /// </summary>
         public SubFolderPropertyPageForTranscription()
-            : base(FolderType.SUB)
+            : base(FolderType.SubFolder)
         {
             // Clean is not marked read-only here because this transcription page does not expose
             // Clean at all.
@@ -310,7 +310,7 @@ namespace DSS.GUIControlLib.Property
         /// </summary>
         /// <param name="objParentProperty">親フォルダのプロパティページ</param>
         public SubFolderPropertyPageForTranscription(DictationFolderPropertyPage objParentProperty)
-            : base(FolderType.SUB)
+            : base(FolderType.SubFolder)
         {
             // Backup, Notification, Enabled, Encryption and Ownership are copied as values
             // together with their lock flags, so the parent's locks carry over to the subfolder.
