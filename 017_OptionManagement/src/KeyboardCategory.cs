@@ -329,7 +329,10 @@ namespace OptionManagement
         // The playback-only module of another product line, which 041's document list names
         Player = 100,
         // The fax module of another product line, which 041's folder selection dialog names
-        FAX
+        FAX,
+        // The modules of other product lines that 041's adaptation settings, process status editor
+        // and folder tree sorter name
+        ModuleTypeNScheduler, TypistManagement, SimpleMobile
     }
 
    
@@ -629,7 +632,11 @@ namespace OptionManagement
         MSWordDocx,
         WordPerfectWpd,
         PlainText,
-        RichText
+        RichText,
+
+        // Names 041's output format box gives the formats (NotExport: no file is written)
+        NotExport = Undefined, TxtFile = PlainText, RtfFile = RichText, DOCFile = MSWordDoc,
+        DOCXFile = MSWordDocx,
     }
     
     internal enum RegType

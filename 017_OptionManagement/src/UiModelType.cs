@@ -6,5 +6,7 @@ namespace OptionManagement
     public enum UiModelType : uint
     {
         Transcriptionist = Const.TranscribeMode,
+        // no module's settings are read (041's speech recognition settings ask for it)
+        AppTypeNone = 0,
     }
 }

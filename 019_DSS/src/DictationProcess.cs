@@ -79,5 +79,8 @@ namespace  DSS
 		dpDictation = Recording, dpEditing = Transcription, dpDictationandEdit = VoiceRecognition,
 		// the process of a list row not yet given a work item
 		DICTATION_PROCESS_INIT = Unknown,
+
+		// Name 041's adaptation list gives the recording process
+		Dictation = Recording,
 	};
 }

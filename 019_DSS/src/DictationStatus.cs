@@ -66,5 +66,11 @@ namespace DSS
 		dsFinished = Finished,
 		// the status of a list row not yet given a work item
 		STATUS_DEFAULT = Unknown,
+
+		// States 041's lists name that the list above lacks: a row waiting for nothing, and one ready for adaptation
+		Idle = 39, Ready,
+
+		// Name 041's lists give no status
+		None = NoStatus,
 	};
 }

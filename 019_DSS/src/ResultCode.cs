@@ -446,7 +446,7 @@ namespace DSS
 		FILE_PATH_TOO_LONGER = ErrorFilePathLength, NAME_ERROR_TOO_LONG = ErrorFilePathLength,
 		ERR_ENCRYPT_COULD_NOT_DECRYPT = ErrorDecryptionFailure, ERR_INVALID_VALUE = ErrorInvalidArgument,
 		INVALLID_PARAM = ErrorInvalidArgument, ERR_NOT_FOUND_VALID_VALUE = ErrorNoData, ERR_TIMEOUT = ErrorTimeout,
-		NG = Error, UNDEFINED = Error,
+		NG = Error, UNDEFINED = Error, Cli_CancelByUsr = ErrorCancel,
 
 	}
 }

@@ -638,6 +638,9 @@ namespace DSS.DssFormat
 
         Dss = 4, DSS = Dss, DPreU = 5, DUnable, Free, SpeechExec,
         MINOZA = Minoza,
+
+        // The DSS licence generations 041's dictation property page names
+        DSS1 = 9, DSS3, DSS4,
     }
 
     public enum DssObjectWord : int
@@ -689,6 +692,8 @@ namespace DSS.DssFormat
         DSS_PRIORITY_URGENT = Urgency,
         ddpsNormal = Normal, ddpsHigh = High,
 
+        // Names 041's property pages and job data dialog give the priorities
+        NormalPriority = Normal, HighPriority = High, PriorityOff = Normal, PriorityOn = High,
     }
 
     public enum DssProcessWord : int

@@ -119,7 +119,9 @@ namespace DSS.FileOperationLib
         Specified,   //// Specified file
 
         //// Other name of None: the filter does not filter
-        Unfiltered = None
+        Unfiltered = None,
+        //// Name 041's recognition list filter gives no filter
+        Undefined = None
     }
     ////////////////////////////////////////////////////////////////////
     //// enum ModuleType

@@ -495,7 +495,11 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 再生可能イベント
         /// </summary>
-        DevicePlayReady = 3
+        DevicePlayReady = 3,
+
+        // Names 041's upload folder dialog gives the connection events
+        Connect = EventAddConnection,
+        Disconnect = EvendDisConnection
       }
 
       public enum EventDeviceType

@@ -75,5 +75,8 @@ namespace DSS.DeviceOperation
         NONE = 0, RECORDER = MinozaDVR, DvrDevice = MinozaDVR, Debian = MinozaDVR, Microphone = MinozaDirectrec,
         FootSwitch = MinozaFootSwitch, General = MinozaGeneral,
         DICSCANNER = 64, REMOTEANDDOWNLOADER = 128, SONY_WMPlayer_v2_Device = 256,
+        // Names 041's device tree sorter gives the kinds (no kind, the voice recorder), and the
+        // rewritable recorder it sorts first
+        DKIND_NA = NONE, DKIND_VOICERECORD = MinozaDVR, DKIND_KOUKARECORD = 512,
     }
 }

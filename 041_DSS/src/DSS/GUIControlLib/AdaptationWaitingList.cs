@@ -12,6 +12,7 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using OptionManagement;
+using ModuleType = OptionManagement.ModuleType;
 using FolderType = DSS.FileOperationLib.FolderType;
 using SelsaTro;
 
@@ -87,8 +88,8 @@ namespace DSS.GUIControlLib
 
         public delegate bool EnableCheck();
 
-        private EventHandler playStartEvent;
-        public event EventHandler PlayStartEvent
+        private System.EventHandler playStartEvent;
+        public event System.EventHandler PlayStartEvent
         {
             add { playStartEvent += value; }
             remove { playStartEvent -= value; }
@@ -104,36 +105,36 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// ContextMenuのadapt allイベント
         /// </summary>
-        private EventHandler adaptAll;
-        public EventHandler AdaptAllHandler
+        private System.EventHandler adaptAll;
+        public System.EventHandler AdaptAllHandler
         {
             set { adaptAll = value; }
         }
 
-        private EventHandler doVocAdapt;
-        public EventHandler DoVocAdaptHandler
+        private System.EventHandler doVocAdapt;
+        public System.EventHandler DoVocAdaptHandler
         {
             set { doVocAdapt = value; }
         }
 
-        private EventHandler doAcoAdapt;
-        public EventHandler DoAcoAdaptHandler
+        private System.EventHandler doAcoAdapt;
+        public System.EventHandler DoAcoAdaptHandler
         {
             set { doAcoAdapt = value; }
         }
         /// <summary>
         /// ContextMenuのremove（remove）イベント
         /// </summary>
-        private EventHandler remove;
-        public EventHandler RemoveHandler
+        private System.EventHandler remove;
+        public System.EventHandler RemoveHandler
         {
             set { remove = value; }
         }
         /// <summary>
         /// ContextMenuのClear（remove）イベント
         /// </summary>
-        private EventHandler clear;
-        public EventHandler ClearHandler
+        private System.EventHandler clear;
+        public System.EventHandler ClearHandler
         {
             set { clear = value; }
         }
@@ -272,15 +273,15 @@ namespace DSS.GUIControlLib
             initErrorIDTable();
             dragPoint = new Point();
             drag = false;
-            this.SelectionChanged += new EventHandler(GeneralDataGriddView_SelectionChanged);
+            this.SelectionChanged += GeneralDataGriddView_SelectionChanged;
             this.CellBeginEdit += new DataGridViewCellCancelEventHandler(DictationListView_CellBeginEdit);
             this.CellContentClick += new DataGridViewCellEventHandler(dataGridView1_CellContentClick);
-            this.CurrentCellChanged += new EventHandler(GeneralDataGriddView_CurrentCellChanged);
+            this.CurrentCellChanged += GeneralDataGriddView_CurrentCellChanged;
             this.ColumnDisplayIndexChanged += new DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnDisplayIndexChanged);
             this.ColumnWidthChanged += new DataGridViewColumnEventHandler(GeneralDataGriddView_ColumnWidthChanged);
-            this.VisibleChanged += new EventHandler(AdaptationWaitingList_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(AdaptationWaitingList_VisibleChanged);
             this.MouseDoubleClick += AdaptationWaitingList_MouseDoubleClick;
-            this.VisibleChanged += new EventHandler(GeneralDataGridView_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(GeneralDataGridView_VisibleChanged);
 
             //右クリックメニュー初期化
             this.headerContextMenu.ItemClicked += new ToolStripItemClickedEventHandler(headerContextMenu_ItemClicked);
@@ -289,10 +290,10 @@ namespace DSS.GUIControlLib
             this.MouseDown += new MouseEventHandler(AdaptWaitingList_MouseDown);
             this.MouseMove += new MouseEventHandler(AdaptWaitingList_MouseMove);
             this.SortCompare += new DataGridViewSortCompareEventHandler(GeneralDataGridView_SortCompare);
-            this.Sorted += new EventHandler(GeneralDataGridView_Sorted);
+            this.Sorted += GeneralDataGridView_Sorted;
             this.FilterButtonMouseClick += new FilterButtonEventHandler(GeneralDataGridView_FilterClick);
-            filterPanel.CancelClick += new EventHandler(filterPanelCancelButton_Click);
-            filterPanel.OkClick += new EventHandler(filterPanelOkButton_Click);
+            filterPanel.CancelClick += new System.EventHandler(filterPanelCancelButton_Click);
+            filterPanel.OkClick += new System.EventHandler(filterPanelOkButton_Click);
             this.DragDrop += new DragEventHandler(AdaptWaitingList_DragDrop);
             this.DragOver += new DragEventHandler(AdaptWaitingLis_DragOver);
         }
@@ -562,7 +563,7 @@ namespace DSS.GUIControlLib
                                         "",
                                         Glossary.GetString(3964) };
 
-            EventHandler[] events = { adaptAll,
+            System.EventHandler[] events = { adaptAll,
                                       null,
                                       doVocAdapt,
                                       doAcoAdapt,
@@ -593,7 +594,7 @@ namespace DSS.GUIControlLib
         /// <param name="images"></param>
         /// <param name="events"></param>
         /// <param name="check"></param>
-        public void SetContextMenu(string[] list, bool[] period, string[] images, EventHandler[] events, EnableCheck[] check)
+        public void SetContextMenu(string[] list, bool[] period, string[] images, System.EventHandler[] events, EnableCheck[] check)
         {
             cellContextMenu.Items.Clear();
             if (list == null)
@@ -618,7 +619,7 @@ namespace DSS.GUIControlLib
                         {
                             image = Accessor.GetImage(images[index]);
                         }
-                        EventHandler handler = null;
+                        System.EventHandler handler = null;
                         if (events != null)
                         {
                             handler = events[index];
@@ -777,7 +778,7 @@ namespace DSS.GUIControlLib
                 {
                     return;
                 }
-                if (!e.Data.GetDataPresent(cADAPT_TYPE))
+                if (!e.Data.GetDataPresent(DSSDataGridView.cADAPT_TYPE))
                 {
                     return;
                 }
@@ -819,7 +820,7 @@ namespace DSS.GUIControlLib
         private void AdaptWaitingLis_DragOver(object sender, DragEventArgs e)
         {
             e.Effect = DragDropEffects.None;
-            if (!e.Data.GetDataPresent(cADAPT_TYPE))
+            if (!e.Data.GetDataPresent(DSSDataGridView.cADAPT_TYPE))
             {
                 return;
             }
@@ -1089,7 +1090,7 @@ namespace DSS.GUIControlLib
         /// <param name="create"></param>
         public void UpdateItem(VRDataGridViewRow row, bool create, bool addToTop, bool isAddToWaitingList = false)
         {
-            Icon icon = AppCoreModule.GetExtensionIcon();
+            ExtensionIcon icon = AppCoreModule.GetExtensionIcon();
 
             // Check existence in table
             if (create && GetRow(row.RandomFolder) != null)

@@ -50,7 +50,7 @@ namespace DSS.GUIControlLib
 			set
 			{
 				//変更後のフォーマットを取得
-				FileFormat fileFormat = AudioFormatInformationConverter.GetFileFormat(value);
+				OptionManagement.FileFormat fileFormat = AudioFormatInformationConverter.GetFileFormat(value);
 				// Choosing a file format makes the stored audio format match it. VoIP always
 				// forces PCM; the other formats keep the current audio format only when it belongs
 				// to that format's set.

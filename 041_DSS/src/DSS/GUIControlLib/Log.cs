@@ -128,6 +128,12 @@ namespace DSS.GUIControlLib
 			System.Diagnostics.Debug.Assert(false, message);
 		}
 
+		public static void OutputAndAssert(LogType type, MethodBase method, string format, params object[] args)
+		{
+			Output(type, method, format, args);
+			System.Diagnostics.Debug.Assert(false, string.Format(format, args));
+		}
+
 		public static void OutputAndAssert(LogType type, MethodBase method, string message, Exception exception)
 		{
 			Output(type, method, message, exception);

@@ -507,8 +507,8 @@ public class PropertyProcessStatusConverter : PropertyResourceStringConverter
             // ここではGetTextFromStatusCodeをして変換はできない。なぜなら、文字列は変化しつづけてしまうからである。
 
             // 処理状況からの変換なのでenum値をつかめれば
-            DictationProcess process = OptionManagement.DictationProcess.None;
-            DictationStatus status = OptionManagement.DictationStatus.None;
+            DictationProcess process = DictationProcess.None;
+            DictationStatus status = DictationStatus.None;
             // Both enums start at None. If the text is not recognised and the parse leaves them
             // unchanged, the string for the None status is returned.
             GeneralDataGridView.GetProcessStatusEnumValue((string)value, ref process, ref status);

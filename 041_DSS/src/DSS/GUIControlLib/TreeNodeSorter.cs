@@ -103,14 +103,14 @@ namespace DSS.GUIControlLib
             {
                 if (ac.IsEnable())
                 {
-                    x.TreeDevice.GetType(ref deviceTypeX);
+                    x.TreeDevice.GetType(out deviceTypeX);
                 }
             }
             using (AutoCriticalSection ac = new AutoCriticalSection(y.TreeDevice))
             {
                 if (ac.IsEnable())
                 {
-                    y.TreeDevice.GetType(ref deviceTypeY);
+                    y.TreeDevice.GetType(out deviceTypeY);
                 }
             }
 
@@ -244,7 +244,7 @@ namespace DSS.GUIControlLib
 			}
 
             //ソート順決定
-			if (OptionManagement.UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.SimpleMobile)
+			if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.SimpleMobile)
 			{
 				//リンクデータフォルダは他のフォルダよりも下
 				if (tx.TreeFolder.FolderType == FolderType.LinkDataFolder)

@@ -557,7 +557,7 @@ namespace DSS.GUIControlLib
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(UploadSelectFolder));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UploadSelectFolder));
 			this.OKButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.deviceFolderTreeView = new DSS.GUIControlLib.DSSTreeView();

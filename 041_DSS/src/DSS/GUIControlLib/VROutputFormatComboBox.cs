@@ -347,7 +347,7 @@ namespace DSS.GUIControlLib
         public int GetDefaultFormat(IOptionManager optionManager)
         {
             CfgWfVRTextCorrection val = null;
-            optionManager.GetCfgWfVRTextCorrection(ref val);
+            optionManager.GetCfgWfVRTextCorrection(out val);
             if (val == null)
             {
                 // With no stored setting the selection is left unchanged; the return value is
