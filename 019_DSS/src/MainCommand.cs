@@ -97,5 +97,7 @@ namespace  DSS
 		EncryptDictationFile = Encrypt,
 		ConvertAudioFormat = Convert,
 		Transcribe = StartTranscription,
+		// the change of a dictation's process status, which 041's process status editor checks
+		ChangeProcess = ChangeStatus,
 	}
 }

@@ -72,6 +72,8 @@ namespace DSS.FileOperationLib
         UserOfficialCategory, SentItems, DeleteItems, DraftItems, UserAdminSendFax, UserAdminSendVoice,
         UserAdminSendEmail, UserAdminSendFile, GeneralLinkFolder, userOfficialCategoryFilter, UserTrash, Filter,
         FilterTrash, FilterSentItems, FilterWorking, FilterInBox, InBoxPrivate,
+        MailIndexDBCleaing, Received, Rejected, SortedData, IncidentSeizure, IncidentReceiptMail, IncidentUpload,
+        AdjustMessage, CommandHistory, RestoreOriginal, CaptureAgentInstall, Log, ReceivingMailBackup,
         TMDictationOutbox, Recycle, AdaptationSend, AfterSalesSearchResult, AllFilesFolder, Alldocument, Archive, ArchiveFolder,
         AuthorDictate, Blank, CM4Std, COMMON_TASK_INPUT_TRAY, CheckedFinishedBox, CloudUploadFolder,
         CompletedFolder, ConferenceFolder, ConferenceRoomFolder, Correcting, DICTATION_DELETED_MONTHLYTRAY,

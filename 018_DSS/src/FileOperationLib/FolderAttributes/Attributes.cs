@@ -162,9 +162,10 @@ namespace DSS.FileOperationLib.FolderAttributes
             Move = MoveToRecycleBox,
             Delete = Completedeletion,
 
-            // Names 041's cleaning settings give the options (manual: to the recycle box, automatic deletion), and the checkout option of its settings dialog
+            // Names 041's cleaning settings give the options (manual and checkout: to the recycle box;
+            // automatic deletion and always: deleted)
             Unkown = Unknown, Manual = MoveToRecycleBox, AutomaticDeletion = Completedeletion,
-            always = Completedeletion, checkout = 3,
+            always = Completedeletion, checkout = MoveToRecycleBox,
         }
 
         public Conditions Condition
