@@ -40,7 +40,11 @@ namespace DraneNo
         CmdFetch = OC_REQUEST_TYPE_PROFILE_GET,
         CmdPush = OC_REQUEST_TYPE_PROFILE_SAVE,
         CmdStart = OC_REQUEST_TYPE_LICENSE_START,
-        CmdStop = OC_REQUEST_TYPE_LICENSE_STOP
+        CmdStop = OC_REQUEST_TYPE_LICENSE_STOP,
+
+        // Names the kit's OAT client gives the licence requests, and the licence termination the OAT sends it
+        ocRequestTypeLicenseStart = OC_REQUEST_TYPE_LICENSE_START,
+        ocRequestTypeLicenseStop = OC_REQUEST_TYPE_LICENSE_STOP, ocRequestTypeLicenseTerminate = 6,
     }
 
     /// <summary>
@@ -111,7 +115,11 @@ namespace DraneNo
         InvalidProfile = E_OC_VELVODOR_FILE_NOT_FOUND,
         InvalidProfileNoRW = E_OC_VELVODOR_FILE_READ_ONLY,
         IPCErrorUnknown = E_OC_VELVODOR_NETWORK_CONNECTION,
-        IPCErrorOutOfTimeout = E_OC_VELVODOR_NETWORK_TIMEOUT
+        IPCErrorOutOfTimeout = E_OC_VELVODOR_NETWORK_TIMEOUT,
+
+        // Names the kit's OAT client gives the results, and the licence check's refusals it retries on
+        ocResultSuccess = S_OC_SUCCESS, ocResultRequestUnknownError = E_OC_INTERNAL_ERROR,
+        ocResultLicenseCheckFaild = 9005, ocResultAuthorityFunctionLimitation,
     }
 
     /// <summary>
@@ -129,7 +137,10 @@ namespace DraneNo
         OC_LICENSE_RESULT_OVER,			// Concurrent user number excess
         OC_LICENSE_RESULT_CANNOT_ACCESS,	// Cannot access
         OC_LICENSE_RESULT_TRIAL_EXPIRED,	// Trial period elapsed
-        OC_LICENSE_RESULT_IRREGULAR		// Irregular error
+        OC_LICENSE_RESULT_IRREGULAR,		// Irregular error
+
+        // The licence result before the OAT has answered
+        ocLicenseManagementUnknown = 6,
     }
 
     /// <summary>

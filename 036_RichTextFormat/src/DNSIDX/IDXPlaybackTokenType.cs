@@ -8,6 +8,9 @@ namespace DNSIDX
     {
         Text,
         VRText = Text,
-        NonVRText
+        NonVRText,
+
+        // Names VRMCommon's document objects give the tokens, and the white space token
+        tkn_Text = Text, tkn_Whitespace = 2,
     }
 }

@@ -12,6 +12,9 @@ namespace RichTextFormat
         ErrFileNotFound,
         ErrInvalidDocumentObject,
         ErrNoPlaybackData,
-        ErrFormatStringNull
+        ErrFormatStringNull,
+
+        // Names VRMCommon's document objects give success, and the failure to write the document
+        RTFCode_OK = Success, RTFCode_File_Write_Failed = 6,
     }
 }

@@ -6,6 +6,9 @@ namespace RichTextFormat
     public enum RichTextBookmarkType
     {
         Start,
-        End
+        End,
+
+        // Names VRMCommon's document objects give the bookmarks' ends
+        BK_START = Start, BK_END = End,
     }
 }

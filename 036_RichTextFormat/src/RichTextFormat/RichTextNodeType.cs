@@ -12,6 +12,9 @@ namespace RichTextFormat
         SpecialCharacter,
         WideChar,
         Picture,
-        BinaryDataNode
+        BinaryDataNode,
+
+        // Name VRMCommon's document objects give the text node
+        NODE_TEXT = Text,
     }
 }

@@ -8,6 +8,7 @@ using RichTextFormat;
 using DNSIDX;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using ResultCode = RichTextFormat.ResultCode;
 
 namespace VRMCommon
 {

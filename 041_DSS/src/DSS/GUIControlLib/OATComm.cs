@@ -9,6 +9,7 @@ using System.Runtime.Remoting.Channels.Ipc;
 using System.Security.Principal;
 using System.Security;
 using DraneNo;
+using SOLLATRA.VelvodorOatCommunicator;
 
 namespace DSS.GUIControlLib
 {
