@@ -433,9 +433,96 @@ namespace DSS.GUIControlLib
             UpdateAccessibilityGridViewName();
         }
 
+        /// <summary>
+        /// The list made for the folder (same type and id) when it was shown before; null if none.
+        /// </summary>
         protected override DSSDataGridView GetTargetView(FolderReference folder)
         {
+            return GetTargetView(folder, null);
+        }
+
+        private DSSDataGridView GetTargetView(FolderReference folder, DSS.DeviceOperation.Device device)
+        {
+            if (folder == null)
+            {
+                return null;
+            }
+            foreach (DSSDataGridView view in listViews)
+            {
+                if (view.Folder != null
+                    && view.Folder.FolderType == folder.FolderType
+                    && view.Folder.FolderID == folder.FolderID
+                    && (device == null || view.Device == device))
+                {
+                    return view;
+                }
+            }
             return null;
+        }
+
+        /// <summary>
+        /// Makes the list of the node's folder: logs for a log folder, documents for a document
+        /// folder, else dictations (with the node's recorder for a recorder's folder). It looks like
+        /// the designer's grid, is kept in listViews and hears the other lists' changes.
+        /// </summary>
+        private DSSDataGridView CreateView(DSSTreeNode node)
+        {
+            FolderReference folder = node.TreeFolder;
+            DSSDataGridView view;
+            if (DSSTreeView.IsLogFolder(folder.FolderType))
+            {
+                view = new LogListView(folder);
+            }
+            else if (DSSTreeView.IsDocumentFolder(folder.FolderType))
+            {
+                view = new DocumentListView(folder, false);
+            }
+            else
+            {
+                view = new DictationListView(folder, node.TreeDevice, false);
+            }
+            view.Node = node;
+            view.Dock = DockStyle.Fill;
+            view.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
+            view.CellBorderStyle = DataGridViewCellBorderStyle.Single;
+            view.MultiSelect = true;
+            view.GridLines = listViewNone.GridLines;
+            view.GridColor = titleBarBgColor;
+            view.DefaultCellStyle.SelectionBackColor = selectionColor;
+            view.Visible = false;
+            view.ListChanged += new ListChangeEventHandler(DSSDataGridView_ListChange);
+            listViews.Add(view);
+            this.Controls.Add(view);
+            return view;
+        }
+
+        /// <summary>
+        /// Shows the view in the pane in place of the one shown (the views share the fill area).
+        /// </summary>
+        private void ShowView(DSSDataGridView view)
+        {
+            if (view == contentsDataGridView)
+            {
+                view.Visible = true;
+                return;
+            }
+            this.SuspendLayout();
+            try
+            {
+                contentsDataGridView.Visible = false;
+                contentsDataGridView = view;
+                if (!this.Controls.Contains(view))
+                {
+                    this.Controls.Add(view);
+                }
+                // the fill control is laid out last: it goes to the front of the docking order
+                view.BringToFront();
+                view.Visible = true;
+            }
+            finally
+            {
+                this.ResumeLayout();
+            }
         }
 
         /// <summary>
@@ -735,8 +822,42 @@ namespace DSS.GUIControlLib
             string[] asFile = (string[])(e.Data.GetData(DataFormats.FileDrop));
         }
 
+        /// <summary>
+        /// A folder was selected in the tree: its list (made the first time) is shown, titled with
+        /// the folder's name, and filled once the selection has finished; without a folder the
+        /// empty designer grid is shown.
+        /// </summary>
         public override void DSSTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            DSSTreeNode node = (e == null) ? null : e.Node as DSSTreeNode;
+            DSSDataGridView view = listViewNone;
+            if (node != null && node.TreeFolder != null)
+            {
+                view = GetTargetView(node.TreeFolder, node.TreeDevice) ?? CreateView(node);
+            }
+            ShowView(view);
+            // the inline edit and filter settings hold for every list
+            inlineEditButton_Click(this, EventArgs.Empty);
+            if (view.FilterVisible != (UtilDataManager.GetInstance().UserOtherSettings != null && UtilDataManager.GetInstance().UserOtherSettings.uiFilter == 1))
+            {
+                filterOnOffButton_Click(this, EventArgs.Empty);
+            }
+            ChangeTitle();
+            if (view == listViewNone)
+            {
+                return;
+            }
+            lastSelectView = view;
+            // The rows are added after the tree has finished its selection (the original posted
+            // WM_START_ADD_ITEMS to itself for this), so the tree is drawn first.
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke(new MethodInvoker(AddItems));
+            }
+            else
+            {
+                AddItems();
+            }
         }
 
         /// <summary>

@@ -1090,6 +1090,34 @@ namespace DSS.GUIControlLib
 		}		
 
 		/// <summary>
+		/// The author ids changed in the settings: the dictation pages read the author list from the
+		/// settings each time it is opened (DictationOptionItemProperty.GetAuthorIDList), so the shown
+		/// page is only laid out again, with the values it shows read anew.
+		/// </summary>
+		public void ResetDictationAuthorIDList()
+		{
+			ReloadSelectedPage();
+		}
+
+		/// <summary>
+		/// The work types changed in the settings: as ResetDictationAuthorIDList, for the work type list.
+		/// </summary>
+		public void ResetDictationWorktyepIDList()
+		{
+			ReloadSelectedPage();
+		}
+
+		private void ReloadSelectedPage()
+		{
+			object page = this._prgdProperty.SelectedObject;
+			if( page is DictationFilePropertyPage )
+			{
+				this._prgdProperty.SelectedObject = page;
+			}
+			this._prgdProperty.Refresh();
+		}
+
+		/// <summary>
 		/// The notification is raised only when a handler has been assigned through
 		/// AdaptationWaitingListFolderPath_Changed.
 		/// </summary>
