@@ -12,7 +12,6 @@ using System.Linq;
 using OptionManagement;
 using DSS.FolderLib;
 using DSS.GUIControlLib.OptionDialog;
-using Common;
 
 namespace DSS
 {

@@ -12,10 +12,8 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib;
 using DSS.GUIControlLib.OptionDialog;
-using DSS.LogMaker;
 using DSS.UtilityLib;
 using DSS.GUIResourceLib;
-using DSS.EventLib;
 using DSS.DeviceOperation;
 using WordController;
 

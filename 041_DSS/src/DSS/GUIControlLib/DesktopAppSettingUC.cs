@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.OptionDialog;
+using SOLLATRA.GUIControlLib.OptionDialog;
 
 namespace DSS.GUIControlLib
 {

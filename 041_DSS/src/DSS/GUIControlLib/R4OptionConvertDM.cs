@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Microsoft.Win32;
-using Common;
 
 using OptionManagement;
 

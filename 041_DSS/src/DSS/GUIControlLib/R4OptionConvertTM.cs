@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.Win32;
-using DSSLogger;
 using OptionManagement;
-using Common;
 
 namespace DSS.GUIControlLib
 {

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using DSS.Log;
 using OptionManagement;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib
 {

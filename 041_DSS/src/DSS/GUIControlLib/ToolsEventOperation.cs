@@ -18,7 +18,7 @@ using DSS.CommonGUILib;
 using OptionManagement;
 using DSS.GUIControlLib.OptionDialog;
 using static DSS.GUIControlLib.OptionDialog.ConvertAudioFileDialog;
-using DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
+using static DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
 using DSS.GUIControlLib.Wizard;
 
 namespace DSS.GUIControlLib

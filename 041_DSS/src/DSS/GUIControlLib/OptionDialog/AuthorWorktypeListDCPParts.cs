@@ -5,9 +5,7 @@ using System.Data;
 using System.Text;
 using System.Reflection;
 using System.Windows.Forms;
-using DeviceInformationManager;
 
-using Log = DSS.Log;
 using DSS.DeviceOperation;
 using OptionManagement;
 using BarcodeOption = DSS.DeviceOperation.BarcodeOption;

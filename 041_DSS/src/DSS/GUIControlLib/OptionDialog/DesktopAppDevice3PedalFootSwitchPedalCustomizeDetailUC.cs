@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
 using OptionManagement;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

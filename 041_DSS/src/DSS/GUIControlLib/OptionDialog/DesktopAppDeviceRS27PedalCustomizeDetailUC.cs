@@ -1,9 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.Common;
 using DSS.GUIResourceLib;
-using DeviceOperation.DSP;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

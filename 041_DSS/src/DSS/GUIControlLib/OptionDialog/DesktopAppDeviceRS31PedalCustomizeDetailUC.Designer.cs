@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -7,7 +7,6 @@ using DSS.GUIResourceLib;
 using DSS.GUIControlLib;
 using DSS.GUIControlLib.OptionDialog;
 using OptionManagement;
-using Common;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

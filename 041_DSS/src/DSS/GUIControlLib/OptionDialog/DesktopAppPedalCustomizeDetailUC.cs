@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

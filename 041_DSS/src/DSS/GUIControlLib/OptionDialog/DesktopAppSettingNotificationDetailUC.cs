@@ -66,7 +66,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.CheckBox chkSoundNotification;
         private System.Windows.Forms.CheckBox chkAutoClosing;
-        private DSS.GUIControlLib.LockGroupBox grpNotificationRule;
+        private DSS.GUIControlLib.OptionDialog.LockGroupBox grpNotificationRule;
         private System.Windows.Forms.CheckBox chkNotificationDisable;
         private System.Windows.Forms.NumericUpDown updwnInterval;
         private System.Windows.Forms.Label lblSecond;
@@ -295,7 +295,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.lblSecond = new System.Windows.Forms.Label();
             this.updwnInterval = new System.Windows.Forms.NumericUpDown();
             this.chkAutoClosing = new System.Windows.Forms.CheckBox();
-            this.grpNotificationRule = new DSS.GUIControlLib.LockGroupBox();
+            this.grpNotificationRule = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.chkNotificationDisable = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.updwnInterval)).BeginInit();
             this.grpNotificationRule.SuspendLayout();

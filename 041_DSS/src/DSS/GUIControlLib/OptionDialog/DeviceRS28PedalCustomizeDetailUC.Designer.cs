@@ -31,7 +31,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DeviceRS28PedalCustomizeDetailUC));
-            this._grpPedalCustomize = new DSS.GUIResourceLib.LockGroupBox();
+            this._grpPedalCustomize = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.cboRewSub = new System.Windows.Forms.ComboBox();
             this.cboListenSub = new System.Windows.Forms.ComboBox();
             this.cboFFSub = new System.Windows.Forms.ComboBox();
@@ -179,7 +179,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
         #endregion
 
-        private DSS.GUIResourceLib.LockGroupBox _grpPedalCustomize;
+        private DSS.GUIControlLib.OptionDialog.LockGroupBox _grpPedalCustomize;
         private System.Windows.Forms.ComboBox cboRew;
         private System.Windows.Forms.ComboBox cboListen;
         private System.Windows.Forms.ComboBox cboFF;

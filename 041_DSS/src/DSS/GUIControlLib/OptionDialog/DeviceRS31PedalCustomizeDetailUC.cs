@@ -493,7 +493,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(DeviceRS31PedalCustomizeDetailUC));
-            this._grpPedalCustomize = new DSS.GUIControlLib.LockGroupBox();
+            this._grpPedalCustomize = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.lblCenter = new System.Windows.Forms.Label();
             this.lblRight = new System.Windows.Forms.Label();
             this.lblLeft = new System.Windows.Forms.Label();

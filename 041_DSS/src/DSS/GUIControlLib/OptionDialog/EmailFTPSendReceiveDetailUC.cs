@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DSS.Dsp.DelayTransfer;
 using DSS.GUIResourceLib;
 using OptionManagement;
 

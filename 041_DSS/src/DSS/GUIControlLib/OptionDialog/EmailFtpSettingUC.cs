@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
-using CommonMethods = DSS.Common.CommonMethods;
-using DSS.GUIControlLib.OptionDialog.Detail;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

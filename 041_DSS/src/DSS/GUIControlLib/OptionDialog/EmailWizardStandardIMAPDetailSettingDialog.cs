@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using OptionManagement = OptionManager.Option;
 
 using GUIResourceLib = DSS.GUIResourceLib;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using OptionManagement;
-using DSS.ControlManagement.Business;
 using DSS.CommonGUILib;
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.OptionDialog;

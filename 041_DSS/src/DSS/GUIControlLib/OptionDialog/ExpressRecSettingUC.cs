@@ -7,9 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using DSS.Common;
 using DSS.DeviceOperation;
-using DSS.OptionManagementLib;
 using DSS.GUIResourceLib;
 using DSS.DSSLogger;
 

@@ -7,14 +7,10 @@ using System.IO;
 using System.Management;
 
 using DSS.FileOperationLib;
-using DSS.FormatLib;
 using DSS.FolderLib;
 using DSS.FileOperationLib.FolderAttributes;
 using OptionManagement;
-using DSS.GUIControlLib.Option;
-using Common;
 using DSS.GUIControlLib.Property;
-using DSS.LoggingLib;
 using DSS.UtilityLib;
 
 namespace DSS.GUIControlLib.OptionDialog

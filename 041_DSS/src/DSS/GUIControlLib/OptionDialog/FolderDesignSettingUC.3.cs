@@ -4,14 +4,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
-using Nuance.SpeechMagic;
 
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib.Property;
 using OptionManagement;
-using DssUtil.PluginUtil;
-using DssUtil;
 using CfgCommandParam = DSSMailParam.CfgCommandParam;
 using FolderType = DSS.FileOperationLib.FolderType;
 

@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-using DSS.OptionManagement;
-using DSS.Log;
 using DSS.FolderLib;
 using DSS.FileOperationLib;
-using DSS.GUIResource;
+using DSS.GUIResourceLib;
 using DSS.GUIControlLib.Property;
 #endregion
 

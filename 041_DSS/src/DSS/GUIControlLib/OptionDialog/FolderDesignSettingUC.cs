@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using OptionManagement;
-using DSS.Shared;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 
 using format = Format.desDssFormatConst;
 using Profile = DSS.GUIControlLib.OptionDialog.OptionBaseForm.ProfileType;
-using DSS.FolderService;
-using CSSServices;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

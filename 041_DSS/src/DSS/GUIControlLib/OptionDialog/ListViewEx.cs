@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using DSSCommon;
 namespace DSS.GUIControlLib.OptionDialog
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
-using DSS.Mail ;
+using SOLLATRA.Mail;
 using DSS.GUIResourceLib;
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -1,4 +1,3 @@
-using DSSCommon;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -9,11 +9,10 @@ using System.Threading;
 using System.Security.AccessControl;
 using System.Security.Principal;
 
-using DSS.Common;
 using DSS.GUIResourceLib;
 using OptionManagement;
 using DNSTools;
-using Log = DSS.Common.VRLog;
+using Log = DSS.GUIControlLib.VRLog;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -7,10 +7,9 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 
-using DSS.Common;
 using DSS.GUIResourceLib;
 using OptionManagement;
-using Log = DSS.Common.VRLog;
+using Log = DSS.GUIControlLib.VRLog;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -4,8 +4,8 @@ using System.Collections;
 using System.IO;
 using System.ComponentModel;
 using DSS.GUIResourceLib;
-using OptionManager;
 using System.Threading;
+using Label = System.Windows.Forms.Label;
 
 
 namespace DSS.GUIControlLib.OptionDialog

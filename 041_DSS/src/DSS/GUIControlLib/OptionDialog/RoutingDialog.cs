@@ -7,23 +7,13 @@ namespace DSS.GUIControlLib.OptionDialog
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
-    using DSS.CodeInfo;
     using DSS.CommonGUILib;
-    using DSS.FileIF;
-    using DSS.FileIFService;
-    using DSS.FolderIF;
     using DSS.FolderLib;
     using DSS.GUIResourceLib;
-    using DSS.Mail;
-    using DSS.Option;
-    using DSS.Utility;
-    using DSS.VREngine;
-    using DSS.Word;
-    using DSS.WordUtility;
-    using DSSAppCoreRefLib;
-    using ErrorHelp;
-    using Logger;
+    using SOLLATRA.Mail;
     using OptionManagement;
+    using Label = System.Windows.Forms.Label;
+    using SOLLATRA.GUIControlLib.OptionDialog;
 
     /// <summary>
     /// This class is used to create routing rule for WF Dictation.

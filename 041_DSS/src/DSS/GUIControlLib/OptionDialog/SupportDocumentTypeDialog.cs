@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DSS.GUIResourceLib;
 
 using DSS.UtilityLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -29,7 +29,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserSettingsGeneralDetailUC));
-            this.grpDictationColor = new DSS.GUIControlLib.LockGroupBox();
+            this.grpDictationColor = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.lblDictationColor = new System.Windows.Forms.Label();
             this.cboInProgress = new DSS.GUIControlLib.ImageComboBox();
             this.btnInProgress = new System.Windows.Forms.Button();
@@ -49,10 +49,10 @@ namespace DSS.GUIControlLib.OptionDialog
             this.lblPending = new System.Windows.Forms.Label();
             this.lblHighPriority = new System.Windows.Forms.Label();
             this.cboLanguage = new System.Windows.Forms.ComboBox();
-            this.grpLanguageSelection = new DSS.GUIControlLib.LockGroupBox();
+            this.grpLanguageSelection = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.lblLanguageSelect = new System.Windows.Forms.Label();
             this.lblLanguageSelectionInformation = new System.Windows.Forms.Label();
-            this.grpSystemSound = new DSS.GUIControlLib.LockGroupBox();
+            this.grpSystemSound = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.chkSystemSound = new System.Windows.Forms.CheckBox();
             this.grpDictationColor.SuspendLayout();
             this.grpLanguageSelection.SuspendLayout();

@@ -3,8 +3,6 @@ using System.Text;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using OptionManagerLib;
-using Common;
 using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DSSSoundPlayerControl;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
+using Label = System.Windows.Forms.Label;
 
 /// <summary>
 /// ワークフロー機能一般設定画面のログインユーザーごとの「ワークフロー通知」グループボックスの画面

@@ -13,7 +13,7 @@ namespace DSS.GUIControlLib.OptionDialog
 {
 	public class WorkflowNotificationTranscriptionistDetailUC : WorkflowNotificationDetailUC
 	{
-		private DSS.GUIControlLib.LockGroupBox grpNotification;
+		private DSS.GUIControlLib.OptionDialog.LockGroupBox grpNotification;
 		private System.Windows.Forms.LinkLabel llblSetNotification;
 		private System.Windows.Forms.Label lblMinute;
 		private System.Windows.Forms.NumericUpDown updwnInterval;

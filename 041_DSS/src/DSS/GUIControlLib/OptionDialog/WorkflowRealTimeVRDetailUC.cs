@@ -4,7 +4,6 @@ namespace DSS.GUIControlLib.OptionDialog
 	using System.Collections;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Common.OptionManagement;
 	using DSS.GUIResourceLib;
 	using DSS.UtilityLib;
 

@@ -5,8 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text;
 
-using DSS.OLIFramework;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.Wizard
 {

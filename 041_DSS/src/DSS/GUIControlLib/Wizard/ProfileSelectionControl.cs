@@ -1,7 +1,6 @@
 using DSS.GUIControlLib.OptionDialog;
 using DSS.GUIResourceLib;
-using DSS.Mail;
-using DSS.Utils;
+using SOLLATRA.Mail;
 using OptionManagement;
 using System;
 using System.Collections;
@@ -9,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.Wizard
 {

@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DSS.DeviceOperation;
-using DSS.GUIControlLib.Message;
-using DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
+using static DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
 using DSS.GUIResourceLib;
 using OptionManagement;
 

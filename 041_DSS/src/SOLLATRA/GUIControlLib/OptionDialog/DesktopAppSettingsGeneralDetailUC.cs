@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
 
 namespace SOLLATRA.GUIControlLib.OptionDialog
 {
@@ -260,13 +262,13 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingsGeneralDetailUC));
-            this.grpDataFolder = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpDataFolder = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.txtDataFolder = new System.Windows.Forms.TextBox();
             this.btnFolderSelect = new System.Windows.Forms.Button();
 
-            this.grpUpdateListView = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpUpdateListView = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.chkUpdateListView = new System.Windows.Forms.CheckBox();
-            this.grpJobData = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpJobData = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.chkPrompt = new System.Windows.Forms.CheckBox();
             this.grpDataFolder.SuspendLayout();
             this.grpUpdateListView.SuspendLayout();

@@ -3,6 +3,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using SOLLATRA.GUIResourceLib;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
 
 namespace SOLLATRA.GUIControlLib.OptionDialog
 {
@@ -307,17 +309,17 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingsPlaybarTMDetailUC));
-            this.grpWindinSpeed = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpWindinSpeed = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.ucWindingSpeed = new SOLLATRA.GUIControlLib.WindingSpeed();
             this.lblSecond = new System.Windows.Forms.Label();
-            this.grpAutobackSpace = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpAutobackSpace = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.updwnSecond = new System.Windows.Forms.NumericUpDown();
             this.chkAutobackSpace = new System.Windows.Forms.CheckBox();
             this.chkAlwaysOnTop = new System.Windows.Forms.CheckBox();
             this.btnReturn = new SOLLATRA.GUIControlLib.ImageButton();
-            this.grpAlwaysOnTop = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpAlwaysOnTop = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
 
-            this.grpLengthRemain = new SOLLATRA.GUIControlLib.LockGroupBox();
+            this.grpLengthRemain = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.rbtDisplayLength = new RadioButton();
             this.rbtDisplayRemain = new RadioButton();
 

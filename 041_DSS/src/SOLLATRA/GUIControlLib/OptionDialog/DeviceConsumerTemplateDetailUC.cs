@@ -5,12 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SOLLATRA.Common;
-using SOLLATRA.Constants;
-using SOLLATRA.DeviceOperation;
 using SOLLATRA.GUIResourceLib;
-using SOLLATRA.UtilityLib;
 using OptionManagement;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
 
 namespace SOLLATRA.GUIControlLib.OptionDialog
 {

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 using SOLLATRA.GUIResourceLib;
 using SOLLATRA.FTP;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
 
 namespace SOLLATRA.GUIControlLib.OptionDialog
 {
@@ -441,10 +443,10 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FTPWizardDetailUC));
-			this.grpProfile = new GUIControlLib.LockGroupBox();
+			this.grpProfile = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
 			this.txtProfileName = new System.Windows.Forms.TextBox();
 			this.lblProfileName = new System.Windows.Forms.Label();
-			this.grpDirectory = new GUIControlLib.LockGroupBox();
+			this.grpDirectory = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
 			this.btnDocument = new System.Windows.Forms.Button();
 			this.btnDictation = new System.Windows.Forms.Button();
 			this.txtForDocument = new System.Windows.Forms.TextBox();
@@ -452,19 +454,19 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			this.txtForDictation = new System.Windows.Forms.TextBox();
 			this.lblForDictation = new System.Windows.Forms.Label();
 			this.grpLogonInformation = new System.Windows.Forms.GroupBox();
-			this.txtPassword = new GUIControlLib.LockTextBox();
+			this.txtPassword = new DSS.GUIControlLib.LockTextBox();
 			this.lblPassword = new System.Windows.Forms.Label();
-			this.txtLogonId = new GUIControlLib.LockTextBox();
+			this.txtLogonId = new DSS.GUIControlLib.LockTextBox();
 			this.lblLogonId = new System.Windows.Forms.Label();
-			this.grpServerInformation = new GUIControlLib.LockGroupBox();
-			this.txtPort = new GUIControlLib.CustomTextBox();
+			this.grpServerInformation = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
+			this.txtPort = new DSS.GUIControlLib.CustomTextBox();
 			this.lblAddress = new System.Windows.Forms.Label();
 			this.lblProtocol = new System.Windows.Forms.Label();
 			this.cmbProtocol = new System.Windows.Forms.ComboBox();
 			this.btnStandard = new System.Windows.Forms.Button();
 			this.txtAddress = new System.Windows.Forms.TextBox();
 			this.lblPort = new System.Windows.Forms.Label();
-			this.grpDetailSettings = new GUIControlLib.LockGroupBox();
+			this.grpDetailSettings = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
 			this.chkDeleteFiles = new System.Windows.Forms.CheckBox();
 			this.chkPassive = new System.Windows.Forms.CheckBox();
 			this.btnTestSettings = new System.Windows.Forms.Button();
