@@ -498,7 +498,10 @@ namespace OptionManagement
 		E_PROTOCOL_DRAGON_ONLINE,
 
 		POP = POP3SMTP,
-		EXCHANGE_WEB_SERVICE = Outlook
+		EXCHANGE_WEB_SERVICE = Outlook,
+
+		// Names 041's address list gives the protocols (MCAPI: the extended MAPI), and the protocols it names that the list above lacks
+		NOTES = Notes, MCAPI = ExtendedMAPI, SMTP = 8, OpenClient, CAS,
 	}
 
 	public enum OutgoingServerAuthentication

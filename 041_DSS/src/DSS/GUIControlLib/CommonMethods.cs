@@ -392,6 +392,44 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// Opens the trademarks notice (i18n\(language)\Trademarks.txt in the program's folder).
+		/// </summary>
+		public static void ShowTrademarks(IWin32Window owner = null)
+		{
+			ShowLegalFile("Trademarks.txt");
+		}
+
+		/// <summary>
+		/// Opens the third-party software notice (i18n\(language)\ThirdPartySoftware.txt).
+		/// </summary>
+		public static void ShowThirdPartySoftware(IWin32Window owner = null)
+		{
+			ShowLegalFile("ThirdPartySoftware.txt");
+		}
+
+		/// <summary>
+		/// The legal notice of the glossary's language, else the English one, opened with the
+		/// program the system gives its kind of file; nothing when neither is installed.
+		/// </summary>
+		private static void ShowLegalFile(string fileName)
+		{
+			string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "i18n");
+			string path = Path.Combine(Path.Combine(root, string.IsNullOrEmpty(Glossary.NowLnag) ? CommonData.DefaultLanguage : Glossary.NowLnag), fileName);
+			if (!File.Exists(path))
+			{
+				path = Path.Combine(Path.Combine(root, CommonData.DefaultLanguage), fileName);
+			}
+			if (File.Exists(path))
+			{
+				System.Diagnostics.Process.Start(path);
+			}
+			else
+			{
+				Log.Output(Log.LogType.Warn, "CommonMethods", "ShowLegalFile", "no notice file: " + path);
+			}
+		}
+
+		/// <summary>
 		/// 辞書の初期化結果を判定します。指定の言語がなく英語で初期化できた場合も成功です。
 		/// </summary>
 		public static bool GlossaryInitializeResult(Glossary.GlossaryResult result)

@@ -5,6 +5,9 @@ using System.Collections;
 using System.Windows.Forms;
 
 using DSS;
+using SOLLATRA.Mail;
+using EnumDSSMailResult = SOLLATRA.Mail.EnumSOLLATRAMailResult;
+using DSSMail = SOLLATRA.Mail.SOLLATRAMail;
 
 namespace DSS.GUIControlLib
 {

@@ -204,6 +204,9 @@ namespace SOLLATRA.Mail
         EGWAttachmentSaveError = 3892314832u,
         EGWAttachmentGetMessageError = 3892314848u,
         EGWAttachmentGetMessageInterfaceError = 3892314864u,
+
+        // Name 041's address list gives success, and the missing rights to an address book it names
+        Successful = EnumEMailNormal, Missing_Rights = 4009754632,
     }
 
 
