@@ -20,6 +20,11 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		public delegate void PropertyChangedEventHandler();
 
+		/// <summary>
+		/// ページの設定の有効・無効が切り替わったことを通知するデリゲート
+		/// </summary>
+		public delegate void EnabledChangecdEventHandler(object sender, EnabledChangedEventArgs e);
+
 		/// <summary>読み取り専用か（ReadOnly の値）</summary>
 		protected bool readOnlyValue;
 		private bool edit;

@@ -30,6 +30,11 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		public event DictationFolderPropertyPage.CreateEmailFTPProfileNotifyEventHandler CreateProfileNotify;
 
+		/// <summary>
+		/// 有効・無効が切り替わったときに発生します。
+		/// </summary>
+		public event EnabledChangecdEventHandler EnabledChanged;
+
 		public SubmitForEmail()
 		{
 			_dialogTitle = Glossary.GetString((int)EnumResourceName.OperationSubmitEmail);
@@ -135,6 +140,10 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		protected void OnEnabledChanged(bool enabled)
 		{
+			if (EnabledChanged != null)
+			{
+				EnabledChanged(this, new EnabledChangedEventArgs(enabled));
+			}
 			if (enabled && !SetFolderData && string.IsNullOrEmpty(_strProfile) && CreateProfileNotify != null)
 			{
 				CreateProfileNotify(true);

@@ -24,6 +24,11 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		public event DictationFolderPropertyPage.CreateEmailFTPProfileNotifyEventHandler CreateProfileNotify;
 
+		/// <summary>
+		/// 有効・無効が切り替わったときに発生します。
+		/// </summary>
+		public event EnabledChangecdEventHandler EnabledChanged;
+
 		public SubmitForFTP()
 		{
 			_dialogTitle = Glossary.GetString((int)EnumResourceName.OperationSubmitFTP);
@@ -88,6 +93,10 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		protected void OnEnabledChanged(bool enabled)
 		{
+			if (EnabledChanged != null)
+			{
+				EnabledChanged(this, new EnabledChangedEventArgs(enabled));
+			}
 			if (enabled && !SetFolderData && _profiles.Count == 0 && CreateProfileNotify != null)
 			{
 				CreateProfileNotify(false);

@@ -17,7 +17,6 @@ using DSS.GUIResourceLib;
 using DSS.CommonGUILib;
 using OptionManagement;
 using DSS.GUIControlLib.OptionDialog;
-using static DSS.GUIControlLib.OptionDialog.ConvertAudioFileDialog;
 using static DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
 using DSS.GUIControlLib.Wizard;
 
@@ -711,7 +710,7 @@ namespace DSS.GUIControlLib
         /// スピーカーを日時項目に表示されているスピーカーに変更します。
         /// </summary>
         ////////////////////////////////////////////////////////////////////////
-        public void SelectSpeaker(DeviceType selectDeviceType)
+        public void SelectSpeaker(DSS.PlayerLib.DeviceType selectDeviceType)
         {
 
             if (this.playButtonOperation == null)
@@ -748,7 +747,7 @@ namespace DSS.GUIControlLib
         /// スピーカーを指定されたDeviceTypeに変更します。
         /// </summary>
         ////////////////////////////////////////////////////////////////////////
-        public void SetSpeaker(DeviceType type)////追加REQNO.USA400006/受信口述をPCにダウンロードする際に、再生機自動選択を行う機能が必要///
+        public void SetSpeaker(DSS.PlayerLib.DeviceType type)////追加REQNO.USA400006/受信口述をPCにダウンロードする際に、再生機自動選択を行う機能が必要///
         {
             // スピーカーデバイス変更
             Log.Output(Log.LogType.Info, "ToolsEventOperation", "SetSpeaker", "スピーカーのChangeSpeakerDeviceへ");

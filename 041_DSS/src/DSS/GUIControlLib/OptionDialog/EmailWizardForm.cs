@@ -273,7 +273,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 // The profile name passed in is always replaced by the default Outlook profile
                 // name. Any exception is ignored and leaves the passed-in value.
-                strProfileName = DSS.Mail.DSSMail.GetDefalutProfileName();
+                strProfileName = SOLLATRA.Mail.SOLLATRAMail.GetDefalutProfileName();
             }
             catch (Exception)
             {
@@ -420,7 +420,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         string strProfileName = string.Empty;
                         try
                         {
-                            strProfileName = DSS.Mail.DSSMail.GetDefalutProfileName();
+                            strProfileName = SOLLATRA.Mail.SOLLATRAMail.GetDefalutProfileName();
                         }
                         catch (Exception)
                         {
@@ -440,7 +440,7 @@ namespace DSS.GUIControlLib.OptionDialog
                             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                             return;
                         }
-                        List<DSS.Mail.OutlookInboxInfo> arrAllInboxInfo;
+                        List<SOLLATRA.Mail.OutlookInboxInfo> arrAllInboxInfo;
                         DSS.GUIControlLib.EnumGetAllInboxInfoListResult result = OutlookProfileManager.GetAllInboxInfoList(out arrAllInboxInfo);
                         if (result == EnumGetAllInboxInfoListResult.Success && arrAllInboxInfo != null && arrAllInboxInfo.Count > 0)
                         {

@@ -266,7 +266,7 @@ namespace DSS.GUIControlLib.OptionDialog
 		private CustomTextBox _txtSmtpPort;
 		private System.Windows.Forms.Button _btnCancel;
 		private System.Windows.Forms.Button _btnOK;
-		private OptionManager.Option.Protocol _enumProtocol;
+		private OptionManagement.Protocol _enumProtocol;
 		private System.Windows.Forms.Label _lblAccountName;
 		private System.Windows.Forms.CheckBox _chkSmtpSsl;
 		private LockTextBox _txtPassword;

@@ -5,6 +5,8 @@ using System.Drawing;
 
 using DSS.GUIResourceLib;
 using DSS.FTP;
+using SOLLATRA.FTP;
+using DssFTP = SOLLATRA.FTP.RalroVel;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -188,7 +190,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			EnumDSSFTPResult enmResult = this._objFTP.Connect( this._stFtpConnect );
 			// On a connection failure the list stays empty and only the message box shows the
 			// error.
-			if( enmResult != EnumDSSFTPResult.NONE )
+			if( enmResult != EnumDSSFTPResult.EFTPNormal )
 			{
 				//エラーメッセージ出力
 				this.OutputErrorMessage( enmResult );

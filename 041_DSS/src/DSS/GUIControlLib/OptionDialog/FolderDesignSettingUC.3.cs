@@ -9,7 +9,6 @@ using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib.Property;
 using OptionManagement;
-using CfgCommandParam = DSSMailParam.CfgCommandParam;
 using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib.OptionDialog

@@ -137,7 +137,7 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             // Writes one folder's edits back to the cached options. Returns false only when no
             // stored folder exists for the key or the cache write fails.
-            DSS.OptionManagement.CfgFdFolder objSourceFolder = (DSS.OptionManagement.CfgFdFolder)_hstCfgFdFolderList[key];
+            OptionManagement.CfgFdFolder objSourceFolder = (OptionManagement.CfgFdFolder)_hstCfgFdFolderList[key];
             if (objSourceFolder == null)
             {
                 return false;
@@ -165,14 +165,14 @@ namespace DSS.GUIControlLib.OptionDialog
             // The folder is added to the change list before the write result is known, so the list
             // also holds folders whose write failed.
             arrChangeFolders.Add(objSourceFolder);
-            DSS.OptionManagement.Return objReturn = CacheOptionManager.SetCfgFdFolder(objSourceFolder);
+            OptionManagement.Return objReturn = CacheOptionManager.SetCfgFdFolder(objSourceFolder);
             // The document-extension update runs whatever the write returned, and only for
             // dictation folders in the rd module. It requires key to be present in _hstFolderList.
             if (((FolderBase)objFolderReference).FolderType == FolderType.DICTATION && this.moduleType == OptionManagement.ModuleType.rd)
             {
                 this.SetSupportDocumentExtension(objFolderPropertyPage.SupportDocumentType);
             }
-            if (objReturn != DSS.OptionManagement.Return.Normal)
+            if (objReturn != OptionManagement.Return.Normal)
             {
                 return false;
             }
@@ -186,7 +186,7 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <param name="objCfgFdFolder">書き換え対象CfgFdFolder</param>
         /// <param name="objFolderProperyPage">書き換え内容が含まれるFolderPropertyPageのインスタンス</param>
         /// <returns>書き換えたCfgFdFolder</returns>
-        private DSS.OptionManagement.CfgFdFolder SetFolderData(DSS.OptionManagement.CfgFdFolder objCfgFdFolder, DictationFolderPropertyPage objFolderPropertyPage)
+        private OptionManagement.CfgFdFolder SetFolderData(OptionManagement.CfgFdFolder objCfgFdFolder, DictationFolderPropertyPage objFolderPropertyPage)
         {
             // Copies the page into the passed folder object in place and returns that same
             // instance. Sub-objects that are null are not created, so their page values are
@@ -475,7 +475,7 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <param name="objSourceFolder">OPから取得したCfgFdFolder</param>
         /// <param name="objDestinationPropertyPage">UI上で入力された内容が格納されたObjectのインスタンス</param>
         /// <returns>同一内容ならtrue、異なっているならfalse</returns>
-        private bool CompareFolderData(DSS.OptionManagement.CfgFdFolder objSourceFolder, DictationFolderPropertyPage objDestinationPropertyPage)
+        private bool CompareFolderData(OptionManagement.CfgFdFolder objSourceFolder, DictationFolderPropertyPage objDestinationPropertyPage)
         {
             // A page flagged for refresh always counts as changed, so its data is written even
             // when every field matches.
@@ -752,7 +752,7 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             OptionManagement.CfgMfEmailProfile objEmailProfile = null;
             // Returns an empty string when the profile cannot be read.
-            if (this.CacheOptionManager.GetCfgMfEmailProfile(uintProfileID, ref objEmailProfile) != DSS.OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfEmailProfile(uintProfileID, ref objEmailProfile) != OptionManagement.Return.Normal)
             {
                 return string.Empty;
             }
@@ -764,7 +764,7 @@ namespace DSS.GUIControlLib.OptionDialog
             ArrayList arrayList;
             // Returns 0 when the list cannot be read or no profile has exactly this name, so an
             // unknown name is stored as 0. The first matching name wins.
-            if (this.CacheOptionManager.GetCfgMfEmailProfileList(out arrayList) != DSS.OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfEmailProfileList(out arrayList) != OptionManagement.Return.Normal)
             {
                 return 0;
             }
@@ -783,7 +783,7 @@ namespace DSS.GUIControlLib.OptionDialog
             OptionManagement.CfgMfFTPProfile objFTPProfile = null;
 
             // Returns an empty string when the profile cannot be read.
-            if (this.CacheOptionManager.GetCfgMfFTPProfile(uintProfileID, ref objFTPProfile) != DSS.OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfFTPProfile(uintProfileID, ref objFTPProfile) != OptionManagement.Return.Normal)
             {
                 return string.Empty;
             }
@@ -795,7 +795,7 @@ namespace DSS.GUIControlLib.OptionDialog
             ArrayList arrayList;
             // Returns 0 when the list cannot be read or no name matches exactly; the first match
             // wins.
-            if (this.CacheOptionManager.GetCfgMfFTPProfileList(out arrayList) != DSS.OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfFTPProfileList(out arrayList) != OptionManagement.Return.Normal)
             {
                 return 0;
             }

@@ -6,8 +6,8 @@ using OptionManagement;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 
-using format = Format.desDssFormatConst;
 using Profile = DSS.GUIControlLib.OptionDialog.OptionBaseForm.ProfileType;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

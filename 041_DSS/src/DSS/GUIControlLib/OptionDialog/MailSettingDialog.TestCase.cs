@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using SOLLATRA.Mail;
+using EnumDSSMailResult = SOLLATRA.Mail.EnumSOLLATRAMailResult;
 using DSS.GUIResourceLib;
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -547,7 +548,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // Every result other than DSS_Mail_Success counts as Failed.
-            TestStatus st2dgtTestStatus = (enumResult == EnumDSSMailResult.DSS_Mail_Success ? TestStatus.Success : TestStatus.Failed);
+            TestStatus st2dgtTestStatus = (enumResult == EnumDSSMailResult.EnumEMailNormal ? TestStatus.Success : TestStatus.Failed);
             OnChangeTestStatus(intIndex, (TestStatus)st2dgtTestStatus);
         }
         #endregion
@@ -560,8 +561,8 @@ namespace DSS.GUIControlLib.OptionDialog
         public override bool Execute()
         {
             //まずSMTPに接続する
-            UpdateStatus(0, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
-            DSS.Mail.EMail.DSSMailSmtp objSMTP = new DSS.Mail.EMail.DSSMailSmtp();
+            UpdateStatus(0, true, EnumDSSMailResult.EMailUnkownError);
+            SOLLATRA.Mail.EMail.SOLLATRAMailSmtp objSMTP = new SOLLATRA.Mail.EMail.SOLLATRAMailSmtp();
             EnumDSSMailResult result = objSMTP.Connect(EnumMailType.DSS_MAIL_SMTP, _stSMTPMailConnect);
             UpdateStatus(0, false, result);
 
@@ -569,7 +570,7 @@ namespace DSS.GUIControlLib.OptionDialog
             System.DateTime SendTime = System.DateTime.Now;
 
             //送信
-            UpdateStatus(1, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
+            UpdateStatus(1, true, EnumDSSMailResult.EMailUnkownError);
             SendMailParams stSendMailParams = new SendMailParams();
             MailAddresses aryAddresses = new MailAddresses();
             aryAddresses.Add(_strMailAddress);
@@ -589,13 +590,13 @@ namespace DSS.GUIControlLib.OptionDialog
             objSMTP.Disconnect();
 
             //IMAPに接続する
-            UpdateStatus(2, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
-            DSS.Mail.EMail.DSSMailImap objIMAP = new DSS.Mail.EMail.DSSMailImap();
+            UpdateStatus(2, true, EnumDSSMailResult.EMailUnkownError);
+            SOLLATRA.Mail.EMail.SOLLATRAMailImap objIMAP = new SOLLATRA.Mail.EMail.SOLLATRAMailImap();
             result = objIMAP.Connect(EnumMailType.DSS_MAIL_IMAP, _stIMAPMailConnect);
             UpdateStatus(2, false, result);
 
             //受信
-            UpdateStatus(3, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
+            UpdateStatus(3, true, EnumDSSMailResult.EMailUnkownError);
             RecvMailParamses aryList = new RecvMailParamses();
             result = objIMAP.Recvlist(ref aryList, SendTime);
             UpdateStatus(3, false, result);
@@ -689,7 +690,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 return;
             }
 
-            TestStatus st2dgtTestStatus = (enumResult == EnumDSSMailResult.DSS_Mail_Success ? TestStatus.Success : TestStatus.Failed);
+            TestStatus st2dgtTestStatus = (enumResult == EnumDSSMailResult.EnumEMailNormal ? TestStatus.Success : TestStatus.Failed);
             OnChangeTestStatus(intIndex, (TestStatus)st2dgtTestStatus);
         }
         #endregion
@@ -704,15 +705,15 @@ namespace DSS.GUIControlLib.OptionDialog
             //POP before SMTPは一旦POPに接続しないといけない
             if (IsPOPbeforeSMTP)
             {
-                DSS.Mail.EMail.DSSMailPop objPOP = new DSS.Mail.EMail.DSSMailPop();
+                SOLLATRA.Mail.EMail.SOLLATRAMailPop objPOP = new SOLLATRA.Mail.EMail.SOLLATRAMailPop();
                 // The result is not checked or shown; this login only opens the SMTP relay window.
                 objPOP.Connect(EnumMailType.DSS_MAIL_POP, _stPOPMailConnect);
                 objPOP.Disconnect();
             }
 
             //まずSMTPに接続する
-            UpdateStatus(0, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
-            DSS.Mail.EMail.DSSMailSmtp objSMTP = new DSS.Mail.EMail.DSSMailSmtp();
+            UpdateStatus(0, true, EnumDSSMailResult.EMailUnkownError);
+            SOLLATRA.Mail.EMail.SOLLATRAMailSmtp objSMTP = new SOLLATRA.Mail.EMail.SOLLATRAMailSmtp();
             EnumDSSMailResult result = objSMTP.Connect(EnumMailType.DSS_MAIL_SMTP, _stSMTPMailConnect);
             UpdateStatus(0, false, result);
 
@@ -720,7 +721,7 @@ namespace DSS.GUIControlLib.OptionDialog
             System.DateTime SendTime = System.DateTime.Now;
 
             //送信
-            UpdateStatus(1, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
+            UpdateStatus(1, true, EnumDSSMailResult.EMailUnkownError);
             SendMailParams stSendMailParams = new SendMailParams();
             MailAddresses aryAddresses = new MailAddresses();
             aryAddresses.Add(_strMailAddress);
@@ -740,13 +741,13 @@ namespace DSS.GUIControlLib.OptionDialog
             objSMTP.Disconnect();
 
             //POPに接続する
-            UpdateStatus(2, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
-            DSS.Mail.EMail.DSSMailPop objPOP2 = new DSS.Mail.EMail.DSSMailPop();
+            UpdateStatus(2, true, EnumDSSMailResult.EMailUnkownError);
+            SOLLATRA.Mail.EMail.SOLLATRAMailPop objPOP2 = new SOLLATRA.Mail.EMail.SOLLATRAMailPop();
             result = objPOP2.Connect(EnumMailType.DSS_MAIL_POP, _stPOPMailConnect);
             UpdateStatus(2, false, result);
 
             //受信
-            UpdateStatus(3, true, EnumDSSMailResult.DSS_Unit_Test_Sequence_Error);
+            UpdateStatus(3, true, EnumDSSMailResult.EMailUnkownError);
             RecvMailParamses aryList = new RecvMailParamses();
             result = objPOP2.Recvlist(ref aryList, SendTime);
             UpdateStatus(3, false, result);

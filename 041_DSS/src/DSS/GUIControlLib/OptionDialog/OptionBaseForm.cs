@@ -181,14 +181,14 @@ namespace DSS.GUIControlLib.OptionDialog
 		}
 
 		/// <summary>
-		/// フォルダのキー（フォルダ種別とフォルダ ID）。パスを変えても変わりません。
+		/// フォルダのキー（フォルダ種別の名前 / フォルダ ID）。パスを変えても変わりません。
 		/// </summary>
 		public static string GetFolderHashkey(FolderReference folder)
 		{
 			if (folder == null)
 				return "";
 
-			return String.Format("{0}_{1}", (int)folder.FolderType, folder.FolderID);
+			return folder.FolderType.ToString() + "/" + folder.FolderID.ToString();
 		}
 
 		/// <summary>
@@ -499,7 +499,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
 				case CategoryType.FolderDesign:
 					FolderDesignSettingUC ucFolderDesign = new FolderDesignSettingUC();
-					ucFolderDesign.FolderPathChanged += new FolderDesignSettingUC.FolderPathChangeEventHandler(ucFolderDesign_FolderPathChange);
+					ucFolderDesign.FolderPathChanged += new FolderPathChangeEventHandler(ucFolderDesign_FolderPathChange);
 					return ucFolderDesign;
 				case CategoryType.Workflow:
 					return new WorkflowSettingUC();
@@ -563,10 +563,16 @@ namespace DSS.GUIControlLib.OptionDialog
 				ucNext.CheckApply += new CheckEventHandler(CheckApply);
 				ucNext.OptionEdited += new SimpleEventHandler(OptionEdited);
 				ucNext.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged);
+				ucNext.FolderInformationChanged += new FolderInformationChangeEventHandler(SettingUC_FolderInformationChanged);
 				ucNext.SetEachProfileSettings();
 
 				pnlCategory.Controls.Add(ucNext);
 				ucNext.ConstructFolderTree();
+			}
+			else if (ucNext is FolderDesignSettingUC && _strSelectedCtg != strCategory)
+			{
+				// ほかのページで変わったフォルダを反映する
+				ucNext.CallLoadOptions();
 			}
 
 			if (ucCurrent != null)
@@ -609,6 +615,14 @@ namespace DSS.GUIControlLib.OptionDialog
 				ucDetail.ShowLinkReturnButton();
 				ucDetail.KeepLinkReturnButtonVisible = true;
 			}
+		}
+
+		/// <summary>ほかのページでフォルダの設定が変わった：フォルダデザインに伝える</summary>
+		private void SettingUC_FolderInformationChanged(uint uintFolderType)
+		{
+			FolderDesignSettingUC ucFolderDesign = _hstCategory[CategoryType.FolderDesign.ToString()] as FolderDesignSettingUC;
+			if (ucFolderDesign != null)
+				ucFolderDesign.FolderInformationChange(uintFolderType);
 		}
 
 		private void tspCategory_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -851,7 +865,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			if (vrSettingLaunch && _categories.Contains(CategoryType.Workflow))
 			{
-				ChangeCategory(CategoryType.Workflow.ToString(), WorkflowSettingUC.SubCategoryType.SpeechRecognition.ToString());
+				ChangeCategory(CategoryType.Workflow.ToString(), WorkflowSettingUC.SubCategoryType.RealTimeVR.ToString());
 			}
 			else if (_categories.Count > 0)
 			{

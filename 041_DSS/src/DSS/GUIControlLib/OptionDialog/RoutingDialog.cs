@@ -14,6 +14,7 @@ namespace DSS.GUIControlLib.OptionDialog
     using OptionManagement;
     using Label = System.Windows.Forms.Label;
     using SOLLATRA.GUIControlLib.OptionDialog;
+    using EnumDSSMailResult = SOLLATRA.Mail.EnumSOLLATRAMailResult;
 
     /// <summary>
     /// This class is used to create routing rule for WF Dictation.
@@ -121,8 +122,8 @@ namespace DSS.GUIControlLib.OptionDialog
         private string _strMailBody = string.Empty;
 
         private bool _blnMapiProtocol;
-        private DSS.Mail.IDSSMailShowAddressDlg _objTorleVik;
-        private DSS.Mail.MailAddresses _objMapiMailAddresses;
+        private SOLLATRA.Mail.IDSSMailShowAddressDlg _objTorleVik;
+        private SOLLATRA.Mail.MailAddresses _objMapiMailAddresses;
 
         /// <summary>
         /// Folder Object.
@@ -436,7 +437,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (_blnMapiProtocol)
             {
                 // MAPI Address Book
-                if (connectResult == EnumDSSMailResult.MailServerNotFound)
+                if (connectResult == EnumDSSMailResult.SOLLATRA_MAIL_ERR_LOGON)
                 {
                     MessageBox.Show(Glossary.GetString(4766),
                         Glossary.GetString(1038), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -448,8 +449,8 @@ namespace DSS.GUIControlLib.OptionDialog
                     return strRetValue;
                 }
 
-                DSS.Mail.MailAddresses objMailAddresses = new DSS.Mail.MailAddresses();
-                if (_objTorleVik.ShowAddressBook("Mail", ref objMailAddresses) == EnumDSSMailResult.Success)
+                SOLLATRA.Mail.MailAddresses objMailAddresses = new SOLLATRA.Mail.MailAddresses();
+                if (_objTorleVik.ShowAddressBook("Mail", ref objMailAddresses) == EnumDSSMailResult.EnumEMailNormal)
                 {
                     // Only the first address returned by the address book is used, because a rule
                     // has a single sender. If nothing is selected, the previous sender stays in
@@ -963,7 +964,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             MailConnect connect = new MailConnect();
-            DSS.Mail.EnumMailType mailType = EnumMailType.EMPTY;
+            SOLLATRA.Mail.EnumMailType mailType = EnumMailType.EMPTY;
             // Only the MAPI and Notes address-book protocols open an address book. Any other
             // protocol leaves mailType EMPTY, and the POP/SMTP dialog is used instead.
             switch ((OptionManagement.Protocol)_objDefaultEmailProfile.uiProtocol)
@@ -998,7 +999,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // connectResult is kept even after a failed connect. SelectSenderEmailAddress checks
             // it for MailServerNotFound so it can show an error instead of silently doing nothing.
             connectResult = _objTorleVik.Connect(mailType, connect);
-            if (connectResult != EnumDSSMailResult.Success)
+            if (connectResult != EnumDSSMailResult.EnumEMailNormal)
             {
                 // After a failed connect the client is dropped, but _blnMapiProtocol stays true.
                 // The sender button then takes the address-book path and returns the current value
@@ -1006,7 +1007,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 _objTorleVik = null;
                 return;
             }
-            _objMapiMailAddresses = new DSS.Mail.MailAddresses();
+            _objMapiMailAddresses = new SOLLATRA.Mail.MailAddresses();
         }
 
         /// <summary>
@@ -1014,9 +1015,9 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         /// <param name="strMailAddressList">Selected Mail address list.</param>
         /// <param name="objSelecteMailAddresses">Connected Mail addresses.</param>
-        private void GetSelectedMailAddresses(string strMailAddressList, out DSS.Mail.MailAddresses objSelecteMailAddresses)
+        private void GetSelectedMailAddresses(string strMailAddressList, out SOLLATRA.Mail.MailAddresses objSelecteMailAddresses)
         {
-            objSelecteMailAddresses = new DSS.Mail.MailAddresses();
+            objSelecteMailAddresses = new SOLLATRA.Mail.MailAddresses();
             if (_objMapiMailAddresses == null)
             {
                 return;
@@ -1026,7 +1027,7 @@ namespace DSS.GUIControlLib.OptionDialog
             string[] arrMailAddresses = strMailAddressList.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string strMailAddress in arrMailAddresses)
             {
-                foreach (DSS.Mail.MailAddress mailAddress in _objMapiMailAddresses)
+                foreach (SOLLATRA.Mail.MailAddress mailAddress in _objMapiMailAddresses)
                 {
                     if (mailAddress.Address == strMailAddress)
                     {
@@ -1042,11 +1043,11 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         /// <param name="objSelectedMailAddresses">Selected Mail address list.</param>
         /// <returns>string.</returns>
-        private string ConvertSelectedMailAddresses(DSS.Mail.MailAddresses objSelectedMailAddresses)
+        private string ConvertSelectedMailAddresses(SOLLATRA.Mail.MailAddresses objSelectedMailAddresses)
         {
             //--- create return value
             List<string> strMailAddresses = new List<string>();
-            foreach (DSS.Mail.MailAddress mailAddress in objSelectedMailAddresses)
+            foreach (SOLLATRA.Mail.MailAddress mailAddress in objSelectedMailAddresses)
             {
                 strMailAddresses.Add(mailAddress.Name);
             }

@@ -42,6 +42,12 @@ namespace DSS.GUIControlLib.OptionDialog
 		public event SimpleEventHandler OptionEdited;
 		/// <summary>別のカテゴリへの移動要求</summary>
 		public event SetCategoryChangeEventHander CategoryChanged;
+		/// <summary>フォルダの設定が変わった</summary>
+		public event FolderInformationChangeEventHandler FolderInformationChanged;
+		/// <summary>プロファイルが変更された</summary>
+		public event ProfileChangeEventHandler ProfileChanged;
+		/// <summary>プロファイルが削除された</summary>
+		public event ProfileChangeEventHandler ProfileDeleted;
 		#endregion
 
 		#region プロパティ
@@ -226,6 +232,27 @@ namespace DSS.GUIControlLib.OptionDialog
 			objArgs.FocusControlName = strFocusControlName;
 			if (CategoryChanged != null)
 				CategoryChanged(this, objArgs);
+		}
+
+		/// <summary>フォルダの設定が変わったことを通知します</summary>
+		protected void OnFolderInformationChanged(uint uintFolderType)
+		{
+			if (FolderInformationChanged != null)
+				FolderInformationChanged(uintFolderType);
+		}
+
+		/// <summary>プロファイルが変更されたことを通知します</summary>
+		protected void OnProfileChanged(OptionManagement.XmlData profile)
+		{
+			if (ProfileChanged != null)
+				ProfileChanged(profile);
+		}
+
+		/// <summary>プロファイルが削除されたことを通知します</summary>
+		protected void OnProfileDeleted(OptionManagement.XmlData profile)
+		{
+			if (ProfileDeleted != null)
+				ProfileDeleted(profile);
 		}
 
 		protected override void OnVisibleChanged(EventArgs e)

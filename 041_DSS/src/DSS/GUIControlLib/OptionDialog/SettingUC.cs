@@ -48,6 +48,12 @@ namespace DSS.GUIControlLib.OptionDialog
 		public event SimpleEventHandler OptionEdited;
 		/// <summary>別のカテゴリへの移動要求</summary>
 		public event SetCategoryChangeEventHander CategoryChanged;
+		/// <summary>フォルダの設定が変わった</summary>
+		public event FolderInformationChangeEventHandler FolderInformationChanged;
+		/// <summary>プロファイルが変更された</summary>
+		public event ProfileChangeEventHandler ProfileChanged;
+		/// <summary>プロファイルが削除された</summary>
+		public event ProfileChangeEventHandler ProfileDeleted;
 		#endregion
 
 		#region プロパティ
@@ -233,6 +239,18 @@ namespace DSS.GUIControlLib.OptionDialog
 			return null;
 		}
 
+		/// <summary>1 なら true</summary>
+		protected bool UintToBool(uint value)
+		{
+			return (1 == value);
+		}
+
+		/// <summary>true なら 1、false なら 0</summary>
+		protected uint BoolToUint(bool value)
+		{
+			return (value ? 1u : 0u);
+		}
+
 		/// <summary>フォルダのキー</summary>
 		protected string GetFolderHashkey(FolderReference folder)
 		{
@@ -259,6 +277,27 @@ namespace DSS.GUIControlLib.OptionDialog
 		{
 			if (CategoryChanged != null)
 				CategoryChanged(sender, objArgs);
+		}
+
+		/// <summary>詳細設定ページからのフォルダの設定の変更を親へ伝えます</summary>
+		protected void SettingDetailUC_FolderInformationChanged(uint uintFolderType)
+		{
+			if (FolderInformationChanged != null)
+				FolderInformationChanged(uintFolderType);
+		}
+
+		/// <summary>プロファイルが変更されたことを親へ伝えます</summary>
+		protected void OnProfileChanged(OptionManagement.XmlData profile)
+		{
+			if (ProfileChanged != null)
+				ProfileChanged(profile);
+		}
+
+		/// <summary>プロファイルが削除されたことを親へ伝えます</summary>
+		protected void OnProfileDeleted(OptionManagement.XmlData profile)
+		{
+			if (ProfileDeleted != null)
+				ProfileDeleted(profile);
 		}
 		#endregion
 

@@ -7,6 +7,8 @@ using System.Data;
 using System.Data.SqlClient;
 using DSS.GUIResourceLib;
 using DSS.FTP;
+using SOLLATRA.FTP;
+using DssFTP = SOLLATRA.FTP.RalroVel;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -76,23 +78,23 @@ namespace DSS.GUIControlLib.OptionDialog
 			else
 			{
 				// Any result other than Success, Unknown included, is shown as Failed.
-				TestStatus enumStatus = (enumResult==EnumDSSFTPResult.Success)?TestStatus.Success:TestStatus.Failed;
+				TestStatus enumStatus = (enumResult==EnumDSSFTPResult.EFTPNormal)?TestStatus.Success:TestStatus.Failed;
 				this.OnChangeTestStatus(intIndex, enumStatus);
 			}
 		}
 
 		public override bool Execute()
 		{
-			this.UpdateStatus(0,true,EnumDSSFTPResult.Unknown);
+			this.UpdateStatus(0,true,EnumDSSFTPResult.EFTPUnknownError);
 			DssFTP objFTP = new DssFTP();
 			EnumDSSFTPResult enumResult = objFTP.Connect(this._stFtpConnect);
 			this.UpdateStatus(0,false,enumResult);
-			if(enumResult != EnumDSSFTPResult.Success)
+			if(enumResult != EnumDSSFTPResult.EFTPNormal)
 			{
 				// When the connection fails, the two folder tests are marked as failed without
 				// running.
-				this.UpdateStatus(1,false,EnumDSSFTPResult.Unknown);
-				this.UpdateStatus(2,false,EnumDSSFTPResult.Unknown);
+				this.UpdateStatus(1,false,EnumDSSFTPResult.EFTPUnknownError);
+				this.UpdateStatus(2,false,EnumDSSFTPResult.EFTPUnknownError);
 				return false;
 			}
 			
@@ -104,7 +106,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			File.AppendAllText(strUploadSource, "DORVETRO");
 
 			//test dictation FTP configurations
-			this.UpdateStatus(1,true,EnumDSSFTPResult.Unknown);
+			this.UpdateStatus(1,true,EnumDSSFTPResult.EFTPUnknownError);
 			String strFileName = Path.GetFileName(strUploadSource);
 			String strUploadDestination = _strDictationDirectory+"/"+strFileName;
 
@@ -124,7 +126,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 
 			//test document FTP configurations
-			this.UpdateStatus(2,true,EnumDSSFTPResult.Unknown);
+			this.UpdateStatus(2,true,EnumDSSFTPResult.EFTPUnknownError);
 
 			strUploadDestination = _strDocumentDirectory+"/"+strFileName;
 			//upload

@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 namespace DSS.GUIControlLib.OptionDialog
 {
-public class UserSettingsGeneralDetailUC : SettingDetailUC
+public partial class UserSettingsGeneralDetailUC : SettingDetailUC
 {
     private OptionManagement.CfgUsGeneral _objCfgUsGeneral = null;
     private bool _blnChangeLanguage;

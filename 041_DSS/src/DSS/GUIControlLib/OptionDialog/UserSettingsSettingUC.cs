@@ -252,53 +252,53 @@ namespace DSS.GUIControlLib.OptionDialog
         }
         #endregion
         #region Helper
-        internal DSSServicesDLL.CommonMethods.HelpTopic GetHelpContextID()
+        internal CommonMethods.HelpTopic GetHelpContextID()
         {
-            DSSServicesDLL.CommonMethods.HelpTopic iRet = DSSServicesDLL.CommonMethods.HelpTopic.Common;
+            CommonMethods.HelpTopic iRet = CommonMethods.HelpTopic.Common;
 
             // Typist and AuthorGroup use the DM help topics, and every other profile uses the TM
             // topics. Each branch maps only the sub categories that profile can show, falling back
             // to the page-level topic otherwise.
             if (Profile == OptionBaseForm.ProfileType.Typist || Profile == OptionBaseForm.ProfileType.AuthorGroup)
             {
-                iRet = DSSServicesDLL.CommonMethods.HelpTopic.DM_OPT_USERSETTINGS;
+                iRet = CommonMethods.HelpTopic.DM_OPT_USERSETTINGS;
                 // _strSelectedSubCtg is compared with Equals, so it must be non-null by the time
                 // help is requested.
                 if (_strSelectedSubCtg.Equals(SubCategoryType.General.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_GENERAL;
+                    iRet = CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_GENERAL;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.Keybord.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_KEYBOARD;
+                    iRet = CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_KEYBOARD;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.PlaybackControl.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_PLAYCTRL;
+                    iRet = CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_PLAYCTRL;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.RecordingBar.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_RECBAR;
+                    iRet = CommonMethods.HelpTopic.DM_OPT_USERSETTINGS_RECBAR;
                 }
             }
             else
             {
-                iRet = DSSServicesDLL.CommonMethods.HelpTopic.TM_OPT_USERSETTINGS;
+                iRet = CommonMethods.HelpTopic.TM_OPT_USERSETTINGS;
                 if (_strSelectedSubCtg.Equals(SubCategoryType.General.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_GENERAL;
+                    iRet = CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_GENERAL;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.Keybord.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_KEYBOARD;
+                    iRet = CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_KEYBOARD;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.PlaybackControl.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_PLAYCTRL;
+                    iRet = CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_PLAYCTRL;
                 }
                 else if (_strSelectedSubCtg.Equals(SubCategoryType.TranscribeBar.ToString()))
                 {
-                    iRet = DSSServicesDLL.CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_TRANSBAR;
+                    iRet = CommonMethods.HelpTopic.TM_OPT_USERSETTINGS_TRANSBAR;
                 }
             }
 

@@ -6,6 +6,7 @@ namespace DSS.GUIControlLib.OptionDialog
 	using System.Windows.Forms;
 	using DSS.GUIResourceLib;
 	using DSS.UtilityLib;
+	using OptionManagement;
 
 	/// <summary>
 	/// VR設定サブタブ(共通設定以下の、フォルダ情報等詳細設定のあるタブ)

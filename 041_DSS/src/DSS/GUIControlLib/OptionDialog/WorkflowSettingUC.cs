@@ -6,7 +6,7 @@ namespace DSS.GUIControlLib.OptionDialog
 {
 	/// <summary>
 	/// オプション画面のワークフローのカテゴリです。プロファイルに応じたワークフローの詳細設定ページ
-	/// （書き起こし、自動分類、ダイレクト録音、フットペダル、通知、音声認識…）をツリーに並べます。
+	/// （書き起こし、自動分類、ダイレクト録音、リアルタイム音声認識、テキスト修正）をツリーに並べます。
 	/// </summary>
 	public class WorkflowSettingUC : SettingUC
 	{
@@ -20,13 +20,8 @@ namespace DSS.GUIControlLib.OptionDialog
 			Transcription,
 			AutoClassification,
 			DirectRecording,
-			FootPedal,
-			NotificationDM,
-			NotificationTM,
 			RealTimeVR,
-			SpeechRecognition,
 			TextCorrection,
-			VRDragonDM,
 		}
 
 		/// <summary>
@@ -53,17 +48,12 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
 				AddNode(Glossary.ID.WRORKFLOW_DIRECT_RECORDING, SubCategoryType.DirectRecording);
 				AddNode(Glossary.ID.WORKFLOW_AUTO_CLASSIFICATION, SubCategoryType.AutoClassification);
-				AddNode(Glossary.ID.SETTING_NOTIFICATION, SubCategoryType.NotificationDM);
-				AddNode(Glossary.ID.WORKFLOW_DRAGON, SubCategoryType.VRDragonDM);
 			}
 			else
 			{
 				AddNode(Glossary.ID.WORKFLOW_TRANSCRIPTION, SubCategoryType.Transcription);
-				AddNode(Glossary.ID.WORKFLOW_FOOT_PEDAL, SubCategoryType.FootPedal);
-				AddNode(Glossary.ID.SETTING_NOTIFICATION, SubCategoryType.NotificationTM);
 			}
 			AddNode(Glossary.ID.WORKFLOW_REAL_TIME_VR, SubCategoryType.RealTimeVR);
-			AddNode(Glossary.ID.SETTING_SPEECH_RECOGNITION, SubCategoryType.SpeechRecognition);
 			AddNode(Glossary.ID.SETTING_TEXT_CORRECTION, SubCategoryType.TextCorrection);
 
 			// 先頭を選ぶと AfterSelect でそのページが作られる
@@ -134,25 +124,10 @@ namespace DSS.GUIControlLib.OptionDialog
 				return new WorkflowAutoClassificationDetailUC();
 			if (strSubCtg == SubCategoryType.DirectRecording.ToString())
 				return new WorkflowDirectRecordingDetailUC();
-			if (strSubCtg == SubCategoryType.FootPedal.ToString())
-				return new WorkflowFootPedal3PedalDetailUC();
-			if (strSubCtg == SubCategoryType.NotificationDM.ToString())
-				return new WorkflowNotificationAuthorDetailUC();
-			if (strSubCtg == SubCategoryType.NotificationTM.ToString())
-			{
-				WorkflowNotificationTranscriptionistDetailUC ucNotification = new WorkflowNotificationTranscriptionistDetailUC();
-				if (SpeakerDevice != null)
-					ucNotification.SetSpeakerSetting(SpeakerDevice, VolumeInitValue);
-				return ucNotification;
-			}
 			if (strSubCtg == SubCategoryType.RealTimeVR.ToString())
 				return new WorkflowRealTimeVRDetailUC();
-			if (strSubCtg == SubCategoryType.SpeechRecognition.ToString())
-				return new WorkflowSpeechRecognitionDetailUC();
 			if (strSubCtg == SubCategoryType.TextCorrection.ToString())
 				return new WorkflowTextCorrectionDetailUC();
-			if (strSubCtg == SubCategoryType.VRDragonDM.ToString())
-				return new WorkflowVRDragonDMDeatailUC();
 			return null;
 		}
 

@@ -558,7 +558,7 @@ namespace DSS.GUIControlLib.Wizard
             try
             {
                 //Outlookのデフォルトプロファイル名を取得
-                defalutProfileName = DSSMail.GetDefalutProfileName();
+                defalutProfileName = SOLLATRAMail.GetDefalutProfileName();
             }
             catch (Exception ex)
             {

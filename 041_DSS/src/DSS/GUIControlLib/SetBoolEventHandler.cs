@@ -1,4 +1,4 @@
-namespace DSS.GUIControlLib.OptionDialog
+namespace DSS.GUIControlLib
 {
     /// <summary>
     /// 真偽値の通知（必須項目がそろったかどうか等）
