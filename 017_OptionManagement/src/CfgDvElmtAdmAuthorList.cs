@@ -7,6 +7,13 @@ namespace OptionManagement
     /// </summary>
     public class CfgDvElmtAdmAuthorList : CfgDvElement
     {
+        /// <summary>The values of AuthorListDisplay as the device settings keep them</summary>
+        public enum AuthorListDisplay : uint
+        {
+            Disabled,
+            Enabled,
+        }
+
         ///<value>The group of authorlist setup.</value>
         private const string strAuthorListSetupGroupXPath = "/Element/AuthorList/AuthorSetup/@group";
         ///<value>The flag wharther user can authorlist setup or not.</value>

@@ -7,6 +7,60 @@ namespace OptionManagement
     /// </summary>
     public class CfgDvElmtAdmDisplay : CfgDvElement
     {
+        /// <summary>The values of UpperArea as the device settings keep them</summary>
+        public enum UpperArea : uint
+        {
+            Null,
+            Elapesd,
+            PlayTime,
+            RemainTime,
+            RemainTime2,
+            Counter,
+            Count,
+            Date,
+            Time,
+            FileNo,
+            Index,
+            Level,
+            Level2,
+        }
+
+        /// <summary>The values of MiddleArea as the device settings keep them</summary>
+        public enum MiddleArea : uint
+        {
+            Null,
+            Elapesd,
+            PlayTime,
+            RemainTime,
+            RemainTime2,
+            Counter,
+            Count,
+            Date,
+            Time,
+            FileNo,
+            Index,
+            Level,
+            Level2,
+        }
+
+        /// <summary>The values of LowerArea as the device settings keep them</summary>
+        public enum LowerArea : uint
+        {
+            Null,
+            Elapesd,
+            PlayTime,
+            RemainTime,
+            RemainTime2,
+            Counter,
+            Count,
+            Date,
+            Time,
+            FileNo,
+            Index,
+            Level,
+            Level2,
+        }
+
 	    ///<value>Group of Display Upper Area.</value>
 	    private const string strUpperAreaGroupXPath	=	"/Element/UpperArea/@group";
 	    ///<value>Flag whether user can change Upper Area or not.</value>

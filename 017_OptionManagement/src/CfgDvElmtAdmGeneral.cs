@@ -8,6 +8,76 @@ namespace OptionManagement
     /// </summary>
     public class CfgDvElmtAdmGeneral:CfgDvElement
     {
+        /// <summary>The values of PermissionFileDelete as the device settings keep them</summary>
+        public enum PermissionFileDelete : uint
+        {
+            Disabled,
+            Enabled,
+        }
+
+        /// <summary>The values of PermissionMenuSetting as the device settings keep them</summary>
+        public enum PermissionMenuSetting : uint
+        {
+            Disabled,
+            Enabled,
+        }
+
+        /// <summary>The values of PermissionRewButton as the device settings keep them</summary>
+        public enum PermissionRewButton : uint
+        {
+            Disabled,
+            Enabled,
+        }
+
+        /// <summary>The values of SplashMessageValue as the device settings keep them</summary>
+        public enum SplashMessageValue : uint
+        {
+            Default,
+            Custom,
+        }
+
+        /// <summary>The values of SlideSwitchGuide as the device settings keep them</summary>
+        public enum SlideSwitchGuide : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of AlarmError as the device settings keep them</summary>
+        public enum AlarmError : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of AlarmGeneral as the device settings keep them</summary>
+        public enum AlarmGeneral : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of AlarmImportant as the device settings keep them</summary>
+        public enum AlarmImportant : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of AlarmPreend as the device settings keep them</summary>
+        public enum AlarmPreend : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of AlarmRecording as the device settings keep them</summary>
+        public enum AlarmRecording : uint
+        {
+            Off,
+            On,
+        }
+
         /// <summary>
         /// 権限
         /// </summary>

@@ -8,6 +8,13 @@ namespace OptionManagement
     /// </summary>
     public class CfgDvElmtAdmWorktypeList : CfgDvElement
     {
+        /// <summary>The values of WorktypeListDisplay as the device settings keep them</summary>
+        public enum WorktypeListDisplay : uint
+        {
+            Disabled,
+            Enabled,
+        }
+
         /// <summary>
         /// 初回から表示するワークタイプ
         /// </summary>

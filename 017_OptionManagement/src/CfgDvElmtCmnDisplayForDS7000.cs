@@ -10,6 +10,80 @@ namespace OptionManagement
     /// </remarks>
     public class CfgDvElmtCmnDisplayForDS7000 : CfgDvElement
     {
+        /// <summary>The values of LightingTime as the device settings keep them</summary>
+        public enum LightingTime : uint
+        {
+            _1s,
+            _2s,
+            _10s,
+            _20s,
+            _30s,
+            On,
+        }
+
+        /// <summary>The values of DimLightTime as the device settings keep them</summary>
+        public enum DimLightTime : uint
+        {
+            _15s,
+            _30s,
+            _1min,
+            _5min,
+            _30min,
+        }
+
+        /// <summary>The values of Brightness as the device settings keep them</summary>
+        public enum Brightness : uint
+        {
+            Dark,
+            Middle,
+            Bright,
+        }
+
+        /// <summary>The values of LEDMode as the device settings keep them</summary>
+        public enum LEDMode : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of Format as the device settings keep them</summary>
+        public enum Format : uint
+        {
+            yyyymmdd,
+            mmddyyyy,
+            ddmmyyyy,
+        }
+
+        /// <summary>The values of UsePCSetting as the device settings keep them</summary>
+        public enum UsePCSetting : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of ClockFormat as the device settings keep them</summary>
+        public enum ClockFormat : uint
+        {
+            _12h,
+            _24h,
+        }
+
+        /// <summary>The values of Language as the device settings keep them</summary>
+        public enum Language : uint
+        {
+            English,
+            Japanese,
+            French,
+            Deutsch,
+            Italian,
+            Polish,
+            ChineseSimple,
+            FrenchCanada,
+            Hungarian,
+            PortugueseBrazil,
+            SpanishLatinAmerica,
+        }
+
 
         /// <summary>
         /// Backlightﾖﾐｸﾍｵセヌpス

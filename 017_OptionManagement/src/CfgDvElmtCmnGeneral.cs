@@ -9,6 +9,13 @@ namespace OptionManagement
     /// </remarks>
     public class CfgDvElmtCmnGeneral : CfgDvElement
     {
+        /// <summary>The values of USBClass as the device settings keep them</summary>
+        public enum USBClass : uint
+        {
+            TRANSFER,
+            MASS_STORAGE,
+        }
+
 
         /// <summary>
         /// BeepSoundﾖﾐｸﾍｵセヌpス

@@ -9,6 +9,30 @@ namespace OptionManagement
     /// </remarks>
     public class CfgDvElmtCmnRecording : CfgDvElement
     {
+        /// <summary>The values of RecordingFormat as the device settings keep them</summary>
+        public enum RecordingFormat : uint
+        {
+            DSSPro,
+            SP,
+            LP,
+            QP,
+            MP,
+        }
+
+        /// <summary>The values of MicrophoneSensitivity as the device settings keep them</summary>
+        public enum MicrophoneSensitivity : uint
+        {
+            CH2,
+            CH4,
+        }
+
+        /// <summary>The values of VCVAMode as the device settings keep them</summary>
+        public enum VCVAMode : uint
+        {
+            Off,
+            On,
+        }
+
 
         /// <summary>
         /// DSSRecordingModeﾖﾐｸﾍｵセヌパス

@@ -5,6 +5,13 @@ namespace OptionManagement
     /// </summary>
     public class CfgWfAuthorID
     {
+        /// <summary>The values of TransferToDevice as the device settings keep them</summary>
+        public enum TransferToDevice : uint
+        {
+            Off,
+            On,
+        }
+
         /// <summary>Author ID</summary>
         public string strId { get; set; }
 

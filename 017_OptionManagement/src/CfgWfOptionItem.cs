@@ -5,6 +5,21 @@ namespace OptionManagement
     /// </summary>
     public class CfgWfOptionItem
     {
+        /// <summary>The values of Enable as the device settings keep them</summary>
+        public enum Enable : uint
+        {
+            Off,
+            On,
+        }
+
+        /// <summary>The values of InitDisplay as the device settings keep them</summary>
+        public enum InitDisplay : uint
+        {
+            Null,
+            Certified,
+            Notcertified,
+        }
+
         #region Definition variables
 
         /// <summary>

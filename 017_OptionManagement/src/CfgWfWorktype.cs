@@ -311,6 +311,33 @@ namespace OptionManagement {
   }
 
   public class CfgWfWorktypeID {
+      /// <summary>The values of Priority as the device settings keep them</summary>
+      public enum Priority : uint
+      {
+          CfgWfAuthorIDPriority_Level0,
+          CfgWfAuthorIDPriority_Level1,
+          CfgWfAuthorIDPriority_Level2,
+          CfgWfAuthorIDPriority_Level3,
+          CfgWfAuthorIDPriority_Level4,
+          CfgWfAuthorIDPriority_Level5,
+          CfgWfAuthorIDPriority_Level6,
+          CfgWfAuthorIDPriority_Level7,
+      }
+
+      /// <summary>The values of TransferToDevice as the device settings keep them</summary>
+      public enum TransferToDevice : uint
+      {
+          Off,
+          On,
+      }
+
+      /// <summary>The values of Barcode as the device settings keep them</summary>
+      public enum Barcode : uint
+      {
+          Off,
+          Encode,
+      }
+
     private string _strId;
     private uint _uiBarcode;
     private string _strDescription;

@@ -19,6 +19,8 @@ namespace OptionManagement
     {
       Unknown = 0,
       Dcp,
+        // the names the device settings screens give these values
+        IsisForWF = 100,
     }
 
     private const string DcpInstallPathKey = @"SOFTWARE\Minoza\DeviceCustomizationProgram4\Install";

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System . Windows . Forms;
 using DSS.GUIResourceLib;
-using MessageManager;
 using DSS.DeviceOperation;
 using OptionManagement;
 using System.Diagnostics;

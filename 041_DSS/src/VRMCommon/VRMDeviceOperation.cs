@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using DeviceOperation;
-using DeviceOperation.Edit;
-using BririRa;
 
 namespace VRMCommon
 {

@@ -52,6 +52,14 @@ namespace DSS.DeviceOperation
 		DR1200 = RM_1200, DR2100 = RM_2100, DR2200 = RM_2200, DR2300 = RM_2300,
 		RM4000P = RM_4000, RM4010P = RM_4010, RM4015P = RM_4015, RM4100S = RM_4100, RM4110S = RM_4110,
 
+		// the names the device settings screens give these values
+
+		DS2400 = DVR_DS2500,
+
+		DS2700 = DVR_DS2700,
+
+		DS9100 = DVR_DS9100,
+
 	}
 
 	/// <summary>
@@ -67,7 +75,23 @@ namespace DSS.DeviceOperation
 
 		// Other names the callers give these values
 		// (the sections 018 takes for the drives and the system settings of a device guard its storage object)
-		DeviceOperation = Storage, System = Storage, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio
+		DeviceOperation = Storage, System = Storage, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio,
+		// the names the device settings screens give these values
+		DEVICE_CS_LOCAL = Device,
+		DEVICE_OBJ_SYSTEMINFO = 100,
+		DeviceObjectKind_All = Device,
+		DsDev = 101,
+		JobMaster = 102,
+		ODI = 103,
+		OdiDevExclusive = 104,
+		RemoteObject = 105,
+		SYSTEM_INFO = 106,
+		Standalone = 107,
+		StorageDev = Storage,
+		SystemInfo = 108,
+		VOICE_DEVICE = Audio,
+		odiDevice = 109,
+		system = System,
 	}
 
 	/// <summary>
@@ -212,6 +236,8 @@ namespace DSS.DeviceOperation
 
 		/// <summary>No destination read from the recorder (250, the SDK's unsupported value).</summary>
 		UnKnown = 250,
+		// the names the device settings screens give these values
+		EUROPE = Eu,
 	}
 	
 	/// <summary>
@@ -396,7 +422,23 @@ namespace DSS.DeviceOperation
 		/// <summary>
 		/// Mouse Wheel ボタン
 		/// </summary>
-		MouseC = 30
+		MouseC = 30,
+		// the names the device settings screens give these values
+		ContrastButtonID = 100,
+		E_PRM_1 = 101,
+		E_PRM_2 = 102,
+		E_PRM_3 = 103,
+		F1 = 104,
+		F1PressRelease = 105,
+		F2 = 106,
+		F2PressRelease = 107,
+		F3 = 108,
+		F3PressRelease = 109,
+		FootSwitchRightButtonID = 110,
+		FunctionButtonNo1 = 111,
+		FunctionButtonNo2 = 112,
+		FunctionButtonNo3 = 113,
+		PriorityButtonID = 114,
 	}
 
 	/// <summary>
@@ -500,7 +542,20 @@ namespace DSS.DeviceOperation
 		ButtonOperation			= 0x004,
 		TimeNotification		= 0x008,
 		Notification			= 0x010,
-		RecordingStartStop		= 0x020
+		RecordingStartStop		= 0x020,
+		// the names the device settings screens give these values
+		ALERM_1 = 64,
+		ALERM_2 = 128,
+		ALERM_3 = 256,
+		ALERM_5 = 512,
+		General = 1024,
+		Important = 2048,
+		KeyInput = 4096,
+		Notice = 8192,
+		Preend = PreEnd,
+		RecStartStop = 16384,
+		Recording = 32768,
+		TermSign = 65536,
 	}
 
 	/// <summary>
@@ -522,7 +577,36 @@ namespace DSS.DeviceOperation
 		/// <summary>
 		/// DSS Pro.
 		/// </summary>
-		DssPro = 1
+		DssPro = 1,
+		// the names the device settings screens give these values
+		CLASSIC = ClassicDss,
+		Classic = ClassicDss,
+		DS = 100,
+		DS2Mode = 101,
+		DS5Mode = 102,
+		DSS = ClassicDss,
+		DSSOriginal = ClassicDss,
+		DSS_Classic = ClassicDss,
+		DSS_DICTATION = 103,
+		DSS_MODESETTING_DS1 = ClassicDss,
+		DSS_MODESETTING_DS2 = DssPro,
+		DSS_MODESETTING_UNKNOWN = UnSupport,
+		DSS_MODE_DICTATION = 104,
+		DSS_PRO = DssPro,
+		DSS_Pro = DssPro,
+		DSS_WORD = 105,
+		Desktop = 106,
+		Energy_priority = 107,
+		HandHeld = 108,
+		OMD_DSS_OFF = 109,
+		Off = 110,
+		PC = 111,
+		PRO = DssPro,
+		RecordingOnly = 112,
+		SAME_CPM_EARLIER = 113,
+		Standard = 114,
+		VOLUME = 115,
+		dss = ClassicDss,
 	}
 
 	/// <summary>
@@ -578,7 +662,43 @@ namespace DSS.DeviceOperation
 		/// <summary>mm/dd/yyyy</summary>
 		mdy	= 1,
 		/// <summary>dd/mm/yyyy</summary>
-		dmy	= 2
+		dmy	= 2,
+		// the names the device settings screens give these values
+		AdFormat = 100,
+		DDMMYYYY = dmy,
+		DD_MM_YYYY = dmy,
+		DMY = dmy,
+		DMYValue = dmy,
+		DateFormat_ddmmyyyy = dmy,
+		DateFormat_mmddyyyy = mdy,
+		DateFormat_yyyymmdd = ymd,
+		DayMonth = 101,
+		DayMonthYear = dmy,
+		Dmy = dmy,
+		EraFormat = 102,
+		ErrorDate = UnSupport,
+		INVALID = UnSupport,
+		InvalidValue = UnSupport,
+		MDY = mdy,
+		MDYValue = mdy,
+		MMDDYYYY = mdy,
+		MM_DD_YYYY = mdy,
+		Mdy = mdy,
+		MonthDay = 103,
+		MonthDayYear = mdy,
+		NoDispFormat = 104,
+		NotSupported = UnSupport,
+		Type0 = ymd,
+		Type1 = mdy,
+		Type2 = dmy,
+		UnSupportedValue = UnSupport,
+		YMD = ymd,
+		YMDValue = ymd,
+		YYYYMMDD = ymd,
+		YYYY_MM_DD = ymd,
+		YearMonth = 105,
+		YearMonthDay = ymd,
+		Ymd = ymd,
 	}
 
 	/// <summary>
@@ -597,7 +717,17 @@ namespace DSS.DeviceOperation
 		/// <summary>On Volume3</summary>
 		Volume3		= 0x10,
 		/// <summary>    unSupported.</summary>
-		UnSupport	= 250
+		UnSupport	= 250,
+		// the names the device settings screens give these values
+		EnabledHigh = 32,
+		EnabledLow = 64,
+		EnabledMiddle = 128,
+		EnabledOff = Off,
+		Max = 256,
+		Sound1 = 512,
+		Sound2 = 1024,
+		Sound3 = 2048,
+		UnSupportedValue = UnSupport,
 	}
 
 	/// <summary>
@@ -695,7 +825,25 @@ namespace DSS.DeviceOperation
 		/// <summary>All</summary>
 		All			= 0,
 		/// <summary>Individual</summary>
-		Individual	= 1
+		Individual	= 1,
+		// the names the device settings screens give these values
+		BACODE = 100,
+		BarcodeOption_Encode = 101,
+		BarcodeOption_Off = 102,
+		Batch = 103,
+		InputLabel = 104,
+		NONE = 105,
+		NotUse = 106,
+		OFF = 107,
+		Off = 108,
+		On = 109,
+		POPUP_AT_REC_END = 110,
+		POPUP_AT_REC_START = 111,
+		ReadOnly = 112,
+		Single = 113,
+		Use = 114,
+		playTop = 115,
+		stopAction = 116,
 	}
 	#endregion
 }

@@ -70,6 +70,22 @@ namespace DSS.DeviceOperation
 		DownRemainingRecordingTime = 137,
 		DownWorktype = 138,
 		DownTIME = 139,
+		// the names the device settings screens give these values
+		AuthorIdValue = 140,
+		NameAndDateValue = 141,
+		NameAndLenValue = 142,
+		NameAndTimeValue = 143,
+		NameValue = 144,
+		PriorityValue = 145,
+		UnSupportedValue = UnSupport,
+		WorkTypeIdValue = 146,
+		comment = Comment,
+		currentTime = PlaybackTime,
+		fileLength = FileLength,
+		recdate = RecDate,
+		recdateTime = RecDateTime,
+		remainTime = RemainingRecordingTime,
+		worktype = Worktype,
 	}
 
 	/// <summary>録音中のディスプレイ表示です。</summary>
@@ -80,6 +96,12 @@ namespace DSS.DeviceOperation
 		MemoryBar = 1,
 		RecordingTime = 2,
 		RemainingRecordingTime = 3,
+		// the names the device settings screens give these values
+		RemainValue = RemainingRecordingTime,
+		TimeValue = RecordingTime,
+		UnSupportedValue = UnSupport,
+		levelMeter = LevelMeter,
+		memoryBar = MemoryBar,
 	}
 
 	/// <summary>ディスプレイの表示項目です。</summary>

@@ -78,5 +78,12 @@ namespace DSS.DeviceOperation
         // Names 041's device tree sorter gives the kinds (no kind, the voice recorder), and the
         // rewritable recorder it sorts first
         DKIND_NA = NONE, DKIND_VOICERECORD = MinozaDVR, DKIND_KOUKARECORD = 512,
+        // the names the device settings screens give these values
+        DS2600 = 513,
+        Max = 514,
+        PORTABLE = 515,
+        SERIAL = 516,
+        UNKNOWN = NONE,
+        USB = 517,
     }
 }

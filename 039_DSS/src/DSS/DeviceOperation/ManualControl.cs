@@ -11,6 +11,12 @@ namespace DSS.DeviceOperation
 
         Dictation = 0,
         Transcription = 1,
+        // the names the device settings screens give these values
+        DICTATION = Dictation,
+        Dict = Dictation,
+        HANDS_FREE_NOT_ACTIVE = 100,
+        TRANSCRIPTION = Transcription,
+        Trans = Transcription,
     }
 
     public enum DirectrecFunctionID

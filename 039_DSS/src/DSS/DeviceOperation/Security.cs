@@ -11,6 +11,10 @@ namespace DSS.DeviceOperation
         WEP = 1,
         WPA2_PSK = 2,
         IEEE802_1X = 3,
+        // the names the device settings screens give these values
+        Enterprise = IEEE802_1X,
+        None = NONE,
+        WPA = WPA2_PSK,
     }
 
     public enum EAPMethod
@@ -21,6 +25,14 @@ namespace DSS.DeviceOperation
         EAP_TLS = 1,
         EAP_TTLS = 2,
         EAP_PWD = 3,
+        // the names the device settings screens give these values
+        PEAP = EAP_PEAP,
+        PEAP_MSCHAPv2 = EAP_PEAP,
+        PWD = EAP_PWD,
+        TLS = EAP_TLS,
+        TTLS = EAP_TTLS,
+        TTLS_CHAP = 100,
+        TTLS_PAP = 101,
     }
     public enum Phase2Auth
     {
@@ -31,6 +43,12 @@ namespace DSS.DeviceOperation
         PHASE2_MSCHAP = 2,
         PHASE2_MSCHAPV2 = 3,
         PHASE2_GTC = 4,
+        // the names the device settings screens give these values
+        GTC = PHASE2_GTC,
+        MS_CHAP = PHASE2_MSCHAP,
+        MS_CHAP_V2 = PHASE2_MSCHAPV2,
+        None = PHASE2_NONE,
+        PAP = PHASE2_PAP,
     }
 
     /// <summary>
@@ -53,6 +71,26 @@ namespace DSS.DeviceOperation
 
         Standard = 0,
         High = 1,
+        // the names the device settings screens give these values
+        AES = 100,
+        DS2_MODE = 101,
+        DS5000 = 102,
+        DS6000 = 103,
+        DSS = 104,
+        ED_COMPATIBLE_MODE = 105,
+        EncryptAll = 106,
+        EncryptFrontSnapBack = 107,
+        Encryption_56bit = 108,
+        Encryption_63bit = 109,
+        F128Bits = 110,
+        F256Bits = 111,
+        MS = 112,
+        OMDC_ENCRYPTION_AEP = 113,
+        OMDC_ENCRYPTION_DOC = 114,
+        OMDC_ENCRYPTION_EXTERN = 115,
+        Voice = 116,
+        aes256 = 117,
+        blowfish = 118,
     }
 
     public enum ProfileSMTPAuthenticationType
@@ -64,6 +102,9 @@ namespace DSS.DeviceOperation
 
         /// <summary>POP before SMTP under the name the mail settings read it by.</summary>
         POP_before_SMTP = POP_SMTP,
+        // the names the device settings screens give these values
+        LogonIncomingServer = POP_SMTP,
+        LogonUsingAccount = LOGON,
     }
 
     public enum ProfileSecurityType
@@ -73,5 +114,8 @@ namespace DSS.DeviceOperation
         NONE = 0,
         SSL_TLS = 1,
         STARTTLS = 2,
+        // the names the device settings screens give these values
+        None = NONE,
+        STARTTSL = STARTTLS,
     }
 }

@@ -14,6 +14,28 @@ namespace DSS.DeviceOperation
         HIDAudio = 2,
         HID = 3,
         Composite = 4,
+        // the names the device settings screens give these values
+        AUTHORITY = 100,
+        ActiveSDToPC = 101,
+        ActiveUSBToPC = 102,
+        Android = 103,
+        Audio = HIDAudio,
+        AutoRouting = 104,
+        CLASS_MODE = HIDAudio,
+        Camera = 105,
+        Class1 = 106,
+        DATA_ONLY_DETACH = 107,
+        MASSSTORAGE = Storage,
+        MASS_STORAGE_DEVICE_MODE = Storage,
+        MTP = 108,
+        MassStorage = Storage,
+        MsMtpMode = 109,
+        RECORD_TRANSFER = 110,
+        Recorder_Mode = 111,
+        ResetOnly = 112,
+        Storage_Mode = Storage,
+        USBFilePlayer = 113,
+        USBStandard = 114,
     }
     /// <summary>
     /// Supported Mode
@@ -34,6 +56,17 @@ namespace DSS.DeviceOperation
 
         Toggle = 0,
         Continuously = 1,
+        // the names the device settings screens give these values
+        ContinuouslyPressed = Continuously,
+        DIRECT = 100,
+        OnOff = Toggle,
+        OneWay = 101,
+        PressToPause = 102,
+        PressToRecord = 103,
+        RECMODE_NONE = UnSupport,
+        TwoWay = 104,
+        USE_F1_BUTTON = 105,
+        USE_SLIDE_SW = 106,
     }
     /// <summary>
     /// Playback speed

@@ -112,7 +112,7 @@ namespace DSS.GUIControlLib
         /// <param name="eventType">イベント種別</param>
         internal void AutoUpdate(Device targetDevice, uint eventType)
 		{
-			if (UtilDataManager.GetInstance().ModuleType != OptionManagement.ModuleType.APP_TYPE_DSS)
+			if (UtilDataManager.GetInstance().ModuleType != OptionManagement.ModuleType.typeDM)
 			{
 				Log.Output(Log.LogType.Info, CLASSNAME, "AutoUpdate", "自動転送対象外のモジュールのため、デバイスの自動転送しない");
 				return;

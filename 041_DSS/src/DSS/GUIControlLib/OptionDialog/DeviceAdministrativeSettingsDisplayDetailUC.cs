@@ -3,6 +3,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceAdministrativeSettingsDisplayDetailUC : SettingDetailUC, ILoadableFromDevice
     {
         private DeviceOperation.AdvancedDisplaySetting advancedDisplaySettingData = null;

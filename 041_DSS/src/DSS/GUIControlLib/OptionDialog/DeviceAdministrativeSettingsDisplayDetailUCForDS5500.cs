@@ -9,6 +9,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     using DSS = DSS.DeviceOperation;
 
     public partial class DeviceAdministrativeSettingsDisplayDetailUCForDS5500 : SettingDetailUC, ILoadableFromDevice
@@ -95,7 +97,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             
             OptionManagement.LedColor[] selectableColors = {
-                                                               OptionManagement.LedColor.Black,
+                                                               OptionManagement.LedColor.Off,
                                                                OptionManagement.LedColor.Red,
                                                                OptionManagement.LedColor.Blue,
                                                                OptionManagement.LedColor.Green,
@@ -157,7 +159,7 @@ namespace DSS.GUIControlLib.OptionDialog
         public void InitializeLedColorToColorTable()
         {
             ledColorToColorTable.Clear();
-            ledColorToColorTable.Add(OptionManagement.LedColor.Black, Color.Black);
+            ledColorToColorTable.Add(OptionManagement.LedColor.Off, Color.Black);
             ledColorToColorTable.Add(OptionManagement.LedColor.Red, Color.Red);
             ledColorToColorTable.Add(OptionManagement.LedColor.Blue, Color.Blue);
             ledColorToColorTable.Add(OptionManagement.LedColor.Green, Color.Green);
@@ -168,7 +170,7 @@ namespace DSS.GUIControlLib.OptionDialog
         public void InitializeLedColorToTextTable()
         {
             ledColorToTextTable.Clear();
-            ledColorToTextTable.Add(OptionManagement.LedColor.Black, Glossary.GetString(1730));
+            ledColorToTextTable.Add(OptionManagement.LedColor.Off, Glossary.GetString(1730));
             ledColorToTextTable.Add(OptionManagement.LedColor.Red, Glossary.GetString(1305));
             ledColorToTextTable.Add(OptionManagement.LedColor.Blue, Glossary.GetString(1308));
             ledColorToTextTable.Add(OptionManagement.LedColor.Green, Glossary.GetString(1298));
@@ -179,7 +181,7 @@ namespace DSS.GUIControlLib.OptionDialog
         public void InitializeLedColorToLedColorTable()
         {
             ledColorToLedColorTable.Clear();
-            ledColorToLedColorTable.Add(OptionManagement.LedColor.Black, DSS.LedColor.None);
+            ledColorToLedColorTable.Add(OptionManagement.LedColor.Off, DSS.LedColor.None);
             ledColorToLedColorTable.Add(OptionManagement.LedColor.Red, DSS.LedColor.Red);
             ledColorToLedColorTable.Add(OptionManagement.LedColor.Blue, DSS.LedColor.Blue);
             ledColorToLedColorTable.Add(OptionManagement.LedColor.Green, DSS.LedColor.Green);

@@ -7,6 +7,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// DS7000の「詳細設定」の機器管理者設定の詳細設定内、Advanced Display向けコントロール
 	/// </summary>

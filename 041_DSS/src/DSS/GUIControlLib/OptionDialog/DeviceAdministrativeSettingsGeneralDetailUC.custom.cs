@@ -8,6 +8,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Administrative Setting - General設定項目のコントロールクラス
     /// </summary>

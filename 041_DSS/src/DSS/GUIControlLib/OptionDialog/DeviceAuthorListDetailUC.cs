@@ -13,6 +13,8 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public class DeviceAuthorListDetailUC : SettingDetailUC, ILoadableFromDevice
     {
         private OptionManagement.CfgWfAuthor cacheWorkflowAuthor;

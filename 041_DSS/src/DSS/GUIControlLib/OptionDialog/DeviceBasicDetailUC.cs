@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DSS.DeviceOperation;
-using DSS.GUIControlLib.Common;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// This class describes device basic setting.
     /// </summary>

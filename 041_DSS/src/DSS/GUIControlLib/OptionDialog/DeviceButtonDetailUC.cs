@@ -8,11 +8,11 @@ using System.Windows.Forms;
 
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
-using OptionManagement = Torbevex.Option.OptionManagement;
-using DSS.GUIControlLib.GUICommon.AutoLockGroupBox;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public class DeviceButtonDetailUC : SettingDetailUC, ILoadableFromDevice
     {
         /// <summary>

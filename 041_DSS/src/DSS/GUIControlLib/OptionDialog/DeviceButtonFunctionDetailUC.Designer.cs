@@ -1,5 +1,3 @@
-using DSS.CommonDataLib;
-using DSS.OptionManagerLib;
 using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
-using DSS.CommonDataLib;
-using DSS.OptionManagerLib;
 using DSS.GUIResourceLib;
 using System.Windows.Forms;
 

@@ -7,6 +7,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary> Device  Setting </summary>
     public partial class DeviceCommonSettingsDisplayDetailUC : SettingDetailUC, ILoadableFromDevice
     {

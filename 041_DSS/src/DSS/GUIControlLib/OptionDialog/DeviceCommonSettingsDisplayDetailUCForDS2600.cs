@@ -10,10 +10,11 @@ using OptionManagement;
 using DSS.DeviceOperation;
 using DSS.FileOperationLib;
 using DSS.GUIResourceLib;
-using DSSAppCore;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceCommonSettingsDisplayDetailUCForDS2600 : SettingDetailUC
     {
         private CfgDvElmtCmnDisplayForDS7000 cacheDeviceCommonDisplay;

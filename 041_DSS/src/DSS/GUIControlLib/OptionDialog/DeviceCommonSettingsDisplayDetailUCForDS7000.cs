@@ -8,6 +8,8 @@ using DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Settings panel for the display options of one recorder model family. It moves values between
     /// its controls, a cached BasicDisplayWndData held per model in the parent's

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+	using ResultCode = DSS.DeviceOperation.ResultCode;
+	using UpdateOption = DSS.DeviceOperation.UpdateOption;
 	/// <summary>
 	/// DS-2600用のデバイス共通設定の共通情報ユーザコントロールです
 	/// </summary>

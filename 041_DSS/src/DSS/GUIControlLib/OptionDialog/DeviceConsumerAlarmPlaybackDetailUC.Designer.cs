@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     partial class DeviceConsumerAlarmPlaybackDetailUC
     {
         /// <summary> 

@@ -5,10 +5,11 @@ using System.Collections;
 using OptionManagement;
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
-using DSS.Common;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+	using ResultCode = DSS.DeviceOperation.ResultCode;
+	using UpdateOption = DSS.DeviceOperation.UpdateOption;
 	public partial class DeviceConsumerGeneralDetailUC : SettingDetailUC
 	{
         #region 変数

@@ -7,6 +7,8 @@ using DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceConsumerMusicPlaybackDetailUC : SettingDetailUC
     {
         // WS320M/310M/300M Status

@@ -8,6 +8,8 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Settings page for the timed-recording slots. Each slot is held as a
     /// CfgDvTimerRecordingSetting in _arrTimerRecordingSettings. The controls show only the slot

@@ -9,6 +9,8 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Device Setting Consumer Voice Displayダイアログ内のタブを表示するユーザーコントローラーを提供する。
     /// </summary>

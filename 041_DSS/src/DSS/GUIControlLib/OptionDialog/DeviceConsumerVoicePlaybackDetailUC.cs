@@ -4,12 +4,13 @@ using System.Windows.Forms;
 using System.Collections;
 using DSS.DeviceOperation;
 using OptionManagement;
-using DSS.Common;
 using DSS.GUIResourceLib;
 
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Settings page for one recorder family. Which groups are enabled depends on DeviceName,
     /// matched against glossary strings. Values flow between the controls, the cached option XML

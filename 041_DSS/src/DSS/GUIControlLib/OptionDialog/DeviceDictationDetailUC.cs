@@ -9,6 +9,8 @@ using DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+	using ResultCode = DSS.DeviceOperation.ResultCode;
+	using UpdateOption = DSS.DeviceOperation.UpdateOption;
 	/// <summary>
 	/// Dictation情報のプロパティページ
 	/// </summary>

@@ -10,6 +10,8 @@ using OpDeviceIF = DSS.DeviceOperation;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// 設定=> デバイス=> 管理者設定ページのコントロールクラス
     /// フォルダーファイルタブのプロパティを操作する

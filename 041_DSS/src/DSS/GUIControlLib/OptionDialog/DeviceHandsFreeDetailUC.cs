@@ -9,10 +9,10 @@ using System.ComponentModel;
 using System.Reflection;
 
 using DSS.DeviceOperation;
-using OptionManagement = OptionManagerLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Administrative Settings - HandsFreeを行うためのUserControl
     /// </summary>

@@ -1,9 +1,9 @@
 using DSS.DeviceOperation;
 
-using OptionManagement = OptionManager;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     /// <summary>
     /// 各デバイスの装置情報の状態を保持するクラス
     /// </summary>

@@ -10,6 +10,8 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// インポート設定ファイルの情報を管理するクラス
     /// </summary>

@@ -1,10 +1,7 @@
 using System;
 using OptionManagement;
 using DSS.DeviceOperation;
-using DDPMessage;
 using Microsoft.Win32;
-using DSS.Exporter;
-using Common;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

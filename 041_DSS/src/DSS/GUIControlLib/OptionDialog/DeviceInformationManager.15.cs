@@ -5,6 +5,7 @@ using System.Collections;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     /// <summary>
     /// Device情報を扱うクラス
     /// </summary>

@@ -1,13 +1,10 @@
 using System;
 
-using DSS_Service;
 using OptionManagement;
-using OptionManagement.ViewData;
 using COMM_DEFINE = OptionManagement.DsCommon.DeviceDefine100.COMM_DEFINE;
 using DEV_DEFINE = OptionManagement.DsCommon.DeviceDefine100.DEV_DEFINE;
 using DSS.DeviceOperation;
 
-using DSS.GUIControlLib.CommonClass;
 using DSS.GUIControlLib.OptionDialog;
 
 namespace DSS.GUIControlLib.OptionDialog

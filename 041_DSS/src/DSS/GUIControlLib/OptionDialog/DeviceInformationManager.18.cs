@@ -8,6 +8,7 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Option画面でのUI操作、設定データ読込み、保存処理等を行う。
     /// </summary>

@@ -1,10 +1,4 @@
 using System.Collections;
-using Common;
-using DSS.DIModelName;
-using DSS.DeviceDBKeyName;
-using DSS.OptionItemID;
-using VelvodorDataGridView;
-using GUIControl.ConfirmDlg;
 using DSS;
 using DSS.DeviceOperation;
 using OptionManagement;

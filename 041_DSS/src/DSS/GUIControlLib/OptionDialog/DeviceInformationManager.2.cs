@@ -2,10 +2,10 @@ using System.Text;
 
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
-using DSS.CommonControlLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     /// <summary>
     /// 機種別設定管理クラス。
     /// DSSSettingManagerであたまがでっかちになりすぎないように
@@ -576,25 +576,25 @@ namespace DSS.GUIControlLib.OptionDialog
             string folderName = "";
             switch (folderNo)
             {
-                case DeviceVoiceFolderNo.FOLDERA:
+                case DeviceVoiceFolderNo.FolderA:
                     folderName = Glossary.GetString(1035);
                     break;
-                case DeviceVoiceFolderNo.FOLDERB:
+                case DeviceVoiceFolderNo.FolderB:
                     folderName = Glossary.GetString(1036);
                     break;
-                case DeviceVoiceFolderNo.FOLDERC:
+                case DeviceVoiceFolderNo.FolderC:
                     folderName = Glossary.GetString(1037);
                     break;
-                case DeviceVoiceFolderNo.FOLDERD:
+                case DeviceVoiceFolderNo.FolderD:
                     folderName = Glossary.GetString(1038);
                     break;
-                case DeviceVoiceFolderNo.FOLDERE:
+                case DeviceVoiceFolderNo.FolderE:
                     folderName = Glossary.GetString(1039);
                     break;
-                case DeviceVoiceFolderNo.FOLDERF:
+                case DeviceVoiceFolderNo.FolderF:
                     folderName = Glossary.GetString(1040);
                     break;
-                case DeviceVoiceFolderNo.FOLDERG:
+                case DeviceVoiceFolderNo.FolderG:
                     folderName = Glossary.GetString(1041);
                     break;
                 default:

@@ -4,7 +4,6 @@ using System.Management;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using CryptionLibrary;
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
 using OptionManagement;
@@ -12,6 +11,7 @@ using static DSS.DeviceOperation.FootPedalSetting;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Management device infomation
     /// </summary>

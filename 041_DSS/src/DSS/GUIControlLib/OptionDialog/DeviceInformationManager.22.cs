@@ -7,6 +7,7 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+	using UpdateOption = DSS.DeviceOperation.UpdateOption;
 	public partial class DeviceInformationManager
 	{
 		#region Private Write to XML

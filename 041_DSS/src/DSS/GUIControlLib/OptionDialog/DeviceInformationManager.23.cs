@@ -6,6 +6,7 @@ using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// Manager class for Device information
     /// </summary>

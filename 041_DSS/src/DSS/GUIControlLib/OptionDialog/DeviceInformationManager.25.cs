@@ -183,6 +183,8 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 Dictation = 0,
                 Transcription,
+                // the names the device settings screens give these values
+                Off = 100,
             }
 
             public enum FootPedalModelSetting

@@ -201,7 +201,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // on those enum values being consecutive integers.
             basicData.folderNameList = new string[] { "", "", "", "", "", "", "" };
 			int i = 0;
-			for (int c = (int)DeviceOperation.DeviceVoiceFolderNo.FL_A; c <= (int)DeviceOperation.DeviceVoiceFolderNo.FL_G; c++)
+			for (int c = (int)DeviceOperation.DeviceVoiceFolderNo.FolderA; c <= (int)DeviceOperation.DeviceVoiceFolderNo.FolderG; c++)
 			{
 				// GetFolderName takes the buffer by ref, so it starts as an empty string. If the
 				// device leaves it untouched, that folder's slot stays empty.

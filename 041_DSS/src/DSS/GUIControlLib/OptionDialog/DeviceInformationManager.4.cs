@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Common.Kernel;
 using DSS.DeviceOperation;
-using GUIResource;
 using DSS;
-using DSS.Log;
 using DSS.GUIControlLib;
 
 namespace DSS.GUIControlLib.OptionDialog

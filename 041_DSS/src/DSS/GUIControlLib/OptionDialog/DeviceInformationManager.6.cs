@@ -1,4 +1,3 @@
-using Message = DSS.Common;
 
 using DSS.DeviceOperation;
 

@@ -2,27 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
-using OptionManagement = DSSOption.OptionManager;
-using OptionManagementType = DSSOption.OptionManager.OptionManagerType;
-using ODISystemInfo = ODIHWCtrl.ODISystemInfo;
-using ODISystem3Info = ODIHWCtrl.ODISystem3Info;
-using ODIFileUtility = ODIHWCtrl.ODIFileUtility;
-using ODIDialogUtility = ODIHWCtrl.ODIDialogUtility;
-using DSSMsg = ODIHWCtrl.DSSMsg;
-using DictationStats = ODIHWCtrl.DictationStatistics;
-using GarbageCollection = DSS.DeviceOperation.GarbageCollection.GarbageCollection;
 using DSS.DeviceOperation;
-using GUIControlLib.OptionDialog.DeviceOptionDialog;
-using DSS.GUIControlLib.General;
 using static DSS.DeviceOperation.Device;
-using GUIControlLib.Properties;
-using DSS.GUIControlLib.General.DeviceData;
-using DSS.GUIControlLib.OptionDialog.AuthorListWindow;
-using DSS.GUIControlLib.OptionDialog.General;
-using GUIControlLib.OptionDialog.DeviceOptionDialog.ImportExportOptionDialog;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     #region OptionDialog
     #region DeviceInformationManager
     public partial class DeviceInformationManager

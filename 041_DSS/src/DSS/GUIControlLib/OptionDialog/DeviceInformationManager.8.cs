@@ -1,10 +1,12 @@
 using System.Collections;
 using DSS.DeviceOperation;
 using OptionManagement;
+using LedColor = DSS.DeviceOperation.LedColor;
 using static DSS.GUIControlLib.OptionDialog.DeviceInformationManager;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
     public partial class DeviceInformationManager
     {
         #region [  Read XML ]

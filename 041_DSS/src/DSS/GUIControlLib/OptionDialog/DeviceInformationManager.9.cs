@@ -5,16 +5,10 @@ using System.Drawing.Design;
 
 using WordController;
 
-using Common;
-using CommonGUI;
 using DSS.DeviceOperation;
-using DSS.AuthorInformationManager;
 
 using OptionManagement;
 
-using DSS.Common;
-using DSS.GUIControlLib.CommonDefinition;
-using DSS.GUIControlLib.Main;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -60,17 +60,8 @@ namespace DSS.GUIControlLib.OptionDialog
         private FunctionButtonSetting ds5000FunctionButtonInfo;
         private DeviceInformationManager.HandsFreeWndData ds5000HansFreeWndInfo;
 
-        private BasicGeneralSetting ds3400BasicGeneralInfo;
-        private BasicPlaybackSetting ds3400BasicPlaybackInfo;
-        private BasicRecordingSetting ds3400BasicRecordingInfo;
-        private DeviceInformationManager.BasicDisplayWndData ds3400BasicDisplayWndInfo;
-        private AdvancedGeneralSetting ds3400AdvancedGeneralInfo;
-        private AdvancedDisplaySetting ds3400AdvancedDisplayInfo;
-        private SecuritySetting ds3400SecurityInfo;
-        private AuthorProfileList ds3400AuthorProfileInfo;
         private DeviceInformationManager.WorktypeListWndData ds3400WorkytpeWndInfo;
         private DeviceInformationManager.FolderPropertyListWithWorktypeID ds3400FolderInfo;
-        private DictationSetting ds3400DictationInfo;
         private FunctionButtonSetting ds3400FunctionButtonInfo;
 
         private BasicGeneralSetting ds7000BasicGeneralInfo;

@@ -1,16 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.Common;
 using DSS.GUIResourceLib;
-using DeviceOperation.DSP;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
     /// <summary>
     /// RS27 페달 환경설정 디테일.
     /// </summary>
-    public class DeviceRS27PedalCustomizeDetailUC : Device3PedalFootSwitchPedalCustomizeDetailUC
+    public class DeviceRS27PedalCustomizeDetailUC : DesktopAppDevice3PedalFootSwitchPedalCustomizeDetailUC
     {
         #region 전역 상수
 

@@ -1,4 +1,3 @@
-using DeviceOperation.Structs;
 using DSS.GUIResourceLib;
 using System;
 using System.Drawing;
@@ -6,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
-    public partial class DeviceRS28PedalCustomizeDetailUC : Device3PedalFootSwitchPedalCustomizeDetailUC
+    public partial class DeviceRS28PedalCustomizeDetailUC : DesktopAppDevice3PedalFootSwitchPedalCustomizeDetailUC
     {
 
         #region Constructors

@@ -5,13 +5,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using OptionManagement;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
     /// <summary>
     /// Device-RS-31タブのPedal Customizeグループコントロール
     /// </summary>
-    public class DeviceRS31PedalCustomizeDetailUC : DeviceFootSwitchPedalCustomizeDetailUC
+    public class DeviceRS31PedalCustomizeDetailUC : DesktopAppDeviceFootSwitchPedalCustomizeDetailUC
     {
         #region ===================== メンバー変数 =====================
 

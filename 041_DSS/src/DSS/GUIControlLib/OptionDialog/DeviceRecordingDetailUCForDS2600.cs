@@ -11,6 +11,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceRecordingDetailUCForDS2600 : SettingDetailUC
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Logger = DSS.Logger;
 using OptionManagement;
 
 namespace DSS.GUIControlLib.OptionDialog

@@ -3,17 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using MinozaDigitalPlayer;
 
 using DSS.DeviceOperation;
-using DSS.DeviceOperation.VoiceStorage;
 using DSS.GUIResourceLib;
-using DSS.Isis;
-using DSS.AnalizeIsisSettingValue;
 using System.Reflection;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceSettingUC : SettingUC
     {
         /// <summary>

@@ -1,9 +1,5 @@
 using DSS.DeviceOperation;
-using DSS.GUIControlLib.Update;
 using DSS.GUIResourceLib;
-using DSS.GUIResourceLib.IP;
-using DSS.GUIResourceLib.Option;
-using DSS.OlyDataGridView;
 using OptionManagement;
 using System;
 using System.Collections;

@@ -4,7 +4,6 @@ using System.Drawing;
 using DSS.DeviceOperation;
 using System.Collections.Generic;
 using System.Management;
-using DssLogger;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -34,6 +33,8 @@ namespace DSS.GUIControlLib.OptionDialog
 			DS2600,
 			DS2500,
 			DS2400,
+			/// <summary>DS-9000 のアクセスコントロール版</summary>
+			DS9000AC = 190,
 			/// <summary>マークダイレクトレック(DVE)</summary>
 			MarkDirectrec = 199,
 			DR2300,

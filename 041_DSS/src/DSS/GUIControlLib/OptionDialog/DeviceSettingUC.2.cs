@@ -1,5 +1,3 @@
-using DeviceOperation;
-using OptionManager;
 using System.Collections;
 
 namespace DSS.GUIControlLib.OptionDialog

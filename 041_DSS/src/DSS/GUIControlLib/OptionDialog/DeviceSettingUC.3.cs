@@ -5,12 +5,9 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Linq;
 using OptionManagement;
-using DSS.Constant;
 using DSS.DeviceOperation;
-using DSS.LoggingServiceLib;
 using DSS.UpdateManagerLibrary;
 using DSS.GUIResourceLib;
-using DSS.GUIControlLib.Common;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

@@ -1,6 +1,4 @@
 using DSS.DeviceOperation;
-using OptionManager;
-using OptionManager.Exception;
 using System.Windows.Forms;
 
 namespace DSS.GUIControlLib.OptionDialog

@@ -1,19 +1,13 @@
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.Reflection;
 
     using DSS.DeviceOperation;
-    using DSS.GUIControlLib.OlyDataGridView;
-    using OlyuTable = OlyDataGridView.OlyuTable;
 
-    using DSS.OptionManagerLib;
-    using OpSettings = DSS.OptionManagerLib.OptionBase.Settings;//アプリケーション終了・ログアウト時に保存されるOptionManager用データを定義したクラス。
-    using OpConstClass = DSS.OptionManagerLib.OptionBase.ConstClass;
-    using OpConstValue = DSS.OptionManagerLib.OptionBase.ConstValue;
-    using OpStructSet = DSS.OptionManagerLib.OptionBase.StructSet;
 
     public partial class DeviceSettingUC : SettingUC
     {

@@ -1,6 +1,5 @@
 using DSS.DeviceOperation;
 using DSS.GUIResourceLib;
-using DSS.OptionManager;
 using DSS.WorkflowLib;
 using System;
 using System.Collections.Generic;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+	using UpdateOption = DSS.DeviceOperation.UpdateOption;
 	public partial class DeviceSettingUC : SettingUC
 	{
 		#region オプション設定の更新 DS7000

@@ -9,33 +9,24 @@ using System.Security.Principal;
 using Microsoft.Win32;
 using System.Collections.Concurrent;
 using System.Linq;
-using LogAgent;
-using DeviceException;
 
 
-using DSS.OptionManager;
-using DSS.AppCore;
-using DSS.Common;
 using DSS.DeviceOperation;
 using DSS.DssFormat;
-using DSS.DssFormat.File;
-using DSS.DssFormat.File.FolderXml;
 
 using DSS.WorkflowLib;
-using DSS.GUIControlLib.Common;
 
 
-using CSSUpdate;
 
 
 using DSS.GUIResourceLib;
-using Interfaces;
 using DSS.UpdateManagerLibrary;
 using DSS.DSSLogger;
 using static System.Collections.Specialized.BitVector32;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// ｵﾌﾟｼｮﾝ設定ﾀﾌﾞUC
     /// </summary>

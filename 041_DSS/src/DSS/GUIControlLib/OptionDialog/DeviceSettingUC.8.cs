@@ -11,6 +11,7 @@ using Res = DSS.GUIResourceLib.Glossary;
 // IDユニークチェック後の、DS-2×00、DS-3×00、DS-5×00、DS-7×00 デバイス用プロパティ設定ダイアログ
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// デバイス設定UC
     /// </summary>

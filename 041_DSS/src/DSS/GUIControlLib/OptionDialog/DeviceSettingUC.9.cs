@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using UniversalWinAPI;
 using DSS.DeviceOperation;
-using OlyDataGridView = DSS.Control.DataGridView;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     public partial class DeviceSettingUC: SettingUC
     {
         #region DS3400

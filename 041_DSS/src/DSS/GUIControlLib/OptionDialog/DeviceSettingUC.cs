@@ -1,9 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DSS.CommonLib;
-using DSS.Device;
-using DSS.DialogLib;
-using DSS.DSSFormat_NET;
 using DSS.DSSLogger;
 using DSS.GUIResourceLib;
 using WordController;

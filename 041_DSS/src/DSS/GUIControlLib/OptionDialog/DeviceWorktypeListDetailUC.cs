@@ -9,6 +9,8 @@ using DSS.GUIResourceLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
+    using ResultCode = DSS.DeviceOperation.ResultCode;
+    using UpdateOption = DSS.DeviceOperation.UpdateOption;
     /// <summary>
     /// デバイス設定Administrator一覧の画面
     /// </summary>
