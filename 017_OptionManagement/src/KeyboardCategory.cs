@@ -404,7 +404,11 @@ namespace OptionManagement
         FAX,
         // The modules of other product lines that 041's adaptation settings, process status editor
         // and folder tree sorter name
-        ModuleTypeNScheduler, TypistManagement, SimpleMobile
+        ModuleTypeNScheduler, TypistManagement, SimpleMobile,
+        // The modules of other product lines that 041's play button, player wrapper and speech
+        // recognition operations name: the transcribe bar, the direct recording window, the
+        // compact player, and two players whose foot switch the speech recognition treats apart
+        TranscribeBar, DirectRecording, CompactPro, dssVocimase, dssPlayer
     }
 
    
@@ -542,6 +546,10 @@ namespace OptionManagement
         /// Set explicitly, because 4 is skipped; the implicit members above are 1 to 3.
         /// </summary>
         LOAD_FAIL = 5,
+
+        // Causes 041's main window names that the loading above does not tell apart: the file
+        // is missing, may not be read, or is damaged
+        FileNonExistence, FileNonPermission, FileCorrupt,
     }
 
 

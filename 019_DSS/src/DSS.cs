@@ -166,6 +166,20 @@ namespace DSS
 			JOB_WORK_TYPE = WorktypeWasChanged, WorkType = WorktypeWasChanged,
 			JOB_DICTATION_OPTION = OptionItemWasChanged, OptionItem = OptionItemWasChanged,
 
+			// Kinds of other product lines that 041's job history names, grouped as above: 30xx
+			// work files and documents, 31xx stored files, 32xx adaptation, 33xx categories, 34xx
+			// tags, 35xx the server's reservations
+			WP_Create = 3000, WP_File_Create, WP_File_OverWrite, WP_File_Add, WP_File_Merge, WP_File_Apend,
+			WP_File_Delete, WP_File_Read, WP_File_ETC, WP_File_Transform, WP_File_TransformSpecified,
+			WP_Document_Save, WP_Document_Copy, WP_Document_Delete, WP_File_AttributeChanged,
+			WP_File_Extended_Attibute_Changed,
+			ST_Create = 3100, ST_File_Created, ST_File_Add, ST_File_Extended_Attibute_Changed, ST_File_Delete,
+			ST_File_DeleteAll, ST_File_ChangeNumber,
+			AD_WaitingListCreate = 3200,
+			CT_Attribute = 3300, CT_Difine, CT_Other,
+			CM_Create = 3400, CM_Delete,
+			UtsWP_Get = 3500, UtsWP_ResearveExpired, UtsWP_ResearveExpired_unLock, UtsWP_DeleteExpired,
+			UtsWP_ResearveAutoDelete, UtsWP_LockByAnother, UtsWP_ResearveDelayed, UtsWP_ReserveReady,
 		}
 
 		private JobKind			jobKind;

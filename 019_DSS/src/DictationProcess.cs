@@ -82,5 +82,8 @@ namespace  DSS
 
 		// Name 041's adaptation list gives the recording process
 		Dictation = Recording,
+		// Processes 041's kit names that the list above lacks: not yet dictated, a scanned
+		// read-out, the start of a transcription and the correction of a typed text
+		notDictated = 55, SCANNED_READOUT, TranscriptionBegining, TypeCorrection,
 	};
 }

@@ -70,7 +70,11 @@ namespace DSS
 		// States 041's lists name that the list above lacks: a row waiting for nothing, and one ready for adaptation
 		Idle = 39, Ready,
 
-		// Name 041's lists give no status
-		None = NoStatus,
+		// States 041's kit names that the list above lacks: a dictation reset to not transcribed,
+		// a template being transcribed, an edited one not assigned, the speech recognition of a
+		// scanned read-out waiting or failed, one sent to transcription, and the recording's status
+		// before a save chose one
+		NotTranscribed = 41, Transcribing, NotAssigned, SPEECH_RECOGNITION_WAITING, SPEECH_RECOGNITION_ERROR,
+		TranscriptionRequest, Standard,
 	};
 }

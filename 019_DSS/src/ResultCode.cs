@@ -441,6 +441,15 @@ namespace DSS
 		// format), and the encryption had not the resources it needs
 		ERR_ENCRYPTION_NOT_TARGET = -100158,
 		ERR_ENCRYPT_INSUFFICIENT_RESOURCE = -100159,
+		// Results 041's kit names that the list above lacks: the stand-alone play bar could not
+		// start, the file was decrypted already, a folder's path could not be set, a folder is
+		// damaged, a save failed, and no output file name could be made
+		STAND_ALONE_PLAY_START_FAILED = -100160,
+		ALREADYDECRYPTED = -100161,
+		SetFolderPathError = -100162,
+		SomethingDirectoryBad = -100163,
+		SAVING_FAILED = -100164,
+		CANT_CREATE_OUTPUT_FILENAME = -100165,
 
 		// Other names 041's kit gives the values above
 		FILE_PATH_TOO_LONGER = ErrorFilePathLength, NAME_ERROR_TOO_LONG = ErrorFilePathLength,

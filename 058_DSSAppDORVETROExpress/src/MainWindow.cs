@@ -1348,7 +1348,7 @@ namespace DSS.App.DORVETROExpress
                                 }
                                 break;
                             }
-                        case DictationProcess.TRANSCRIPTION:
+                        case DictationProcess.Transcription:
                             {
                                 switch (dictRef.DictationStatus)
                                 {

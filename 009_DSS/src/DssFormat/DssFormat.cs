@@ -641,6 +641,8 @@ namespace DSS.DssFormat
 
         // The DSS licence generations 041's dictation property page names
         DSS1 = 9, DSS3, DSS4,
+        // The licence 041's speech recognition window gives the placeholder of no dictation
+        SP,
     }
 
     public enum DssObjectWord : int
@@ -694,6 +696,10 @@ namespace DSS.DssFormat
 
         // Names 041's property pages and job data dialog give the priorities
         NormalPriority = Normal, HighPriority = High, PriorityOff = Normal, PriorityOn = High,
+
+        // The state 041's job history names of a job waiting for its upload to another product
+        // line's server
+        WAIT_FOR_UPLOAD = 0x03,
     }
 
     public enum DssProcessWord : int

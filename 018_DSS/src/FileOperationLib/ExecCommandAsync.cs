@@ -44,6 +44,14 @@ namespace DSS.FileOperationLib
         ExportAdaptationData,
         RestorationNetwokStatus,
         WCSDownload,
-        StartDNS
+        StartDNS,
+
+        // Commands of other product lines that 041's event operations wait for: the server's data
+        // synchronisation, folder and item moves, a folder copy, the document server's lists and
+        // its dictation queue's updates
+        DataSync, MoveFolder, Move, asyncCopyFolder,
+        FileOperation_GetDocuments, FileOperation_GetDocAndDictInROAG, FileOperation_GetDocModuleInformation,
+        DOA_Que_GetWorkState, DOA_Que_CreateDictation, DOA_Que_UpdateFileName, DOA_Que_UpdateWorkState,
+        DOA_Que_UpdateCreated, DOA_Que_UpdateLength, DOA_Que_ResetPriorityToZero
     }
 }

@@ -456,7 +456,7 @@ namespace DSS.FileOperationLib
 					fmi.InnerType == FolderType.DeviceManager ||
 					fmi.InnerType == FolderType.DeviceRoot ||
 					fmi.InnerType == FolderType.PCRoot ||
-					fmi.InnerType == FolderType.None)
+					fmi.InnerType == FolderType.Unknown)
 				{
 
 				}

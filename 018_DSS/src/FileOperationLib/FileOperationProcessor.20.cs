@@ -915,8 +915,8 @@ namespace DSS.FileOperationLib
 			}
 			if(	status != DictationStatus.WordOpen		//5
 				&& status != DictationStatus.Edited		//3
-				&& status != DictationStatus.Uncompleted	//1
-				&& status != DictationStatus.Completed	//2
+				&& status != DictationStatus.Incomplete	//1
+				&& status != DictationStatus.Finished	//2
 				&& status != DictationStatus.Cancel		//0
 				&& status != DictationStatus.SendBack	//4
 				&& (int)status != -1)
@@ -1029,8 +1029,8 @@ namespace DSS.FileOperationLib
 			}
 			if(	status != DictationStatus.WordOpen		//5
 				&& status != DictationStatus.Edited		//3
-				&& status != DictationStatus.Uncompleted	//1
-				&& status != DictationStatus.Completed	//2
+				&& status != DictationStatus.Incomplete	//1
+				&& status != DictationStatus.Finished	//2
 				&& status != DictationStatus.Cancel		//0
 				&& status != DictationStatus.SendBack	//4
 				&& (int)status != -1)

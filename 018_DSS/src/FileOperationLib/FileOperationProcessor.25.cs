@@ -358,7 +358,7 @@ namespace DSS.FileOperationLib
                         // becomes Authorized; in any other folder it becomes InProgress7. Its
                         // process goes back to NeedAdaptation if recognition had already run, and
                         // to NotStarted0 if not.
-                        DictationStatus status = restoreFolder.MyFolderType == FolderType.RecordingTray ? DictationStatus.Authorized : DictationStatus.InProgress7;
+                        DictationStatus status = restoreFolder.MyFolderType == FolderType.RecordingTray ? DictationStatus.Authorized : DictationStatus.Inprogress;
                         DictationProcess process = newWorkItem.RecognitionDone ? DictationProcess.NeedAdaptation : DictationProcess.NotStarted0;
                         FileOperationUtilities.ChangeDictationProcessStatus(newWorkItem, process, status, true, false);
 
@@ -389,7 +389,7 @@ namespace DSS.FileOperationLib
                         Logging.Info(CLASSNAME, nameof(RestoreItems), "対象はAdaptationフォルダ");
 
                         // Adaptationフォルダは入力待ちに変更する
-                        newWorkItem.DictationStatus = DictationStatus.InProgress7;
+                        newWorkItem.DictationStatus = DictationStatus.Inprogress;
                         newWorkItem.DictationProcess = DictationProcess.WaitingForInput;
                         FileOperationUtilities.ChangeDictationProcessStatus(newWorkItem, newWorkItem.DictationProcess, newWorkItem.DictationStatus, true, false);
                         DictationXMLLib.DictationXML dictationXML = new DictationXML(outputPath, newWorkItem.ObjectKind);

@@ -1028,8 +1028,8 @@ namespace DSS.FileOperationLib
                                     // ステイタス変更
                                     FileOperationUtilities.ChangeDictationProcessStatus(
                                         dstWorkProp,
-                                        DictationProcess.TRANSCRIPTION,
-                                        DictationStatus.COMPLETE,
+                                        DictationProcess.Transcription,
+                                        DictationStatus.Finished,
                                         false,
                                         true
                                     );
@@ -1095,7 +1095,7 @@ namespace DSS.FileOperationLib
                     );
                     FileOperationUtilities.ChangeDictationProcessStatus(
                         itemProperties,
-                        DictationProcess.TRANSCRIPTION,
+                        DictationProcess.Transcription,
                         DictationStatus.TYPIST_SENDERROR, // 状態は送信エラー
                         true,
                         true

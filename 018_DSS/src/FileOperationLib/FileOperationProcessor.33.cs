@@ -59,7 +59,7 @@ namespace DSS.FileOperationLib
             }
             // Only the three end-of-edit states are accepted. Any other status is refused here
             // rather than being written into the management file.
-            if (status != DictationStatus.COMPLETED && status != DictationStatus.INTERRUPTED && status != DictationStatus.UNCOMPLETED)
+            if (status != DictationStatus.Finished && status != DictationStatus.Interrupted && status != DictationStatus.Incomplete)
             {
                 result = ResultCode.FailedInvalidParameters;
                 Logging.Error(CLASSNAME, "EndEditDictation", result.ToString());
@@ -122,15 +122,15 @@ namespace DSS.FileOperationLib
             editHistory.EditDate = DateTime.Now;
             if (newDictation)
             {
-                editHistory.Kind = (status == DictationStatus.COMPLETED) ? EditJobHistory.JobKind.NEW_COMPLETE : EditJobHistory.JobKind.NEW_INTERRUPT;
+                editHistory.Kind = (status == DictationStatus.Finished) ? EditJobHistory.JobKind.NEW_COMPLETE : EditJobHistory.JobKind.NEW_INTERRUPT;
             }
             else
             {
-                editHistory.Kind = (status == DictationStatus.COMPLETED) ? EditJobHistory.JobKind.STOP_COMPLETE : EditJobHistory.JobKind.STOP_INTERRUPT;
+                editHistory.Kind = (status == DictationStatus.Finished) ? EditJobHistory.JobKind.STOP_COMPLETE : EditJobHistory.JobKind.STOP_INTERRUPT;
             }
             // A new name is applied only for completed or interrupted saves. Any other save, or an
             // empty name, keeps the current file name, so no rename happens.
-            if ((status != DictationStatus.INTERRUPTED && status != DictationStatus.COMPLETED) || string.IsNullOrEmpty(saveFileName))
+            if ((status != DictationStatus.Interrupted && status != DictationStatus.Finished) || string.IsNullOrEmpty(saveFileName))
             {
                 saveFileName = targetDictationRef.FileName;
             }
@@ -277,7 +277,7 @@ namespace DSS.FileOperationLib
                         originalDictationRef.DictationStatus = status;
                         // Only a completed dictation gets a completion time. Any other status
                         // resets it to DateTime.MinValue.
-                        originalDictationRef.CompletedDate = (status == DictationStatus.COMPLETED) ? DateTime.Now : DateTime.MinValue;
+                        originalDictationRef.CompletedDate = (status == DictationStatus.Finished) ? DateTime.Now : DateTime.MinValue;
                         if (FolderLib.Folder.IsNetworkFolder(originalDictationRef.FolderPath))
                         {
                             originalDictationRef.Location = LocationStatus.Shared;
@@ -313,7 +313,7 @@ namespace DSS.FileOperationLib
                         newFileInfo.LoadFromManageFile();
                         // For an uncompleted status, the process, status and dates are restored
                         // from previousDictationInfo rather than being taken from this edit.
-                        if ((status == DictationStatus.INTERRUPTED) || (status == DictationStatus.COMPLETED))
+                        if ((status == DictationStatus.Interrupted) || (status == DictationStatus.Finished))
                         {
                             newFileInfo.DictationProcess = originalDictationRef.DictationProcess;
                             newFileInfo.DictationStatus = originalDictationRef.DictationStatus;
@@ -334,7 +334,7 @@ namespace DSS.FileOperationLib
                         // A dictation that is not completed keeps an original location. For a new
                         // recording, the location is the direct-recording destination folder
                         // joined with the file name, when that folder exists.
-                        if (status != DictationStatus.COMPLETED)
+                        if (status != DictationStatus.Finished)
                         {
                             if (newDictation == true)
                             {
@@ -424,9 +424,9 @@ namespace DSS.FileOperationLib
                 // Backup runs only when the dictation becomes completed by this edit, either as a
                 // new recording or from a state that was not completed, so re-saving a completed
                 // dictation does not back it up again.
-                if (status == DictationStatus.COMPLETED)
+                if (status == DictationStatus.Finished)
                 {
-                    if (newDictation || originalStatus != DictationStatus.COMPLETED)
+                    if (newDictation || originalStatus != DictationStatus.Finished)
                     {
                         if (saveFolderRef.AutoBackup != null && saveFolderRef.AutoBackup.Enabled == true)
                         {
@@ -439,7 +439,7 @@ namespace DSS.FileOperationLib
                 CreateFolderReference(out saveRef, destFolder);
                 if (saveRef != null)
                 {
-                    if (saveRef.AutoEncryption != null && saveRef.AutoEncryption.Enabled == true && status == DictationStatus.COMPLETED)
+                    if (saveRef.AutoEncryption != null && saveRef.AutoEncryption.Enabled == true && status == DictationStatus.Finished)
                     {
                         FileCopyAutoConvert encryptConverter = new FileCopyAutoConvert(saveRef, originalDictationRef);
                         encryptConverter.displayEncryptDialog += new FileCopyAutoConvert.DisplayEnprypDialogEventHandler(displayEncryptDialog_forEndEditDictation);
@@ -473,7 +473,7 @@ namespace DSS.FileOperationLib
                     else
                     {
                         if (originalDictationRef.DictationProcess == DictationProcess.NO_SERVER_PROCESS &&
-                            originalDictationRef.DictationStatus == DictationStatus.COMPLETED)
+                            originalDictationRef.DictationStatus == DictationStatus.Finished)
                         {
                             List<WorkItemProperties> targetList = new List<WorkItemProperties>();
                             targetList.Add(originalDictationRef);

@@ -41,8 +41,8 @@ namespace DSS.FileOperationLib
                 return ResultCode.INVALID_PARAMETER_VALUE_99997;
             }
 
-            if (status != DictationStatus.DICTATION_FINISHED &&
-                status != DictationStatus.DICTATION_RECORDING &&
+            if (status != DictationStatus.Finished &&
+                status != DictationStatus.Recording &&
                 status != DictationStatus.DICTATION_RECORD_STAND_BY)
             {
                 Logging.Error(CLASSNAME, "EndEditDictation_ForDNS", ResultCode.ORVALID_PARAMETER_99998.ToString());
@@ -98,7 +98,7 @@ namespace DSS.FileOperationLib
 
             // A non-empty saveFileName is used only when the status is RECORDING or FINISHED. For
             // RECORD_STAND_BY, or for an empty name, the file keeps its current name.
-            if ((status != DictationStatus.DICTATION_RECORDING && status != DictationStatus.DICTATION_FINISHED) || string.IsNullOrEmpty(saveFileName))
+            if ((status != DictationStatus.Recording && status != DictationStatus.Finished) || string.IsNullOrEmpty(saveFileName))
             {
                 //Use targetDictationRef.FileName instead of saveFileName
                 saveFileName = targetDictationRef.FileName;
@@ -235,7 +235,7 @@ namespace DSS.FileOperationLib
                 // current method alone which previous method need invoke EndEditDictation method twice.
                 workItem.DictationStatus = status;
                 // Modified this for fixing the bug that the msg tone is not implemented
-                workItem.CompletedDate = status == DictationStatus.DICTATION_FINISHED ? tarnscriptionFinishTime != DateTime.MinValue ? tarnscriptionFinishTime : DateTime.Now : DateTime.MinValue;
+                workItem.CompletedDate = status == DictationStatus.Finished ? tarnscriptionFinishTime != DateTime.MinValue ? tarnscriptionFinishTime : DateTime.Now : DateTime.MinValue;
                 if (Folder.IsNetworkFolder(workItem.FolderPath))
                 {
                     // So to change the Location value to NETWORK based on the new WcsProcessingStatus table definition.
@@ -244,8 +244,8 @@ namespace DSS.FileOperationLib
                 // The transcriptionist and the start and end dates are recorded only when a
                 // transcription finishes. The start date is taken from the reference's
                 // CreatedDate.
-                if (targetDictationRef.DictationProcess == DictationProcess.DICTATION_PROCESS_TRANSCRIPTION &&
-                    status == DictationStatus.DICTATION_FINISHED)
+                if (targetDictationRef.DictationProcess == DictationProcess.Transcription &&
+                    status == DictationStatus.Finished)
                 {
                     //Record Transcription Info...
                     UserInfo user = new UserInfo(AppEnvironment.GetMachineName(), AppEnvironment.GetUserName());
@@ -394,11 +394,11 @@ namespace DSS.FileOperationLib
                 historyRecord.EditDate = nowTime;
                 if (newDictation)
                 {
-                    historyRecord.Kind = status == DictationStatus.DICTATION_FINISHED ? EditJobHistory.JobKind.JOB_CREATE_DICTATION_RECORDING_FINISHED : EditJobHistory.JobKind.JOB_CREATE_DICTATION_RECORDING;
+                    historyRecord.Kind = status == DictationStatus.Finished ? EditJobHistory.JobKind.JOB_CREATE_DICTATION_RECORDING_FINISHED : EditJobHistory.JobKind.JOB_CREATE_DICTATION_RECORDING;
                 }
                 else
                 {
-                    historyRecord.Kind = status == DictationStatus.DICTATION_FINISHED ? EditJobHistory.JobKind.JOB_END_DICTATION_RECORDING_FINISHED : EditJobHistory.JobKind.JOB_END_DICTATION_RECORDING;
+                    historyRecord.Kind = status == DictationStatus.Finished ? EditJobHistory.JobKind.JOB_END_DICTATION_RECORDING_FINISHED : EditJobHistory.JobKind.JOB_END_DICTATION_RECORDING;
                 }
                 workItem.EditHistory.Enqueue(historyRecord);
                 // The header in the saved file is rewritten from workItem, using the reference's
@@ -413,8 +413,8 @@ namespace DSS.FileOperationLib
                 // For RECORDING or FINISHED the XML takes the new state. For STAND_BY the process,
                 // status and dates are put back from previousDictationInfo in both the XML and the
                 // item, so the in-place edit does not change the dictation's state.
-                if (status == DictationStatus.DICTATION_RECORDING ||
-                    status == DictationStatus.DICTATION_FINISHED)
+                if (status == DictationStatus.Recording ||
+                    status == DictationStatus.Finished)
                 {
                     dictationXML.DictationProcess = workItem.DictationProcess;
                     dictationXML.DictationStatus = workItem.DictationStatus;
@@ -443,7 +443,7 @@ namespace DSS.FileOperationLib
                 // Only unfinished saves write the original location. A new dictation takes the
                 // Direct Recording destination folder when that is configured, and otherwise keeps
                 // the reference's location.
-                if (status != DictationStatus.DICTATION_FINISHED)
+                if (status != DictationStatus.Finished)
                 {
                     if (newDictation)
                     {
@@ -530,12 +530,12 @@ namespace DSS.FileOperationLib
                     AssociateDocument_ForDNS(workItem.VRWorkDoc, saveFolderRef, targetDictationRef, out commSpec);
                 }
 
-                if (status == DictationStatus.DICTATION_FINISHED)
+                if (status == DictationStatus.Finished)
                 {
                     // Automatic backup runs only the first time a dictation becomes FINISHED, for
                     // a new dictation or one whose original status was not FINISHED. Saving an
                     // already finished dictation again makes no new backup.
-                    if (newDictation || (originalDictationRef != null && originalDictationRef.DictationStatus != DictationStatus.DICTATION_FINISHED))
+                    if (newDictation || (originalDictationRef != null && originalDictationRef.DictationStatus != DictationStatus.Finished))
                     {
                         if (saveFolderRef.AutoBackup != null && saveFolderRef.AutoBackup.Enabled)
                         {
@@ -549,7 +549,7 @@ namespace DSS.FileOperationLib
                 if (null != savedFolder)
                 {
                     //Disabled the auto encryption at Recording Tray when recording...
-                    if (savedFolder.AutoEncryption != null && savedFolder.AutoEncryption.Enabled && status == DictationStatus.DICTATION_FINISHED)
+                    if (savedFolder.AutoEncryption != null && savedFolder.AutoEncryption.Enabled && status == DictationStatus.Finished)
                     {
                         FileCopyAutoConvert fileCopyAutoConvert = new FileCopyAutoConvert(savedFolder, workItem);
                         fileCopyAutoConvert.displayEncryptDialog += new FileCopyAutoConvert.DisplayEnprypDialogEventHandler(displayEncryptDialog_forEndEditDictation);
@@ -570,7 +570,7 @@ namespace DSS.FileOperationLib
                     FileOperation.Instance.Processor.UpdateLinkedItemTargetFile(workItem, workItem.FilePath, out resul);
                     // The single & here is a logical AND of two bools. Both operands are
                     // evaluated, and the result matches && for these values.
-                    if (status == DictationStatus.DICTATION_FINISHED & isTextCorrected)
+                    if (status == DictationStatus.Finished & isTextCorrected)
                     {
                         Boolean isEnabledAutoAdaptation = false;
                         OptionManagement.CfgWfVRGeneral cfgVRGeneral = null;
@@ -757,8 +757,8 @@ namespace DSS.FileOperationLib
                 return ResultCode.INVALID_PARAMETER_VALUE_99997;
             }
 
-            if ((targetItem.DictationProcess != DictationProcess.DICTATION_PROCESS_TRANSCRIPTION) ||
-                (targetItem.DictationStatus != DictationStatus.DICTATION_FINISHED))
+            if ((targetItem.DictationProcess != DictationProcess.Transcription) ||
+                (targetItem.DictationStatus != DictationStatus.Finished))
             {
                 return ResultCode.NOT_PROCESS_BY_ME_GOOD_99992;
             }
@@ -827,8 +827,8 @@ namespace DSS.FileOperationLib
                 return ResultCode.INVALID_PARAMETER_VALUE_99997;
             }
 
-            if ((targetItem.DictationProcess != DictationProcess.DICTATION_PROCESS_TRANSCRIPTION) ||
-                (targetItem.DictationStatus != DictationStatus.DICTATION_FINISHED))
+            if ((targetItem.DictationProcess != DictationProcess.Transcription) ||
+                (targetItem.DictationStatus != DictationStatus.Finished))
             {
                 return ResultCode.NOT_PROCESS_BY_ME_GOOD_99992;
             }

@@ -531,7 +531,7 @@ namespace DSS.FileOperationLib
             //ダウンロード元、ダウンロード先用のリストを作成
             for (int i = 0; i < count; ++i)
             {
-                FileOperation.Instance.GetFolder(out dst, FolderType.Dictation00 + i);
+                FileOperation.Instance.GetFolder(out dst, FolderType.FolderA + i);
                 if (dst != null)
                 {
                     dstList.Add(dst);

@@ -135,7 +135,7 @@ namespace DSS.FileOperationLib
 							workItem.CreatedDate = lastWriteTime;
 							workItem.CompletedDate = workItem.CreatedDate + length;
 							workItem.DictationProcess = DictationProcess.None;
-							workItem.DictationStatus = DictationStatus.Downloaded;
+							workItem.DictationStatus = DictationStatus.Download;
 							// This is an exact comparison, so a file whose attributes combine
 							// ReadOnly with other flags (for example ReadOnly|Archive) is treated
 							// as unlocked.
@@ -209,7 +209,7 @@ namespace DSS.FileOperationLib
 					// This must run after the process has been read from the header. When the
 					// header is null or has no header section, the process is None and this flag
 					// is false.
-					workItem.VoiceRecognition = (workItem.DictationProcess == DictationProcess.Recognition ? true : false);
+					workItem.VoiceRecognition = (workItem.DictationProcess == DictationProcess.VoiceRecognition ? true : false);
 
 
 					// The two enums are compared through their integer values against
@@ -219,7 +219,7 @@ namespace DSS.FileOperationLib
 						(int)workItem.DictationStatus == (int)WorkflowWordsStatus.Unknown)
 					{
 						workItem.DictationProcess = DictationProcess.None;
-						workItem.DictationStatus = DictationStatus.Downloaded;
+						workItem.DictationStatus = DictationStatus.Download;
 					}
 
 					// #694 ネットワークフォルダの場合はLocationを確認
@@ -272,7 +272,7 @@ namespace DSS.FileOperationLib
 			workItem.DeletedDate = DateTime.MinValue;
 			// A new document starts in the Remand process with Downloaded status.
 			workItem.DictationProcess = DictationProcess.Remand;	// 差戻し状態を保存する
-			workItem.DictationStatus = DictationStatus.Downloaded;
+			workItem.DictationStatus = DictationStatus.Download;
 			workItem.DownloadDate = DateTime.MinValue;
 			workItem.LastMovedDate = DateTime.Now;
 			workItem.EditHistory = null;

@@ -194,7 +194,7 @@ namespace DSS.FileOperationLib
 			// A type of None means the caller did not know the type, so it is read from the
 			// PC-side folder reference. That reference then replaces srcFolder for the rest of the
 			// method.
-			if (folderType == FolderType.None)
+			if (folderType == FolderType.Unknown)
 			{
 				GetPCFolderReference(out srcFolder, srcFolder, true);
 				folderType = srcFolder.FolderType;

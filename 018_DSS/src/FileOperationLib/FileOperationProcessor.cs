@@ -470,7 +470,7 @@ namespace DSS.FileOperationLib
 								|| baseFolderType == FolderType.FolderG
 								|| baseFolderType == FolderType.CustomFolder)
 						{
-							if (workItem.DictationStatus == DictationStatus.COMPLETED
+							if (workItem.DictationStatus == DictationStatus.Finished
 									&& workItem.DictationProcess == DictationProcess.SAVED)
 							{
 								lastDate = workItem.TranscriptionCompletedDate;
@@ -591,7 +591,7 @@ namespace DSS.FileOperationLib
 								newItem.FolderPath = recycleBoxFolder.TargetPath;
 								newItem.OriginalLocation = deleteItem.FilePath;
 								newItem.DeletedDate = now;
-								FileOperationUtilities.ChangeDictationProcessStatus(newItem, DictationProcess.AUTODELETED, DictationStatus.COMPLETED, true, false);
+								FileOperationUtilities.ChangeDictationProcessStatus(newItem, DictationProcess.AUTODELETED, DictationStatus.Finished, true, false);
 								DictationXML xml = new DictationXML(newItem.FilePath, newItem.ObjectKind);
 								xml.Lock();
 								if (xml.LoadFromManageFile())

@@ -16,7 +16,7 @@ namespace DSS.FileOperationLib
             get { return moduleType; }
         }
         private IFolderAttribute parent = null;        
-        private FolderType folderType = FolderType.FolderTypeUnknow;
+        private FolderType folderType = FolderType.Unknown;
         private bool exist = false;
         private bool encryption = false;
         private bool ownership = false;

@@ -102,17 +102,17 @@ namespace DSS.FileOperationLib
         VolatileAdaptation, VrxCompleted, VttHistory, Waitingtotranscribe, Work, WorkDownloadTray,
         WorkForwarded, WorkNormalRecTemplate, WorkNormalRecTemplateLater, WorkNormalRecTemplateUploading,
         WorkOutbox, WorkingFolder, WpDownloadTray, WpOnline, WpOutbox, WpSentItems, Z,
-
-        //// Other names of the folders above
-        FolderTypeUnknow = Unknown,
-        None = Unknown,
-        DocumentInbox = DocumentTray,
-        // the first of the download tray's folders A to G, which a recorder's folders 0 to 6 fill
-        Dictation00 = FolderA,
-        // the out-boxes, where items wait to be sent
-        UploadPreparationFolder = DictationOutBox,
-        EMailPreparationFolder = DictationEmail,
-        FTPPreparationFolder = DictationFTP,
+        // the folders of other product lines that 041's lists and panes name: the transcription
+        // log, recovered, mirroring and speech recognition work folders, and the scanned
+        // read-in, read-out and recognition-through folders
+        TranscriptionLogFolder, RecoveredFolder, MirroringFolder,
+        SpeechRecognition_ErrorQueue, SpeechRecognition_HoldQueue, SpeechRecognition_InWork,
+        SpeechRecognition_PauseQueue, SpeechRecognition_OutWork, SpeechRecognition_UserErrorQueue,
+        SpeechRecognition_WaitQueue, SpeechRecognition_WaitInWork,
+        READIN_RESERVATION, READIN_FAIL, READIN_YAKU_RESERVATION, READIN_YAKU_FAIL, PACK_FAKING, YAKU_FAKING,
+        READOUT_FILE, READOUT_IN, READOUT_FAILED_FILE, READOUT_FAILD_DATA, READOUT_FAKING,
+        THROUGH_RECEIPT_IN, THROUGH_RECEIPT_FAILED_FILE, THROUGH_RECEIPT_IN_WAVE, THROUGH_RECEIPT_IN_ECHO,
+        THROUGH_RECEIPT_FAIL_FILE, THROUGH_RECEIPT_FAIL_WAVE, THROUGH_RECEIPT_FAIL_ECHO,
     }
     public enum FoldersTargetFile
     {
@@ -133,6 +133,9 @@ namespace DSS.FileOperationLib
         /// </summary>
         StandaloneSystem,
         WorkgroupSystem,
+        // the install mode of another product line, whose software update 041's help menu leaves
+        // to the managed settings
+        SCREEN_BASE_F2,
 
         // The system of the players, which keep their dictations on this PC
         PLAYER_SYSTEM = StandaloneSystem

@@ -13,7 +13,7 @@ namespace DSS.FileOperationLib
     /// </summary>
     class FolderManageInfo
     {
-        private FolderType innerType = FileOperationLib.FolderType.FolderTypeUnknow;
+        private FolderType innerType = FileOperationLib.FolderType.Unknown;
         private CfgFdFolder cfgFolder = null;
         private ExtendedFolderInfo extendedFolder = null;
         private uint folderType = UInt32.MaxValue;

@@ -45,7 +45,7 @@ namespace DSS.FileOperationLib
                 // refused reports FinishedTranscriptionError.
                 ResultCode err_code = ReturnCode.FinishedTranscriptionError;
                 // 文字起こし処理中のファイルの場合
-                if (true == (targetWorkItem.DictationProcess == DictationProcess.Transcribe))
+                if (true == (targetWorkItem.DictationProcess == DictationProcess.Transcription))
                 {
                     // Only the Transcribe and VoiceRecognition stages get their own codes. Each
                     // status picks a message matching how far the item has got: input,
@@ -53,7 +53,7 @@ namespace DSS.FileOperationLib
                     // auto-correction.
                     switch (targetWorkItem.DictationStatus)
                     {
-                        case DictationStatus.OnProcess:
+                        case DictationStatus.Inprogress:
                             err_code = ReturnCode.SeparatedInputError;
                             break;
                         case DictationStatus.Done:
@@ -70,7 +70,7 @@ namespace DSS.FileOperationLib
                 {
                     switch (targetWorkItem.DictationStatus)
                     {
-                        case DictationStatus.OnProcess:
+                        case DictationStatus.Inprogress:
                             err_code = ReturnCode.SpeechRecognitionInputError;
                             break;
                         case DictationStatus.Done:
@@ -687,9 +687,9 @@ namespace DSS.FileOperationLib
             switch (targetWorkItem.DictationProcess)
             {
                 case DictationProcess.Recording: result = ValidateCommandDownloadFolderOfRecording(targetWorkItem, command, type); break;
-                case DictationProcess.Transcribe: result = ValidateCommandDownloadFolderOfTranscription(targetWorkItem, command, type); break;
+                case DictationProcess.Transcription: result = ValidateCommandDownloadFolderOfTranscription(targetWorkItem, command, type); break;
                 case DictationProcess.VoiceRecognition: result = ValidateCommandDownloadFolderOfVoiceRecognition(targetWorkItem, command, type); break;
-                case DictationProcess.Send: result = ValidateCommandDownloadFolderOfSending(targetWorkItem, command, type); break;
+                case DictationProcess.Sending: result = ValidateCommandDownloadFolderOfSending(targetWorkItem, command, type); break;
                 case DictationProcess.Delete: result = ValidateCommandDownloadFolderOfDelete(targetWorkItem, command, type); break;
 
                 default: result = ReturnCode.CommandIsInvalid; break;
@@ -709,7 +709,7 @@ namespace DSS.FileOperationLib
             // While recording is in progress or just done, every command except correction, status
             // editing and Jog is accepted, whatever the module type. Shuttle is therefore allowed
             // here, while Jog is refused.
-            if (targetWorkItem.DictationStatus == DictationStatus.OnProcess ||
+            if (targetWorkItem.DictationStatus == DictationStatus.Inprogress ||
                 targetWorkItem.DictationStatus == DictationStatus.Done ||
                 targetWorkItem.DictationStatus == DictationStatus.Recording)
             {
@@ -755,7 +755,7 @@ namespace DSS.FileOperationLib
             ResultCode result = ReturnCode.CommandIsInvalid;
 
             //  ダウンロードファイルが文字起こし中で，DictationStatus == DICTATION_STATUS_ON_PROCESS の場合．
-            if (targetWorkItem.DictationStatus == DictationStatus.OnProcess)
+            if (targetWorkItem.DictationStatus == DictationStatus.Inprogress)
             {
                 // While transcription is in progress, the dictation module may only edit the
                 // summary or use Jog. Other modules may select a template, transcribe, use the
@@ -932,7 +932,7 @@ namespace DSS.FileOperationLib
                     }
                 }
             }
-            else if (targetWorkItem.DictationStatus == DictationStatus.OnProcess)
+            else if (targetWorkItem.DictationStatus == DictationStatus.Inprogress)
             {
                 // While voice recognition is in progress, both module groups have the same three
                 // commands: summary editing, Transcribe and Shuttle. Jog is not among them.
@@ -1089,7 +1089,7 @@ namespace DSS.FileOperationLib
             // correction and status editing is accepted, whatever the module type. Other statuses
             // are refused.
             if (targetWorkItem.DictationStatus == DictationStatus.WaitingForAutoCorrecting
-                || targetWorkItem.DictationStatus == DictationStatus.OnProcess
+                || targetWorkItem.DictationStatus == DictationStatus.Inprogress
                 || targetWorkItem.DictationStatus == DictationStatus.Sending
                 || targetWorkItem.DictationStatus == DictationStatus.Finished)
             {
@@ -1183,7 +1183,7 @@ namespace DSS.FileOperationLib
                 if (targetWorkItem.DictationProcess == DictationProcess.Recording)
                 {
                     // Recording in progress always warns, whatever the command or module.
-                    if (targetWorkItem.DictationStatus == DictationStatus.OnProcess)
+                    if (targetWorkItem.DictationStatus == DictationStatus.Inprogress)
                     {
                         result = true;
                     }
@@ -1208,13 +1208,13 @@ namespace DSS.FileOperationLib
                         }
                     }
                 }
-                else if (targetWorkItem.DictationProcess == DictationProcess.Send)
+                else if (targetWorkItem.DictationProcess == DictationProcess.Sending)
                 {
                     // In the Send stage, only the auto-correction wait and in-progress statuses
                     // warn. Sending and Finished statuses pass silently, although validation
                     // allows them.
                     if (targetWorkItem.DictationStatus == DictationStatus.WaitingForAutoCorrecting
-                        || targetWorkItem.DictationStatus == DictationStatus.OnProcess)
+                        || targetWorkItem.DictationStatus == DictationStatus.Inprogress)
                     {
                         result = true;
                     }
@@ -1276,9 +1276,9 @@ namespace DSS.FileOperationLib
 
                 // Only the Transcribe and VoiceRecognition stages can warn about another typist.
                 // Recording, Send and Delete items never do.
-                if (targetWorkItem.DictationProcess == DictationProcess.Transcribe)
+                if (targetWorkItem.DictationProcess == DictationProcess.Transcription)
                 {
-                    if (targetWorkItem.DictationStatus == DictationStatus.OnProcess)
+                    if (targetWorkItem.DictationStatus == DictationStatus.Inprogress)
                     {
                         // Continuing someone else's transcription that is still in progress asks
                         // for confirmation only when the transcription module starts Transcribe.
@@ -1317,7 +1317,7 @@ namespace DSS.FileOperationLib
                 }
                 else if (targetWorkItem.DictationProcess == DictationProcess.VoiceRecognition)
                 {
-                    if (targetWorkItem.DictationStatus == DictationStatus.OnProcess
+                    if (targetWorkItem.DictationStatus == DictationStatus.Inprogress
                         || targetWorkItem.DictationStatus == DictationStatus.WaitingForAutoCorrecting)
                     {
                         // Both module branches test the same command, so for in-progress or
@@ -1415,7 +1415,7 @@ namespace DSS.FileOperationLib
                 // When someone else is actively transcribing, the assistant and Jog are refused
                 // outright with a message and no option to continue. Transcribe itself still
                 // reaches the Yes/No confirmation below.
-                if ((targetDictationRef.DictationProcess == DictationProcess.Transcribe) && (targetDictationRef.DictationStatus == DictationStatus.OnProcess))
+                if ((targetDictationRef.DictationProcess == DictationProcess.Transcription) && (targetDictationRef.DictationStatus == DictationStatus.Inprogress))
                 {
                     if ((command == MainCommand.TranscribeAssistant) ||
                              (command == MainCommand.Jog))

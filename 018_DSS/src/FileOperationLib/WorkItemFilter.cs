@@ -1030,9 +1030,9 @@ namespace DSS.FileOperationLib
                 {
                     case FolderType.AillfULPreparationFolder:
                     case FolderType.DownloadPreparationFolder:
-                    case FolderType.UploadPreparationFolder:
-                    case FolderType.EMailPreparationFolder:
-                    case FolderType.FTPPreparationFolder:
+                    case FolderType.DictationOutBox:
+                    case FolderType.DictationEmail:
+                    case FolderType.DictationFTP:
                     case FolderType.ServerPreparationFolder:
                         delivery = workitem.SendReservationInfo;
                         break;
@@ -1117,9 +1117,9 @@ namespace DSS.FileOperationLib
                 {
                     case FolderType.AillfULPreparationFolder:
                     case FolderType.DownloadPreparationFolder:
-                    case FolderType.UploadPreparationFolder:
-                    case FolderType.EMailPreparationFolder:
-                    case FolderType.FTPPreparationFolder:
+                    case FolderType.DictationOutBox:
+                    case FolderType.DictationEmail:
+                    case FolderType.DictationFTP:
                     case FolderType.ServerPreparationFolder:
                         delivery = workitem.SendReservationInfo;
                         break;

@@ -8,5 +8,8 @@ namespace DSS.PlayerLib
 		All,
 		Company,
 		Other,
+
+		// the kind 041's play button gives the devices while it has no player
+		Unknown,
 	}
 }

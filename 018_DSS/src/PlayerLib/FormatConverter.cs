@@ -427,7 +427,7 @@ namespace DSS.PlayerLib
                     // Converted files are always marked as backup and completed, both in the
                     // properties and in the header.
                     wip.DictationProcess = DictationProcess.BACKUP;
-                    wip.DictationStatus = DictationStatus.COMP;
+                    wip.DictationStatus = DictationStatus.Finished;
 
                     if (headerCtrl != null)
                     {

@@ -1215,6 +1215,10 @@ namespace DSS.PlayerLib
 
                     // プラグイン向けデバイス変更通知
                     CallUpdateDevice();
+                    if (SpeakerNotificationEventHandler != null)
+                    {
+                        SpeakerNotificationEventHandler(this, EventArgs.Empty);
+                    }
                 }
                 else if (args.NotifyType == ApNotifyType.NotifyMicrophoneAdded
                         || args.NotifyType == ApNotifyType.NotifyMicrophoneRemoved)

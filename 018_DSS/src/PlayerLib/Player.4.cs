@@ -1050,6 +1050,12 @@ namespace DSS.PlayerLib
             }
         }
 
+        /// <summary>
+        /// Whether the player plays for the stand-alone play bar (a linked file played on its own)
+        /// rather than for a module's window; its owner sets it when it opens the file.
+        /// </summary>
+        public bool IsStandAlonePlay { get; set; }
+
         #endregion
 
         #region Events
@@ -1067,6 +1073,8 @@ namespace DSS.PlayerLib
         public event EventHandler UpdateIndexMark;
         public event EventHandler UpdateVerbalComment;
         public event EventHandler UpdateInstructionCommentPlay;
+        /// <summary>A speaker was plugged in or out (after UpdateDevice).</summary>
+        public event EventHandler SpeakerNotificationEventHandler;
 
         #endregion
         

@@ -402,7 +402,7 @@ namespace DSS.PlayerLib
                         }
 
                         wip[i].DictationProcess = DictationProcess.BACKUP;
-                        wip[i].DictationStatus = DictationStatus.COMP;
+                        wip[i].DictationStatus = DictationStatus.Finished;
 
                         if (i != 0)
                         {

@@ -1,3 +1,4 @@
+using System;
 using AlmeLor;
 
 namespace DSS.WorkflowLib
@@ -36,6 +37,23 @@ namespace DSS.WorkflowLib
         public static bool IsVpnMode
         {
             get { return Session == RemoteMode.TcpIpClient; }
+        }
+
+        /// <summary>
+        /// Whether the audio devices may be switched: not in a terminal service session, whose
+        /// sound is the remote desktop's.
+        /// </summary>
+        public static bool AudioDeviceChangeIsPossible
+        {
+            get { return Session != RemoteMode.TerminalService; }
+        }
+
+        /// <summary>
+        /// Whether this session runs on a Linux system (the process runs under Mono there).
+        /// </summary>
+        public static bool IsLinuxSession
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Unix; }
         }
     }
 }

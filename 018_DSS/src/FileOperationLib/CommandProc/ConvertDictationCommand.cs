@@ -389,7 +389,7 @@ namespace DSS.FileOperationLib.CommandProc
                                         converted.OriginalLocation = item.FilePath;
                                         converted.DeletedDate = deleteTime;
 
-                                        ChangeDictationProcessStatus(converted, DictationProcess.INPUT, DictationStatus.DELETED, true, false);
+                                        ChangeDictationProcessStatus(converted, DictationProcess.INPUT, DictationStatus.Deleted, true, false);
 
                                         //現状では削除item４パラの末尾は new Queue<EditJobHistory>() が入っている
                                         //ため上記のhistoryを付加セーブしても良い

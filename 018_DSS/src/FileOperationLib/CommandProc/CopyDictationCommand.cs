@@ -420,7 +420,7 @@ namespace DSS.FileOperationLib.CommandProc
             // other destination needs a readable header.
             switch (dstType)
             {
-                case FolderType.DocumentInbox:
+                case FolderType.DocumentTray:
                 case FolderType.DocumentOutBox:
                 case FolderType.DocumentFinished:
                 case FolderType.DocumentEMail:
@@ -728,9 +728,9 @@ namespace DSS.FileOperationLib.CommandProc
                     {
                         // The status chosen in the finished-folder dialog is applied only to items
                         // that are still finished or replied.
-                        if ((newItem.DictationStatus == DictationStatus.FINISHED))
+                        if ((newItem.DictationStatus == DictationStatus.Finished))
                         {
-                            if((newItem.DictationProcess == DictationProcess.FINISHED ||
+                            if((newItem.DictationProcess == DictationProcess.Finished ||
                                 newItem.DictationProcess == DictationProcess.REPLIED))
                             {
                                 if((int)this.changeProcess != -1 && (int)this.changeStatus != -1)
@@ -745,7 +745,7 @@ namespace DSS.FileOperationLib.CommandProc
                         // choice above.
                         if(isDecryptSet)
                         {
-                            this.ChangeDictationProcessStatus(newItem, DictationProcess.FINISHED, DictationStatus.FINISHED, false, true);
+                            this.ChangeDictationProcessStatus(newItem, DictationProcess.Finished, DictationStatus.Finished, false, true);
                         }
 
                         // AddAndRemoveItem runs before the conversion, so the destination list
@@ -1205,12 +1205,12 @@ namespace DSS.FileOperationLib.CommandProc
                 if (newItem.RecognitionDone == true)
                 {
                     // 認識済み
-                    this.ChangeDictationProcessStatus(newItem, DictationProcess.REPLIED, DictationStatus.FINISHED, true, false);
+                    this.ChangeDictationProcessStatus(newItem, DictationProcess.REPLIED, DictationStatus.Finished, true, false);
                 }
                 else
                 {
                     // 未認識はInitial
-                    this.ChangeDictationProcessStatus(newItem, DictationProcess.INITIAL, DictationStatus.FINISHED, true, false);
+                    this.ChangeDictationProcessStatus(newItem, DictationProcess.INITIAL, DictationStatus.Finished, true, false);
                 }
                 // Missing dates are filled with the current time so that the restored item has
                 // created and completed dates.
@@ -1243,10 +1243,10 @@ namespace DSS.FileOperationLib.CommandProc
             }
             else if (srcFolder != null && srcFolder.MyFolderType == FolderType.RecordingTray
                 && newItem.DictationProcess == DictationProcess.INITIAL
-                && newItem.DictationStatus == DictationStatus.NOW_RECORDING)
+                && newItem.DictationStatus == DictationStatus.Recording)
             {
                 // 録音トレイからのコピー・移動は音声を作った後ファイル操作したものと同様に扱い、録音中ステータスから録音完了ステータスに確実に変化させる
-                this.ChangeDictationProcessStatus(newItem, DictationProcess.INITIAL, DictationStatus.FINISHED, true, false);
+                this.ChangeDictationProcessStatus(newItem, DictationProcess.INITIAL, DictationStatus.Finished, true, false);
                 if (newItem.CreatedDate == DateTime.MinValue)
                     newItem.CreatedDate = DateTime.Now;
                 newItem.CompletedDate = DateTime.Now;
@@ -1293,7 +1293,7 @@ namespace DSS.FileOperationLib.CommandProc
                         newItem.DeletedDate = deleteDate;
 
                         this.ChangeDictationProcessStatus(newItem,
-                            DictationProcess.DELETED, DictationStatus.FINISHED,
+                            DictationProcess.Delete, DictationStatus.Finished,
                             true, false);
 
                         // ManageFile復旧
@@ -1326,7 +1326,7 @@ namespace DSS.FileOperationLib.CommandProc
                     {
                         // 録音トレイでは必ず初期化
                         this.ChangeDictationProcessStatus(newItem,
-                            DictationProcess.INITIAL, DictationStatus.NOW_RECORDING,
+                            DictationProcess.INITIAL, DictationStatus.Recording,
                             true, true);
                     }
                     break;
@@ -1337,7 +1337,7 @@ namespace DSS.FileOperationLib.CommandProc
                     {
                         // メール、FTPは送信中
                         this.ChangeDictationProcessStatus(newItem,
-                            DictationProcess.SENT, DictationStatus.SENDING,
+                            DictationProcess.Sending, DictationStatus.Sending,
                             true, true);
 
                     }
@@ -1345,7 +1345,7 @@ namespace DSS.FileOperationLib.CommandProc
                 case FolderType.SentItem:
                     {
                         this.ChangeDictationProcessStatus(newItem,
-                            DictationProcess.SENT, DictationStatus.FINISHED,
+                            DictationProcess.Sending, DictationStatus.Finished,
                             true, true);
                     }
                     break;
@@ -1356,14 +1356,14 @@ namespace DSS.FileOperationLib.CommandProc
                             // 返信待ちはステータス変わらず必要
                             this.ChangeDictationProcessStatus(newItem,
                                 DictationProcess.REPLIED,
-                                DictationStatus.FINISHED,
+                                DictationStatus.Finished,
                                 true, true);
                         }
                         else
                         {
                             this.ChangeDictationProcessStatus(newItem,
-                                DictationProcess.FINISHED,
-                                DictationStatus.FINISHED,
+                                DictationProcess.Finished,
+                                DictationStatus.Finished,
                                 true, true);
                         }
 
@@ -1458,9 +1458,9 @@ namespace DSS.FileOperationLib.CommandProc
                 {
                     workItem = FileOperationProcessor.GetWorkItemPropertiesFromCache(srcFolder, srcPath);
                 }
-                if (workItem != null && workItem.DictationStatus == DictationStatus.FINISHED)
+                if (workItem != null && workItem.DictationStatus == DictationStatus.Finished)
                 {
-                    if (workItem.DictationProcess == DictationProcess.FINISHED || workItem.DictationProcess == DictationProcess.REPLIED)
+                    if (workItem.DictationProcess == DictationProcess.Finished || workItem.DictationProcess == DictationProcess.REPLIED)
                     {
                         // Path errors on one item are swallowed so that the remaining sources are
                         // still checked.

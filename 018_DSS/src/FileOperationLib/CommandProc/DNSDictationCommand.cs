@@ -350,7 +350,7 @@ namespace DSS.FileOperationLib.CommandProc
                     {//  途中で異常終了したら、処理中リストから外し、書式を戻す
                         FileOperationUtilities.ChangeDictationProcessStatus(
                             allItemList[i],
-                            DictationProcess.HANDLE_DICTATION, DictationStatus.WAITING,
+                            DictationProcess.HANDLE_DICTATION, DictationStatus.Waiting,
                             history: true, saveManageInfo: true);
                         parentFolder.ChangeItem(allItemList[i], Folder.EventType.Innner);
 
@@ -389,7 +389,7 @@ namespace DSS.FileOperationLib.CommandProc
                          FileOperationUtilities.ChangeDictationProcessStatus(
                              wip,
                              DictationProcess.HANDLE_DICTATION,
-                             DictationStatus.WAITING,
+                             DictationStatus.Waiting,
                              history: true, saveManageInfo: true );
                     }
                     goto terminateDictation;
@@ -467,7 +467,7 @@ namespace DSS.FileOperationLib.CommandProc
                         FileOperationUtilities.ChangeDictationProcessStatus(
                             workItem,
                             DictationProcess.HANDLE_DICTATION,
-                            DictationStatus.WAITING,
+                            DictationStatus.Waiting,
                             history: true, saveManageInfo: true);
                         EntryEditJob(
                             workItem,
@@ -604,7 +604,7 @@ namespace DSS.FileOperationLib.CommandProc
                                 FileOperationUtilities.ChangeDictationProcessStatus(
                                     processItemList[0],
                                     DictationProcess.HANDLE_DICTATION,
-                                    DictationStatus.FINISHED,
+                                    DictationStatus.Finished,
                                     history: true, saveManageInfo: true);
                                 // The recognition flag is written to the management file only the
                                 // first time, which avoids a locked rewrite when the item was

@@ -284,8 +284,8 @@ namespace DSS.FileOperationLib.CommandProc
                                 destItem.OriginalLocation = dictation.FilePath;
                                 destItem.DeletedDate = dTime;
                                 ChangeDictationProcessStatus(destItem,
-                                                             DictationProcess.Deleted_7,
-                                                             DictationStatus.AlreadyCompleted_3, true, false);
+                                                             DictationProcess.Delete,
+                                                             DictationStatus.Finished, true, false);
                                 // change source folder forcibly
                                 DictationXML workFile = new DictationXML(Path2.Combine(recycleBoxPath, destItem.FileName), destItem.ObjectKind);
                                 // The management file is locked while it is rewritten. It is
@@ -330,7 +330,7 @@ namespace DSS.FileOperationLib.CommandProc
                             {
                                 // Complete deletion marks the item as deleted in Work Collector,
                                 // and clears the location of linked items.
-                                FileOperationUtilities.WCSChangeProcessStatus(source.FolderPath, source.FileName, DictationProcess.Deleted_7, DictationStatus.AlreadyCompleted_3);
+                                FileOperationUtilities.WCSChangeProcessStatus(source.FolderPath, source.FileName, DictationProcess.Delete, DictationStatus.Finished);
 
                                 // ログ
                                 FileOperation.Instance.Processor.OperationLog.ItemDeleted(source);

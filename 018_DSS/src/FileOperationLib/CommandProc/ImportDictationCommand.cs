@@ -371,7 +371,7 @@ namespace DSS.FileOperationLib.CommandProc
                             if (addFile)
                             {
                                 workItem.DictationStatus = DictationStatus.New;
-                                workItem.DictationProcess = DictationProcess.Dictating;
+                                workItem.DictationProcess = DictationProcess.Recording;
                                 workItem.EncryptionPassword = string.Empty;
                             }
 

@@ -31,6 +31,7 @@ namespace DSS.GUIResourceLib
         public const int CATEGORY_TRANSCRIBE_BAR = 900023;
         public const int CONFIRM_CHANGE_TRANSCRIBED = 900024;
         public const int CONFIRM_RENAME_LOCKED = 900025;
+        public const int IDMS_STATUSBAR_FILE_DELETEING = 900026;
 
         /// <summary>
         /// Text ids of the main-window kit's own dialogs (DSS.GUIControlLib).

@@ -262,6 +262,9 @@ namespace DSS.DeviceOperation
 
 		/// <summary>The push-button type under the name HIDDevice reads it by.</summary>
 		PushButtonType = ButtonType,
+
+		/// <summary>041's speech recognition: a push button whose play runs continuous recognition.</summary>
+		ContinuousVoiceRecognition = 2,
 	}
 
 	/// <summary>
@@ -488,6 +491,14 @@ namespace DSS.DeviceOperation
 		ButtonBarcode = 0x0619,
 		ButtonMute = 0x061A,
 		ButtonFootSwitchTop = 0x061B,
+
+		// the speech microphone's buttons that 041's speech recognition turns into commands
+		Enter = 0x061C,
+		GlobalCommand = 0x061D,
+		UpArrow = 0x061E,
+		DownArrow = 0x061F,
+		Volume = 0x0620,
+		Zoom = 0x0621,
 
 		// Other names the callers give these values
 		STOP = ButtonStop, PLAY = ButtonPlay, REW = ButtonRew, FF = ButtonFF, REC = ButtonRec, ERASE = ButtonErase,

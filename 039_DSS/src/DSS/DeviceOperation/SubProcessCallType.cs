@@ -36,6 +36,12 @@ namespace DSS.DeviceOperation
         Storage_Mode = Storage,
         USBFilePlayer = 113,
         USBStandard = 114,
+        // the mode changes 041's player wrapper and speech recognition ask of recorders with a
+        // standard and a pre mode (SetMode refuses them: no recorder here has those modes)
+        ChangeModeAndSetPreMode = 115,
+        ChangeModeOnly = 116,
+        BacktoBeforeMode = 117,
+        Holdless = 118,
     }
     /// <summary>
     /// Supported Mode

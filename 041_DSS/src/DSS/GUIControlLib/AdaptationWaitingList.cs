@@ -914,7 +914,7 @@ namespace DSS.GUIControlLib
                 return false;
             }
 
-            if (dictation.DictationProcess != DictationProcess.Dictation || dictation.DictationStatus != DictationStatus.Ready)
+            if (dictation.DictationProcess != DictationProcess.Recording || dictation.DictationStatus != DictationStatus.Ready)
             {
                 return false;
             }

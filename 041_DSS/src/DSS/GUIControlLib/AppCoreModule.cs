@@ -12,8 +12,8 @@ namespace DSS.GUIControlLib
     {
         private static FileOperation fileOperation = null;
         private static ExtensionIcon extentionIcon = null;
-        private static ModuleType moduleType = ModuleType.DORVETRO;
-        private static SystemType systemType = SystemType.StandAlone;
+        private static ModuleType moduleType = ModuleType.DictationModule;
+        private static SystemType systemType = SystemType.StandaloneSystem;
         private static bool readSystemType = false;
         private static bool needFileOperation = true;
 
@@ -36,7 +36,7 @@ namespace DSS.GUIControlLib
                 try
                 {
                     // The registry is read only until a value is found. If the key or value is
-                    // missing, the next get tries again and returns the StandAlone default
+                    // missing, the next get tries again and returns the StandaloneSystem default
                     // meanwhile.
                     if (readSystemType == false)
                     {
@@ -82,20 +82,20 @@ namespace DSS.GUIControlLib
                 {
                     return fileOperation;
                 }
-                FileOperationLib.ModuleType moduleType = ModuleType.DORVETRO;
-                if (manager.ModuleType == OptionManagement.ModuleType.DORVETRO)
+                FileOperationLib.ModuleType moduleType = ModuleType.DictationModule;
+                if (manager.ModuleType == OptionManagement.ModuleType.typeDM)
                 {
-                    moduleType = ModuleType.DORVETRO;
+                    moduleType = ModuleType.DictationModule;
                 }
-                else if (manager.ModuleType == OptionManagement.ModuleType.ODMSR6)
+                else if (manager.ModuleType == OptionManagement.ModuleType.typeTM)
                 {
-                    moduleType = ModuleType.ODMSR6;
+                    moduleType = ModuleType.TranscriptionModule;
                 }
                 try
                 {
-                    // SystemType.StandAlone is always passed here, not the value read from the
-                    // registry.
-                    FileOperation.Initialize(moduleType, SystemType.StandAlone, manager.OptionManager, CommonMethods.ShowMainWindow, ref fileOperation);
+                    // SystemType.StandaloneSystem is always passed here, not the value read from
+                    // the registry.
+                    FileOperation.Initialize(moduleType, SystemType.StandaloneSystem, manager.OptionManager, CommonMethods.ShowMainWindow, out fileOperation);
                 }
                 catch (Exception e)
                 {

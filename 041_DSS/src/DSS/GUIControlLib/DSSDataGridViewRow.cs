@@ -30,8 +30,8 @@ namespace DSS.GUIControlLib
             workItem = null;
             reverse = false;
             priorityStatus = DssFormat.DssPriorityStatus.PRIORITY_NONE;
-            process = DictationProcess.DICTATION_PROCESS_INIT;
-            status = DictationStatus.STATUS_DEFAULT;
+            process = DictationProcess.Unknown;
+            status = DictationStatus.Unknown;
         }
         public bool Reverse
         {

@@ -14,5 +14,9 @@ namespace DSS.GUIControlLib
 		public const uint DM2 = (uint)SetModeKind.HIDAudio;
 		public const uint FootSwitch = (uint)SetModeKind.HID;
 		public const uint Composite = (uint)SetModeKind.Composite;
+		/// <summary>The bit GetMode adds while the device changes its mode (039's Device.SetMode).</summary>
+		public const uint ModeChanging = 0x10;
+		/// <summary>The USB host mode of recorders that have one; no recorder here reports it.</summary>
+		public const uint USBHostMode = 0x20;
 	}
 }

@@ -1659,7 +1659,7 @@ namespace DSS.GUIControlLib
                 if (Folder.FolderType == FolderType.RecTemplate
                     && dictation.DictationProcess == DictationProcess.Recording)
                 {
-                    if(dictation.DictationStatus == DictationStatus.None || 
+                    if(dictation.DictationStatus == DictationStatus.NoStatus || 
                         dictation.DictationStatus == DictationStatus.Transcribing) 
                     {
                         // All four conditions must hold: recognition is done, the work document

@@ -820,7 +820,7 @@ namespace DSS.GUIControlLib
                     Folder.FolderType == FolderType.UserFolder ||
                     Folder.FolderType == FolderType.TranscriptionLogFolder ||
                     Folder.FolderType == FolderType.RecoveredFolder ||
-                    Folder.FolderType == FolderType.RecycleBin)
+                    Folder.FolderType == FolderType.RecycleBox)
                 {
                     return;
                 }

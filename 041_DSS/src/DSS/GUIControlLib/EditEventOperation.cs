@@ -130,11 +130,11 @@ namespace DSS.GUIControlLib
             // refreshing the list or the tool items.
             if (eff == ClipboardEffect.copy)
             {
-                fileoperation.PasteFile(parentFolder, dic, CopyEffect.copy, ref newCommand);
+                fileoperation.PasteFile(parentFolder, dic, CopyEffect.EFFECT_COPY, out newCommand);
             }
             else if (eff == ClipboardEffect.move)
             {
-                fileoperation.PasteFile(parentFolder, dic, CopyEffect.move, ref newCommand);
+                fileoperation.PasteFile(parentFolder, dic, CopyEffect.EFFECT_MOVE, out newCommand);
             }
             else
                 return;
@@ -449,7 +449,7 @@ namespace DSS.GUIControlLib
             }
             else
             {
-                StatusStripBar.SetText(DialogAlertStatusStripBar.MessageType.Normal, Glossary.GetString("IDMS_STATUSBAR_FILE_DELETEING"));
+                StatusStripBar.SetText(1, Glossary.GetString(Glossary.IDMS_STATUSBAR_FILE_DELETEING));
             }
         }
 
@@ -502,11 +502,11 @@ namespace DSS.GUIControlLib
         {
             AsyncCommand command = e.CommandKind;
 
-            if (command == AsyncCommand.asyncMoveFile
-                || command == AsyncCommand.asyncCopyFile
-                || command == AsyncCommand.asyncDeleteFile
+            if (command == AsyncCommand.FileDrop
+                || command == AsyncCommand.PasteFile
+                || command == AsyncCommand.DeleteDictation
                 || command == AsyncCommand.asyncCopyFolder
-                || command == AsyncCommand.asyncDeleteFolder)
+                || command == AsyncCommand.DeleteFolder)
             {
                 ProgressStop();
             }

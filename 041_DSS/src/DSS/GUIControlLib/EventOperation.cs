@@ -806,11 +806,11 @@ namespace DSS.GUIControlLib
                         case DSS.FileOperationLib.AsyncCommand.DeleteDictation:
                         case DSS.FileOperationLib.AsyncCommand.DeleteFolder:
                         case DSS.FileOperationLib.AsyncCommand.MoveFolder:
-                        case DSS.FileOperationLib.AsyncCommand.ConvertSequence:
-                        case DSS.FileOperationLib.AsyncCommand.ExportDocument:
-                        case DSS.FileOperationLib.AsyncCommand.ExportDictation:
+                        case DSS.FileOperationLib.AsyncCommand.ConvertDictation:
+                        case DSS.FileOperationLib.AsyncCommand.ExportDocumentFile:
+                        case DSS.FileOperationLib.AsyncCommand.ExportDictationFile:
                         case DSS.FileOperationLib.AsyncCommand.ImportFile:
-                        case DSS.FileOperationLib.AsyncCommand.Copy:
+                        case DSS.FileOperationLib.AsyncCommand.PasteFile:
                         case DSS.FileOperationLib.AsyncCommand.Move:
                             break;
                         // ダウンロードの自動実行
@@ -818,23 +818,23 @@ namespace DSS.GUIControlLib
                             this.ExecuteAutoDownloadNotify();
                             break;
                         // アップロード
-                        case DSS.FileOperationLib.AsyncCommand.UpdateToDevice:
+                        case DSS.FileOperationLib.AsyncCommand.UploadToDevice:
                             this.FinishUpload();
                             break;
                         // 背景雑音変更終了
-                        case DSS.FileOperationLib.AsyncCommand.ChangeBackgroundVR:
+                        case DSS.FileOperationLib.AsyncCommand.StartBackgroundVR:
                             this.FinishBackgroundVR();
                             break;
                         // 単語適応処理終了
-                        case DSS.FileOperationLib.AsyncCommand.RequestVocaOptimalization:
+                        case DSS.FileOperationLib.AsyncCommand.StartVocAdaptation:
                             this.FinishVocabularyAdaptation();
                             break;
                         // 音響適応終了
-                        case DSS.FileOperationLib.AsyncCommand.RequestAcousticOptimalization:
+                        case DSS.FileOperationLib.AsyncCommand.StartAcoAdaptation:
                             this.FinishAcousticAdaptation();
                             break;
                         // 単語拡張終了
-                        case DSS.FileOperationLib.AsyncCommand.RequestVocaFileExt:
+                        case DSS.FileOperationLib.AsyncCommand.StartVocExtention:
                             this.FinishVocabularyExtention();
                             break;
                         default:

@@ -372,7 +372,7 @@ namespace DSS.GUIControlLib
             fileOperation.GetDefaultDecryptPassword(dictation, out defaultPassWord);
             // The stored default password is tried first. If it decrypts the header, the user is
             // not prompted at all.
-            if (!string.IsNullOrEmpty(defaultPassWord) && DssCryptMulti.DecryptTest(dictation.FilePath, defaultPassWord, false) == DssHeaderResult.HEADER_RESULT_OK)
+            if (!string.IsNullOrEmpty(defaultPassWord) && DssCryptMulti.DecryptTest(dictation.FilePath, defaultPassWord, false) == DssHeaderResult.Success)
             {
                 passWord = defaultPassWord;
 
@@ -387,7 +387,7 @@ namespace DSS.GUIControlLib
             // ends the loop, which then returns false.
             while (dptDiag.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (DssCryptMulti.DecryptTest(dictation.FilePath, dptDiag.inputPassword, false) == DssHeaderResult.HEADER_RESULT_OK)
+                if (DssCryptMulti.DecryptTest(dictation.FilePath, dptDiag.inputPassword, false) == DssHeaderResult.Success)
                 {
                     passWord = dptDiag.inputPassword;
 
@@ -527,6 +527,60 @@ namespace DSS.GUIControlLib
                 alivesNotItemDialog = false;
             }
         }
+
+        #region 音声認識
+
+        /// <summary>
+        /// 音声認識キューのディクテーションの（バックグラウンドの）音声認識を開始する
+        /// </summary>
+        public void StartVoiceRecognition()
+        {
+            List<DictationReference> queue = GetRecognitionQueue();
+            // Nothing starts while a recognition runs or the queue is empty.
+            if (queue.Count == 0 || fileOperation.IsBackgroundVRRunning())
+            {
+                return;
+            }
+
+            List<VoiceRecognitionItem> items = new List<VoiceRecognitionItem>();
+            foreach (DictationReference queued in queue)
+            {
+                VoiceRecognitionItem item = new VoiceRecognitionItem(queued.FilePath);
+                item.author = queued.AuthorID;
+                item.filename = queued.FileName;
+                items.Add(item);
+            }
+            CommandSpecification commandSpec;
+            ResultCode result = fileOperation.StartBackgroundVR(items, out commandSpec);
+            Log.Output(Log.LogType.Info, "FileEventOperation", "StartVoiceRecognition", "音声認識開始({0}件):{1}", items.Count, result);
+            if (result != ResultCode.Success)
+            {
+                CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, result);
+            }
+        }
+
+        /// <summary>
+        /// 音声認識キューの音声認識を開始できるかどうか（認識中でなく、キューにディクテーションがある）
+        /// </summary>
+        public bool StartVoiceRecognitionQueueCheck()
+        {
+            return fileOperation != null && !fileOperation.IsBackgroundVRRunning() && GetRecognitionQueue().Count > 0;
+        }
+
+        /// <summary>
+        /// 音声認識キューのディクテーション（キューのフォルダがなければ空）
+        /// </summary>
+        private List<DictationReference> GetRecognitionQueue()
+        {
+            List<DictationReference> queue = null;
+            FolderLib.FolderReference folder;
+            if (fileOperation != null && fileOperation.GetFolder(out folder, DSS.FileOperationLib.FolderType.SpeechRecognitionQueue) == ResultCode.Success && folder != null)
+            {
+                fileOperation.GetAllDictations(folder, null, out queue);
+            }
+            return queue ?? new List<DictationReference>();
+        }
+        #endregion
 
         public void UnlockMainWindow()
         {

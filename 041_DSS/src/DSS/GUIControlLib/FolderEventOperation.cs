@@ -158,7 +158,7 @@ namespace DSS.GUIControlLib
 
                         // Selection moves to the parent only when the file operation ends
                         // normally; on failure ErrorMessageShow has already reported it.
-                        if (result == ResultCode.Norma)
+                        if (result == ResultCode.Success)
                         {
                             dictationTreeView.Tree.SelectedFolder = dictationTreeView.Tree.RightClickedFolder;
                         }
@@ -528,7 +528,7 @@ namespace DSS.GUIControlLib
                 // フォルダ探索機構が無限ループになり、フリーズする。
                 // 名称変更せずにエラーとした場合も無限ループしていた。
                 // 名称を戻して上げるだけで処理できるが、いちど持ち戻すための変更を最小限にする。
-                if (e.Label != nodex.Text || rc != ResultCode.Norma)
+                if (e.Label != nodex.Text || rc != ResultCode.Success)
                 {
                     e.CancelEdit = true;
                     CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, rc);
@@ -545,7 +545,7 @@ namespace DSS.GUIControlLib
             CommandSpecification cs;
             ResultCode rc = fileOperation.RenameFolder(deviceTreeView.SelectedFolder, out cs);
 
-            if (rc != ResultCode.Norma)
+            if (rc != ResultCode.Success)
             {
                 e.CancelEdit = true;
                 CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, rc);

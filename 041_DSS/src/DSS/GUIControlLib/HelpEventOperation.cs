@@ -66,11 +66,11 @@ namespace DSS.GUIControlLib
 			// module type nothing is stored.
 			switch (UtilDataManager.GetInstance().ModuleType)
 			{
-				case ModuleType.MODULE_DICTATION :
+				case ModuleType.typeDM :
 					settings.dtLastUpdateCheckDictationModule = DateTime.Today;
 					break;
 
-				case ModuleType.MODULE_TRANSCRIPTION :
+				case ModuleType.typeTM :
 					settings.dtLastUpdateCheckTranscriptionModule = DateTime.Today;
 					break;
 			}

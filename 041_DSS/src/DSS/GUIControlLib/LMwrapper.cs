@@ -96,14 +96,14 @@ namespace DSS.GUIControlLib
       // argument.
       strMessage = strMessage + Environment.NewLine + string.Format(Glossary.GetString(4282), remainingDays.ToString ());
       string strCaption = "";
-      // Module types other than DS and WS get an empty caption.
+      // Module types other than the dictation (DS) and transcription (WS) modules get an empty caption.
       switch (moduleType)
       {
-        case ModuleType.DS:
+        case ModuleType.typeDM:
           strCaption = Glossary.GetString(1159);
           break;
 
-        case ModuleType.WS:
+        case ModuleType.typeTM:
           strCaption = Glossary.GetString(1028);
           break;
       }

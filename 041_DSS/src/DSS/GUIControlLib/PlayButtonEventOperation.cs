@@ -1757,9 +1757,9 @@ namespace DSS.GUIControlLib
             }
             if (playerWrapper.Priority == DssPriorityStatus.PriorityOn)
             {
-                playerWrapper.Priority = DssPriorityStatus.DefPriority;
+                playerWrapper.Priority = DssPriorityStatus.Normal;
             }
-            if (playerWrapper.Priority == DssPriorityStatus.DefPriority)
+            if (playerWrapper.Priority == DssPriorityStatus.Normal)
             {
                 buttonInterface.HighPriority = false;
             }
@@ -2521,16 +2521,16 @@ namespace DSS.GUIControlLib
             // Maps NCParam onto the 0–3 slider; any other value leaves the slider unchanged.
             switch (noise)
             {
-                case NCParam.NC_DISABLE:
+                case NCParam.Off:
                     buttonInterface.NoiseValue = 0;
                     break;
-                case NCParam.NC_AUTO:
+                case NCParam.Low:
                     buttonInterface.NoiseValue = 1;
                     break;
-                case NCParam.NC_HIGH:
+                case NCParam.Middle:
                     buttonInterface.NoiseValue = 2;
                     break;
-                case NCParam.NC_MAX:
+                case NCParam.High:
                     buttonInterface.NoiseValue = 3;
                     break;
             }
@@ -2857,7 +2857,7 @@ namespace DSS.GUIControlLib
                     targetPassword = "";
                 }
             }
-            if (playerWrapper.PlayStop(false, false) == ResultCode.NODEVICEERR)
+            if (playerWrapper.PlayStop(false, false) == ResultCode.ErrorNoDevice)
             {
                 ShowDeviceNotFoundMessage();
             }
@@ -2870,7 +2870,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         public void Record()
         {
-            if (playerWrapper.Recorde() == ResultCode.NODEVICEERR)
+            if (playerWrapper.Recorde() == ResultCode.ErrorNoDevice)
             {
                 ShowDeviceNotFoundMessage();
             }
@@ -3149,7 +3149,7 @@ namespace DSS.GUIControlLib
 
             bool targetTextMode = false;
             // In MainWindow, PlaybackDM and PlaybackTM a mark change also resets the dictation to
-            // NotProcessed and PendingTranscription and writes it through EditDictation.
+            // untreated and finished (recorded, not transcribed) and writes it through EditDictation.
             if (ModuleType == Module.MainWindow || ModuleType == Module.PlaybackDM || ModuleType == Module.PlaybackTM)
             {
                 targetTextMode = true;
@@ -3167,8 +3167,8 @@ namespace DSS.GUIControlLib
 
             if (targetTextMode == true)
             {
-                PlayDictationData.DictationProcess = DictationProcess.NotProcessed;
-                PlayDictationData.DictationStatus = DictationStatus.PendingTranscription;
+                PlayDictationData.DictationProcess = DictationProcess.Untreated;
+                PlayDictationData.DictationStatus = DictationStatus.Finished;
 
                 FileOperation fileOperation = AppCoreModule.GetFileOperation();  // CS00008
                 if (fileOperation != null)
@@ -3208,8 +3208,8 @@ namespace DSS.GUIControlLib
 
             if (targetTextMode == true)
             {
-                PlayDictationData.DictationProcess = DictationProcess.NotProcessed;
-                PlayDictationData.DictationStatus = DictationStatus.PendingTranscription;
+                PlayDictationData.DictationProcess = DictationProcess.Untreated;
+                PlayDictationData.DictationStatus = DictationStatus.Finished;
 
                 FileOperation fileOperation = AppCoreModule.GetFileOperation();  // CS00008
                 if (fileOperation != null)
@@ -3476,9 +3476,9 @@ namespace DSS.GUIControlLib
             if (RemoteSession.AudioDeviceChangeIsPossible == false)
             {
                 MessageBox.Show(Glossary.GetString(2227), Glossary.GetString(1988), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return ResultCode.FATAL_ERROR;
+                return ResultCode.FatalError;
             }
-            if (playerWrapper == null) return ResultCode.FATAL_ERROR;
+            if (playerWrapper == null) return ResultCode.FatalError;
             return playerWrapper.ChangeMicrophoneDevice(type);
         }
 
@@ -3491,9 +3491,9 @@ namespace DSS.GUIControlLib
             if (RemoteSession.AudioDeviceChangeIsPossible == false)
             {
                 MessageBox.Show(Glossary.GetString(2227), Glossary.GetString(1988), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return ResultCode.FATAL_ERROR;
+                return ResultCode.FatalError;
             }
-            if (playerWrapper == null) return ResultCode.FATAL_ERROR;
+            if (playerWrapper == null) return ResultCode.FatalError;
             return playerWrapper.ChangeSpeakerDevice(type);
         }
 
@@ -3564,8 +3564,8 @@ namespace DSS.GUIControlLib
 
             if (targetTextMode == true)
             {
-                PlayDictationData.DictationProcess = DictationProcess.NotProcessed;
-                PlayDictationData.DictationStatus = DictationStatus.PendingTranscription;
+                PlayDictationData.DictationProcess = DictationProcess.Untreated;
+                PlayDictationData.DictationStatus = DictationStatus.Finished;
 
                 FileOperation fileOperation = AppCoreModule.GetFileOperation();  // CS00008
                 if (fileOperation != null)
@@ -4174,7 +4174,7 @@ namespace DSS.GUIControlLib
                     // stateIsDecrypt is true while the typed password is being tested. The success
                     // and give-up branches set it back to false.
                     stateIsDecrypt = true;
-                    DssHeaderResult res = DssHeaderResult.EncryptionPassWdError;
+                    DssHeaderResult res = DssHeaderResult.ErrorInvalidPassword;
 
                     // The header test runs before the player decrypt, so a wrong password gets a
                     // message and another prompt instead of a player error.
@@ -4214,7 +4214,7 @@ namespace DSS.GUIControlLib
                         }
                     }
 
-                    else if (res == DssHeaderResult.DecryptError || res == DssHeaderResult.DecryptVirtualPassWdError)
+                    else if (res == DssHeaderResult.ErrorDecrypt || res == DssHeaderResult.ErrorInvalidPassword)
                     {
                         // Wrong password: warn and show the dialog again.
                         Log.Output(Log.LogType.Warn, GetType().Name, "Decrypt", "エラーコードは{0}です。", res);
@@ -5335,7 +5335,7 @@ namespace DSS.GUIControlLib
                 if (deviceButtons.Play == true)
                 {
                     Log.Output(Log.LogType.Info, GetType().Name, "Play_MouseUp", "Deviceで、Play");
-                    if (playerWrapper.PlayStop(true, true) == ResultCode.NODEVICEERR)
+                    if (playerWrapper.PlayStop(true, true) == ResultCode.ErrorNoDevice)
                     {
                         ShowDeviceNotFoundMessage();
                     }
@@ -5353,7 +5353,7 @@ namespace DSS.GUIControlLib
             else
             {
                 Log.Output(Log.LogType.Info, GetType().Name, "Play_MouseUp", "Non Deviceで、Non Play");
-                if (playerWrapper.PlayStop(false, false) == ResultCode.NODEVICEERR)
+                if (playerWrapper.PlayStop(false, false) == ResultCode.ErrorNoDevice)
                 {
                     ShowDeviceNotFoundMessage();
                 }
@@ -5383,7 +5383,7 @@ namespace DSS.GUIControlLib
                     return;
                 }
             }
-            if (playerWrapper.Recorde() == ResultCode.NODEVICEERR)
+            if (playerWrapper.Recorde() == ResultCode.ErrorNoDevice)
             {
                 ShowDeviceNotFoundMessage();
             }
@@ -5654,7 +5654,7 @@ namespace DSS.GUIControlLib
                 if (playerWrapper.IsRecoedMode == false && playerWrapper.IsInstructionCommentPlay())
                 {
                     playerWrapper.PendingToInstPlay = false;
-                    if (playerWrapper.Play() == ResultCode.NODEVICEERR)
+                    if (playerWrapper.Play() == ResultCode.ErrorNoDevice)
                     {
                         ShowDeviceNotFoundMessage();
                     }
@@ -5698,7 +5698,7 @@ namespace DSS.GUIControlLib
             {
                 return;
             }
-            DssPriorityStatus oldPriorityStatus = DssPriorityStatus.DefPriority;
+            DssPriorityStatus oldPriorityStatus = DssPriorityStatus.Normal;
             // HighPriority already shows the clicked state, so this is the requested status. It is
             // applied only when it differs from the dictation's.
             if (ButtonInterface.HighPriority)
@@ -5707,7 +5707,7 @@ namespace DSS.GUIControlLib
             }
             else
             {
-                oldPriorityStatus = DssPriorityStatus.DefPriority;
+                oldPriorityStatus = DssPriorityStatus.Normal;
             }
             Log.Output(Log.LogType.Info, GetType().Name, "Priority_MouseUp", "PriorityStatusの値は{0}です。", dictation.PriorityStatus);
             if (dictation.PriorityStatus != oldPriorityStatus)
@@ -6029,7 +6029,7 @@ namespace DSS.GUIControlLib
 
             devicesMenu.Items.Clear();
             //CS00027
-            ChangeSpeakerDevice(DeviceType.Standard);
+            ChangeSpeakerDevice(DeviceType.All);
         }
 
 
@@ -6068,7 +6068,7 @@ namespace DSS.GUIControlLib
             {
                 if (deviceButtons.Toggle == false)
                 {
-                    if (playerWrapper.Recorde() == ResultCode.NODEVICEERR)
+                    if (playerWrapper.Recorde() == ResultCode.ErrorNoDevice)
                     {
                         ShowDeviceNotFoundMessage();
                     }
@@ -6240,12 +6240,12 @@ namespace DSS.GUIControlLib
         {
             // Status refresh and the UpdateDevice event run before the device list changes.
             playerWrapper_UpdateDevice(null, e);
-            if (e.connectEvent == DeviceController.DeviceConnectEvent.DEVICE_CONNECTED)
+            if (e.connectEvent == DeviceController.DeviceConnectEvent.EventAddConnection)
             {
                 Log.Output(Log.LogType.Info, GetType().Name, "deviceController_DeviceConnectionNotify", "デバイスが接続された。");
                 AddDevice(e.targetDevice);
             }
-            else if (e.connectEvent == DeviceController.DeviceConnectEvent.DEVICE_DISCONNECTED)
+            else if (e.connectEvent == DeviceController.DeviceConnectEvent.EvendDisConnection)
             {
                 Log.Output(Log.LogType.Info, GetType().Name, "deviceController_DeviceConnectionNotify", "デバイスが切断された。");
                 DeleteDevice(e.targetDevice);
@@ -6768,7 +6768,7 @@ namespace DSS.GUIControlLib
                 // 一応判定を入れて常態時に受信予約のみしてもらう
                 case AfterSaveStatus.Pending:
                     operationEnded = true;
-                    playerWrapper.Status = DictationStatus.Pending;
+                    playerWrapper.Status = DictationStatus.Interrupted;
                     if (sender != null)
                     {
                         if (this.pendingClick != null)
@@ -6779,7 +6779,7 @@ namespace DSS.GUIControlLib
                     break;
                 case AfterSaveStatus.Finish:
                     operationEnded = true;
-                    playerWrapper.Status = DictationStatus.PendingTranscription;
+                    playerWrapper.Status = DictationStatus.Finished;
 
                     if (sender != null)
                     {
@@ -6803,7 +6803,7 @@ namespace DSS.GUIControlLib
                     break;
 
                 case AfterSaveStatus.AudioCapture:
-                    playerWrapper.Status = DictationStatus.PendingTranscription;
+                    playerWrapper.Status = DictationStatus.Finished;
                     playerWrapper.End(false);
                     break;
 

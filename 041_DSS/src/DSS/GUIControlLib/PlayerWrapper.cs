@@ -230,7 +230,7 @@ namespace DSS.GUIControlLib
                 Log.Output(Log.LogType.Error, "PlayerWrapper", "PlayerWrapper", "Other Settingオプションマネージャ情報が取得できませんでした。");
                 this.player.SpeakerVolume = 100;
                 this.player.SpeedFilterSetting = 1.0;
-                this.player.NoiseCancelSetting = NCParam.None;
+                this.player.NoiseCancelSetting = NCParam.Off;
                 this.player.ToneControlSetting = 0;
             }
 
@@ -765,7 +765,7 @@ namespace DSS.GUIControlLib
                 {
                     return this.player.RecordingSensitive;
                 }
-                return AudioRecSense.Middle;
+                return AudioRecSense.Dictation;
             }
 			set
 			{
@@ -1393,11 +1393,11 @@ namespace DSS.GUIControlLib
                     // list.
                     if (DeviceController.IsMinozaAudio(devices[n]))
                     {
-                        types[n] = DeviceType.Minoza;
+                        types[n] = DeviceType.Company;
                     }
                     else
                     {
-                        types[n] = DeviceType.General;
+                        types[n] = DeviceType.Other;
                     }
                 }
             }
@@ -1446,11 +1446,11 @@ namespace DSS.GUIControlLib
                 {
                     if (DeviceController.IsMinozaAudio(devices[n]))
                     {
-                        types[n] = DeviceType.Minoza;
+                        types[n] = DeviceType.Company;
                     }
                     else
                     {
-                        types[n] = DeviceType.General;
+                        types[n] = DeviceType.Other;
                     }
                 }
             }
@@ -2347,13 +2347,13 @@ namespace DSS.GUIControlLib
 			switch(noise)
 			{
 				case 0: 
-					this.player.NoiseCancelSetting = NCParam.None;
+					this.player.NoiseCancelSetting = NCParam.Off;
 					break;
 				case 1:
 					this.player.NoiseCancelSetting = NCParam.Low;
 					break;
 				case 2:
-					this.player.NoiseCancelSetting = NCParam.Normal;
+					this.player.NoiseCancelSetting = NCParam.Middle;
 					break;
 				case 3: 
 					this.player.NoiseCancelSetting = NCParam.High;
@@ -2501,16 +2501,16 @@ namespace DSS.GUIControlLib
                 switch (channelCombo)
                 {
                     case 0:
-                        this.player.ChannelSeparatorSetting = CSParam.AllFix;
+                        this.player.ChannelSeparatorSetting = CSParam.Off;
                         return;
                     case 1:
-                        this.player.ChannelSeparatorSetting = CSParam.Fix;
+                        this.player.ChannelSeparatorSetting = CSParam.Lch;
                         return;
                     case 2:
-                        this.player.ChannelSeparatorSetting = CSParam.Continuous;
+                        this.player.ChannelSeparatorSetting = CSParam.Rch;
                         return;
                     case 3:
-                        this.player.ChannelSeparatorSetting = CSParam.AllContinuous;
+                        this.player.ChannelSeparatorSetting = CSParam.Mono;
                         return;
                     default:
                         break;
@@ -2950,7 +2950,8 @@ namespace DSS.GUIControlLib
 		/// <param name="isForceWrite">オプションマネージャの値に関係なく保存するかどうか</param>
 		public void SavePlayPosition(bool isForceWrite)
 		{
-			this.player.SavePlayPosition(isForceWrite);
+			// The player always writes the position (no option decides it), forced or not.
+			this.player.SavePlayPosition();
 		}
 
 		/// <summary>再生開始位置を復元する</summary>
@@ -3702,7 +3703,7 @@ namespace DSS.GUIControlLib
             // pending. If that name is no longer among the connected devices, the first listed
             // device is used instead. In every other case mic stays empty and the device is polled
             // below.
-            if (!this.NeedMicrophoneChange && (MicrophoneSetting.MicrophoneType == MicrophoneSetting.MicType.Setting))
+            if (!this.NeedMicrophoneChange && (MicrophoneSetting.MicrophoneType == MicrophoneSetting.MicType.Mic_PC))
             {
                 string[] devices = null;
                 if ((this.player.GetMicrophoneDevices(out devices, DeviceType.All) == ResultCode.SUCCESS) &&
@@ -3726,7 +3727,7 @@ namespace DSS.GUIControlLib
                 int retryMax = cGET_MIC_WAIT / cGET_MIC_INTERVAL;
                 for (int n = 0; n < retryMax; n++)
                 {
-                    DeviceOperation.ResultCode res = DeviceOperation.ResultCode.NG;
+                    DeviceOperation.ResultCode res = DeviceOperation.ResultCode.ERROR_FAIL;
                     // The lock is taken on each attempt and released before the sleep, so the
                     // device is not held for the whole wait of up to 5 seconds.
                     using (AutoCriticalSection ac = new AutoCriticalSection(wrapper.device))
@@ -3738,9 +3739,9 @@ namespace DSS.GUIControlLib
                         }
                     }
 
-                    // Only "no valid value yet" and timeout are treated as worth retrying. Any
+                    // Only "no microphone yet" and a mode change in progress are worth retrying. Any
                     // other result, success or a hard error, ends the loop at once.
-                    if (res != DeviceOperation.ResultCode.ERR_NOT_FOUND_VALID_VALUE && res != DeviceOperation.ResultCode.ERR_TIMEOUT)
+                    if (res != DeviceOperation.ResultCode.CommonError_NoData && res != DeviceOperation.ResultCode.CommonError_ExclosionEror)
                     {
                         break;
                     }

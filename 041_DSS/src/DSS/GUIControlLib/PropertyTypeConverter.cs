@@ -508,7 +508,7 @@ public class PropertyProcessStatusConverter : PropertyResourceStringConverter
 
             // 処理状況からの変換なのでenum値をつかめれば
             DictationProcess process = DictationProcess.None;
-            DictationStatus status = DictationStatus.None;
+            DictationStatus status = DictationStatus.NoStatus;
             // Both enums start at None. If the text is not recognised and the parse leaves them
             // unchanged, the string for the None status is returned.
             GeneralDataGridView.GetProcessStatusEnumValue((string)value, ref process, ref status);

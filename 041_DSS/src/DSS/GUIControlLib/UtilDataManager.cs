@@ -57,6 +57,7 @@ namespace DSS.GUIControlLib {
 		private CfgMnSoftwareUpdate _objCfgMnSoftwareUpdate = null;
 		private CfgMnViewableOptions _objCfgMnViewableOptions = null;
 		private CfgApplicationStatus _objCfgApplicationStatus = null;
+		private CfgMfPopSmtpAddress _objCfgMfPopSmtpAddress = null;
 
         private const string cDS5000 = "DS-5000";
         private const string cDS5000ID = "DS5000ID";
@@ -364,6 +365,13 @@ namespace DSS.GUIControlLib {
             get { return _objCfgApplicationStatus; }
         }
 
+        /// <summary>E-mailのアドレス帳</summary>
+        public CfgMfPopSmtpAddress CfgPopSmtpAddress
+        {
+            get { return _objCfgMfPopSmtpAddress; }
+            set { _objCfgMfPopSmtpAddress = value; }
+        }
+
         /// <summary>E-mailのプロファイルの一覧（オプションから読み直す）</summary>
         public ArrayList CfgMfEmailProfileList
         {
@@ -430,6 +438,7 @@ namespace DSS.GUIControlLib {
             ((IOptionManager)OptionManager).GetCfgMnSoftwareUpdate( out _objCfgMnSoftwareUpdate );
             ((IOptionManager)OptionManager).GetCfgMnViewableOptions( out _objCfgMnViewableOptions );
             ((IOptionManager)OptionManager).GetCfgWfDownload( out _objCfgWfDownload );
+            ((IOptionManager)OptionManager).GetCfgMfPopSmtpAddress( out _objCfgMfPopSmtpAddress );
         }
 
 		/// <summary>
@@ -497,7 +506,7 @@ namespace DSS.GUIControlLib {
 		/// </summary>
 		private void GetUserFileData() {
 			_objOptionManager.GetUsrWcTextCorrectionWindow(out _objUsrWcTextCorrectionWindow);
-			if(_enumModuleType == ModuleType.DSS) {
+			if(_enumModuleType == ModuleType.typeDM) {
 				Enum.GetNames(typeof(DmViewListItems));
 			}
 			else {
@@ -576,7 +585,7 @@ namespace DSS.GUIControlLib {
 			// DSS mode and transcription mode group the folders differently. For example,
 			// RecordingFolder has its own column set in DSS mode, but in the other mode it shares
 			// the DownloadTray set.
-			if(_enumModuleType == ModuleType.DSS) {
+			if(_enumModuleType == ModuleType.typeDM) {
 				DmViewListItems item = DmViewListItems.DownloadTray;
 				switch(type) {
 					case DSS.FileOperationLib.FolderType.DownloadTray:

@@ -946,10 +946,10 @@ namespace DSS.GUIControlLib
 
                 ResultCode res = this.fileOperation.EndTranscription_ForDNS(
                                                                     ref openDictation,                 
-                                                                    DictationStatus.DictationCanceled,
+                                                                    DictationStatus.Cancel,
                                                                     this.originalPassword,
-                                                                    ref wip,
-                                                                    ref outCommandSpecification,
+                                                                    out wip,
+                                                                    out outCommandSpecification,
                                                                     DateTime.MinValue
                                                                     );
                 this.AdaptationData = wip;
@@ -1147,7 +1147,7 @@ namespace DSS.GUIControlLib
 
             Device[] devices;
             this.deviceController.GetDeviceList( out devices );
-            DeviceTypeKind type = DeviceTypeKind.Unknown;
+            DeviceTypeKind type = DeviceTypeKind.NONE;
 
             // Devices whose critical section cannot be entered are skipped, not counted.
             foreach (Device nowDevice in devices)
@@ -1283,10 +1283,10 @@ namespace DSS.GUIControlLib
                     VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(SaveDictationAndDocumentFile), $"EndTranscription_ForDNS 呼び出し");
                     ResultCode endTranscriptionForDNSRes = this.fileOperation.EndTranscription_ForDNS(
                                                                                         ref openDictation,
-                                                                                        DictationStatus.DictationFinished,
+                                                                                        DictationStatus.TranscriptionFinished,
                                                                                         this.originalPassword,
-                                                                                        ref wip,
-                                                                                        ref outCommandSpecification,
+                                                                                        out wip,
+                                                                                        out outCommandSpecification,
                                                                                         tarnscriptionFinishTime
                                                                                         );
                     this.AdaptationData = wip;
@@ -1372,10 +1372,10 @@ namespace DSS.GUIControlLib
 
                     this.fileOperation.EndTranscription_ForDNS(
                                 ref this.openDictation,                 
-                                DictationStatus.DictationSuspended,
+                                DictationStatus.Hold,
                                 this.originalPassword,
-                                ref wip,
-                                ref outCommandSpecification,
+                                out wip,
+                                out outCommandSpecification,
                                 DateTime.MinValue
                                       );
                     this.AdaptationData = wip;
@@ -1600,7 +1600,7 @@ namespace DSS.GUIControlLib
             catch (Exception)
             {
                 VRLog.Output(VRLog.LogType.Error, CLASSNAME, nameof(DecryptFile), "復号用作業フォルダの作成に失敗しました。");
-                return DssFormat.DssHeaderResult.Failure;
+                return DssFormat.DssHeaderResult.ErrorFail;
             }
 
             // The temp name is random and keeps the source extension with every '$' removed. For
@@ -1914,10 +1914,10 @@ namespace DSS.GUIControlLib
                     // A dictation already finished in Transcription or TypeCorrection keeps its
                     // state. Any other state is reset to a transcription request.
                     if (result.DictationProcess != DictationProcess.Transcription ||
-                            result.DictationStatus != DictationStatus.DictationFinished)
+                            result.DictationStatus != DictationStatus.TranscriptionFinished)
                     {
                         if (result.DictationProcess != DictationProcess.TypeCorrection ||
-                                result.DictationStatus != DictationStatus.DictationFinished)
+                                result.DictationStatus != DictationStatus.TranscriptionFinished)
                         {
                             result.DictationProcess = DictationProcess.Transcription;
                             result.DictationStatus = DictationStatus.TranscriptionRequest;
@@ -1994,12 +1994,12 @@ namespace DSS.GUIControlLib
             if (string.IsNullOrEmpty(strDocumentFilePath))
             {
                 VRLog.Output(VRLog.LogType.Error, currentMethod, $"string.IsNullOrEmpty(strDocumentFilePath)");
-                return ResultCode.FILE_NOT_FOUND;
+                return ResultCode.ErrorFileNotFound;
             }
             else if (!File.Exists(strDocumentFilePath))
             {
                 VRLog.Output(VRLog.LogType.Error, currentMethod, $"!File.Exists(strDocumentFilePath)");
-                return ResultCode.FILE_NOT_FOUND;
+                return ResultCode.ErrorFileNotFound;
             }
 
             try
@@ -2220,7 +2220,7 @@ namespace DSS.GUIControlLib
         {
             VRLog.Output(VRLog.LogType.Info, CLASSNAME, nameof(AddDevice), "デバイス接続イベント発生");
 
-            DSS.DeviceOperation.DeviceTypeKind type = DSS.DeviceOperation.DeviceTypeKind.Unknown;
+            DSS.DeviceOperation.DeviceTypeKind type = DSS.DeviceOperation.DeviceTypeKind.NONE;
             using (AutoCriticalSection criticalSection = new AutoCriticalSection(device))
             {
                 if (criticalSection.IsEnable())
@@ -2305,19 +2305,19 @@ namespace DSS.GUIControlLib
 
             switch ( message )
             {
-                case ButtonNotifyButtonKind.Review:
+                case ButtonNotifyButtonKind.ButtonRev:
                     command = (uint)CommandType.Rewind;
                     break;
-                case ButtonNotifyButtonKind.Record:
+                case ButtonNotifyButtonKind.ButtonRec:
                     command = (uint)CommandType.Record;
                     break;
-                case ButtonNotifyButtonKind.Stop:
+                case ButtonNotifyButtonKind.ButtonStop:
                     command = (uint)CommandType.Stop;
                     break;
-                case ButtonNotifyButtonKind.Rew:
+                case ButtonNotifyButtonKind.ButtonRew:
                     // prevRewindtime is refreshed on every Down, so the interval is always
                     // measured between two consecutive Down presses and never from an Up.
-                    if (kind == ButtonNotifyEventKind.Down)
+                    if (kind == ButtonNotifyEventKind.PushButton)
                     {
                         DateTime now = DateTime.Now;
                         TimeSpan diff = now - prevRewindtime;
@@ -2337,7 +2337,7 @@ namespace DSS.GUIControlLib
                             command = (uint)CommandType.Rewind;
                         }
                     }
-                    else if (kind == ButtonNotifyEventKind.Up)
+                    else if (kind == ButtonNotifyEventKind.ReleaseButton)
                     {
                         //Upになり次第検知しては誤動作を誘発するため、それを防ぐ
                         if (excutePreviousIndex)
@@ -2351,11 +2351,11 @@ namespace DSS.GUIControlLib
                     }
                     command = (uint)CommandType.Rewind;
                     break;
-                case ButtonNotifyButtonKind.Ff:
+                case ButtonNotifyButtonKind.ButtonFF:
                     // This follows the same timing rule as the rewind case, with its own timestamp
                     // and flag, so rewind and fast-forward presses never count toward each other's
                     // double press.
-                    if (kind == ButtonNotifyEventKind.Down)
+                    if (kind == ButtonNotifyEventKind.PushButton)
                     {
                         DateTime now = DateTime.Now;
                         TimeSpan diff = now - prevFFtime;
@@ -2375,7 +2375,7 @@ namespace DSS.GUIControlLib
                             command = (uint)CommandType.FF;
                         }
                     }
-                    else if (kind == ButtonNotifyEventKind.Up)
+                    else if (kind == ButtonNotifyEventKind.ReleaseButton)
                     {
                         //Upになり次第検知しては誤動作を誘発するため、それを防ぐ
                         if (excuteNextIndex)
@@ -2389,7 +2389,7 @@ namespace DSS.GUIControlLib
                     }
                     command = (uint)CommandType.FF;
                     break;
-                case ButtonNotifyButtonKind.Play:
+                case ButtonNotifyButtonKind.ButtonPlay:
                     command = (uint)CommandType.Play;
                     break;
                 case ButtonNotifyButtonKind.Enter:
@@ -2404,13 +2404,13 @@ namespace DSS.GUIControlLib
                 case ButtonNotifyButtonKind.DownArrow:
                     command = (uint)CommandType.DownArrow;
                     break;
-                case ButtonNotifyButtonKind.AButton:
+                case ButtonNotifyButtonKind.ButtonFuncA:
                     command = (uint)CommandType.AButton;
                     break;
-                case ButtonNotifyButtonKind.BButton:
+                case ButtonNotifyButtonKind.ButtonFuncB:
                     command = (uint)CommandType.BButton;
                     break;
-                case ButtonNotifyButtonKind.CButton:
+                case ButtonNotifyButtonKind.ButtonFuncC:
                     command = (uint)CommandType.CButton;
                     break;
                 case ButtonNotifyButtonKind.Volume:
@@ -2451,9 +2451,9 @@ namespace DSS.GUIControlLib
             // USコントローラーの場合、フットスイッチからのイベントは無視する
 
             DeviceOperation.Device device = (DeviceOperation.Device)sender;
-            DSS.DeviceOperation.ButtonType type = DSS.DeviceOperation.ButtonType.Unknown;
+            DSS.DeviceOperation.ButtonType type = DSS.DeviceOperation.ButtonType.UnKnown;
 
-            DSS.DeviceOperation.DeviceTypeKind deviceType = DeviceOperation.DeviceTypeKind.Unknown;
+            DSS.DeviceOperation.DeviceTypeKind deviceType = DeviceOperation.DeviceTypeKind.NONE;
 
             // The device is read only while its critical section is enabled. If the section cannot
             // be entered, the event is dropped instead of reading a device that may be going away.
@@ -2508,7 +2508,7 @@ namespace DSS.GUIControlLib
             }
 
             // 連続VRだったら再生ボタンを連続VRに変える
-            if ( type == DSS.DeviceOperation.ButtonType.Button && command == (uint)CommandType.Play && this.recContinuouslyMode == true )
+            if ( type == DSS.DeviceOperation.ButtonType.ButtonType && command == (uint)CommandType.Play && this.recContinuouslyMode == true )
             {
                 type = DSS.DeviceOperation.ButtonType.ContinuousVoiceRecognition;
             }
@@ -2537,7 +2537,7 @@ namespace DSS.GUIControlLib
                 // without throwing, so a failed notification leaves the previous value in force
                 // for the next comparison.
                 if( this.ChangeSpeedControlNotify != null &&
-                    eTemp.EventType == ButtonNotifyEventKind.Down)
+                    eTemp.EventType == ButtonNotifyEventKind.PushButton)
                 {
                     try
                     {
@@ -2581,7 +2581,7 @@ namespace DSS.GUIControlLib
                 this.DeleteDevice( e.targetDevice );
             }
 
-            DeviceOperation.DeviceTypeKind deviceType = DeviceOperation.DeviceTypeKind.Unknown;
+            DeviceOperation.DeviceTypeKind deviceType = DeviceOperation.DeviceTypeKind.NONE;
 
             if ( this.DeviceConnectionNotify != null )
             {
