@@ -76,22 +76,13 @@ namespace DSS.DeviceOperation
 		// Other names the callers give these values
 		// (the sections 018 takes for the drives and the system settings of a device guard its storage object)
 		DeviceOperation = Storage, System = Storage, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio,
-		// the names the device settings screens give these values
-		DEVICE_CS_LOCAL = Device,
-		DEVICE_OBJ_SYSTEMINFO = 100,
-		DeviceObjectKind_All = Device,
-		DsDev = 101,
-		JobMaster = 102,
-		ODI = 103,
-		OdiDevExclusive = 104,
-		RemoteObject = 105,
-		SYSTEM_INFO = 106,
-		Standalone = 107,
-		StorageDev = Storage,
-		SystemInfo = 108,
+		// the names the device settings screens give these values: the recorder's settings, its
+		// job number and its ODI device all lie in its storage object (storageDev.odiDev.systemInfo)
+		DEVICE_CS_LOCAL = Device, DeviceObjectKind_All = Device, system = System,
+		StorageDev = Storage, DEVICE_OBJ_SYSTEMINFO = Storage, SYSTEM_INFO = Storage, SystemInfo = Storage,
+		DsDev = Storage, JobMaster = Storage, ODI = Storage, OdiDevExclusive = Storage, odiDevice = Storage,
+		RemoteObject = Storage, Standalone = Storage,
 		VOICE_DEVICE = Audio,
-		odiDevice = 109,
-		system = System,
 	}
 
 	/// <summary>

@@ -14,6 +14,7 @@ using DSS.GUIResourceLib;
 using System.Xml.Serialization;
 
 using DSS.GUIControlLib.OptionDialog;
+using static DSS.GUIControlLib.OptionDialog.DeviceInformationManager;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
