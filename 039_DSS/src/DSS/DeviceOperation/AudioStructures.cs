@@ -545,19 +545,20 @@ namespace DSS.DeviceOperation
 		TimeNotification		= 0x008,
 		Notification			= 0x010,
 		RecordingStartStop		= 0x020,
-		// the names the device settings screens give these values
-		ALERM_1 = 64,
-		ALERM_2 = 128,
-		ALERM_3 = 256,
-		ALERM_5 = 512,
-		General = 1024,
-		Important = 2048,
-		KeyInput = 4096,
-		Notice = 8192,
+		// the names the device settings screens give these values (single bits that fit the
+		// settings' 16-bit field)
+		ALERM_1 = 0x040,
+		ALERM_2 = 0x080,
+		ALERM_3 = 0x100,
+		ALERM_5 = 0x200,
+		General = 0x400,
+		Important = 0x800,
+		KeyInput = 0x1000,
+		Notice = Notification,
 		Preend = PreEnd,
-		RecStartStop = 16384,
-		Recording = 32768,
-		TermSign = 65536,
+		RecStartStop = RecordingStartStop,
+		Recording = 0x2000,
+		TermSign = 0x4000,
 	}
 
 	/// <summary>

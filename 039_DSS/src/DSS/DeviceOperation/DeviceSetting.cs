@@ -263,6 +263,8 @@ namespace DSS.DeviceOperation
 	/// </summary>
 	public class BasicRecordingSetting : ICloneable
 	{
+		/// <summary>The version of the recording settings (0: the settings carry none)</summary>
+		public uint					version;
 		public RecMode				recordingFormatSetting;
 		public LockSetting			recordingFormatLockSetting;
 		public RecSensitivity		microphoneSensitivitySetting;

@@ -1,9 +1,9 @@
-#if DNP1
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using DSS.GUIResourceLib;
+using Label = System.Windows.Forms.Label;
 
 namespace DSS.GUIControlLib
 {
@@ -417,4 +417,3 @@ namespace DSS.GUIControlLib
         }
     }
 }
-#endif

@@ -37,9 +37,9 @@ namespace DSS.GUIControlLib.OptionDialog
             this.cboLowerArea = new System.Windows.Forms.ComboBox();
             this.grpLcdInformation = new System.Windows.Forms.GroupBox();
             this.grpLedColor = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
-            this.cboLedColorPlay = new DSS.GUIControlLib.ImageComboBox();
-            this.cboLedColorInsertRec = new DSS.GUIControlLib.ImageComboBox();
-            this.cboLedColorRec = new DSS.GUIControlLib.ImageComboBox();
+            this.cboLedColorPlay = new DSS.GUIControlLib.OptionDialog.ImageComboBox();
+            this.cboLedColorInsertRec = new DSS.GUIControlLib.OptionDialog.ImageComboBox();
+            this.cboLedColorRec = new DSS.GUIControlLib.OptionDialog.ImageComboBox();
             this.lblLedPlay = new System.Windows.Forms.Label();
             this.lblLedInsertRec = new System.Windows.Forms.Label();
             this.lblLedRec = new System.Windows.Forms.Label();

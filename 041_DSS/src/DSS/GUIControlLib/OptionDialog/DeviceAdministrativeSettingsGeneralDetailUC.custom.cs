@@ -1245,7 +1245,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (option == UpdateOption.Device)
             {
                 AdvancedGeneralSetting getKeepData = null;
-                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSettingKeepData(ref getKeepData);
+                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSettingKeepData(out getKeepData);
 
                 if(getKeepData != null)
                 {
@@ -1387,7 +1387,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (option == UpdateOption.Device)
             {
                 AdvancedGeneralSetting getKeepData = null;
-                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSettingKeepData(ref getKeepData);
+                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSettingKeepData(out getKeepData);
 
                 if(getKeepData != null)
                 {

@@ -176,7 +176,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             deviceBasicData.authorID = txtAuthorID.Text;
 
-            for (int i = 0; i < DSS.GUIResourceLib.ConstValue.MAX_VOICE_FOLDERNUM; i++)
+            for (int i = 0; i < (int)DSS.DeviceOperation.DeviceVoiceFolderNo.FolderEndNo; i++)
             {
                 if (i < lvwFolderName.Items.Count)
                 {
@@ -308,12 +308,12 @@ namespace DSS.GUIControlLib.OptionDialog
                     // Folder numbers on the device start at 1, while row indexes start at 0.
                     targetDevice.GetAuthorID(out authorID);
                     this.txtAuthorID.Text = authorID;
-                    for (int i = 0, voiceFolderNo = 1; i < lvwFolderName.Items.Count && voiceFolderNo <= DSS.GUIResourceLib.ConstValue.MAX_VOICE_FOLDERNUM; i++, voiceFolderNo++)
+                    for (int i = 0, voiceFolderNo = 1; i < lvwFolderName.Items.Count && voiceFolderNo <= (int)DSS.DeviceOperation.DeviceVoiceFolderNo.FolderEndNo; i++, voiceFolderNo++)
                     {
                         String fname = "";
                         // A failed read or an empty name leaves the row as it is, so it keeps its
                         // current or default text.
-                        if (targetDevice.storageDev.GetFolderName((DeviceVoiceFolderNo)(voiceFolderNo), ref fname) == (int)ResultCode.UDC_SUCCESS && fname != "")
+                        if (targetDevice.storageDev.GetFolderName((DeviceVoiceFolderNo)(voiceFolderNo), out fname) == (int)ResultCode.UDC_SUCCESS && fname != "")
                         {
                             if (fname.CompareTo(this.lvwFolderName.Items[i].Text) != 0)
                             {
@@ -375,7 +375,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 List<String> dirList = new List<string>();
-                for (int i = 0, voiceFolderNo = 1; i < lvwFolderName.Items.Count && voiceFolderNo <= DSS.GUIResourceLib.ConstValue.MAX_VOICE_FOLDERNUM; i++, voiceFolderNo++)
+                for (int i = 0, voiceFolderNo = 1; i < lvwFolderName.Items.Count && voiceFolderNo <= (int)DSS.DeviceOperation.DeviceVoiceFolderNo.FolderEndNo; i++, voiceFolderNo++)
                 {
                     dirList.Add(lvwFolderName.Items[i].Text);
                 }

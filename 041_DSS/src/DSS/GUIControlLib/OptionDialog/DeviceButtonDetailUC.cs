@@ -2460,7 +2460,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 #region 各ボタンのファンクションをチェック
                 FunctionID[] targetFuncList = null;
                 // NEWモードのファンクションをチェック。
-                system3.GetEnableFunctionIDListAtNewMode(ref targetFuncList);
+                system3.GetEnableFunctionIDListAtNewMode(out targetFuncList);
                 // Only the first numOfFunctionButton slots are checked, and never more than the
                 // list holds, so recorders with fewer keys are not read past their end.
                 for (int i = 0; i < buttonNum && i < deviceFuncSetting.functionAtNewModeList.Length; ++i)
@@ -2479,7 +2479,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 // STOPモードのファンクションをチェック。
                 targetFuncList = null;
-                system3.GetEnableFunctionIDListAtStopMode(ref targetFuncList);
+                system3.GetEnableFunctionIDListAtStopMode(out targetFuncList);
                 for (int i = 0; i < buttonNum && i < deviceFuncSetting.functionAtStopModeList.Length; ++i)
                 {
                     if (!system3.IsFunctionForList(optionFuncSetting.functionAtStopModeList[i], targetFuncList))
@@ -2495,7 +2495,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 // RECモードのファンクションをチェック。
                 targetFuncList = null;
-                system3.GetEnableFunctionIDListAtRecMode(ref targetFuncList);
+                system3.GetEnableFunctionIDListAtRecMode(out targetFuncList);
                 for (int i = 0; i < buttonNum && i < deviceFuncSetting.functionAtRecModeList.Length; ++i)
                 {
                     if (!system3.IsFunctionForList(optionFuncSetting.functionAtRecModeList[i], targetFuncList))
@@ -2512,7 +2512,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // PLAYモードのファンクションをチェック。
                 targetFuncList = null;
 
-                system3.GetEnableFunctionIDListAtPlayMode(ref targetFuncList);
+                system3.GetEnableFunctionIDListAtPlayMode(out targetFuncList);
                 for (int i = 0; i < buttonNum && i < deviceFuncSetting.functionAtPlayModeList.Length; ++i)
                 {
                     if (!system3.IsFunctionForList(optionFuncSetting.functionAtPlayModeList[i], targetFuncList))

@@ -597,11 +597,11 @@ namespace DSS.GUIControlLib.OptionDialog
 				{
 					if(this.rbtUSBStorage.Checked)
 					{
-						this.cacheDeviceCommonGeneral.uiUSBClass = ( uint )DeviceOperation.USBClassSetting.Storage;
+						this.cacheDeviceCommonGeneral.uiUSBClass = ( uint )DeviceOperation.SetModeKind.Storage;
 					}
 					else if(this.rbtUSBComposite.Checked)
 					{
-						this.cacheDeviceCommonGeneral.uiUSBClass = ( uint )DeviceOperation.USBClassSetting.Composite;
+						this.cacheDeviceCommonGeneral.uiUSBClass = ( uint )DeviceOperation.SetModeKind.Composite;
 					}
 				}
 				#endregion
@@ -613,11 +613,11 @@ namespace DSS.GUIControlLib.OptionDialog
 					// both must change together.
 					if(this.rbtCardmicroSD.Checked)
 					{
-						this.cacheDeviceCommonGeneral.uiCardSerect = ( uint )DeviceOperation.CardSerectSetting.CardSerectPlugged;
+						this.cacheDeviceCommonGeneral.uiCardSerect = ( uint )DeviceOperation.MediaSetting.MicroSDCard;
 					}
 					else if(this.rbtCardSD.Checked)
 					{
-						this.cacheDeviceCommonGeneral.uiCardSerect = ( uint )DeviceOperation.CardSerectSetting.CardSerectUsed;
+						this.cacheDeviceCommonGeneral.uiCardSerect = ( uint )DeviceOperation.MediaSetting.Removal;
 					}
 				}
                 // Disable SD card slot
@@ -760,11 +760,11 @@ namespace DSS.GUIControlLib.OptionDialog
 				#endregion
 
 				#region USBクラス
-				if(this.cacheDeviceCommonGeneral.uiUSBClass == ( uint )DeviceOperation.USBClassSetting.Storage)
+				if(this.cacheDeviceCommonGeneral.uiUSBClass == ( uint )DeviceOperation.SetModeKind.Storage)
 				{
 					this.rbtUSBStorage.Checked = true;
 				}
-				else if(this.cacheDeviceCommonGeneral.uiUSBClass == ( uint )DeviceOperation.USBClassSetting.Composite)
+				else if(this.cacheDeviceCommonGeneral.uiUSBClass == ( uint )DeviceOperation.SetModeKind.Composite)
 				{
 					this.rbtUSBComposite.Checked = true;
 				}
@@ -780,11 +780,11 @@ namespace DSS.GUIControlLib.OptionDialog
 				#endregion
 
 				#region カード選択
-				if(this.cacheDeviceCommonGeneral.uiCardSerect == ( uint )DeviceOperation.CardSerectSetting.CardSerectPlugged)
+				if(this.cacheDeviceCommonGeneral.uiCardSerect == ( uint )DeviceOperation.MediaSetting.MicroSDCard)
 				{
 					this.rbtCardmicroSD.Checked = true;
 				}
-				else if(this.cacheDeviceCommonGeneral.uiCardSerect == ( uint )DeviceOperation.CardSerectSetting.CardSerectUsed)
+				else if(this.cacheDeviceCommonGeneral.uiCardSerect == ( uint )DeviceOperation.MediaSetting.Removal)
 				{
 					this.rbtCardSD.Checked = true;
 				}
@@ -957,9 +957,9 @@ namespace DSS.GUIControlLib.OptionDialog
                 uint currentMode = 0;
                 uint supportMode = 0;
 
-                targetDevice.GetType(ref targetDeviceTypeKind);
+                targetDevice.GetType(out targetDeviceTypeKind);
                 targetDevice.GetMode(out currentMode);
-                targetDevice.GetSupportMode(ref supportMode);
+                targetDevice.GetSupportSetMode(out supportMode);
 
                 // Only a DS2600 is reconnected; a device already in MTP mode or one that does not
                 // support PC mode is left alone.
@@ -1032,10 +1032,10 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 //一般と再生の基本情報と、アドバンスト情報（拡張機能使用可否）を取得する
                 ResultCode resultCodeGeneral = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting( out basicGeneral );
-                ResultCode resultCodePlayback = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicPlaybackSetting( ref basicPlayback );
+                ResultCode resultCodePlayback = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicPlaybackSetting( out basicPlayback );
                 // The advanced read result is not checked; callers handle advancedGeneral being
                 // null themselves.
-                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSetting(ref advancedGeneral);
+                targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSetting(out advancedGeneral);
                 // Only the general and playback reads decide success; a failed advanced read does
                 // not fail the method.
                 if((resultCodeGeneral != ResultCode.Success) || (resultCodePlayback != ResultCode.Success))

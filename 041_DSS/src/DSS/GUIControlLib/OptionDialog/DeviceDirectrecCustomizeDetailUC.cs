@@ -181,7 +181,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 catch (Exception ex)
                 {
-                    Log.Output(Log.LogType.Warning, "DeviceDirectrecCustomizeDetailUC", "ReadSettingFields", field.Name + " : " + ex.Message);
+                    Log.Output(Log.LogType.Warn, "DeviceDirectrecCustomizeDetailUC", "ReadSettingFields", field.Name + " : " + ex.Message);
                 }
             }
         }

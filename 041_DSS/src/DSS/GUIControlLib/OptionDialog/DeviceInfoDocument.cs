@@ -605,8 +605,8 @@ namespace DSS.GUIControlLib.OptionDialog
             // left off.
             if (this.Device != null)
             {
-                this.Device.GetVersion(ref versionString, ref versionDateString);
-                this.Device.GetSerialNumber(ref serialNumberString);
+                this.Device.GetVersion(out versionString, out versionDateString);
+                this.Device.GetSerialNumber(out serialNumberString);
             }
             for (int line = 0; line < MaxCharCountAtLine; ++line)
             {
@@ -1459,7 +1459,7 @@ namespace DSS.GUIControlLib.OptionDialog
             dataString = "Error=";
             // beepEventTypeSetting is a bit flag set; each alarm type is tested by its own bit, so
             // any combination can be YES.
-            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.Error) != 0)
+            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.Error) != 0)
             {
                 dataString += SettingYes;
             }
@@ -1477,7 +1477,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             // 通知
             dataString = "Notification=";
-            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.Notice) != 0)
+            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.Notice) != 0)
             {
                 dataString += SettingYes;
             }
@@ -1490,7 +1490,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             // 操作終了コール
             dataString = "Pre-end=";
-            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.TermSign) != 0)
+            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.TermSign) != 0)
             {
                 dataString += SettingYes;
             }
@@ -1503,7 +1503,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             // ボタン操作
             dataString = "Button Operation=";
-            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.KeyInput) != 0)
+            if ((this.AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.KeyInput) != 0)
             {
                 dataString += SettingYes;
             }
@@ -1523,7 +1523,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 || this.DeviceType == DeviceSettingUC.DeviceType.DS3500)
             {
                 dataString = "Recording Start/Stop=";
-                if ((this.AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.RecStartStop) != 0)
+                if ((this.AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.RecStartStop) != 0)
                 {
                     dataString += SettingYes;
                 }
@@ -2214,7 +2214,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 string isEnableString = string.Empty;
-                if (this.FolderInfo.folderPropertyList[i] == FolderProperty.Enabled)
+                if (this.FolderInfo.folderPropertyList[i] == EnableSetting.Enable)
                 {
                     isEnableString = SettingYes;
                 }
@@ -2292,7 +2292,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     this.DeviceType == DeviceSettingUC.DeviceType.DS9500 ||
                     this.DeviceType == DeviceSettingUC.DeviceType.DS3500)
                 {
-                    if (this.FolderInfo.voiceRecognitionPropertyList[i] == VoiceRecognitionProperty.Disabled)
+                    if (this.FolderInfo.voiceRecognitionPropertyList[i] == VoiceRecognitionSetting.Disable)
                     {
                         voiceRecognitionString = SettingNo;
                     }

@@ -289,7 +289,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         string strDecrypt = string.Empty;
                         // If decryption fails, the folder gets an empty password rather than the
                         // encrypted text.
-                        if (cry.ExecDecrypt(folder.strPassword, ref strDecrypt) == false)
+                        if (cry.ExecDecrypt(folder.strPassword, out strDecrypt) == false)
                         {
                             strDecrypt = string.Empty;
                         }
@@ -555,7 +555,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 FootPedalSetting FootPedalSetting;
                 ResultCode result1 = device.storageDev.odiDev.systemInfo.system3Info.GetFootPedalSetting(out FootPedalSetting);
-                if (result1 == ResultCode.Succeed)
+                if (result1 == ResultCode.SUCCESS)
                     FootPedalSettingToManager(FootPedalSetting, out ds9000HansFreeWndInfo);
                 return result1;
             });
@@ -607,7 +607,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 FootPedalSetting FootPedalSetting;
                 ResultCode result1 = device.storageDev.odiDev.systemInfo.system3Info.GetFootPedalSetting(out FootPedalSetting);
-                if (result1 == ResultCode.Succeed)
+                if (result1 == ResultCode.SUCCESS)
                     FootPedalSettingToManager(FootPedalSetting, out ds9100HansFreeWndInfo);
                 return result1;
             });

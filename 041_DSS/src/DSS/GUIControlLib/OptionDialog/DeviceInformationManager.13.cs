@@ -268,7 +268,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     {
                         OptionManagement.Cryptogram cg = new OptionManagement.Cryptogram();
                         string strCipherText = string.Empty;
-                        if (!cg.ExecDecrypt(folderId.strPassword, ref strCipherText))
+                        if (!cg.ExecDecrypt(folderId.strPassword, out strCipherText))
                         {
                             strCipherText = string.Empty;
                         }

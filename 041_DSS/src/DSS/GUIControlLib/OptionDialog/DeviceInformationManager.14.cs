@@ -696,7 +696,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if ( xmlDeviceData.uiAlarmError == (int)OnOffSetting.ON )
             {
                 //エラーBEEP
-                beepEventType |= (int)BeepType.ERROR;
+                beepEventType |= (int)BeepEventType.Error;
             }
             else if ( xmlDeviceData.uiAlarmError == ( int )OnOffSetting.OFF )
             {
@@ -711,7 +711,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if ( xmlDeviceData.uiAlarmGeneral == (int)OnOffSetting.ON )
             {
                 //終端BEEP
-                beepEventType |= (int)BeepType.TERMINATION;
+                beepEventType |= (int)BeepEventType.TermSign;
             }
             else if ( xmlDeviceData.uiAlarmGeneral == ( int )OnOffSetting.OFF )
             {
@@ -724,7 +724,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if ( xmlDeviceData.uiAlarmImportant == (int)OnOffSetting.ON )
             {
                 //重要BEEP
-                beepEventType |= (int)BeepType.NOTICE;
+                beepEventType |= (int)BeepEventType.Notice;
             }
             else if ( xmlDeviceData.uiAlarmImportant == ( int )OnOffSetting.OFF )
             {
@@ -737,7 +737,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if ( xmlDeviceData.uiAlarmPreend == (int)OnOffSetting.ON )
             {
                 //プリエンドBEEP
-                beepEventType |= (int)BeepType.PREEND;
+                beepEventType |= (int)BeepEventType.PreEnd;
             }
             else if ( xmlDeviceData.uiAlarmPreend == ( int )OnOffSetting.OFF )
             {

@@ -276,7 +276,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
                         // If decryption fails, the password is blanked rather than keeping the
                         // encrypted text. The read is still counted as complete.
-                        if (!crypt.ExecDecrypt(xmlFolderData.strPassword, ref decrypt))
+                        if (!crypt.ExecDecrypt(xmlFolderData.strPassword, out decrypt))
                         {
                             decrypt = string.Empty;
                         }
@@ -549,7 +549,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // returned.
                 ResultCode result = device.storageDev.odiDev.systemInfo.system3Info.GetFootPedalSetting(out dsFootPedalInfo);
 
-                if (result == ResultCode.NoError)
+                if (result == ResultCode.SUCCESS)
                 {
                     FootPedalSettingToManager(dsFootPedalInfo, out ds5000HansFreeWndInfo);
                 }

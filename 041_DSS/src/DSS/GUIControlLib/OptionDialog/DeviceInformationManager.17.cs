@@ -308,7 +308,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         string decryptedCode = string.Empty;
                         // If decryption fails, the password becomes empty instead of keeping
                         // whatever partial text ExecDecrypt may have left in decryptedCode.
-                        if (!cryptogram.ExecDecrypt(folder.strPassword, ref decryptedCode))
+                        if (!cryptogram.ExecDecrypt(folder.strPassword, out decryptedCode))
                         {
                             decryptedCode = string.Empty;
                         }

@@ -827,7 +827,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 folder.strFolderName = ds7000FolderInfo.folderProperty.folderNameList[index];
 
                 //xmlデータの「フォルダ：ボイスマークの書き込み封止」の更新
-                if (ds7000FolderInfo.folderProperty.folderPropertyList[index] == FolderProperty.Enable)
+                if (ds7000FolderInfo.folderProperty.folderPropertyList[index] == EnableSetting.Enable)
                 {
                     folder.uiEnable = (uint)1;
                 }
@@ -891,7 +891,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 //xmlデータの「ボイス認識情報」の更新
-                if (ds7000FolderInfo.folderProperty.voiceRecognitionPropertyList[index] == VRPropertyList.OFF)
+                if (ds7000FolderInfo.folderProperty.voiceRecognitionPropertyList[index] == VoiceRecognitionSetting.Off)
                 {
                     // Every VRPropertyList value other than OFF is written as 1.
                     folder.VoiceRecognition = (uint)0;

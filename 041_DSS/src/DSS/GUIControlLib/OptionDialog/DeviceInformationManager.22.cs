@@ -30,7 +30,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 				cfgDvFolder.strFolderName = ds3500FolderInfo.folderProperty.folderNameList[i];
 
-				if (ds3500FolderInfo.folderProperty.folderPropertyList[i] == FolderProperty.Handler)
+				if (ds3500FolderInfo.folderProperty.folderPropertyList[i] == EnableSetting.Enable)
 				{
 					cfgDvFolder.uiEnable = (uint)1;
 				}
@@ -90,7 +90,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				}
 				// The mapping is inverted here: the Handler property gives 0 and anything else
 				// gives 1, unlike the folder Handler flag above, where Handler gives 1.
-				if (ds3500FolderInfo.folderProperty.voiceRecognitionPropertyList[i] == VoiceRecognitionProperty.Handler)
+				if (ds3500FolderInfo.folderProperty.voiceRecognitionPropertyList[i] == VoiceRecognitionSetting.Enable)
 				{
 					cfgDvFolder.VoiceRecognition = (uint)0;
 				}

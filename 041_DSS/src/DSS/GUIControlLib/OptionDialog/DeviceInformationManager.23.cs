@@ -499,7 +499,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 CfgDvFolder folderData = new CfgDvFolder();
                 folderData.strFolderName = ds3400FolderInfo.folderProperty.folderNameList[i];
-                if (ds3400FolderInfo.folderProperty.folderPropertyList[i] == FolderProperty.VALID)
+                if (ds3400FolderInfo.folderProperty.folderPropertyList[i] == EnableSetting.Enable)
                 {
                     folderData.uiEnable = 1;
                 }

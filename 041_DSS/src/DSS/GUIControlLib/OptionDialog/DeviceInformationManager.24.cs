@@ -684,7 +684,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // 音声認識エラー
-            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.ALERM_1) != 0)
+            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.ALERM_1) != 0)
             {
                 xmlDeviceData.uiAlarmError = (uint)OnOffSetting.ON;
             }
@@ -694,7 +694,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // 音声認識完了間近
-            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.ALERM_3) != 0)
+            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.ALERM_3) != 0)
             {
                 xmlDeviceData.uiAlarmGeneral = (uint)OnOffSetting.ON;
             }
@@ -704,7 +704,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // 通信失敗してます・デバイスが見つかりません
-            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.ALERM_5) != 0)
+            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.ALERM_5) != 0)
             {
                 xmlDeviceData.uiAlarmImportant = (uint)OnOffSetting.ON;
             }
@@ -714,7 +714,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // 音声認識完成
-            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & BeepEventType.ALERM_2) != 0)
+            if ((ds5000AdvancedGeneralInfo.beepEventTypeSetting & (int)BeepEventType.ALERM_2) != 0)
             {
                 xmlDeviceData.uiAlarmPreend = (uint)OnOffSetting.ON;
             }

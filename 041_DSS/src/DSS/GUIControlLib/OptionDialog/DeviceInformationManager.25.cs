@@ -386,7 +386,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
                 OptionManagement.CfgDvFolder folder = new OptionManagement.CfgDvFolder();
                 folder.strFolderName = folderInfo.folderNameList[i];
-                if (folderInfo.folderPropertyList[i] == FolderProperty.Folder)
+                if (folderInfo.folderPropertyList[i] == EnableSetting.Enable)
                 {
                     folder.uiEnable = 1;
                 }

@@ -206,7 +206,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				// GetFolderName takes the buffer by ref, so it starts as an empty string. If the
 				// device leaves it untouched, that folder's slot stays empty.
 				string buf = "";
-                device.storageDev.GetFolderName((DeviceOperation.DeviceVoiceFolderNo)c, ref buf);
+                device.storageDev.GetFolderName((DeviceOperation.DeviceVoiceFolderNo)c, out buf);
 				basicData.folderNameList[i] = buf;
 
 				i++;

@@ -222,9 +222,9 @@ namespace DSS.GUIControlLib.OptionDialog
             // On this device, classic mode always forces DSS, whatever format was stored. The
             // DS7000, DS9000 and DS9100 setters replace only LPCM. ds5500DictationInfo must
             // already be set, because it is read here without a null check.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
-                ds5500BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS; ;
+                ds5500BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS; ;
             }
         }
         
@@ -256,7 +256,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // When the lower display area is locked, the stored button lists are adjusted at once.
             // SetDS5500FunctionButtonSetting repeats this, so the lock still applies whichever of
             // the two setters runs last.
-            if (ds5500AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds5500AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds5500FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds5500FunctionButtonInfo.functionAtPlayModeList);
@@ -306,13 +306,13 @@ namespace DSS.GUIControlLib.OptionDialog
             ds5500FolderInfo = (FolderPropertyListWithWorktypeID)folderInfo.Clone();
             // Folder encryption is turned off when classic mode is active. This matches what
             // SetDssModeClassicData does when the dictation setting changes later.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 if (ds5500FolderInfo.folderProperty.encryptionflgList != null)
                 {
                     for (int i = 0; i < ds5500FolderInfo.folderProperty.encryptionflgList.Length; i++)
                     {
-                        ds5500FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                        ds5500FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                     }
                 }
             }
@@ -328,7 +328,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // Classic mode is checked after the copy is stored. The recording, folder and button
             // setters read ds5500DictationInfo, so a mode change made here must also be pushed
             // back into data they stored earlier.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 // Classic mode is applied to the recording, folder and button data already stored,
                 // so those setters should run before this one. The static helper changes the
@@ -346,9 +346,9 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             // Only LPCM is replaced. Any other recording format already allowed in classic mode is
             // left unchanged.
-            if ((DeviceOperation.DeviceOperation.RecMode)basicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+            if ((DeviceOperation.RecMode)basicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
             {
-                basicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS;
+                basicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS;
             }
             // A null flag list is skipped and an empty one changes nothing. Each folder is turned
             // off one by one, so the list length stays the same.
@@ -356,7 +356,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 for (int i = 0; i < folderProperty.encryptionflgList.Length; i++)
                 {
-                    folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                    folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                 }
             }
             // All four mode lists are remapped so that no button keeps a function that classic
@@ -378,7 +378,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // Classic remapping runs first and the lower-area lock remapping runs second, so the
             // lock rules get the final say on the button lists. Both read other stored settings,
             // which must already be set.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds5500DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 ChangeFuncButtonForClassicDSS(ds5500FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForClassicDSS(ds5500FunctionButtonInfo.functionAtPlayModeList);
@@ -387,7 +387,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             // The stored display setting is read here. Setting the display lock after the buttons
             // is covered by the display setter.
-            if (ds5500AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds5500AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds5500FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds5500FunctionButtonInfo.functionAtPlayModeList);
@@ -435,10 +435,10 @@ namespace DSS.GUIControlLib.OptionDialog
             // LPCM is replaced only while the dictation setting is classic. If dictation is
             // switched to classic later, SetDS7000DictationSetting does the same replacement on
             // the stored value.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS
-                && (DeviceOperation.DeviceOperation.RecMode)ds7000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+            if ((DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss
+                && (DeviceOperation.RecMode)ds7000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
             {
-                ds7000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS; ;
+                ds7000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS; ;
             }
         }
         
@@ -469,7 +469,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // The new lock state is checked right away against the button lists already stored.
             // ds7000FunctionButtonInfo must already be set.
             ds7000AdvancedDisplayInfo = (AdvancedDisplaySetting)advancedDisplayInfo.Clone();
-            if (ds7000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds7000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds7000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds7000FunctionButtonInfo.functionAtPlayModeList);
@@ -514,13 +514,13 @@ namespace DSS.GUIControlLib.OptionDialog
             ds7000FolderInfo = (FolderPropertyListWithWorktypeID)folderInfo.Clone();
             // Encryption is forced off only while dictation is classic. Otherwise the flags are
             // kept exactly as cloned.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 if (ds7000FolderInfo.folderProperty.encryptionflgList != null)
                 {
                     for (int i = 0; i < ds7000FolderInfo.folderProperty.encryptionflgList.Length; i++)
                     {
-                        ds7000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                        ds7000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                     }
                 }
             }
@@ -536,17 +536,17 @@ namespace DSS.GUIControlLib.OptionDialog
             // This inlines the same three classic-mode steps as SetDssModeClassicData: LPCM
             // becomes DSS, encryption is turned off, and buttons are remapped. The recording,
             // folder and button fields must already hold values.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
-                if ((DeviceOperation.DeviceOperation.RecMode)ds7000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+                if ((DeviceOperation.RecMode)ds7000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
                 {
-                    ds7000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS;
+                    ds7000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS;
                 }
                 if (ds7000FolderInfo.folderProperty.encryptionflgList != null)
                 {
                     for(int i=0;i<ds7000FolderInfo.folderProperty.encryptionflgList.Length;i++)
                     {
-                        ds7000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                        ds7000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                     }
                 }
                 ChangeFuncButtonForClassicDSS(ds7000FunctionButtonInfo.functionAtNewModeList);
@@ -566,7 +566,7 @@ namespace DSS.GUIControlLib.OptionDialog
             ds7000FunctionButtonInfo = (FunctionButtonSetting)funcButtonInfo.Clone();
             // Classic remapping runs before the lock remapping, so the lock adjustment is applied
             // to the already-remapped lists.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds7000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 ChangeFuncButtonForClassicDSS(ds7000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForClassicDSS(ds7000FunctionButtonInfo.functionAtPlayModeList);
@@ -575,7 +575,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             // This reads ds7000AdvancedDisplayInfo, which must already be set before the button
             // setting arrives.
-            if (ds7000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds7000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds7000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds7000FunctionButtonInfo.functionAtPlayModeList);
@@ -623,10 +623,10 @@ namespace DSS.GUIControlLib.OptionDialog
             ds9000BasicRecordingInfo = (BasicRecordingSetting)basicRecordInfo.Clone();
             // LPCM becomes DSS only in classic mode. Formats other than LPCM pass through
             // unchanged.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS && 
-                (DeviceOperation.DeviceOperation.RecMode)ds9000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+            if ((DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss && 
+                (DeviceOperation.RecMode)ds9000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
             {
-                ds9000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS; 
+                ds9000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS; 
             }
         }
 
@@ -657,7 +657,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // Same as the other models: when the lower area is locked, all four stored button
             // lists are adjusted immediately.
             ds9000AdvancedDisplayInfo = (AdvancedDisplaySetting)advancedDisplayInfo.Clone();
-            if (ds9000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds9000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds9000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds9000FunctionButtonInfo.functionAtPlayModeList);
@@ -702,13 +702,13 @@ namespace DSS.GUIControlLib.OptionDialog
             ds9000FolderInfo = (FolderPropertyListWithWorktypeID)folderInfo.Clone();
             // While classic mode is active, every folder's encryption flag is cleared. A null list
             // is left alone.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 if (ds9000FolderInfo.folderProperty.encryptionflgList != null)
                 {
                     for (int i = 0; i < ds9000FolderInfo.folderProperty.encryptionflgList.Length; i++)
                     {
-                        ds9000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                        ds9000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                     }
                 }
             }
@@ -724,18 +724,18 @@ namespace DSS.GUIControlLib.OptionDialog
             // DS9000 uses its own button remapping, ChangeFuncButtonForClassicDSS_DS9000, instead
             // of the shared one. The format and encryption steps are the same as on the other DS
             // models.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
-                if ((DeviceOperation.DeviceOperation.RecMode)ds9000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+                if ((DeviceOperation.RecMode)ds9000BasicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
                 {
-                    ds9000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS;
+                    ds9000BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS;
                 }
                 // A null encryption list is skipped. An empty list leaves nothing to change.
                 if (ds9000FolderInfo.folderProperty.encryptionflgList != null)
                 {
                     for (int i = 0; i < ds9000FolderInfo.folderProperty.encryptionflgList.Length; i++)
                     {
-                        ds9000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.DeviceOperation.OnOffSetting.OFF;
+                        ds9000FolderInfo.folderProperty.encryptionflgList[i] = (OnOffSetting)DeviceOperation.OnOffSetting.OFF;
                     }
                 }
                 ChangeFuncButtonForClassicDSS_DS9000(ds9000FunctionButtonInfo.functionAtNewModeList);
@@ -755,14 +755,14 @@ namespace DSS.GUIControlLib.OptionDialog
             ds9000FunctionButtonInfo = (FunctionButtonSetting)funcButtonInfo.Clone();
             // The DS9000-specific classic remapping runs first and the lock adjustment runs after
             // it, in the same order as the other models.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS)
+            if ((DeviceOperation.DSSMode)ds9000DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss)
             {
                 ChangeFuncButtonForClassicDSS_DS9000(ds9000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForClassicDSS_DS9000(ds9000FunctionButtonInfo.functionAtPlayModeList);
                 ChangeFuncButtonForClassicDSS_DS9000(ds9000FunctionButtonInfo.functionAtRecModeList);
                 ChangeFuncButtonForClassicDSS_DS9000(ds9000FunctionButtonInfo.functionAtStopModeList);
             }
-            if (ds9000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.DeviceOperation.LockSetting.LOCK)
+            if (ds9000AdvancedDisplayInfo.lowerAreaLockSetting == (LockSetting)DeviceOperation.LockSetting.LOCK)
             {
                 ChangeFuncButtonForLockDisplayLowerArea(ds9000FunctionButtonInfo.functionAtNewModeList);
                 ChangeFuncButtonForLockDisplayLowerArea(ds9000FunctionButtonInfo.functionAtPlayModeList);
@@ -809,10 +809,10 @@ namespace DSS.GUIControlLib.OptionDialog
             ds9100BasicRecordingInfo = (BasicRecordingSetting)basicRecordInfo.Clone();
             // The same LPCM-to-DSS rule is used as for DS7000 and DS9000, and ds9100DictationInfo
             // must already be set.
-            if ((DeviceOperation.DeviceOperation.DSSMode)ds9100DictationInfo.dssModeSetting == DeviceOperation.DeviceOperation.DSSMode.CLASSIC_DSS && 
-                (DeviceOperation.DeviceOperation.RecMode)ds9100BasicRecordingInfo.recordingFormatSetting == DeviceOperation.DeviceOperation.RecMode.LPCM)
+            if ((DeviceOperation.DSSMode)ds9100DictationInfo.dssModeSetting == DeviceOperation.DSSMode.ClassicDss && 
+                (DeviceOperation.RecMode)ds9100BasicRecordingInfo.recordingFormatSetting == DeviceOperation.RecMode.Pcm44kHz16bitMono)
             {
-                ds9100BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.DeviceOperation.RecMode.DSS; ;
+                ds9100BasicRecordingInfo.recordingFormatSetting = (RecMode)DeviceOperation.RecMode.DSS; ;
             }
         }
 

@@ -134,11 +134,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 // Readaloudキーをリセット
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtNewModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtNewModeList, "");
                 // deviceName "" takes the branch that clears both Copy and ReadAloud.
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtPlayModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtRecModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtStopModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtPlayModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtRecModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtStopModeList, "");
             }
         }
 
@@ -153,10 +153,10 @@ namespace DSS.GUIControlLib.OptionDialog
             if (this.ds3400DictationInfo.dssModeSetting == DSSMode.Classic)
             {
                 // Readaloudキーをリセット
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtNewModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtPlayModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtRecModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtStopModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtNewModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtPlayModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtRecModeList, "");
+                ChangeFuncButtonForClassicDSS(ds3400FunctionButtonInfo.functionAtStopModeList, "");
             }
 
             // The lock check runs after the Classic cleanup. Both only set entries to NONE, so
@@ -316,10 +316,10 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 // Readaloudキーをリセット
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtNewModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtPlayModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtRecModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtStopModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtNewModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtPlayModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtRecModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtStopModeList, "");
             }
         }
 
@@ -386,10 +386,10 @@ namespace DSS.GUIControlLib.OptionDialog
             if (this.ds5000DictationInfo.dssModeSetting == DSSMode.Classic)
             {
                 // Readaloudキーをリセット
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtNewModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtPlayModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtRecModeList, "");
-                this.ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtStopModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtNewModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtPlayModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtRecModeList, "");
+                ChangeFuncButtonForClassicDSS(ds5000FunctionButtonInfo.functionAtStopModeList, "");
             }
 
             if (ds5000AdvancedDisplayInfo.lowerAreaLockSetting == LockSetting.LOCKED)

@@ -68,6 +68,15 @@ namespace DSS.GUIControlLib.OptionDialog
         }
 
         /// <summary>
+        /// The command of a pedal's entry (its index in the list SetControls fills) that has a sub
+        /// setting: entry 9 is the speed control and entry 10 the noise cancel; the others have none.
+        /// </summary>
+        private static CommonMethods.PedalCommand SubFunctionCommand(int index)
+        {
+            return index == 9 ? CommonMethods.PedalCommand.SpeedControl : index == 10 ? CommonMethods.PedalCommand.NoiseCancel : CommonMethods.PedalCommand.Disable;
+        }
+
+        /// <summary>
         /// コントロールの初期化
         /// </summary>
         private void SetControls()
@@ -382,7 +391,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             // The saved speed and noise cancel values are passed so the sub box can show them
             // again. Empty strings are passed when no element has been loaded.
-            SetSubFunctionComboBox(cboTop.SelectedIndex, cboTopSub, strValue, strValueB);
+            SetSubFunctionComboBox(SubFunctionCommand(cboTop.SelectedIndex), cboTopSub, strValue, strValueB);
 
             // ApplySetting runs after every pedal change, including changes made during loading.
             ApplySetting();
@@ -402,7 +411,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 strValue = _objCfgDvElmtPedalCustom.PedalCustomLeftSpeedControl;
                 strValueB = _objCfgDvElmtPedalCustom.PedalCustomLeftNoiseCancel;
             }
-            SetSubFunctionComboBox(cboLeft.SelectedIndex, cboLeftSub, strValue, strValueB);
+            SetSubFunctionComboBox(SubFunctionCommand(cboLeft.SelectedIndex), cboLeftSub, strValue, strValueB);
 
             ApplySetting();
         }
@@ -421,7 +430,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 strValue = _objCfgDvElmtPedalCustom.PedalCustomRightSpeedControl;
                 strValueB = _objCfgDvElmtPedalCustom.PedalCustomRightNoiseCancel;
             }
-            SetSubFunctionComboBox(cboRight.SelectedIndex, cboRightSub, strValue, strValueB);
+            SetSubFunctionComboBox(SubFunctionCommand(cboRight.SelectedIndex), cboRightSub, strValue, strValueB);
 
             ApplySetting();
         }
@@ -440,7 +449,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 strValue = _objCfgDvElmtPedalCustom.PedalCustomCenterSpeedControl;
                 strValueB = _objCfgDvElmtPedalCustom.PedalCustomCenterNoiseCancel;
             }
-            SetSubFunctionComboBox(cboCenter.SelectedIndex, cboCenterSub, strValue, strValueB);
+            SetSubFunctionComboBox(SubFunctionCommand(cboCenter.SelectedIndex), cboCenterSub, strValue, strValueB);
 
             ApplySetting();
         }

@@ -577,6 +577,20 @@ namespace DSS.GUIControlLib.OptionDialog
         }
 
         /// <summary>
+        /// DS-7000 のカスタムファームウェア（44.1 kHz の PCM で録音できる）に合わせ、録音形式に PCM を
+        /// 選べるようにする。何度呼ばれても項目は一つ。
+        /// </summary>
+        public void ApplyCustomFWDS7000()
+        {
+            string pcm = Glossary.GetString(1869);
+            if (this.cboRecordingModeFormat.Items.Count <= (int)RecordingFormatTypeIndex.PCM
+                || (string)this.cboRecordingModeFormat.Items[(int)RecordingFormatTypeIndex.PCM] != pcm)
+            {
+                this.cboRecordingModeFormat.Items.Insert(Math.Min((int)RecordingFormatTypeIndex.PCM, this.cboRecordingModeFormat.Items.Count), pcm);
+            }
+        }
+
+        /// <summary>
         /// デバイス情報を各コントロールにロードさせる
         /// </summary>
         public void LoadDataFromDevice(Device targetDevice)

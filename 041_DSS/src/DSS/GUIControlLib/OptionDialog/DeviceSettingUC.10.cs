@@ -608,7 +608,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             // デバイス取得
             device = null;
-            devCont.GetVirtualDevice(model, ref device);
+            devCont.GetVirtualDevice(model, out device);
 
 
             // The out parameter stays null when the controller has no virtual device. Callers must

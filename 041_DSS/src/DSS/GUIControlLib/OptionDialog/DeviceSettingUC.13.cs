@@ -884,6 +884,46 @@ namespace DSS.GUIControlLib.OptionDialog
         }
         #endregion
 
+        #region デバイスの設定（ページが参照する）
+        /// <summary>デバイスの Dictation の設定（デバイスが使えなければ null）</summary>
+        internal DictationSetting GetDictationSettingInformation(Device targetDevice)
+        {
+            return GetSystemInformation(targetDevice, (SystemInformationSinceVer3 info, out DictationSetting setting) => info.GetDictationSetting(out setting));
+        }
+
+        /// <summary>デバイスの管理者設定の表示の設定（デバイスが使えなければ null）</summary>
+        internal AdvancedDisplaySetting GetAdvancedDisplaySettingInformation(Device targetDevice)
+        {
+            return GetSystemInformation(targetDevice, (SystemInformationSinceVer3 info, out AdvancedDisplaySetting setting) => info.GetAdvancedDisplaySetting(out setting));
+        }
+
+        /// <summary>デバイスの録音の設定（デバイスが使えなければ null）</summary>
+        internal BasicRecordingSetting GetBasicRecordingSettingInformation(Device targetDevice)
+        {
+            return GetSystemInformation(targetDevice, (SystemInformationSinceVer3 info, out BasicRecordingSetting setting) => info.GetBasicRecordingSetting(out setting));
+        }
+
+        private delegate ResultCode SystemInformationGetter<T>(SystemInformationSinceVer3 info, out T setting);
+
+        private T GetSystemInformation<T>(Device targetDevice, SystemInformationGetter<T> getter) where T : class
+        {
+            using (AutoCriticalSection cs = new AutoCriticalSection(targetDevice, DeviceObjectKind.Storage))
+            {
+                if (!cs.IsEnable() || targetDevice.storageDev.odiDev == null || targetDevice.storageDev.odiDev.systemInfo == null
+                    || targetDevice.storageDev.odiDev.systemInfo.system3Info == null)
+                {
+                    return null;
+                }
+                T setting;
+                if (getter(targetDevice.storageDev.odiDev.systemInfo.system3Info, out setting) != ResultCode.SUCCESS)
+                {
+                    Log.Output(Log.LogType.Error, "DeviceSettingUC", "GetSystemInformation", typeof(T).Name + "の取得に失敗");
+                }
+                return setting;
+            }
+        }
+        #endregion
+
         #region 書き込みの確認と結果
         /// <summary>
         /// 親のウィンドウから設定値の保存を要求されたとき（OK など）：選択機種の設定を変更していて、その
@@ -994,7 +1034,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 BasicGeneralSetting basicGeneralSetting;
                 if (device.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(out basicGeneralSetting) == ResultCode.SUCCESS
-                    && basicGeneralSetting != null && basicGeneralSetting.activeMediaSetting == MediaSetting.SMARTMEDIA)
+                    && basicGeneralSetting != null && basicGeneralSetting.activeMediaSetting == MediaSetting.Removal)
                 {
                     deviceVolume = 1;
                 }

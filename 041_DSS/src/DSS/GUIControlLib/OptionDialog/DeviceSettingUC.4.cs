@@ -40,7 +40,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         // If GetType does not return SUCCESS, flag keeps its initial true. Device
                         // types other than USB and SERIAL also leave it true. So an unclassified
                         // or unrecognised connection never disables the buttons here.
-                        if (targetDevice.GetType(ref pType) == DeviceResult.SUCCESS)
+                        if (targetDevice.GetType(out pType) == DSS.DeviceOperation.ResultCode.SUCCESS)
                         {
                             if (pType == DeviceTypeKind.USB)
                             {

@@ -57,7 +57,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         // Recording page has not been created in _hstSubCategory.
                         if (CheckCustomizedDS7000(device))
                         {
-                            ((DeviceRecordingDetailUC)_hstSubCategory[subCategory]).ApplyCustomFWDS7000();
+                            ((DeviceRecordingDetailUCForDS2600)_hstSubCategory[subCategory]).ApplyCustomFWDS7000();
                         }
                     }
                 }
@@ -88,7 +88,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 if (device.storageDev != null && device.storageDev.odiDev != null && device.storageDev.odiDev.recorderInfo != null)
                 {
                     RecordSupportInfo info = null;
-                    device.storageDev.odiDev.recorderInfo.GetRecordSupportInfo(ref info);
+                    device.storageDev.odiDev.recorderInfo.GetRecordSupportInfo(out info);
 
                     // A null support info from the recorder also means not customized.
                     if (info == null)

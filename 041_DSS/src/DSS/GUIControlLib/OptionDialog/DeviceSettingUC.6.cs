@@ -523,7 +523,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				uint nowGetJobNumber = 0;
 				// Any non-zero return from reading the current job number aborts the method before
 				// the dialog opens.
-				if (targetDevice.storageDev.GetJobNumber(ref nowGetJobNumber) != 0)
+				if (targetDevice.storageDev.GetJobNumber(out nowGetJobNumber) != 0)
 				{
 					return;
 				}

@@ -493,7 +493,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // If the read fails, the dialog is never opened.
                 uint jobNumber = 0;
                 // ジョブ番号を読む
-                if (targetDevice.storageDev.GetJobNumber(ref jobNumber) != DssConstants.S_OK)
+                if (targetDevice.storageDev.GetJobNumber(out jobNumber) != DSS.DeviceOperation.ResultCode.OK)
                 {
                     // ﾃﾞﾊﾞｲｽの読み込みに失敗した場合は終了する
                     return;

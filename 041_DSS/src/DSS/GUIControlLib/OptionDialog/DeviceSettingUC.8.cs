@@ -525,7 +525,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 // If the current job number cannot be read, the method ends without a message and
                 // the dialog is never shown.
-                if (targetDevice.storageDev.GetJobNumber(ref jobNumber) != DeviceResult.SUCCESS)
+                if (targetDevice.storageDev.GetJobNumber(out jobNumber) != DSS.DeviceOperation.ResultCode.SUCCESS)
                     return;
 
                 // One dialog instance is kept and reused. On later calls it is reloaded with the

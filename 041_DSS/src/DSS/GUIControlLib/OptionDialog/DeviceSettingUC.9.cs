@@ -643,7 +643,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     if (auto.IsEnable())
                     {
                         string serialNumber = "";
-                        tmpDeviceDs5500.GetSerialNumber(ref serialNumber);
+                        tmpDeviceDs5500.GetSerialNumber(out serialNumber);
                         if (!string.IsNullOrEmpty(serialNumber))
                         {
                             Dialog.FileName = serialNumber + ".bin"; 
@@ -694,7 +694,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     if (auto.IsEnable())
                     {
                         string serialNumber = "";
-                        tmpDeviceDs5500.GetSerialNumber(ref serialNumber);
+                        tmpDeviceDs5500.GetSerialNumber(out serialNumber);
                         if (!string.IsNullOrEmpty(serialNumber))
                         {
                             // The report is named after the serial number, for example
