@@ -408,7 +408,10 @@ namespace OptionManagement
         // The modules of other product lines that 041's play button, player wrapper and speech
         // recognition operations name: the transcribe bar, the direct recording window, the
         // compact player, and two players whose foot switch the speech recognition treats apart
-        TranscribeBar, DirectRecording, CompactPro, dssVocimase, dssPlayer
+        TranscribeBar, DirectRecording, CompactPro, dssVocimase, dssPlayer,
+        // The microphone module of another product line, the only one whose status bar 041's device
+        // operation shows a connected foot switch in
+        LocalMic,
     }
 
    

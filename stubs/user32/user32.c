@@ -16,6 +16,8 @@
  * GetForegroundWindow, GetWindowThreadProcessId and AttachThreadInput, as the File Downloader makes them
  * (see below).
  *
+ * GetDoubleClickTime, as 041's device button operation asks it (see below).
+ *
  * Built by the build into bin/libuser32.so.
  */
 #include <dlfcn.h>
@@ -141,3 +143,8 @@ int GetWindowThreadProcessId(void *window, uint32_t *processId)
 }
 
 int AttachThreadInput(uint32_t attach, uint32_t attachTo, int doAttach) { return 0; }
+
+/* GetDoubleClickTime, which 041's device button operation asks to tell a double press of a recorder's
+ * rewind or fast forward button from a held one: the double-click time of a system whose user left
+ * it as it comes, 500 ms (Mono's WinForms answers the same for SystemInformation.DoubleClickTime). */
+uint32_t GetDoubleClickTime(void) { return 500; }

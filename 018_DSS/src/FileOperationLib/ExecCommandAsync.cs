@@ -52,6 +52,10 @@ namespace DSS.FileOperationLib
         DataSync, MoveFolder, Move, asyncCopyFolder,
         FileOperation_GetDocuments, FileOperation_GetDocAndDictInROAG, FileOperation_GetDocModuleInformation,
         DOA_Que_GetWorkState, DOA_Que_CreateDictation, DOA_Que_UpdateFileName, DOA_Que_UpdateWorkState,
-        DOA_Que_UpdateCreated, DOA_Que_UpdateLength, DOA_Que_ResetPriorityToZero
+        DOA_Que_UpdateCreated, DOA_Que_UpdateLength, DOA_Que_ResetPriorityToZero,
+        // Uploads of other product lines that 041's device operation waits for: from a media card to
+        // the recorder or another card, and from one recorder to another
+        UploadFilesAndCommitFromMediaCardToDevice, UploadFilesAndCommitFromMediaCardToMediaCard,
+        UploadFilesAndCommitFromDeviceToDevice
     }
 }

@@ -542,101 +542,101 @@ namespace DSS.FileOperationLib.CommandProc
             switch (saveButton)
             {
                 case SaveButton.STOP:
-                    saveButton1 = ButtonNotifyButtonKind.STOP;             ///< 停止             
+                    saveButton1 = ButtonNotifyButtonKind.ButtonStop;             ///< 停止             
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.PLAY:
-                    saveButton1 = ButtonNotifyButtonKind.PLAY;             ///< 再生
+                    saveButton1 = ButtonNotifyButtonKind.ButtonPlay;             ///< 再生
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.REW:
-                    saveButton1 = ButtonNotifyButtonKind.REW;              ///< 巻戻し
+                    saveButton1 = ButtonNotifyButtonKind.ButtonRew;              ///< 巻戻し
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.FF:
-                    saveButton1 = ButtonNotifyButtonKind.FF;               ///< 早送り
+                    saveButton1 = ButtonNotifyButtonKind.ButtonFF;               ///< 早送り
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.REC:
-                    saveButton1 = ButtonNotifyButtonKind.REC;              ///< 録音
+                    saveButton1 = ButtonNotifyButtonKind.ButtonRec;              ///< 録音
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.ERASE:
-                    saveButton1 = ButtonNotifyButtonKind.ERASE;            ///< 消去
+                    saveButton1 = ButtonNotifyButtonKind.ButtonErase;            ///< 消去
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.INDEX:
-                    saveButton1 = ButtonNotifyButtonKind.INDEX;            ///< 索引
+                    saveButton1 = ButtonNotifyButtonKind.ButtonIndex;            ///< 索引
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.MENU:
-                    saveButton1 = ButtonNotifyButtonKind.MENU;             ///< メニュー
+                    saveButton1 = ButtonNotifyButtonKind.ButtonMenu;             ///< メニュー
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.FOLDER:
-                    saveButton1 = ButtonNotifyButtonKind.FOLDER;           ///< フォルダ
+                    saveButton1 = ButtonNotifyButtonKind.ButtonFolder;           ///< フォルダ
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.DISP:
-                    saveButton1 = ButtonNotifyButtonKind.DISP;             ///< 表示
+                    saveButton1 = ButtonNotifyButtonKind.ButtonDisplay;             ///< 表示
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.NEW:
                     // NEW is reported by the device as the BACK button kind.
-                    saveButton1 = ButtonNotifyButtonKind.BACK;             ///< 新規
+                    saveButton1 = ButtonNotifyButtonKind.ButtonNew;             ///< 新規
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.REV:
-                    saveButton1 = ButtonNotifyButtonKind.REV;              ///< 逆再生
+                    saveButton1 = ButtonNotifyButtonKind.ButtonRev;              ///< 逆再生
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.VOLUME_DOWN:
-                    saveButton1 = ButtonNotifyButtonKind.VOLUME_DOWN;      ///< 音量ダウン
+                    saveButton1 = ButtonNotifyButtonKind.ButtonVolumeDown;      ///< 音量ダウン
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.VOLUME_UP:
-                    saveButton1 = ButtonNotifyButtonKind.VOLUME_UP;        ///< 音量アップ
+                    saveButton1 = ButtonNotifyButtonKind.ButtonVolumeUp;        ///< 音量アップ
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.FUNCTION_A:
-                    saveButton1 = ButtonNotifyButtonKind.FUNCTION_A;       ///< 機能ボタン
+                    saveButton1 = ButtonNotifyButtonKind.ButtonFuncA;       ///< 機能ボタン
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.FUNCTION_B:
-                    saveButton1 = ButtonNotifyButtonKind.FUNCTION_B;       ///< 機能ボタン
+                    saveButton1 = ButtonNotifyButtonKind.ButtonFuncB;       ///< 機能ボタン
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.FUNCTION_C:
-                    saveButton1 = ButtonNotifyButtonKind.FUNCTION_C;       ///< 機能ボタン
+                    saveButton1 = ButtonNotifyButtonKind.ButtonFuncC;       ///< 機能ボタン
                     saveButton2 = saveButton1;
                     saveButton3 = saveButton2;
                     break;
                 case SaveButton.NEW_FOLDER:
-                    saveButton1 = ButtonNotifyButtonKind.BACK;             ///< 新規
-                    saveButton2 = ButtonNotifyButtonKind.FOLDER;
-                    saveButton3 = ButtonNotifyButtonKind.FOLDER;
+                    saveButton1 = ButtonNotifyButtonKind.ButtonNew;             ///< 新規
+                    saveButton2 = ButtonNotifyButtonKind.ButtonFolder;
+                    saveButton3 = ButtonNotifyButtonKind.ButtonFolder;
 
                     break;
                 default:
-                    saveButton1 = ButtonNotifyButtonKind.BACK;             ///< OK
-                    saveButton2 = ButtonNotifyButtonKind.MENU;             ///< メニュー
-                    saveButton3 = ButtonNotifyButtonKind.MENU;             ///< メニュー
+                    saveButton1 = ButtonNotifyButtonKind.ButtonNew;             ///< OK
+                    saveButton2 = ButtonNotifyButtonKind.ButtonMenu;             ///< メニュー
+                    saveButton3 = ButtonNotifyButtonKind.ButtonMenu;             ///< メニュー
                     break;
             }
 
@@ -676,17 +676,17 @@ namespace DSS.FileOperationLib.CommandProc
         /// </summary>
         private ButtonNotifyButtonKind GetRmShiftTabButton(Device device)
         {
-            ButtonNotifyButtonKind shiftTabButton = ButtonNotifyButtonKind.REW;
+            ButtonNotifyButtonKind shiftTabButton = ButtonNotifyButtonKind.ButtonRew;
             uint productId = device.GetProductID();
 
             switch (productId)
             {
                 case (uint)MinozaProductIDList.P665:
                 case (uint)MinozaProductIDList.P666:
-                    shiftTabButton = ButtonNotifyButtonKind.INDEX;
+                    shiftTabButton = ButtonNotifyButtonKind.ButtonIndex;
                     break;
                 default:
-                    shiftTabButton = ButtonNotifyButtonKind.REW;          ///< ボタン識別に見つからない場合は REW を返す。
+                    shiftTabButton = ButtonNotifyButtonKind.ButtonRew;          ///< ボタン識別に見つからない場合は REW を返す。
                     break;
             }
 
@@ -699,15 +699,15 @@ namespace DSS.FileOperationLib.CommandProc
         /// </summary>
         private ButtonNotifyButtonKind GetRmUpButton(Device device)
         {
-            ButtonNotifyButtonKind upButton = ButtonNotifyButtonKind.VOLUME_UP;
+            ButtonNotifyButtonKind upButton = ButtonNotifyButtonKind.ButtonVolumeUp;
 
             if (device.DeviceDetailType.HasFlag(MinozaDeviceDetailType.DR35系))
             {
-                upButton = ButtonNotifyButtonKind.FUNCTION_A;
+                upButton = ButtonNotifyButtonKind.ButtonFuncA;
             }
             else
             {
-                upButton = ButtonNotifyButtonKind.VOLUME_UP;          ///< ボタン識別に見つからない場合は「＋」を返す。
+                upButton = ButtonNotifyButtonKind.ButtonVolumeUp;          ///< ボタン識別に見つからない場合は「＋」を返す。
             }
 
             return upButton;
@@ -715,15 +715,15 @@ namespace DSS.FileOperationLib.CommandProc
 
         private ButtonNotifyButtonKind GetRmDownButton(Device device)
         {
-            ButtonNotifyButtonKind downButton = ButtonNotifyButtonKind.VOLUME_DOWN;
+            ButtonNotifyButtonKind downButton = ButtonNotifyButtonKind.ButtonVolumeDown;
 
             if (device.DeviceDetailType.HasFlag(MinozaDeviceDetailType.DR35系))
             {
-                downButton = ButtonNotifyButtonKind.FUNCTION_B;
+                downButton = ButtonNotifyButtonKind.ButtonFuncB;
             }
             else
             {
-                downButton = ButtonNotifyButtonKind.VOLUME_DOWN;          ///< ボタン識別に見つからない場合は「−」を返す。
+                downButton = ButtonNotifyButtonKind.ButtonVolumeDown;          ///< ボタン識別に見つからない場合は「−」を返す。
             }
 
             return downButton;
@@ -809,18 +809,18 @@ namespace DSS.FileOperationLib.CommandProc
             // empty string.
             switch (button)
             {
-                case (ButtonNotifyButtonKind.REW):
+                case (ButtonNotifyButtonKind.ButtonRew):
                     return ShowEditJob.cREW;
-                case (ButtonNotifyButtonKind.INDEX):
+                case (ButtonNotifyButtonKind.ButtonIndex):
                     return ShowEditJob.cINDEX;
-                case (ButtonNotifyButtonKind.VOLUME_UP):
+                case (ButtonNotifyButtonKind.ButtonVolumeUp):
                     return ShowEditJob.ButtonPlus;
-                case (ButtonNotifyButtonKind.VOLUME_DOWN):
+                case (ButtonNotifyButtonKind.ButtonVolumeDown):
                     return ShowEditJob.ButtonMinus;
 
-                case (ButtonNotifyButtonKind.FUNCTION_A):
+                case (ButtonNotifyButtonKind.ButtonFuncA):
                     return ShowEditJob.ButtonF1;
-                case (ButtonNotifyButtonKind.FUNCTION_B):
+                case (ButtonNotifyButtonKind.ButtonFuncB):
                     return ShowEditJob.ButtonF2;
             }
             return String.Empty;
@@ -901,13 +901,13 @@ namespace DSS.FileOperationLib.CommandProc
         {
             // These defaults apply to device types that are neither recorder, scanner nor remote,
             // and they match the OK/MENU/NEW caption below.
-            this.saveButton1 = ButtonNotifyButtonKind.BACK;             ///< OK
-            this.saveButton2 = ButtonNotifyButtonKind.MENU;             ///< メニュー
-            this.saveButton3 = ButtonNotifyButtonKind.MENU;             ///< メニュー
+            this.saveButton1 = ButtonNotifyButtonKind.ButtonNew;             ///< OK
+            this.saveButton2 = ButtonNotifyButtonKind.ButtonMenu;             ///< メニュー
+            this.saveButton3 = ButtonNotifyButtonKind.ButtonMenu;             ///< メニュー
 
-            this.shiftTabButton = ButtonNotifyButtonKind.REW;           ///< 巻戻し
-            this.upButton = ButtonNotifyButtonKind.VOLUME_UP;           ///< ＋
-            this.downButton = ButtonNotifyButtonKind.VOLUME_DOWN;       ///< －
+            this.shiftTabButton = ButtonNotifyButtonKind.ButtonRew;           ///< 巻戻し
+            this.upButton = ButtonNotifyButtonKind.ButtonVolumeUp;           ///< ＋
+            this.downButton = ButtonNotifyButtonKind.ButtonVolumeDown;       ///< －
             
             string saveButtonName = ShowEditJob.cOK_MENU_NEW;
             string shiftTabButtonName = ShowEditJob.cREW;

@@ -251,9 +251,6 @@ namespace DSS.DeviceOperation
 		/// </summary>
 		SliderType	= 1,
 
-		/// <summary>The push-button type under the name HIDDevice reads it by.</summary>
-		PushButtonType = ButtonType,
-
 		/// <summary>041's speech recognition: a push button whose play runs continuous recognition.</summary>
 		ContinuousVoiceRecognition = 2,
 	}
@@ -433,6 +430,13 @@ namespace DSS.DeviceOperation
 		FunctionButtonNo2 = 112,
 		FunctionButtonNo3 = 113,
 		PriorityButtonID = 114,
+		// the buttons of other microphones that 041's button converter names, which no microphone here
+		// has, and the bits it adds to a button for Shift and Ctrl in a button assignment's key (as
+		// DirectrecButtonCommand builds it)
+		DIRECTREC_BUTTON_1ST_PEDAL = 200, DIRECTREC_BUTTON_MARK, DIRECTREC_BUTTON_BUSY, DIRECTREC_BUTTON_FWD,
+		DIRECTREC_BUTTON_RR, DIRECTREC_BUTTON_P1, DIRECTREC_BUTTON_P2, DIRECTREC_BUTTON_P3, DIRECTREC_BUTTON_POWER,
+		DIRECTREC_BUTTON_ECM,
+		DIRECTREC_REQUEST_SHIFT = 0x00010000, DIRECTREC_REQUEST_CTL = 0x00020000,
 	}
 
 	/// <summary>
@@ -491,11 +495,14 @@ namespace DSS.DeviceOperation
 		Volume = 0x0620,
 		Zoom = 0x0621,
 
-		// Other names the callers give these values
-		STOP = ButtonStop, PLAY = ButtonPlay, REW = ButtonRew, FF = ButtonFF, REC = ButtonRec, ERASE = ButtonErase,
-		INDEX = ButtonIndex, MENU = ButtonMenu, FOLDER = ButtonFolder, DISP = ButtonDisplay, BACK = ButtonNew, REV = ButtonRev,
-		VOLUME_DOWN = ButtonVolumeDown, VOLUME_UP = ButtonVolumeUp, FUNCTION_A = ButtonFuncA, FUNCTION_B = ButtonFuncB,
-		FUNCTION_C = ButtonFuncC
+		// 041's button converter's own messages: no button (as 0 is for Device's button events), and a
+		// press it turned into an application command; then the buttons of other recorders and
+		// microphones that it names, which no device here reports
+		UNKNOWN_BUTTON = 0,
+		EV_BUTTON_DVR_COMMAND = 0x0700,
+		EV_BUTTON_1ST_PEDAL_PRESSED, EV_BUTTON_MARK_1, EV_BUTTON_BUSY_1, EV_BUTTON_FWD_1, EV_BUTTON_Rr_1,
+		EV_BUTTON_P1_PRESSED, EV_BUTTON_P2_PRESSED, EV_BUTTON_P3_PRESSED, EV_BUTTON_POWER_1, EV_BUTTON_ECM_1,
+		EV_BUTTON_ECM_1REVERSE, EV_BUTTON_LOCK_1, EV_BUTTON_EXIT_1, EV_BUTTON_Q1_PRESSED,
 	}
 
 	/// <summary>

@@ -78,6 +78,8 @@ namespace DSS.DeviceOperation
         // Names 041's device tree sorter gives the kinds (no kind, the voice recorder), and the
         // rewritable recorder it sorts first
         DKIND_NA = NONE, DKIND_VOICERECORD = MinozaDVR, DKIND_KOUKARECORD = 512,
+        // The network recorder 041's device settings command passes over (a Linux device on the LAN)
+        LAN_DEV = 1024,
         // the names the device settings screens give these values
         DS2600 = 513,
         Max = 514,

@@ -1019,6 +1019,11 @@ namespace DSS.DeviceOperation
         VolUp = 202,
         WIFI = Wifi,
         WordPlayModeAndReply = 203,
+        // the application's functions that 041's device button operation names beside its hotkey
+        // commands, which no recorder's button holds
+        EditDictation = 300, HotkeysOnOff, PlayStop, NextIndexMark, PreviousIndexMark, NextVerbalComment,
+        PreviousVerbalComment, JumpToTop, JumpToEnd, VolumeUp, VolumeDown, SpeedUp, SpeedDown, ToneUp, ToneDown,
+        NoiseCancellationLevel, InsertIndexMark, DeleteIndexMark, DictationInstructionCommentMode, SwitchBetweenConfAndDict,
     }
     public enum RecFunction
     {

@@ -378,7 +378,7 @@ namespace DSS.DeviceOperation
 
                 // Only push-button and slider types are cached; any other result is queried again
                 // on the next call.
-                if (hidOpeInfo.buttonType == ButtonType.PushButtonType ||
+                if (hidOpeInfo.buttonType == ButtonType.ButtonType ||
                         hidOpeInfo.buttonType == ButtonType.SliderType)
                 {
                     this.keepButtonType = hidOpeInfo.buttonType;
@@ -408,7 +408,7 @@ namespace DSS.DeviceOperation
                 keepButtonType = ButtonType.UnKnown;
                 ButtonType nowButtonType = Device.GetButtonType(this.ioaDevice); 
 
-                if (nowButtonType == ButtonType.PushButtonType ||
+                if (nowButtonType == ButtonType.ButtonType ||
                         nowButtonType == ButtonType.SliderType)
                 {
                     this.keepButtonType = nowButtonType;

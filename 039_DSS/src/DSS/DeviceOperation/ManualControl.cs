@@ -57,5 +57,11 @@ namespace DSS.DeviceOperation
         Func_F          = 56,          
         Func_G          = 57,          
         Func_H          = 58,        
+        // the functions of other microphones' buttons that 041's button converter names, which no
+        // microphone here holds
+        DIRECTREC_FUNC_ID_ECM = 100, DIRECTREC_FUNC_ID_PWRS, DIRECTREC_FUNC_ID_MARK, DIRECTREC_FUNC_ID_INDX_F,
+        DIRECTREC_FUNC_ID_BUSY, DIRECTREC_FUNC_ID_ERASE, DIRECTREC_FUNC_ID_LOCK, DIRECTREC_FUNC_ID_EXIT,
+        DIRECTREC_FUNC_DPLY_CHANGE, DIRECTREC_FUNC_ID_TRANS, DIRECTREC_FUNC_ID_PLAYSTOP, DIRECTREC_FUNC_ID_RECSTOP,
+        DIRECTREC_FUNC_ID_OVERWRITE, DIRECTREC_FUNC_ID_SEND,
     }
 }

@@ -111,14 +111,14 @@ namespace DSS.GUIControlLib
 
             // デバイスタイプによって、イベントを変換する
 
-            if (device.DeviceType == DeviceTypeKind.DEVICETYPE_DVR)
+            if (device.DeviceType == DeviceTypeKind.MinozaDVR)
             {
                 // DVRs convert only F1-F3 and only when the window type is known; every other
                 // button passes through unchanged with the DeviceButton convert type.
                 if (this.dvrCommandTable.ContainsKey(device.DeviceName) &&
-                    (buttonMessage == ButtonNotifyButtonKind.EV_BUTTON_F1_PRESSED ||
-                     buttonMessage == ButtonNotifyButtonKind.EV_BUTTON_F2_PRESSED ||
-                     buttonMessage == ButtonNotifyButtonKind.EV_BUTTON_F3_PRESSED) &&
+                    (buttonMessage == ButtonNotifyButtonKind.ButtonFuncA ||
+                     buttonMessage == ButtonNotifyButtonKind.ButtonFuncB ||
+                     buttonMessage == ButtonNotifyButtonKind.ButtonFuncC) &&
                     windowType != EventOperationWindow.Undefined)
                 {
                     // DVRでF1,F2,F3なら、ファンクションボタンに変換する
@@ -127,13 +127,13 @@ namespace DSS.GUIControlLib
 
                     switch (buttonMessage)
                     {
-                        case ButtonNotifyButtonKind.EV_BUTTON_F1_PRESSED:
+                        case ButtonNotifyButtonKind.ButtonFuncA:
                             btn = DvrButtonCommand.FunctionButton.F1;
                             break;
-                        case ButtonNotifyButtonKind.EV_BUTTON_F2_PRESSED:
+                        case ButtonNotifyButtonKind.ButtonFuncB:
                             btn = DvrButtonCommand.FunctionButton.F2;
                             break;
-                        case ButtonNotifyButtonKind.EV_BUTTON_F3_PRESSED:
+                        case ButtonNotifyButtonKind.ButtonFuncC:
                             btn = DvrButtonCommand.FunctionButton.F3;
                             break;
                     }
@@ -150,7 +150,7 @@ namespace DSS.GUIControlLib
                     }
                 }
             }
-            else if (device.DeviceType == DeviceTypeKind.DEVICETYPE_DIRECTREC)
+            else if (device.DeviceType == DeviceTypeKind.MinozaDirectrec)
             {
                 if (this.directrecCommandTable.Contains(device.DeviceName))
                 {
@@ -196,8 +196,8 @@ namespace DSS.GUIControlLib
                             return dontConverted;
                         }
 
-                        DeviceOperation.ResultCode result = DeviceOperation.ResultCode.UNDEFINED;
-                        DirectrecFunctionID function = DirectrecFunctionID.DIRECTREC_FUNC_ID_NONE;
+                        DeviceOperation.ResultCode result = DeviceOperation.ResultCode.ERROR_UNDEFINED;
+                        DirectrecFunctionID function = DirectrecFunctionID.Disable;
 
                         using (AutoCriticalSection acs = new AutoCriticalSection(objDevice.hidDev))
                         {
@@ -217,7 +217,7 @@ namespace DSS.GUIControlLib
                     }
                 }
             }
-            else if (device.DeviceType == DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+            else if (device.DeviceType == DeviceTypeKind.MinozaFootSwitch)
             {
                 // The footswitch branch indexes the table without a ContainsKey check; a name with
                 // no entry yields null and the GetCommand call throws, so every supported
@@ -231,7 +231,7 @@ namespace DSS.GUIControlLib
                 // RS27ハンズフリーのみ「録音開始/停止」が任意機能になっているため
                 // EV_BUTTON_2ND_PEDAL_RELEASEの場合は「最前面」をキャンセルする
                 if (command.ID == FootSwitchPedalCommand.ForceFrontmostCommandID &&
-                    device.DeviceDetailType == MinozaDeviceDetailType.DEVICEDETAIL_FOOTSWITCH_RS27)
+                    device.DeviceDetailType == MinozaDeviceDetailType.HcThreeButtons)
                 {
                     command.ID = FootSwitchPedalCommand.DummyRecordOrPauseCommandID;
                 }
@@ -249,27 +249,27 @@ namespace DSS.GUIControlLib
         {
             // Messages missing from this switch map to the unknown button ID, which is still
             // combined with the modifier flags in the request code.
-            ButtonID btnID = ButtonID.DIRECTREC_BUTTON_UNNOWN;
+            ButtonID btnID = ButtonID.UnSupport;
 
             switch (message)
             {
                 case ButtonNotifyButtonKind.EV_BUTTON_1ST_PEDAL_PRESSED:                    // 1stペダル
                     btnID = ButtonID.DIRECTREC_BUTTON_1ST_PEDAL;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_INDX_1:                               // 文書送りボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_INDX;
+                case ButtonNotifyButtonKind.ButtonIndex:                               // 文書送りボタン1押下
+                    btnID = ButtonID.Index;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_RWD_1:                                // 早戻しボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_RWD;
+                case ButtonNotifyButtonKind.ButtonRew:                                // 早戻しボタン1押下
+                    btnID = ButtonID.Rew;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_REW_1:                                // 逆戻しボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_REW;
+                case ButtonNotifyButtonKind.ButtonRev:                                // 逆戻しボタン1押下
+                    btnID = ButtonID.Rev;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_DOWN_1:                               // ボリューム-ボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_VOLDOWN;
+                case ButtonNotifyButtonKind.ButtonVolumeDown:                               // ボリューム-ボタン1押下
+                    btnID = ButtonID.VolumeDown;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_UP_1:                                 // ボリューム+ボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_VOLUP;
+                case ButtonNotifyButtonKind.ButtonVolumeUp:                                 // ボリューム+ボタン1押下
+                    btnID = ButtonID.VolumeUp;
                     break;
                 case ButtonNotifyButtonKind.EV_BUTTON_MARK_1:                               // 録音マークボタン
                     btnID = ButtonID.DIRECTREC_BUTTON_MARK;
@@ -277,26 +277,26 @@ namespace DSS.GUIControlLib
                 case ButtonNotifyButtonKind.EV_BUTTON_BUSY_1:                               // BUSYボタン1（REC LAMP）
                     btnID = ButtonID.DIRECTREC_BUTTON_BUSY;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_ERASE_1:                              // 消去指示ボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_ERASE;
+                case ButtonNotifyButtonKind.ButtonErase:                              // 消去指示ボタン1押下
+                    btnID = ButtonID.Erase;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_F1_PRESSED:                           // F1キー
-                    btnID = ButtonID.DIRECTREC_BUTTON_F1;
+                case ButtonNotifyButtonKind.ButtonFuncA:                           // F1キー
+                    btnID = ButtonID.CustomA;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_F2_PRESSED:                           // F2キー
-                    btnID = ButtonID.DIRECTREC_BUTTON_F2;
+                case ButtonNotifyButtonKind.ButtonFuncB:                           // F2キー
+                    btnID = ButtonID.CustomB;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_F3_PRESSED:                           // F3キー
-                    btnID = ButtonID.DIRECTREC_BUTTON_F3;
+                case ButtonNotifyButtonKind.ButtonFuncC:                           // F3キー
+                    btnID = ButtonID.CustomC;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_Ff_1:                                 // 早送りボタン1押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_FF;
+                case ButtonNotifyButtonKind.ButtonFF:                                 // 早送りボタン1押下
+                    btnID = ButtonID.FF;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_PLAY_1:                               // 再生ボタン押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_PLAY;
+                case ButtonNotifyButtonKind.ButtonPlay:                               // 再生ボタン押下
+                    btnID = ButtonID.Play;
                     break;
-                case ButtonNotifyButtonKind.EV_BUTTON_STOP_1:                               // 停止ボタン押下
-                    btnID = ButtonID.DIRECTREC_BUTTON_STOP;
+                case ButtonNotifyButtonKind.ButtonStop:                               // 停止ボタン押下
+                    btnID = ButtonID.Stop;
                     break;
                 case ButtonNotifyButtonKind.EV_BUTTON_FWD_1:                                // 早送りボタン1押下
                     btnID = ButtonID.DIRECTREC_BUTTON_FWD;
@@ -331,15 +331,15 @@ namespace DSS.GUIControlLib
         /// <returns>DirectRecファンクションによって変換されたボタンメッセージ</returns>
         private ButtonNotifyButtonKind ConvertFunctionToMessge(DirectrecFunctionID function)
         {
-            ButtonNotifyButtonKind btnKind = ButtonNotifyButtonKind.EV_BUTTON_UNDEFINED;
+            ButtonNotifyButtonKind btnKind = ButtonNotifyButtonKind.UNKNOWN_BUTTON;
 
             switch (function)
             {
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_ECM:           // ECM
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_ECM_1;                   // ECMボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_F4:            // F4
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_F4_PRESSED;              // F4キー
+                case DirectrecFunctionID.Func_D:            // F4
+                    btnKind = ButtonNotifyButtonKind.ButtonFuncD;              // F4キー
                     break;
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_PWRS:          // PWRS
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_POWER_1;                 // 電源ボタン1押下
@@ -347,45 +347,45 @@ namespace DSS.GUIControlLib
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_MARK:          // MARK
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_MARK_1;                  // MARKボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_INDX:          // INDX
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_INDX_1;                  // INDXボタン1押下
+                case DirectrecFunctionID.Index:          // INDX
+                    btnKind = ButtonNotifyButtonKind.ButtonIndex;                  // INDXボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_REW:           // RW
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_REW_1;                   // RWボタン1押下
+                case DirectrecFunctionID.Rev:           // RW
+                    btnKind = ButtonNotifyButtonKind.ButtonRev;                   // RWボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_VOL_DOWN:      // Vol-
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_DOWN_1;                  // ボリューム-ボタン1押下
+                case DirectrecFunctionID.VolumeDown:      // Vol-
+                    btnKind = ButtonNotifyButtonKind.ButtonVolumeDown;                  // ボリューム-ボタン1押下
                     break;
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_INDX_F:        // 文書送り
                     // The document-forward function is reported as the first-pedal message, not as
                     // an index message.
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_1ST_PEDAL_PRESSED;       // 文書送り
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_VOL_UP:        // Vol+
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_UP_1;                    // ボリューム+ボタン1押下
+                case DirectrecFunctionID.VolumeUp:        // Vol+
+                    btnKind = ButtonNotifyButtonKind.ButtonVolumeUp;                    // ボリューム+ボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_RR:            // RR
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_RWD_1;                   // 早戻しボタン1押下
+                case DirectrecFunctionID.Rew:            // RR
+                    btnKind = ButtonNotifyButtonKind.ButtonRew;                   // 早戻しボタン1押下
                     break;
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_BUSY:          // BUSY
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_BUSY_1;                  // BUSYボタン1押下
                     break;
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_ERASE:         // ERASE
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_ERASE_1;                 // ERASEボタン1押下
+                    btnKind = ButtonNotifyButtonKind.ButtonErase;                 // ERASEボタン1押下
                     break;
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_LOCK:          // LOCK
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_LOCK_1;                  // LOCKボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_FF:            // FF
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_Ff_1;                    // 早送りボタン1押下
+                case DirectrecFunctionID.FF:            // FF
+                    btnKind = ButtonNotifyButtonKind.ButtonFF;                    // 早送りボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_PLAY:          // PLAY
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_PLAY_1;                  // PLAYボタン1押下
+                case DirectrecFunctionID.Play:          // PLAY
+                    btnKind = ButtonNotifyButtonKind.ButtonPlay;                  // PLAYボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_STOP:          // STP
-                    btnKind = ButtonNotifyButtonKind.EV_BUTTON_STOP_1;                  // STOPボタン1押下
+                case DirectrecFunctionID.Stop:          // STP
+                    btnKind = ButtonNotifyButtonKind.ButtonStop;                  // STOPボタン1押下
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_CANCEL:        // 無効
+                case DirectrecFunctionID.Disable:        // 無効
                     // The cancel function is reported as the Q1 message.
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_Q1_PRESSED;              // 無効
                     break;
@@ -396,15 +396,15 @@ namespace DSS.GUIControlLib
                     // The display-change function is reported as the reversed ECM message.
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_ECM_1REVERSE;
                     break;
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_REC:           // REC
+                case DirectrecFunctionID.Rec:           // REC
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_TRANS:         // トランス
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_PLAYSTOP:      // PLAY/STOP
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_RECSTOP:
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_INSERT:
+                case DirectrecFunctionID.InsertRec:
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_OVERWRITE:
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_NEWFILE:
+                case DirectrecFunctionID.New:
                 case DirectrecFunctionID.DIRECTREC_FUNC_ID_SEND:
-                case DirectrecFunctionID.DIRECTREC_FUNC_ID_PRIORITY:
+                case DirectrecFunctionID.Priority:
                     btnKind = ButtonNotifyButtonKind.EV_BUTTON_DVR_COMMAND;             // コマンド
                     break;
                 default:
@@ -429,8 +429,8 @@ namespace DSS.GUIControlLib
             }
 
             string modelName = String.Empty;
-            DeviceTypeKind deviceType = DeviceTypeKind.DEVICETYPE_UNKNOWN;
-            MinozaDeviceDetailType deviceDetailType = MinozaDeviceDetailType.DEVICEDETAIL_UNDEFINED;
+            DeviceTypeKind deviceType = DeviceTypeKind.NONE;
+            MinozaDeviceDetailType deviceDetailType = MinozaDeviceDetailType.Unknown;
 
             using (AutoCriticalSection acs = new AutoCriticalSection(objDevice))
             {
@@ -489,15 +489,15 @@ namespace DSS.GUIControlLib
             for (int i = 0; i < this.deviceInfoList.Count; i++)
             {
                 DeviceInfo info = this.deviceInfoList[i];
-                if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DVR)
+                if (info.DeviceType == DeviceTypeKind.MinozaDVR)
                 {
                     this.AddDvrCommandInfo(info);
                 }
-                else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DIRECTREC)
+                else if (info.DeviceType == DeviceTypeKind.MinozaDirectrec)
                 {
                     this.AddDirectrecCommandInfo(info);
                 }
-                else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+                else if (info.DeviceType == DeviceTypeKind.MinozaFootSwitch)
                 {
                     this.AddFootSwitchCommandInfo(info);
                 }
@@ -515,7 +515,7 @@ namespace DSS.GUIControlLib
             {
                 return false;
             }
-            if (devInfo.DeviceType != DeviceTypeKind.DEVICETYPE_DVR)
+            if (devInfo.DeviceType != DeviceTypeKind.MinozaDVR)
             {
                 return false;
             }
@@ -578,7 +578,7 @@ namespace DSS.GUIControlLib
             {
                 return false;
             }
-            if (devInfo.DeviceType != DeviceTypeKind.DEVICETYPE_DIRECTREC)
+            if (devInfo.DeviceType != DeviceTypeKind.MinozaDirectrec)
             {
                 return false;
             }
@@ -637,7 +637,7 @@ namespace DSS.GUIControlLib
             {
                 return false;
             }
-            if (devInfo.DeviceType != DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+            if (devInfo.DeviceType != DeviceTypeKind.MinozaFootSwitch)
             {
                 return false;
             }
@@ -652,7 +652,7 @@ namespace DSS.GUIControlLib
                 // The table lookup key is normalised to the configured model name: RS27 by detail
                 // type, "RS31" and "RS32" by reported name. The command is still stored under
                 // devInfo.DeviceName, so conversion finds it by the reported name.
-                if (devInfo.DeviceDetailType == MinozaDeviceDetailType.DEVICEDETAIL_FOOTSWITCH_RS27)
+                if (devInfo.DeviceDetailType == MinozaDeviceDetailType.HcThreeButtons)
                 {
                     devName = cModelName_RS27;
                 }
@@ -703,7 +703,7 @@ namespace DSS.GUIControlLib
                         return false;
                     }
                 }
-                else if (devInfo.DeviceDetailType == MinozaDeviceDetailType.DEVICEDETAIL_FOOTSWITCH_RS31)
+                else if (devInfo.DeviceDetailType == MinozaDeviceDetailType.FsFourPedal)
                 {
                     OptionManagement.CfgWfFootPedalRS31 wfFootPedal = UtilDataManager.GetInstance().GetCfgWfFootPedalRS31();
                     if (wfFootPedal == null)
@@ -744,11 +744,11 @@ namespace DSS.GUIControlLib
         /// <param name="e">デバイス接続イベント</param>
         private void DeviceController_DeviceConnectNotify(object sender, DeviceController.DeviceConnectEventArgs e)
         {
-            if (e.connectEvent == DeviceController.DeviceConnectEvent.CONNECT)
+            if (e.connectEvent == DeviceController.DeviceConnectEvent.EventAddConnection)
             {
                 AddDevice(e.targetDevice);
             }
-            else if (e.connectEvent == DeviceController.DeviceConnectEvent.DISCONNECT)
+            else if (e.connectEvent == DeviceController.DeviceConnectEvent.EvendDisConnection)
             {
                 RemoveDevice(e.targetDevice);
             }
@@ -791,15 +791,15 @@ namespace DSS.GUIControlLib
 
             bool addResult = false;
 
-            if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DVR)
+            if (info.DeviceType == DeviceTypeKind.MinozaDVR)
             {
                 addResult = this.AddDvrCommandInfo(info);
             }
-            else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DIRECTREC)
+            else if (info.DeviceType == DeviceTypeKind.MinozaDirectrec)
             {
                 addResult = this.AddDirectrecCommandInfo(info);
             }
-            else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+            else if (info.DeviceType == DeviceTypeKind.MinozaFootSwitch)
             {
                 addResult = this.AddFootSwitchCommandInfo(info);
             }
@@ -870,15 +870,15 @@ namespace DSS.GUIControlLib
             }
 
             //登録されていない場合は削除する
-            if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DVR)
+            if (info.DeviceType == DeviceTypeKind.MinozaDVR)
             {
                 dvrCommandTable.Remove(info.DeviceName);
             }
-            else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_DIRECTREC)
+            else if (info.DeviceType == DeviceTypeKind.MinozaDirectrec)
             {
                 directrecCommandTable.Remove(info.DeviceName);
             }
-            else if (info.DeviceType == DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+            else if (info.DeviceType == DeviceTypeKind.MinozaFootSwitch)
             {
                 footswitchCommandTable.Remove(info.DeviceName);
             }
@@ -943,9 +943,9 @@ namespace DSS.GUIControlLib
             {
                 get
                 {
-                    if (this.deviceType == DeviceTypeKind.DEVICETYPE_DVR ||
-                        this.deviceType == DeviceTypeKind.DEVICETYPE_DIRECTREC ||
-                        this.deviceType == DeviceTypeKind.DEVICETYPE_FOOTSWITCH)
+                    if (this.deviceType == DeviceTypeKind.MinozaDVR ||
+                        this.deviceType == DeviceTypeKind.MinozaDirectrec ||
+                        this.deviceType == DeviceTypeKind.MinozaFootSwitch)
                     {
                         return true;
                     }

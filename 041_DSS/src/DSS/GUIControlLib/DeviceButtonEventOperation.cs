@@ -28,18 +28,18 @@ namespace DSS.GUIControlLib
 
         #region 差替え用ホットキー
         private static FunctionID[] functionEnumIDs = new FunctionID[]{
-            FunctionID.NewDictation, FunctionID.EditDictation, FunctionID.PropertyView, FunctionID.HotkeysOnOff,
-            FunctionID.DownloadAll, FunctionID.PlayStop, FunctionID.Stop, FunctionID.FastForward, FunctionID.Rew,
+            FunctionID.NewButton, FunctionID.EditDictation, FunctionID.Information, FunctionID.HotkeysOnOff,
+            FunctionID.AllFileDownload, FunctionID.PlayStop, FunctionID.Stop, FunctionID.FastForward, FunctionID.Rew,
             FunctionID.NextIndexMark, FunctionID.PreviousIndexMark, FunctionID.NextVerbalComment, FunctionID.PreviousVerbalComment,
             FunctionID.JumpToTop, FunctionID.JumpToEnd, FunctionID.VolumeUp, FunctionID.VolumeDown, FunctionID.SpeedUp,
             FunctionID.SpeedDown, FunctionID.ToneUp, FunctionID.ToneDown, FunctionID.NoiseCancellationLevel,
             FunctionID.InsertIndexMark, FunctionID.DeleteIndexMark, FunctionID.DictationInstructionCommentMode,
-            FunctionID.Erase, FunctionID.RecVerbalComment, FunctionID.SwitchBetweenPriority, FunctionID.SwitchBetweenConfAndDict,
-            FunctionID.SwitchBetweenInsertAndOverWrite, FunctionID.PendingDictation
+            FunctionID.Erase, FunctionID.VerbalButton, FunctionID.PriorityMode, FunctionID.SwitchBetweenConfAndDict,
+            FunctionID.InsertRecMode, FunctionID.PendingButton
         };
 
         /// <summary>
-        /// Lookup table for application commands that arrive through VOICE_ACTIVATION. The position
+        /// Lookup table for application commands that arrive through EV_BUTTON_DVR_COMMAND. The position
         /// of each entry is the index into buttonFunctions. A command missing from this list is
         /// ignored, except Cancel, which is handled on its own.
         /// </summary>
@@ -58,10 +58,10 @@ namespace DSS.GUIControlLib
 
         #endregion
         private ButtonNotifyButtonKind[] functionKinds = new ButtonNotifyButtonKind[]{
-            ButtonNotifyButtonKind.CUSTOM_A,
-            ButtonNotifyButtonKind.CUSTOM_B,
-            ButtonNotifyButtonKind.CUSTOM_C,
-            ButtonNotifyButtonKind.BUTTON_MENU
+            ButtonNotifyButtonKind.ButtonFuncA,
+            ButtonNotifyButtonKind.ButtonFuncB,
+            ButtonNotifyButtonKind.ButtonFuncC,
+            ButtonNotifyButtonKind.ButtonMenu
         };
 
         /// <summary>
@@ -336,9 +336,9 @@ namespace DSS.GUIControlLib
             this.buttonInterface = button;
             this.playerWrapper = playerWrap;
             this.recordingCommands = commands;
-            this.buttonType = ButtonType.UNKNOWN;
+            this.buttonType = ButtonType.UnKnown;
             this.hasStopButton = true;
-            this.sliderType = SliderType.UNKNOWN;
+            this.sliderType = SliderType.UnSupport;
             // Toggle recording is set on here, so a second record press stops recording on non-SW
             // devices.
             this.toggleRecButton = true;
@@ -360,7 +360,7 @@ namespace DSS.GUIControlLib
                     this.device.GetType(out kind);
                     // A POCKET_DICT with SW-type buttons has no stop button. That makes play act
                     // as play/stop and lets the record button stop recording.
-                    if (kind == DeviceTypeKind.KINDTYPE_POCKET_DICT && buttonType == ButtonType.BUTTON_TYPE_SW)
+                    if (kind == DeviceTypeKind.MinozaDVR && buttonType == ButtonType.SliderType)
                     {
                         // POCKET_DICTでBUTTON_TYPE_SWタイプの場合はストップなしとする
                         this.hasStopButton = false;
@@ -369,8 +369,8 @@ namespace DSS.GUIControlLib
 
                 // By default both the saving-folder change and the send action are on the erase
                 // button.
-                this.changeSavingFolderKey = ButtonNotifyButtonKind.ERASE_BUTTON;
-                this.sendDictationKey = ButtonNotifyButtonKind.ERASE_BUTTON;
+                this.changeSavingFolderKey = ButtonNotifyButtonKind.ButtonErase;
+                this.sendDictationKey = ButtonNotifyButtonKind.ButtonErase;
 
                 // Starting the timers at construction means the first press after start-up is
                 // compared against construction time. A press within the double-click time of
@@ -419,10 +419,10 @@ namespace DSS.GUIControlLib
         /// <param name="kind"></param>
         private void ExcuteSpeedButtonFunction(ButtonNotifyEventKind kind)
         {
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // At an initial speed of 2.0 the speed is set to 50; otherwise it is stepped up.
                 // Acts on release only.
@@ -446,10 +446,10 @@ namespace DSS.GUIControlLib
         /// <param name="kind"></param>
         private static void ExecuteSpeedControlButtonFunction(DeviceButtonEventOperation operation, ButtonNotifyEventKind kind, int speedValue)
         {
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The pedal toggles between the configured speed and 100. For example, with a
                 // parameter of 150, the first press sets 150 and the second goes back to 100.
@@ -471,10 +471,10 @@ namespace DSS.GUIControlLib
         /// <param name="kind"></param>
         private static void ExecuteNoiseCancelButtonFunction(DeviceButtonEventOperation operation, ButtonNotifyEventKind kind, int noiseCancelLevel)
         {
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The pedal toggles noise cancellation between the configured level and 0.
                 if (operation.buttonInterface.NoiseValue != noiseCancelLevel)
@@ -494,10 +494,10 @@ namespace DSS.GUIControlLib
         /// <param name="kind"></param>
         private void ExcuteGetPCTimeButtonFunction(ButtonNotifyEventKind kind)
         {
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (this.getPCTimeEvent != null)
                 {
@@ -512,10 +512,10 @@ namespace DSS.GUIControlLib
         /// <param name="kind"></param>
         private void ExcuteDirectRecordingButtonFunction(ButtonNotifyEventKind kind)
         {
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (this.directRecordingEvent != null)
                 {
@@ -562,17 +562,17 @@ namespace DSS.GUIControlLib
             // the press, and its own release is ignored. Function buttons keep the press and
             // release split. Changing either condition means the release is sent twice or not at
             // all.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.PlayStopButtonDown();
-                if (operation.buttonType == ButtonType.BUTTON_TYPE_SW && functionButton == false)
+                if (operation.buttonType == ButtonType.SliderType && functionButton == false)
                 {
                     operation.buttonInterface.PlayStopButtonUp(false);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
-                if (operation.buttonType != ButtonType.BUTTON_TYPE_SW || functionButton)
+                if (operation.buttonType != ButtonType.SliderType || functionButton)
                 {
                     operation.buttonInterface.PlayStopButtonUp(false);
                 }
@@ -631,17 +631,17 @@ namespace DSS.GUIControlLib
 
             // Same SW rule as stop: the whole action happens on the press for device buttons of
             // that type. Passing true to the release starts playback, while stop passes false.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.PlayStopButtonDown();
-                if (operation.buttonType == ButtonType.BUTTON_TYPE_SW && functionButton == false)
+                if (operation.buttonType == ButtonType.SliderType && functionButton == false)
                 {
                     operation.buttonInterface.PlayStopButtonUp(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
-                if (operation.buttonType != ButtonType.BUTTON_TYPE_SW || functionButton)
+                if (operation.buttonType != ButtonType.SliderType || functionButton)
                 {
                     operation.buttonInterface.PlayStopButtonUp(true);
                 }
@@ -669,7 +669,7 @@ namespace DSS.GUIControlLib
                 // メイン画面に制御
                 return;
             }
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 DateTime nowTime = DateTime.Now;
                 TimeSpan span = nowTime - operation.prevRewindtime;
@@ -694,7 +694,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.RewindButtonDown();
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The release finishes whatever the press started. It moves to the previous point
                 // if the press was marked as a double press, and otherwise stops the rewind begun
@@ -724,7 +724,7 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 // Continuous type: recording starts when the key is pressed and stops when it is
                 // released. Each edge is checked against the player state, so a repeated edge does
@@ -735,7 +735,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.RecordButtonUp(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -758,7 +758,7 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State != PlayerState.Record)
                 {
@@ -774,7 +774,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.RecordButtonUp(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -800,7 +800,7 @@ namespace DSS.GUIControlLib
             // Single type: a press starts recording, or stops it if recording is already running.
             // The state is checked again on release, so the press and the release always go to the
             // same action.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -811,7 +811,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.RecordButtonDown(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -844,11 +844,11 @@ namespace DSS.GUIControlLib
                 // 指定モード以外なら動作しない
                 return;
             }
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.RevdButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.RevButtonUp();
                 // With no audio loaded (duration and position both 0), there is nothing to seek,
@@ -874,11 +874,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.CueButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.CueButtonUp();
                 // Same empty-file rule as reverse play: after the cue key is released, an empty
@@ -907,10 +907,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.NewDictation();
             }
@@ -930,7 +930,7 @@ namespace DSS.GUIControlLib
             }
 
             // Single-type key: each press toggles between recording and stopped.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -941,7 +941,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.RecordButtonDown(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Record)
                 {
@@ -967,7 +967,7 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -978,7 +978,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.PlayStopButtonDown();
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -1013,7 +1013,7 @@ namespace DSS.GUIControlLib
             }
             // Momentary pedal: play while held, stop when released. The state checks skip a press
             // while already playing and a release while already stopped.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -1048,7 +1048,7 @@ namespace DSS.GUIControlLib
 
             // Toggle pedal: every press and release pair flips playback. The release stops if
             // playing, otherwise it starts.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -1059,7 +1059,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.PlayStopButtonDown();
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -1099,7 +1099,7 @@ namespace DSS.GUIControlLib
             }
 
             // Momentary behaviour inside the comment range: play while held, stop on release.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 if (operation.playerWrapper.State == PlayerState.Play)
                 {
@@ -1132,10 +1132,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // This single-type button acts only on release, so the interval is measured
                 // between releases. A second release within the double-click time stops rewinding
@@ -1184,7 +1184,7 @@ namespace DSS.GUIControlLib
                 // メイン画面に制御
                 return;
             }
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 DateTime nowTime = DateTime.Now;
                 TimeSpan span = nowTime - operation.prevFFtime;
@@ -1203,7 +1203,7 @@ namespace DSS.GUIControlLib
                     operation.buttonInterface.FastFowardButtonDown();
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The release either performs the jump marked on the press or stops the
                 // fast-forward started on the press.
@@ -1232,10 +1232,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // Acts on release, measured between releases. Within the double-click time it
                 // stops fast-forward and calls MovePreviousPoint. Otherwise it stops when the
@@ -1274,7 +1274,7 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 // Overwrite mode is switched to insert mode first, so the recording that follows
                 // inserts instead of overwriting.
@@ -1287,14 +1287,14 @@ namespace DSS.GUIControlLib
                 // The release issued on the press for SW device buttons uses true, while the
                 // normal release uses the toggle setting.
                 buttonInterface.RecordButtonDown(toggleRecButton);
-                if (buttonType == ButtonType.BUTTON_TYPE_SW && functionButton == false)
+                if (buttonType == ButtonType.SliderType && functionButton == false)
                 {
                     buttonInterface.RecordButtonUp(true);
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
-                if (buttonType != ButtonType.BUTTON_TYPE_SW || functionButton)
+                if (buttonType != ButtonType.SliderType || functionButton)
                 {
                     buttonInterface.RecordButtonUp(toggleRecButton);
                 }
@@ -1315,10 +1315,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.Undo();
             }
@@ -1336,10 +1336,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.Redo();
             }
@@ -1358,10 +1358,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.NextIndexMark();
             }
@@ -1379,10 +1379,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.InsertIndexMark();
             }
@@ -1418,10 +1418,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.DeleteIndexMark();
             }
@@ -1440,10 +1440,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.PreviousIndexMark();
             }
@@ -1461,10 +1461,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.NextVerbalComment();
             }
@@ -1483,10 +1483,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.PreviousVerbalComment();
             }
@@ -1505,10 +1505,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.DictationInstructionCommentMode();
             }
@@ -1541,31 +1541,31 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 // With toggle recording on, a non-SW record button pressed during recording is
                 // handed to the stop handler, so a second press ends the recording. SW devices
                 // always go to the record path.
                 if (operation.toggleRecButton
                     && operation.playerWrapper.State == PlayerState.Record
-                    && operation.buttonType != ButtonType.BUTTON_TYPE_SW)
+                    && operation.buttonType != ButtonType.SliderType)
                 {
                     ExcuteStopButtonFunction(operation, kind, functionButton);
                 }
                 else
                 {
                     operation.buttonInterface.RecordButtonDown(operation.toggleRecButton);
-                    if (operation.buttonType == ButtonType.BUTTON_TYPE_SW && functionButton == false)
+                    if (operation.buttonType == ButtonType.SliderType && functionButton == false)
                     {
                         operation.buttonInterface.RecordButtonUp(true);
                     }
                 }
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.toggleRecButton
                     && operation.playerWrapper.State == PlayerState.Record
-                    && operation.buttonType != ButtonType.BUTTON_TYPE_SW)
+                    && operation.buttonType != ButtonType.SliderType)
                 {
                     ExcuteStopButtonFunction(operation, kind, functionButton);
                 }
@@ -1573,7 +1573,7 @@ namespace DSS.GUIControlLib
                 {
                     // The SW rule again: for device buttons of that type the release was already
                     // issued on the press.
-                    if (operation.buttonType != ButtonType.BUTTON_TYPE_SW || functionButton)
+                    if (operation.buttonType != ButtonType.SliderType || functionButton)
                     {
                         operation.buttonInterface.RecordButtonUp(operation.toggleRecButton);
                     }
@@ -1594,11 +1594,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.JumpToTopButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.JumpToTopButtonUp();
             }
@@ -1617,11 +1617,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.SwitchBetweenPriorytyButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.SwitchBetweenPriorytyButtonUp();
             }
@@ -1656,11 +1656,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.SwitchBetweenDictationButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.SwitchBetweenDictationButtonUp();
             }
@@ -1685,11 +1685,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.SwitchBetweenWriteModeButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.SwitchBetweenWriteModeButtonUp();
             }
@@ -1708,11 +1708,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.JumpToEndButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.JumpToEndButtonUp();
             }
@@ -1739,22 +1739,22 @@ namespace DSS.GUIControlLib
             uint pos = operation.buttonInterface.PlayPosition;
             if (operation.buttonInterface.PlayLength - pos == 0)
             {
-                if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+                if (kind == ButtonNotifyEventKind.PushButton)
                 {
                     operation.buttonInterface.JumpToTopButtonDown();
                 }
-                else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+                else if (kind == ButtonNotifyEventKind.ReleaseButton)
                 {
                     operation.buttonInterface.JumpToTopButtonUp();
                 }
             }
             else
             {
-                if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+                if (kind == ButtonNotifyEventKind.PushButton)
                 {
                     operation.buttonInterface.JumpToEndButtonDown();
                 }
-                else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+                else if (kind == ButtonNotifyEventKind.ReleaseButton)
                 {
                     operation.buttonInterface.JumpToEndButtonUp();
                 }
@@ -1785,11 +1785,11 @@ namespace DSS.GUIControlLib
         private static void ExcuteIndexButtonFunction(DeviceButtonEventOperation operation, ButtonNotifyEventKind kind)
         {
             // Runs in any module, with no window check.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.InsertIndexMarkButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.InsertIndexMarkButtonUp();
             }
@@ -1808,10 +1808,10 @@ namespace DSS.GUIControlLib
                 // 指定モード以外なら動作しない
                 return;
             }
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.hotkeysOnOffEvent != null)
                 {
@@ -1832,10 +1832,10 @@ namespace DSS.GUIControlLib
                 // 指定モード以外なら動作しない
                 return;
             }
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.downlaodAllEvent != null)
                 {
@@ -1857,11 +1857,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.InformationButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The flag passed to the release differs from the foot-switch variant, which
                 // passes true.
@@ -1882,11 +1882,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.InformationButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.InformationButtonUp(true);
             }
@@ -1905,11 +1905,11 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.RecordVerbalCommentButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.RecordVerbalCommentButtonUp();
             }
@@ -1930,10 +1930,10 @@ namespace DSS.GUIControlLib
             }
 
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.HotkeyChangeSavingFolder();
             }
@@ -1952,10 +1952,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.HotkeySendDictation();
             }
@@ -1974,10 +1974,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.DeleteInstructionComment();
             }
@@ -1996,10 +1996,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.PendingDictation();
             }
@@ -2018,10 +2018,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.FinishDictation();
             }
@@ -2042,10 +2042,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.FinishTranscription();
             }
@@ -2064,10 +2064,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.SpeedUp();
             }
@@ -2085,10 +2085,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.SpeedDown();
             }
@@ -2106,10 +2106,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.VolumeDown();
             }
@@ -2127,10 +2127,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.VolumeUp();
             }
@@ -2155,10 +2155,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // The same button opens new dictation from the main window through the event, or
                 // calls the recording command in direct recording.
@@ -2194,10 +2194,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // As with new dictation, the main window raises the event and direct recording
                 // calls the command.
@@ -2217,11 +2217,11 @@ namespace DSS.GUIControlLib
         private static void ExcuteRevButtonFunction(DeviceButtonEventOperation operation, ButtonNotifyEventKind kind)
         {
             // Runs in any module, with no window check.
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
                 operation.buttonInterface.RevdButtonDown();
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.RevButtonUp();
             }
@@ -2240,10 +2240,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.ToneDown();
             }
@@ -2262,10 +2262,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.Commands.HotkeyNoiseCancellation();
             }
@@ -2284,10 +2284,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 operation.buttonInterface.ToneUp();
             }
@@ -2444,10 +2444,10 @@ namespace DSS.GUIControlLib
                 return;
             }
 
-            if (kind == ButtonNotifyEventKind.BUTTON_DOWN)
+            if (kind == ButtonNotifyEventKind.PushButton)
             {
             }
-            else if (kind == ButtonNotifyEventKind.BUTTON_UP)
+            else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 if (operation.eraseEvent != null)
                 {
@@ -2504,7 +2504,7 @@ namespace DSS.GUIControlLib
             {
                 if (appCommand == KeyboardCommand.Cancel)
                 {
-                    if (kind == ButtonNotifyEventKind.BUTTON_UP)
+                    if (kind == ButtonNotifyEventKind.ReleaseButton)
                     {
                         ExecuteExitDictationModuleCommand();
                     }
@@ -2547,8 +2547,8 @@ namespace DSS.GUIControlLib
             // release with the press that came before the window switch.
             if (prevButton != null &&
                 prevButton.ButtonMessage == e.ButtonMessage &&
-                prevButton.EventType == ButtonNotifyEventKind.BUTTON_DOWN &&
-                e.EventType == ButtonNotifyEventKind.BUTTON_UP)
+                prevButton.EventType == ButtonNotifyEventKind.PushButton &&
+                e.EventType == ButtonNotifyEventKind.ReleaseButton)
             {
                 test = true;
             }
@@ -2576,19 +2576,19 @@ namespace DSS.GUIControlLib
             else if (module == PlayButtonEventOperation.Module.MainWindow ||
                 (prevModule == PlayButtonEventOperation.Module.MainWindow && modeChanged && IsSameButton(e)))
             {
-                // While the main window is active, only the custom keys, foot switches, the
-                // earphone mic and voice activation get through. The one exception is the
+                // While the main window is active, only the custom keys, the four foot switch
+                // pedals and the converted commands get through. The one exception is the
                 // new-dictation button on a POCKET_DICT device.
-                if (e.ButtonMessage != ButtonNotifyButtonKind.CUSTOM_A &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.CUSTOM_B &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.CUSTOM_C &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.FOOT_SWITCH &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.FOOT_SWITCH_E &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.FOOT_SWITCH_T &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.EARPHONE_MIC &&
-                    e.ButtonMessage != ButtonNotifyButtonKind.VOICE_ACTIVATION)
+                if (e.ButtonMessage != ButtonNotifyButtonKind.ButtonFuncA &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFuncB &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFuncC &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFootSwitchRew &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFootSwitchListen &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFootSwitchFF &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.ButtonFootSwitchTop &&
+                    e.ButtonMessage != ButtonNotifyButtonKind.EV_BUTTON_DVR_COMMAND)
                 {
-                    if (!(e.ButtonMessage == ButtonNotifyButtonKind.NEW_DICTATION && kind == DeviceTypeKind.KINDTYPE_POCKET_DICT))
+                    if (!(e.ButtonMessage == ButtonNotifyButtonKind.ButtonNew && kind == DeviceTypeKind.MinozaDVR))
                     {
                         test = false;
                     }
@@ -2645,60 +2645,60 @@ namespace DSS.GUIControlLib
 
             switch (buttonInfo.ButtonMessage)
             {
-                case ButtonNotifyButtonKind.BUTTON_STOP:
+                case ButtonNotifyButtonKind.ButtonStop:
                     ExcuteStopButtonFunction(this, buttonInfo.EventType, false);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_PLAY:
+                case ButtonNotifyButtonKind.ButtonPlay:
                     ExcutePlayButtonFunction(this, buttonInfo.EventType, false);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_PREV:
+                case ButtonNotifyButtonKind.ButtonRew:
                     ExcuteRewButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_NEXT:
+                case ButtonNotifyButtonKind.ButtonFF:
                     ExcuteFFButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_RECORD:
+                case ButtonNotifyButtonKind.ButtonRec:
                     ExcuteRecButtonFunction(this, buttonInfo.EventType, false);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_ERASE:
+                case ButtonNotifyButtonKind.ButtonErase:
                     ExcuteEraseButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_INDEX:
+                case ButtonNotifyButtonKind.ButtonIndex:
                     ExcuteInsertIndexMarkButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_MENU:
+                case ButtonNotifyButtonKind.ButtonMenu:
                     ExcuteMenuButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_FOLDER:
+                case ButtonNotifyButtonKind.ButtonFolder:
                     ExcuteFolderButtonFunction(buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_DISPLAY:
+                case ButtonNotifyButtonKind.ButtonDisplay:
                     ExcuteDisplayButtonFunction(buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.NEW_DICTATION:
+                case ButtonNotifyButtonKind.ButtonNew:
                     ExcuteNewDictationButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.BUTTON_REV:
+                case ButtonNotifyButtonKind.ButtonRev:
                     ExcuteRevButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.VOLUME_DOWN:
+                case ButtonNotifyButtonKind.ButtonVolumeDown:
                     ExcuteVolumeDownButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.VOLUME_UP:
+                case ButtonNotifyButtonKind.ButtonVolumeUp:
                     ExcuteVolumeUpButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.CUSTOM_A:
+                case ButtonNotifyButtonKind.ButtonFuncA:
                     ExcuteCustomAButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.CUSTOM_B:
+                case ButtonNotifyButtonKind.ButtonFuncB:
                     ExcuteCustomBButtonFunction(this, buttonInfo.EventType);
                     break;
-                // Foot switches and the earphone mic carry their real action in the converted
+                // The foot switch pedals carry their real action in the converted
                 // command ID and parameter, not in the button kind.
-                case ButtonNotifyButtonKind.FOOT_SWITCH:
-                case ButtonNotifyButtonKind.FOOT_SWITCH_E:
-                case ButtonNotifyButtonKind.FOOT_SWITCH_T:
-                case ButtonNotifyButtonKind.EARPHONE_MIC:
+                case ButtonNotifyButtonKind.ButtonFootSwitchRew:
+                case ButtonNotifyButtonKind.ButtonFootSwitchListen:
+                case ButtonNotifyButtonKind.ButtonFootSwitchFF:
+                case ButtonNotifyButtonKind.ButtonFootSwitchTop:
                     if (convertedButton != null)
                     {
                         this.ExecuteFootSwitchButtonFunction(
@@ -2708,34 +2708,34 @@ namespace DSS.GUIControlLib
                             );
                     }
                     break;
-                case ButtonNotifyButtonKind.CUSTOM_C:
+                case ButtonNotifyButtonKind.ButtonFuncC:
                     ExcuteCustomCButtonFunction(this, buttonInfo.EventType);
                     break;
 
-                case ButtonNotifyButtonKind.SWITCH_BETWEEN_PRIORYTY:
+                case ButtonNotifyButtonKind.ButtonPriority:
                     ExcuteSwitchPriorityButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.SWITCH_BETWEEN_WRITE_AND_INSERT:
+                case ButtonNotifyButtonKind.ButtonInsert:
                     ExcuteSwitchInsertAndOverWriteButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.MOUSE_L_BUTTON:
+                case ButtonNotifyButtonKind.ButtonMouseL:
                     ExcuteMouseLButtonFunction(buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.MOUSE_R_BUTTON:
+                case ButtonNotifyButtonKind.ButtonMouseR:
                     ExcuteMouseRButtonFunction(buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.MOUSE_W_BUTTON:
+                case ButtonNotifyButtonKind.ButtonMouseW:
                     ExcuteMouseWButtonFunction(buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.WHEEL_NEXT:
+                case ButtonNotifyButtonKind.ButtonScrollDown:
                     ExcuteScrollDownButtonFunction(this, buttonInfo.EventType);
                     break;
-                case ButtonNotifyButtonKind.WHEEL_PREV:
+                case ButtonNotifyButtonKind.ButtonScrollUp:
                     ExcuteScrollUpButtonFunction(this, buttonInfo.EventType);
                     break;
-                // Voice activation is routed through the application command table rather than a
+                // A converted command is routed through the application command table rather than a
                 // fixed handler.
-                case ButtonNotifyButtonKind.VOICE_ACTIVATION:
+                case ButtonNotifyButtonKind.EV_BUTTON_DVR_COMMAND:
                     if (convertedButton != null)
                     {
                         this.ExcuteApplicationButtonFunction(buttonInfo.EventType, convertedButton.CommandID);

@@ -388,29 +388,30 @@ namespace DSS.GUIControlLib
                 //現在のモードを取得する．
                 selectDev.GetMode(out currentDevMode);
                 selectDev.GetSupportSetMode(out modeSetSup);
-                // The mode values are bit flags, so each mode is tested with a bitwise AND rather
-                // than an equality check. For example, if the current mode has both the data bit
-                // and another bit set, this test still sees data mode.
-                if ((currentDevMode & (uint)DeviceConstant.ModeKind.DATA_MODE) == 0)
+                // The current mode is 039's SetModeKind code (the audio device mode has the
+                // HIDAudio bit, as has the HID only mode), the modes it can change to are
+                // SupportSetModeKind bits. A recorder that can be a composite device switches
+                // between that and the drive; one that can't, from the drive to the audio device.
+                if ((currentDevMode & (uint)SetModeKind.HIDAudio) == 0)
                 {//ADMODE以外なら、HS->STD
-                    if ((modeSetSup & (uint)DeviceConstant.ModeKind.HS_MODE) != 0)
+                    if ((modeSetSup & (uint)SupportSetModeKind.Composite) != 0)
                     {
-                        if ((currentDevMode & (uint)DeviceConstant.ModeKind.HS_MODE) == 0)
+                        if (currentDevMode != (uint)SetModeKind.Composite)
                         {
-                            selectDev.SetMode(SetModeKind.SET_MODE_HS_MODE);
+                            selectDev.SetMode(SetModeKind.Composite);
                         }
                         else
                         {
-                            selectDev.SetMode(SetModeKind.SET_MODE_NORMAL_MODE);
+                            selectDev.SetMode(SetModeKind.Storage);
                         }
                     }
-                    else if ((currentDevMode & (uint)DeviceConstant.ModeKind.STD_MODE) != 0)
+                    else if ((currentDevMode & (uint)SetModeKind.Storage) != 0)
                     {
-                        selectDev.SetMode(SetModeKind.SET_MODE_AD_MODE);
+                        selectDev.SetMode(SetModeKind.HIDAudio);
                     }
                     else
                     {
-                        selectDev.SetMode(SetModeKind.SET_MODE_NORMAL_MODE);
+                        selectDev.SetMode(SetModeKind.Storage);
                     }
                 }
 
@@ -454,7 +455,7 @@ namespace DSS.GUIControlLib
                     
                     // Only SS and DS device types get their clock set. Both the device lock and
                     // the storageDev lock must be obtainable before the device is added.
-                    if (deviceType == DeviceTypeKind.DVR_SS_DEV || deviceType == DeviceTypeKind.DVR_DS_DEV)
+                    if (deviceType == DeviceTypeKind.MinozaGeneral || deviceType == DeviceTypeKind.MinozaDVR)
                     {
                         using (AutoCriticalSection acs2 = new AutoCriticalSection(device.storageDev))
                         {
@@ -554,7 +555,7 @@ namespace DSS.GUIControlLib
             
             // The lock is taken on the device's extended storage object kind, because the media
             // calls below go through storageDev.
-            using (AutoCriticalSection acs = new AutoCriticalSection(selectDev, DeviceObjectKind.DVR_EXTS_V))
+            using (AutoCriticalSection acs = new AutoCriticalSection(selectDev, DeviceObjectKind.Storage))
             {
                 if (!acs.IsEnable())
                 {
@@ -574,18 +575,18 @@ namespace DSS.GUIControlLib
                 MediaSetting currentMedia = (MediaSetting)250;
                 // Only the SS and DS device types switch media. For any other type, the method
                 // logs and ends without changing anything.
-                if (currentDeviceType == DeviceTypeKind.DVR_SS_DEV)
+                if (currentDeviceType == DeviceTypeKind.MinozaGeneral)
                 {
                     selectDev.storageDev.GetActiveMedia(out currentMedia);
 
                     //切り換え先の面を決定する．
-                    if (currentMedia == MediaSetting.MEDIA_FORMAT_MP3)
+                    if (currentMedia == MediaSetting.Internal)
                     {
-                        selectDev.storageDev.SetActiveMedia(MediaSetting.MEDIA_FORMAT_WAV);
+                        selectDev.storageDev.SetActiveMedia(MediaSetting.Removal);
                     }
-                    else if (currentMedia == MediaSetting.MEDIA_FORMAT_WAV)
+                    else if (currentMedia == MediaSetting.Removal)
                     {
-                        selectDev.storageDev.SetActiveMedia(MediaSetting.MEDIA_FORMAT_MP3);
+                        selectDev.storageDev.SetActiveMedia(MediaSetting.Internal);
                     }
                     else if (currentMedia == (MediaSetting)250)
                     {
@@ -593,18 +594,18 @@ namespace DSS.GUIControlLib
                     }
 
                 }
-                else if (currentDeviceType == DeviceTypeKind.DVR_DS_DEV)
+                else if (currentDeviceType == DeviceTypeKind.MinozaDVR)
                 {
                     selectDev.storageDev.GetActiveMedia(out currentMedia);
 
                     //切り換え先の面を決定する．
-                    if (currentMedia == MediaSetting.MEDIA_FORMAT_MP3)
+                    if (currentMedia == MediaSetting.Internal)
                     {
-                        selectDev.storageDev.SetActiveMedia(MediaSetting.MEDIA_FORMAT_WAV);
+                        selectDev.storageDev.SetActiveMedia(MediaSetting.Removal);
                     }
-                    else if (currentMedia == MediaSetting.MEDIA_FORMAT_WAV)
+                    else if (currentMedia == MediaSetting.Removal)
                     {
-                        selectDev.storageDev.SetActiveMedia(MediaSetting.MEDIA_FORMAT_MP3);
+                        selectDev.storageDev.SetActiveMedia(MediaSetting.Internal);
                     }
                     else if (currentMedia == (MediaSetting)250)
                     {
@@ -657,7 +658,7 @@ namespace DSS.GUIControlLib
             if (introStop != null) introStop(true);
 
             //リモートの場合、以下の処理をスキップ
-            if (RemoteSession.Session != RemoteMode.RemoteSlave)
+            if (RemoteSession.Session != RemoteMode.TcpIpClient)
             {
                 DeviceController deviceCntl = DeviceController.GetInstance();
                 if (deviceCntl != null)
@@ -703,7 +704,7 @@ namespace DSS.GUIControlLib
             if (introStop != null) introStop(true);
 
 
-            if (RemoteSession.Session != RemoteMode.RemoteSlave)
+            if (RemoteSession.Session != RemoteMode.TcpIpClient)
             {
                 DeviceController deviceCntl = DeviceController.GetInstance();
                 if (deviceCntl != null)
@@ -979,7 +980,7 @@ namespace DSS.GUIControlLib
             // as it is.
             switch (command)
             {
-                case AsyncCommand.UploadFilesToDevice:
+                case AsyncCommand.UploadToDevice:
                 case AsyncCommand.UploadFilesAndCommitFromMediaCardToDevice:
                 case AsyncCommand.UploadFilesAndCommitFromMediaCardToMediaCard:
                     ProgressStop();
@@ -1034,7 +1035,7 @@ namespace DSS.GUIControlLib
                 // once.
                 for (int i = 0; i < retryCount; i++)
                 {
-                    if (fileOperation.ExecuteAutoDownload(device) != ResultCode.DeviceInitializing)
+                    if (fileOperation.ExecuteAutoDownload(device) != ResultCode.ErrorModeChanging)
                     {//モードチェンジ中でない場合は即抜ける
                         return;
                     }

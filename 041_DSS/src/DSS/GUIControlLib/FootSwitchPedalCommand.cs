@@ -103,24 +103,24 @@ namespace DSS.GUIControlLib
             switch ( eventMessage )
             {
                 // FF
-                case DeviceOperation.ButtonNotifyButtonKind.F1:
+                case DeviceOperation.ButtonNotifyButtonKind.ButtonFootSwitchFF:
                     // Casting a missing entry (null) to the struct throws, so a table never filled
                     // for this key fails on lookup.
                     command = (Command)commandTable[CommandKey.FF];
                     break ;
 
                 // Listen
-                case DeviceOperation.ButtonNotifyButtonKind.F3:
+                case DeviceOperation.ButtonNotifyButtonKind.ButtonFootSwitchListen:
                     command = (Command)commandTable[CommandKey.Listen];
                     break ;
 
                 // Rew
-                case DeviceOperation.ButtonNotifyButtonKind.F2:
+                case DeviceOperation.ButtonNotifyButtonKind.ButtonFootSwitchRew:
                     command = (Command)commandTable[CommandKey.Rew];
                     break ;
 
                 // Top
-                case DeviceOperation.ButtonNotifyButtonKind.F4:
+                case DeviceOperation.ButtonNotifyButtonKind.ButtonFootSwitchTop:
                     command = (Command)commandTable[CommandKey.Top];
                     break;
             }
