@@ -23,6 +23,12 @@ namespace OptionManagement
         private const string strExportXPath = "/TextCorrection/Finishing/Export";
         private const string strExportFormatXPath = "/TextCorrection/Finishing/ExportFormat";
         private const string strExportFolderXPath = "/TextCorrection/Finishing/ExportFolder";
+        // The font the finished text is exported in (041's text correction page): whether it is
+        // set, its family name and its size in points as text
+        private const string strFinishingXPath = "/TextCorrection/Finishing";
+        private const string strFontEnableName = "FontEnable";
+        private const string strFontTypeName = "FontType";
+        private const string strFontSizeName = "FontSize";
 
         /// <summary>
         /// Unlike the other path constants, these names have no "str" prefix, but they are used in
@@ -198,6 +204,69 @@ namespace OptionManagement
             {
                 setValue(FieldAutoReplaceXPath, value.ToString());
             }
+        }
+    
+
+        /// <summary>
+        /// Whether the finished text takes the font below (1) or keeps its own (0); 0 when a
+        /// settings file written before the font was kept has no value.
+        /// </summary>
+        public uint uiFontEnable
+        {
+            get
+            {
+                uint value;
+                return uint.TryParse(getValue(strFinishingXPath + "/" + strFontEnableName), out value) ? value : 0u;
+            }
+            set
+            {
+                setFinishingValue(strFontEnableName, value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The font family's name; empty when none is kept.
+        /// </summary>
+        public string uiFontType
+        {
+            get
+            {
+                return getValue(strFinishingXPath + "/" + strFontTypeName);
+            }
+            set
+            {
+                setFinishingValue(strFontTypeName, value);
+            }
+        }
+
+        /// <summary>
+        /// The font size in points, as the text the page's list shows ("11"); empty when none is
+        /// kept.
+        /// </summary>
+        public string uiFontSize
+        {
+            get
+            {
+                return getValue(strFinishingXPath + "/" + strFontSizeName);
+            }
+            set
+            {
+                setFinishingValue(strFontSizeName, value);
+            }
+        }
+
+        /// <summary>
+        /// Writes a font value, adding its element to the Finishing block when a settings file
+        /// written before the font was kept lacks it.
+        /// </summary>
+        private bool setFinishingValue(string name, string value)
+        {
+            XmlNode finishing = XML.SelectSingleNode(strFinishingXPath);
+            if (finishing != null && finishing.SelectSingleNode(name) == null)
+            {
+                finishing.AppendChild(XML.CreateElement(name));
+            }
+            return setValue(strFinishingXPath + "/" + name, value ?? string.Empty);
         }
     }
 }

@@ -409,6 +409,11 @@ namespace OptionManagement
         // recognition operations name: the transcribe bar, the direct recording window, the
         // compact player, and two players whose foot switch the speech recognition treats apart
         TranscribeBar, DirectRecording, CompactPro, dssVocimase, dssPlayer,
+        // Names 041's option screens give the two modules (the folder design's recording and
+        // adaptation sides), and the word processor module of another product line its FTP wizard names
+        DictationModule = typeDM, Author = typeDM, rd = typeDM, Voiceserver = typeDM,
+        ad = typeTM, Adaptation = typeTM,
+        WordProcessor = 200,
         // The microphone module of another product line, the only one whose status bar 041's device
         // operation shows a connected foot switch in
         LocalMic,
@@ -435,7 +440,8 @@ namespace OptionManagement
 		SprcifiedProxy,
 
 		// Names the callers give these values
-		ProxyValueIE = InternatExplorer, ProxyValueNo = NotProxy, ProxyValueCustom = SprcifiedProxy
+		ProxyValueIE = InternatExplorer, ProxyValueNo = NotProxy, ProxyValueCustom = SprcifiedProxy,
+		IE = InternatExplorer, NONE = NotProxy, SETTING = SprcifiedProxy
 	}
 
     
@@ -585,13 +591,22 @@ namespace OptionManagement
 
 		// Names 041's address list gives the protocols (MCAPI: the extended MAPI), and the protocols it names that the list above lacks
 		NOTES = Notes, MCAPI = ExtendedMAPI, SMTP = 8, OpenClient, CAS,
+
+		// Names 041's option screens give the protocols, and the web mail services' profiles they tell apart
+		OUTLOOK = Outlook, POP3 = POP3SMTP, PopSmtp = POP3SMTP, IMAP4 = IMAP, Mapi = ExtendedMAPI, NotesAdressBook = Notes,
+		WEBMAIL,
 	}
 
 	public enum OutgoingServerAuthentication
 	{
 		UseSameSetting = 1,
 		LogonUsing,
-        BeforeSendingMail
+        BeforeSendingMail,
+
+		// Names 041's e-mail settings give these values
+		USE_SAME_SETTING = UseSameSetting, SameSettings = UseSameSetting, SameAsIncoming = UseSameSetting,
+		USE_SPECIFIED = LogonUsing, EnterSettings = LogonUsing, LogOnUsing = LogonUsing,
+		AUTH_LOGON_TO_POP = BeforeSendingMail, PopbeforeSmtp = BeforeSendingMail, POPBeforeSMTP = BeforeSendingMail,
     }
 
     public enum UseConfigFile
@@ -635,7 +650,10 @@ namespace OptionManagement
     public enum UserManagementCategory
     {
         User = 1,
-        Group
+        Group,
+
+        // Name 041's e-mail and FTP wizards give the user's own settings
+        Normal = User,
     }
     
     public enum ProvideFeedBackValue

@@ -834,5 +834,70 @@ namespace DSS.UtilityLib
             }
             return new CheckStringResult( tmpStr, tmpSelectStart, 0 );
         }
+
+        /// <summary>
+        /// An e-mail address holds printable ASCII but the space and the specials ( ) &lt; &gt; , ; : " [ ] \
+        /// (RFC 5322's atext, the dot and the at sign).
+        /// </summary>
+        private static bool IsEmailAddressChar(char c)
+        {
+            if (c < '!' || c > '~')
+            {
+                return false;
+            }
+            return "()<>,;:\"[]\\".IndexOf(c) < 0;
+        }
+
+        /// <summary>
+        /// Whether the typed e-mail address holds a character an address can't hold.
+        /// </summary>
+        public static bool CheckEmailString(string inputString)
+        {
+            if (string.IsNullOrEmpty(inputString))
+            {
+                return false;
+            }
+            foreach (char c in inputString)
+            {
+                if (!IsEmailAddressChar(c))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The typed e-mail address without the characters an address can't hold.
+        /// </summary>
+        public static string ReplaceEmailString(string inputString)
+        {
+            if (string.IsNullOrEmpty(inputString))
+            {
+                return inputString ?? string.Empty;
+            }
+            StringBuilder result = new StringBuilder(inputString.Length);
+            foreach (char c in inputString)
+            {
+                if (IsEmailAddressChar(c))
+                {
+                    result.Append(c);
+                }
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// The address the box shows after an edit: the typed text without the characters an
+        /// address can't hold; with no text, the address accepted before.
+        /// </summary>
+        public static string SetEmailAddress(string inputString, string beforeString)
+        {
+            if (inputString == null)
+            {
+                return beforeString ?? string.Empty;
+            }
+            return ReplaceEmailString(inputString);
+        }
     }
 }

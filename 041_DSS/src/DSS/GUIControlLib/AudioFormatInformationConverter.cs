@@ -114,6 +114,22 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// The audio format as a setting keeps it: one of the table's formats stays, any other
+		/// (an unknown or another product's format) becomes PCM, as GetAudioFormat's default.
+		/// </summary>
+		public static OptionManagement.AudioFormat ValidateAudioFormat(OptionManagement.AudioFormat audioFormat)
+		{
+			foreach (AudioFormatInfo info in audioFormats)
+			{
+				if (info.AudioFormat == audioFormat)
+				{
+					return audioFormat;
+				}
+			}
+			return OptionManagement.AudioFormat.PCM;
+		}
+
+		/// <summary>
 		/// The audio format of the text; PCM for a text that names none.
 		/// </summary>
 		public static OptionManagement.AudioFormat GetAudioFormat(string text)

@@ -117,6 +117,35 @@ namespace DSS.GUIControlLib
 		{
 			/// <summary>目次</summary>
 			Common = 0,
+			// the names the option, user settings, e-mail/FTP and folder design screens and their wizards give these values
+			DM_OPT_EMAILFTP = 200,
+			DM_OPT_EMAILFTP_EMAIL = 201,
+			DM_OPT_EMAILFTP_FTP = 202,
+			DM_OPT_EMAILFTP_PROXY = 203,
+			DM_OPT_EMAILFTP_SENDRECIEVE = 204,
+			DM_OPT_FOLDER_PROP = 205,
+			DM_OPT_USERSETTINGS = 206,
+			DM_OPT_USERSETTINGS_GENERAL = 207,
+			DM_OPT_USERSETTINGS_KEYBOARD = 208,
+			DM_OPT_USERSETTINGS_PLAYCTRL = 209,
+			DM_OPT_USERSETTINGS_RECBAR = 210,
+			TM_OPT_EMAILFTP = 211,
+			TM_OPT_EMAILFTP_EMAIL = 212,
+			TM_OPT_EMAILFTP_FTP = 213,
+			TM_OPT_EMAILFTP_PROXY = 214,
+			TM_OPT_EMAILFTP_SENDRECIEVE = 215,
+			TM_OPT_FOLDER_PROP = 216,
+			TM_OPT_USERSETTINGS = 217,
+			TM_OPT_USERSETTINGS_GENERAL = 218,
+			TM_OPT_USERSETTINGS_KEYBOARD = 219,
+			TM_OPT_USERSETTINGS_PLAYCTRL = 220,
+			TM_OPT_USERSETTINGS_TRANSBAR = 221,
+			PDD2_ANYFILE_POP3_SETTINGS_WIZARD = 222,
+			PDH_POP3_SETTINGS_WIZARD = 223,
+			RP_Options_FTP_WizardCreateFTPprofile = 224,
+			WP_Options__FTP_WizardCreateFTPprofile = 225,
+			/// <summary>ヘルプなし</summary>
+			Nonuse = -1,
 		}
 
 		/// <summary>
@@ -131,6 +160,24 @@ namespace DSS.GUIControlLib
 			Large = Size32,
 			View22 = Size22,
 			View32 = Size32,
+		}
+
+		/// <summary>
+		/// フットスイッチのペダルに割り当てるコマンド（ペダル設定の値、039 の Device.SLIDER_COMMAND と同じ）
+		/// </summary>
+		public enum PedalCommand : uint
+		{
+			Disable = 0,
+			Rew = Device.SLIDER_COMMAND.SLIDER_CMD_RW_PRESS,
+			PlayStop = Device.SLIDER_COMMAND.SLIDER_CMD_PLAY_STOP_PRESS,
+			FF = Device.SLIDER_COMMAND.SLIDER_CMD_FF_PRESS,
+			Index = Device.SLIDER_COMMAND.SLIDER_CMD_INDEX_MARK_PRESS,
+			Comment = Device.SLIDER_COMMAND.SLIDER_CMD_INFO_PRESS,
+			EofBof = Device.SLIDER_COMMAND.SLIDER_CMD_EOF_BOF_PRESS,
+			FinishTranscription = Device.SLIDER_COMMAND.SLIDER_CMD_FINISH_TRANSCRIPTION_PRESS,
+			PlayStopToggle = Device.SLIDER_COMMAND.SLIDER_CMD_PLAY_STOP_TOGGLE_PRESS,
+			SpeedControl = Device.SLIDER_COMMAND.SLIDER_CMD_SPEED_PRESS,
+			NoiseCancel = Device.SLIDER_COMMAND.SLIDER_CMD_NC_PRESS,
 		}
 
 		/// <summary>

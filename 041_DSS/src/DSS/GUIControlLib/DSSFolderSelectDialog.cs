@@ -179,7 +179,7 @@ namespace DSS.GUIControlLib
 				if (selectedFolder != null)
 				{
 					// ユーザフォルダ以外はだめ
-					if (selectedFolder.FolderType != FolderType.Folder_UserFolders)
+					if (selectedFolder.FolderType != FolderType.CustomFolder)
 					{
 						return null;
 					}
@@ -191,7 +191,7 @@ namespace DSS.GUIControlLib
 						// Every ancestor node is expected to carry a FolderReference, because
 						// AddNode always sets Tag before it adds children.
 						FolderReference parentFolder = parentNode.Tag as FolderReference;
-						if (parentFolder.FolderType != FolderType.Folder_UserFolders)
+						if (parentFolder.FolderType != FolderType.CustomFolder)
 						{
 							return parentFolder;
 						}
@@ -243,7 +243,7 @@ namespace DSS.GUIControlLib
 				// The constructor starts from no list, so the tree stays empty if the file
 				// operation returns nothing.
 				folders = null;
-				this.fileOperation.GetAllFolders(ref fileOperationFolders);
+				this.fileOperation.GetAllFolders(out fileOperationFolders);
 				if (fileOperationFolders != null && fileOperationFolders.Count > 0)
 				{
 					// Only the children of the first top-level folder are shown, so that folder
@@ -291,51 +291,51 @@ namespace DSS.GUIControlLib
 		private void CreateTreeIconsImageList()
 		{
 			this._imglstTreeIcons.Images.Clear();
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_MyDocument.ToString(), Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_DownloadTray.ToString(), Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderA.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderA_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderB.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderB_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderC.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderC_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderD.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderD_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderE.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderE_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderF.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderF_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_CloseFolderG.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderG_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Recording.ToString(), Accessor.GetImage("DM_TM_Icon_RecordingTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Outbox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Mail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_FTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_SentItems.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Finished.ToString(), Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Backup.ToString(), Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Recycle.ToString(), Accessor.GetImage("DM_TM_Icon_RecicleBox_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_Dictation.ToString(), Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Folder_UserFolders.ToString(), Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationTray.ToString(), Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DownloadTray.ToString(), Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderA.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderA_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderB.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderB_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderC.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderC_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderD.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderD_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderE.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderE_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderF.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderF_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderG.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderG_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.RecordingTray.ToString(), Accessor.GetImage("DM_TM_Icon_RecordingTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationOutBox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationEmail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationFTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.SentItem.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.Finished.ToString(), Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.Backup.ToString(), Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.RecycleBox.ToString(), Accessor.GetImage("DM_TM_Icon_RecicleBox_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DocumentTray.ToString(), Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.CustomFolder.ToString(), Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
 			//DSSServer
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_MyDocument.ToString(), Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_DownloadTray.ToString(), Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderA.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderA_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderB.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderB_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderC.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderC_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderD.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderD_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderE.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderE_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderF.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderF_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_CloseFolderG.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderG_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Inbox.ToString(), Accessor.GetImage("DM_TM_Icon_InboxFolder_16"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Outbox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Mail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_FTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_SentItems.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Finished.ToString(), Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Backup.ToString(), Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Recycle.ToString(), Accessor.GetImage("DM_TM_Icon_RecicleBox_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Transcriptionist.ToString(), Accessor.GetImage("DM_TM_Icon_TranscriptionistTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_Dictation.ToString(), Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Server_UserFolders.ToString(), Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationTray.ToString(), Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DownloadTray.ToString(), Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderA.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderA_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderB.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderB_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderC.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderC_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderD.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderD_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderE.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderE_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderF.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderF_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.FolderG.ToString(), Accessor.GetImage("DM_TM_Icon_CloseFolderG_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationInbox.ToString(), Accessor.GetImage("DM_TM_Icon_InboxFolder_16"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationOutBox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationEmail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DictationFTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.SentItem.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.Finished.ToString(), Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.Backup.ToString(), Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.RecycleBox.ToString(), Accessor.GetImage("DM_TM_Icon_RecicleBox_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.TranscriptionistTray.ToString(), Accessor.GetImage("DM_TM_Icon_TranscriptionistTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DocumentTray.ToString(), Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.CustomFolder.ToString(), Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
 			// Arbitration
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Arbitration_Outbox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Arbitration_Mail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Arbitration_FTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
-			this._imglstTreeIcons.Images.Add(OptionManagement.FolderType.Arbitration_SentItems.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DocumentOutBox.ToString(), Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DocumentEMail.ToString(), Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.DocumentFTP.ToString(), Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
+			this._imglstTreeIcons.Images.Add(FolderType.SentItem.ToString(), Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
 			// カスタムフォルダアイコン
 			this._imglstTreeIcons.Images.Add(cCUSTOMFOLDERSTRING, Accessor.GetImage("DM_TM_Icon_CloseCustomFolder_22"));
 		}
@@ -402,18 +402,18 @@ namespace DSS.GUIControlLib
 				case CalledSettingType.Download:	//DownloadTray
 					switch (folder)
 					{
-						case FolderType.Folder_MyDocument:
-						case FolderType.Folder_DownloadTray:
-						case FolderType.Folder_CloseFolderA:
-						case FolderType.Folder_CloseFolderB:
-						case FolderType.Folder_CloseFolderC:
-						case FolderType.Folder_CloseFolderD:
-						case FolderType.Folder_CloseFolderE:
-						case FolderType.Folder_CloseFolderF:
-						case FolderType.Folder_CloseFolderG:
-						case FolderType.Folder_Dictation:
-						case FolderType.Folder_UserFolders:
-						case FolderType.Folder_Backup:
+						case FolderType.DictationTray:
+						case FolderType.DownloadTray:
+						case FolderType.FolderA:
+						case FolderType.FolderB:
+						case FolderType.FolderC:
+						case FolderType.FolderD:
+						case FolderType.FolderE:
+						case FolderType.FolderF:
+						case FolderType.FolderG:
+						case FolderType.DocumentTray:
+						case FolderType.CustomFolder:
+						case FolderType.Backup:
 							return true;
 						default:
 							break;
@@ -422,17 +422,17 @@ namespace DSS.GUIControlLib
 				case CalledSettingType.DirectRecording:	//DirectRecording
 					switch (folder)
 					{
-						case FolderType.Folder_MyDocument:
-						case FolderType.Folder_DownloadTray:
-						case FolderType.Folder_CloseFolderA:
-						case FolderType.Folder_CloseFolderB:
-						case FolderType.Folder_CloseFolderC:
-						case FolderType.Folder_CloseFolderD:
-						case FolderType.Folder_CloseFolderE:
-						case FolderType.Folder_CloseFolderF:
-						case FolderType.Folder_CloseFolderG:
-						case FolderType.Folder_Dictation:
-						case FolderType.Folder_UserFolders:
+						case FolderType.DictationTray:
+						case FolderType.DownloadTray:
+						case FolderType.FolderA:
+						case FolderType.FolderB:
+						case FolderType.FolderC:
+						case FolderType.FolderD:
+						case FolderType.FolderE:
+						case FolderType.FolderF:
+						case FolderType.FolderG:
+						case FolderType.DocumentTray:
+						case FolderType.CustomFolder:
 							return true;
 						default:
 							break;
@@ -441,17 +441,17 @@ namespace DSS.GUIControlLib
 				case CalledSettingType.AutoClassification:	//AutoClassification
 					switch (folder)
 					{
-						case FolderType.Folder_MyDocument:
-						case FolderType.Folder_DownloadTray:
-						case FolderType.Folder_CloseFolderA:
-						case FolderType.Folder_CloseFolderB:
-						case FolderType.Folder_CloseFolderC:
-						case FolderType.Folder_CloseFolderD:
-						case FolderType.Folder_CloseFolderE:
-						case FolderType.Folder_CloseFolderF:
-						case FolderType.Folder_CloseFolderG:
-						case FolderType.Folder_Dictation:
-						case FolderType.Folder_UserFolders:
+						case FolderType.DictationTray:
+						case FolderType.DownloadTray:
+						case FolderType.FolderA:
+						case FolderType.FolderB:
+						case FolderType.FolderC:
+						case FolderType.FolderD:
+						case FolderType.FolderE:
+						case FolderType.FolderF:
+						case FolderType.FolderG:
+						case FolderType.DocumentTray:
+						case FolderType.CustomFolder:
 							return true;
 						default:
 							break;
@@ -460,17 +460,17 @@ namespace DSS.GUIControlLib
 				case CalledSettingType.AutoCollection:	//AutoCollection
 					switch (folder)
 					{
-						case FolderType.Folder_MyDocument:
-						case FolderType.Folder_DownloadTray:
-						case FolderType.Folder_CloseFolderA:
-						case FolderType.Folder_CloseFolderB:
-						case FolderType.Folder_CloseFolderC:
-						case FolderType.Folder_CloseFolderD:
-						case FolderType.Folder_CloseFolderE:
-						case FolderType.Folder_CloseFolderF:
-						case FolderType.Folder_CloseFolderG:
-						case FolderType.Folder_Dictation:
-						case FolderType.Folder_UserFolders:
+						case FolderType.DictationTray:
+						case FolderType.DownloadTray:
+						case FolderType.FolderA:
+						case FolderType.FolderB:
+						case FolderType.FolderC:
+						case FolderType.FolderD:
+						case FolderType.FolderE:
+						case FolderType.FolderF:
+						case FolderType.FolderG:
+						case FolderType.DocumentTray:
+						case FolderType.CustomFolder:
 							return true;
 						default:
 							break;
@@ -479,18 +479,18 @@ namespace DSS.GUIControlLib
 				case CalledSettingType.Routing:	//Routing
 					switch (folder)
 					{
-						case FolderType.Folder_MyDocument:
-						case FolderType.Folder_DownloadTray:
-						case FolderType.Folder_CloseFolderA:
-						case FolderType.Folder_CloseFolderB:
-						case FolderType.Folder_CloseFolderC:
-						case FolderType.Folder_CloseFolderD:
-						case FolderType.Folder_CloseFolderE:
-						case FolderType.Folder_CloseFolderF:
-						case FolderType.Folder_CloseFolderG:
-						case FolderType.Folder_Dictation:
-						case FolderType.Folder_Backup:
-						case FolderType.Folder_UserFolders:
+						case FolderType.DictationTray:
+						case FolderType.DownloadTray:
+						case FolderType.FolderA:
+						case FolderType.FolderB:
+						case FolderType.FolderC:
+						case FolderType.FolderD:
+						case FolderType.FolderE:
+						case FolderType.FolderF:
+						case FolderType.FolderG:
+						case FolderType.DocumentTray:
+						case FolderType.Backup:
+						case FolderType.CustomFolder:
 							return true;
 						default:
 							break;
@@ -529,8 +529,8 @@ namespace DSS.GUIControlLib
 			//{実装要件：BUG3631、BUG3632}
 			switch (folder.FolderType)
 			{
-				case FolderType.Folder_Dictation:
-				case FolderType.Folder_UserFolders:
+				case FolderType.DocumentTray:
+				case FolderType.CustomFolder:
 					// Dictation and user folders each get their own image key, made from the type
 					// and the folder ID (for example "Folder_UserFolders_12"). This way each one
 					// can show its own local or network icon, and a new image is added on every
@@ -629,13 +629,13 @@ namespace DSS.GUIControlLib
 				System.Windows.Forms.MessageBox.Show(Glossary.GetString(2506), Glossary.GetString(2507), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
-			else if (tmp.FolderType == FolderType.Folder_DownloadTray)
+			else if (tmp.FolderType == FolderType.DownloadTray)
 			{
 				//ダウンロードトレイは割当不可
 				System.Windows.Forms.MessageBox.Show(Glossary.GetString(2506), Glossary.GetString(2507), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
-			else if (tmp.FolderType == FolderType.Folder_MyDocument)
+			else if (tmp.FolderType == FolderType.DictationTray)
 			{
 				System.Windows.Forms.MessageBox.Show(Glossary.GetString(2506), Glossary.GetString(2507), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;

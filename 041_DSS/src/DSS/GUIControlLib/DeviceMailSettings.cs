@@ -188,7 +188,7 @@ namespace DSS.GUIControlLib
                 catch (Exception ex)
                 {
                     WriteErrorLog(System.Reflection.MethodInfo.GetCurrentMethod(), "Faild to get MailDeleteSetting", ex);
-                    return SendDeleteCondition.Immediate;
+                    return SendDeleteCondition.Immediately;
                 }
             }
             set

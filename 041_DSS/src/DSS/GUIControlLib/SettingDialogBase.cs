@@ -230,7 +230,7 @@ namespace DSS.GUIControlLib
             // The cache is created before InitializeComponent and before any page exists. Every
             // setting page edits this cache, and it reaches the option manager only on OK or Apply
             // through ApplyCache.
-            _objOptionManager.CreateCache(ref _objCacheOptionManager);
+            _objOptionManager.CreateCache(out _objCacheOptionManager);
             InitializeComponent();
 			
 			// パラメータの初期化
@@ -403,7 +403,7 @@ namespace DSS.GUIControlLib
                             this._ucUserSettings.DirectRecording = this.directRecording;
                             this._ucUserSettings.InstructionComment = this.instructionComment;
                             this._hstCategory[cUSER_SETTINGS] = this._ucUserSettings;
-                            DSS.Log.Log.Output(DSS.Log.Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "UserSettingを生成");
+                            Log.Output(Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "UserSettingを生成");
                         }
                         break;
 
@@ -419,7 +419,7 @@ namespace DSS.GUIControlLib
                             }
 
                             this._hstCategory[cDEVICE_SETTINGS] = this._ucDevice;
-                            DSS.Log.Log.Output(DSS.Log.Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "DeviceSettingを生成");
+                            Log.Output(Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "DeviceSettingを生成");
                         }
                         break;
 
@@ -427,7 +427,7 @@ namespace DSS.GUIControlLib
                         {
                             this._ucKeyboard = new KeyboardSettingUC();                        	
                             this._hstCategory[cKEYBOARD_SETTINGS] = this._ucKeyboard;
-                            DSS.Log.Log.Output(DSS.Log.Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "KeyboardSettingを生成");
+                            Log.Output(Log.LogType.Info, "SettingDialogBase", "ChangeCategory", "KeyboardSettingを生成");
                         }
                         break;
 
@@ -549,7 +549,7 @@ namespace DSS.GUIControlLib
                     }
 
                     DictationMoveEventArgs.FolderPathInfo pathInfo = (DictationMoveEventArgs.FolderPathInfo)_arrFolderPathInfos[i];
-                    if (pathInfo.folder != null && pathInfo.folder.FolderType == FolderType.Adapted)  // Adaptedがあったか調べる
+                    if (pathInfo.folder != null && pathInfo.folder.FolderType == DSS.FileOperationLib.FolderType.Adaptation)  // Adaptationがあったか調べる
                     {
                         bolIsAdaptationFolder = true;
                     }
@@ -651,7 +651,7 @@ namespace DSS.GUIControlLib
                 DictationMoveEventArgs.FolderPathInfo pathInfo = (DictationMoveEventArgs.FolderPathInfo)obj;
                 // pathInfo.folder is used without a null check. Entries are only added when a
                 // FolderReference was found, so it is never null here.
-                if (pathInfo.folder.FolderType == FolderType.AdaptationWaiting)
+                if (pathInfo.folder.FolderType == DSS.FileOperationLib.FolderType.AdaptationWaitingList)
                 {
                     OnAdaptaitonFolderPathChanged(isMoveDictations, pathInfo.strSourceFolderPath, pathInfo.strDestinationFolderPath);
                 }
@@ -976,8 +976,8 @@ namespace DSS.GUIControlLib
         /// <param name="strNewPath">変更後フォルダパス</param>
         private void ucFolderDesign_FolderPathChange(uint uintFolderType, uint uintFolderID, String strOldPath, String strNewPath)
         {
-            // 前後のフォルダのパスが異なっているという設定変更が本当に行われたのか確認
-            if (FileOperation.GetFileOperation().IsSelectedPath(strNewPath) == false || strOldPath == strNewPath)
+            // 前後のフォルダのパスが異なっているという設定変更が本当に行われたのか確認（新しいパスがあり、前と違う）
+            if (String.IsNullOrEmpty(strNewPath) || strOldPath == strNewPath)
             {
                 return;
             }
@@ -1018,9 +1018,9 @@ namespace DSS.GUIControlLib
 
             if (!isAlreadyExist)
             {
-                FileOperation objFileOpe = FileOperation.GetFileOperation();
+                FileOperation objFileOpe = AppCoreModule.GetFileOperation();
                 FolderReference folder = null;
-                objFileOpe.GetFolderReferenceFromPath(ref folder, strOldPath, true);
+                objFileOpe.GetFolderReferenceFromPath(out folder, strOldPath, true);
                 // A folder that cannot be resolved from the old path is not recorded. It then
                 // plays no part in the prompt or the move.
                 if (folder != null)

@@ -26,6 +26,18 @@ namespace DSS.GUIControlLib.OptionDialog
         /// range check and for the option-item loops in the worktype mapping.
         /// </summary>
         private const int AuthorIdMaxCount = 10;
+
+        // The values the settings file keeps for a worktype and its option items, as
+        // DeviceInformationManager and UpdateDeviceInformation read them: the barcode 1 = off,
+        // 2 = on; an item's input 0 = off, 1 = on; its initial display 1 = the default value on
+        // top, 2 = the previously entered value, 3 = blank.
+        private const uint XmlBarcodeOff = 1;
+        private const uint XmlBarcodeOn = 2;
+        private const uint XmlInputOff = 0;
+        private const uint XmlInputOn = 1;
+        private const uint XmlInitDisplayOnTop = 1;
+        private const uint XmlInitDisplayPreviousEntered = 2;
+        private const uint XmlInitDisplayBlank = 3;
         #endregion
 
         /// <summary>
@@ -773,13 +785,13 @@ namespace DSS.GUIControlLib.OptionDialog
             CfgWfWorktypeID editOption = new CfgWfWorktypeID();
             editOption.strId = worktypeWndInfo.worktypeDataInfo.workTypeNameList[index];
             // A barcode value that is neither OFF nor ON leaves uiBarcode at its default value.
-            if (worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] == (BarcodeOption)(BarcodeOption.OFF))
+            if (worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] == BarcodeOption.Off)
             {
-                editOption.uiBarcode = (uint)OptionManagement.BarcodeOption.Off;
+                editOption.uiBarcode = XmlBarcodeOff;
             }
-            else if (worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] == (BarcodeOption)(BarcodeOption.ON))
+            else if (worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] == BarcodeOption.On)
             {
-                editOption.uiBarcode = (uint)OptionManagement.BarcodeOption.On;
+                editOption.uiBarcode = XmlBarcodeOn;
             }
 
             editOption.strDescription = worktypeWndInfo.worktypeDescriptionList[index];
@@ -796,26 +808,26 @@ namespace DSS.GUIControlLib.OptionDialog
                     optionItem.strLabel = optionItemDataWndInfo.labelList[indexItem];
                     optionItem.strDefault = optionItemDataWndInfo.defaultList[indexItem];
                     //uiEnable
-                    if (optionItemDataWndInfo.inputList[indexItem] == (DeviceOperation.OnOffSetting.ON))
+                    if (optionItemDataWndInfo.inputList[indexItem] == DeviceOperation.OnOffSetting.On)
                     {
-                        optionItem.uiEnable = (uint)OptionManagement.OnOffSetting.On;
+                        optionItem.uiEnable = XmlInputOn;
                     }
                     else
                     {
-                        optionItem.uiEnable = (uint)OptionManagement.OnOffSetting.Off;
+                        optionItem.uiEnable = XmlInputOff;
                     }
                     //uiInitDisplay
-                    if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == (DeviceOperation.InputButtonDefault.ENABLED))
+                    if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == DeviceOperation.InputButtonDefault.OnTop)
                     {
-                        optionItem.uiInitDisplay = (uint)OptionManagement.InputButtonDefault.Enable;
+                        optionItem.uiInitDisplay = XmlInitDisplayOnTop;
                     }
-                    else if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == (DeviceOperation.InputButtonDefault.DISABLED))
+                    else if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == DeviceOperation.InputButtonDefault.PreviousEntered)
                     {
-                        optionItem.uiInitDisplay = (uint)OptionManagement.InputButtonDefault.Disable;
+                        optionItem.uiInitDisplay = XmlInitDisplayPreviousEntered;
                     }
-                    else if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == (DeviceOperation.InputButtonDefault.INVISIBLE))
+                    else if (optionItemDataWndInfo.inputButtonDefaultList[indexItem] == DeviceOperation.InputButtonDefault.Blank)
                     {
-                        optionItem.uiInitDisplay = (uint)OptionManagement.InputButtonDefault.Invisible;
+                        optionItem.uiInitDisplay = XmlInitDisplayBlank;
                     }
 
                     // Barcode Number
@@ -877,13 +889,13 @@ namespace DSS.GUIControlLib.OptionDialog
             // it is stored as OFF.
             if (worktypeWndInfo.worktypeDataInfo.barcodeOptionList != null && index < worktypeWndInfo.worktypeDataInfo.barcodeOptionList.Length)
             {
-                if (optionWorktypeID.uiBarcode == (uint)OptionManagement.BarcodeOption.Off)
+                if (optionWorktypeID.uiBarcode == XmlBarcodeOff)
                 {
-                    worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] = (BarcodeOption)DeviceOperation.BarcodeOption.OFF;
+                    worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] = BarcodeOption.Off;
                 }
-                else if (optionWorktypeID.uiBarcode == (uint)OptionManagement.BarcodeOption.On)
+                else if (optionWorktypeID.uiBarcode == XmlBarcodeOn)
                 {
-                    worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] = (BarcodeOption)DeviceOperation.BarcodeOption.ON;
+                    worktypeWndInfo.worktypeDataInfo.barcodeOptionList[index] = BarcodeOption.On;
                 }
             }
             else
@@ -893,17 +905,17 @@ namespace DSS.GUIControlLib.OptionDialog
                 {
                     barcodeOptionList.AddRange(worktypeWndInfo.worktypeDataInfo.barcodeOptionList);
                 }
-                if (optionWorktypeID.uiBarcode == (uint)OptionManagement.BarcodeOption.Off)
+                if (optionWorktypeID.uiBarcode == XmlBarcodeOff)
                 {
-                    barcodeOptionList.Add((BarcodeOption)DeviceOperation.BarcodeOption.OFF);
+                    barcodeOptionList.Add(BarcodeOption.Off);
                 }
-                else if (optionWorktypeID.uiBarcode == (uint)OptionManagement.BarcodeOption.On)
+                else if (optionWorktypeID.uiBarcode == XmlBarcodeOn)
                 {
-                    barcodeOptionList.Add((BarcodeOption)DeviceOperation.BarcodeOption.ON);
+                    barcodeOptionList.Add(BarcodeOption.On);
                 }
                 else
                 {
-                    barcodeOptionList.Add((BarcodeOption)DeviceOperation.BarcodeOption.OFF);
+                    barcodeOptionList.Add(BarcodeOption.Off);
                 }
                 worktypeWndInfo.worktypeDataInfo.barcodeOptionList = barcodeOptionList.ToArray();
             }
@@ -929,27 +941,27 @@ namespace DSS.GUIControlLib.OptionDialog
                     optionItemDataWndInfo.defaultList[indexItem] = optionItem.strDefault;
 
                     //uiEnable
-                    if (optionItem.uiEnable == (uint)OptionManagement.OnOffSetting.On)
+                    if (optionItem.uiEnable == XmlInputOn)
                     {
-                        optionItemDataWndInfo.inputList[indexItem] = (DeviceOperation.OnOffSetting)DeviceOperation.OnOffSetting.ON;
+                        optionItemDataWndInfo.inputList[indexItem] = DeviceOperation.OnOffSetting.On;
                     }
                     else
                     {
-                        optionItemDataWndInfo.inputList[indexItem] = (DeviceOperation.OnOffSetting)DeviceOperation.OnOffSetting.OFF;
+                        optionItemDataWndInfo.inputList[indexItem] = DeviceOperation.OnOffSetting.Off;
                     }
 
                     //uiInitDisplay
-                    if (optionItem.uiInitDisplay == (uint)OptionManagement.InputButtonDefault.Enable)
+                    if (optionItem.uiInitDisplay == XmlInitDisplayOnTop)
                     {
-                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = (DeviceOperation.InputButtonDefault)DeviceOperation.InputButtonDefault.ENABLED;
+                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = DeviceOperation.InputButtonDefault.OnTop;
                     }
-                    else if (optionItem.uiInitDisplay == (uint)OptionManagement.InputButtonDefault.Disable)
+                    else if (optionItem.uiInitDisplay == XmlInitDisplayPreviousEntered)
                     {
-                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = (DeviceOperation.InputButtonDefault)DeviceOperation.InputButtonDefault.DISABLED;
+                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = DeviceOperation.InputButtonDefault.PreviousEntered;
                     }
-                    else if (optionItem.uiInitDisplay == (uint)OptionManagement.InputButtonDefault.Invisible)
+                    else if (optionItem.uiInitDisplay == XmlInitDisplayBlank)
                     {
-                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = (DeviceOperation.InputButtonDefault)DeviceOperation.InputButtonDefault.INVISIBLE;
+                        optionItemDataWndInfo.inputButtonDefaultList[indexItem] = DeviceOperation.InputButtonDefault.Blank;
                     }
 
 

@@ -181,7 +181,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             {
                 // DapSetting
-                if(CacheOptionManager.GetCfgDapNotification(ref _objCfgDapNotification) == (Return)Return.OK && _objCfgDapNotification != null)
+                if(CacheOptionManager.GetCfgDapNotification(out _objCfgDapNotification) == (Return)Return.OK && _objCfgDapNotification != null)
                 {
                      // The box keeps its designer state when the settings are missing, and only an
                      // error is logged.
@@ -193,7 +193,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
 
                 // WfSetting
-                if(CacheOptionManager.GetCfgWfNotification(ref  _objCfgWfNotification) == (Return)Return.OK && _objCfgWfNotification != null)
+                if(CacheOptionManager.GetCfgWfNotification(out  _objCfgWfNotification) == (Return)Return.OK && _objCfgWfNotification != null)
                 {
                     this.chkAutoClosing.Checked = UintToBool(_objCfgWfNotification.uiNotificationAutoClosing);
                     this.chkNotificationDisable.Checked = UintToBool(_objCfgWfNotification.uiNotificationNotifyNewDictation);

@@ -154,7 +154,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // from user edits.
             this._blnDataLoading = true;
 
-            if (CacheOptionManager.GetCfgUsPlaybackControl(ref _objCfgUsPlayBar) == Return.SUCCESS &&
+            if (CacheOptionManager.GetCfgUsPlaybackControl(out _objCfgUsPlayBar) == Return.SUCCESS &&
                 _objCfgUsPlayBar != null)
             {
                 // The group is locked when either the group or user lock string is non-empty. The

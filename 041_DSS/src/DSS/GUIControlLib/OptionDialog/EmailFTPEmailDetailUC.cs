@@ -88,13 +88,30 @@ namespace DSS.GUIControlLib.OptionDialog
 			foreach (CfgMfEmailProfile profile in GetProfileList())
 			{
 				ListViewItem item = new ListViewItem(profile.strProfileName);
-				item.SubItems.Add(((Protocol)profile.uiProtocol).ToString());
+				item.SubItems.Add(GetProtocolText(profile));
 				item.SubItems.Add(UintToBool(profile.uiProfileDefault) ? "*" : "");
 				item.Tag = profile;
 				lvwProfile.Items.Add(item);
 			}
 			lvwProfile.EndUpdate();
 			SetButtonEnabled();
+		}
+
+		/// <summary>プロファイルの種類の表示名</summary>
+		private static string GetProtocolText(CfgMfEmailProfile profile)
+		{
+			if (profile.uiWebMailType != (uint)EmailFTP.WebMailType.None)
+				return Glossary.GetString((int)Glossary.ID.EMAILWIZARD_WEBMAIL);
+
+			switch ((Protocol)profile.uiProtocol)
+			{
+				case Protocol.IMAP:
+					return Glossary.GetString((int)Glossary.ID.EMAILWIZARD_IMAP);
+				case Protocol.Outlook:
+					return Glossary.GetString((int)Glossary.ID.EMAILWIZARD_OUTLOOK);
+				default:
+					return Glossary.GetString((int)Glossary.ID.EMAILWIZARD_POP3);
+			}
 		}
 
 		private ArrayList GetProfileList()

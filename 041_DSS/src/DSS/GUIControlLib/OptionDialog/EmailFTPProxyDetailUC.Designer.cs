@@ -91,7 +91,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.btnReturn.Size = new System.Drawing.Size(16, 16);
             this.btnReturn.Status = ImageButton.ImageStatus.None;
             this.btnReturn.TabIndex = 1;
-            this.btnReturn.Tag = TranscribeBar.ControlType.AddDeleteIndexMark;
+            this.btnReturn.Tag = TranscribeBar.ControlType.InsertDeleteIndexMark;
             this.btnReturn.Visible = false;
             this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
             // 

@@ -132,7 +132,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // before base.LoadOptions runs.
             _blnDataLoading = true;
 
-            if (CacheOptionManager.GetCfgMfProxy(ref _objCfgMfProxy) == Return.normal)
+            if (CacheOptionManager.GetCfgMfProxy(out _objCfgMfProxy) == Return.normal)
             {
                 if (null != _objCfgMfProxy)
                 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DSS.GUIResourceLib;
 using DSS.CommonGUILib;
+using DSS.UtilityLib;
 
 namespace DSS.GUIControlLib.OptionDialog
 {

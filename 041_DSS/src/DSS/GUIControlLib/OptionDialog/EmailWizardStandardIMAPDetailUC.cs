@@ -5,6 +5,7 @@ using OptionManagement;
 using DSS.CommonGUILib;
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.OptionDialog;
+using DSS.UtilityLib;
 
 
 namespace DSS.GUIControlLib.OptionDialog
@@ -412,7 +413,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 isOutlook = true;
             }
 
-            DSS.Mail.MailConnect smtpMailConnect = new DSS.Mail.MailConnect();
+            SOLLATRA.Mail.MailConnect smtpMailConnect = new SOLLATRA.Mail.MailConnect();
             smtpMailConnect.IsOutlook = isOutlook;
             smtpMailConnect.hostName = this.txtOutMail.Text;
             // SMTP authentication is off unless one of the branches below turns it on;
@@ -455,17 +456,17 @@ namespace DSS.GUIControlLib.OptionDialog
             smtpMailConnect.port = this._uiSMTPPort;
             // The stored mode is cast straight to enumSSLMode, so it must hold a value that enum
             // defines; it is applied with the SSL type whether or not SSL is on.
-            smtpMailConnect.SetSSLParam(this._blnSMTPSSL ? DSS.Mail.enumSSLType.msSSL : DSS.Mail.enumSSLType.None
-                                      , (DSS.Mail.enumSSLMode)this._uiSMTPSSLMode);
+            smtpMailConnect.SetSSLParam(this._blnSMTPSSL ? SOLLATRA.Mail.enumSSLType.msSSL : SOLLATRA.Mail.enumSSLType.None
+                                      , (SOLLATRA.Mail.enumSSLMode)this._uiSMTPSSLMode);
 
-            DSS.Mail.MailConnect incomingMailConnect = new DSS.Mail.MailConnect();
+            SOLLATRA.Mail.MailConnect incomingMailConnect = new SOLLATRA.Mail.MailConnect();
             incomingMailConnect.IsOutlook = isOutlook;
             incomingMailConnect.hostName = this.txtInMail.Text;
             incomingMailConnect.userName = this.txtAccountName.Text;
             incomingMailConnect.password = this.txtPassword.Text;
             incomingMailConnect.port = this._uiPOPPort;
-            incomingMailConnect.SetSSLParam(this._blnPOPSSL ? DSS.Mail.enumSSLType.msSSL : DSS.Mail.enumSSLType.None
-                                          , (DSS.Mail.enumSSLMode)this._uiPOPSSLMode);
+            incomingMailConnect.SetSSLParam(this._blnPOPSSL ? SOLLATRA.Mail.enumSSLType.msSSL : SOLLATRA.Mail.enumSSLType.None
+                                          , (SOLLATRA.Mail.enumSSLMode)this._uiPOPSSLMode);
             TestCaseBase testcase = null;
             // Only POP3 and IMAP build a test case; any other protocol leaves it null and the
             // method returns without showing a dialog.

@@ -164,7 +164,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			// The listing is requested even if the connection in the Load handler failed, since
 			// this method is also reached by double-click.
-			this._objFTP.FileList( this._strCurrentDirectory, out( dfl ) );
+			this._objFTP.FileList( this._strCurrentDirectory, ref dfl );
 			
 			foreach( DirFile df in dfl )
 			{

@@ -168,7 +168,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // profiles saved without a protocol still show one.
             if (protocol == string.Empty)
             {
-                this._ucDetail.Protocol = DSS.FTP.FtpGuiSupport.GetDefaultFtpProtocol(sPort, ssl);
+                this._ucDetail.Protocol = SOLLATRA.FTP.FtpGuiSupport.GetDefaultFtpProtocol(sPort, ssl);
             }
             else
             {
@@ -215,12 +215,12 @@ namespace DSS.GUIControlLib.OptionDialog
             if (sProtocol == "FTPES" || sProtocol == "FTPS")
             {
                 // SSL使用
-                objProfile.uiServerInformationSSL = (uint)OptionManagement.SSL.USE;
+                objProfile.uiServerInformationSSL = BoolToUint(true);
             }
             else
             {
                 // SSL不使用
-                objProfile.uiServerInformationSSL = (uint)OptionManagement.SSL.DO_NOT_USE;
+                objProfile.uiServerInformationSSL = BoolToUint(false);
             }
 
             objProfile.strDirectryForDictation = this._ucDetail.ForDictation;		// 口述フォルダ
@@ -229,7 +229,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // checkbox shows.
             if (sProtocol == "SFTP")
             {
-                objProfile.uiDetailPassiveMode = (uint)OptionManagement.Passive_Mode.DO_NOT_HAVE;
+                objProfile.uiDetailPassiveMode = BoolToUint(false);
             }
             else
             {

@@ -12,6 +12,9 @@ using DSS.FileOperationLib.FolderAttributes;
 using OptionManagement;
 using DSS.GUIControlLib.Property;
 using DSS.UtilityLib;
+using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
+using Path = System.IO.Path;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -113,175 +116,73 @@ public partial class FolderDesignSettingUC : SettingUC
         CfgWfAutoCollection cWfAutoCollection = null;
         // No automatic collection setting counts as no clash; only an activated collection whose
         // function value is 1 returns the error.
-        CacheOptionManager.GetCfgWfAutoCollection(ref cWfAutoCollection);
+        CacheOptionManager.GetCfgWfAutoCollection(out cWfAutoCollection);
         Boolean ret = true;//if not found, set true status
         if ((cWfAutoCollection != null) &&
-            (cWfAutoCollection.uiAutomaticCollectionActivateAutomaticCollectionFunction == OptionConst.AutomaticCollection_Activate_Enill &&
+            (cWfAutoCollection.uiAutomaticCollectionActivateAutomaticCollectionFunction == 1u &&
             cWfAutoCollection.uiAutomaticCollectionFunctionValue == 1))
         {
             ret = false; // found enable
         }
         if (!ret)
         {
-            return (uint)DSSErr.ERR_ACTIVATE_AUTOMATIC_COLLECTION;
+            // The automatic collection gathers the finished dictations into this folder (the same
+            // message as CheckAutoCollectionFolder gives for it).
+            return (uint)1978;
         }
         return (uint)0;//ok
     }
+    /// <summary>
+    /// The backup folder can't be turned off while a folder backs its files up into it: 1580
+    /// when an enabled folder's page has the automatic backup on, else 0.
+    /// </summary>
     private uint CheckBackupOption()
     {
-        Boolean ret = true;
-        //Workflow folders
-        try
+        foreach (DictionaryEntry entry in _hstFolderProperties)
         {
-            // If any system folder type or its page cannot be resolved, the exception is caught
-            // below and the check passes with 0.
-            string dictationKey = (string)_hstFoldertypes[FolderType.Dictation];
-            string trackKey = (string)_hstFoldertypes[FolderType.Track];
-            string trashKey = (string)_hstFoldertypes[FolderType.Trash];
-            string sharedKey = (string)_hstFoldertypes[FolderType.Shared];
-            //dss mixed
-            string archviedKey = (string)_hstFoldertypes[FolderType.Archived];
-            string temporaryKey = (string)_hstFoldertypes[FolderType.Temporary];
-            // report
-            string transcribedKey = (string)_hstFoldertypes[FolderType.Transcribed];
-            string transcriptionReturnedKey = (string)_hstFoldertypes[FolderType.TranscriptionReturned];
-
-            // warp
-            DictationFolderPropertyPage dictationPage = (DictationFolderPropertyPage)_hstFolderProperties[dictationKey];
-            DictationFolderPropertyPage trackPage = (DictationFolderPropertyPage)_hstFolderProperties[trackKey];
-            DictationFolderPropertyPage trashPage = (DictationFolderPropertyPage)_hstFolderProperties[trashKey];
-            DictationFolderPropertyPage sharedPage = (DictationFolderPropertyPage)_hstFolderProperties[sharedKey];
-            //dss mixed
-            DictationFolderPropertyPage archviedPage = (DictationFolderPropertyPage)_hstFolderProperties[archviedKey];
-            DictationFolderPropertyPage temporaryPage = (DictationFolderPropertyPage)_hstFolderProperties[temporaryKey];
-            // report
-            DictationFolderPropertyPage transcribedPage = (DictationFolderPropertyPage)_hstFolderProperties[transcribedKey];
-            DictationFolderPropertyPage transcriptionReturnedPage = (DictationFolderPropertyPage)_hstFolderProperties[transcriptionReturnedKey];
-            if ((dictationPage.Backup == true) || (trackPage.Backup == true) || (trashPage.Backup == true) || (sharedPage.Backup == true) ||
-                (archviedPage.Backup == true) || (temporaryPage.Backup == true) ||
-                (transcribedPage.Backup == true) || (transcriptionReturnedPage.Backup == true))
+            DictationFolderPropertyPage page = entry.Value as DictationFolderPropertyPage;
+            FolderReference folder = _hstFolderList[entry.Key] as FolderReference;
+            if (page == null || folder == null || folder.FolderType == FolderType.Backup)
             {
-                ret = false;
+                continue;
             }
-        }
-        catch (Exception)
-        {
-            return (uint)0;
-        }
-
-        // custom folders has a new resource separated from system folders
-        if (ret == true)
-        {
-            // Custom folders are examined only when no system folder has backup set, and the loop
-            // stops at the first one found.
-            foreach (string key in _hstCustomFolderTypes.Keys)
+            if (page.Enabled && page.Backup)
             {
-                DictationFolderPropertyPage cPage = (DictationFolderPropertyPage)_hstFolderProperties[key];
-                if (cPage.Backup == true)
-                {
-                    ret = false;
-                    break;
-                }
+                return (uint)1580;//'Some Backup is not empty.
             }
-        }
-        if (ret == false)
-        {
-            return (uint)1580;//'Some Backup is not empty.
         }
 
         return (uint)0;//fine backup all empty
     }
+
+    /// <summary>
+    /// The recycle box can't be turned off while deleting moves files into it: 1583 when the
+    /// workflow's delete option moves deleted files to the recycle box (1) or an enabled folder
+    /// cleans its files up into the recycle box, else 0.
+    /// </summary>
     private uint CheckMoveToRecycleBoxOption()
     {
-        Boolean ret = true;
-
         CfgWfGeneral cWfGeneral = null;
         CacheOptionManager.GetCfgWfGeneral(out cWfGeneral);
         // A delete option of 1 fails the check at once and no folder settings are examined.
         if ((cWfGeneral != null) && (cWfGeneral.uiDeleteOption == 1u))
         {
-            ret = false;
+            return (uint)1583;
         }
-        string designKey = (string)_hstFoldertypes[FolderType.DesignRoot];
-        if (ret == true)
+
+        foreach (DictionaryEntry entry in _hstFolderProperties)
         {
-            // The management console checks permanent cleaning on every workflow folder plus the
-            // design root; any other module checks only the received-from-typist folder and the
-            // design root.
-            if (moduleType == ModuleType.ManagementConsole) //all
+            DictationFolderPropertyPage page = entry.Value as DictationFolderPropertyPage;
+            FolderReference folder = _hstFolderList[entry.Key] as FolderReference;
+            if (page == null || folder == null || folder.FolderType == FolderType.RecycleBox)
             {
-                //Workflow folders
-                string dictationKey = (string)_hstFoldertypes[FolderType.Dictation];
-                string trackKey = (string)_hstFoldertypes[FolderType.Track];
-                string trashKey = (string)_hstFoldertypes[FolderType.Trash];
-                string sharedKey = (string)_hstFoldertypes[FolderType.Shared];
-                //dss mixed
-                string archviedKey = (string)_hstFoldertypes[FolderType.Archived];
-                string temporaryKey = (string)_hstFoldertypes[FolderType.Temporary];
-                // report
-                string transcribedKey = (string)_hstFoldertypes[FolderType.Transcribed];
-                string transcriptionReturnedKey = (string)_hstFoldertypes[FolderType.TranscriptionReturned];
-                //temp
-                string tempTrackKey = (string)_hstFoldertypes[FolderType.TemporaryTracks];
-
-                DictationFolderPropertyPage dictationPage = (DictationFolderPropertyPage)_hstFolderProperties[dictationKey];
-                DictationFolderPropertyPage trackPage = (DictationFolderPropertyPage)_hstFolderProperties[trackKey];
-                DictationFolderPropertyPage trashPage = (DictationFolderPropertyPage)_hstFolderProperties[trashKey];
-                DictationFolderPropertyPage sharedPage = (DictationFolderPropertyPage)_hstFolderProperties[sharedKey];
-                //dss mixed
-                DictationFolderPropertyPage archviedPage = (DictationFolderPropertyPage)_hstFolderProperties[archviedKey];
-                DictationFolderPropertyPage temporaryPage = (DictationFolderPropertyPage)_hstFolderProperties[temporaryKey];
-                // report
-                DictationFolderPropertyPage transcribedPage = (DictationFolderPropertyPage)_hstFolderProperties[transcribedKey];
-                DictationFolderPropertyPage transcriptionReturnedPage = (DictationFolderPropertyPage)_hstFolderProperties[transcriptionReturnedKey];
-                DictationFolderPropertyPage tempTrackPage = (DictationFolderPropertyPage)_hstFolderProperties[tempTrackKey];
-                //dss pg
-                DictationFolderPropertyPage designPage = (DictationFolderPropertyPage)_hstFolderProperties[designKey];
-
-                if ((dictationPage.Clean.Enabled == true && dictationPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (trackPage.Clean.Enabled == true && trackPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (trashPage.Clean.Enabled == true && trashPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (sharedPage.Clean.Enabled == true && sharedPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (archviedPage.Clean.Enabled == true && archviedPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (temporaryPage.Clean.Enabled == true && temporaryPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (transcribedPage.Clean.Enabled == true && transcribedPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (transcriptionReturnedPage.Clean.Enabled == true && transcriptionReturnedPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (tempTrackPage.Clean.Enabled == true && tempTrackPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (designPage.Clean.Enabled == true && designPage.Clean.Options == AutoCleaning.Options.Clean_Permanent))
-                {
-                    ret = false;
-                }
-
-                // custom folders has a new resource separated from system folders
-                if (ret == true)
-                {
-                    foreach (string key in _hstCustomFolderTypes.Keys)
-                    {
-                        DictationFolderPropertyPage cPage = (DictationFolderPropertyPage)_hstFolderProperties[key];
-                        if (cPage.Enabled == true && cPage.Clean.Options == AutoCleaning.Options.Clean_Permanent)
-                        {
-                            ret = false;
-                            break;
-                        }
-                    }
-                }
+                continue;
             }
-            else //Typist
+            if (page.Enabled && page.Clean != null && page.Clean.Enabled
+                && page.Clean.Options == AutoCleaning.Options.MoveToRecycleBox)
             {
-                string finalItemKey = (string)_hstFoldertypes[FolderType.Recievedfromtypist];
-                DictationFolderPropertyPage finalItemPage = (DictationFolderPropertyPage)_hstFolderProperties[finalItemKey];
-                DictationFolderPropertyPage designPage = (DictationFolderPropertyPage)_hstFolderProperties[designKey];
-
-                if ((finalItemPage.Clean.Enabled == true && finalItemPage.Clean.Options == AutoCleaning.Options.Clean_Permanent) ||
-                    (designPage.Clean.Enabled == true && designPage.Clean.Options == AutoCleaning.Options.Clean_Permanent))
-                {
-                    ret = false;
-                }
+                return (uint)1583; //'Fail Clean Setting
             }
-        }
-        if (ret == false)
-        {
-            return (uint)1583; //'Fail Clean Setting
         }
 
         return (uint)0;
@@ -645,8 +546,7 @@ public partial class FolderDesignSettingUC : SettingUC
                         }
                     }
 
-                    // Design folders receive no purge or password from their parent.
-                    if (pageChild.GetFolderType != FolderType.Design)
+                    // The purge and the password are copied to every child.
                     {
                         // must be need to copy form parent folder to child folder
                         if (compType == typeof(Purge)
@@ -659,7 +559,6 @@ public partial class FolderDesignSettingUC : SettingUC
                         }
                     }
 
-                    if (pageChild.GetFolderType != FolderType.Design)
                     {
                         if (compType == typeof(Password)
                             || nameKey == "Password")
@@ -693,69 +592,6 @@ public partial class FolderDesignSettingUC : SettingUC
                 }
             }
         }
-    }
-
-    private string GetSelectedFolderPath()
-    {
-        string strResult = "";
-        // A node must be selected, and its tag must be a key in the folder list.
-        string key = (string)this.trvSubCategory.SelectedNode.Tag;
-        FolderReference folder = _hstFolderList[key] as FolderReference;
-        if (folder.FolderType == FolderType.CustomFolder)
-        {
-            // Author and author group profiles keep custom folders on dictation pages, and the
-            // other profiles on transcription pages.
-            if (this.Profile == OptionBaseForm.ProfileType.Author || this.Profile == OptionBaseForm.ProfileType.AuthorGroup)
-            {
-                CustomFolderPropertyPageForDictation customPage = (CustomFolderPropertyPageForDictation)_hstFolderProperties[key];
-                strResult = customPage.Path;
-            }
-            else
-            {
-                CustomFolderPropertyPageForTranscription customPage = (CustomFolderPropertyPageForTranscription)_hstFolderProperties[key];
-                strResult = customPage.Path;
-            }
-        }
-        else
-        {
-            switch (folder.FolderType)
-            {
-                // The dictation root gives no path, so an empty string is returned, as it is for
-                // any folder type not listed below.
-                case FolderType.DictationRoot:
-                    {
-                        DictationFolderPropertyPage controlFolderProperty = (DictationFolderPropertyPage)_hstFolderProperties[key];
-                        break;
-                    }
-                //[GE-03-001] wav file download/store path
-                case FolderType.Track:
-                case FolderType.Trash:
-                case FolderType.Shared:
-                case FolderType.Archived:
-                case FolderType.Temporary:
-                case FolderType.Transcribed:
-                case FolderType.TranscriptionReturned:
-                    // The management console stores these folders on dictation download pages, and
-                    // other modules on transcription download pages.
-                    if (moduleType == ModuleType.ManagementConsole)
-                    {
-                        DownloadFolderPropertyPageForDictation controlFolderPropertyDownload = (DownloadFolderPropertyPageForDictation)_hstFolderProperties[key];
-                        strResult = controlFolderPropertyDownload.Path;
-                    }
-                    else
-                    {
-                        DownloadFolderPropertyPageForTranscription controlFolderPropertyDownload = (DownloadFolderPropertyPageForTranscription)_hstFolderProperties[key];
-                        strResult = controlFolderPropertyDownload.Path;
-                    }
-                    break;
-                case FolderType.RecordingTray:
-                    RecordingTrayPropertyPage controlRecorderTray = (RecordingTrayPropertyPage)_hstFolderProperties[key];
-                    strResult = controlRecorderTray.Path;
-                    break;
-            }
-        }
-
-        return strResult;
     }
 
     public override void SetEachProfileSettings()
@@ -851,7 +687,7 @@ public partial class FolderDesignSettingUC : SettingUC
                 this._hstCfgFdFolderTypeList.Clear();
                 UInt32 dwResult;
 
-                dwResult = (uint)fileOperation.GetAllFolders(ref this._folderList);
+                dwResult = (uint)fileOperation.GetAllFolders(out this._folderList);
 
                 // When reading the folders fails, the tree stays empty but the load is still
                 // marked done.

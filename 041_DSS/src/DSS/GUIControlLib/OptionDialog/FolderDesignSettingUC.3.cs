@@ -10,6 +10,7 @@ using DSS.FolderLib;
 using DSS.GUIControlLib.Property;
 using OptionManagement;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -31,7 +32,7 @@ namespace DSS.GUIControlLib.OptionDialog
             CfgWfAdvancedDownload cfgAdvancedDownload = null;
             // The reference stays null when nothing is cached, and then the download and
             // classification entries are skipped.
-            CacheOptionManager.GetCfgWfAdvancedDownload(ref cfgAdvancedDownload);
+            CacheOptionManager.GetCfgWfAdvancedDownload(out cfgAdvancedDownload);
 
             if (cfgAdvancedDownload != null)
             {
@@ -71,7 +72,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             //Folder file tab - Automatic transcription setting page
             CfgWfVRRealTime cfgVRRealTime = null;
-            CacheOptionManager.GetCfgWfVRRealTime(ref cfgVRRealTime);
+            CacheOptionManager.GetCfgWfVRRealTime(out cfgVRRealTime);
 
             if (cfgVRRealTime != null)
             {
@@ -83,7 +84,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             //Folder file tab - AutoCollection setting page
             CfgWfAutoCollection cfgAutoCollection = null;
-            CacheOptionManager.GetCfgWfAutoCollection(ref cfgAutoCollection);
+            CacheOptionManager.GetCfgWfAutoCollection(out cfgAutoCollection);
 
             if (cfgAutoCollection != null && cfgAutoCollection.cntAutomaticCollectionRuleList != null && cfgAutoCollection.cntAutomaticCollectionRuleList.Count > 0)
             {
@@ -98,7 +99,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             //Folder file tab - Routing setting page
             CfgWfAuthorRule cfgAuthorRule = null;
-            CacheOptionManager.GetCfgWfAuthorRule(ref cfgAuthorRule);
+            CacheOptionManager.GetCfgWfAuthorRule(out cfgAuthorRule);
 
             if (cfgAuthorRule != null && cfgAuthorRule.cntAuthorRuleList != null && cfgAuthorRule.cntAuthorRuleList.Count > 0)
             {
@@ -235,7 +236,7 @@ namespace DSS.GUIControlLib.OptionDialog
             string folderKey = GetFolderHashkey(folder);
             // Custom dictation folders and SpeechMagic subfolders get their page type from the
             // parent folder, not from their own type.
-            if ((folder.FolderType == FolderType.CustomDictationFolder) || (folder.FolderType == FolderType.SpeechMagicSubFolder))
+            if ((folder.FolderType == FolderType.CustomFolder) || (folder.FolderType == FolderType.SubFolder))
             {
                 if (_hstFolderProperties[folderKey] == null)
                 {
@@ -246,7 +247,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         return;
                     }
 
-                    if (parent.FolderType == FolderType.DictationFolder)
+                    if (parent.FolderType == FolderType.DictationTray)
                     {
                         // Under the dictation tray, the page follows the profile type rather than
                         // the module type.
@@ -263,15 +264,15 @@ namespace DSS.GUIControlLib.OptionDialog
                     {
                         switch (parent.FolderType)
                         {
-                            case FolderType.DownloadFolderDictation:
-                            case FolderType.DownloadFolderTranscription:
-                            case FolderType.DownloadFolderWordOrMail:
-                            case FolderType.DownloadFolderByCategory:
-                            case FolderType.DownloadFolderByTemplate:
-                            case FolderType.DownloadFolderByPriority:
-                            case FolderType.DownloadFolderBySecurityLevel:
+                            case FolderType.FolderA:
+                            case FolderType.FolderB:
+                            case FolderType.FolderC:
+                            case FolderType.FolderD:
+                            case FolderType.FolderE:
+                            case FolderType.FolderF:
+                            case FolderType.FolderG:
                                 {
-                                    if (this.moduleType == ModuleType.DICTATION)
+                                    if (this.moduleType == ModuleType.typeDM)
                                     {
                                         propPage = new DownloadSubFolderPropertyPageForDictation();
                                     }
@@ -282,9 +283,9 @@ namespace DSS.GUIControlLib.OptionDialog
                                     break;
                                 }
 
-                            case FolderType.WSInbox:
+                            case FolderType.DictationInbox:
                                 {
-                                    if (this.moduleType == ModuleType.TRANSCRIPTION)
+                                    if (this.moduleType == ModuleType.typeTM)
                                     {
                                         propPage = new InboxSubFolderPropertyPage();
                                     }
@@ -293,7 +294,7 @@ namespace DSS.GUIControlLib.OptionDialog
                                 }
                             default:
                                 {
-                                    if (this.moduleType == ModuleType.DICTATION)
+                                    if (this.moduleType == ModuleType.typeDM)
                                     {
                                         propPage = new SubFolderPropertyPageForDictation();
                                     }
@@ -308,7 +309,7 @@ namespace DSS.GUIControlLib.OptionDialog
                                         // above.
                                         bool isInbox = false;
                                         FolderReference checkFolder = parent;
-                                        while (checkFolder != null && checkFolder.FolderType == FolderType.SpeechMagicSubFolder)
+                                        while (checkFolder != null && checkFolder.FolderType == FolderType.SubFolder)
                                         {
                                             string checkFolderKey = GetFolderHashkey(checkFolder);
 
@@ -322,7 +323,7 @@ namespace DSS.GUIControlLib.OptionDialog
                                                 if (_hstFolderList.ContainsKey(checkParentFolderKey))
                                                 {
                                                     checkFolder = _hstFolderList[checkParentFolderKey] as FolderReference;
-                                                    if (checkFolder.FolderType == FolderType.WSInbox)
+                                                    if (checkFolder.FolderType == FolderType.DictationInbox)
                                                     {
                                                         isInbox = true;
                                                         break;
@@ -366,13 +367,13 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 switch (folder.FolderType)
                 {
-                    case FolderType.DictationFolder:
-                    case FolderType.DictationFolderTranscription:
-                        // Both dictation tray types share the same page.
+                    case FolderType.DictationTray:
+                        // The dictation module's and the transcription module's dictation tray
+                        // share the same page.
                         propPage = new DictationTrayPropertyPage();
                         break;
-                    case FolderType.DownloadFolder:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.DownloadTray:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
                             propPage = new DownloadTrayPropertyPageForDictation();
                         }
@@ -381,61 +382,61 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage = new DownloadTrayPropertyPageForTranscription();
                         }
                         break;
-                    case FolderType.DownloadFolderDictation:
-                    case FolderType.DownloadFolderTranscription:
-                    case FolderType.DownloadFolderWordOrMail:
-                    case FolderType.DownloadFolderByCategory:
-                    case FolderType.DownloadFolderByTemplate:
-                    case FolderType.DownloadFolderByPriority:
-                    case FolderType.DownloadFolderBySecurityLevel:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.FolderA:
+                    case FolderType.FolderB:
+                    case FolderType.FolderC:
+                    case FolderType.FolderD:
+                    case FolderType.FolderE:
+                    case FolderType.FolderF:
+                    case FolderType.FolderG:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
-                            propPage = new DownloadFolderPropertyPageForDictation(FolderType.DownloadFolderDictation);
+                            propPage = new DownloadFolderPropertyPageForDictation(folder.FolderType);
                         }
                         else
                         {
-                            propPage = new DownloadFolderPropertyPageForTranscription(FolderType.DownloadFolderDictation);
+                            propPage = new DownloadFolderPropertyPageForTranscription(folder.FolderType);
                         }
                         break;
 
-                    case FolderType.RecordingFolder:
+                    case FolderType.RecordingTray:
                         propPage = new RecordingTrayPropertyPage();
                         break;
-                    case FolderType.WSOutbox:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.DictationEmail:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
-                            propPage = new EmailPropertyPage(FolderType.WSOutbox);
+                            propPage = new EmailPropertyPage(folder.FolderType);
                         }
                         else
                         {
-                            propPage = new EmailPropertyPageForTranscription(FolderType.WSOutbox);
+                            propPage = new EmailPropertyPageForTranscription(folder.FolderType);
                         }
                         break;
-                    case FolderType.WSOutboxDocument:
-                        propPage = new DocumentEmailPropertyPageForTranscription(FolderType.WSOutboxDocument);
+                    case FolderType.DocumentEMail:
+                        propPage = new DocumentEmailPropertyPageForTranscription(folder.FolderType);
                         break;
-                    case FolderType.WSFTPOutbox:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.DictationFTP:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
-                            propPage = new FTPPropertyPage(FolderType.WSFTPOutbox);
+                            propPage = new FTPPropertyPage(folder.FolderType);
                         }
                         else
                         {
-                            propPage = new FTPPropertyPageForTranscription(FolderType.WSFTPOutbox);
+                            propPage = new FTPPropertyPageForTranscription(folder.FolderType);
                         }
                         break;
-                    case FolderType.WSFTPOutboxDocument:
-                        propPage = new DocumentFTPPropertyPageForTranscription(FolderType.WSFTPOutboxDocument);
+                    case FolderType.DocumentFTP:
+                        propPage = new DocumentFTPPropertyPageForTranscription(folder.FolderType);
                         break;
-                    case FolderType.WSInbox:
+                    case FolderType.DictationInbox:
                         propPage = new InboxPropertyPage();
                         break;
-                    case FolderType.WSOutboxTranscription:
-                    case FolderType.WSFTPOutboxTranscription:
-                        propPage = new OutboxPropertyPage(FolderType.WSOutboxTranscription);
+                    case FolderType.DictationOutBox:
+                    case FolderType.DocumentOutBox:
+                        propPage = new OutboxPropertyPage(folder.FolderType);
                         break;
-                    case FolderType.WSSentItems:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.SentItem:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
                             propPage = new SentItemsPropertyPageForDictation();
                         }
@@ -444,11 +445,11 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage = new SentItemsPropertyPageForTranscription();
                         }
                         break;
-                    case FolderType.WSForwarded:
+                    case FolderType.Forwarded:
                         propPage = new ForwardedPropertyPage();
                         break;
-                    case FolderType.WSFinished:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.Finished:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
                             propPage = new FinishedPropertyPageDictation();
                         }
@@ -457,17 +458,17 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage = new FinishedPropertyPageTranscription();
                         }
                         break;
-                    case FolderType.WSBackup:
+                    case FolderType.Backup:
                         propPage = new BackupPropertyPage();
                         break;
-                    case FolderType.WSTrash:
+                    case FolderType.RecycleBox:
                         propPage = new TrashBoxPropertyPage();
                         break;
-                    case FolderType.MyDocumentFolder:
+                    case FolderType.DocumentTray:
                         propPage = new DocumentTrayPropertyPage();
                         break;
-                    case FolderType.MyDocumentFolderTranscription:
-                        if (this.moduleType == ModuleType.DICTATION)
+                    case FolderType.MyDocument:
+                        if (this.moduleType == ModuleType.typeDM)
                         {
                             propPage = new MyDocumentPropertyPageForDictation();
                         }
@@ -476,8 +477,8 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage = new MyDocumentPropertyPageForTranscription();
                         }
                         break;
-                    case FolderType.InLocal:
-                        if (moduleType == ModuleType.DICTATION)
+                    case FolderType.Adaptation:
+                        if (moduleType == ModuleType.typeDM)
                         {
                             propPage = new AdaptationPropertyPageForDictation();
                         }
@@ -486,7 +487,7 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage = new AdaptationPropertyPageTranscription();
                         }
                         break;
-                    case FolderType.InLocal_Forwarded:
+                    case FolderType.AdaptationForwarded:
                         {
                             propPage = new AdaptationForwardedPropertyPage();
                             // At creation, read-only follows CheckAdaptationEnabled. On later
@@ -495,29 +496,29 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage.ReadOnly = !CheckAdaptationEnabled();
                             break;
                         }
-                    case FolderType.InLocal_WaitingList:
+                    case FolderType.AdaptationWaitingList:
                         {
                             propPage = new AdaptationWaitingListPropertyPage();
                             propPage.ReadOnly = !CheckAdaptationEnabled();
                             break;
                         }
-                    case FolderType.InRemote:
+                    case FolderType.SpeechRecognition:
                         {
                             propPage = new SpeechRecognitionPropertyPage();
                             break;
                         }
-                    case FolderType.InRemote_Queue:
+                    case FolderType.SpeechRecognitionQueue:
                         {
                             propPage = new SpeechRecognitionQueuePropertyPage();
                             break;
                         }
-                    case FolderType.InRemote_Finished:
+                    case FolderType.SpeechRecognitionFinished:
                         {
                             propPage = new SpeechRecognitionFinishedPropertyPage();
                             break;
                         }
-                    case FolderType.CustomDictationFolder:
-                    case FolderType.SpeechMagicSubFolder:
+                    case FolderType.CustomFolder:
+                    case FolderType.SubFolder:
                     // Unlisted folder types get no page and are not recorded in
                     // _hstFolderProperties or _hstFolderPath.
                     default:
@@ -532,12 +533,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 // keeps its current state.
                 switch (folder.FolderType)
                 {
-                    case FolderType.InRemote:
+                    case FolderType.SpeechRecognition:
                         OptionManagement.CfgFdFolder cfgSpeechRecognition = null;
 
                         // The speech recognition configuration is kept separately for the
                         // dictation and transcription modules, so the key follows moduleType.
-                        uint srFolderType = (uint)(moduleType == ModuleType.DICTATION ? OptionManagement.FolderType.FD_SPEECHRECOGNITION_DICT : OptionManagement.FolderType.FD_SPEECHRECOGNITION_TRANSCRIPTION);
+                        uint srFolderType = (uint)(moduleType == ModuleType.typeDM ? OptionManagement.FolderType.DM_SpeechRecognition : OptionManagement.FolderType.TM_SpeechRecognition);
                         CacheOptionManager.GetCfgFdFolder(srFolderType, out cfgSpeechRecognition);
                         if (cfgSpeechRecognition != null)
                         {
@@ -546,10 +547,10 @@ namespace DSS.GUIControlLib.OptionDialog
                         }
 
                         break;
-                    case FolderType.InRemote_Queue:
+                    case FolderType.SpeechRecognitionQueue:
                         OptionManagement.CfgFdFolder cfgSpeechRecognitionQueue = null;
 
-                        uint srQueueFolderType = (uint)(moduleType == ModuleType.DICTATION ? OptionManagement.FolderType.FD_SPEECHRECOGNITIONQUEUE_DICT : OptionManagement.FolderType.FD_SPEECHRECOGNITIONQUEUE_TRANSCRIPTION);
+                        uint srQueueFolderType = (uint)(moduleType == ModuleType.typeDM ? OptionManagement.FolderType.DM_SpeechRecognitionQueue : OptionManagement.FolderType.TM_SpeechRecognitionQueue);
                         CacheOptionManager.GetCfgFdFolder(srQueueFolderType, out cfgSpeechRecognitionQueue);
                         if (cfgSpeechRecognitionQueue != null)
                         {
@@ -557,10 +558,10 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage.Enabled = cfgSpeechRecognitionQueue.uiEnabled == 1 ? true : false;
                         }
                         break;
-                    case FolderType.InRemote_Finished:
+                    case FolderType.SpeechRecognitionFinished:
                         OptionManagement.CfgFdFolder cfgSpeechRecognitionFinished = null;
 
-                        uint srFinishedFolderType = (uint)(moduleType == ModuleType.DICTATION ? OptionManagement.FolderType.FD_SPEECHRECOGNITIONFINISHED_DICT : OptionManagement.FolderType.FD_SPEECHRECOGNITIONFINISHED_TRANSCRIPTION);
+                        uint srFinishedFolderType = (uint)(moduleType == ModuleType.typeDM ? OptionManagement.FolderType.DM_SpeechRecognitionFinished : OptionManagement.FolderType.TM_SpeechRecognitionFinished);
                         CacheOptionManager.GetCfgFdFolder(srFinishedFolderType, out cfgSpeechRecognitionFinished);
                         if (cfgSpeechRecognitionFinished != null)
                         {
@@ -568,10 +569,10 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage.Enabled = cfgSpeechRecognitionFinished.uiEnabled == 1 ? true : false;
                         }
                         break;
-                    case FolderType.InLocal_WaitingList:
+                    case FolderType.AdaptationWaitingList:
                         OptionManagement.CfgFdFolder cfgSpeechRecognitionWaitingList = null;
 
-                        uint srWaitingListFolderType = (uint)(moduleType == ModuleType.DICTATION ? 24 : 130);
+                        uint srWaitingListFolderType = (uint)(moduleType == ModuleType.typeDM ? OptionManagement.FolderType.DM_AdaptationWaitingList : OptionManagement.FolderType.TM_AdaptationWaitingList);
                         CacheOptionManager.GetCfgFdFolder(srWaitingListFolderType, out cfgSpeechRecognitionWaitingList);
                         if (cfgSpeechRecognitionWaitingList != null)
                         {
@@ -580,15 +581,15 @@ namespace DSS.GUIControlLib.OptionDialog
                         }
                         break;
 
-                    case FolderType.InLocal:
+                    case FolderType.Adaptation:
                         OptionManagement.CfgFdFolder cfgAdaptation = null;
-                        if (moduleType == ModuleType.DICTATION)
+                        if (moduleType == ModuleType.typeDM)
                         {
-                            CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.FD_ADAPTATION_DICT, out cfgAdaptation);
+                            CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.DM_Adaptation, out cfgAdaptation);
                         }
                         else
                         {
-                            CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.FD_ADAPTATION_TRANSCRIPTION, out cfgAdaptation);
+                            CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.TM_Adaptation, out cfgAdaptation);
                         }
                         if (cfgAdaptation != null)
                         {
@@ -596,9 +597,9 @@ namespace DSS.GUIControlLib.OptionDialog
                             propPage.Enabled = cfgAdaptation.uiEnabled == 1 ? true : false;
                         }
                         break;
-                    case FolderType.InLocal_Forwarded:
+                    case FolderType.AdaptationForwarded:
                         OptionManagement.CfgFdFolder cfgAdaptationForwarded = null;
-                        CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.FD_ADAPTATION_FORWARDED, out cfgAdaptationForwarded);
+                        CacheOptionManager.GetCfgFdFolder((uint)OptionManagement.FolderType.TM_AdaptationForwarded, out cfgAdaptationForwarded);
 
                         if (cfgAdaptationForwarded != null)
                         {

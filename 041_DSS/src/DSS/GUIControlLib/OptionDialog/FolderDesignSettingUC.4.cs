@@ -60,7 +60,7 @@ namespace DSS.GUIControlLib.OptionDialog
             objFolderPropertyPage.PasswordLocked = ((objFolder.Password != null) && objFolder.Password.Locked);
 
             // encrypt function
-            objFolderPropertyPage.EncryptionFormat = objFolder.EncryptionFormat != null ? objFolder.EncryptionFormat.EncryptionFormatIs : EncryptionFormatType.EncryptionDss;
+            objFolderPropertyPage.EncryptionFormat = objFolder.EncryptionFormat != null ? objFolder.EncryptionFormat.EncryptionFormatIs : EncryptionFormatType.STANDARD;
 
             // permission set
             objFolderPropertyPage.Ownership = ((objFolder.Ownership != null) && objFolder.Ownership.Enabled);
@@ -123,7 +123,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 else if (moduleType == ModuleType.Adaptation)
                 {
                     objFolderPropertyPage.AdaptationAutoRouting.Enabled = objFolder.AdaptationQueuing.Enabled;
-                    objFolderPropertyPage.AdaptationAutoRouting.Route = DSS.GUIControlLib.OptionDialog.AdaptationAutoRouting.ToText(objFolder.AdaptationQueuing.RoutingDestination);
+                    objFolderPropertyPage.AdaptationAutoRouting.Route = DSS.GUIControlLib.AdaptationAutoRouting.ToText(objFolder.AdaptationQueuing.RoutingDestination);
                     objFolderPropertyPage.AdaptationAutoRouting.Locked = objFolder.AdaptationQueuing.Locked;
                 }
             }
@@ -339,7 +339,7 @@ namespace DSS.GUIControlLib.OptionDialog
 								// one is created and filled.
 								if (cfgFolder == null)
 								{
-									this.CacheOptionManager.CreateCfgFdFolder(ref cfgFolder);
+									this.CacheOptionManager.CreateCfgFdFolder(out cfgFolder);
 
 									FolderReference objParentFolder = this._hstFolderList[strParentKey] as FolderReference;
 
@@ -595,7 +595,7 @@ namespace DSS.GUIControlLib.OptionDialog
                             refFolder = nodeP.ParentNode.TreeFolder;
 
                         uint retvalBig;
-                        if (this.fileOperation.GetOptionFolderType(out retvalBig, refFolder) == Return.SUCCESS)
+                        if (this.fileOperation.GetOptionFolderType(out retvalBig, refFolder) == ResultCode.Success)
                         {
                             nodeP.CfgFolder.uiParent = retvalBig;
                         }

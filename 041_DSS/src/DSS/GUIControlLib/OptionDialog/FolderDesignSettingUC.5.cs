@@ -168,7 +168,7 @@ namespace DSS.GUIControlLib.OptionDialog
             OptionManagement.Return objReturn = CacheOptionManager.SetCfgFdFolder(objSourceFolder);
             // The document-extension update runs whatever the write returned, and only for
             // dictation folders in the rd module. It requires key to be present in _hstFolderList.
-            if (((FolderBase)objFolderReference).FolderType == FolderType.DICTATION && this.moduleType == OptionManagement.ModuleType.rd)
+            if (((FolderBase)objFolderReference).FolderType == FolderType.DictationTray && this.moduleType == OptionManagement.ModuleType.rd)
             {
                 this.SetSupportDocumentExtension(objFolderPropertyPage.SupportDocumentType);
             }
@@ -685,7 +685,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // including cSUBFOLDER. For these, the separately stored custom-inbox entry is also
             // removed when its path matches this node.
             if (trnParent.TreeFolder != null 
-                && trnParent.TreeFolder.FolderType == FolderType.INBOX
+                && trnParent.TreeFolder.FolderType == FolderType.CustomFolder
                 && (trnParent.TreeFolder.TypeInXML >= cCUSTOMFOLDER && trnParent.TreeFolder.TypeInXML < cSUBFOLDER))
             {
                 //自定义收件箱文件夹
@@ -708,9 +708,10 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // Only inbox nodes queue a Remove file operation. This runs before this key's entries
-            // are removed from the tables below.
-            if (trnParent.TreeFolder.FolderType == FolderType.INBOX)
+            // Only the folders this page makes (custom folders and subfolders) queue a Remove file
+            // operation. This runs before this key's entries are removed from the tables below.
+            if (trnParent.TreeFolder.FolderType == FolderType.CustomFolder
+                || trnParent.TreeFolder.FolderType == FolderType.SubFolder)
             {
                 //delete subfolder
                 this.SetFileOperationCommand(hashKey, trnParent.TreeFolder, string.Empty, FolderDesignSettingUC.FileOperationCommand.Remove);
@@ -752,7 +753,7 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             OptionManagement.CfgMfEmailProfile objEmailProfile = null;
             // Returns an empty string when the profile cannot be read.
-            if (this.CacheOptionManager.GetCfgMfEmailProfile(uintProfileID, ref objEmailProfile) != OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfEmailProfile(uintProfileID, out objEmailProfile) != OptionManagement.Return.Normal)
             {
                 return string.Empty;
             }
@@ -783,7 +784,7 @@ namespace DSS.GUIControlLib.OptionDialog
             OptionManagement.CfgMfFTPProfile objFTPProfile = null;
 
             // Returns an empty string when the profile cannot be read.
-            if (this.CacheOptionManager.GetCfgMfFTPProfile(uintProfileID, ref objFTPProfile) != OptionManagement.Return.Normal)
+            if (this.CacheOptionManager.GetCfgMfFTPProfile(uintProfileID, out objFTPProfile) != OptionManagement.Return.Normal)
             {
                 return string.Empty;
             }
@@ -897,7 +898,8 @@ namespace DSS.GUIControlLib.OptionDialog
         private string CheckParentDownloadTrayFolder(string key)
         {
             // Walks from the selected node up through its parents. It returns the Tag of the first
-            // node that is not an inbox, which may be the selected node itself.
+            // node that is not a subfolder (the folder the subfolders lie in), which may be the
+            // selected node itself.
             DSSTreeNode checkNode = trvSubCategory.SelectedNode as DSSTreeNode;
             bool isSubFolder = false;
             while (true)
@@ -906,7 +908,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 {
                     break;
                 }
-                if (checkNode.TreeFolder.FolderType != FolderType.INBOX)
+                if (checkNode.TreeFolder.FolderType != FolderType.SubFolder)
                 {
                     isSubFolder = true;
                     return (string)checkNode.Tag;
@@ -915,9 +917,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
             }
 
-            // When there is no selection, or every node up to the root is an inbox, the text of
-            // FolderType.ALL is returned.
-            return FolderType.ALL.ToString();
+            // When there is no selection, or every node up to the root is a subfolder, no key is
+            // returned.
+            return string.Empty;
         }
 
         #endregion

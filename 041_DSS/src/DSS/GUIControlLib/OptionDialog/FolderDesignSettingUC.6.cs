@@ -9,6 +9,7 @@ using DSS.FolderLib;
 using DSS.FileOperationLib;
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.Property;
+using ModuleType = OptionManagement.ModuleType;
 #endregion
 
 namespace DSS.GUIControlLib.OptionDialog
@@ -36,10 +37,10 @@ namespace DSS.GUIControlLib.OptionDialog
 			}
 
 			DSS.FileOperationLib.FolderType type = parentFolder.FolderType;
-			// Only a direct child of a reference folder becomes a custom folder with its own
-			// defaults. Under any other folder, the path becomes a subfolder that takes the
+			// Only a direct child of a tray that holds custom folders becomes a custom folder with its
+			// own defaults. Under any other folder, the path becomes a subfolder that takes the
 			// parent's locks.
-			if (type == FileOperationLib.FolderType.FolderReference)
+			if (IsCustomFolderTray(type))
 			{
 				// フォルダーを新規追加し、フォルダーを作成します。
 				int nID = GetRandomFolderID(FolderType.CustomFolder);					// ユニークなフォルダID番号の取得
@@ -152,8 +153,8 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			DictationFolderPropertyPage objChildItem = null;
 
-			if (type == FolderType.DownloadFolder || type == FolderType.DownloadDFolderInternal || type == FolderType.DownloadDFolderExternal
-				 || type == FolderType.DownloadIFolderInternal || type == FolderType.DownloadIFolderExternal || type == FolderType.DownloadIFolderTrigger)
+			// The download tray and its folders A to G.
+			if (type == FolderType.DownloadTray || IsFolderAtoG(type))
 			{
 				// Download subfolders pick their page by moduleType. The other kinds go by
 				// Profile, where Author and AuthorGroup get the dictation page.
@@ -175,7 +176,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				}
 
 			}
-			else if (type == FolderType.InboxFolder)
+			else if (type == FolderType.DictationInbox)
 			{
 				objChildItem = new InboxSubFolderPropertyPage(objParentItem)
 				{
@@ -442,9 +443,9 @@ namespace DSS.GUIControlLib.OptionDialog
 			}
 
 			bool IsSame = false;
-			// Only direct children of a reference folder pass true as AddFolder's last argument.
+			// Only direct children of a tray that holds custom folders pass true as AddFolder's last argument.
 			// Deeper levels pass false.
-			if (ParentNode != null && ParentNode.TreeFolder.FolderType == FolderType.FolderReference)
+			if (ParentNode != null && IsCustomFolderTray(ParentNode.TreeFolder.FolderType))
 			{
 				IsSame = true;
 			}
@@ -686,7 +687,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				FolderReference objFolderFuncRef = _hstFolderList[key] as FolderReference;
 				if (string.IsNullOrEmpty(strHash))
 				{
-					if (objFolderFuncRef.FolderType == FolderType.FolderReference)
+					if (IsCustomFolderTray(objFolderFuncRef.FolderType))
 					{
 						hstSelectFolderProperties.Add(strHash, key);
 					}

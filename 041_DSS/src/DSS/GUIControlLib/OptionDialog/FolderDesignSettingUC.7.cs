@@ -7,6 +7,7 @@ using DSS.FolderLib;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 using DSS.GUIControlLib;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -91,42 +92,30 @@ namespace DSS.GUIControlLib.OptionDialog
 
             if (!(this._hstFolderList[key] is FolderReference folder)) return;
 
-            bool btnNew_Enabled = true;
-            bool btnRemove_Enabled = true;
-            // Every case sets all three buttons: btnAdd directly, New and Remove through the
-            // locals applied after the switch. The default case disables all three.
-            switch (folder.FolderType)
-			{
-				case FileOperationLib.FolderType.ft_Category:
-				case FileOperationLib.FolderType.ft_CategoryFolder:
-					btnNew_Enabled = true;
-					btnAdd.Enabled = false;
-                    btnRemove_Enabled = true;
-					break;
-				// Only under the message category can existing folders be added, and here nothing
-				// can be created or removed.
-				case FileOperationLib.FolderType.ft_MessageCategory:	//部署マイメッセージ
-                    btnNew_Enabled = false;
-                    btnAdd.Enabled = true;
-                    btnRemove_Enabled = false;
-                    break;
-                case FileOperationLib.FolderType.ft_WordTemplate:
-                case FileOperationLib.FolderType.ft_FormTemplate:
-                case FileOperationLib.FolderType.ft_Prompt:
-                case FileOperationLib.FolderType.ft_BatchIndex:
-                case FileOperationLib.FolderType.ft_MyWordTemplate:
-                case FileOperationLib.FolderType.ft_MyFormTemplate:
-                case FileOperationLib.FolderType.ft_CommandPromptNotDisp:       //非表示の業務メッセージ
-                case FileOperationLib.FolderType.ft_MacroFolder:                //マクロフォルダ
-                    btnNew_Enabled = true;
-                    btnAdd.Enabled = false;
-                    btnRemove_Enabled = false;
-                    break;
-                default:
-                    btnNew_Enabled = false;
-                    btnAdd.Enabled = false;
-                    btnRemove_Enabled = false;
-                    break;
+            FolderType folderType = folder.FolderType;
+            bool btnNew_Enabled;
+            bool btnRemove_Enabled;
+            // Every branch sets all three buttons: btnAdd directly, New and Remove through the
+            // locals applied after it. New makes a custom folder in the trays that hold them and a
+            // subfolder in the folders that have a directory of their own; Add brings an existing
+            // directory in as a custom folder; only the folders this page makes can be removed.
+            if (IsCustomFolderTray(folderType))
+            {
+                btnNew_Enabled = true;
+                btnAdd.Enabled = true;
+                btnRemove_Enabled = false;
+            }
+            else if (IsUserFolder(folderType))
+            {
+                btnNew_Enabled = true;
+                btnAdd.Enabled = false;
+                btnRemove_Enabled = true;
+            }
+            else
+            {
+                btnNew_Enabled = CanHoldSubFolders(folderType);
+                btnAdd.Enabled = false;
+                btnRemove_Enabled = false;
             }
 
             btnNew.Enabled = btnNew_Enabled;
@@ -171,22 +160,15 @@ namespace DSS.GUIControlLib.OptionDialog
 		            e.Cancel = true;
 					return;
 	            }
-	            // These folder types can never be toggled by the user.
-	            switch (folder.FolderType)
-				{
-					case FileOperationLib.FolderType.ft_MessageCategory:
-					case FileOperationLib.FolderType.ft_UserFolderForMonitor:
-					case FileOperationLib.FolderType.ft_BackupUserForMonitor:
-					case FileOperationLib.FolderType.ft_UserColumn:
-					case FileOperationLib.FolderType.ft_BatchColumn:
-					case FileOperationLib.FolderType.ft_BackupUserColumn:
-					case FileOperationLib.FolderType.ft_NormalColumn:
-						//不許可
-						e.Cancel = true;
-						return;
-				}
+	            // The trays that hold the custom folders are the roots of the tree and stay enabled.
+	            if (IsCustomFolderTray(folder.FolderType))
+	            {
+		            //不許可
+		            e.Cancel = true;
+		            return;
+	            }
 	            //ロック設定されていないので、値の設定
-	            if (folder.FolderType == FileOperationLib.FolderType.ft_CategorySubFolder)
+	            if (folder.FolderType == FolderType.SubFolder)
 	            {
 		            //親が選択されているか
 		            if (!e.Node.Parent.Checked)
@@ -242,72 +224,32 @@ namespace DSS.GUIControlLib.OptionDialog
                 // below.
                 this._ucSettingDetail.ChangeFolderEnabled(key, e.Node.Checked);
 
-                // Cascade rules: user, macro, typist, auto-assign and dock folders pass the state
-                // to their children only; template-like folders pass it both up and down; the
-                // finished folder updates its config record and does not cascade; categories pass
-                // it down.
-                switch (folderType)
-				{
-					case FileOperationLib.FolderType.ft_UserFolder:
-					case FileOperationLib.FolderType.ft_MacroFolder:			//マクロ登録フォルダ
-					case FileOperationLib.FolderType.ft_TypistFolder:			//タイピストフォルダ
-					case FileOperationLib.FolderType.ft_AutoAssignFileDir:		//振り分けフォルダ
-					case FileOperationLib.FolderType.ft_Dock:					//ドックフォルダ
-						//(フォルダ)属性(フォルダ)の設定
-						folder.Enabled.Enabled = e.Node.Checked;
-						//すべての子フォルダへチェック操作を適応
-						ChangeChildNodeChecked(e.Node, e.Node.Checked);
-						break;
-
-					case FileOperationLib.FolderType.ft_WordTemplate:			//音声付帯情報付きテンプレートおよびWord形式テンプレートファイル
-					case FileOperationLib.FolderType.ft_FormTemplate:			//音声付帯情報付き帳票およびWord形式帳票テンプレートファイル
-					case FileOperationLib.FolderType.ft_Prompt:					//切とじ登録フォルダ
-					case FileOperationLib.FolderType.ft_BatchIndex:				//バッチインデックス
-					case FileOperationLib.FolderType.ft_MyWordTemplate:			//マイテンプレートファイルフォルダ
-					case FileOperationLib.FolderType.ft_MyFormTemplate:			//マイ帳票ファイルフォルダ
-					case FileOperationLib.FolderType.ft_CommandPromptNotDisp:	//非表示の業務メッセージ
-					case FileOperationLib.FolderType.ft_MyPrompt:				//固有領域
-					case FileOperationLib.FolderType.ft_CommandPrompt:			//業務メッセージ
-					case FileOperationLib.FolderType.ft_AutoAssignList:			//スタックアイテム
-					case FileOperationLib.FolderType.ft_BackupMessage:			//バックアップマイメッセージ
-					case FileOperationLib.FolderType.ft_BackupWordTemplate:		//バックアップテンプレートファイル
-					case FileOperationLib.FolderType.ft_BackupFormTemplate:		//バックアップ帳票ファイル
-						//(フォルダ)属性(フォルダ)の設定
-						folder.Enabled.Enabled = e.Node.Checked;
-						//すべての親フォルダへチェック操作を適応
-						ChangeParentNodeChecked(e.Node, e.Node.Checked);
-						//すべての子フォルダへチェック操作を適応
-						ChangeChildNodeChecked(e.Node, e.Node.Checked);
-						break;
-
-					case FileOperationLib.FolderType.ft_JobEnd:					//終了ﾌｫﾙﾀﾞ
-						//(フォルダ)属性(フォルダ)の設定
-						folder.Enabled.Enabled = e.Node.Checked;
-						SetFinishedFolder(key, e.Node.Checked);
-						break;
-					case FileOperationLib.FolderType.ft_Category:
-						//(フォルダ)属性(フォルダ)の設定
-						folder.Enabled.Enabled = e.Node.Checked;
-						//すべての子フォルダへチェック操作を適応
-						ChangeChildNodeChecked(e.Node, e.Node.Checked);
-						break;
-					case FileOperationLib.FolderType.ft_CategoryFolder:
-						//(フォルダ)属性(フォルダ)の設定
-						folder.Enabled.Enabled = e.Node.Checked;
-						// A category folder that is being checked also checks its ancestors, while
-						// unchecking one leaves its parent checked; this matches BeforeCheck,
-						// which requires a checked parent.
-						if(e.Node.Checked)
-						{
-							//すべての親フォルダへチェック操作を適応
-							ChangeParentNodeChecked(e.Node, e.Node.Checked);
-						}
-						//すべての子フォルダへチェック操作を適応
-						ChangeChildNodeChecked(e.Node, e.Node.Checked);
-						break;
+                // Cascade rules: the finished folder updates its config record and does not
+                // cascade; a subfolder that is checked also checks its ancestors (BeforeCheck
+                // requires a checked parent) and passes the state down; every other folder passes
+                // it to the folders below it.
+                folder.Enabled.Enabled = e.Node.Checked;
+                if (folderType == FolderType.Finished)
+                {
+                    SetFinishedFolder(key, e.Node.Checked);
+                }
+                else if (folderType == FolderType.SubFolder)
+                {
+                    if (e.Node.Checked)
+                    {
+                        //すべての親フォルダへチェック操作を適応
+                        ChangeParentNodeChecked(e.Node, e.Node.Checked);
+                    }
+                    //すべての子フォルダへチェック操作を適応
+                    ChangeChildNodeChecked(e.Node, e.Node.Checked);
+                }
+                else
+                {
+                    //すべての子フォルダへチェック操作を適応
+                    ChangeChildNodeChecked(e.Node, e.Node.Checked);
                 }
 
-                // ApplySetting runs after the switch, so the folder's Enabled flag and any
+                // ApplySetting runs after the cascade, so the folder's Enabled flag and any
                 // cascaded changes are already in place.
                 ApplySetting();
             }
@@ -322,9 +264,9 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// <param name="check"></param>
 		private void SetFinishedFolder(string key, bool check)
 		{
-			// The record is found through the UID stored for ft_JobEnd, so there is only one
-			// finished-folder record; if none is registered, nothing is written.
-			string submanUID = (string)_hstFoldertypes[FileOperationLib.FolderType.ft_JobEnd];
+			// The record is found through the key stored for the finished folder, so there is only
+			// one finished-folder record; if none is registered, nothing is written.
+			string submanUID = (string)_hstFoldertypes[FolderType.Finished];
             OptionManagement.CfgFdFolder cfgFolder = _hstCfgFdFolderList[submanUID] as OptionManagement.CfgFdFolder;
             if (cfgFolder == null) return;
 
@@ -457,18 +399,15 @@ namespace DSS.GUIControlLib.OptionDialog
 				// Nothing is added unless the selected folder has a property page.
 				if (folderProp != null)
 				{
-					string path;
-					// Under the message category, the new folder always gets the fixed
-					// cMESSAGEFOLDER path resolved from its alias, not parent path plus name.
-					if (pearFolder.FolderType == FolderType.ft_MessageCategory)		//部署マイメッセージ
+					// For example, "D:\Dict" and "Case1" give "D:\Dict\Case1". A tray without a
+					// directory of its own (the dictation tray ...) makes its custom folders in the
+					// cMESSAGEFOLDER folder, resolved from its alias.
+					string parentPath = folderProp.Path;
+					if (string.IsNullOrEmpty(parentPath) && IsCustomFolderTray(pearFolder.FolderType))
 					{
-						path = OptionToPath(cMESSAGEFOLDER);
+						parentPath = OptionToPath(cMESSAGEFOLDER);
 					}
-					else
-					{
-						// For example, "D:\Dict" and "Case1" give "D:\Dict\Case1".
-						path = folderProp.Path + @"\" + strDirName;
-					}
+					string path = parentPath + @"\" + strDirName;
 					// The folder is added before ApplySetting so the new settings include it;
 					// SetFolders then passes the updated roots to the form.
 					trvSubCategory.BeginUpdate();
@@ -502,7 +441,7 @@ namespace DSS.GUIControlLib.OptionDialog
 					{
 						System.Reflection.MethodBase thisMethod = System.Reflection.MethodBase.GetCurrentMethod();
 						Log.Output(Log.LogType.Error, thisMethod.DeclaringType.Name, thisMethod.Name, "dlgFldBrowser.SelectedPath", ex);
-						CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, ResultCode.ERR9944);
+						CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, ResultCode.ErrorInvalidFolder);
 						return;
 					}
 				}
@@ -512,7 +451,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            var result = ResultCode.SUCCESS;
+            var result = ResultCode.Success;
 
             // The name is the last path segment without extension: "D:\Data.v2" gives "Data". For
             // a drive root such as "D:\" it is empty, so the drive letter "D" is used.
@@ -522,22 +461,28 @@ namespace DSS.GUIControlLib.OptionDialog
                 name = folderPath.Substring(0, 1);
             }
 
-            var tag = ((DSSTreeNode)trvSubCategory.Nodes[0]);
+            // The folder comes in under the selected tray (Add is only enabled on the trays that
+            // hold custom folders).
+            var tag = trvSubCategory.SelectedNode as DSSTreeNode;
+            if (tag == null || tag.TreeFolder == null)
+            {
+                return;
+            }
             // The checks run in order and only the first failure is reported: path length, then
-            // overlap with known paths, then a name clash under the first root folder.
+            // overlap with known paths, then a name clash among the tray's folders.
             if (NameAndPathCheck.IsFolderPathTooLong(folderPath))
             {
-                result = ResultCode.ERR9947;
+                result = ResultCode.ErrorFolderPathLength;
             }
-            else if (NameAndPathCheck.IsOverlapPath(folderPath, string.Empty, _hstFolderPath, CommonMethods.OptionToPath("[PersonalFolder]DORVETRO\\DictationModule\\Off-line"), FolderType.ft_Category))
+            else if (IsOverlapFolderPath(folderPath, string.Empty, CommonMethods.OptionToPath("[PersonalFolder]DORVETRO\\DictationModule\\Off-line")))
             {
-                result = ResultCode.ERR9961;
+                result = ResultCode.ErrorDirectoryIsRegisterd;
             }
-            else if (NameAndPathCheck.ExistsFolderNameInManagementFolder(name, tag.TreeFolder, tag.TreeFolder.SubFolders))
+            else if (ExistsFolderName(name, null, tag.TreeFolder.SubFolders))
             {
-                result = ResultCode.ERR9960;
+                result = ResultCode.ErrorDisplayNameIsRegisterd;
             }
-            if (result != ResultCode.SUCCESS)
+            if (result != ResultCode.Success)
             {
                 CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, result);
                 return;
@@ -571,9 +516,9 @@ namespace DSS.GUIControlLib.OptionDialog
                 int uiMessageID = 2958;
                 DSSTreeNode trvNode = trvSubCategory.SelectedNode as DSSTreeNode;
                 FolderReference folder = trvNode.TreeFolder;
-                // Categories get a different confirmation text; both texts take the node name as
-                // their argument.
-                if (folder.FolderType == FolderType.ft_Category)
+                // Custom folders get a different confirmation text; both texts take the node name
+                // as their argument.
+                if (folder.FolderType == FolderType.CustomFolder)
                 {
                     //フォルダ削除時は別のメッセージ
                     uiMessageID = 2959;
@@ -587,9 +532,10 @@ namespace DSS.GUIControlLib.OptionDialog
 					//削除するノードが有効化操作可かを計算
                     if (CheckFolderEnabledChangeToFalse((string)trvNode.Tag, false) == 0)
 					{
-                        // Only category folders require their target path to be online before
-                        // removal; other types are removed even when offline.
-                        if (trvNode.TreeFolder.FolderType == FolderType.ft_CategoryFolder)
+                        // Only subfolders (whose directory is removed with them) require their
+                        // target path to be online before removal; custom folders are removed
+                        // even when offline.
+                        if (trvNode.TreeFolder.FolderType == FolderType.SubFolder)
                         {
 	                        //オフラインの場合、削除処理させない
 	                        if (!FolderAccessChecker.GetInstance().IsOnline(trvNode.TreeFolder.TargetPath.PathIs))
@@ -676,7 +622,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // On failure the panel's NameDummy is reset to the current name, so the rejected
                 // text does not stay, and the error is shown.
                 var result = RenameCheck(param);
-                if (result != ResultCode.SUCCESS)
+                if (result != ResultCode.Success)
                 {
                     if (_hstFolderProperties[key] is DictationFolderPropertyPage folderProp && _hstFolderList[key] is FolderReference folder)
                     {
@@ -689,9 +635,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
 				if (trvNode != null)
 				{
-					if(trvNode.TreeFolder.FolderType == FolderType.ft_CategoryFolder)
+					if(trvNode.TreeFolder.FolderType == FolderType.SubFolder)
 					{
-						//カテゴリフォルダのパス変更処理
+						// A subfolder's directory is named after it: the rename changes its path
 						var folderProp = this._hstFolderProperties[key] as DictationFolderPropertyPage;
 
 						// Only the last path segment changes: "D:\Dict\Old" renamed to "New" gives
@@ -712,13 +658,7 @@ namespace DSS.GUIControlLib.OptionDialog
 						}
 						SetFileOperationCommand(key, trvNode.TreeFolder, folderProp.Path, FileOperationCommand.Rename);
 
-						bool isCreate = false;
-						if (trvNode.TreeFolder.FolderType == FolderType.ft_UserFolder)
-						{
-							isCreate = true;
-						}
-
-						ChangeFolderProperty(trvNode, isCreate, "EditPath", typeof(DictationFolderPropertyPage), "");
+						ChangeFolderProperty(trvNode, false, "EditPath", typeof(DictationFolderPropertyPage), "");
 					}
 
 					var folder = this._hstFolderList[key] as FolderReference;
@@ -739,38 +679,37 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             if(trvSubCategory.SelectedNode == null )
             {
-                return ResultCode.ERR9997;
+                return ResultCode.ErrorArgumentIsNull;
             }
             //指定ファイル名・フォルダ名の有効性を確認
             //
             //指定した名前の文字列がファイル名パス・フォルダ名として有効かを確認する。
             if (!NameAndPathCheck.IsValidName(param, false, true))
             {
-                return ResultCode.ERR9998;
+                return ResultCode.ErrorInvalidFolderName;
             }
 
             DSSTreeNode trvNode = this.trvSubCategory.SelectedNode as DSSTreeNode;
-            // The duplicate-name check applies only to categories and category folders; one
-            // without a parent node is rejected.
-            if (trvNode.TreeFolder.FolderType == FolderType.ft_Category
-                || trvNode.TreeFolder.FolderType == FolderType.ft_CategoryFolder)
+            // The duplicate-name check applies only to custom folders and subfolders; one without a
+            // parent node is rejected.
+            if (IsUserFolder(trvNode.TreeFolder.FolderType))
 			{
                 //フォルダ名リネーム
                 DSSTreeNode parentNode = trvSubCategory.SelectedNode.Parent as DSSTreeNode;
                 if (parentNode == null)
                 {
-                    return ResultCode.ERR10000;
+                    return ResultCode.Error;
                 }
                 //親ノードの子フォルダを取得
                 List<FolderReference> pearFolderList = parentNode.TreeFolder.SubFolders;
                 //同名フォルダの存在確認
-                if (NameAndPathCheck.ExistsFolderNameInManagementFolder(param, trvNode.TreeFolder, pearFolderList))
+                if (ExistsFolderName(param, trvNode.TreeFolder, pearFolderList))
                 {
-                    return ResultCode.ERR9960;
+                    return ResultCode.ErrorDisplayNameIsRegisterd;
                 }
             }
 
-            return ResultCode.SUCCESS;
+            return ResultCode.Success;
         }
 
 		private void _ucSettingDetail_ParentPropertyChanged(string strKey, object value, Type compType, string label)
@@ -784,12 +723,6 @@ namespace DSS.GUIControlLib.OptionDialog
 				{
 					return;
 				}
-                // User folders count as created, so their path edits never rename them.
-                if (folder.FolderType == FolderType.ft_UserFolder)
-                {
-                    // 利用者フォルダは作成されたら消えないので、true
-                    isCreate = true;
-                }
 
 				//パス編集
                 if (strKey == "EditPath" && !isCreate)
@@ -799,7 +732,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     if (folderPageProp.SynchronizeFolderName && !folderPageProp.NameLocked)
                     {
                         string name = System.IO.Path.GetFileName(folderPageProp.Path);
-                        if (RenameCheck(name) == ResultCode.SUCCESS)
+                        if (RenameCheck(name) == ResultCode.Success)
                         {
                         	folderPageProp.Name = name;
                         	trvNode.Text = folderPageProp.Name;
@@ -837,11 +770,11 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
 				return;
 			}
-			// Only visible nodes are walked, so a backup user folder under a collapsed parent is
-			// not found; only the first match is checked.
+			// Only visible nodes are walked, so a backup folder under a collapsed parent is not
+			// found; only the first match is checked.
 			for (DSSTreeNode node = trvSubCategory.Nodes[0] as DSSTreeNode; node != null;node = node.NextVisibleNode as DSSTreeNode)
             {
-                if (node.TreeFolder.FolderType == FolderType.ft_BackupUser)
+                if (node.TreeFolder.FolderType == FolderType.Backup)
                 {
                     node.Checked = true;
                     return;
@@ -888,24 +821,71 @@ namespace DSS.GUIControlLib.OptionDialog
             //パスは変わるので再度入れる
             this._hstFolderPath[key] = strNewPath;
 
-            switch (node.TreeFolder.FolderType)
+            FolderType changedType = node.TreeFolder.FolderType;
+            if (changedType != FolderType.DownloadTray && CanHoldSubFolders(changedType))
             {
-                #region テンプレート等、カテゴリ
-                case FileOperationLib.FolderType.ft_WordTemplate:
-                case FileOperationLib.FolderType.ft_FormTemplate:
-                case FileOperationLib.FolderType.ft_Prompt:
-                case FileOperationLib.FolderType.ft_BatchIndex:
-                case FileOperationLib.FolderType.ft_MyWordTemplate:
-                case FileOperationLib.FolderType.ft_MyFormTemplate:
-                case FileOperationLib.FolderType.ft_CommandPromptNotDisp:
-                case FileOperationLib.FolderType.ft_Category:
-                    // The order matters: RemoveSubFolders fills nodePartyList before
-                    // cfgFdFolderPathChange rewrites those paths, and _hstFolderPath already holds
-                    // the new path before the rebuild.
-                    List<string> folderKeys = new List<string>();
-                    RemoveSubFolders(node, ref folderKeys);
+                #region 自分のディレクトリにサブフォルダを持つフォルダ
+                // The subfolders are the directories under the folder's path: they are read
+                // again from the new path. The order matters: RemoveSubFolders fills
+                // nodePartyList before cfgFdFolderPathChange rewrites those paths, and
+                // _hstFolderPath already holds the new path before the rebuild.
+                List<string> folderKeys = new List<string>();
+                RemoveSubFolders(node, ref folderKeys);
 
-                    foreach (var k in folderKeys)
+                foreach (var k in folderKeys)
+                {
+                    this._hstCfgFdFolderList.Remove(k);
+                    this._hstFolderProperties.Remove(k);
+                    this._hstFolderList.Remove(k);
+                    this._hstParentFolder.Remove(k);
+                    this._hstFolderPath.Remove(k);
+                }
+
+                //子フォルダを削除
+                node.Nodes.Clear();
+                //子フォルダ取得
+                AddDirectSubFolders(strNewPath, node);
+
+                this.cfgFdFolderPathChange(strOldPath, strNewPath);
+                this.SetHash();
+                #endregion
+            }
+            else if (changedType == FolderType.DownloadTray)
+            {
+                #region ダウンロードトレイ
+                // The download tray's folders A to G lie in it: each child whose path is not
+                // locked is moved to the new path plus its standard subfolder name; children with
+                // a locked path keep both their path and their subtree.
+                foreach (DSSTreeNode subNode in node.Nodes)
+                {
+                    if (subNode.TreeFolder == null)
+                    {
+                        continue;
+                    }
+                    string subKey = (string)subNode.Tag;
+                    DictationFolderPropertyPage subProp = (DictationFolderPropertyPage)_hstFolderProperties[subKey];
+                    if (subProp == null || subProp.PathLocked)
+                    {
+                        continue;
+                    }
+
+                    string subFolderName = NameAndPathCheck.GetSubFolderName(subProp.GetFolderType);
+                    string subPath = string.Empty;
+                    // The separator is added only when needed: "D:\U" gives "D:\U\Rec" and
+                    // "D:\" gives "D:\Rec".
+                    if (strNewPath.EndsWith(@"\"))
+                    {
+                        subPath = strNewPath + subFolderName;
+                    }
+                    else
+                    {
+                        subPath = strNewPath + "\\" + subFolderName;
+                    }
+
+                    List<string> subFolderKeys = new List<string>();
+                    RemoveSubFolders(subNode, ref subFolderKeys);
+
+                    foreach (var k in subFolderKeys)
                     {
                         this._hstCfgFdFolderList.Remove(k);
                         this._hstFolderProperties.Remove(k);
@@ -913,78 +893,24 @@ namespace DSS.GUIControlLib.OptionDialog
                         this._hstParentFolder.Remove(k);
                         this._hstFolderPath.Remove(k);
                     }
-
                     //子フォルダを削除
-                    node.Nodes.Clear();
+                    subNode.Nodes.Clear();
+
+                    FileOperationLib.FolderType subFolderType = subNode.TreeFolder.FolderType;
+                    subNode.ImageKey = CreateImageKeyString(subFolderType, false, isNet);
+                    subNode.SelectedImageKey = CreateImageKeyString(subFolderType, true, isNet);
+
                     //子フォルダ取得
-                    AddDirectSubFolders(strNewPath, node);
-
-                    this.cfgFdFolderPathChange(strOldPath, strNewPath);
-                    this.SetHash();
-                    break;
-                #endregion
-
-                #region ユーザーフォルダ
-                // Each child whose path is not locked is moved to the new path plus its standard
-                // subfolder name; children with a locked path keep both their path and their
-                // subtree.
-                case FileOperationLib.FolderType.ft_UserFolder:
-                    foreach (DSSTreeNode subNode in node.Nodes)
+                    if (System.IO.Directory.Exists(subPath))
                     {
-                        if (subNode.TreeFolder == null)
-                        {
-                            continue;
-                        }
-                        string subKey = (string)subNode.Tag;
-                        DictationFolderPropertyPage subProp = (DictationFolderPropertyPage)_hstFolderProperties[subKey];
-                        if (subProp == null || subProp.PathLocked)
-                        {
-                            continue;
-                        }
-
-                        string subFolderName = NameAndPathCheck.GetSubFolderName(subProp.GetFolderType);
-                        string subPath = string.Empty;
-                        // The separator is added only when needed: "D:\U" gives "D:\U\Rec" and
-                        // "D:\" gives "D:\Rec".
-                        if (strNewPath.EndsWith(@"\"))
-                        {
-                            subPath = strNewPath + subFolderName;
-                        }
-                        else
-                        {
-                            subPath = strNewPath + "\\" + subFolderName;
-                        }
-
-                        List<string> subFolderKeys = new List<string>();
-                        RemoveSubFolders(subNode, ref subFolderKeys);
-
-                        foreach (var k in subFolderKeys)
-                        {
-                            this._hstCfgFdFolderList.Remove(k);
-                            this._hstFolderProperties.Remove(k);
-                            this._hstFolderList.Remove(k);
-                            this._hstParentFolder.Remove(k);
-                            this._hstFolderPath.Remove(k);
-                        }
-                        //子フォルダを削除
-                        subNode.Nodes.Clear();
-
-                        FileOperationLib.FolderType subFolderType = subNode.TreeFolder.FolderType;
-                        subNode.ImageKey = CreateImageKeyString(subFolderType, false, isNet);
-                        subNode.SelectedImageKey = CreateImageKeyString(subFolderType, true, isNet);
-
-                        //子フォルダ取得
-                        if (System.IO.Directory.Exists(subPath))
-                        {
-                            AddDirectSubFolders(subPath, subNode);
-                        }
-
-                        // subProp.Path still holds the old path at this point, so it serves as the
-                        // old value for the rewrite.
-                        this.cfgFdFolderPathChange(subProp.Path, subPath);
+                        AddDirectSubFolders(subPath, subNode);
                     }
-                    this.SetHash();
-                    break;
+
+                    // subProp.Path still holds the old path at this point, so it serves as the
+                    // old value for the rewrite.
+                    this.cfgFdFolderPathChange(subProp.Path, subPath);
+                }
+                this.SetHash();
                 #endregion
             }
 		}
@@ -997,9 +923,9 @@ namespace DSS.GUIControlLib.OptionDialog
         {
 			foreach (DSSTreeNode subNode in node.Nodes)
 			{
-				// Only ft_CategoryFolder children are removed and recursed into; children of any
-				// other type keep their nodes and table entries.
-				if (subNode.TreeFolder.FolderType != FileOperationLib.FolderType.ft_CategoryFolder)
+				// Only subfolder children are removed and recursed into; children of any other type
+				// keep their nodes and table entries.
+				if (subNode.TreeFolder.FolderType != FolderType.SubFolder)
 				{
 					continue;
 				}
@@ -1023,14 +949,14 @@ namespace DSS.GUIControlLib.OptionDialog
 					subfoldProp.PasswordLocked != parentProp.PasswordLocked ||
 					subfoldProp.NotificationLocked != parentProp.NotificationLocked)
 				{
-					//情報拡張の登録可否はカテゴリ側では行う必要が無いが、
+					//情報拡張の登録可否はサブフォルダ側では行う必要が無いが、
 					//過去をひっくり返す値の登録は問題がある為、
 					//サーバ側に継承判定情報をセットしておくことで対応する
 					OptionManagement.CfgFdFolder folder = _hstCfgFdFolderList[key] as OptionManagement.CfgFdFolder;
 					NodeParty nodeP = new NodeParty();
 					if (folder == null)
 					{
-						((OptionManagement.IOptionManager)CacheOptionManager).CreateCfgFdFolder(ref folder);
+						((OptionManagement.IOptionManager)CacheOptionManager).CreateCfgFdFolder(out folder);
 					}
                     //特殊な処理なので、敢えて消去関数を使わずに消去します
                     CacheOptionManager.RemoveCfgFdFolder(folder);
@@ -1053,7 +979,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				}
                 
                 // The key is collected whether or not a record was kept above, so the caller
-                // purges every removed category folder from all five tables.
+                // purges every removed subfolder from all five tables.
                 folderKeys.Add(key);
 
 				//表示データの削除と共に親のハッシュからも削除する
@@ -1067,7 +993,7 @@ namespace DSS.GUIControlLib.OptionDialog
         }
 
 		/// <summary>
-		/// カテゴリフォルダのパスを変更する。
+		/// サブフォルダのパスを変更する。
 		/// </summary>
 		/// <param name="oldPath"></param>
 		/// <param name="newPath"></param>

@@ -9,24 +9,24 @@ namespace DSS.GUIControlLib.OptionDialog {
         enum FileOperationCommand { Add, Remove, Rename };
 
         /// <summary>
-        /// When automatic cleaning is switched on for the selected folder, ticks the dictation
-        /// folder's node in the tree; this only happens while the dictation folder's page is
-        /// disabled.
+        /// When the selected folder's automatic cleaning is set to move its files to the recycle
+        /// box, ticks the recycle box's node in the tree; this only happens while the recycle
+        /// box's page is disabled.
         /// </summary>
         private void _ucSettingDetail_CleaningOptionChanged() {
             // Needs a selected node, because its Tag is the key for looking up its property page.
             if (trvSubCategory.Nodes.Count == 0 || trvSubCategory.SelectedNode == null)
                 return;
-            string dictationKey = (string)_hstFoldertypes[FolderType.From_Voice_Codev2];
+            string dictationKey = (string)_hstFoldertypes[FolderType.RecycleBox];
             DictationFolderPropertyPage dictationSettingUC = (DictationFolderPropertyPage)
                                                                         _hstFolderProperties[dictationKey];
-            if (dictationSettingUC.Enabled)
+            if (dictationSettingUC == null || dictationSettingUC.Enabled)
                 return;
             string nodeTag = (string)trvSubCategory.SelectedNode.Tag;
             DictationFolderPropertyPage setting = (DictationFolderPropertyPage) _hstFolderProperties[nodeTag] ;
             if (setting.Clean.Enabled && setting.Clean.Options == 
-                FolderAttributes.AutoCleaning.Options.DoCleaning) {
-                // NextVisibleNode skips nodes under collapsed parents, so a dictation node inside
+                DSS.FileOperationLib.FolderAttributes.AutoCleaning.Options.MoveToRecycleBox) {
+                // NextVisibleNode skips nodes under collapsed parents, so a recycle box node inside
                 // a collapsed branch is never found or ticked.
                 for (TreeNode node = trvSubCategory.Nodes[0]; node != null ;
                     node = node.NextVisibleNode) {

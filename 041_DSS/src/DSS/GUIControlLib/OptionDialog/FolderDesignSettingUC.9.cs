@@ -31,8 +31,142 @@ namespace DSS.GUIControlLib.OptionDialog
 		private const uint cCUSTOMFOLDER = CfgFdFolder.cCUSTOMFOLDER;
 		/// <summary>サブフォルダのフォルダ種別（XML）の始まり（カスタムフォルダの範囲の終わり）</summary>
 		private const uint cSUBFOLDER = CfgFdFolder.cCUSTOMSUBFOLDER;
-		/// <summary>メッセージフォルダのパス（エイリアス）</summary>
-		private const string cMESSAGEFOLDER = @"[PersonalFolder]\Dictation\Message";
+		/// <summary>
+		/// 新しいカスタムフォルダを置くフォルダのパス（エイリアス）。パスを持たないトレイ（ディクテーション
+		/// トレイ等）に作るカスタムフォルダは、ダウンロードトレイと同じこのフォルダの下に作ります。
+		/// </summary>
+		private const string cMESSAGEFOLDER = @"[PersonalFolder]DORVETRO\Message";
+		#endregion
+
+		#region フォルダ種別の判定
+		/// <summary>
+		/// カスタムフォルダを持つトレイ（ディクテーショントレイ、トランスクリプショニストトレイ、ドキュメント
+		/// トレイ。018 の FolderDesignFacade.IsEnableCustomFolder と同じ規則）
+		/// </summary>
+		private static bool IsCustomFolderTray(FolderType type)
+		{
+			return type == FolderType.DictationTray || type == FolderType.TranscriptionistTray
+				|| type == FolderType.DocumentTray;
+		}
+
+		/// <summary>
+		/// ダウンロードトレイのフォルダ A～G
+		/// </summary>
+		private static bool IsFolderAtoG(FolderType type)
+		{
+			return type >= FolderType.FolderA && type <= FolderType.FolderG;
+		}
+
+		/// <summary>
+		/// このページで作ったフォルダ（カスタムフォルダとサブフォルダ）
+		/// </summary>
+		private static bool IsUserFolder(FolderType type)
+		{
+			return type == FolderType.CustomFolder || type == FolderType.SubFolder;
+		}
+
+		/// <summary>
+		/// サブフォルダを作れるフォルダ：自分のディレクトリを持つフォルダ（018 の仮想フォルダ、つまりディクテーション・
+		/// ダウンロード・ドキュメント・トランスクリプショニストの各トレイ、送信トレイ、音声認識のフォルダでない）のうち、
+		/// バックアップとごみ箱を除くもの（018 の FolderDesignFacade.IsEnableSubFolder と同じ規則）
+		/// </summary>
+		private static bool CanHoldSubFolders(FolderType type)
+		{
+			switch (type)
+			{
+				case FolderType.Unknown:
+				case FolderType.PCRoot:
+				case FolderType.DeviceManager:
+				case FolderType.DeviceRoot:
+				case FolderType.Backup:
+				case FolderType.RecycleBox:
+				case FolderType.DictationTray:
+				case FolderType.DownloadTray:
+				case FolderType.DictationOutBox:
+				case FolderType.DocumentTray:
+				case FolderType.TranscriptionistTray:
+				case FolderType.DocumentOutBox:
+				case FolderType.SpeechRecognition:
+				case FolderType.SpeechRecognitionQueue:
+				case FolderType.SpeechRecognitionFinished:
+					return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// パスが、このページのフォルダ（excludePath のフォルダを除く）かオフラインの基準フォルダと重なる
+		/// （同じ・含む・含まれる）か（018 の NameAndPathCheck.IsOverlapPath の、このページのパスの表に対する版）
+		/// </summary>
+		private bool IsOverlapFolderPath(string targetPath, string excludePath, string offlineBasePath)
+		{
+			if (string.IsNullOrEmpty(targetPath))
+			{
+				return false;
+			}
+			if (!string.IsNullOrEmpty(offlineBasePath) && IsOverlapPath(targetPath, offlineBasePath))
+			{
+				return true;
+			}
+			foreach (object value in _hstFolderPath.Values)
+			{
+				string path = value as string;
+				if (string.IsNullOrEmpty(path))
+				{
+					continue;
+				}
+				if (!string.IsNullOrEmpty(excludePath) && IsSamePath(path, excludePath))
+				{
+					continue;
+				}
+				if (IsOverlapPath(targetPath, path))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		private static string NormalizePath(string path)
+		{
+			string normalized = path.Replace('/', '\\').TrimEnd('\\');
+			return normalized + "\\";
+		}
+
+		private static bool IsSamePath(string path1, string path2)
+		{
+			return string.Equals(NormalizePath(path1), NormalizePath(path2), StringComparison.OrdinalIgnoreCase);
+		}
+
+		private static bool IsOverlapPath(string path1, string path2)
+		{
+			string p1 = NormalizePath(path1);
+			string p2 = NormalizePath(path2);
+			return p1.StartsWith(p2, StringComparison.OrdinalIgnoreCase) || p2.StartsWith(p1, StringComparison.OrdinalIgnoreCase);
+		}
+
+		/// <summary>
+		/// フォルダの並び（folders）に、self 以外でその名前（大文字小文字を区別しない）のフォルダがあるか
+		/// </summary>
+		private static bool ExistsFolderName(string name, FolderReference self, List<FolderReference> folders)
+		{
+			if (folders == null)
+			{
+				return false;
+			}
+			foreach (FolderReference folder in folders)
+			{
+				if (folder == null || object.ReferenceEquals(folder, self) || folder.TargetName == null)
+				{
+					continue;
+				}
+				if (string.Equals(folder.TargetName.NameIs, name, StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
 		#endregion
 
 		#region フィールド
@@ -117,7 +251,6 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			trvSubCategory.CheckBoxes = true;
 			trvSubCategory.ShowRootLines = true;
-			trvSubCategory.TreeViewNodeSorter = new FolderDesignTreeViewNodeSorter();
 			CreateSubCategoryHash();
 		}
 
@@ -301,7 +434,7 @@ namespace DSS.GUIControlLib.OptionDialog
 		private bool CheckAdaptationEnabled()
 		{
 			CfgWfVRGeneral cfgVRGeneral = null;
-			CacheOptionManager.GetCfgWfVRGeneral(ref cfgVRGeneral);
+			CacheOptionManager.GetCfgWfVRGeneral(out cfgVRGeneral);
 			return (cfgVRGeneral != null) && UintToBool(cfgVRGeneral.uiEnableVR) && UintToBool(cfgVRGeneral.uiDoAdaptation);
 		}
 		#endregion

@@ -8,6 +8,7 @@ using DSS.FolderLib;
 
 using Profile = DSS.GUIControlLib.OptionDialog.OptionBaseForm.ProfileType;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ModuleType = OptionManagement.ModuleType;
 
 namespace DSS.GUIControlLib.OptionDialog
 {
@@ -27,9 +28,9 @@ namespace DSS.GUIControlLib.OptionDialog
 			this._imglstTreeImages.Images.Clear();
 	
 			// add images
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.CommonDictationTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.InboundTranscriptionTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_TranscriptionistTray_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.LocalTranscriptionTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DictationTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DictationTray_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.TranscriptionistTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_TranscriptionistTray_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DownloadTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DownloadTray_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderA, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderA_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderB, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderB_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderC, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderC_22"));
@@ -37,24 +38,24 @@ namespace DSS.GUIControlLib.OptionDialog
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderE, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderE_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderF, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderF_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderG, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseFolderG_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.RecordingBuffer, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_RecordingTray_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.OutBoxFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.EmailFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FtpFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.ForwardFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Forworded_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.RecordingTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_RecordingTray_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DictationOutBox, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DictationEmail, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DictationFTP, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.Forwarded, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Forworded_22"));
 			// ImageSize is not set here, so this 16-pixel resource and the 22-pixel ones are all
 			// stored at the list's default size.
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.INBOX, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_InboxFolder_16"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SentItems, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FinishedMessageFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.BackupFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DictationInbox, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_InboxFolder_16"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SentItem, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SentItemsFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.Finished, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FinishiedFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.Backup, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_BackupFolder_22"));
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.RecycleBox, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_RecicleBox_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.CommonVocuments, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DocumentTray, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DocumentTray_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.MyDocument, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_MyDocument_22"));
 			// The author outbox reuses the outbox image under its own key.
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorOutBox, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorEmailFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorFtpFolder, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DocumentOutBox, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OutboxFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DocumentEMail, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_E_mailFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.DocumentFTP, false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_FTPFolder_22"));
 			// Only folders A to G, custom folders and author folders get open and network
 			// variants. Most other types have only the closed local image.
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.FolderA, true, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenFolderA_22"));
@@ -85,30 +86,30 @@ namespace DSS.GUIControlLib.OptionDialog
 			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.CustomFolder,true, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenCustomFolderNetwork_22"));
 
 			// Author folders reuse the custom folder images under their own keys.
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseCustomFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorFolder,true, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenCustomFolder_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorFolder,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseCustomFolderNetwork_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorFolder,true, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenCustomFolderNetwork_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SubFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseCustomFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SubFolder,true, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenCustomFolder_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SubFolder,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_CloseCustomFolderNetwork_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SubFolder,true, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_OpenCustomFolderNetwork_22"));
 			//AdaptationTranscriptionFolder
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationTranscriptionFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.Adaptation,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_22"));
 			// Adaptation folders have a network image but no open one.
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationTranscriptionFolder,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_AdaptationNetwork_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.Adaptation,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_AdaptationNetwork_22"));
 
 			//AuthorAdaptionFolder
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AuthorAdaptionFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_AdaptationForwarded_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationForwarded,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_AdaptationForwarded_22"));
 
 			//MultipleProofreadingFolder
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.MultipleProofreadingFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SpeechRecognition,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_22"));
 
 			//MultipleProofreadingFolderQueue
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.MultipleProofreadingFolderQueue,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_Queue_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SpeechRecognitionQueue,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_Queue_22"));
 
 			//MultipleProofreadingFolderFinished
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.MultipleProofreadingFolderFinished,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_Finished_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.SpeechRecognitionFinished,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_SR_Finished_22"));
 
 			//AdaptationWaitingListFolder
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationWaitingListFolder,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_WaitingList_22"));
-			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationWaitingListFolder,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_WaitingList_Network_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationWaitingList,false, false), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_WaitingList_22"));
+			this._imglstTreeImages.Images.Add(CreateImageKeyString(FolderType.AdaptationWaitingList,false, true), GUIResourceLib.Accessor.GetImage("DM_TM_Icon_Adaptation_WaitingList_Network_22"));
 
 			// Disable Folder
 			this._imglstTreeImages.Images.Add(cDISABLEFOLDER,GUIResourceLib.Accessor.GetImage("DM_TM_Icon_DisabledFolder_22"));
@@ -161,7 +162,7 @@ namespace DSS.GUIControlLib.OptionDialog
 						// Check by enable button.
 						string message = GUIResourceLib.Glossary.GetString(4210);
 						/* Task #8082: Message display only for author adaption folder. */
-						if(reference.FolderType == FolderType.AuthorAdaptionFolder)
+						if(reference.FolderType == FolderType.AdaptationForwarded)
 						{
 							message = GUIResourceLib.Glossary.GetString(4286);
 						}
@@ -186,7 +187,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			// Custom and author folders get the descendant feature checks first. If those pass,
 			// they reach the switch's default case and nothing more is checked.
-			if(reference.FolderType == FolderType.CustomFolder || reference.FolderType == FolderType.AuthorFolder)
+			if(reference.FolderType == FolderType.CustomFolder || reference.FolderType == FolderType.SubFolder)
 			{
 				ret = CheckCustomFolderEnabled(key, bCheckByEnable);
 			}
@@ -197,7 +198,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				{
 					// The local transcription tray uses the same descendant feature checks as a
 					// custom folder.
-					case FolderType.LocalTranscriptionTray:
+					case FolderType.DownloadTray:
 					{
 						ret = CheckCustomFolderEnabled(key, bCheckByEnable);
 						break;
@@ -213,37 +214,37 @@ namespace DSS.GUIControlLib.OptionDialog
 						ret = CheckFolderAtoGEnabled(key, bCheckByEnable);
 						break;
 					}
-					case FolderType.INBOX:
+					case FolderType.DictationInbox:
 					{
 						ret = CheckDictationInboxEnabled(key, bCheckByEnable);
 						break;
 					}
-					case FolderType.OutBoxFolder:
-					case FolderType.ForwardFolder:
-					case FolderType.SentItems:
-					case FolderType.AuthorOutBox:
+					case FolderType.DictationOutBox:
+					case FolderType.Forwarded:
+					case FolderType.SentItem:
+					case FolderType.DocumentOutBox:
 					{
 						ret = CheckEmailFtpProfile();
 						break;
 					}
-					case FolderType.EmailFolder:
-					case FolderType.AuthorEmailFolder:
+					case FolderType.DictationEmail:
+					case FolderType.DocumentEMail:
 					{
 						ret = CheckEmailProfile(true);
 						break;
 					}
-					case FolderType.FtpFolder:
-					case FolderType.AuthorFtpFolder:
+					case FolderType.DictationFTP:
+					case FolderType.DocumentFTP:
 					{
 						ret = CheckFtpProfile(true);
 						break;
 					}
-					case FolderType.FinishedMessageFolder:
+					case FolderType.Finished:
 					{
 						ret = CheckWorkflowAutoCollection();
 						break;
 					}
-					case FolderType.BackupFolder:
+					case FolderType.Backup:
 					{
 						ret = CheckBackupOption();
 						break;
@@ -317,7 +318,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			FolderReference self = _hstFolderList[key] as FolderReference;
 
 			CfgWfAdvancedDownload cfgAutoDownload = null;
-			CacheOptionManager.GetCfgWfAdvancedDownload(ref cfgAutoDownload);
+			CacheOptionManager.GetCfgWfAdvancedDownload(out cfgAutoDownload);
 			// Runs only while advanced download is on. Value 1 checks the single download folder,
 			// value 2 checks the auto classification folders, and any other value checks nothing.
 			if(cfgAutoDownload != null && cfgAutoDownload.uiAdvancedDownload == 1)
@@ -379,7 +380,7 @@ namespace DSS.GUIControlLib.OptionDialog
 		{
 			CfgWfVRRealTime cfgVrRealTime = null;
 			CfgWfVRGeneral cfgGeneral = null;
-			CacheOptionManager.GetCfgWfVRRealTime(ref cfgVrRealTime);
+			CacheOptionManager.GetCfgWfVRRealTime(out cfgVrRealTime);
 			CacheOptionManager.GetCfgWfVRGeneral(out cfgGeneral);
 			// Blocks the change only when both configurations load and voice recognition is
 			// switched on.
@@ -402,7 +403,7 @@ namespace DSS.GUIControlLib.OptionDialog
 		private uint CheckAutoCollectionFolder(string key, List<string> subFolderList, bool bCheckByEnable)
 		{
 			CfgWfAutoCollection cfgAutoCollect = null;
-			CacheOptionManager.GetCfgWfAutoCollection(ref cfgAutoCollect);
+			CacheOptionManager.GetCfgWfAutoCollection(out cfgAutoCollect);
 			if(cfgAutoCollect != null)
 			{
 				// Active automatic collection function is activated
@@ -426,7 +427,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				// Active automatic worflow collection is activated
 				else if(cfgAutoCollect.uiAutomaticCollectionActivateAutomaticCollectionFunction == 1 && 
 					cfgAutoCollect.uiAutomaticCollectionFunctionValue == 1 &&
-					(_hstFolderList[key] as FolderReference).FolderType == FolderType.FinishedMessageFolder)
+					(_hstFolderList[key] as FolderReference).FolderType == FolderType.Finished)
 				{
 					// Same id for both buttons, unlike the other returns in this method.
 					return 1978;
@@ -441,7 +442,7 @@ namespace DSS.GUIControlLib.OptionDialog
 		private uint CheckRoutingFolder(string key, List<string> subFolders, bool bCheckByEnable)
 		{
 			CfgWfAuthorRule cfgRule = null;
-			CacheOptionManager.GetCfgWfAuthorRule(ref cfgRule);
+			CacheOptionManager.GetCfgWfAuthorRule(out cfgRule);
 			if(cfgRule != null)
 			{
 				// Called only for transcriptionist profiles. Any routing folder among the
@@ -492,7 +493,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				DictationFolderPropertyPage pageG = (DictationFolderPropertyPage)_hstFolderProperties[key];
 
 				// another folder of A - G is still enabled
-				if(type != FolderType.LocalTranscriptionTray &&
+				if(type != FolderType.DownloadTray &&
 					((type != FolderType.FolderA && pageA.Enabled) || 
 					(type != FolderType.FolderB && pageB.Enabled) || 
 					(type != FolderType.FolderC && pageC.Enabled) || 
@@ -520,7 +521,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				{
 					continue;
 				}
-				if(dsr.FolderType == FolderType.CommonDictationTray)
+				if(dsr.FolderType == FolderType.DictationTray)
 				{
 					bHasSubDictation = true;
 					break;
@@ -543,7 +544,7 @@ namespace DSS.GUIControlLib.OptionDialog
 				{
 					continue;
 				}
-				if(dsr.FolderType == FolderType.CommonDictationTray)
+				if(dsr.FolderType == FolderType.DictationTray)
 				{
 					String key = (String)hashadd.Key;
 					DictationFolderPropertyPage page = (DictationFolderPropertyPage)_hstFolderProperties[key];

@@ -13,6 +13,16 @@ namespace DSS.GUIControlLib.OptionDialog
         private TestCaseBase _objTestCase;
         private Thread _objThread;
         private bool _blnExpansion;
+        /// <summary>
+        /// What the dialog tests (the constructor's flag): a mail profile's servers or an FTP
+        /// profile's server.
+        /// </summary>
+        public enum TestType
+        {
+            Mail = 0,
+            FTP = 1,
+        }
+
         private int _intTestCaseFlag;
         #endregion
 

@@ -209,6 +209,19 @@ namespace DSS.GUIControlLib.OptionDialog
 			return keys;
 		}
 
+		/// <summary>
+		/// フォルダと、そのすべての子孫フォルダのキー（フォルダ自身が先頭）
+		/// </summary>
+		public static List<string> GetAllDescendantHashkey(FolderReference folder)
+		{
+			List<string> keys = new List<string>();
+			if (folder != null)
+			{
+				AddDescendantHashkey(folder, keys);
+			}
+			return keys;
+		}
+
 		private static void AddDescendantHashkey(FolderReference folder, List<string> keys)
 		{
 			keys.Add(GetFolderHashkey(folder));
@@ -772,7 +785,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			if (!found)
 			{
 				FolderReference folderRef = null;
-				fileOperation.GetFolderReferenceFromPath(ref folderRef, strOldPath, true);
+				fileOperation.GetFolderReferenceFromPath(out folderRef, strOldPath, true);
 				if (folderRef != null)
 				{
 					DictationMoveEventArgs.FolderPathInfo info = new DictationMoveEventArgs.FolderPathInfo();
@@ -834,7 +847,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			foreach (DictationMoveEventArgs.FolderPathInfo info in _arrFolderPathInfos)
 			{
-				if (info.folder.FolderType == FolderType.DictationWaitingAdaptation && adaptationWaitingListFolderPath_Changed != null)
+				if (info.folder.FolderType == DSS.FileOperationLib.FolderType.AdaptationWaitingList && adaptationWaitingListFolderPath_Changed != null)
 				{
 					adaptationWaitingListFolderPath_Changed(isMoveDictations, info.strSourceFolderPath, info.strDestinationFolderPath);
 				}

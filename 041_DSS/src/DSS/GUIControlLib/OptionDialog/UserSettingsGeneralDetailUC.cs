@@ -293,7 +293,7 @@ public partial class UserSettingsGeneralDetailUC : SettingDetailUC
         _blnDataLoading = true;
 
         // _objCfgUsGeneral stays null if loading fails, and WriteBackOptions then writes nothing.
-        if (this.CacheOptionManager.GetCfgUsGeneral(ref _objCfgUsGeneral) == OptionManagement.Return.Success)
+        if (this.CacheOptionManager.GetCfgUsGeneral(out _objCfgUsGeneral) == OptionManagement.Return.Success)
         {
             if (_objCfgUsGeneral != null)
             {

@@ -1972,7 +1972,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.btnReturn.Size = new Size(16, 16);
             this.btnReturn.Status = ImageButton.ImageStatus.None;
             this.btnReturn.TabIndex = 1;
-            this.btnReturn.Tag = TranscribeBar.ControlType.AddDeleteIndexMark;
+            this.btnReturn.Tag = TranscribeBar.ControlType.InsertDeleteIndexMark;
             this.btnReturn.Visible = false;
             this.btnReturn.Click += new EventHandler(this.btnReturn_Click);
             // 

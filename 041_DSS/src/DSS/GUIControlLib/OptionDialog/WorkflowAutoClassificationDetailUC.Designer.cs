@@ -60,7 +60,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this.btnReturn.DownImageActiveList = null;
 			this.btnReturn.DownImageList = null;
 			this.btnReturn.EnabledImageList = true;
-			this.btnReturn.Font = new System.Drawing.Font(CommonMethods.GetFont(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnReturn.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.btnReturn.HoverImageActiveList = null;
 			this.btnReturn.HoverImageList = null;
 			this.btnReturn.Image = null;
@@ -73,7 +73,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this.btnReturn.Size = new System.Drawing.Size(16, 16);
 			this.btnReturn.Status = ImageButton.ImageStatus.None;
 			this.btnReturn.TabIndex = 1;
-			this.btnReturn.Tag = TranscribeBar.ControlType.AddDeleteIndexMark;
+			this.btnReturn.Tag = TranscribeBar.ControlType.InsertDeleteIndexMark;
 			this.btnReturn.Visible = false;
 			this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
 			// 

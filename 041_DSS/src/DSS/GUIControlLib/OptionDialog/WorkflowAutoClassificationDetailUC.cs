@@ -165,53 +165,6 @@ namespace DSS.GUIControlLib.OptionDialog
 			return base.CheckValue();
 		}
 
-        /// <summary>
-        /// フォルダパスを生成する
-        /// </summary>
-        /// <param name="enumFolderType">ファイナルフォルダ種別</param>
-        /// <returns>フォルダパス</returns>
-        private string CreateFolderPath(FolderType enumFolderType)
-        {
-            // Walks up the folder tree from the given type, prepending each folder's name, until
-            // it reaches a System or System_Collabo root. Example: a child "B" whose parent is
-            // "A", whose parent is System, yields "A/B". If no entry matches a type on the first
-            // step, the empty path makes the loop stop and "" is returned.
-            ArrayList arrFdFolderList = null;
-            CacheOptionManager.GetCfgFdFolderList(out arrFdFolderList);
-            if (arrFdFolderList == null)
-            {
-                return "";
-            }
-            string strFolderPath = "";
-
-            FolderType enumPreFolderType = enumFolderType;
-            while (enumPreFolderType != FolderType.System && enumPreFolderType != FolderType.System_Collabo)
-            {
-                foreach (CfgFdFolder folder in arrFdFolderList)
-                {
-                    if (folder.uiType == (uint)enumPreFolderType)
-                    {
-                        strFolderPath = "/" + folder.strName + strFolderPath;
-                        enumPreFolderType = (FolderType)folder.uiParent;
-                        break;
-                    }
-                }
-                // If the first lookup finds no matching type, the path is still empty and nothing
-                // more can be found, so the loop stops here instead of spinning forever.
-                if (strFolderPath == "")
-                {
-                    break;
-                }
-            }
-            if (strFolderPath != "")
-            {
-                // Every segment was added as "/name", so the leading slash is dropped here. The
-                // Remove runs only when at least one segment was found.
-                strFolderPath = strFolderPath.Remove(0, 1);
-            }
-
-            return strFolderPath;
-        }
 		/// <summary>
 		/// ユーザフォルダ設定画面へ移行するリンクがクリックされた
 		/// </summary>
@@ -219,21 +172,39 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// <param name="e"></param>
 		private void llblSetPassword_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			// The link opens a different folder design operation depending on whether this is a
-			// System/AuthorGroup profile or a personal one.
-			uint uiOperationIndex = 0;
-
-            if ((Profile == OptionBaseForm.ProfileType.System)
-                    || (Profile == OptionBaseForm.ProfileType.AuthorGroup))
-			{
-				uiOperationIndex = 3;
-			}
-			else
-			{
-				uiOperationIndex = 103;
-			}
+			// The link opens the folder design page of the first user folder (folder A), where
+			// the folders the rules sort into are set up.
+			FolderReference folderA = FindFolderOfType(OptionBaseForm.GetFolders(false), DSS.FileOperationLib.FolderType.FolderA);
 			OnChangeCategory(OptionBaseForm.CategoryType.Workflow.ToString(), WorkflowSettingUC.SubCategoryType.AutoClassification.ToString(),
-                OptionBaseForm.CategoryType.FolderDesign.ToString(), uiOperationIndex);
+                OptionBaseForm.CategoryType.FolderDesign.ToString(), OptionBaseForm.GetFolderHashkey(folderA), null);
+		}
+
+		/// <summary>
+		/// フォルダの木から、その種別の最初のフォルダを探す
+		/// </summary>
+		private static FolderReference FindFolderOfType(List<FolderReference> folders, DSS.FileOperationLib.FolderType type)
+		{
+			if (folders == null)
+			{
+				return null;
+			}
+			foreach (FolderReference folder in folders)
+			{
+				if (folder == null)
+				{
+					continue;
+				}
+				if (folder.FolderType == type)
+				{
+					return folder;
+				}
+				FolderReference found = FindFolderOfType(folder.SubFolders, type);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
 		}
 		private void lvwRouting_SelectedIndexChanged(object sender, EventArgs e)
 		{

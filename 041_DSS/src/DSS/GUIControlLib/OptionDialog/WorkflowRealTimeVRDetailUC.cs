@@ -239,7 +239,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			}
 
 			// オプション読出（キャッシュレジストリアクセスで高速）
-			if (this.CacheOptionManager.GetCfgWfVRRealTime(ref this._objCfgWfVRRealTime) == Return.RET_OK && null != this._objCfgWfVRRealTime)
+			if (this.CacheOptionManager.GetCfgWfVRRealTime(out this._objCfgWfVRRealTime) == Return.RET_OK && null != this._objCfgWfVRRealTime)
 			{
 				// ロック
 				this.btnFileNameFormat.ControlLocked = GetLockCondition(_objCfgWfVRRealTime.strFileNameGroup, _objCfgWfVRRealTime.strFileNameUser);

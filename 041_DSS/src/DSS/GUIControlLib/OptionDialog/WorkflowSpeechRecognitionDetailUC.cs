@@ -89,7 +89,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // base load runs.
             _blnDataLoading = true;
 
-            if (CacheOptionManager.GetCfgWfVRSpeechRecognition(ref _objCfgWfVRSpeechRecognition) == Return.SUCCESS)
+            if (CacheOptionManager.GetCfgWfVRSpeechRecognition(out _objCfgWfVRSpeechRecognition) == Return.SUCCESS)
             {
                 if (_objCfgWfVRSpeechRecognition != null)
                 {

@@ -59,19 +59,8 @@ namespace DSS.GUIControlLib.OptionDialog
             DocumentFolderLink.LinkVisited = false;
             DocumentFolderLink.Text = Glossary.GetString(3356);
 
-            // The SatelliteSR profile has no finishing group. The link moves up to Y 135, the
-            // group's top, to fill the empty space.
-            if (Profile == CommonData.ProfileTypes.SatelliteSR)
-            {
-                grpFinishing.Visible = false;
-                int locationX = DocumentFolderLink.Location.X;
-                int locationY = 135;
-                DocumentFolderLink.Location = new Point(locationX, locationY);
-            }
-            else
-            {
-                grpFinishing.Visible = true;
-            }
+            // Every profile of the options has the finishing group.
+            grpFinishing.Visible = true;
 
             // The format list is refilled with the loading flag set.
             _blnDataLoading = true;
@@ -123,7 +112,7 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             _blnDataLoading = true;
 
-            if (CacheOptionManager.GetCfgWfVRTextCorrection(ref _objCfgWfVRTextCorrection) == Return.SUCCESS)
+            if (CacheOptionManager.GetCfgWfVRTextCorrection(out _objCfgWfVRTextCorrection) == Return.SUCCESS)
             {
 
                 if (_objCfgWfVRTextCorrection != null)

@@ -185,7 +185,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // here can tell a load from a user edit.
             this._blnDataLoading = true;
 
-            if (CacheOptionManager.GetCfgWfTransctiption(ref _objCfgWfTranscription) == Return.NoError)
+            if (CacheOptionManager.GetCfgWfTransctiption(out _objCfgWfTranscription) == Return.NoError)
             {
                 if (_objCfgWfTranscription != null)
                 {

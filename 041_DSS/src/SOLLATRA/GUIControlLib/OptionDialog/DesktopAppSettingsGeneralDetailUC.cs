@@ -147,7 +147,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 
             ///////////////////////////////////////////////////////
             // ユーザオプション：自動ダウンロード
-            if ((CacheOptionManager.GetCfgWfDownload(ref _objCfgWfDownload) == OptionManagement.Return.NORMAL) && (_objCfgWfDownload != null))
+            if ((CacheOptionManager.GetCfgWfDownload(out _objCfgWfDownload) == OptionManagement.Return.NORMAL) && (_objCfgWfDownload != null))
             {
                 chkPrompt.Checked = UintToBool(_objCfgWfDownload.uiDisplayJobDataPromptForDataEveryTimeAFileIsDownloaded);
             }

@@ -165,7 +165,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 
             // 自動背戻し設定
             _blnDataLoading = true;
-            if ((CacheOptionManager.GetCfgUsPlaybackControl(ref _objCfgUsPlaybackControl) == OptionManagement.Return.NORMAL) && (_objCfgUsPlaybackControl != null))
+            if ((CacheOptionManager.GetCfgUsPlaybackControl(out _objCfgUsPlaybackControl) == OptionManagement.Return.NORMAL) && (_objCfgUsPlaybackControl != null))
             {
                 // 入力制御(自動背戻し)
                 grpAutobackSpace.ControlLocked = GetLockCondition(_objCfgUsPlaybackControl.strAutoBackSpaceGroup, _objCfgUsPlaybackControl.strAutoBackSpaceUser);

@@ -188,7 +188,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			{
 				if (value == 2)
 				{
-					chkDeleteFiles.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_FTP_TERMINALDELETE);
+					chkDeleteFiles.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_FTP_TERMINALDELETE);
 				}
 		
 			}
@@ -216,29 +216,29 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 		public void SetControls()
 		{
 			// The localized colon suffix is appended to every field label below.
-			string temp = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_COLON);
+			string temp = Glossary.GetString((int)Glossary.ID.FTPWIZARD_COLON);
 
 			grpProfile.Text = Glossary.GetString(1133);
 			lblProfileName.Text = Glossary.GetString(1134) + temp;
-			grpLogonInformation.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_LOGON_INFO);
-			lblLogonId.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_LOGON_ID) + temp;
-			lblPassword.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_PASS) + temp;
-			grpServerInformation.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_SERVER);
-			this.lblProtocol.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_PROTOCOL) + temp;
-			lblAddress.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_ADDRESS) + temp;
-			lblPort.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_PORT) + temp;
+			grpLogonInformation.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_LOGON_INFO);
+			lblLogonId.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_LOGON_ID) + temp;
+			lblPassword.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_PASS) + temp;
+			grpServerInformation.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_SERVER);
+			this.lblProtocol.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_PROTOCOL) + temp;
+			lblAddress.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_ADDRESS) + temp;
+			lblPort.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_PORT) + temp;
 			btnStandard.Text = Glossary.GetStringTrimAccesskey(1099);
-			grpDirectory.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_DIRECTORY);
-			lblForDictation.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_PATH_RECEIVE) + temp;
-			lblForDocument.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_PATH_SEND) + temp;
-			grpDetailSettings.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_MAILBOX_SETTING);
-			chkPassive.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_PASSIVE);
-			chkDeleteFiles.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_FTP_DELETE);
-			btnTestSettings.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_TEST_CONNECTION) + "...";
+			grpDirectory.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_DIRECTORY);
+			lblForDictation.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_PATH_RECEIVE) + temp;
+			lblForDocument.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_PATH_SEND) + temp;
+			grpDetailSettings.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_DETAIL_SETTINGS);
+			chkPassive.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_PASSIVE);
+			chkDeleteFiles.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_FTP_DELETE);
+			btnTestSettings.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_TEST_CONNECTION) + "...";
 
 			{
 				// プロトコル情報を取得する
-				this.lblProtocol.Text = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_PROTOCOL) + temp;
+				this.lblProtocol.Text = Glossary.GetString((int)Glossary.ID.FTPWIZARD_PROTOCOL) + temp;
 				// Clearing first keeps repeated SetControls calls from adding the protocol list
 				// twice.
 				this.cmbProtocol.Items.Clear();
@@ -338,8 +338,8 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 
 			// The dialog is modal and runs the test against the values captured above. Later edits
 			// do not affect a test that is already open.
-			TestSettingDialog dialog = new TestSettingDialog((uint)TestSettingDialog.TestType.FTP);
-			dialog.Information = Glossary.GetString(Common.Constants.ELmOptionCaption.ELM_OPTIONCAPTION_NETWORK_INFOR_CONNECT);
+			TestSettingDialog dialog = new TestSettingDialog((int)TestSettingDialog.TestType.FTP);
+			dialog.Information = Glossary.GetString((int)Glossary.ID.FTPWIZARD_NETWORK_INFOR_CONNECT);
 			dialog.TestCase = ftp;
 			dialog.ShowDialog();
 			dialog.Dispose();
@@ -363,7 +363,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			char key = e.KeyChar;
 
 			// バックスペースであれば、入力する
-			if (key == (char)SOLLATRA.Win.Constants.VK.BACK)
+			if (key == (char)Keys.Back)
 			{
 				return;
 			}
