@@ -173,12 +173,35 @@ namespace DSS.GUIControlLib
 		/// <param name="strSubCtg"></param>
 		public override void ChangeSubCategory(string strSubCtg)
 		{
-			// Create a SubCategory UserControl.
+			// Create a SubCategory UserControl on its first selection: Playback Control, and
+			// Direct Recording and Recording Bar (authors) or Transcribe Bar (transcriptionists)
+			// as the tree shows them.
 			if(_hstSubCategory[strSubCtg] == null)
 			{
-				// The cast comes from an entry that was just tested as null, so ucNextSetting is
-				// null here.
-				SettingDetailUC	ucNextSetting = (SettingDetailUC)_hstSubCategory[strSubCtg];
+				SettingDetailUC	ucNextSetting;
+				if (strSubCtg == UserSettingUC.SubCategoryType.PlaybackControl.ToString())
+				{
+					ucNextSetting = new UserSettingsPlaybackControlDetailUC();
+				}
+				else if (strSubCtg == UserSettingUC.SubCategoryType.DirectRecording.ToString())
+				{
+					ucNextSetting = new WorkflowDirectRecordingDetailUC();
+				}
+				else if (strSubCtg == UserSettingUC.SubCategoryType.TranscribeBar.ToString())
+				{
+					ucNextSetting = new UserSettingsTranscribeBarDetailUC();
+				}
+				else if (strSubCtg == UserSettingUC.SubCategoryType.RecordingBar.ToString())
+				{
+					ucNextSetting = new UserSettingsRecordingBarDetailUC();
+				}
+				else
+				{
+					// A key no page belongs to: the base shows nothing for it.
+					base.ChangeSubCategory(strSubCtg);
+					return;
+				}
+				_hstSubCategory[strSubCtg]		= ucNextSetting;
 				ucNextSetting.CacheOptionManager = CacheOptionManager;
 				ucNextSetting.CheckApply		+= new CheckEventHandler(OnCheckApply);
 				ucNextSetting.OptionEdited		+= new SimpleEventHandler(OnOptionEdited);

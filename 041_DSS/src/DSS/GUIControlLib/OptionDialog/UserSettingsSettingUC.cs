@@ -163,19 +163,40 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         public override void ChangeSubCategory(string strSubCtg)
         {
-            // Only the Keyboard page is built here; any other key that is still null (including
-            // General) reaches the cast below with nothing assigned, so a new sub category needs
-            // its own branch before the common setup.
+            // Each page is built on its first selection: General, Keyboard, Playback Control,
+            // and the Transcribe Bar or Recording Bar page the profile's tree shows.
             if (_hstSubCategory[strSubCtg] == null)
             {
-                // Keyboard
-                if (strSubCtg == UserSettingsSettingUC.SubCategoryType.General.ToString()) { }
+                SettingDetailUC page;
+                if (strSubCtg == UserSettingsSettingUC.SubCategoryType.General.ToString())
+                {
+                    page = new UserSettingsGeneralDetailUC();
+                }
                 else if (strSubCtg == UserSettingsSettingUC.SubCategoryType.Keybord.ToString())
                 {
                     _ucKeyboard = new UserSettingsKeyboardDetailUC();
-                    _hstSubCategory[strSubCtg] = _ucKeyboard;
-                    _ucKeyboard.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged);
+                    page = _ucKeyboard;
                 }
+                else if (strSubCtg == UserSettingsSettingUC.SubCategoryType.PlaybackControl.ToString())
+                {
+                    page = new UserSettingsPlaybackControlDetailUC();
+                }
+                else if (strSubCtg == UserSettingsSettingUC.SubCategoryType.TranscribeBar.ToString())
+                {
+                    page = new UserSettingsTranscribeBarDetailUC();
+                }
+                else if (strSubCtg == UserSettingsSettingUC.SubCategoryType.RecordingBar.ToString())
+                {
+                    page = new UserSettingsRecordingBarDetailUC();
+                }
+                else
+                {
+                    // A key no page belongs to: the base shows nothing for it.
+                    base.ChangeSubCategory(strSubCtg);
+                    return;
+                }
+                _hstSubCategory[strSubCtg] = page;
+                page.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged);
 
                 #region common
                 // Runs once per sub category, since the hashtable entry is non-null afterwards;
