@@ -1,7 +1,8 @@
 // Stand-in for WordController, the library that drives Microsoft Word through its COM interop
-// (there is no Word here). CreateNewXmlDocWordFile makes a new document from a Word 2007 or later
-// template as Word does: a copy of the template package whose main part is declared a document
-// (macro-enabled when the template is) instead of a template.
+// (there is no Word here, so no document is converted to Word's formats). CreateNewXmlDocWordFile
+// makes a new document from a Word 2007 or later template as Word does: a copy of the template
+// package whose main part is declared a document (macro-enabled when the template is) instead of a
+// template.
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -27,6 +28,15 @@ namespace WordController
         public static WordType IsExportToMSWordDocSupported()
         {
             return WordType.NotInstalled;
+        }
+
+        /// <summary>
+        /// Has Word open a document (RTF) and save it as a Word document, in the XML format (.docx)
+        /// or the binary one (.doc). There is no Word here to do it, so nothing is written (false).
+        /// </summary>
+        public static bool SaveAsWordDocument(string sourcePath, string documentPath, bool xmlFormat)
+        {
+            return false;
         }
 
         /// <summary>

@@ -6,8 +6,6 @@ namespace BririRa
 
     using System.Windows.Forms;
     using DSS.GUIControlLib;
-    using DeviceOperation;
-    using DSSDevice;
     using VRMCommon;
 
     public partial class TCWMainWnd : Form

@@ -1,24 +1,15 @@
-using DetailAddInLib;
 using DSS;
 using DSS.GUIControlLib;
-using DSS.GUIControlLib.DMTMControls;
 using DSS.GUIResourceLib;
-using DSS.HeartbeatLib;
 using DSS.UtilityLib;
 using OptionManagement;
-using OptionManagerClass;
-using RealTime.FTPComm;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using BririRa.Properties;
 using VRMNative;
-using SpeechOperation.LowMemoryHelper;
-using DSS.GlobalUtilLib;
-using HttpRpc;
 namespace BririRa
 {
     /// <summary>

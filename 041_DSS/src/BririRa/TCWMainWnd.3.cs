@@ -3,15 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Compression;
 using System.Windows.Forms;
-using DSS.Format;
 using DSS.GUIControlLib;
-using DSS.Interface.UI.CommonMSGUI;
-using DSS.TCWGUI;
-using DSS.TCWGUI.Dictation_Playback;
-using DSS.TCWGUI.Edit;
-using DSS.TCWGUI.Find_Change;
-using DSS.TCWGUI.FormatTextbox;
-using DSS.Utility;
 using Microsoft.Win32.SafeHandles;
 namespace BririRa {
     public partial class TCWMainWnd : Form {

@@ -1,5 +1,3 @@
-using DSSCommon;
-using DSSNetCommon;
 
 using System;
 using System.Drawing;

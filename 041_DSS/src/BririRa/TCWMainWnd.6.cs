@@ -9,22 +9,12 @@ using System.Xml.Serialization;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using DSS;
-using DSS.OptionManagement;
 using DSS.GUIControlLib;
-using DSS.TimeData;
-using DSS.TimeCodedWaveFile;
-using DSS.VoiceRecognition;
-using DSS.Dictation;
 using DSS.DeviceOperation;
-using DSS.DssTimeData;
-using DSS.DssTimeWaveFile;
 using DSS.DssFormat;
 using VRMCommon;
-using DSS.FileOption;
 using DSS.GUIResourceLib;
-using DSS.RTFAPI;
 using System.Linq;
-using WordControl;
 
 #region TCWMainWnd
 namespace BririRa

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using DSS.GUIResourceLib;
-using DSS.OptionManager;
 using DSS.GUIControlLib;
 using VRMCommon;
 

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using System.Linq;
 
-using DeviceOperation;
 using OptionManagement;
 
 namespace BririRa

@@ -4,8 +4,8 @@ using System.Drawing;
 
 using DSS;
 using DSS.GUIControlLib;
+using static DSS.GUIControlLib.CommonMethods;
 using DSS.GUIResourceLib;
-using DSS.GUIControlLib.CommonMethods;
 
 namespace BririRa
 {
@@ -14,63 +14,9 @@ namespace BririRa
 	/// </summary>
 	public partial class TCWMainWnd : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// This holds the last size passed to ChangeIconSize. ChangeIconSize reads it to choose the
-		/// empty-toolbar height.
-		/// </summary>
-		private IconSize						iconSize;
-
 		#region	툴바 관련 정의
 
 		#region 매개변수
-		private VRMCommon.ToolStripEx tcwEditToolbar;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnUndo;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnRedo;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnCut;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnCopy;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnPaste;
-		private System.Windows.Forms.ToolStripButton tcwEditTBBtnFind;
-
-		private VRMCommon.ToolStripEx tcwFontToolbar;
-		private System.Windows.Forms.ToolStripComboBox tcwFontTBCmbFontName;
-		private System.Windows.Forms.ToolStripComboBox tcwFontTBCmbFontSize;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnBold;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnItalic;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnUnderline;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnColor;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnAlignLeft;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnAlignCenter;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnAlignRight;
-		private System.Windows.Forms.ToolStripButton tcwFontTBBtnBullet;
-
-		private VRMCommon.ToolStripEx tcwDictationToolbar;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnHome;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnRewind;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnPlayStop;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnFastForward;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnEnd;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnVolume;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnSpeed;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnTone;
-		private System.Windows.Forms.ToolStripButton tcwDictationTBBtnSelectSpeaker;
-
-		private VRMCommon.ToolStripEx tcwVoiceInfoToolbar;
-		private System.Windows.Forms.ToolStripButton tcwVoiceInfoTBBtnInformationWindow;
-
-		private VRMCommon.ToolStripEx tcwFileToolbar;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnSave;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnFinished;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnPending;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnPrint;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnPrintPreview;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnCancel;
-
-		private ContextMenuStrip tcwContextMenuFile;
-		private ContextMenuStrip tcwContextMenuVoiceInfo;
-		private ContextMenuStrip tcwContextMenuDictation;
-		private ContextMenuStrip tcwContextMenuEdit;
-		private ContextMenuStrip tcwContextMenuFont;
-		private System.Windows.Forms.ToolStripButton tcwFileTBBtnCopyToClipboard;
 
 		#endregion 매개변수
 

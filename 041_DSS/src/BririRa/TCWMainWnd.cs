@@ -6,14 +6,11 @@ using System.Text;
 using System.Timers;
 using System.Windows.Forms;
 
-using RTFExporter;
 
-using VRMCommon = DSS.GUIControlLib.CommonMethods;
 
 using OptionManagement;
 using VRMNative;
 using System.Drawing;
-using VRUserOptions;
 using DSS;
 using DSS.UtilityLib;
 using DSS.GUIControlLib;
@@ -22,6 +19,7 @@ using DSS.DictationLib;
 using DSS.PlayerLib;
 using DSS.FileOperationLib;
 using DSS.WorkflowLib;
+using ModuleType = OptionManagement.ModuleType;
 
 namespace BririRa
 {

@@ -6,17 +6,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using DSS.OptionManager;
-using DSS.DssAppCore;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
-using DSS.Common;
-using DSS.Common.Define;
-using DSS.Log;
-using DSS.DssMailIF;
-using DSS.UsrWordController;
 using DSS.DssFormat;
-using DSS.DssFormat.ResultData;
 
 
 namespace BririRa

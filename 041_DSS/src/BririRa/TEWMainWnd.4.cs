@@ -4,14 +4,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Resources;
 using System.IO;
-using DssLogger;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using DSS.GUIControlLib;
-using DSS.COMMONLIB;
-using TCW.WordControlLib;
 
-using DSSFORMATLIB;
 
 namespace BririRa
 {

@@ -7,25 +7,18 @@ using System.IO;
 using System.Windows.Forms;
 
 using DSS.GUIControlLib;
+using static DSS.GUIControlLib.CommonMethods;
 using DSS.GUIResourceLib;
 using DSS.DeviceOperation ;
-using DSS.GUIControlLib.CommonMethods;
 using VRMCommon;
 using VRMNative;
 using OptionManagement;
 
-using DssFeature ;
-using DSS.UpdateManagerIF;
 using System.Security.AccessControl;
 using System.Text;
-using static VRMCommon.VRMKeyManager;
 using System.Security.Cryptography;
-using static DSS.VRPlusExpGUI.ReportAttachmentDisplayCheckBox;
-using DSS.VRPlusExpGUI.Common;
-using DSS.UpdateManagerIF.Common;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using OlyDataGridView;
 
 namespace BririRa
 {

@@ -1,5 +1,4 @@
 using DSS.GUIControlLib;
-using RootAccountCheck;
 using System.Security.AccessControl;
 using System.Windows.Forms;
 

@@ -1,22 +1,18 @@
 using DSS;
 using DSS.FileOperationLib;
 using DSS.GUIControlLib;
-using DSS.GUIControlLib.CommonMethods;
+using static DSS.GUIControlLib.CommonMethods;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
-using DssFormat_NET;
 using Microsoft.Win32;
-using OptionManager;
 using OptionManagement;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using VRM.Update.LibraryWrapper;
 using VRMCommon;
 using VRMNative;
-using CommonData = DSS.FileOperationLib.CommonData;
 
 namespace BririRa
 {

@@ -5,8 +5,6 @@ namespace BririRa
     using System.IO;
     using System.Threading;
     using DSS.GUIControlLib;
-    using DeviceOperation;
-    using Common;
     using System.Security.Cryptography;
     using System.Management;
     using VRMCommon;

@@ -3,7 +3,6 @@ namespace BririRa
 	using System.Windows;
 	using System.Windows.Forms;
 	using DSS.GUIControlLib;
-	using VoiceRecAPILib;
 	using VRMCommon;
 
 	public class TWVoiceInformationOperations : VoiceInformationOperations

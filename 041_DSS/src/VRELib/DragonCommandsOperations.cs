@@ -3,13 +3,10 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using VRMExporter;
-using DSS.CommonLib;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
 using DSS.DictationLib;
 using System.Management;
-using DSS.DieoLib.DevOp;
-using DSS.CommonLib.AsyncLib;
 using VRModuleLib.Dictation;
 
 namespace VRELib

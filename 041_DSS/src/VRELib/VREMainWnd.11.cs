@@ -3,14 +3,9 @@ using System.Management;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using DSS.GUIControlLib;
-using Constants = DSS.GUIControlLib.Constants;
-using RTFTextBox;
 using VRMCommon;
 using VRModuleLib;
 using VRModuleLib.Dictation;
-using VRModuleLib.Player;
-using VRModuleLib.Recorder;
-using VRModuleLib.VRDevice;
 using CommonCode = DSS.GUIControlLib.CommonMethods;
 
 namespace VRELib

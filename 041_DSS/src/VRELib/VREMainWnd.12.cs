@@ -8,7 +8,6 @@ using VRMCommon;
 using DSS.GUIResourceLib;
 using DictationModuleLib = VRModuleLib.Dictation;
 using VRModuleLib;
-using DynamicLocalize;
 
 using DSS.GUIControlLib;
 using static DSS.GUIControlLib.CommonMethods;

@@ -5,17 +5,13 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Timers;
-using RTFDocument;
 using OptionManagement;
 using VRMCommon;
 using WordController;
 using DSS.GUIControlLib;
-using DSS.UtilityLib.ExceptionManager;
-using DSS.WordControllerLib.ReplaceData;
 using DSS.GUIResourceLib;
 using DSS.UtilityLib;
 using DSS.DssFormat;
-using DSS.GUIControlLib.VRIntegration.VRE;
 
 namespace VRELib
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DSS.Common;
 using DSS.GUIResourceLib;
-using DSS.OptionXML;
 
 namespace VRELib
 {

@@ -12,7 +12,6 @@ namespace VRELib
     using System.Data.OleDb;
     using System.ServiceProcess;
     using System.Management;
-    using System.DirectoryServices;
     using System.Collections.Generic;
 
     /// <summary>

@@ -4,18 +4,13 @@ using System.IO;
 using System.Windows.Forms;
 
 using DSS.GUIResourceLib;
-using DSS.GUIControlLib.SpeechEngines;
-using DSS.GUIControlLib.DragonProfile;
 using DSS.GUIControlLib;
-using DSS.GUIControlLib.OpenDragonProfile;
-using DSS.GUIControlLib.SpeakerProfileMessageBox;
 using DSS.DictationLib;
 using System.Threading;
 using System.Management;
 using OptionManagement;
 using System.Data;
 using DSS.UtilityLib;
-using DSS.OptionManageLib;
 
 
 namespace VRELib

@@ -8,17 +8,8 @@ using System.Data.SqlClient;
 using VRModuleLib;
 using VRModuleLib.Dictation;
 
-using DSS.ClientCommon.AudioService;
-using DSSDataObject;
-using DSSCOMLib;
 using DSS.UtilityLib;
 using DSS.PlayerLib;
-using DSS.DataContract;
-using DSS.DataServiceProxy;
-using DSS.DataServiceExchange.ServiceRoleEnum;
-using DSS.Messaging.Interface;
-using DSS.Window.Util;
-using DSS.PlayerLib.PushLink;
 using DSS.GUIControlLib;
 
 namespace VRELib

@@ -1,18 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.DirectoryServices;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 
 using VRELib;
-using DSSFormatLib;
-using DSS.RTFEditLib;
 using OptionManagement;
 using DSS.GUIResourceLib;
-using VREMParamLib;
-using DSS.CommonLib;
 using DSS.GUIControlLib;
 
 namespace VRELib

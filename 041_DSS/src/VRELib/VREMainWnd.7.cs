@@ -4,13 +4,9 @@ using System.Resources;
 using System.Timers;
 using System.Windows.Forms;
 
-using DSS.CommonGUI;
-using DSS.CommonGUI.NomalButton;
-using DSS.CommonGUI.SpecialButton;
 using VRELib;
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib;
-using DSS.VRDeviceInfLib;
 
 namespace VRELib
 {

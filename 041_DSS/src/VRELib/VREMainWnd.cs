@@ -10,29 +10,14 @@ using System.Resources;
 using System.Drawing.Text;
 using System.Text;
 using System.Collections;
-using DSS.AudioLib;
 using DSS.GUIControlLib;
 using DSS.GUIControlLib.VR;
-using DSS.GUIControlLib.VRFile.FileOperation;
-using DSSOptionManagement;
-using Interop.ForeignAccessor;
 using OptionManagement;
-using VRELib.ModuleInterface;
 using VRMCommon;
 using VRMNative;
-using VRModuleLib.Dictation.DragonNaturallySpeaking;
-using VRModuleLib.RTFAPI;
-using VoiceRecognition = DSS.GUIControlLib.VoiceRecognition;
-using DSSPrinter;
 using DSS.GUIResourceLib;
-using DSS.GUIControlLib.Dictation;
-using DSS.GUIResourceLib.VRELib;
-using DSS.GUIControlLib.MenuOperations;
-using DSS.GUIControlLib.Toolbar;
 using System.Collections.Generic;
-using VRMNative.Wrapper;
 using VRModuleLib.Dictation;
-using Nuance.Audio;
 
 namespace VRELib
 {

@@ -1,4 +1,3 @@
-using DSS.DeviceOperationLib;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
 using System;

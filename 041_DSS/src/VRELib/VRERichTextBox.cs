@@ -7,7 +7,6 @@ using RichTextFormat;
 using System.Threading;
 using System.IO;
 using DSS.GUIControlLib;
-using ServiceOp;
 using System.Drawing.Imaging;
 
 namespace VRELib

@@ -5,7 +5,7 @@ using VRModuleLib;
 using VRMCommon;
 using VRMExporter;
 using System.Windows.Forms;
-using VRManager = VRModuleLib.Dictation.VRManager;
+using VRManager = VRELib.VRManager;
 
 namespace VRELib
 {
@@ -256,7 +256,7 @@ namespace VRELib
                 // cast throws.
                 if (owner != null)
                 {
-                    ((VREMainWnd)owner).SetVRTagValues((int)VRModuleLib.Dictation.VRManager.eVRTagType.eVRTagTypeFinished);
+                    ((VREMainWnd)owner).SetVRTagValues((int)VRManager.eVRTagType.eVRTagTypeFinished);
                 }
 
                 if (VREngine.SaveDictation(DRASavePath) == false)
@@ -387,7 +387,7 @@ namespace VRELib
 
                 if (owner != null)
                 {
-                    ((VREMainWnd)owner).SetVRTagValues((int)VRModuleLib.Dictation.VRManager.eVRTagType.eVRTagTypeSentForCorrection);
+                    ((VREMainWnd)owner).SetVRTagValues((int)VRManager.eVRTagType.eVRTagTypeSentForCorrection);
                 }
 
                 // Validity is checked right after the snapshot, before the data save and the

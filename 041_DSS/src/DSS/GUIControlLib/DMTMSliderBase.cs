@@ -11,6 +11,7 @@ namespace DSS.GUIControlLib
 	{
 		private readonly TrackBar trackBar = new TrackBar();
 		private readonly Label valueLabel = new Label();
+		private double currentScale = 1.0;
 
 		public DMTMSliderBase(int minimum, int maximum, int step, int defaultValue)
 		{
@@ -46,6 +47,16 @@ namespace DSS.GUIControlLib
 		{
 			get { return trackBar.Value; }
 			set { trackBar.Value = Math.Max(trackBar.Minimum, Math.Min(trackBar.Maximum, value)); }
+		}
+
+		/// <summary>
+		/// ポップアップの倍率に合わせて大きさを変えます（1.0 が元の大きさ）。
+		/// </summary>
+		public void SizeAdjustment(double scale)
+		{
+			float factor = (float)(scale / currentScale);
+			Scale(new System.Drawing.SizeF(factor, factor));
+			currentScale = scale;
 		}
 
 		/// <summary>
