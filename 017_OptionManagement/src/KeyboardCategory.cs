@@ -409,11 +409,6 @@ namespace OptionManagement
         // recognition operations name: the transcribe bar, the direct recording window, the
         // compact player, and two players whose foot switch the speech recognition treats apart
         TranscribeBar, DirectRecording, CompactPro, dssVocimase, dssPlayer,
-        // Names 041's option screens give the two modules (the folder design's recording and
-        // adaptation sides), and the word processor module of another product line its FTP wizard names
-        DictationModule = typeDM, Author = typeDM, rd = typeDM, Voiceserver = typeDM,
-        ad = typeTM, Adaptation = typeTM,
-        WordProcessor = 200,
         // The microphone module of another product line, the only one whose status bar 041's device
         // operation shows a connected foot switch in
         LocalMic,

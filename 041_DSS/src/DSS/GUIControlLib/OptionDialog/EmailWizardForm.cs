@@ -88,7 +88,7 @@ namespace DSS.GUIControlLib.OptionDialog
             InitializeComponent();
             this.SetControls();
             // e═IW░пT
-            this._enumHelpTopic = UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.DictationModule
+            this._enumHelpTopic = UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.typeDM
                                 ? CommonMethods.HelpTopic.PDD2_ANYFILE_POP3_SETTINGS_WIZARD
                                 : CommonMethods.HelpTopic.PDH_POP3_SETTINGS_WIZARD;
         }

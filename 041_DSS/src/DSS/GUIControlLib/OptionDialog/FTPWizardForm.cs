@@ -90,7 +90,7 @@ namespace DSS.GUIControlLib.OptionDialog
             InitializeComponent();
             // コントロールの表示文字列設定
             SetControls();
-            if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.WordProcessor)
+            if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.typeTM)
             {
                 _enumHelpTopic = CommonMethods.HelpTopic.WP_Options__FTP_WizardCreateFTPprofile;
             }

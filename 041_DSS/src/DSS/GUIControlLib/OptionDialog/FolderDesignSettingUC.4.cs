@@ -115,12 +115,12 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 // Queuing settings fill different page fields for each module type, and other
                 // module types ignore them.
-                if (moduleType == ModuleType.Voiceserver)
+                if (moduleType == ModuleType.typeDM)
                 {
                     objFolderPropertyPage.AutoQueuingToWaitingList = objFolder.AdaptationQueuing.Enabled;
                     objFolderPropertyPage.AutoQueuingToWaitingListLocked = objFolder.AdaptationQueuing.Locked;
                 }
-                else if (moduleType == ModuleType.Adaptation)
+                else if (moduleType == ModuleType.typeTM)
                 {
                     objFolderPropertyPage.AdaptationAutoRouting.Enabled = objFolder.AdaptationQueuing.Enabled;
                     objFolderPropertyPage.AdaptationAutoRouting.Route = DSS.GUIControlLib.AdaptationAutoRouting.ToText(objFolder.AdaptationQueuing.RoutingDestination);

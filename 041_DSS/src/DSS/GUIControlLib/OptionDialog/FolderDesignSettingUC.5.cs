@@ -168,7 +168,7 @@ namespace DSS.GUIControlLib.OptionDialog
             OptionManagement.Return objReturn = CacheOptionManager.SetCfgFdFolder(objSourceFolder);
             // The document-extension update runs whatever the write returned, and only for
             // dictation folders in the rd module. It requires key to be present in _hstFolderList.
-            if (((FolderBase)objFolderReference).FolderType == FolderType.DictationTray && this.moduleType == OptionManagement.ModuleType.rd)
+            if (((FolderBase)objFolderReference).FolderType == FolderType.DictationTray && this.moduleType == OptionManagement.ModuleType.typeDM)
             {
                 this.SetSupportDocumentExtension(objFolderPropertyPage.SupportDocumentType);
             }
@@ -269,11 +269,11 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // Modules other than rd and ad leave the routing fields as they were stored.
-            if (this.moduleType == OptionManagement.ModuleType.rd)
+            if (this.moduleType == OptionManagement.ModuleType.typeDM)
             {
                 objCfgFdFolder.uiAdaptationQueuingAutoRouting = BoolToUint(objFolderPropertyPage.AutoQueuingToWaitingList);
             }
-            else if (this.moduleType == OptionManagement.ModuleType.ad)
+            else if (this.moduleType == OptionManagement.ModuleType.typeTM)
             {
                 objCfgFdFolder.uiAdaptationQueuingAutoRouting = BoolToUint(objFolderPropertyPage._objAdaptationAutoRouting.Enabled);
                 objCfgFdFolder.uiAdaptationQueuingRoutingDestination = AdaptationAutoRouting.ToUint(objFolderPropertyPage._objAdaptationAutoRouting.Route);
@@ -525,14 +525,14 @@ namespace DSS.GUIControlLib.OptionDialog
             // The meaning of the shared routing fields depends on the module. rd compares only the
             // waiting-list flag, ad compares the flag and the destination, and other modules skip
             // both.
-            if (this.moduleType == OptionManagement.ModuleType.rd)
+            if (this.moduleType == OptionManagement.ModuleType.typeDM)
             {
                 if (objSourceFolder.uiAdaptationQueuingAutoRouting != BoolToUint(objDestinationPropertyPage.AutoQueuingToWaitingList))
                 {
                     return false;
                 }
             }
-            else if (this.moduleType == OptionManagement.ModuleType.ad)
+            else if (this.moduleType == OptionManagement.ModuleType.typeTM)
             {
                 if (objSourceFolder.uiAdaptationQueuingAutoRouting != BoolToUint(objDestinationPropertyPage._objAdaptationAutoRouting.Enabled)
                     || objSourceFolder.uiAdaptationQueuingRoutingDestination != AdaptationAutoRouting.ToUint(objDestinationPropertyPage._objAdaptationAutoRouting.Route))
@@ -610,7 +610,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (objSourceFolder.uiPurge != BoolToUint(objDestinationPropertyPage.Purge.Enabled)
                 || objSourceFolder.uiPurgePeriod != objDestinationPropertyPage.Purge.Condition.Period
                 || objSourceFolder.uiPurgeUnit != (uint)objDestinationPropertyPage.Purge.Condition.Unit + 1
-                || (this.moduleType == OptionManagement.ModuleType.ad && objSourceFolder.uiNotifiacation != BoolToUint(objDestinationPropertyPage.Notification))
+                || (this.moduleType == OptionManagement.ModuleType.typeTM && objSourceFolder.uiNotifiacation != BoolToUint(objDestinationPropertyPage.Notification))
                 )
             {
                 return false;

@@ -158,7 +158,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
 				// Download subfolders pick their page by moduleType. The other kinds go by
 				// Profile, where Author and AuthorGroup get the dictation page.
-				if (moduleType == ModuleType.Author)
+				if (moduleType == ModuleType.typeDM)
 				{
 					objChildItem = new DownloadSubFolderPropertyPageForDictation(objParentItem)
 					{

@@ -471,7 +471,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			try
 			{
 				// In the author module this check never blocks a change.
-				if(this.moduleType == ModuleType.Author)
+				if(this.moduleType == ModuleType.typeDM)
 				{
 					return 0;
 				}
