@@ -221,7 +221,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             // _grpPedalCustomize
             // 
-            this._grpPedalCustomize.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpPedalCustomize.ExecudeControls")));
+            this._grpPedalCustomize.ExecudeControls = new System.Collections.ArrayList();
             this._grpPedalCustomize.Location = new System.Drawing.Point(7, 4);
             this._grpPedalCustomize.Name = "_grpPedalCustomize";
             this._grpPedalCustomize.Size = new System.Drawing.Size(593, 325);

@@ -33,7 +33,6 @@ namespace DSS.GUIControlLib.OptionDialog
     /// </summary>
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppDeviceRS31PedalCustomizeDetailUC));
       this._grpPedalCustomize = new GUIControlLib.OptionDialog.LockGroupBox();
       this.lblCenter = new System.Windows.Forms.Label();
       this.lblRight = new System.Windows.Forms.Label();
@@ -54,7 +53,7 @@ namespace DSS.GUIControlLib.OptionDialog
       // 
       // _grpPedalCustomize
       // 
-      this._grpPedalCustomize.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpPedalCustomize.ExecudeControls")));
+      this._grpPedalCustomize.ExecudeControls = new System.Collections.ArrayList();
       this._grpPedalCustomize.Location = new System.Drawing.Point(7, 4);
       this._grpPedalCustomize.Name = "_grpPedalCustomize";
       this._grpPedalCustomize.Size = new System.Drawing.Size(593, 325);

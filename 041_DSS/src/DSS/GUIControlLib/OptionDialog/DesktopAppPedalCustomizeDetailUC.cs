@@ -403,7 +403,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpPedalCustomize.Controls.Add(this.lblFootSwitch);
             this.grpPedalCustomize.Controls.Add(this.pnlFootPedal);
             this.grpPedalCustomize.Controls.Add(this.cboModel);
-            this.grpPedalCustomize.ExecudeControls = (ArrayList)resources.GetObject("grpPedalCustomize.ExecudeControls");
+            this.grpPedalCustomize.ExecudeControls = new System.Collections.ArrayList();
             this.grpPedalCustomize.Location = new Point(8, 5);
             this.grpPedalCustomize.Name = "grpPedalCustomize";
             this.grpPedalCustomize.Size = new Size(608, 410);

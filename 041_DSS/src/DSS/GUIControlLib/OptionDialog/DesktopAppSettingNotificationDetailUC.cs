@@ -290,7 +290,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingNotificationDetailUC));
             this.chkSoundNotification = new System.Windows.Forms.CheckBox();
             this.lblSecond = new System.Windows.Forms.Label();
             this.updwnInterval = new System.Windows.Forms.NumericUpDown();
@@ -362,7 +361,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpNotificationRule.Controls.Add(this.lblSecond);
             this.grpNotificationRule.Controls.Add(this.chkNotificationDisable);
             this.grpNotificationRule.Controls.Add(this.chkAutoClosing);
-            this.grpNotificationRule.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpNotificationRule.ExecudeControls")));
+            this.grpNotificationRule.ExecudeControls = new System.Collections.ArrayList();
             this.grpNotificationRule.Location = new System.Drawing.Point(18, 15);
             this.grpNotificationRule.Name = "grpNotificationRule";
             this.grpNotificationRule.Size = new System.Drawing.Size(686, 211);

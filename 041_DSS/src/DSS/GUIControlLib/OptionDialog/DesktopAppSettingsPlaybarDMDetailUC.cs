@@ -297,7 +297,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingsPlaybarDMDetailUC));
             this.grpWindinSpeed = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.ucWindingSpeed = new DSS.GUIControlLib.OptionDialog.WindingSpeed();
             this.lblSecond = new System.Windows.Forms.Label();
@@ -316,7 +315,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // grpWindinSpeed
             // 
             this.grpWindinSpeed.Controls.Add(this.ucWindingSpeed);
-            this.grpWindinSpeed.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpWindinSpeed.ExecudeControls")));
+            this.grpWindinSpeed.ExecudeControls = new System.Collections.ArrayList();
             this.grpWindinSpeed.Location = new System.Drawing.Point(16, 137);
             this.grpWindinSpeed.Name = "grpWindinSpeed";
             this.grpWindinSpeed.Size = new System.Drawing.Size(600, 234);
@@ -346,7 +345,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpAutobackSpace.Controls.Add(this.updwnSecond);
             this.grpAutobackSpace.Controls.Add(this.lblSecond);
-            this.grpAutobackSpace.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpAutobackSpace.ExecudeControls")));
+            this.grpAutobackSpace.ExecudeControls = new System.Collections.ArrayList();
             this.grpAutobackSpace.Location = new System.Drawing.Point(17, 8);
             this.grpAutobackSpace.Name = "grpAutobackSpace";
             this.grpAutobackSpace.Size = new System.Drawing.Size(599, 72);
@@ -433,7 +432,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpAlwaysOnTop.Controls.Add(this.btnReturn);
             this.grpAlwaysOnTop.Controls.Add(this.chkAlwaysOnTop);
-            this.grpAlwaysOnTop.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpAlwaysOnTop.ExecudeControls")));
+            this.grpAlwaysOnTop.ExecudeControls = new System.Collections.ArrayList();
             this.grpAlwaysOnTop.Location = new System.Drawing.Point(16, 86);
             this.grpAlwaysOnTop.Name = "grpAlwaysOnTop";
             this.grpAlwaysOnTop.Size = new System.Drawing.Size(600, 45);

@@ -28,7 +28,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailFTPProxyDetailUC));
             this._grpProxy = new LockGroupBox();
             this.btnReturn = new ImageButton();
             this._lblCaption = new System.Windows.Forms.Label();
@@ -53,7 +52,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this._grpProxy.Controls.Add(this._rbtThisProxy);
             this._grpProxy.Controls.Add(this._rbtNotProxy);
             this._grpProxy.Controls.Add(this._rbtInternetExplorer);
-            this._grpProxy.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpProxy.ExecudeControls")));
+            this._grpProxy.ExecudeControls = new System.Collections.ArrayList();
             this._grpProxy.Location = new System.Drawing.Point(16, 8);
             this._grpProxy.Name = "_grpProxy";
             this._grpProxy.Size = new System.Drawing.Size(600, 152);

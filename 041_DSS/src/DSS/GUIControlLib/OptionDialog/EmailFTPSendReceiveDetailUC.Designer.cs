@@ -27,7 +27,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailFTPSendReceiveDetailUC));
             this.grpReceiveInterval = new LockGroupBox();
             this.chkAutomaticallyReceive = new System.Windows.Forms.CheckBox();
             this.lblReceiveMinutes = new System.Windows.Forms.Label();
@@ -60,7 +59,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpReceiveInterval.Controls.Add(this.lblReceiveMinutes);
             this.grpReceiveInterval.Controls.Add(this.updwnReceiveInterval);
             this.grpReceiveInterval.Controls.Add(this.lblReceiveInterval);
-            this.grpReceiveInterval.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpReceiveInterval.ExecudeControls")));
+            this.grpReceiveInterval.ExecudeControls = new System.Collections.ArrayList();
             this.grpReceiveInterval.Location = new System.Drawing.Point(16, 192);
             this.grpReceiveInterval.Margin = new System.Windows.Forms.Padding(2);
             this.grpReceiveInterval.Name = "grpReceiveInterval";
@@ -137,7 +136,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpSendInterval.Controls.Add(this.rbtQuickSend);
             this.grpSendInterval.Controls.Add(this.chkAutomaticallySend);
             this.grpSendInterval.Controls.Add(this.lblNote);
-            this.grpSendInterval.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpSendInterval.ExecudeControls")));
+            this.grpSendInterval.ExecudeControls = new System.Collections.ArrayList();
             this.grpSendInterval.Location = new System.Drawing.Point(16, 8);
             this.grpSendInterval.Margin = new System.Windows.Forms.Padding(2);
             this.grpSendInterval.Name = "grpSendInterval";
@@ -233,7 +232,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpSendManagementFile.Controls.Add(this.rbtNotAttachFile);
             this.grpSendManagementFile.Controls.Add(this.rbtAttachFile);
             this.grpSendManagementFile.Controls.Add(this.lblSendManagementFile);
-            this.grpSendManagementFile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpSendManagementFile.ExecudeControls")));
+            this.grpSendManagementFile.ExecudeControls = new System.Collections.ArrayList();
             this.grpSendManagementFile.Location = new System.Drawing.Point(16, 280);
             this.grpSendManagementFile.Name = "grpSendManagementFile";
             this.grpSendManagementFile.Size = new System.Drawing.Size(600, 185);

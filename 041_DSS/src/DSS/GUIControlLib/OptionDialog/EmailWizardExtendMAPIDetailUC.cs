@@ -158,7 +158,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailWizardExtendMAPIDetailUC));
             this.grpProfile = new LockGroupBox();
             this.txtProfileName = new System.Windows.Forms.TextBox();
             this.lblProfileName = new System.Windows.Forms.Label();
@@ -178,7 +177,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpProfile.Controls.Add(this.txtProfileName);
             this.grpProfile.Controls.Add(this.lblProfileName);
-            this.grpProfile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpProfile.ExecudeControls")));
+            this.grpProfile.ExecudeControls = new System.Collections.ArrayList();
             this.grpProfile.Location = new System.Drawing.Point(8, 8);
             this.grpProfile.Name = "grpProfile";
             this.grpProfile.Size = new System.Drawing.Size(514, 56);
@@ -208,7 +207,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpServiceProvider.Controls.Add(this.cboServiceProvider);
             this.grpServiceProvider.Controls.Add(this.lblTitleServiceProvider);
             this.grpServiceProvider.Controls.Add(this.lblSelectService);
-            this.grpServiceProvider.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpServiceProvider.ExecudeControls")));
+            this.grpServiceProvider.ExecudeControls = new System.Collections.ArrayList();
             this.grpServiceProvider.Location = new System.Drawing.Point(8, 72);
             this.grpServiceProvider.Name = "grpServiceProvider";
             this.grpServiceProvider.Size = new System.Drawing.Size(514, 80);
@@ -247,7 +246,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpLogonInformation.Controls.Add(this.txtPassword);
             this.grpLogonInformation.Controls.Add(this.lblPassword);
-            this.grpLogonInformation.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpLogonInformation.ExecudeControls")));
+            this.grpLogonInformation.ExecudeControls = new System.Collections.ArrayList();
             this.grpLogonInformation.Location = new System.Drawing.Point(8, 161);
             this.grpLogonInformation.Name = "grpLogonInformation";
             this.grpLogonInformation.Size = new System.Drawing.Size(514, 72);

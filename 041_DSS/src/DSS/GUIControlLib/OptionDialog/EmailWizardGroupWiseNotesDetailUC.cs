@@ -132,7 +132,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailWizardGroupWiseNotesDetailUC));
             this.grpProfile = new LockGroupBox();
             this.txtProfileName = new System.Windows.Forms.TextBox();
             this.lblProfileName = new System.Windows.Forms.Label();
@@ -149,7 +148,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpProfile.Controls.Add(this.txtProfileName);
             this.grpProfile.Controls.Add(this.lblProfileName);
-            this.grpProfile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpProfile.ExecudeControls")));
+            this.grpProfile.ExecudeControls = new System.Collections.ArrayList();
             this.grpProfile.Location = new System.Drawing.Point(8, 8);
             this.grpProfile.Name = "grpProfile";
             this.grpProfile.Size = new System.Drawing.Size(445, 56);

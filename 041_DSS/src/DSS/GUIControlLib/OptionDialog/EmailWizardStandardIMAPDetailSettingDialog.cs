@@ -436,7 +436,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailWizardStandardIMAPDetailSettingDialog));
 			this._btnCancel = new System.Windows.Forms.Button();
 			this._btnOK = new System.Windows.Forms.Button();
 			this._grpPortSettings = new LockGroupBox();
@@ -499,7 +498,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this._grpPortSettings.Controls.Add(this._chkSmtpSsl);
 			this._grpPortSettings.Controls.Add(this._btnSmtpStandard);
 			this._grpPortSettings.Controls.Add(this._txtSmtpPort);
-			this._grpPortSettings.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpPortSettings.ExecudeControls")));
+			this._grpPortSettings.ExecudeControls = new System.Collections.ArrayList();
 			this._grpPortSettings.Location = new System.Drawing.Point(12, 274);
 			this._grpPortSettings.Name = "_grpPortSettings";
 			this._grpPortSettings.Size = new System.Drawing.Size(559, 112);
@@ -620,7 +619,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			// _grpDelivery
 			// 
 			this._grpDelivery.Controls.Add(this._chkLeaveCopy);
-			this._grpDelivery.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpDelivery.ExecudeControls")));
+			this._grpDelivery.ExecudeControls = new System.Collections.ArrayList();
 			this._grpDelivery.Location = new System.Drawing.Point(12, 226);
 			this._grpDelivery.Name = "_grpDelivery";
 			this._grpDelivery.Size = new System.Drawing.Size(559, 40);
@@ -651,7 +650,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this._grpOutgoingServer.Controls.Add(this._rbtLogonUsing);
 			this._grpOutgoingServer.Controls.Add(this._rbtUseSameSetting);
 			this._grpOutgoingServer.Controls.Add(this._chkAuthentication);
-			this._grpOutgoingServer.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("_grpOutgoingServer.ExecudeControls")));
+			this._grpOutgoingServer.ExecudeControls = new System.Collections.ArrayList();
 			this._grpOutgoingServer.Location = new System.Drawing.Point(12, 12);
 			this._grpOutgoingServer.Name = "_grpOutgoingServer";
 			this._grpOutgoingServer.Size = new System.Drawing.Size(559, 210);

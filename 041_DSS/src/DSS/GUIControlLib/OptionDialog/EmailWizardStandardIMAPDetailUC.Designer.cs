@@ -30,7 +30,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmailWizardStandardIMAPDetailUC));
             this.grpProfile = new LockGroupBox();
             this.txtProfileName = new System.Windows.Forms.TextBox();
             this.lblProfileName = new System.Windows.Forms.Label();
@@ -61,7 +60,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // 
             this.grpProfile.Controls.Add(this.txtProfileName);
             this.grpProfile.Controls.Add(this.lblProfileName);
-            this.grpProfile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpProfile.ExecudeControls")));
+            this.grpProfile.ExecudeControls = new System.Collections.ArrayList();
             this.grpProfile.Location = new System.Drawing.Point(3, 8);
             this.grpProfile.Name = "grpProfile";
             this.grpProfile.Size = new System.Drawing.Size(404, 56);
@@ -202,7 +201,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpServerInformation.Controls.Add(this.lblOutMail);
             this.grpServerInformation.Controls.Add(this.txtInMail);
             this.grpServerInformation.Controls.Add(this.lblInMail);
-            this.grpServerInformation.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpServerInformation.ExecudeControls")));
+            this.grpServerInformation.ExecudeControls = new System.Collections.ArrayList();
             this.grpServerInformation.Location = new System.Drawing.Point(412, 72);
             this.grpServerInformation.Name = "grpServerInformation";
             this.grpServerInformation.Size = new System.Drawing.Size(357, 80);

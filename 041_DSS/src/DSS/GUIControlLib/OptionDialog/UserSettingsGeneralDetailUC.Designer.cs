@@ -28,7 +28,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserSettingsGeneralDetailUC));
             this.grpDictationColor = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.lblDictationColor = new System.Windows.Forms.Label();
             this.cboInProgress = new DSS.GUIControlLib.OptionDialog.ImageComboBox();
@@ -79,7 +78,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpDictationColor.Controls.Add(this.lblFinished);
             this.grpDictationColor.Controls.Add(this.lblPending);
             this.grpDictationColor.Controls.Add(this.lblHighPriority);
-            this.grpDictationColor.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDictationColor.ExecudeControls")));
+            this.grpDictationColor.ExecudeControls = new System.Collections.ArrayList();
             this.grpDictationColor.Location = new System.Drawing.Point(16, 96);
             this.grpDictationColor.Name = "grpDictationColor";
             this.grpDictationColor.Size = new System.Drawing.Size(600, 246);
@@ -279,7 +278,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpLanguageSelection.Controls.Add(this.cboLanguage);
             this.grpLanguageSelection.Controls.Add(this.lblLanguageSelect);
             this.grpLanguageSelection.Controls.Add(this.lblLanguageSelectionInformation);
-            this.grpLanguageSelection.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpLanguageSelection.ExecudeControls")));
+            this.grpLanguageSelection.ExecudeControls = new System.Collections.ArrayList();
             this.grpLanguageSelection.Location = new System.Drawing.Point(16, 8);
             this.grpLanguageSelection.Name = "grpLanguageSelection";
             this.grpLanguageSelection.Size = new System.Drawing.Size(600, 75);
@@ -307,7 +306,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // grpSystemSound
             // 
             this.grpSystemSound.Controls.Add(this.chkSystemSound);
-            this.grpSystemSound.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpSystemSound.ExecudeControls")));
+            this.grpSystemSound.ExecudeControls = new System.Collections.ArrayList();
             this.grpSystemSound.Location = new System.Drawing.Point(16, 352);
             this.grpSystemSound.Name = "grpSystemSound";
             this.grpSystemSound.Size = new System.Drawing.Size(600, 62);

@@ -1784,7 +1784,6 @@ namespace DSS.GUIControlLib.OptionDialog
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserSettingsKeyboardDetailUC));
             this.txtNewKey = new TextBox();
             this.lblNewKey = new Label();
             this.cboCategory = new ComboBox();
@@ -1882,7 +1881,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpKeyboard.Controls.Add(this.btnResetAll);
             this.grpKeyboard.Controls.Add(this.lblCategory);
             this.grpKeyboard.Controls.Add(this.lblDetailDescription);
-            this.grpKeyboard.ExecudeControls = ((ArrayList)(resources.GetObject("grpKeyboard.ExecudeControls")));
+            this.grpKeyboard.ExecudeControls = new System.Collections.ArrayList();
             this.grpKeyboard.Location = new Point(16, 8);
             this.grpKeyboard.Name = "grpKeyboard";
             this.grpKeyboard.Size = new Size(600, 520);

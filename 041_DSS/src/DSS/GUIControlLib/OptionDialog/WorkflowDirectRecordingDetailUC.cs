@@ -560,7 +560,6 @@ namespace DSS.GUIControlLib.OptionDialog
     /// </summary>
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WorkflowDirectRecordingDetailUC));
         this.grpBasicSettings = new System.Windows.Forms.GroupBox();
         this.lblBasicSettings = new System.Windows.Forms.Label();
         this.btnDestinationBrowse = new DSS.GUIControlLib.LockButton();
@@ -726,7 +725,7 @@ namespace DSS.GUIControlLib.OptionDialog
         this.grpPromptOption.BackColor = System.Drawing.Color.Transparent;
         this.grpPromptOption.Controls.Add(this.chkPromptFinished);
         this.grpPromptOption.Controls.Add(this.chkPromptStarted);
-        this.grpPromptOption.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpPromptOption.ExecudeControls")));
+        this.grpPromptOption.ExecudeControls = new System.Collections.ArrayList();
         this.grpPromptOption.Location = new System.Drawing.Point(16, 144);
         this.grpPromptOption.Name = "grpPromptOption";
         this.grpPromptOption.Size = new System.Drawing.Size(600, 72);
@@ -762,7 +761,7 @@ namespace DSS.GUIControlLib.OptionDialog
         this.grpVoiceComment.Controls.Add(this.chkInstruction);
         this.grpVoiceComment.Controls.Add(this.chkVerbal);
         this.grpVoiceComment.Controls.Add(this.lblVoicecomment);
-        this.grpVoiceComment.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpVoiceComment.ExecudeControls")));
+        this.grpVoiceComment.ExecudeControls = new System.Collections.ArrayList();
         this.grpVoiceComment.Location = new System.Drawing.Point(16, 440);
         this.grpVoiceComment.Name = "grpVoiceComment";
         this.grpVoiceComment.Size = new System.Drawing.Size(296, 104);
@@ -803,7 +802,7 @@ namespace DSS.GUIControlLib.OptionDialog
         // 
         this.grpStartOption.BackColor = System.Drawing.Color.Transparent;
         this.grpStartOption.Controls.Add(this.chkStartOption);
-        this.grpStartOption.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpStartOption.ExecudeControls")));
+        this.grpStartOption.ExecudeControls = new System.Collections.ArrayList();
         this.grpStartOption.Location = new System.Drawing.Point(16, 300);
         this.grpStartOption.Name = "grpStartOption";
         this.grpStartOption.Size = new System.Drawing.Size(600, 56);
@@ -829,7 +828,7 @@ namespace DSS.GUIControlLib.OptionDialog
         this.grpVCVA.Controls.Add(this.trbVCVA);
         this.grpVCVA.Controls.Add(this.lblVCVA);
         this.grpVCVA.Controls.Add(this.chkActivateVCVA);
-        this.grpVCVA.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpVCVA.ExecudeControls")));
+        this.grpVCVA.ExecudeControls = new System.Collections.ArrayList();
         this.grpVCVA.Location = new System.Drawing.Point(328, 440);
         this.grpVCVA.Name = "grpVCVA";
         this.grpVCVA.Size = new System.Drawing.Size(288, 104);
@@ -894,7 +893,7 @@ namespace DSS.GUIControlLib.OptionDialog
         this.grpButtonfunc.BackColor = System.Drawing.Color.Transparent;
         this.grpButtonfunc.Controls.Add(this.chkRecWhileButtonPressed);
         this.grpButtonfunc.Controls.Add(this.chkButtonfunction);
-        this.grpButtonfunc.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpButtonfunc.ExecudeControls")));
+        this.grpButtonfunc.ExecudeControls = new System.Collections.ArrayList();
         this.grpButtonfunc.Location = new System.Drawing.Point(16, 222);
         this.grpButtonfunc.Name = "grpButtonfunc";
         this.grpButtonfunc.Size = new System.Drawing.Size(600, 72);
@@ -930,7 +929,7 @@ namespace DSS.GUIControlLib.OptionDialog
         this.grpNewButtonOption.Controls.Add(this.rbtnVRE);
         this.grpNewButtonOption.Controls.Add(this.rbtnDRW);
         this.grpNewButtonOption.Controls.Add(this.lblNewButton);
-        this.grpNewButtonOption.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpNewButtonOption.ExecudeControls")));
+        this.grpNewButtonOption.ExecudeControls = new System.Collections.ArrayList();
         this.grpNewButtonOption.Location = new System.Drawing.Point(16, 362);
         this.grpNewButtonOption.Name = "grpNewButtonOption";
         this.grpNewButtonOption.Size = new System.Drawing.Size(600, 72);

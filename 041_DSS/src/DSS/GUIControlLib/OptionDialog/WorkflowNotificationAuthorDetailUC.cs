@@ -731,7 +731,6 @@ namespace DSS.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WorkflowNotificationAuthorDetailUC));
             this.grpNotification = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.picInfo = new System.Windows.Forms.PictureBox();
             this.lvAuthorID = new System.Windows.Forms.ListView();
@@ -773,7 +772,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpNotification.Controls.Add(this.chkPopup);
             this.grpNotification.Controls.Add(this.chkHighPriority);
             this.grpNotification.Controls.Add(this.chkEnabled);
-            this.grpNotification.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpNotification.ExecudeControls")));
+            this.grpNotification.ExecudeControls = new System.Collections.ArrayList();
             this.grpNotification.Location = new System.Drawing.Point(16, 8);
             this.grpNotification.Name = "grpNotification";
             this.grpNotification.Size = new System.Drawing.Size(600, 488);

@@ -558,7 +558,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WorkflowNotificationTranscriptionistDetailUC));
 			this.grpNotification = new LockGroupBox();
 			this.btnFileSelect = new System.Windows.Forms.Button();
 			this.btnStop = new System.Windows.Forms.Button();
@@ -595,7 +594,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this.grpNotification.Controls.Add(this.chkNotifyHighPriority);
 			this.grpNotification.Controls.Add(this.chkRemainDictation);
 			this.grpNotification.Controls.Add(this.chkSpecifiedInterval);
-			this.grpNotification.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpNotification.ExecudeControls")));
+			this.grpNotification.ExecudeControls = new System.Collections.ArrayList();
 			this.grpNotification.Location = new System.Drawing.Point(16, 8);
 			this.grpNotification.Name = "grpNotification";
 			this.grpNotification.Size = new System.Drawing.Size(600, 315);

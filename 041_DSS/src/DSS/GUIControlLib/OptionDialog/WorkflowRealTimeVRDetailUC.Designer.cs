@@ -31,7 +31,6 @@ namespace DSS.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WorkflowRealTimeVRDetailUC));
 			this.grpBasicSettings = new System.Windows.Forms.GroupBox();
 			this.lblBasicSettings = new System.Windows.Forms.Label();
 			this.btnDestinationBrowse = new LockButton();
@@ -142,7 +141,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			// 
 			this.grpPromptOption.BackColor = System.Drawing.Color.Transparent;
 			this.grpPromptOption.Controls.Add(this.chkPromptStarted);
-			this.grpPromptOption.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpPromptOption.ExecudeControls")));
+			this.grpPromptOption.ExecudeControls = new System.Collections.ArrayList();
 			this.grpPromptOption.Location = new System.Drawing.Point(16, 152);
 			this.grpPromptOption.Name = "grpPromptOption";
 			this.grpPromptOption.Size = new System.Drawing.Size(600, 56);
@@ -171,7 +170,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			this.grpVREditor.Controls.Add(this.btnCustomColor);
 			this.grpVREditor.Controls.Add(this.cboVREBorderColor);
 			this.grpVREditor.Controls.Add(this.chkChangeVR);
-			this.grpVREditor.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpVREditor.ExecudeControls")));
+			this.grpVREditor.ExecudeControls = new System.Collections.ArrayList();
 			this.grpVREditor.Location = new System.Drawing.Point(16, 216);
 			this.grpVREditor.Name = "grpVREditor";
 			this.grpVREditor.Size = new System.Drawing.Size(600, 126);

@@ -266,7 +266,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpLanguage.BackColor = Color.Transparent;
             this.grpLanguage.Controls.Add(this.cmbLanguage);
             this.grpLanguage.Controls.Add(this.lblLanguage);
-            this.grpLanguage.ExecudeControls = (ArrayList)resources.GetObject("grpLanguage.ExecudeControls");
+            this.grpLanguage.ExecudeControls = new System.Collections.ArrayList();
             this.grpLanguage.Location = new Point(14, 22);
             this.grpLanguage.Name = "grpLanguage";
             this.grpLanguage.Size = new Size(600, 94);

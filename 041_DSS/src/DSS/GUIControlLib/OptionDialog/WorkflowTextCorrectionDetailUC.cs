@@ -317,7 +317,6 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(WorkflowTextCorrectionDetailUC));
             this.grpFinishing = new LockGroupBox();
             this.chkExptDoc = new CheckBox();
             this.cmbOutFormat = new VROutputFormatComboBox();
@@ -337,7 +336,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpFinishing.Controls.Add(this.chkExptDoc);
             this.grpFinishing.Controls.Add(this.cmbOutFormat);
             this.grpFinishing.Controls.Add(this.lblOutFormat);
-            this.grpFinishing.ExecudeControls = (ArrayList)resources.GetObject("grpFinishing.ExecudeControls");
+            this.grpFinishing.ExecudeControls = new System.Collections.ArrayList();
             this.grpFinishing.Location = new Point(19, 135);
             this.grpFinishing.Name = "grpFinishing";
             this.grpFinishing.Size = new Size(600, 101);
@@ -390,7 +389,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpInitializingTCW.Controls.Add(this.cmbFontSize);
             this.grpInitializingTCW.Controls.Add(this.cmbFontType);
             this.grpInitializingTCW.Controls.Add(this.chkFontEnable);
-            this.grpInitializingTCW.ExecudeControls = (ArrayList)resources.GetObject("grpInitializingTCW.ExecudeControls");
+            this.grpInitializingTCW.ExecudeControls = new System.Collections.ArrayList();
             this.grpInitializingTCW.Location = new Point(19, 23);
             this.grpInitializingTCW.Name = "grpInitializingTCW";
             this.grpInitializingTCW.Size = new Size(600, 94);

@@ -3642,7 +3642,6 @@ namespace DSS.GUIControlLib.OptionDialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WorkflowVRDragonDMDeatailUC));
             System.Windows.Forms.DataGridViewCellStyle cellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             this.grpDNSProfile = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.grpProfileMap = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
@@ -3695,7 +3694,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpDNSProfile.Controls.Add(this.grpProfileMap);
             this.grpDNSProfile.Controls.Add(this.grpDragonUseCommands);
             this.grpDNSProfile.Controls.Add(this.grpUserMode);
-            this.grpDNSProfile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDNSProfile.ExecudeControls")));
+            this.grpDNSProfile.ExecudeControls = new System.Collections.ArrayList();
             this.grpDNSProfile.Location = new System.Drawing.Point(16, 8);
             this.grpDNSProfile.Name = "grpDNSProfile";
             this.grpDNSProfile.Size = new System.Drawing.Size(585, 563);
@@ -3711,7 +3710,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpProfileMap.Controls.Add(this.btnRemove);
             this.grpProfileMap.Controls.Add(this.btnModify);
             this.grpProfileMap.Controls.Add(this.dgvProfileMap);
-            this.grpProfileMap.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpProfileMap.ExecudeControls")));
+            this.grpProfileMap.ExecudeControls = new System.Collections.ArrayList();
             this.grpProfileMap.Location = new System.Drawing.Point(8, 163);
             this.grpProfileMap.Name = "grpProfileMap";
             this.grpProfileMap.Size = new System.Drawing.Size(567, 294);
@@ -3910,7 +3909,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpUserMode.Controls.Add(this.txtBoxRoamingDir);
             this.grpUserMode.Controls.Add(this.button1);
             this.grpUserMode.Controls.Add(this.lblPath);
-            this.grpUserMode.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpUserMode.ExecudeControls")));
+            this.grpUserMode.ExecudeControls = new System.Collections.ArrayList();
             this.grpUserMode.Location = new System.Drawing.Point(7, 17);
             this.grpUserMode.Name = "grpUserMode";
             this.grpUserMode.Size = new System.Drawing.Size(568, 143);
@@ -4009,7 +4008,7 @@ namespace DSS.GUIControlLib.OptionDialog
             this.grpDNSConfig.Controls.Add(this.btnRestart);
             this.grpDNSConfig.Controls.Add(this.chkSameCPU);
             this.grpDNSConfig.Controls.Add(this.chkRestartAlways);
-            this.grpDNSConfig.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDNSConfig.ExecudeControls")));
+            this.grpDNSConfig.ExecudeControls = new System.Collections.ArrayList();
             this.grpDNSConfig.Location = new System.Drawing.Point(16, 576);
             this.grpDNSConfig.Name = "grpDNSConfig";
             this.grpDNSConfig.Size = new System.Drawing.Size(585, 82);

@@ -261,7 +261,6 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingsGeneralDetailUC));
             this.grpDataFolder = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.txtDataFolder = new System.Windows.Forms.TextBox();
             this.btnFolderSelect = new System.Windows.Forms.Button();
@@ -279,7 +278,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // 
             this.grpDataFolder.Controls.Add(this.txtDataFolder);
             this.grpDataFolder.Controls.Add(this.btnFolderSelect);
-            this.grpDataFolder.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDataFolder.ExecudeControls")));
+            this.grpDataFolder.ExecudeControls = new System.Collections.ArrayList();
             this.grpDataFolder.Location = new System.Drawing.Point(16, 8);
             this.grpDataFolder.Name = "grpDataFolder";
             this.grpDataFolder.Size = new System.Drawing.Size(600, 75);
@@ -309,7 +308,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // grpUpdateListView
             // 
             this.grpUpdateListView.Controls.Add(this.chkUpdateListView);
-            this.grpUpdateListView.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpUpdateListView.ExecudeControls")));
+            this.grpUpdateListView.ExecudeControls = new System.Collections.ArrayList();
             this.grpUpdateListView.Location = new System.Drawing.Point(16, 89);
             this.grpUpdateListView.Name = "grpUpdateListView";
             this.grpUpdateListView.Size = new System.Drawing.Size(600, 75);
@@ -332,7 +331,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // grpJobData
             // 
             this.grpJobData.Controls.Add(this.chkPrompt);
-            this.grpJobData.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpJobData.ExecudeControls")));
+            this.grpJobData.ExecudeControls = new System.Collections.ArrayList();
             this.grpJobData.Location = new System.Drawing.Point(17, 168);
             this.grpJobData.Name = "grpJobData";
             this.grpJobData.Size = new System.Drawing.Size(600, 56);

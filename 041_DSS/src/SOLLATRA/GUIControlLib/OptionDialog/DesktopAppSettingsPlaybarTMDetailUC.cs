@@ -308,7 +308,6 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DesktopAppSettingsPlaybarTMDetailUC));
             this.grpWindinSpeed = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
             this.ucWindingSpeed = new SOLLATRA.GUIControlLib.WindingSpeed();
             this.lblSecond = new System.Windows.Forms.Label();
@@ -334,7 +333,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // grpWindinSpeed
             // 
             this.grpWindinSpeed.Controls.Add(this.ucWindingSpeed);
-            this.grpWindinSpeed.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpWindinSpeed.ExecudeControls")));
+            this.grpWindinSpeed.ExecudeControls = new System.Collections.ArrayList();
             this.grpWindinSpeed.Location = new System.Drawing.Point(16, 137);
             this.grpWindinSpeed.Name = "grpWindinSpeed";
             this.grpWindinSpeed.Size = new System.Drawing.Size(600, 234);
@@ -364,7 +363,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // 
             this.grpAutobackSpace.Controls.Add(this.updwnSecond);
             this.grpAutobackSpace.Controls.Add(this.lblSecond);
-            this.grpAutobackSpace.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpAutobackSpace.ExecudeControls")));
+            this.grpAutobackSpace.ExecudeControls = new System.Collections.ArrayList();
             this.grpAutobackSpace.Location = new System.Drawing.Point(17, 8);
             this.grpAutobackSpace.Name = "grpAutobackSpace";
             this.grpAutobackSpace.Size = new System.Drawing.Size(599, 72);
@@ -452,7 +451,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             // 
             this.grpAlwaysOnTop.Controls.Add(this.btnReturn);
             this.grpAlwaysOnTop.Controls.Add(this.chkAlwaysOnTop);
-            this.grpAlwaysOnTop.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpAlwaysOnTop.ExecudeControls")));
+            this.grpAlwaysOnTop.ExecudeControls = new System.Collections.ArrayList();
             this.grpAlwaysOnTop.Location = new System.Drawing.Point(16, 86);
             this.grpAlwaysOnTop.Name = SOLLATRA.GUIControlLib.OptionDialog.DesktopAppSettingsPlaybarTMDetailUC.position;
             this.grpAlwaysOnTop.Size = new System.Drawing.Size(600, 45);
@@ -461,7 +460,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 
             this.grpLengthRemain.Controls.Add(this.rbtDisplayLength);
             this.grpLengthRemain.Controls.Add(this.rbtDisplayRemain);
-            this.grpLengthRemain.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpLengthRemain.ExecudeControls")));
+            this.grpLengthRemain.ExecudeControls = new System.Collections.ArrayList();
             this.grpLengthRemain.Location = new System.Drawing.Point(17, 386);
             this.grpLengthRemain.Name = SOLLATRA.GUIControlLib.OptionDialog.DesktopAppSettingsPlaybarTMDetailUC.lenth;
             this.grpLengthRemain.Size = new System.Drawing.Size(599, 104);

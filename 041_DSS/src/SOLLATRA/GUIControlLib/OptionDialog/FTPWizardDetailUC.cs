@@ -442,7 +442,6 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FTPWizardDetailUC));
 			this.grpProfile = new DSS.GUIControlLib.OptionDialog.LockGroupBox();
 			this.txtProfileName = new System.Windows.Forms.TextBox();
 			this.lblProfileName = new System.Windows.Forms.Label();
@@ -481,7 +480,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			// 
 			this.grpProfile.Controls.Add(this.txtProfileName);
 			this.grpProfile.Controls.Add(this.lblProfileName);
-			this.grpProfile.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpProfile.ExecudeControls")));
+			this.grpProfile.ExecudeControls = new System.Collections.ArrayList();
 			this.grpProfile.Location = new System.Drawing.Point(8, 8);
 			this.grpProfile.Name = "grpProfile";
 			this.grpProfile.Size = new System.Drawing.Size(353, 56);
@@ -514,7 +513,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			this.grpDirectory.Controls.Add(this.lblForDocument);
 			this.grpDirectory.Controls.Add(this.txtForDictation);
 			this.grpDirectory.Controls.Add(this.lblForDictation);
-			this.grpDirectory.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDirectory.ExecudeControls")));
+			this.grpDirectory.ExecudeControls = new System.Collections.ArrayList();
 			this.grpDirectory.Location = new System.Drawing.Point(8, 176);
 			this.grpDirectory.Name = "grpDirectory";
 			this.grpDirectory.Size = new System.Drawing.Size(353, 112);
@@ -642,7 +641,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			this.grpServerInformation.Controls.Add(this.btnStandard);
 			this.grpServerInformation.Controls.Add(this.txtAddress);
 			this.grpServerInformation.Controls.Add(this.lblPort);
-			this.grpServerInformation.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpServerInformation.ExecudeControls")));
+			this.grpServerInformation.ExecudeControls = new System.Collections.ArrayList();
 			this.grpServerInformation.Location = new System.Drawing.Point(367, 8);
 			this.grpServerInformation.Name = "grpServerInformation";
 			this.grpServerInformation.Size = new System.Drawing.Size(406, 133);
@@ -720,7 +719,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			// 
 			this.grpDetailSettings.Controls.Add(this.chkDeleteFiles);
 			this.grpDetailSettings.Controls.Add(this.chkPassive);
-			this.grpDetailSettings.ExecudeControls = ((System.Collections.ArrayList)(resources.GetObject("grpDetailSettings.ExecudeControls")));
+			this.grpDetailSettings.ExecudeControls = new System.Collections.ArrayList();
 			this.grpDetailSettings.Location = new System.Drawing.Point(367, 147);
 			this.grpDetailSettings.Name = "grpDetailSettings";
 			this.grpDetailSettings.Size = new System.Drawing.Size(406, 112);
