@@ -138,7 +138,15 @@ namespace DSS.FileOperationLib
         SCREEN_BASE_F2,
 
         // The system of the players, which keep their dictations on this PC
-        PLAYER_SYSTEM = StandaloneSystem
+        PLAYER_SYSTEM = StandaloneSystem,
+        // the names the device settings screens give these values
+        CO = 100,
+        Professional = 101,
+        ServerClient = 102,
+        StandAlone = StandaloneSystem,
+        StandAloneDeviceCustomizationTool = 103,
+        Standalone = StandaloneSystem,
+        TestCO = 104,
     }
     public enum LoadItemTarget
     {

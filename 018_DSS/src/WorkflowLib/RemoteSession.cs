@@ -40,6 +40,15 @@ namespace DSS.WorkflowLib
         }
 
         /// <summary>
+        /// Whether the device customization tool works on the devices of a client reached over
+        /// TCP/IP (as IsVpnMode does for the modules).
+        /// </summary>
+        public static bool IsVpnMode4DCP
+        {
+            get { return IsVpnMode; }
+        }
+
+        /// <summary>
         /// Whether the audio devices may be switched: not in a terminal service session, whose
         /// sound is the remote desktop's.
         /// </summary>

@@ -117,6 +117,43 @@ namespace DSS.GUIControlLib
 		{
 			/// <summary>目次</summary>
 			Common = 0,
+			// the names the device settings screens give these values
+			DM_OPT_DEVICE_COMMON = 100,
+			DM_OPT_DRII_APPCTRL = 101,
+			DM_OPT_DRII_CUSTOMIZE = 102,
+			DM_OPT_DS7000_ADMIN_AUTHORLIST = 103,
+			DM_OPT_DS7000_ADMIN_BUTTON = 104,
+			DM_OPT_DS7000_ADMIN_DICTATION = 105,
+			DM_OPT_DS7000_ADMIN_DISPLAY = 106,
+			DM_OPT_DS7000_ADMIN_FOLDER = 107,
+			DM_OPT_DS7000_ADMIN_GENERAL = 108,
+			DM_OPT_DS7000_ADMIN_HANDSFREE = 109,
+			DM_OPT_DS7000_ADMIN_SECURITY = 110,
+			DM_OPT_DS7000_ADMIN_WORKTYPELIST = 111,
+			DM_OPT_DS7000_COMMON_DISPLAY = 112,
+			DM_OPT_DS7000_COMMON_GENERAL = 113,
+			DM_OPT_DS7000_COMMON_RECORD = 114,
+			DM_OPT_DS7000_PCLINK_BUTTONFUNC = 115,
+			DM_OPT_DS9500_ADMIN_AUTHORLIST = 116,
+			DM_OPT_DS9500_ADMIN_BUTTON = 117,
+			DM_OPT_DS9500_ADMIN_DICTATION = 118,
+			DM_OPT_DS9500_ADMIN_DISPLAY = 119,
+			DM_OPT_DS9500_ADMIN_FOLDER = 120,
+			DM_OPT_DS9500_ADMIN_GENERAL = 121,
+			DM_OPT_DS9500_ADMIN_HANDSFREE = 122,
+			DM_OPT_DS9500_ADMIN_SECURITY = 123,
+			DM_OPT_DS9500_ADMIN_WIFI_DOWNLOAD = 124,
+			DM_OPT_DS9500_ADMIN_WIFI_EMAIL = 125,
+			DM_OPT_DS9500_ADMIN_WIFI_NETWORK = 126,
+			DM_OPT_DS9500_ADMIN_WORKTYPELIST = 127,
+			DM_OPT_DS9500_COMMON_DISPLAY = 128,
+			DM_OPT_DS9500_COMMON_EMAIL = 129,
+			DM_OPT_DS9500_COMMON_GENERAL = 130,
+			DM_OPT_DS9500_COMMON_RECORD = 131,
+			DM_OPT_DS9500_PCLINK_BUTTONFUNC = 132,
+			DM_OPT_RM_APPCTRL = 133,
+			DM_OPT_RM_CUSTOMIZE = 134,
+			TM_OPT_DEVICE = 135,
 			// the names the option, user settings, e-mail/FTP and folder design screens and their wizards give these values
 			DM_OPT_EMAILFTP = 200,
 			DM_OPT_EMAILFTP_EMAIL = 201,
@@ -551,6 +588,51 @@ namespace DSS.GUIControlLib
 			if (string.IsNullOrEmpty(destination))
 			{
 				destination = ReadRegistryString(Registry.LocalMachine, cREGKEY_TM_INSTALL, cREGVAL_DESTINATION);
+			}
+		}
+
+		/// <summary>
+		/// 仕向け先（インストール時に登録された "Destination" の番号）
+		/// </summary>
+		public enum DestinationCode
+		{
+			DestinationCodeUnknown = 0,
+			DestinationCodeOT = 2,
+			DestinationCodeTELRIVAN = 4,
+			DestinationCodeMELVENO = 6,
+			DestinationCodeASIA = 8,
+		}
+
+		/// <summary>
+		/// 仕向け先（登録されていない、又は不明な番号は DestinationCodeUnknown）
+		/// </summary>
+		public static DestinationCode GetDestinationCode()
+		{
+			string destination;
+			GetDestinationCode(out destination);
+			int code;
+			if (int.TryParse(destination, out code) && Enum.IsDefined(typeof(DestinationCode), code))
+			{
+				return (DestinationCode)code;
+			}
+			return DestinationCode.DestinationCodeUnknown;
+		}
+		#endregion
+
+		#region デバイス
+		/// <summary>
+		/// デバイスへのアクセスを実行し、成功したかどうかを返します。例外はログに残して失敗とします。
+		/// </summary>
+		public static bool CatchError(Func<DSS.DeviceOperation.ResultCode> deviceAccess)
+		{
+			try
+			{
+				return deviceAccess() == DSS.DeviceOperation.ResultCode.Success;
+			}
+			catch (Exception ex)
+			{
+				Log.Output(Log.LogType.Error, "CommonMethods", "CatchError", ex.ToString());
+				return false;
 			}
 		}
 		#endregion

@@ -2302,7 +2302,7 @@ namespace DSS.GUIControlLib
                         }
                         break;
 
-                    case FolderType.TMDictationOutbox:
+                    case FolderType.DictationOutBox:
                         UtilDataManager.GetInstance().OptionManager.GetCfgFdFolder((uint)this.GetOptionManagementFolderType(folderType), out cfgFd);
                         if (cfgFd != null)
                         {
@@ -2412,7 +2412,7 @@ namespace DSS.GUIControlLib
                     rev = ((isDictation == true) ? FolderFolderType.FolderRetentionPeriodExpired : FolderFolderType.FolderRetentionPeriodExpiredSR);
                     break;
 
-                case FolderType.TMDictationOutbox:
+                case FolderType.DictationOutBox:
                     rev = ((isDictation == true) ? FolderFolderType.FolderUnknown : FolderFolderType.FolderDictationOutboxSR);
                     break;
 
@@ -2540,7 +2540,7 @@ namespace DSS.GUIControlLib
                     UtilDataManager.GetInstance().CfgFolderCustomFolderList = customCfgFdFolderList;
                     break;
 
-                case FolderType.TMDictationOutbox:
+                case FolderType.DictationOutBox:
                     UtilDataManager.GetInstance().OptionManager.SetCfgFdFolder(cfgFdFolder);
                     break;
 
