@@ -769,7 +769,6 @@ namespace DSS.GUIControlLib
 			{
 				case DssQuality.LP:
 				case DssQuality.LP_SCVA:
-				case DssQuality.DSS2LP:
 				case DssQuality.DDS2_LP:
 				case DssQuality.DDS2_LP8:
 				case DssQuality.DDS2_LP8WAV:
