@@ -25,7 +25,6 @@ namespace Tests.Helpers
     public sealed class FileOperationHost : IDisposable
     {
         private Control ui;
-        private volatile bool ended;
         private DSS.DeviceOperation.DeviceController recorders;
 
         /// <summary>The folder of the stand-in recorders (stubs/RecorderSdk) that are connected while the engine runs.</summary>
@@ -35,6 +34,7 @@ namespace Tests.Helpers
         private readonly BlockingCollection<AsyncCommandCompletedEventArgs> completed = new BlockingCollection<AsyncCommandCompletedEventArgs>();
         private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
 
         /// <summary>"caption: text" of each message box the engine showed (each is closed with its default button).</summary>
         public readonly List<string> Told = new List<string>();
@@ -74,6 +74,10 @@ namespace Tests.Helpers
                 {
                     this.Engine.AsyncCommandConmpleted += (sender, e) => this.completed.Add(e);
                 }
+                // The windows the commands open are looked for from this thread's message loop.
+                System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
+                answering.Tick += (sender, e) => this.AnswerWindows();
+                answering.Start();
                 ready.Set();
                 Application.Run();
             });
@@ -82,7 +86,6 @@ namespace Tests.Helpers
             thread.Start();
             ready.WaitOne();
             Assert.Equal(ResultCode.SUCCESS, result);
-            new Thread(this.AnswerWindows) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -129,7 +132,6 @@ namespace Tests.Helpers
         /// </summary>
         public void Dispose()
         {
-            this.ended = true;
             this.ui.Invoke(new MethodInvoker(() =>
             {
                 if (this.recorders != null)
@@ -147,37 +149,28 @@ namespace Tests.Helpers
 
         private void AnswerWindows()
         {
-            while (!this.ended)
+            // A window is answered once it has been shown for a tick, as a user takes a moment.
+            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated && !this.answered.Contains(f)).ToArray();
+            Form[] shown = open.Where(this.seen.Contains).ToArray();
+            this.seen.UnionWith(open);
+            lock (this.answers)
             {
-                Thread.Sleep(200);
-                Form[] open;
-                try
+                foreach (Form form in shown)
                 {
-                    open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated).ToArray();
-                }
-                catch (InvalidOperationException)
-                {
-                    continue;
-                }
-                lock (this.answers)
-                {
-                    foreach (Form form in open.Where(f => !this.answered.Contains(f)))
+                    Func<Form, bool> answer = this.answers.FirstOrDefault(a => a(form));
+                    if (answer != null)
                     {
-                        Func<Form, bool> answer = this.answers.FirstOrDefault(a => a(form));
-                        if (answer != null)
+                        this.answers.Remove(answer);
+                        this.answered.Add(form);
+                    }
+                    else
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
                         {
-                            this.answers.Remove(answer);
                             this.answered.Add(form);
-                        }
-                        else
-                        {
-                            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                            if (text != null)
-                            {
-                                this.answered.Add(form);
-                                this.Told.Add(form.Text + ": " + text.GetValue(form));
-                                form.BeginInvoke(new MethodInvoker(form.Close));
-                            }
+                            this.Told.Add(form.Text + ": " + text.GetValue(form));
+                            form.BeginInvoke(new MethodInvoker(form.Close));
                         }
                     }
                 }
