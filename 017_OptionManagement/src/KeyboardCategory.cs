@@ -412,6 +412,10 @@ namespace OptionManagement
         // The microphone module of another product line, the only one whose status bar 041's device
         // operation shows a connected foot switch in
         LocalMic,
+        // The modules 041's editor windows name: the text editor opened on its own, as the text
+        // correction window or from the recorder; the speech recognition module, its two licensed
+        // kinds, and the renderer the speech recognition editor starts as
+        NORMAL, TCW, MoRecorder, VR, KNOWN_VOICE_RECOGNITION, KNOWN_VOICE_RECOGNITION_PLUS, Render,
     }
 
    

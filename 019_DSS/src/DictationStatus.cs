@@ -76,5 +76,9 @@ namespace DSS
 		// before a save chose one
 		NotTranscribed = 41, Transcribing, NotAssigned, SPEECH_RECOGNITION_WAITING, SPEECH_RECOGNITION_ERROR,
 		TranscriptionRequest, Standard,
+
+		// The end states 041's editor windows name: none set yet (a close by the user is left to the
+		// owner), not valid, received (finished in the editor) and not started
+		StatusNotSet = 48, INVALID, Received, UN_START,
 	};
 }

@@ -6,13 +6,16 @@ namespace RichTextFormat
     /// <summary>
     /// The recognised words of a document with time data: the bookmarks that name each word's place
     /// in the audio ("position_{start}_{duration}", as RichTextDocumentBuilder writes them), read as
-    /// playback tokens. A word's text runs from its bookmark to the next one (or the end of the text).
+    /// playback tokens, and the text that was not spoken (the "nospeech" bookmarks). A token's text
+    /// runs from its bookmark to the next one (or the end of the text).
     /// </summary>
     public class Transcript
     {
         private const string PositionLabelPrefix = "position_";
+        private const string NoSpeechLabel = "nospeech";
 
         private readonly RTFPlaybackTokenCollection _vrTokens = new RTFPlaybackTokenCollection();
+        private readonly RTFPlaybackTokenCollection _nonVRTokens = new RTFPlaybackTokenCollection();
 
         /// <summary>
         /// The words with their text position and length, and their start and duration in the
@@ -21,6 +24,14 @@ namespace RichTextFormat
         public RTFPlaybackTokenCollection VRTokens
         {
             get { return _vrTokens; }
+        }
+
+        /// <summary>
+        /// The text that was not spoken (typed), with its text position and length; no audio time.
+        /// </summary>
+        public RTFPlaybackTokenCollection NonVRTokens
+        {
+            get { return _nonVRTokens; }
         }
 
         /// <summary>
@@ -58,13 +69,17 @@ namespace RichTextFormat
                 int nTextLength = document.GetText().Length;
                 for (int i = 0; i < marks.Count; i++)
                 {
-                    int nStartTime, nDuration;
-                    if (!ParsePositionLabel(marks[i].Label, out nStartTime, out nDuration))
-                    {
-                        continue;
-                    }
                     int nEnd = (i + 1 < marks.Count) ? marks[i + 1].Position : nTextLength;
-                    transcript._vrTokens.Add(new RTFPlaybackToken(marks[i].Position, Math.Max(0, nEnd - marks[i].Position), nStartTime, nDuration));
+                    int nLength = Math.Max(0, nEnd - marks[i].Position);
+                    int nStartTime, nDuration;
+                    if (ParsePositionLabel(marks[i].Label, out nStartTime, out nDuration))
+                    {
+                        transcript._vrTokens.Add(new RTFPlaybackToken(marks[i].Position, nLength, nStartTime, nDuration));
+                    }
+                    else if (marks[i].Label != null && marks[i].Label.Trim() == NoSpeechLabel)
+                    {
+                        transcript._nonVRTokens.Add(new RTFPlaybackToken(marks[i].Position, nLength, 0, 0));
+                    }
                 }
             }
             catch (Exception e)

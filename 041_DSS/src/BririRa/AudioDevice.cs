@@ -110,7 +110,7 @@ namespace BririRa
 			try 
 			{
 				// creates ICreateDevEnum from CLSID
-				oSystemDevices = (ICreateDevEnum) Activator.CreateInstance(Type.GetTypeFromCLSID(CLSID_SystemDeviceEnum));
+				oSystemDevices = (ICreateDevEnum) DirectShow.DirectShowClasses.CreateInstance(CLSID_SystemDeviceEnum);
 				// get Audio Output device enumerator
 				oSystemDevices.CreateClassEnumerator(ref CLSID_AudioOutputDeviceCategory, out oMonikerEnumerator, 0);
 				// enumerate devices

@@ -3,7 +3,8 @@ namespace BririRa
     /// <summary>
     /// The audio player of the transcription window (TCComponentFactory makes one per process):
     /// plays a dictation's file with its speed, tone and volume, moves the position, and winds
-    /// (rewind, fast forward) or seeks with sound (review, cue). Positions are in milliseconds.
+    /// (rewind, fast forward) or seeks with sound (review, cue). Positions are media times (100 ns);
+    /// the position events give milliseconds.
     /// </summary>
     public abstract class TCAudioControl
     {

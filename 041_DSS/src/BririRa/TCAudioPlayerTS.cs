@@ -209,12 +209,12 @@ namespace BririRa
                 _oTSScrubbingHelper = new TSScrubbingHelper();
                 //Create Graph
                 Guid oGuidIGraphBuilder = new Guid("E436EBB3-524F-11CE-9F53-0020AF0BA770");
-                _oIGraphBuilder = (IGraphBuilder)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidIGraphBuilder));
+                _oIGraphBuilder = (IGraphBuilder)DirectShow.DirectShowClasses.CreateInstance(oGuidIGraphBuilder);
                 VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "InitilizeObjects", "IGraphBuilder created");
 
                 //Get a fileSource Types CLSID and create it
                 Guid oGuidConstInputFilter = new Guid("E436EBB5-524F-11CE-9F53-0020AF0BA770");
-                _oISourceFilter = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidConstInputFilter));
+                _oISourceFilter = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidConstInputFilter);
                 VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "InitilizeObjects", "SourceFilter created");
 
                 //Add this source filter to the graph builder
@@ -223,12 +223,12 @@ namespace BririRa
 
                 //Create BaseFilterSpeed which provides access to the playback speed property.
                 Guid oGuidBaseFilterSpeed = new Guid("86464663-739A-48CE-94E7-BE316BB1935B");
-                _oIBaseFilterSpeed = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidBaseFilterSpeed));
+                _oIBaseFilterSpeed = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidBaseFilterSpeed);
                 VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "InitilizeObjects", "BaseFilterSpeed created");
 
                 //Create BaseFilterTone which provides access to SoundTouch PlayBack Pitch (audio tone) property.
                 Guid oGuidBaseFilterTone = new Guid("C350468B-C68A-4019-923D-E0C23D63C485");
-                _oIBaseFilterTone = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidBaseFilterTone));
+                _oIBaseFilterTone = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidBaseFilterTone);
                 VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "InitilizeObjects", "BaseFilterTone created");
 
 
@@ -250,13 +250,13 @@ namespace BririRa
 
                 
                 Guid oGuidACMWrapper = new Guid("6A08CF80-0E18-11CF-A24D-0020AFD79767");
-                _oIACMWrapperFilter = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidACMWrapper));
+                _oIACMWrapperFilter = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidACMWrapper);
 
 
                 VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "GetAudioOutputFilter", "Selected Speaker name=" + sOutputDeviceNme);
 
                 Guid guidClsId = new Guid("D14BA130-8EAC-4A53-8C10-9193105C0585"); //TSSink
-                _oITSSink = (ITSSink)Activator.CreateInstance(Type.GetTypeFromCLSID(guidClsId));
+                _oITSSink = (ITSSink)DirectShow.DirectShowClasses.CreateInstance(guidClsId);
 
                 iStep = 10;
 
@@ -285,7 +285,7 @@ namespace BririRa
 
                     //We'll have to insert a WAV parser between the source and the filter             
                     Guid oGuidWavParser = new Guid("D51BD5A1-7548-11CF-A520-0080C77EF58A");
-                    _oIWaveParserFilter = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidWavParser));
+                    _oIWaveParserFilter = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidWavParser);
                     VRLog.Output(VRLog.LogType.Info, "TCAudioPlayerTS", "InitilizeObjects", "WaveParserFilter created");
 
                     _oIGraphBuilder.AddFilter(_oIWaveParserFilter, "WaveParserFilter");
@@ -530,7 +530,7 @@ namespace BririRa
             IBaseFilter iBaseFilter = null;
             try
             {
-                iBaseFilter = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(guidDevice));
+                iBaseFilter = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(guidDevice);
             }
             catch (Exception exp)
             {
@@ -550,7 +550,7 @@ namespace BririRa
             {
                 //Create BaseFilterTone which provides access to SoundTouch PlayBack Pitch (audio tone) property.
                 Guid oGuidBaseFilterTone = new Guid("C350468B-C68A-4019-923D-E0C23D63C485");
-                _oIBaseFilterTone = (IBaseFilter)Activator.CreateInstance(Type.GetTypeFromCLSID(oGuidBaseFilterTone));
+                _oIBaseFilterTone = (IBaseFilter)DirectShow.DirectShowClasses.CreateInstance(oGuidBaseFilterTone);
 
                 //Get an instance of IToneControllerProp by querying the IBaseFilterTone object
                 _oIToneControllerProp = (IToneControllerProp)_oIBaseFilterTone;

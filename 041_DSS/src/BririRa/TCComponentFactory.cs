@@ -27,7 +27,7 @@ namespace BririRa
 
                 // Every mode except Browser gets the local player; only Browser gets the
                 // terminal-session player.
-                if(RemoteSession.Session != RemoteMode.Browser )
+                if(RemoteSession.Session != RemoteMode.TerminalService )
                 {
                     _oTCAudioControl = new TCAudioControlImpl();
                 }

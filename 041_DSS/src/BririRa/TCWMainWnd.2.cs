@@ -485,7 +485,7 @@ namespace BririRa
                 if (_oIOptionManager != null)
                 {
                     // Any value other than 1 turns these flags off.
-                    _oIOptionManager.GetCfgWfVRTextCorrection(ref stCfgWfVRTextCorrection);
+                    _oIOptionManager.GetCfgWfVRTextCorrection(out stCfgWfVRTextCorrection);
                     if (stCfgWfVRTextCorrection != null)
                     {
                         if (stCfgWfVRTextCorrection.uiEnableHightlight == 1)
@@ -720,7 +720,7 @@ namespace BririRa
                 // A close that did not come from the dictation file operation while the status is
                 // UNKNOWN is cancelled. The FormClosingEventHandler event is raised so its
                 // subscribers decide how to close.
-                if (CloseFromOperateDictationFile == false && DictationStatus == DictationStatus.UNKNOWN)
+                if (CloseFromOperateDictationFile == false && DictationStatus == DictationStatus.Unknown)
                 {
                     if (this.FormClosingEventHandler != null)
                     {
@@ -765,7 +765,7 @@ namespace BririRa
                     SaveOptions();
 
                     // The transcript is saved only for RECEIVED or UN_START dictations.
-                    if (DictationStatus == DictationStatus.RECEIVED || DictationStatus == DictationStatus.UN_START)
+                    if (DictationStatus == DictationStatus.Received || DictationStatus == DictationStatus.UN_START)
                     {
                         SaveTranscript();
                     }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO.Compression;
 using System.Windows.Forms;
 using DSS.GUIControlLib;
+using static DSS.GUIControlLib.CommonMethods;
 using Microsoft.Win32.SafeHandles;
 namespace BririRa {
     public partial class TCWMainWnd : Form {

@@ -10,6 +10,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using DSS;
 using DSS.GUIControlLib;
+using ModuleType = OptionManagement.ModuleType;
 using DSS.DeviceOperation;
 using DSS.DssFormat;
 using VRMCommon;
@@ -442,13 +443,13 @@ namespace BririRa
                 // nothing, so they never reach the release handler.
                 if (fsCommand == DSS.GUIControlLib.CommonMethods.PedalCommand.PlayStopToggle)
                 {
-                    if (buttonType == ButtonType.Down && buttonEvent == ButtonNotifyEventKind.LongPush)
+                    if (buttonType == ButtonType.ButtonType && buttonEvent == ButtonNotifyEventKind.LongPush)
                     {
                         PlayStopToggle();
                         return;
                     }
                 }
-                else if (buttonType == ButtonType.Down && buttonEvent == ButtonNotifyEventKind.Push)
+                else if (buttonType == ButtonType.ButtonType && buttonEvent == ButtonNotifyEventKind.PushButton)
                 {
                     ExecuteFootSwitchActionOnPush(fsCommand);
                     return;

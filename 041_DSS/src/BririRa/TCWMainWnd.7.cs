@@ -650,7 +650,7 @@ namespace BririRa
                         EnableDisableControls(false);
                         // The toolbar icon follows the chosen icon size, while the menu item
                         // always uses the 22 pixel image.
-                        if (iconSize == CommonMethods.IconSize.SMALL)
+                        if (iconSize == CommonMethods.IconSize.Small)
                         {
                             tcwDictationTBBtnPlayStop.Image = DSS.GUIResourceLib.Accessor.GetImage("VRE_TB_STOP_22");
                         }
@@ -677,7 +677,7 @@ namespace BririRa
                     case _PlayerMode.End:
                         EnableDisableControls(true);
 
-                        if (iconSize == CommonMethods.IconSize.SMALL)
+                        if (iconSize == CommonMethods.IconSize.Small)
                         {
                             tcwDictationTBBtnPlayStop.Image = DSS.GUIResourceLib.Accessor.GetImage("VRE_TB_PLAY_22");
                         }
@@ -775,7 +775,7 @@ namespace BririRa
                     case _PlayerMode.Load:
                     case _PlayerMode.Pause:
                     case _PlayerMode.Rewind:
-                        if (iconSize == CommonMethods.IconSize.SMALL)
+                        if (iconSize == CommonMethods.IconSize.Small)
                         {
                             tcwDictationTBBtnPlayStop.Image = DSS.GUIResourceLib.Accessor.GetImage("VRE_TB_PLAY_22");
                         }
@@ -815,7 +815,7 @@ namespace BririRa
                     // The play/stop icon shows Play during Forward, because playback is not
                     // running while cueing.
                     case _PlayerMode.Forward:
-                        if (iconSize == CommonMethods.IconSize.SMALL)
+                        if (iconSize == CommonMethods.IconSize.Small)
                         {
                             tcwDictationTBBtnPlayStop.Image = DSS.GUIResourceLib.Accessor.GetImage("VRE_TB_PLAY_22");
                         }

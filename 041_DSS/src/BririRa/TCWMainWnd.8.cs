@@ -1170,7 +1170,7 @@ namespace BririRa
                 // line break.
                 oResultText = oResultText.Replace("\n", Environment.NewLine);
 
-                IDataObject iDataObject = new DataObject();
+                DataObject iDataObject = new DataObject();
                 // Both RTF and Unicode text are stored, so a paste can use formatted or plain
                 // text.
                 iDataObject.SetText(this._orichTextBoxTCEditor.Rtf, TextDataFormat.Rtf);

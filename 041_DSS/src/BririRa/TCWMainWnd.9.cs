@@ -116,7 +116,7 @@ namespace BririRa
                 oDORVETROFile.Comment = vrEventOperation.CurrentDictation.Notes;
                 // Priority becomes display text and not the raw status. Urgent takes one glossary
                 // entry and every other status takes the other.
-                oDORVETROFile.Priority = (vrEventOperation.CurrentDictation.PriorityStatus == DSS.DssFormat.DssPriorityStatus.Urgent ? DSS.GUIResourceLib.Glossary.GetString(1129) : DSS.GUIResourceLib.Glossary.GetString(1090));
+                oDORVETROFile.Priority = (vrEventOperation.CurrentDictation.PriorityStatus == DSS.DssFormat.DssPriorityStatus.Urgency ? DSS.GUIResourceLib.Glossary.GetString(1129) : DSS.GUIResourceLib.Glossary.GetString(1090));
                 oDORVETROFile.PriorityLevel = vrEventOperation.CurrentDictation.PriorityLevel;
                 oDORVETROFile.JobNumber = vrEventOperation.CurrentDictation.JobNumber;
                 oDORVETROFile.CreateDate = vrEventOperation.CurrentDictation.CreatedDate;

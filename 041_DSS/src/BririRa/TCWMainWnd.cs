@@ -165,7 +165,7 @@ namespace BririRa
 		public bool HasMultiSpeakers()
 		{
 			string[] speakerNames = new string[] { };
-			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.Speaker);
+			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.All);
 			if (speakerNames.Count() > 1)
 			{
 				return true;
@@ -179,7 +179,7 @@ namespace BririRa
 		public bool HasSpeaker(string currentspeakerName)
 		{
 			string[] speakerNames = new string[] { };
-			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.Speaker);
+			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.All);
 			foreach (string speakerName in speakerNames)
 			{
 				if (speakerName == currentspeakerName)
@@ -196,7 +196,7 @@ namespace BririRa
 		public string GetDefaultsSpeaker()
 		{
 			string[] speakerNames = new string[] { };
-			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.Speaker);
+			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.All);
 			if (speakerNames.Count() > 0)
 			{
 				return speakerNames[0];
@@ -220,7 +220,7 @@ namespace BririRa
 			string newSpeaker = string.Empty;
 			int index = -1;
 			string[] speakerNames = new string[] { };
-			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.Speaker);
+			VoiceRecognitionEventOperation.GetSpeakerDevices(out speakerNames, DeviceType.All);
 			if (speakerNames.Length == 0)
 			{
 				VRLog.Output(VRLog.LogType.Error, "TCMainWnd", "SetSpeakerDevice", "スピーカーが取得できなかった。");

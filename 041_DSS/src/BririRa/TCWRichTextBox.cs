@@ -419,7 +419,7 @@ namespace BririRa
 					ref charFmt);
 				// Every formatting change pushes a modifier so the bound document's undo history
 				// records it. This throws and is logged if no document is loaded.
-				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.ModifierAction));
+				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.FontChange));
 			}
 			catch (Exception ex)
 			{
@@ -444,7 +444,7 @@ namespace BririRa
 
 				VRMNative.NativeMethods.SendMessage(this.Handle, VRMNative.NativeMethods.EM_SETCHARFORMAT, VRMNative.NativeMethods.SCF_SELECTION,
 				   ref charFmt);
-				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.ModifierAction));
+				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.FontChange));
 			}
 			catch (Exception ex)
 			{
@@ -472,7 +472,7 @@ namespace BririRa
 
 				VRMNative.NativeMethods.SendMessage(this.Handle, VRMNative.NativeMethods.EM_SETCHARFORMAT, VRMNative.NativeMethods.SCF_SELECTION,
 				   ref charFmt);
-				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.ModifierAction));
+				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.FontChange));
 			}
 			catch (Exception ex)
 			{
@@ -485,7 +485,7 @@ namespace BririRa
 			try
 			{
 				// Update the buffer modifier stack
-				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.ModifierAction));
+				this._richTextDoc.ModifierStack.Push(this._richTextDoc.CreateModifier(ModifierType.FontChange));
 			}
 			catch (Exception ex)
 			{

@@ -529,7 +529,7 @@ namespace BririRa
                 //현재 toolbar buttonimage 크기에 맞춰서 사이즈 설정. (설정하지 않으면 관리창에 버튼을 보여주지 않는 toolbar 가 버튼을 보여주지 않고 텍스트만 보여짐.)
                 int TBHeight = 0;
                 // Small icons use a height of 29, and any other icon size uses 39.
-                if (iconSize == ToolBarIconSize.Small)
+                if (iconSize == CommonMethods.IconSize.Small)
                     TBHeight = 29;
                 else
                     TBHeight = 39;

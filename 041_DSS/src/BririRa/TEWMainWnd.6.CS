@@ -851,7 +851,7 @@ namespace BririRa
 
         private void vrEventOperation_DeviceConnectionNotify(DeviceTypeKind deviceType, DeviceController.DeviceConnectEvent connectEvent)
         {
-            if (deviceType == DeviceTypeKind.FOOTSWITCHDEVICE)
+            if (deviceType == DeviceTypeKind.FootSwitch)
             {
                 ShowFootSwitchImage();
             }
@@ -877,18 +877,18 @@ namespace BririRa
             }
 
             PedalCommand command = (PedalCommand)((int)commandType);
-            if (deviceType == DeviceTypeKind.FOOTSWITCHDEVICE)
+            if (deviceType == DeviceTypeKind.FootSwitch)
             {
                 if (command == PedalCommand.PlayStopToggle)
                 {
-                    if (buttonType == ButtonType.BUTTONTYPE_ON)
+                    if (buttonType == ButtonType.ButtonType)
                     {
                         //not need to press, as automatically switches
 
                         return;
                     }
                 }
-                else if (buttonType == ButtonType.BUTTONTYPE_ON && buttonEvent == ButtonNotifyEventKind.BUTTONEVENT_PRESS)
+                else if (buttonType == ButtonType.ButtonType && buttonEvent == ButtonNotifyEventKind.PushButton)
                 {
                     ExecuteFootSwitchActionOnPush(command);
                 }

@@ -102,11 +102,11 @@ namespace BririRa
                         break;
                     case CommonMethods.HotkeyCommandType.Undo:
                         if (tcwEditTBBtnUndo.Enabled)
-                            hotkey = new Undo();
+                            hotkey = new VRMCommon.Undo();
                         break;
                     case CommonMethods.HotkeyCommandType.Redo:
                         if (tcwEditTBBtnRedo.Enabled)
-                            hotkey = new Redo();
+                            hotkey = new VRMCommon.Redo();
                         break;
                     case CommonMethods.HotkeyCommandType.BackToTheMainWindow:
                         if (_bCanDisplayStatusChangeDlg)
@@ -741,13 +741,13 @@ namespace BririRa
             for (int i = 0; i < oKeyboardCategory.Count; i++)
             {
                 cfgcmd = (CfgUsKeyboardCommand)oKeyboardCategory[i];
-                if (((uint)cfgcmd.uiName == (uint)UiCommandType.USKEYINDEX_FASTFORWARD))
+                if (((uint)cfgcmd.uiName == (uint)KeyboardCommand.FastForward))
                 {
                     fastForwardKeys = (Keys)cfgcmd.uiStorake;
                     nFinishedInitCommandCount++;
                 }
 
-                if ((uint)cfgcmd.uiName == (uint)UiCommandType.USKEYINDEX_REWIND)
+                if ((uint)cfgcmd.uiName == (uint)KeyboardCommand.Rewind)
                 {
                     rewindKeys = (Keys)cfgcmd.uiStorake;
                     nFinishedInitCommandCount++;

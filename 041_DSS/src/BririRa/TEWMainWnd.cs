@@ -711,7 +711,7 @@ namespace BririRa
                 _oIOptionManager = UtilDataManager.GetInstance().AppropriateOptionManager;
                 if (_oIOptionManager != null)
                 {
-                    _oIOptionManager.GetCfgWfVRTextCorrection(ref textCorrection);
+                    _oIOptionManager.GetCfgWfVRTextCorrection(out textCorrection);
                     if (textCorrection != null)
                     {
                         // Only the value 1 turns automatic field replacement on. Any other value

@@ -289,7 +289,7 @@ namespace BririRa
                         bool inVerbal = false;
                         var oVerbal = VerbalComments.Where(x => lngAudioPosition >= x.StartTime && lngAudioPosition <= x.EndTime).FirstOrDefault();
                         // A comment with EndTime 0 is not treated as one the position is inside.
-                        if (oVerbal != null && oVerbal.EndTime > 0)
+                        if (oVerbal.EndTime > 0)
                             inVerbal = true;
                         
                         OnPostionChanged(ocurrentword, inVerbal);
@@ -308,7 +308,7 @@ namespace BririRa
                     {
                         bool inVerbal = false;
                         var oVerbal = VerbalComments.Where(x => lngAudioPosition >= x.StartTime && lngAudioPosition <= x.EndTime).FirstOrDefault();
-                        if (oVerbal != null && oVerbal.EndTime > 0)
+                        if (oVerbal.EndTime > 0)
                             inVerbal = true;
                         OnPostionChanged(ocurrentword, inVerbal);
                     }
@@ -870,7 +870,7 @@ namespace BririRa
                     throw new Exception("PlayerState is none");
 
                 // In a remote session the stop bound is left as it is.
-                if ((RemoteSession.Session != RemoteMode.Remote) && !_oTCAudioControl.IsSeeking())
+                if ((RemoteSession.Session != RemoteMode.TerminalService) && !_oTCAudioControl.IsSeeking())
                 {
                     long lngCurPosition;
                     _oTCAudioControl.GetDuration(out lngCurPosition);

@@ -796,7 +796,7 @@ namespace VRELib
                 oDORVETROFile.FileName = vrEventOperation.CurrentDictation.FileName;
                 oDORVETROFile.WorkTypeID = vrEventOperation.CurrentDictation.WorkTypeID;
                 oDORVETROFile.Comment = vrEventOperation.CurrentDictation.Notes;
-                oDORVETROFile.Priority = (vrEventOperation.CurrentDictation.PriorityStatus == DssPriorityStatus.Urgent) ? Glossary.GetString(1153) : Glossary.GetString(1108);
+                oDORVETROFile.Priority = (vrEventOperation.CurrentDictation.PriorityStatus == DssPriorityStatus.Urgency) ? Glossary.GetString(1153) : Glossary.GetString(1108);
                 oDORVETROFile.PriorityLevel = vrEventOperation.CurrentDictation.PriorityLevel;
                 int nNextNumber = 0;
                 // This asks JobNumber for its next number each time file details are filled. The

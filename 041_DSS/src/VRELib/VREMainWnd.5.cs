@@ -35,7 +35,7 @@ namespace VRELib
                 // later.
                 switch (this.iconSize)
                 {
-                    case CommonMethods.IconSize.NORMAL:
+                    case CommonMethods.IconSize.Small:
                         // Shift is tested before Ctrl. If shiftVal and ctrlVal both equal
                         // CONDITION_ID_EXE, only this Shift branch runs and the Ctrl table is
                         // never reached. Any value other than CONDITION_ID_EXE counts as the

@@ -155,7 +155,7 @@ namespace VRELib
             {
                 // Does nothing until a document is loaded.
                 if(_richTextDoc != null)
-                    _richTextDoc.ModifierStack.Push(_richTextDoc.CreateModifier(ModifierType.Font));
+                    _richTextDoc.ModifierStack.Push(_richTextDoc.CreateModifier(ModifierType.FontChange));
             }
             catch (Exception ex)
             {

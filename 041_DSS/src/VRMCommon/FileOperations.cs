@@ -14,6 +14,12 @@ namespace VRMCommon
     {
         protected Func<string, bool, bool> SaveVoiceRecognizedText;
 
+        /// <summary>
+        /// The exporter of the last export, and its result.
+        /// </summary>
+        protected VRMExporter.DocumentExporter oDocumentExporter;
+        protected bool blnRTFExportResult;
+
         private string sVRTempFolderPath;
 
         /// <summary>
@@ -26,6 +32,11 @@ namespace VRMCommon
         }
 
         public VoiceRecognitionEventOperation VREventOperation { get; set; }
+
+        /// <summary>
+        /// The speech engine of the editor, which saves the dictation (DRA), its index (IDX) and audio.
+        /// </summary>
+        public VRELib.VRManager VREngine { get; set; }
 
         /// <summary>
         /// The editor whose text the exports read.

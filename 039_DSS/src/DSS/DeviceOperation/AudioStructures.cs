@@ -533,7 +533,10 @@ namespace DSS.DeviceOperation
 		/// <summary>
 		/// state change 終了
 		/// </summary>
-		EndNotify			= 0x0
+		EndNotify			= 0x0,
+
+		/// <summary>041's transcription window: a push held long (its foot switch's play/stop toggle waits for it).</summary>
+		LongPush			= 0x4
 	}
 
 	/// <summary>

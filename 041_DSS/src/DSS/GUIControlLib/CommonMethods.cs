@@ -247,6 +247,72 @@ namespace DSS.GUIControlLib
 			DisplayPropertiesDialog = OptionManagement.KeyboardCommand.PropertyView,
 			HotkeySetting = OptionManagement.KeyboardCommand.HotkeysOnOff,
 			DownloadFilesAndFolders = OptionManagement.KeyboardCommand.DownloadAll,
+
+			// The names the editor windows (text correction, text editor and speech recognition
+			// editor) give the keyboard commands
+			AddNewWord = OptionManagement.KeyboardCommand.AddNewWord,
+			BackToTheMainWindow = OptionManagement.KeyboardCommand.BackToTheMainWindow,
+			Cancel = OptionManagement.KeyboardCommand.Cancel,
+			CapitalizeWord = OptionManagement.KeyboardCommand.CapitalizeWord,
+			ChangeSavingFolder = OptionManagement.KeyboardCommand.ChangeSavingFolder,
+			ClearFieldDelimiters = OptionManagement.KeyboardCommand.ClearFieldDelimiters,
+			CompoundWords = OptionManagement.KeyboardCommand.CompoundWords, Copy = OptionManagement.KeyboardCommand.Copy,
+			CopyToClipboard_TC = OptionManagement.KeyboardCommand.CopyToClipboard_TC,
+			CopyToClipboard_VR = OptionManagement.KeyboardCommand.CopyToClipboard_VR,
+			CreateNewCommand = OptionManagement.KeyboardCommand.CreateNewCommand, Cut = OptionManagement.KeyboardCommand.Cut,
+			DeleteIndexMark = OptionManagement.KeyboardCommand.DeleteIndexMark,
+			DeleteInstruction = OptionManagement.KeyboardCommand.DeleteInstructionComment,
+			DictationInstructionComment = OptionManagement.KeyboardCommand.DictationInstructionCommentMode,
+			FinishDictation = OptionManagement.KeyboardCommand.FinishDictation,
+			Finished = OptionManagement.KeyboardCommand.Finished,
+			InsertIndexMark = OptionManagement.KeyboardCommand.InsertIndexMark,
+			MicrophoneSleepOn = OptionManagement.KeyboardCommand.MicrophoneSleepOn,
+			MoveCursorBackward = OptionManagement.KeyboardCommand.MoveCursorBackward,
+			MoveCursorForward = OptionManagement.KeyboardCommand.MoveCursorForward,
+			NextField = OptionManagement.KeyboardCommand.NextField,
+			NextIndexMark = OptionManagement.KeyboardCommand.NextIndexMark,
+			NextVerbalComment = OptionManagement.KeyboardCommand.NextVerbalComment,
+			Paste = OptionManagement.KeyboardCommand.Paste, Pending = OptionManagement.KeyboardCommand.Pending,
+			PendingDictation = OptionManagement.KeyboardCommand.PendingDictation,
+			PlayStop = OptionManagement.KeyboardCommand.PlayStop,
+			PreviousField = OptionManagement.KeyboardCommand.PreviousField,
+			PreviousIndexMark = OptionManagement.KeyboardCommand.PreviousIndexMark,
+			PreviousVerbalComment = OptionManagement.KeyboardCommand.PreviousVerbalComment,
+			Print = OptionManagement.KeyboardCommand.Print, PrintPreview = OptionManagement.KeyboardCommand.PrintPreview,
+			Record = OptionManagement.KeyboardCommand.Record,
+			RecordVerbalComment = OptionManagement.KeyboardCommand.RecordVerbalComment,
+			Redo = OptionManagement.KeyboardCommand.Redo, Save = OptionManagement.KeyboardCommand.Save,
+			SelectNextWord = OptionManagement.KeyboardCommand.SelectNextWord,
+			SelectPreviousWord = OptionManagement.KeyboardCommand.SelectPreviousWord,
+			SendForCorrection = OptionManagement.KeyboardCommand.SendForCorrection,
+			SendnotSendFinished = OptionManagement.KeyboardCommand.SendNotsendFinishedDictation,
+			ShowCorrectionDialog = OptionManagement.KeyboardCommand.ShowCorrectionDialog,
+			ShowSpellDialog = OptionManagement.KeyboardCommand.ShowSpellDialog,
+			SpeedDown = OptionManagement.KeyboardCommand.SpeedDown, SpeedUp = OptionManagement.KeyboardCommand.SpeedUp,
+			StartDragonAudioSetupWizard = OptionManagement.KeyboardCommand.StartDragonAudioSetupWizard,
+			SwitchConferenceDictation = OptionManagement.KeyboardCommand.SwitchBetweenConferenceAndDictation,
+			SwitchInsertOverwrite = OptionManagement.KeyboardCommand.SwitchBetweenInsertAndOverwriteMode,
+			SwitchPriority = OptionManagement.KeyboardCommand.SwitchBetweenHighAndNormalPriority,
+			SwitchRemain = OptionManagement.KeyboardCommand.SwitchRemainLengthIndication,
+			SwitchToCommandMode = OptionManagement.KeyboardCommand.SwitchToCommandMode,
+			SwitchToDictationMode = OptionManagement.KeyboardCommand.SwitchToDictationMode,
+			SwitchToNormalMode = OptionManagement.KeyboardCommand.SwitchToNormalMode,
+			SwitchToNumbersMode = OptionManagement.KeyboardCommand.SwitchToNumbersMode,
+			SwitchToPlayBack = OptionManagement.KeyboardCommand.SwitchPlaybackViewMode,
+			SwitchToSpellMode = OptionManagement.KeyboardCommand.SwitchToSpellMode,
+			Template = OptionManagement.KeyboardCommand.Template, ToneDown = OptionManagement.KeyboardCommand.ToneDown,
+			ToneUp = OptionManagement.KeyboardCommand.ToneUp, TrainWord = OptionManagement.KeyboardCommand.TrainWord,
+			Undo = OptionManagement.KeyboardCommand.Undo, UserCommand1 = OptionManagement.KeyboardCommand.UserCommand1,
+			UserCommand2 = OptionManagement.KeyboardCommand.UserCommand2,
+			UserCommand3 = OptionManagement.KeyboardCommand.UserCommand3,
+			UserCommand4 = OptionManagement.KeyboardCommand.UserCommand4,
+			UserCommand5 = OptionManagement.KeyboardCommand.UserCommand5,
+			UserCommand6 = OptionManagement.KeyboardCommand.UserCommand6,
+			UserCommand7 = OptionManagement.KeyboardCommand.UserCommand7,
+			UserCommand8 = OptionManagement.KeyboardCommand.UserCommand8,
+			UserCommand9 = OptionManagement.KeyboardCommand.UserCommand9,
+			UserCommand10 = OptionManagement.KeyboardCommand.UserCommand10,
+			VolumeDown = OptionManagement.KeyboardCommand.VolumeDown, VolumeUp = OptionManagement.KeyboardCommand.VolumeUp,
 		}
 		#endregion
 
@@ -1024,6 +1090,82 @@ namespace DSS.GUIControlLib
 		{
 			int value;
 			return int.TryParse(ReadRegistryString(root, subKey, name), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
+		}
+		#endregion
+
+		#region 編集ウィンドウのツールバー
+		/// <summary>
+		/// デバイス操作ボタンの画像の ID（録音機のボタン ID）
+		/// </summary>
+		public enum VRButtonId : uint
+		{
+			RESOURCE_ID_BTN_PREVUEID = interop.SoltaRel.oaButtonID.OA_BUTTONID_PLAY,
+			RESOURCE_ID_BTN_REVUEID = interop.SoltaRel.oaButtonID.OA_BUTTONID_REW,
+			RESOURCE_ID_BTN_FASTID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FF,
+			RESOURCE_ID_BTN_RECID = interop.SoltaRel.oaButtonID.OA_BUTTONID_REC,
+			RESOURCE_ID_BTN_INDEXID = interop.SoltaRel.oaButtonID.OA_BUTTONID_INDEX,
+			RESOURCE_ID_BTN_NEWEDID = interop.SoltaRel.oaButtonID.OA_BUTTONID_NEW,
+			RESOURCE_ID_BTN_BACKID = interop.SoltaRel.oaButtonID.OA_BUTTONID_REV,
+			RESOURCE_ID_BTN_VOLDOWNID = interop.SoltaRel.oaButtonID.OA_BUTTONID_VOLUMEDOWN,
+			RESOURCE_ID_BTN_VOLUPID = interop.SoltaRel.oaButtonID.OA_BUTTONID_VOLUMEUP,
+			RESOURCE_ID_BTN_F1ID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_A,
+			RESOURCE_ID_BTN_F2ID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_B,
+			RESOURCE_ID_BTN_F3ID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_C,
+			RESOURCE_ID_BTN_F4ID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_D,
+			RESOURCE_ID_BTN_FAID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_E,
+			RESOURCE_ID_BTN_FBID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_F,
+			RESOURCE_ID_BTN_FCID = interop.SoltaRel.oaButtonID.OA_BUTTONID_FUNC_G,
+			RESOURCE_ID_BTN_INSOVERID = interop.SoltaRel.oaButtonID.OA_BUTTONID_INSERT,
+			RESOURCE_ID_BTN_MOUSELID = interop.SoltaRel.oaButtonID.OA_BUTTONID_MOUSE_L,
+			RESOURCE_ID_BTN_MOUSERID = interop.SoltaRel.oaButtonID.OA_BUTTONID_MOUSE_R,
+			RESOURCE_ID_BTN_TRACKBALLID = interop.SoltaRel.oaButtonID.OA_BUTTONID_MOUSE_C,
+		}
+
+		/// <summary>
+		/// デバイス操作ボタンに割り当てた修飾キー（Shift、Ctrl）の状態
+		/// </summary>
+		public enum DeviceCondition : uint
+		{
+			/// <summary>修飾キーを押したまま操作する</summary>
+			CONDITION_ID_EXE = 1,
+		}
+
+		/// <summary>ツールバーのボタンの並び順（SetToolButtonIndex で付けたもの）</summary>
+		private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, object> toolButtonOrders =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, object>();
+
+		/// <summary>
+		/// 表示するボタンを並び順（設定の order）の位置にリストへ入れる（同じ並び順は入れた順）。
+		/// </summary>
+		public static void SetToolButtonIndex(List<ToolStripItem> items, ToolStripItem item, uint order)
+		{
+			toolButtonOrders.Remove(item);
+			toolButtonOrders.Add(item, order);
+			int index = items.Count;
+			while (index > 0)
+			{
+				object previous;
+				if (!toolButtonOrders.TryGetValue(items[index - 1], out previous) || (uint)previous <= order)
+				{
+					break;
+				}
+				index--;
+			}
+			items.Insert(index, item);
+		}
+
+		/// <summary>
+		/// リストのボタンをその順にツールバーの先頭から並べる（リストにないボタンはその後ろ）。
+		/// </summary>
+		public static void RealizeToolButton(List<ToolStripItem> items, ToolStrip toolStrip)
+		{
+			toolStrip.SuspendLayout();
+			for (int i = 0; i < items.Count; i++)
+			{
+				toolStrip.Items.Remove(items[i]);
+				toolStrip.Items.Insert(i, items[i]);
+			}
+			toolStrip.ResumeLayout();
 		}
 		#endregion
 	}

@@ -1184,7 +1184,7 @@ namespace DSS.GUIControlLib
 			if( iModule_Id == 1 )
 			{
 				//変数ソート用のクラス
-				CompareToobar1 comp = new CompareToobar1();
+				CompareToobar comp = new CompareToobar();
 				allToolButtonList[0].Sort( comp );
 				allToolButtonList[1].Sort( comp );
 				allToolButtonList[2].Sort( comp );
@@ -1204,7 +1204,7 @@ namespace DSS.GUIControlLib
 			else if( iModule_Id == 2 )
 			{
 				//変数ソート用のクラス
-				CompareToobar1 comp = new CompareToobar1();
+				CompareToobar comp = new CompareToobar();
 				allToolButtonList[0].Sort( comp );
 				allToolButtonList[1].Sort( comp );
 				allToolButtonList[2].Sort( comp );
