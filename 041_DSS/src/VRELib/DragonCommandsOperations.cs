@@ -141,24 +141,24 @@ namespace VRELib
         /// </summary>
         public EngineToolStatus TrainWord(int nWindowHandle)
         {
-            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(EngineToolType.Train);
-            if (eResult == EngineToolStatus.ToolAvailable)
+            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(EngineToolType.TrainWord);
+            if (eResult == EngineToolStatus.OK)
                 oVRManager.TrainWord(nWindowHandle);
             return eResult;
         }
 
         public EngineToolStatus AddNewWord(int nWindowHandle)
         {
-            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(EngineToolType.AddWord);
-            if (eResult == EngineToolStatus.ToolAvailable)
+            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(EngineToolType.AddNewWord);
+            if (eResult == EngineToolStatus.OK)
                 oVRManager.AddNewWord(nWindowHandle);
             return eResult;
         }
 
         public EngineToolStatus StartDragonAudioSetupWizard(int nWindowHandle)
         {
-            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(VRModuleLib.Dictation.EngineToolType.DragonAudioSetup);
-            if (eResult == EngineToolStatus.ToolAvailable)
+            EngineToolStatus eResult = oVRManager.GetEngineToolStatus(VRModuleLib.Dictation.EngineToolType.AudioSetupWizard);
+            if (eResult == EngineToolStatus.OK)
             {
                 // A failed wizard start becomes ToolFailure, so callers can tell it apart from an
                 // unavailable tool.

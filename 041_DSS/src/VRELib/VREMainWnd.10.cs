@@ -692,27 +692,27 @@ namespace VRELib
 
 				// On release, the general command is created before the player command runs. A
 				// push only drives the player.
-				if (buttonType == DSS.DeviceOperation.ButtonType.Button &&
-					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.BUTTON_RELEASE)
+				if (buttonType == DSS.DeviceOperation.ButtonType.ButtonType &&
+					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.ReleaseButton)
 				{
 					CreateGeneralCommand(commandType);
 					ExecutePlayerCommandsOnButtonRelease(commandType);
 				}
-				if (buttonType == DSS.DeviceOperation.ButtonType.Button &&
-					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.BUTTON_PUSH)
+				if (buttonType == DSS.DeviceOperation.ButtonType.ButtonType &&
+					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.PushButton)
 				{
 					ExecutePlayerCommandsOnButtonPush(commandType);
 				}
 
 				// Slider events follow the same pattern: push drives the player, and release also
 				// creates the general command.
-				if (buttonType == DSS.DeviceOperation.ButtonType.Slider &&
-					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.BUTTON_PUSH)
+				if (buttonType == DSS.DeviceOperation.ButtonType.SliderType &&
+					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.PushButton)
 				{
 					ExecutePlayerCommandsOnSliderPush(commandType);
 				}
-				if (buttonType == DSS.DeviceOperation.ButtonType.Slider &&
-					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.BUTTON_RELEASE)
+				if (buttonType == DSS.DeviceOperation.ButtonType.SliderType &&
+					buttonEvent == DSS.DeviceOperation.ButtonNotifyEventKind.ReleaseButton)
 				{
 					CreateGeneralCommand(commandType);
 					ExecutePlayerCommandsOnSliderRelease(commandType);

@@ -30,7 +30,7 @@ namespace VRELib
                         // Pushing FastForward acts in the selection, paused and pending states.
                         // ExecutePlayerCommandsOnButtonRelease handles the running playback state,
                         // so a single press and release does not wind twice.
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE ||
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed ||
                                 _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PAUSED ||
                                 _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PENDING)
                             ForwardDictation();
@@ -39,10 +39,10 @@ namespace VRELib
                         // Pushing Rewind acts while playing, pending, selecting or recording. The
                         // release handler covers only the paused state, so the two handlers split
                         // the states between them.
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE ||
-                                _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK ||
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed ||
+                                _oVRManager.EngineState == EngineStateConstants.vreStatePlaying ||
                                 _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PENDING ||
-                                _oVRManager.EngineState == EngineStateConstants.VR_STATE_RECORD_STARTED)
+                                _oVRManager.EngineState == EngineStateConstants.vreStateMicOpen)
                             RewindDictation();
                         break;
                 }
@@ -90,12 +90,12 @@ namespace VRELib
                             else
                             {
                                 if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PAUSED ||
-                                            _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK)
+                                            _oVRManager.EngineState == EngineStateConstants.vreStatePlaying)
                                 {
                                     _oVRManager.Stop();
 
                                 }
-                                else if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE && _orichTextBoxVREditor.SelectionLength > 0)
+                                else if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed && _orichTextBoxVREditor.SelectionLength > 0)
                                 {
                                     // Set before playback starts so the flag is already in place
                                     // while the selection plays.
@@ -125,7 +125,7 @@ namespace VRELib
                     case CommonCode.HotkeyCommandType.FastForward:
                         // On release, FastForward only acts during running playback. The push
                         // handler covers the other playback states.
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK)
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStatePlaying)
                             ForwardDictation();
                         break;
                     case CommonCode.HotkeyCommandType.Rewind:
@@ -180,7 +180,7 @@ namespace VRELib
                             _oVRManager.StopRecordingEx();
                         break;
                     case CommonCode.HotkeyCommandType.FastForward:
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK)
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStatePlaying)
                             ForwardDictation();
                         break;
                     case CommonCode.HotkeyCommandType.Rewind:
@@ -237,7 +237,7 @@ namespace VRELib
                                 return;
 
                             // Playback of selected text
-                            if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE &&
+                            if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed &&
                                 _orichTextBoxVREditor.SelectionLength > 0)
                             {
                                 _bPlaybackSelection = true;
@@ -254,7 +254,7 @@ namespace VRELib
                                 {
                                     _oVRManager.StartStopPlayback(_orichTextBoxVREditor.SelectionStart, nPlaybackLength);
                                 }
-                                else if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_RECORD_STARTED)
+                                else if (_oVRManager.EngineState == EngineStateConstants.vreStateMicOpen)
                                 {// It's recording
                                     _oVRManager.StopRecordingEx();
                                 }
@@ -268,17 +268,17 @@ namespace VRELib
                             // the recording state it stops recording. In the three playback states
                             // it stops the current activity. Any other state only resets the audio
                             // controls.
-                            if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_RECOGNITION_SLEEPING)
+                            if (_oVRManager.EngineState == EngineStateConstants.vreStateRecognitionSleeping)
                             {
                                 _oVRManager.StartRecording();
                             }
-                            else if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_RECORD_STARTED)
+                            else if (_oVRManager.EngineState == EngineStateConstants.vreStateMicOpen)
                             {
                                 // It's recording
                                 _oVRManager.StopRecordingEx();
                             }
                             else if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PENDING ||
-                                        _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK ||
+                                        _oVRManager.EngineState == EngineStateConstants.vreStatePlaying ||
                                         _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PAUSED)
                             {
                                 _oVRManager.StopCurrentActivity();
@@ -287,17 +287,17 @@ namespace VRELib
                             break;
                         }
                     case CommonCode.HotkeyCommandType.FastForward:
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE ||
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed ||
                             _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PAUSED
                             || _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PENDING
                             )
                             ForwardDictation();
                         break;
                     case CommonCode.HotkeyCommandType.Rewind:
-                        if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE
-                            || _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK
+                        if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed
+                            || _oVRManager.EngineState == EngineStateConstants.vreStatePlaying
                             || _oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_PENDING
-                            || _oVRManager.EngineState == EngineStateConstants.VR_STATE_RECORD_STARTED
+                            || _oVRManager.EngineState == EngineStateConstants.vreStateMicOpen
                             )
                             RewindDictation();
                         break;
@@ -326,21 +326,21 @@ namespace VRELib
                 switch ((CommonCode.HotkeyCommandType)nCommandType)
                 {
                     case CommonCode.HotkeyCommandType.SwitchToNormalMode:
-                        ChangeEngineMode(RecognitionModes.VR_NORMAL_MODE);
+                        ChangeEngineMode(RecognitionModes.Normal);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToDictationMode:
-                        ChangeEngineMode(RecognitionModes.VR_FREETEXT_MODE);
+                        ChangeEngineMode(RecognitionModes.Dictation);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToCommandMode:
-                        ChangeEngineMode(RecognitionModes.VR_COMMAND_MODE);
+                        ChangeEngineMode(RecognitionModes.Command);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToSpellMode:
                         //Spell mode bug fix # 1032
-                        ChangeEngineMode(RecognitionModes.VR_SPELLING_MODE);
+                        ChangeEngineMode(RecognitionModes.Letters);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToNumbersMode:
                         //Numbers mode bug fix # 1032
-                        ChangeEngineMode(RecognitionModes.VR_NUMBERS_MODE);
+                        ChangeEngineMode(RecognitionModes.Numbers);
                         break;
                     case CommonCode.HotkeyCommandType.UserCommand1:
                         ExecuteUserCommand(1);
@@ -591,7 +591,7 @@ namespace VRELib
                                 // states, so a hotkey cannot start recording over running
                                 // playback.
                                 if (_oVRManager.EngineState != EngineStateConstants.VR_STATE_PLAYBACK_PENDING &&
-                                    _oVRManager.EngineState != EngineStateConstants.VR_STATE_PLAYBACK &&
+                                    _oVRManager.EngineState != EngineStateConstants.vreStatePlaying &&
                                     _oVRManager.EngineState != EngineStateConstants.VR_STATE_PLAYBACK_PAUSED)
                                     StartStopRecording();
                             }
@@ -609,7 +609,7 @@ namespace VRELib
                             else
                             {
                                 // Playback of selected text
-                                if (_oVRManager.EngineState == EngineStateConstants.VR_STATE_PLAYBACK_SELSTATE &&
+                                if (_oVRManager.EngineState == EngineStateConstants.vreStateMicClosed &&
                                     _orichTextBoxVREditor.SelectionLength > 0)
                                 {
                                     _bPlaybackSelection = true;

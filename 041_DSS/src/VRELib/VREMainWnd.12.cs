@@ -516,11 +516,11 @@ namespace VRELib
 					System.Windows.Forms.MessageBox.Show(this, sPromptText, _sAppName, System.Windows.Forms.MessageBoxButtons.OK);
 					//It must wait the Dragon GeneralTrainning window to complete			
 					System.Threading.Thread.Sleep(1000);	
-					if (this._oVRManager.EngineState == DictationModuleLib.EngineStateConstants.STATE_SLEEPING)		//modeless window deactivates this window
+					if (this._oVRManager.EngineState == VRModuleLib.Dictation.EngineStateConstants.vreStateRecognitionSleeping)		//modeless window deactivates this window
 					{
 						_bAudioSetupWizardVisible = false;
 						isModalWindowShown = false;
-						this._oVRManager.ChangeState(DictationModuleLib.EngineStateConstants.STATE_DICTATION);
+						this._oVRManager.ChangeState(VRModuleLib.Dictation.EngineStateConstants.vreStateMicOpen);
 					}
 				}
 			}
@@ -890,32 +890,32 @@ namespace VRELib
 
 		private void vreTemplateTBBtnPreviousField_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.PrevField);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.PreviousField);
 		}
 
 		private void vreEditMIPreviousField_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.PrevField);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.PreviousField);
 		}
 
 		private void vreTemplateTBBtnNextField_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.NextField);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.NextField);
 		}
 
 		private void vreEditMINextField_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.NextField);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.NextField);
 		}
 
 		private void vreTemplateTBBtnClearFieldDelimiters_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.ClearDelimiters);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.ClearFieldDelimiters);
 		}
 
 		private void vreEditMIClearFieldDelimiters_Click(object sender, System.EventArgs e)
 		{
-			ExecuteDNSCommand((int)DNSEvents.ClearDelimiters);
+			ExecuteDNSCommand((int)OptionManagement.KeyboardCommand.ClearFieldDelimiters);
 		}
 
 		#endregion				

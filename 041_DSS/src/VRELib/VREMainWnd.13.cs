@@ -77,12 +77,12 @@ namespace VRELib
             {
                 switch (_oVRManager.SpeakerLanguage)
                 {
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_USA:
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_AUSTRALIAN:
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_BRITISH:
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_BRITISH_2:
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_CANADIAN:
-                    case VRModuleLib.Dictation.EngineLanguages.ENGLISH_INDIAN:
+                    case VRModuleLib.Dictation.EngineLanguages.LangUSEnglish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangAustralianEnglish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangUKEnglish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangEnglish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangSingaporeanEnglish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangIndianEnglish:
                         switch (nCommandID)
                         {
                             case 414:
@@ -105,7 +105,7 @@ namespace VRELib
                                 break;
                         }
                         break;
-                    case VRModuleLib.Dictation.EngineLanguages.FRENCH:
+                    case VRModuleLib.Dictation.EngineLanguages.LangFrench:
                         switch (nCommandID)
                         {
                             case 414:
@@ -131,9 +131,9 @@ namespace VRELib
                                 break;
                         }
                         break;
-                    case VRModuleLib.Dictation.EngineLanguages.SPANISH:
-                    case VRModuleLib.Dictation.EngineLanguages.SPANISH_LATINAMERICA:
-                    case VRModuleLib.Dictation.EngineLanguages.SPANISH_UNITEDSTATES:
+                    case VRModuleLib.Dictation.EngineLanguages.LangSpanish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangLatinAmericanSpanish:
+                    case VRModuleLib.Dictation.EngineLanguages.LangCastilianSpanish:
                         switch (nCommandID)
                         {
                             case 414:
@@ -156,7 +156,7 @@ namespace VRELib
                                 break;
                         }
                         break;
-                    case VRModuleLib.Dictation.EngineLanguages.GERMAN:
+                    case VRModuleLib.Dictation.EngineLanguages.LangGerman:
                         switch (nCommandID)
                         {
                             case 414:
@@ -179,10 +179,10 @@ namespace VRELib
                                 break;
                         }
                         break;
-                    case VRModuleLib.Dictation.EngineLanguages.ITALIAN:
-                    case VRModuleLib.Dictation.EngineLanguages.DUTCH:
-                    case VRModuleLib.Dictation.EngineLanguages.JAPANESE:
-                    case VRModuleLib.Dictation.EngineLanguages.PORTUGUESE:
+                    case VRModuleLib.Dictation.EngineLanguages.LangItalian:
+                    case VRModuleLib.Dictation.EngineLanguages.LangDutch:
+                    case VRModuleLib.Dictation.EngineLanguages.LangJapanese:
+                    case VRModuleLib.Dictation.EngineLanguages.LangPortuguese:
                         ret = false;
                         sCommand = "This command is not supported for the language of the opened Dragon user profile.";
                         break;
@@ -257,7 +257,7 @@ namespace VRELib
 
                 // The command is only spoken in command mode. ChangeEngineMode records the
                 // previous mode in _oLastEngineMode so it can be restored afterwards.
-                if (!ChangeEngineMode(VRModuleLib.Dictation.RecognitionModes.CommandMode))
+                if (!ChangeEngineMode(VRModuleLib.Dictation.RecognitionModes.Command))
                 {
                     _bExecutingCommand = false;
                     return false;
@@ -376,26 +376,26 @@ namespace VRELib
         // These eventhandlers needs to be in common GUI for standalone and integrated VR
         private void vreDictationMINormal_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.KeyboardMode);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Normal);
         }
 
         private void vreDictationMIDictation_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.DictationMode);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Dictation);
         }
         private void vreDictationMICommand_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.CommandMode);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Command);
         }
 
         private void vreDictationMINumbers_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.NumbersMode);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Numbers);
         }
 
         private void vreDictationMISpell_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.SpellMode);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Letters);
         }
 
         // These eventhandlers needs to be in common GUI for standalone and integrated VR

@@ -141,7 +141,7 @@ namespace VRELib
 
         private void vreTBModesMIModeSpell_Click(object sender, EventArgs e)
         {
-            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Spell);
+            _oVRManager.SetEngineMode(VRModuleLib.Dictation.RecognitionModes.Letters);
         }
 
         private void vreDictationMIModes_DropDownOpening(object sender, EventArgs e)
@@ -181,7 +181,7 @@ namespace VRELib
                     vreDictationMIModeNumbers.Checked = true;
                     vreDictationMIModeNumbers.CheckState = CheckState.Checked;
                 }
-                else if (rmEngineMode == VRModuleLib.Dictation.RecognitionModes.Spell)
+                else if (rmEngineMode == VRModuleLib.Dictation.RecognitionModes.Letters)
                 {
                     vreDictationMIModeSpell.Checked = true;
                     vreDictationMIModeSpell.CheckState = CheckState.Checked;
@@ -230,7 +230,7 @@ namespace VRELib
                     vreTBModesMIModeNumbers.Checked = true;
                     vreTBModesMIModeNumbers.CheckState = CheckState.Checked;
                 }
-                else if (rmEngineMode == VRModuleLib.Dictation.RecognitionModes.Spell)
+                else if (rmEngineMode == VRModuleLib.Dictation.RecognitionModes.Letters)
                 {
                     vreTBModesMIModeSpell.Checked = true;
                     vreTBModesMIModeSpell.CheckState = CheckState.Checked;

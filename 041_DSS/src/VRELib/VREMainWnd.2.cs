@@ -71,7 +71,7 @@ namespace VRELib
                 //if OS is Vista or above
                 if (operatingSystem.Platform == PlatformID.Win32NT && version.Major > 5)
                 {
-                    SysVolVista = new VR.VolumeVista();
+                    SysVolVista = new DSS.GUIControlLib.VR.VolumeVista();
                     // The system volume from before the editor opened is kept in iSystemvol.
                     // SaveCurrentVolume restores it when the editor closes.
                     iSystemvol = SysVolVista.GetVolume();
@@ -84,7 +84,7 @@ namespace VRELib
                 }
                 else if(operatingSystem.Platform == PlatformID.Win32NT && version.Major == 5) 
                 {
-                    SysVolXp = new VR.VolumeXp();
+                    SysVolXp = new DSS.GUIControlLib.VR.VolumeXp();
                     iSystemvol = SysVolXp.GetVolume();
                     if ((int)_oUsrWcVREOptionManager.uiVolume <= 100)
                         SysVolXp.SetVolume((int)_oUsrWcVREOptionManager.uiVolume);
@@ -129,7 +129,7 @@ namespace VRELib
                 _sDefaultTemplateFile = string.Empty;
 
                 CfgWfVRTemplate oTemplates = null;
-                _oIOptionManager.GetCfgWfVRTemplate(ref oTemplates);
+                _oIOptionManager.GetCfgWfVRTemplate(out oTemplates);
                 DictationReference oDictation = null;
                 oDictation = vrEventOperation.CurrentDictation;
                 _olistTemplates.Clear();
@@ -242,7 +242,7 @@ namespace VRELib
                 }
 
                 _oIOptionManager.GetCfgWfVRDragonDM(out _objCfgWfVRDragonDM);
-                _oIOptionManager.GetCfgWfVRRealTime(ref _objCfgWfVRRealTime);
+                _oIOptionManager.GetCfgWfVRRealTime(out _objCfgWfVRRealTime);
 
                 /*Read the Border color from RealTimeSettings*/
                 if ((_objCfgWfVRRealTime != null) && (_objCfgWfVRRealTime.uiEnableBorderColor == 1))

@@ -627,7 +627,7 @@ namespace VRELib
             {
                 // No device-command buttons are built when no device type or no device name is
                 // selected.
-                if (vrEventOperation.SelectedDeviceType == VoiceRecognitionEventOperation.DeviceTypeForVRE.None)
+                if (vrEventOperation.SelectedDeviceType == VoiceRecognitionEventOperation.DeviceTypeForVRE.Unknown)
                 {
                     return;
                 }
@@ -742,7 +742,7 @@ namespace VRELib
                     CfgDvBtnCommand oVoiceRecognition =
                         oElmtButtonFunction.clsVoiceRecognition;
 
-                    Hashtable htDisplayString = this.GetHashtable();
+                    Hashtable htDisplayString = GetHashtable();
 
                     // Only the three voice recognition function slots F1, F2 and F3 are offered,
                     // in that order.

@@ -621,7 +621,7 @@ namespace VRELib
                 // icon size, so an empty strip matches the height of a filled one in the same
                 // toolbar row.
                 System.Int32 iToolbarSize = 0;
-                if (this.iconSize == DSS.GUIControlLib.VRToolBarIcon.IconType.SIZE_24x24)
+                if (this.iconSize == DSS.GUIControlLib.CommonMethods.IconSize.Small)
                 {
                     iToolbarSize = 29;
                 }

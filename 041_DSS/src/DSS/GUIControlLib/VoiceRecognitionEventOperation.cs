@@ -2608,6 +2608,248 @@ namespace DSS.GUIControlLib
         #endregion
 
 
+        #region 音声認識エディタ
+        /// <summary>
+        /// 編集しているディクテーションのジョブデータ（作成者、ワークタイプ、コメント、優先度、オプション項目）
+        /// </summary>
+        public JobData JobData
+        {
+            get
+            {
+                DictationReference dictation = this.CurrentDictation;
+                if (dictation == null)
+                {
+                    return default(JobData);
+                }
+                JobData jobData = new JobData();
+                jobData.AuthorID = dictation.AuthorID;
+                jobData.WorkTypeID = dictation.WorkTypeID;
+                jobData.Notes = dictation.Notes;
+                jobData.PriorityStatus = dictation.PriorityStatus;
+                jobData.PriorityLevel = dictation.PriorityLevel;
+                jobData.OptionItems = dictation.OptionItemData.ToArray();
+                jobData.FileName = dictation.FileName;
+                jobData.FilePath = dictation.FilePath;
+                return jobData;
+            }
+            set
+            {
+                DictationReference dictation = this.CurrentDictation;
+                if (dictation == null)
+                {
+                    return;
+                }
+                dictation.AuthorID = value.AuthorID;
+                dictation.WorkTypeID = value.WorkTypeID;
+                dictation.Notes = value.Notes;
+                dictation.PriorityStatus = value.PriorityStatus;
+                dictation.PriorityLevel = value.PriorityLevel;
+            }
+        }
+
+        /// <summary>
+        /// 新規のディクテーションかどうか
+        /// </summary>
+        public bool IsNewRecord()
+        {
+            return this.IsNewDictation;
+        }
+
+        /// <summary>
+        /// 音声認識エディタで使う録音機のモデル名（なければ空）
+        /// </summary>
+        public string SelectedDeviceName
+        {
+            get
+            {
+                string name = string.Empty;
+                if (this.device != null)
+                {
+                    this.device.GetModelName(out name);
+                }
+                return name ?? string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 音声認識エディタで使う録音機の種類（DR-1000、DR-2000 は RecMic Ⅰ、他の Directrec は RecMic Ⅱ）
+        /// </summary>
+        public DeviceTypeForVRE SelectedDeviceType
+        {
+            get
+            {
+                DeviceTypeKind type = DeviceTypeKind.NONE;
+                if (this.device == null || this.device.GetType(out type) != DSS.DeviceOperation.ResultCode.Success)
+                {
+                    return DeviceTypeForVRE.Unknown;
+                }
+                if (type == DeviceTypeKind.MinozaDVR)
+                {
+                    return DeviceTypeForVRE.DVR;
+                }
+                if (type == DeviceTypeKind.MinozaDirectrec)
+                {
+                    string name = this.SelectedDeviceName;
+                    return (name == "DR-1000" || name == "DR-2000") ? DeviceTypeForVRE.RecMic1 : DeviceTypeForVRE.RecMic2;
+                }
+                return DeviceTypeForVRE.Unknown;
+            }
+        }
+
+        /// <summary>
+        /// 録音機のトラックボールを使えるかどうか（RecMic Ⅱ）
+        /// </summary>
+        public bool IsTrackBallEnabled
+        {
+            get { return this.SelectedDeviceType == DeviceTypeForVRE.RecMic2; }
+        }
+
+        /// <summary>
+        /// スタンドアロンで使っているかどうか（作成者または書き起こし者のログイン ID がない）
+        /// </summary>
+        public bool IsStandaloneMode()
+        {
+            IOptionManager optionManager = UtilDataManager.GetInstance().AppropriateOptionManager;
+            if (optionManager == null)
+            {
+                return true;
+            }
+            if (optionManager.uiModelType == 1)
+            {
+                CfgIdAuthorIdentifier author;
+                optionManager.GetCfgIdAuthorIdentifier(out author);
+                return author == null || string.IsNullOrEmpty(author.strLoginID);
+            }
+            CfgIdTranscriptionistIdentifier transcriptionist;
+            optionManager.GetCfgIdTranscriptionistIdentifier(out transcriptionist);
+            return transcriptionist == null || string.IsNullOrEmpty(transcriptionist.strLoginID);
+        }
+
+        /// <summary>
+        /// 音声認識エディタ（リアルタイム音声認識）の編集に切り替えます。
+        /// </summary>
+        public bool ModeChange()
+        {
+            this.WindowForm = WindowFormType.VoiceRecognitionEditor;
+            return this.fileOperation != null;
+        }
+
+        /// <summary>
+        /// 優先度が高いかどうか
+        /// </summary>
+        public bool IsHighPriority()
+        {
+            return this.CurrentDictation != null && this.CurrentDictation.PriorityStatus == DssPriorityStatus.High;
+        }
+
+        /// <summary>
+        /// 優先度を高と通常で切り替えます。
+        /// </summary>
+        public void SwitchPriorityStatus()
+        {
+            if (this.CurrentDictation != null)
+            {
+                this.CurrentDictation.PriorityStatus = IsHighPriority() ? DssPriorityStatus.Normal : DssPriorityStatus.High;
+            }
+        }
+
+        /// <summary>
+        /// ジョブデータの編集ダイアログ（新規の開始時はファイル名も編集できる）
+        /// </summary>
+        public DialogResult ShowEditJobDataDialog(IWin32Window owner, bool startingNewJob)
+        {
+            DictationReference dictation = this.CurrentDictation;
+            if (dictation == null)
+            {
+                return DialogResult.Cancel;
+            }
+            using (EditJobDataDialog dialog = new EditJobDataDialog())
+            {
+                dialog.IsNewDictation = startingNewJob && this.IsNewDictation;
+                dialog.Priority = dictation.PriorityStatus == DssPriorityStatus.High;
+                dialog.PriorityLevel = (uint)dictation.PriorityLevel;
+                dialog.FileLocked = this.Locked;
+                dialog.Device = this.device;
+                dialog.FootSwitchList = this.FootSwitchList;
+                dialog.DictationList = new List<DictationReference> { dictation };
+                return dialog.ShowDialog(owner);
+            }
+        }
+
+        /// <summary>
+        /// 校正依頼の確認（OK：送る）
+        /// </summary>
+        public DialogResult ShowSendForCorrectionDialog(IWin32Window owner)
+        {
+            return Confirm(owner, 3501);
+        }
+
+        /// <summary>
+        /// キャンセルの確認（OK：編集を捨てる）
+        /// </summary>
+        public DialogResult ShowCancelConfirmationDialog(IWin32Window owner)
+        {
+            return Confirm(owner, 3504);
+        }
+
+        private static DialogResult Confirm(IWin32Window owner, int textId)
+        {
+            return MessageBox.Show(owner, Glossary.GetStringTrimAccesskey(textId), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// 閉じるときのディクテーションの状態を選ぶダイアログ（取り消すと UnknownStatus）
+        /// </summary>
+        public DialogResult ShowChangeStatusDialog(out ChangeStatus status, IWin32Window owner)
+        {
+            using (ChangeStatusDialog dialog = new ChangeStatusDialog())
+            {
+                DialogResult result = dialog.ShowDialog(owner);
+                status = (result == DialogResult.OK) ? dialog.SelectedStatus : ChangeStatus.UnknownStatus;
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// 校正依頼：書類を作業中パスに書き、ディクテーションを書き起こしへ送ります。
+        /// </summary>
+        public bool SendDictationAndDocumentFile(string strDictationFilePath, string strDocumentFilePath)
+        {
+            try
+            {
+                ResultCode res = this.EndTextCorrection(strDictationFilePath, strDocumentFilePath);
+                if (this.openDictation != null && res == ResultCode.SUCCESS)
+                {
+                    CommandSpecification outCommandSpecification;
+                    WorkItemProperties wip;
+                    this.fileOperation.EndTranscription_ForDNS(ref this.openDictation, DictationStatus.TranscriptionRequest, this.originalPassword,
+                        out wip, out outCommandSpecification, DateTime.MinValue);
+                    this.AdaptationData = wip;
+                    this.isEdited = true;
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                VRLog.Output(VRLog.LogType.Error, CLASSNAME, nameof(SendDictationAndDocumentFile), "", ex);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 音声のないディクテーションの書類だけを保存します。
+        /// </summary>
+        public bool SaveDocumentWithoutAudio(string strDocumentFilePath)
+        {
+            if (!SaveDocument(strDocumentFilePath))
+            {
+                return false;
+            }
+            this.isEdited = true;
+            return true;
+        }
+        #endregion
+
         /// <summary>
         /// Formの状態定義。
         /// </summary>
