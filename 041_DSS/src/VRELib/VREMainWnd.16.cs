@@ -289,10 +289,12 @@ namespace VRELib
         }
 
         /// <summary>
-        /// Cut and copy follow the selection; the font toolbar shows the selection's font.
+        /// Cut and copy follow the selection; the font toolbar shows the selection's font. Paste is
+        /// checked again here too (no clipboard change message comes under Mono).
         /// </summary>
         private void EditorSelectionChanged()
         {
+            EnableDisablePasteButton();
             bool bSelected = _orichTextBoxVREditor.SelectionLength > 0;
             vreEditTBBtnCopy.Enabled = bSelected;
             vreEditMICopy.Enabled = bSelected;
