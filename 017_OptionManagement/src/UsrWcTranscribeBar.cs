@@ -9,6 +9,7 @@ namespace OptionManagement
     {
         private const string strPositionXXPath = "/transcribe_bar/position/@x";
         private const string strPositionYXPath = "/transcribe_bar/position/@y";
+        private const string strSizeHeightXPath = "/transcribe_bar/size/@height";
 
         /// <summary>
         /// Constructor
@@ -31,6 +32,15 @@ namespace OptionManagement
         {
             get { return getUintValue(strPositionYXPath); }
             set { setValue(strPositionYXPath, value.ToString()); }
+        }
+
+        /// <summary>
+        /// Height of the bar
+        /// </summary>
+        public uint uiSizeHeight
+        {
+            get { return getUintValue(strSizeHeightXPath); }
+            set { setValue(strSizeHeightXPath, value.ToString()); }
         }
     }
 }

@@ -311,6 +311,11 @@ namespace DSS.GUIControlLib
 
         private void PositionLengthMinimum_Resize(object sender, EventArgs e)
         {
+            // Mono scales the control as InitializeComponent resumes its layout, before the fonts are made.
+            if (_fonts == null)
+            {
+                return;
+            }
             //リサイズされたらサイズにあわせて大きくする
             ChangeCounterFont();
         }

@@ -5,13 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using OptionManagement;
+using DSS.DeviceOperation;
 using DSS.DictationLib;
 
 namespace DSS.GUIControlLib
 {
 	/// <summary>
 	/// トランスクライブバーです。再生バー（ControlPanel）だけを載せた小さなウィンドウで、渡された
-	/// PlayButtonEventOperation はこのバーの再生バーをボタン操作の相手にします。
+	/// PlayButtonEventOperation はこのバーの再生バーをボタン操作の相手にします。自動再生のときは、設定されたディクテーションを
+	/// 開き終わってから再生します。再生バーのトランスクライブバーボタンで閉じ、ShowPlaybackControlWindow が true になります。
 	/// </summary>
 	public class TranscribeBar : Form
 	{
@@ -40,6 +42,8 @@ namespace DSS.GUIControlLib
 		private bool enabledRecording;
 		private bool showPicPriorityButton;
 		private string recordingFileName;
+		private bool autoPlay;
+		private bool showPlaybackControlWindow;
 
 		public TranscribeBar()
 			: this(UtilDataManager.GetInstance().ModuleType, DisplayMode.Playback)
@@ -81,6 +85,8 @@ namespace DSS.GUIControlLib
 				if (value != null)
 				{
 					value.ButtonInterface = controlPanel;
+					value.OpenProcessEndedWrapper += new EventHandler(playButtonEventOperation_OpenProcessEnded);
+					value.TrasclibeBarVisibleChanged += new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
 				}
 			}
 		}
@@ -188,6 +194,41 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// 開き終わったら再生するか
+		/// </summary>
+		public bool AutoPlay
+		{
+			get { return autoPlay; }
+			set { autoPlay = value; }
+		}
+
+		/// <summary>
+		/// 操作に使うフットスイッチ
+		/// </summary>
+		public Device Device { get; set; }
+
+		/// <summary>
+		/// APRI を表示するか
+		/// </summary>
+		public bool Apri { get; set; }
+
+		/// <summary>
+		/// 再生コントロールウィンドウに切り替えるために閉じたか
+		/// </summary>
+		public bool ShowPlaybackControlWindow
+		{
+			get { return showPlaybackControlWindow; }
+		}
+
+		/// <summary>
+		/// 後から起動されたときのコマンドを受け取ったので、前面に出します。
+		/// </summary>
+		public void ReceiveCommand()
+		{
+			this.Activate();
+		}
+
+		/// <summary>
 		/// コマンドごとのショートカットキー（ホットキーの設定変更で更新されます）
 		/// </summary>
 		public IDictionary<uint, uint> Shortcuts
@@ -201,6 +242,30 @@ namespace DSS.GUIControlLib
 		public void ShortcutRefreshEvent(uint name, uint stroke)
 		{
 			shortcuts[name] = stroke;
+		}
+
+		private void playButtonEventOperation_OpenProcessEnded(object sender, EventArgs e)
+		{
+			if (autoPlay && playButtonEventOperation.State != DSS.PlayerLib.PlayerState.Play)
+			{
+				playButtonEventOperation.PlayStop();
+			}
+		}
+
+		private void playButtonEventOperation_TrasclibeBarVisibleChanged(object sender, VisibleChangedEventArgs e)
+		{
+			showPlaybackControlWindow = e.Visible;
+			this.Close();
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (playButtonEventOperation != null)
+			{
+				playButtonEventOperation.OpenProcessEndedWrapper -= new EventHandler(playButtonEventOperation_OpenProcessEnded);
+				playButtonEventOperation.TrasclibeBarVisibleChanged -= new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+			}
+			base.OnFormClosed(e);
 		}
 	}
 }

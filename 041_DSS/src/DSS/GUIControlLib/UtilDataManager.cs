@@ -433,6 +433,8 @@ namespace DSS.GUIControlLib {
             ((IOptionManager)OptionManager).GetCfgUsKeyboard( out _objCfgUsKeyboard );
             ((IOptionManager)OptionManager).GetCfgWfHandsFreeRecording( out _objCfgWfHandsFreeRecording );
             ((IOptionManager)OptionManager).GetCfgUsPlaybackControl( out _objCfgUsPlaybackControl );
+            ((IOptionManager)OptionManager).GetCfgUsGeneral( out _objCfgUsGeneral );
+            ((IOptionManager)OptionManager).GetCfgUsTranscribeBar( out _objCfgUsTranscribeBar );
             ((IOptionManager)OptionManager).GetCfgWfImport( out _objCfgWfImport );
             ((IOptionManager)OptionManager).GetCfgApplicationStatus(out _objCfgApplicationStatus);           
             ((IOptionManager)OptionManager).GetCfgMnSoftwareUpdate( out _objCfgMnSoftwareUpdate );

@@ -91,7 +91,7 @@ namespace DSS.App.PlaybackControl
             OptionManagement.TranscribeBarDisplayMode mode;
 
             if (DSS.GUIControlLib.UtilDataManager.GetInstance().ModuleType ==
-                OptionManagement.ModuleType.TranscriberModule)
+                OptionManagement.ModuleType.typeTM)
             {
                 Log.Output(LogType.INFORM, "MainWindow",
                     "MainWindow", "TMとして起動されました。");
@@ -115,13 +115,13 @@ namespace DSS.App.PlaybackControl
                 Log.Output(LogType.INFORM, "MainWindow",
                     "MainWindow", "DMとして起動されました。");
                 // PlaybackControlWindowとして起動
-                mode = OptionManagement.TranscribeBarDisplayMode.PlaybackControlWindow;
+                mode = OptionManagement.TranscribeBarDisplayMode.Standard;
             }
             Log.Output(LogType.INFORM, "MainWindow",
                 "MainWindow", "Dispaly Modeは、{0}です。", mode);
 
             // Any mode other than PlaybackControlWindow gives the transcribe bar.
-            if (mode == OptionManagement.TranscribeBarDisplayMode.PlaybackControlWindow)
+            if (mode == OptionManagement.TranscribeBarDisplayMode.Standard)
             {
                 // 再生コントロールウィンドウ
                 this.CreatePlaybackControl();
@@ -211,7 +211,7 @@ namespace DSS.App.PlaybackControl
 
                 // 出力デバイスが指定されているか否か？
                 string[] devices = null;
-                this.playButtonEvent.GetSpeakerDevices(ref devices, DeviceType.DISPATCH_DEVICE);
+                this.playButtonEvent.GetSpeakerDevices(out devices, DeviceType.All);
                 // A missing output device only blocks launches that would auto-play. A launch with
                 // -O still passes this check.
                 if (devices.Length == 0 && this.autoPlay == true)
@@ -314,7 +314,7 @@ namespace DSS.App.PlaybackControl
                 // 引数で指定されたDSSファイルのPathからDictationデータを作成する
                 DictationReference refDictation = null;
                 DSS.FileOperationLib.FileOperation.GetDictationFromPath(strFilePath,
-                    out refDictation, DSS.FileOperationLib.DSSLicenseIDCheck.ID_SKIP);
+                    out refDictation, DSS.FileOperationLib.DSSLicenseIDCheck.None);
                 // Failure shows up here only as a null out value.
                 if (refDictation == null)
                 {
@@ -420,10 +420,10 @@ namespace DSS.App.PlaybackControl
                 Point targetPos = new Point((int)usrData.uiPositionX + visibleRect.Left,
                                             (int)usrData.uiPositionY + visibleRect.Top);
                 Size winSize = new Size(this.transcribeBar.Width, this.transcribeBar.Height);
-                Point retPos;
-                Size retSize;
+                Point retPos = new Point();
+                Size retSize = new Size();
                 DSS.UtilityLib.ScreenInformation.AjustVisibleShowPosition(
-                    targetPos, winSize, out retPos, out retSize);
+                    targetPos, winSize, ref retPos, ref retSize);
                 this.transcribeBar.Location = retPos;
             }
             else
@@ -464,7 +464,7 @@ namespace DSS.App.PlaybackControl
             // ディバイスの取得
             // Transcribe BarではPlayボタンを渡しておいてTranscribeBar側でイベントを出力して
             // もらうようにする
-            this.transcribeBar.PlayButtonEventOperation.ButtonInterface = this.transcribeBar;
+            this.transcribeBar.PlayButtonEventOperation.ButtonInterface = this.transcribeBar.ButtonPanel;
 
             // デバイス取得
             DSS.DeviceOperation.Device[] devs = new DSS.DeviceOperation.Device[0];
@@ -488,7 +488,7 @@ namespace DSS.App.PlaybackControl
                     }
                     DSS.DeviceOperation.DeviceTypeKind type = DSS.DeviceOperation.DeviceTypeKind.UNKNOWN;
                     aDev.GetType(out type);
-                    if (type == DSS.DeviceOperation.DeviceTypeKind.FOOT_SWITCH)
+                    if (type == DSS.DeviceOperation.DeviceTypeKind.MinozaFootSwitch)
                     {
                         this.transcribeBar.Device = aDev;
                         break;
@@ -581,7 +581,7 @@ namespace DSS.App.PlaybackControl
             {
                 // The dictation module takes the first listed device, with no enabled or
                 // foot-switch check. Other modules use only the first enabled foot switch.
-                if (type == OptionManagement.ModuleType.DictationModule)
+                if (type == OptionManagement.ModuleType.typeDM)
                 {
                     this.playBackControl.Device = dev;
                     break;
@@ -598,7 +598,7 @@ namespace DSS.App.PlaybackControl
                         }
                         DSS.DeviceOperation.DeviceTypeKind getType = DSS.DeviceOperation.DeviceTypeKind.UNKNOWN;
                         dev.GetType(out getType);
-                        if (getType == DSS.DeviceOperation.DeviceTypeKind.FOOT_SWITCH)
+                        if (getType == DSS.DeviceOperation.DeviceTypeKind.MinozaFootSwitch)
                         {
                             this.playBackControl.Device = dev;
                             break;
@@ -610,7 +610,7 @@ namespace DSS.App.PlaybackControl
             if (this.playBackControl.Device == null)
             {
                 // The window opens without a device in either module; only the log level differs.
-                if (type == OptionManagement.ModuleType.DictationModule)
+                if (type == OptionManagement.ModuleType.typeDM)
                 {
                     Log.Output(LogType.INFORM, "MainWindow",
                         "CreatePlaybackControl", "デバイスが接続されていません。");

@@ -96,13 +96,13 @@ namespace DSS.App.PlaybackControl
             AppCoreModule.NeedFileOperation = false;
 
             // モジュール判定
-            OptionManagement.ModuleType moduleType = OptionManagement.ModuleType.TranscriberModule;
+            OptionManagement.ModuleType moduleType = OptionManagement.ModuleType.typeTM;
             // トランスクライブファイルレジストリ確認
             if ((Registry.LocalMachine.OpenSubKey(cstrRegKeyDSSPlayerTranscriptionModuleInstall) == null)
                 && (Registry.LocalMachine.OpenSubKey(cstrRegKeyDSSPlayerDictationModuleInstall) != null))
             {
                 // トランスクライブがなくてディクテーションだけある場合、DMで動かす
-                moduleType = OptionManagement.ModuleType.DictationModule;
+                moduleType = OptionManagement.ModuleType.typeDM;
             }
             // This must exist before MainWindow, which reads ModuleType and the saved window
             // settings from it.

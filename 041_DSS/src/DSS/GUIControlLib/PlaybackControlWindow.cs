@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using DSS.DeviceOperation;
+using DSS.DictationLib;
+
+namespace DSS.GUIControlLib
+{
+	/// <summary>
+	/// 再生コントロールウィンドウです。再生バー（ControlPanel）だけを載せたウィンドウで、渡された
+	/// PlayButtonEventOperation はこのウィンドウの再生バーをボタン操作の相手にします。設定されたディクテーションを開き、
+	/// 自動再生のときは開き終わってから再生します。再生バーのトランスクライブバーボタンで閉じ、ShowTranscribe が true になります。
+	/// </summary>
+	public class PlaybackControlWindow : Form
+	{
+		/// <summary>
+		/// ウィンドウの形式
+		/// </summary>
+		public enum WindowFormType
+		{
+			Default,
+		}
+
+		private readonly ControlPanel controlPanel;
+		private PlayButtonEventOperation playButtonEventOperation;
+		private readonly Dictionary<uint, uint> shortcuts = new Dictionary<uint, uint>();
+		private DictationReference dictation;
+		private Device device;
+		private WindowFormType windowForm = WindowFormType.Default;
+		private string folderPath = "";
+		private bool autoPlay;
+		private bool showTranscribe;
+
+		public PlaybackControlWindow()
+		{
+			this.controlPanel = new ControlPanel();
+			this.controlPanel.Dock = DockStyle.Fill;
+			this.Controls.Add(this.controlPanel);
+
+			this.FormBorderStyle = FormBorderStyle.FixedSingle;
+			this.MaximizeBox = false;
+			this.ClientSize = new Size(this.controlPanel.Width, this.controlPanel.Height);
+		}
+
+		/// <summary>
+		/// 載せている再生バー
+		/// </summary>
+		public ControlPanel ButtonPanel
+		{
+			get { return controlPanel; }
+		}
+
+		/// <summary>
+		/// 再生・録音の操作。設定するとこのウィンドウの再生バーがボタン操作の相手になり、設定済みのディクテーションを開きます。
+		/// </summary>
+		public PlayButtonEventOperation PlayButtonEventOperation
+		{
+			get { return playButtonEventOperation; }
+			set
+			{
+				playButtonEventOperation = value;
+				if (value != null)
+				{
+					value.ButtonInterface = controlPanel;
+					value.ParentForm = this;
+					value.OpenProcessEndedWrapper += new EventHandler(playButtonEventOperation_OpenProcessEnded);
+					value.TrasclibeBarVisibleChanged += new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+					OpenDictation();
+				}
+			}
+		}
+
+		/// <summary>
+		/// 再生するディクテーション。設定すると再生・録音の操作で開きます。
+		/// </summary>
+		public DictationReference PlayDictationData
+		{
+			get { return dictation; }
+			set
+			{
+				dictation = value;
+				OpenDictation();
+			}
+		}
+
+		/// <summary>
+		/// 開き終わったら再生するか
+		/// </summary>
+		public bool AutoPlay
+		{
+			get { return autoPlay; }
+			set { autoPlay = value; }
+		}
+
+		/// <summary>
+		/// ディクテーションのあるフォルダのパス
+		/// </summary>
+		public string FolderPath
+		{
+			get { return folderPath; }
+			set { folderPath = value; }
+		}
+
+		/// <summary>
+		/// ウィンドウの形式
+		/// </summary>
+		public WindowFormType WindowForm
+		{
+			get { return windowForm; }
+			set { windowForm = value; }
+		}
+
+		/// <summary>
+		/// 新規ディクテーションかどうか
+		/// </summary>
+		public bool NewDictation
+		{
+			get { return (playButtonEventOperation != null) && playButtonEventOperation.NewDictation; }
+			set
+			{
+				if (playButtonEventOperation != null)
+				{
+					playButtonEventOperation.NewDictation = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 操作に使うフットスイッチ
+		/// </summary>
+		public Device Device
+		{
+			get { return device; }
+			set { device = value; }
+		}
+
+		/// <summary>
+		/// トランスクライブバーに切り替えるために閉じたか
+		/// </summary>
+		public bool ShowTranscribe
+		{
+			get { return showTranscribe; }
+		}
+
+		/// <summary>
+		/// コマンドごとのショートカットキー（ホットキーの設定変更で更新されます）
+		/// </summary>
+		public IDictionary<uint, uint> Shortcuts
+		{
+			get { return shortcuts; }
+		}
+
+		/// <summary>
+		/// フットスイッチの絵を、フットスイッチがあるかどうかに合わせます（タイトルに示します）。
+		/// </summary>
+		public void SetFootSwitchImg()
+		{
+			this.Text = (dictation != null) ? dictation.FileName : "";
+			if (device != null)
+			{
+				this.Text += " [Foot Switch]";
+			}
+		}
+
+		/// <summary>
+		/// 後から起動されたときのコマンドを受け取ったので、前面に出します。
+		/// </summary>
+		public void ReceiveCommand()
+		{
+			if (this.WindowState == FormWindowState.Minimized)
+			{
+				this.WindowState = FormWindowState.Normal;
+			}
+			this.Activate();
+		}
+
+		/// <summary>
+		/// ホットキーの設定が変わったときに、コマンドのキーを記録します。
+		/// </summary>
+		public void ShortcutRefreshEvent(uint name, uint stroke)
+		{
+			shortcuts[name] = stroke;
+		}
+
+		private void OpenDictation()
+		{
+			if (dictation != null && playButtonEventOperation != null)
+			{
+				playButtonEventOperation.OpenDictation(dictation, null);
+				SetFootSwitchImg();
+			}
+		}
+
+		private void playButtonEventOperation_OpenProcessEnded(object sender, EventArgs e)
+		{
+			if (autoPlay && playButtonEventOperation.State != DSS.PlayerLib.PlayerState.Play)
+			{
+				playButtonEventOperation.PlayStop();
+			}
+		}
+
+		private void playButtonEventOperation_TrasclibeBarVisibleChanged(object sender, VisibleChangedEventArgs e)
+		{
+			showTranscribe = e.Visible;
+			this.Close();
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (playButtonEventOperation != null)
+			{
+				playButtonEventOperation.OpenProcessEndedWrapper -= new EventHandler(playButtonEventOperation_OpenProcessEnded);
+				playButtonEventOperation.TrasclibeBarVisibleChanged -= new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+			}
+			base.OnFormClosed(e);
+		}
+	}
+}
