@@ -592,7 +592,7 @@ namespace OptionManagement
 		NOTES = Notes, MCAPI = ExtendedMAPI, SMTP = 8, OpenClient, CAS,
 
 		// Names 041's option screens give the protocols, and the web mail services' profiles they tell apart
-		OUTLOOK = Outlook, POP3 = POP3SMTP, PopSmtp = POP3SMTP, IMAP4 = IMAP, Mapi = ExtendedMAPI, NotesAdressBook = Notes,
+		OUTLOOK = Outlook, POP3 = POP3SMTP, PopSmtp = POP3SMTP, IMAP4 = IMAP, ImapSmtp = IMAP, Groupwise = GroupWise, Mapi = ExtendedMAPI, NotesAdressBook = Notes,
 		WEBMAIL,
 	}
 
@@ -662,7 +662,10 @@ namespace OptionManagement
 		/// <summary>
 		/// Kept at 99 so an unset value is never read as No (0) or Yes (1).
 		/// </summary>
-		Unset = 99
+		Unset = 99,
+
+		// Names 041's privacy policy page gives the answers
+		Enable = Yes, Disable = No, Unselected = Unset,
 	}
 
     public enum TransmissionFormat

@@ -13,6 +13,12 @@ namespace DSS.DictationLib
 		public const int STR_MSGBOX_TITLE_QUESTION = 932003;
 
 		/// <summary>
+		/// The transfer's extended status (ChangeStatusbarSettingEventArgs.extendstatus) of a mail
+		/// that holds more files than may be sent at once.
+		/// </summary>
+		public const uint NET_TOO_FILENUM = 1;
+
+		/// <summary>
 		/// Whether the item may be entered: uiEnable.
 		/// </summary>
 		public enum OPTION_ITEM_INIT_ENABLE_TYPE : uint

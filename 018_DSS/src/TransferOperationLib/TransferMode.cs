@@ -8,5 +8,8 @@ namespace DSS.TransferOperationLib
 		Send,
 		Recv,
 		All,
+
+		// Names 041's Tools menu gives the receiving and the sending and receiving
+		Receive = Recv, SendReceive = All,
 	}
 }

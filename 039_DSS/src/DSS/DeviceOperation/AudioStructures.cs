@@ -78,7 +78,7 @@ namespace DSS.DeviceOperation
 		DeviceOperation = Storage, System = Storage, STORAGE = Storage, AUDIO_DEVICE = Audio, AudioDeviceObject = Audio,
 		// the names the device settings screens give these values: the recorder's settings, its
 		// job number and its ODI device all lie in its storage object (storageDev.odiDev.systemInfo)
-		DEVICE_CS_LOCAL = Device, DeviceObjectKind_All = Device, system = System,
+		DEVICE_CS_LOCAL = Device, DeviceObjectKind_All = Device, system = System, SYSTEM = System,
 		StorageDev = Storage, DEVICE_OBJ_SYSTEMINFO = Storage, SYSTEM_INFO = Storage, SystemInfo = Storage,
 		DsDev = Storage, JobMaster = Storage, ODI = Storage, OdiDevExclusive = Storage, odiDevice = Storage,
 		RemoteObject = Storage, Standalone = Storage,

@@ -499,7 +499,10 @@ namespace DSS.DeviceOperation
 
         // Names 041's upload folder dialog gives the connection events
         Connect = EventAddConnection,
-        Disconnect = EvendDisConnection
+        Disconnect = EvendDisConnection,
+        // Names 041's setup wizard gives them
+        Arrived = EventAddConnection,
+        Removed = EvendDisConnection
       }
 
       public enum EventDeviceType

@@ -558,6 +558,14 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// Opens the privacy policy (i18n\(language)\PrivacyPolicy.txt).
+		/// </summary>
+		public static void ShowPrivacyPolicy()
+		{
+			ShowLegalFile("PrivacyPolicy.txt");
+		}
+
+		/// <summary>
 		/// The legal notice of the glossary's language, else the English one, opened with the
 		/// program the system gives its kind of file; nothing when neither is installed.
 		/// </summary>

@@ -2250,6 +2250,47 @@ namespace DSS.GUIControlLib
         }
         
         /// <summary>
+        /// メールで送るボタンの使用可(TRUE)/不可(FALSE)
+        /// 選択中のディクテーションを手動で送れる（送信コマンドが許可されている）か、文書が選択されている場合に使用可
+        /// </summary>
+        public bool SubmitForEmailCheck(bool showError)
+        {
+            return SubmitCheck(MainCommand.SendDictationManually);
+        }
+
+        /// <summary>
+        /// FTPで送るボタンの使用可(TRUE)/不可(FALSE)
+        /// 選択中のディクテーションをFTPでアップロードできるか、文書が選択されている場合に使用可
+        /// </summary>
+        public bool SubmitForFTPCheck(bool showError)
+        {
+            return SubmitCheck(MainCommand.UploadSelectedFiles);
+        }
+
+        /// <summary>
+        /// 送受信ボタンの使用可(TRUE)/不可(FALSE)
+        /// </summary>
+        public bool SendAndReceiveCheck()
+        {
+            // Sending and receiving work on the trays, not on the selection, so the list always
+            // allows it.
+            return true;
+        }
+
+        private bool SubmitCheck(MainCommand command)
+        {
+            if (this.CheckSRFolderVisibility() || this.CurrentView == null || this.CurrentView.Device != null)
+            {
+                return false;
+            }
+            if (this.SelectedDictationsCount != 0 && CommonMethods.GetFOCommandCheck(this.SelectedDictations, this.CurrentView.Folder, command))
+            {
+                return true;
+            }
+            return this.SelectedDocumentsCount != 0;
+        }
+
+        /// <summary>
         ///  - SelectAllの使用可(TRUE)/不可(FALSE)
         /// </summary>
         /// <remarks class="implement"></remarks>

@@ -1648,7 +1648,7 @@ namespace DSS.GUIControlLib
                 this.introStop(true);
             }
             OptionManager optionType = UtilDataManager.GetInstance().OptionManager;
-            WizardForm wizardType;
+            Wizard.WizardForm wizardType;
             // Model type 1 selects the Dm wizard; any other value selects Tm.
             if (optionType.uiModelType == 1u)
             {

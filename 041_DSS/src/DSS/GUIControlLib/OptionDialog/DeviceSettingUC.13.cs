@@ -240,7 +240,7 @@ namespace DSS.GUIControlLib.OptionDialog
         }
 
         /// <summary>機種のデバイスが返すモデル名</summary>
-        private static string[] GetModelNames(DeviceType type)
+        internal static string[] GetModelNames(DeviceType type)
         {
             switch (type)
             {

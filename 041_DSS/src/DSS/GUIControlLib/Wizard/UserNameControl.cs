@@ -393,8 +393,8 @@ namespace DSS.GUIControlLib.Wizard
             Log.Output(Log.LogType.Info, "UserNameControl","GetDeviceAuthorProfileList", "Author情報をデバイスから取得する");
             AuthorProfileList authorList;
             // デバイスの情報を取得する
-            ResultCode rc = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAuthorProfileList(out authorList);
-            if (rc != ResultCode.SUCCESS)
+            DeviceOperation.ResultCode rc = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetAuthorProfileList(out authorList);
+            if (rc != DeviceOperation.ResultCode.SUCCESS)
             {
                 Log.Output(Log.LogType.Error, "UserNameControl", "GetDeviceAuthorProfileList", "Author情報の取得に失敗");
             }

@@ -444,8 +444,8 @@ namespace DSS.GUIControlLib.Wizard
             }
             String targetModelName = "";
             String currentModelName = "";
-            if (e.targetDevice.GetModelName(out targetModelName) == Return.NoError &&
-                this.CurrentDevice.GetModelName(out currentModelName) == Return.NoError)
+            if (e.targetDevice.GetModelName(out targetModelName) == DeviceOperation.ResultCode.SUCCESS &&
+                this.CurrentDevice.GetModelName(out currentModelName) == DeviceOperation.ResultCode.SUCCESS)
             {
                 if (currentModelName == targetModelName)
                 {
@@ -531,8 +531,8 @@ namespace DSS.GUIControlLib.Wizard
                 String targetModelName = "";
                 String currentModelName = "";
 
-                if (e.targetDevice.GetModelName(out targetModelName) == Return.NoError &&
-                    this.CurrentDevice.GetModelName(out currentModelName) == Return.NoError)
+                if (e.targetDevice.GetModelName(out targetModelName) == DeviceOperation.ResultCode.SUCCESS &&
+                    this.CurrentDevice.GetModelName(out currentModelName) == DeviceOperation.ResultCode.SUCCESS)
                 {
                     if (currentModelName == targetModelName)
                     {

@@ -1,0 +1,9 @@
+namespace DSS.GUIControlLib.Wizard
+{
+	/// <summary>
+	/// DM のセットアップウィザードの完了のページです。
+	/// </summary>
+	public class FinishedControlDm : FinishedControl
+	{
+	}
+}

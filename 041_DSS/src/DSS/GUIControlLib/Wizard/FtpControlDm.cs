@@ -1,0 +1,9 @@
+namespace DSS.GUIControlLib.Wizard
+{
+	/// <summary>
+	/// DM のセットアップウィザードの FTP のページです。
+	/// </summary>
+	public class FtpControlDm : FtpControl
+	{
+	}
+}
