@@ -278,6 +278,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TheResultsOfASplitAJoinAndAConversionCanBeDeletedAndTheirStatusChanged()
+        {
+            FolderReference folder = Folder(FolderType.FolderG);
+            DictationReference whole = Import(NewDss("cut.dss"), FolderType.FolderG);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.SplitDictation(folder, whole, new Queue<string>(new[] { "cut1.dss", "cut2.dss" }), 400, AudioFormat.DSS, out spec)).ResultCode);
+            List<DictationReference> two = new List<DictationReference> { Import(NewDss("glue1.dss"), FolderType.FolderG), Import(NewDss("glue2.dss"), FolderType.FolderG) };
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.JoinDictation(folder, two, "glued.dss", AudioFormat.DSS, out spec)).ResultCode);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ConvertDictation(folder, folder.TargetPath.PathIs, new List<DictationReference> { two[0] }, AudioFormat.WAV, false, DeleteKinds.Moveitem, out spec)).ResultCode);
+
+            // They are finished recordings, which the dictation module's command table lets be deleted.
+            string[] results = { "cut1.dss", "glued.dss", "glue1.wav" };
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.DeleteDictation(folder, results.Select(name => Dictation(FolderType.FolderG, name)).ToList(), false, out spec)).ResultCode);
+            Assert.Empty(Dictations(folder).Select(d => d.FileName).Intersect(results));
+            Assert.Equal(3, Dictations(Folder(FolderType.RecycleBox)).Select(d => d.FileName).Intersect(results).Count());
+
+            // Any process and status of the enums may be set.
+            CommandSpecification changed = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.ChangeDictationProcessStatus(Dictation(FolderType.FolderG, "cut2.dss"), DictationProcess.Transcription, DictationStatus.Finished, out changed)));
+            Assert.Equal(DictationProcess.Transcription, Dictation(FolderType.FolderG, "cut2.dss").DictationProcess);
+        }
+
+        [Fact]
         public void ExportsADictationToAFolder()
         {
             DictationReference dictation = Import(NewDss("export.dss"), FolderType.FolderG);

@@ -897,29 +897,15 @@ namespace DSS.FileOperationLib
 				Logging.Error(CLASSNAME, "ChangeDictationProcessStatus", resValue);
 				return ResultCode.INVALID_ARGUMENTS;
 			}
-			// -1 is accepted alongside the listed values and is passed on to
+			// -1 (Unknown) is accepted alongside the enums' other values and is passed on to
 			// FileOperationUtilities.ChangeDictationProcessStatus as is.
-			if(	process != DictationProcess.Waiting	//0
-				&& process != DictationProcess.Uploaded	//1
-				&& process != DictationProcess.Downloaded	//2
-				&& process != DictationProcess.Working	//3
-				&& process != DictationProcess.Edited	//4
-				&& process != DictationProcess.Responsed	//5
-				&& process != DictationProcess.InWork	//6
-				&& process != DictationProcess.WorkCompleted	//7
-				&& (int)process != -1)
+			if(!Enum.IsDefined(typeof(DictationProcess), process))
 			{
 				string resValue = ResultCode.INVALID_PARAM1.ToString();
 				Logging.Error(CLASSNAME, "ChangeDictationProcessStatus", resValue);
 				return ResultCode.INVALID_PARAM1;
 			}
-			if(	status != DictationStatus.WordOpen		//5
-				&& status != DictationStatus.Edited		//3
-				&& status != DictationStatus.Incomplete	//1
-				&& status != DictationStatus.Finished	//2
-				&& status != DictationStatus.Cancel		//0
-				&& status != DictationStatus.SendBack	//4
-				&& (int)status != -1)
+			if(!Enum.IsDefined(typeof(DictationStatus), status))
 			{
 				string resValue = ResultCode.INVALID_PARAM1.ToString();
 				Logging.Error(CLASSNAME, "ChangeDictationProcessStatus", resValue);
@@ -1013,27 +999,13 @@ namespace DSS.FileOperationLib
 			// Same checks as ChangeDictationProcessStatus, but the locked check is missing, so
 			// locked dictations can be changed through this path, and errors are logged under the
 			// name ChangeDictationProcessStatus.
-			if(process != DictationProcess.Waiting	//0
-				&& process != DictationProcess.Uploaded	//1
-				&& process != DictationProcess.Downloaded	//2
-				&& process != DictationProcess.Working	//3
-				&& process != DictationProcess.Edited	//4
-				&& process != DictationProcess.Responsed	//5
-				&& process != DictationProcess.InWork	//6
-				&& process != DictationProcess.WorkCompleted	//7
-				&& (int)process != -1)
+			if(!Enum.IsDefined(typeof(DictationProcess), process))
 			{
 				string resValue = ResultCode.INVALID_PARAM1.ToString();
 				Logging.Error(CLASSNAME, "ChangeDictationProcessStatus", resValue);
 				return ResultCode.INVALID_PARAM1;
 			}
-			if(	status != DictationStatus.WordOpen		//5
-				&& status != DictationStatus.Edited		//3
-				&& status != DictationStatus.Incomplete	//1
-				&& status != DictationStatus.Finished	//2
-				&& status != DictationStatus.Cancel		//0
-				&& status != DictationStatus.SendBack	//4
-				&& (int)status != -1)
+			if(!Enum.IsDefined(typeof(DictationStatus), status))
 			{
 				string resValue = ResultCode.INVALID_PARAM1.ToString();
 				Logging.Error(CLASSNAME, "ChangeDictationProcessStatus", resValue);

@@ -426,7 +426,7 @@ namespace DSS.PlayerLib
 
                     // Converted files are always marked as backup and completed, both in the
                     // properties and in the header.
-                    wip.DictationProcess = DictationProcess.BACKUP;
+                    wip.DictationProcess = DictationProcess.Recording;
                     wip.DictationStatus = DictationStatus.Finished;
 
                     if (headerCtrl != null)

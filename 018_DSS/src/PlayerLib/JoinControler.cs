@@ -402,8 +402,8 @@ namespace DSS.PlayerLib
 						}
 					}
 
-					newProp.DictationProcess = DictationProcess.None;
-					newProp.DictationStatus = DictationStatus.Recorded;
+					newProp.DictationProcess = DictationProcess.Recording;
+					newProp.DictationStatus = DictationStatus.Finished;
 
 					//書き起こし所要時間の算出と書き込み
 					uint bufDuration = 0;

@@ -401,7 +401,7 @@ namespace DSS.PlayerLib
                             }
                         }
 
-                        wip[i].DictationProcess = DictationProcess.BACKUP;
+                        wip[i].DictationProcess = DictationProcess.Recording;
                         wip[i].DictationStatus = DictationStatus.Finished;
 
                         if (i != 0)
