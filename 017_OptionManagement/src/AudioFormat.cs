@@ -95,5 +95,21 @@ namespace OptionManagement
         DSF_SP, DSF_LP, GV171, GV218,
 
         DSSLP = DSS_LP, DSSPROLP = DS2_LP,
+
+        // The conference recorder's formats (027) by the table's rows of their rates: DSS and DSS Pro,
+        // the WAV rows (its "48 kHz" WAV is recorded at 44.1 kHz) and the WMA rows
+        Unspecified = None,
+        DORVETRO_Quality = DSS, DORVETRO_OptimumVoice = DSS_LP, DORVETRO_Light_Quality = DS2_SP,
+        DORVETRO_Light_OptimumVoice = DS2_LP, DORVETRO_Light_HighQuality = DS2_QP,
+        Wave_48kHz_16bit_Stereo = WAV_44kHz_Stereo, Wave_48kHz_16bit_Monaural = WAV_44kHz_Mono,
+        Wave_32kHz_16bit_Satereo = WAV_32kHz_Stereo, Wave_32kHz_16bit_Monaural = WAV_32kHz_Mono,
+        Wave_22kHz_16bit_Stereo = WAV_22kHz_Stereo, Wave_22kHz_16bit_Monaural = WAV_22kHz_Mono,
+        Wave_16kHz_16bit_Stereo = WAV_16kHz_Stereo, Wave_16kHz_16bit_Monaural = WAV_16kHz_Mono,
+        Wave_12kHz_16bit_Stereo = WAV_12kHz_Stereo, Wave_12kHz_16bit_Monaural = WAV_12kHz_Mono,
+        Wave_11kHz_16bit_Stereo = WAV_11kHz_Stereo, Wave_11kHz_16bit_Monaural = WAV_11kHz_Mono,
+        Wave_8kHz_16bit_Stereo = WAV_8kHz_Stereo, Wave_8kHz_16bit_Monaural = WAV_8kHz_Mono,
+        Wma_8kHz_bit_Monaural = WMA_LL, Wma_22kHz_16bit_Monaural = WMA_L, Wma_44kHz_16bit_Monaural_32kbps = WMA_M,
+        Wma_44kHz_16bit_Monaural_48kbps = WMA_XQ, Wma_44kHz_16bit_Monaural_64kbps = WMA64, Wma_8kHz_16bit_Stereo = WMA_S,
+        Wma_22kHz_16bit_Stereo = WMA, Wma_44kHz_16bit_Stereo_64kbps = WMA_PC, Wma_44kHz_16bit_Stereo_128kbps = WMA_ASR,
     }
 }

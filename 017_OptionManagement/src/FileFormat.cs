@@ -8,6 +8,11 @@ namespace OptionManagement
         VoIP,
         Wave,
         DS3,
-        DS3_5
+        DS3_5,
+        // The recorder's kinds of file (027): DSS, DSS Pro, WAV and WMA
+        StandardMode,
+        SaveSpaceMode,
+        Wma,
+        NativeMode = Wave,
     }
 }

@@ -450,6 +450,15 @@ namespace DSS
 		SomethingDirectoryBad = -100163,
 		SAVING_FAILED = -100164,
 		CANT_CREATE_OUTPUT_FILENAME = -100165,
+		// 027's conference recorder
+		CoreAudioLibOtherError = -100166,
+		CoreAudioLibNonPreparation = -100167,
+		CoreAudioLibStartRecordingLimit = -100168,
+		VideoConference_FileCombineError = -100169,
+		ERROR_DEVICE_NOT_FOUND_SPEAKER_W_RECORD = -100170,
+		ERROR_RECORD_CORE_W_RECORDINGINFO_SET = -100171,
+		ERROR_RECORD_CORE_W_RECORDINGINFO_UPDATE = -100172,
+		UndefinedError = Error,
 
 		// Other names 041's kit gives the values above
 		FILE_PATH_TOO_LONGER = ErrorFilePathLength, NAME_ERROR_TOO_LONG = ErrorFilePathLength,

@@ -12,7 +12,6 @@ using OptionManagement;
 using DSS;
 using DSS.PlayerLib;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.Temporary;
 using DSS.FolderLib;
 
 using CoreAudioLib.Utility;

@@ -27,5 +27,7 @@ namespace DSS.PlayerLib
 		None = Unknown,
 		NONE = Unknown,
 		DssSp = DSS,
+		// The conference recorder's names (027)
+		General_1 = DSS, Light_1 = DS2, Wave = WAV, Wma = WMA,
 	}
 }

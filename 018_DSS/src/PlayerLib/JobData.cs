@@ -119,6 +119,8 @@ namespace DSS.PlayerLib
 		public string FileName { get; set; }
 
 		/// <summary>オプションフィールド as the dictation's queue of option items</summary>
+		// The option items as a queue (kept as OptionItems when the job data is stored as XML)
+		[System.Xml.Serialization.XmlIgnore]
 		public System.Collections.Generic.Queue<DssOptionItem> OptionItemData
 		{
 			set

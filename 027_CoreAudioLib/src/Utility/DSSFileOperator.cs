@@ -2,7 +2,6 @@ using OptionManagement;
 
 using DSS.PlayerLib;
 using DSS.FileOperationLib.Log;
-using DSS.FileOperationLib.Temporary;
 
 namespace CoreAudioLib.Utility
 {

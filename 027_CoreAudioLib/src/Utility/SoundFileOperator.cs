@@ -1,7 +1,6 @@
 using CSCore;
 using DSS;
 using DSS.FileOperationLib;
-using DSS.FileOperationLib.FolderAttributes;
 using DSS.FileOperationLib.Log;
 using DSS.FolderLib;
 using DSS.PlayerLib;
@@ -209,7 +208,7 @@ namespace CoreAudioLib.Utility
                 if (destFolder == null)
                 {
                     // Get FolderReference obuject
-                    ret = FileOperation.Instance.GetFolderReferenceFromPath(ref destFolder, recInfo.OutputFolderPath, false);
+                    ret = FileOperation.Instance.GetFolderReferenceFromPath(out destFolder, recInfo.OutputFolderPath, false);
                     if (ret != ResultCode.Success)
                     {
                         Logging.Error(System.Reflection.MethodBase.GetCurrentMethod(), "Get FolderReference obuject failed.ResultCode:[" + ret.ToString() + "]");

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Xml.Linq;
+using CoreAudioLib;
+using CSCore;
+using CoreAudioLib.Internal;
+using DSS;
+using DSS.DictationLib;
+using DSS.FolderLib;
+using DSS.PlayerLib;
+using Tests.Helpers;
+using Xunit;
+using AudioFormat = OptionManagement.AudioFormat;
+using FolderType = DSS.FileOperationLib.FolderType;
+
+namespace Tests
+{
+    /// <summary>
+    /// 027's conference recorder (CoreRecControl) on the dictation module's UI thread, where the
+    /// file-operation engine runs that imports its recordings: the microphone and the speaker are
+    /// those of a connected stand-in recorder (stubs/AudioProc), captured through the CSCore
+    /// stand-in (silence at each endpoint's format, in real time).
+    /// </summary>
+    [Collection("FileOperation")]
+    public class CoreAudioLibTests
+    {
+        private readonly FileOperationHost host;
+
+        public CoreAudioLibTests(FileOperationHost host)
+        {
+            this.host = host;
+            string recorder = Path.Combine(host.RecordersFolder, "DS9500");
+            if (!Directory.Exists(recorder))
+            {
+                RecorderTests.LayOut(recorder, "DS-9500", "SN0009");
+                XDocument device = XDocument.Load(Path.Combine(recorder, "device.xml"));
+                device.Root.Element("Device").Add(new XElement("Microphone", "DS-9500 Microphone"), new XElement("Speaker", "DS-9500 Speaker"));
+                device.Save(Path.Combine(recorder, "device.xml"));
+            }
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", host.RecordersFolder);
+        }
+
+        /// <summary>A recorder on the UI thread, set to record the recorder's speaker and microphone into a folder.</summary>
+        private CoreRecControl NewRecording(FolderReference folder, string name, AudioFormat format)
+        {
+            return this.host.Invoke(() =>
+            {
+                var control = new CoreRecControl();
+                Assert.Equal(ResultCode.SUCCESS, control.Initialize());
+                ResultCode result;
+                CoreAudioDeviceInfo speaker = control.GetSpeakerDeviceList(out result).Single();
+                Assert.Equal(ResultCode.SUCCESS, result);
+                CoreAudioDeviceInfo mic = control.GetMicDeviceList(out result).Single();
+                Assert.Equal(ResultCode.SUCCESS, result);
+                Assert.Equal(new[] { "DS-9500 Speaker", "DS-9500 Microphone" }, new[] { speaker.Name, mic.Name });
+                Assert.Equal(ResultCode.SUCCESS, control.SetRecordInfo(folder, name, format, speaker, mic, new JobData()));
+                return control;
+            });
+        }
+
+        /// <summary>Records for a while; gives the time between the start's return and the stop.</summary>
+        private int Record(CoreRecControl control, int milliseconds)
+        {
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Start()));
+            var clock = Stopwatch.StartNew();
+            Thread.Sleep(milliseconds);
+            ResultCode meter = ResultCode.Error;
+            CoreAudioMeterInfo levels = this.host.Invoke(() => control.GetLevelMeterInfo(out meter));
+            Assert.Equal(ResultCode.SUCCESS, meter);
+            Assert.Equal(new[] { 0, 0 }, new[] { levels.Left, levels.Right });
+            long elapsed = clock.ElapsedMilliseconds;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Stop()));
+            return (int)elapsed;
+        }
+
+        private DictationReference Imported(FolderReference folder, string fileName)
+        {
+            return this.host.Dictations(folder).Single(d => string.Equals(d.FileName, fileName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void RecordsTheRecordersSpeakerAndMicrophoneIntoADssDictationOfTheTimeRecorded()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderA);
+            CoreRecControl control = this.NewRecording(folder, "CONF0001", AudioFormat.DORVETRO_Quality);
+            int recorded = this.Record(control, 1500);
+            Assert.InRange(control.GetTotalPlayTimeMilliseconds(), recorded - 300, recorded + 300);
+            ResultCode meter = ResultCode.SUCCESS;
+            this.host.Invoke(() => control.GetLevelMeterInfo(out meter));
+            Assert.Equal(ResultCode.UNKNOWN_ERROR, meter);
+
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+            Assert.InRange(this.Imported(folder, "CONF0001.DSS").RecordingTime, recorded - 300, recorded + 300);
+        }
+
+        [Fact]
+        public void RestoreImportsARecordingThatWasStoppedButNotFinished()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderB);
+            CoreRecControl control = this.NewRecording(folder, "CONF0002", AudioFormat.Wave_22kHz_16bit_Monaural);
+            int recorded = this.Record(control, 1000);
+
+            // The module ended here: its temporary files and the recovery file stay for the next start.
+            ResultCode result = ResultCode.Error;
+            List<string> restored = this.host.Invoke(() => CoreRecControl.Restore(out result));
+            Assert.Equal(ResultCode.SUCCESS, result);
+            string path = Path.Combine(folder.TargetPath.PathIs, "CONF0002.WAV");
+            Assert.Contains(path, restored, StringComparer.OrdinalIgnoreCase);
+            using (var wav = new CSCore.Codecs.WAV.WaveFileReader(this.Imported(folder, "CONF0002.WAV").FilePath))
+            {
+                Assert.Equal(22050, wav.WaveFormat.SampleRate);
+                Assert.InRange(wav.GetLength().TotalMilliseconds, recorded - 300, recorded + 300);
+            }
+            Assert.Empty(this.host.Invoke(() => CoreRecControl.Restore(out result)));
+        }
+
+        [Fact]
+        public void TheRecordingLimitStopsTheRecordingWithItsEvent()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderC);
+            CoreRecControl control = this.NewRecording(folder, "CONF0003", AudioFormat.Wave_8kHz_16bit_Monaural);
+            var stopped = new List<RecStoppedEventArgs>();
+            this.host.Invoke(() => { control.StoppedEvent += (s, e) => stopped.Add(e); return 0; });
+            // A recording of nearly the WAV file's largest size so far.
+            var thread = (RecordingThread)typeof(CoreRecControl).GetField("_recordThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+            thread.ConferenceRecInfo.TotalWriteBytes = 2000000000L - 8000;
+
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Start()));
+            Assert.True(SpinWait.SpinUntil(() => this.host.Invoke(() => stopped.Count) > 0, 5000));
+            Assert.True(stopped[0].IsError);
+            this.host.Invoke(() => control.Stop());
+            Assert.True(control.IsRecordingLimit());
+            Assert.Equal(ResultCode.CoreAudioLibStartRecordingLimit, this.host.Invoke(() => control.Start()));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+        }
+    }
+}
