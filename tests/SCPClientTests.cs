@@ -253,7 +253,9 @@ namespace Tests
 
             // The user sets the recorder's language to German, and connects it again.
             string unplugged = recorder + ".off";
+            int connected = Logged;
             Directory.Move(recorder, unplugged);
+            WaitFor("disconnected, adapting GUI", connected);
             XDocument file = XDocument.Load(Path.Combine(unplugged, "device.xml"));
             file.Root.Element("Settings").Element("Menu_Display_Language").Value = "OA_LANGUAGES_DE";
             file.Save(Path.Combine(unplugged, "device.xml"));
