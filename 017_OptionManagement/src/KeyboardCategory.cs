@@ -416,6 +416,9 @@ namespace OptionManagement
         // correction window or from the recorder; the speech recognition module, its two licensed
         // kinds, and the renderer the speech recognition editor starts as
         NORMAL, TCW, MoRecorder, VR, KNOWN_VOICE_RECOGNITION, KNOWN_VOICE_RECOGNITION_PLUS, Render,
+        // The full product's module as the Express window names it (Express itself runs as typeDM
+        // to record and typeTM to play)
+        DORVETRO,
     }
 
    

@@ -24,6 +24,14 @@ namespace DSS
         /// Invalid mode.
         /// </summary>
         InvalidMode,
+
+        // The names the Express program gives the modes: /mode=rec records, /mode=play transcribes
+        // (both into or from the file that /target_folder= and /file_name= name), no /mode= plays
+        // only the file that the first argument names, another /mode= is undefined
+        STARTUP_MODE_RECORD = RecMode,
+        STARTUP_MODE_TRANSCRIPTION = PlayMode,
+        STARTUP_MODE_PLAY_ONLY = None,
+        STARTUP_MODE_UNDEFINED = InvalidMode,
     };
 
     /// <summary>

@@ -465,6 +465,9 @@ namespace DSS
 		ERR_ENCRYPT_COULD_NOT_DECRYPT = ErrorDecryptionFailure, ERR_INVALID_VALUE = ErrorInvalidArgument,
 		INVALLID_PARAM = ErrorInvalidArgument, ERR_NOT_FOUND_VALID_VALUE = ErrorNoData, ERR_TIMEOUT = ErrorTimeout,
 		NG = Error, UNDEFINED = Error, Cli_CancelByUsr = ErrorCancel,
+		// Names the Express window gives the results of starting and ending a transcription
+		Succeeded = Success, ResultExecutionLimitation = ErrorExecutionRestriction, ResultInterrupted = ErrorCancel,
+		ResultFileNotFound = ErrorFileNotFound,
 
 	}
 }

@@ -497,7 +497,7 @@ namespace DSS.DssFormat
         ErrorHeaderHasNoProcess,
         ErrorRxFileHasHandle,
 
-        NoError = Success,
+        NoError = Success, NO_ERROR = Success,
         DSS_NG = ErrorFail,
         Normal = Success, OK = Success, SUCCEED = Success, SUCCESS = Success, SUCCESS_OK = Success,
         Error = ErrorFail, ErrorShortBuffer = ErrorBufferOver, LockViolation = ErrorLockedFile, ERROR = ErrorFail,

@@ -1517,6 +1517,15 @@ namespace DSS.FileOperationLib
             return ret;
         }
 
+        /// <summary>
+        /// The dictation of a file that the Express program opens, wherever it lies, while the
+        /// engine runs; only the company's dictations are opened (as GetDictationFromPath does).
+        /// </summary>
+        public static ResultCode GetDictationFromPathForExpress(string filePath, out DictationReference dictationReference)
+        {
+            return FileOperationProcessor.GetDictationFromPath(filePath, out dictationReference, DSSLicenseIDCheck.MinozaOnly);
+        }
+
         public void SetFolderGeneralDataForDNS(FolderReference folderRef)
         {
             FileOperation.Instance.Processor.SetFolderGeneralData(folderRef, true);

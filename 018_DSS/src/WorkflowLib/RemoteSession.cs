@@ -58,6 +58,14 @@ namespace DSS.WorkflowLib
         }
 
         /// <summary>
+        /// The id of the session this process runs in (as Windows numbers the logon sessions).
+        /// </summary>
+        public static int SessionID
+        {
+            get { return System.Diagnostics.Process.GetCurrentProcess().SessionId; }
+        }
+
+        /// <summary>
         /// Whether this session runs on a Linux system (the process runs under Mono there).
         /// </summary>
         public static bool IsLinuxSession

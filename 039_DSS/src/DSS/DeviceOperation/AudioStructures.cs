@@ -83,6 +83,8 @@ namespace DSS.DeviceOperation
 		DsDev = Storage, JobMaster = Storage, ODI = Storage, OdiDevExclusive = Storage, odiDevice = Storage,
 		RemoteObject = Storage, Standalone = Storage,
 		VOICE_DEVICE = Audio,
+		// the name the Express window gives the object of a recording microphone (hidDev.directrecDev)
+		DIRECTREC_DEVICE = Hid,
 	}
 
 	/// <summary>

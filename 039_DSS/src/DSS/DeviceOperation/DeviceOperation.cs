@@ -87,5 +87,7 @@ namespace DSS.DeviceOperation
         SERIAL = 516,
         UNKNOWN = NONE,
         USB = 517,
+        // the name the Express window gives a foot switch (a foot switch is one only in its standalone mode)
+        FOOTSWITCH_ONLY_MODE = MinozaFootSwitch,
     }
 }

@@ -63,5 +63,9 @@ namespace DSS.DeviceOperation
         DIRECTREC_FUNC_ID_BUSY, DIRECTREC_FUNC_ID_ERASE, DIRECTREC_FUNC_ID_LOCK, DIRECTREC_FUNC_ID_EXIT,
         DIRECTREC_FUNC_DPLY_CHANGE, DIRECTREC_FUNC_ID_TRANS, DIRECTREC_FUNC_ID_PLAYSTOP, DIRECTREC_FUNC_ID_RECSTOP,
         DIRECTREC_FUNC_ID_OVERWRITE, DIRECTREC_FUNC_ID_SEND,
+        // the shift functions of other microphones that the Express window compares as unknown, and
+        // that unknown function (no button is assigned it)
+        FN_SHIFTF2, FN_SHIFTCOMMA, FN_SHIFTFASTFORWARD, FN_SHIFTREWIND, FN_SHIFTDOT,
+        UNKNOWN = -1,
     }
 }

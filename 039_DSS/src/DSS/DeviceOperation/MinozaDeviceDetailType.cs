@@ -28,5 +28,8 @@ namespace DSS.DeviceOperation
         DR20D               = 65552,
         DR35系              = 65568,
         OMD_UD_IC_WASAPI    = 65600,
+        // the microphones of other makers with the recording microphone's extensions, whose settings
+        // the Express window keeps in step with the profile
+        EXTENDED_EXTERNAL_PRODUCT = 65664,
     }
 }

@@ -50,5 +50,7 @@ namespace DSS.DeviceOperation
 		UpdateWirelessNetwork = 121,
 		WriteToDeviceOnly = 122,
 		dataWriteAndUnitVolumeSwap = 123,
+		// the name the Express window gives writing to the device now (then transferring all pages)
+		TQ_SYNC = UpdateRightNow,
 	}
 }

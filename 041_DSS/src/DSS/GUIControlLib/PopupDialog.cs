@@ -13,6 +13,7 @@ namespace DSS.GUIControlLib
 		private const int cAUTO_CLOSE_INTERVAL = 3000;
 
 		private readonly Label textLabel = new Label();
+		private readonly PictureBox iconBox = new PictureBox();
 		private readonly Timer closeTimer = new Timer();
 
 		public PopupDialog()
@@ -25,6 +26,9 @@ namespace DSS.GUIControlLib
 			textLabel.TextAlign = ContentAlignment.MiddleCenter;
 			textLabel.Click += delegate { Close(); };
 			Controls.Add(textLabel);
+			iconBox.Dock = DockStyle.Left;
+			iconBox.SizeMode = PictureBoxSizeMode.CenterImage;
+			Controls.Add(iconBox);
 			closeTimer.Interval = cAUTO_CLOSE_INTERVAL;
 			closeTimer.Tick += delegate { closeTimer.Stop(); Close(); };
 		}
@@ -44,6 +48,15 @@ namespace DSS.GUIControlLib
 		}
 
 		private bool autoCloseEnabled;
+
+		/// <summary>
+		/// 文字列の左に表示するアイコンの画像
+		/// </summary>
+		public Image ImageIcon
+		{
+			get { return iconBox.Image; }
+			set { iconBox.Image = value; }
+		}
 
 		protected override void OnShown(EventArgs e)
 		{

@@ -25,6 +25,8 @@ namespace DSS.GUIControlLib
             Finished = 2,
             /// <summary>キャンセル</summary>
             Cancelled = 3,
+            // Names the Express window gives the statuses (a transcription not finished has failed)
+            FIN = Finished, PENDING = Pendig, FAIL = Unfinished,
         }
 
         #endregion

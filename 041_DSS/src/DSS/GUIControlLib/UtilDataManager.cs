@@ -383,6 +383,28 @@ namespace DSS.GUIControlLib {
             }
         }
 
+        /// <summary>録音バーの設定（オプションから読み直す）</summary>
+        public CfgUsRecordingBar CfgRecordingBar
+        {
+            get
+            {
+                CfgUsRecordingBar cfg = null;
+                ((IOptionManager)_objOptionManager).GetCfgUsRecordingBar(out cfg);
+                return cfg;
+            }
+        }
+
+        /// <summary>ダイレクトレコーディングの設定（オプションから読み直す）</summary>
+        public CfgWfDirectRecording CfgDirectRecording
+        {
+            get
+            {
+                CfgWfDirectRecording cfg = null;
+                ((IOptionManager)_objOptionManager).GetCfgWfDirectRecording(out cfg);
+                return cfg;
+            }
+        }
+
         /// <summary>FTPのプロファイルの一覧（オプションから読み直す）</summary>
         public ArrayList CfgMfFTPProfileList
         {
