@@ -6,9 +6,20 @@
  * every volume is the one file system tree), DeviceIoControl locks it, which writes out what the
  * system still holds (sync), and unlocks it, CloseHandle closes it; GetLastError gives the error of
  * the last of these calls that failed (ERROR_INVALID_HANDLE, ERROR_FILE_NOT_FOUND or
- * ERROR_INVALID_FUNCTION). */
+ * ERROR_INVALID_FUNCTION).
+ * Also LoadLibrary, GetProcAddress and FreeLibrary, with which the Express program loads the trial
+ * licence library dsslcw.dll and takes its functions by ordinal (bin/DORVETROExpress.exe.config maps
+ * kernel32 to this library): a library "<name>.dll" is the stand-in lib<name>.so in the folder of
+ * this library (bin/, the program's folder, where Windows looks first); the entry point of ordinal N
+ * is its export "ordinal_N" (a C name can't be a number); a module is a small number, as the
+ * program keeps it in an int. A library that isn't there gives ERROR_MOD_NOT_FOUND, an entry point
+ * that isn't there (or asked by name) ERROR_PROC_NOT_FOUND. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <string.h>
+#include <strings.h>
 #include <unistd.h>
 
 #define FSCTL_LOCK_VOLUME 0x00090018
@@ -17,6 +28,9 @@
 #define ERROR_FILE_NOT_FOUND 2
 #define ERROR_INVALID_HANDLE 6
 #define ERROR_INVALID_FUNCTION 1
+#define ERROR_MOD_NOT_FOUND 126
+#define ERROR_PROC_NOT_FOUND 127
+#define MAX_MODULES 16
 
 static uint32_t errorMode;
 static int lastError;
@@ -72,4 +86,76 @@ int32_t CloseHandle(int32_t device)
 int32_t GetLastError(void)
 {
     return lastError;
+}
+
+static void *modules[MAX_MODULES];
+
+int32_t LoadLibrary(const char *name)
+{
+    Dl_info self;
+    char path[4096];
+    const char *base = name;
+    const char *folderEnd;
+    size_t length;
+    void *library;
+    int i;
+
+    for (const char *c = name; *c; c++) {
+        if (*c == '\\' || *c == '/') {
+            base = c + 1;
+        }
+    }
+    length = strlen(base);
+    if (length > 4 && strcasecmp(base + length - 4, ".dll") == 0) {
+        length -= 4;
+    }
+    folderEnd = dladdr((void *)LoadLibrary, &self) ? strrchr(self.dli_fname, '/') : NULL;
+    if (folderEnd != NULL) {
+        snprintf(path, sizeof path, "%.*s/lib%.*s.so", (int)(folderEnd - self.dli_fname), self.dli_fname, (int)length, base);
+    } else {
+        snprintf(path, sizeof path, "lib%.*s.so", (int)length, base);
+    }
+    library = dlopen(path, RTLD_NOW | RTLD_LOCAL);
+    if (library == NULL) {
+        lastError = ERROR_MOD_NOT_FOUND;
+        return 0;
+    }
+    for (i = 0; i < MAX_MODULES; i++) {
+        if (modules[i] == NULL) {
+            modules[i] = library;
+            return i + 1;
+        }
+    }
+    dlclose(library);
+    lastError = ERROR_MOD_NOT_FOUND;
+    return 0;
+}
+
+void *GetProcAddress(int32_t module, int32_t procName)
+{
+    char name[32];
+    void *entry = NULL;
+    if (module < 1 || module > MAX_MODULES || modules[module - 1] == NULL) {
+        lastError = ERROR_INVALID_HANDLE;
+        return NULL;
+    }
+    if (procName >= 0 && procName < 0x10000) {
+        snprintf(name, sizeof name, "ordinal_%d", procName);
+        entry = dlsym(modules[module - 1], name);
+    }
+    if (entry == NULL) {
+        lastError = ERROR_PROC_NOT_FOUND;
+    }
+    return entry;
+}
+
+int32_t FreeLibrary(int32_t module)
+{
+    if (module < 1 || module > MAX_MODULES || modules[module - 1] == NULL) {
+        lastError = ERROR_INVALID_HANDLE;
+        return 0;
+    }
+    dlclose(modules[module - 1]);
+    modules[module - 1] = NULL;
+    return 1;
 }

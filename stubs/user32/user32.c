@@ -18,6 +18,8 @@
  *
  * GetDoubleClickTime, as 041's device button operation asks it (see below).
  *
+ * RegisterWindowMessageW, as 041's AutoPlayCanceler registers the shell's message (see below).
+ *
  * Built by the build into bin/libuser32.so.
  */
 #include <dlfcn.h>
@@ -148,3 +150,27 @@ int AttachThreadInput(uint32_t attach, uint32_t attachTo, int doAttach) { return
  * rewind or fast forward button from a held one: the double-click time of a system whose user left
  * it as it comes, 500 ms (Mono's WinForms answers the same for SystemInformation.DoubleClickTime). */
 uint32_t GetDoubleClickTime(void) { return 500; }
+
+/* RegisterWindowMessageW, with which 041's AutoPlayCanceler learns the number of the shell's
+ * "QueryCancelAutoPlay" message: each name gets a number of its own from 0xC000 up, the same name
+ * the same number. Mono's windows get their messages within the process only, so the numbers are
+ * the process's; no more than 64 names are kept (0 for a name past them, as Windows answers a
+ * failure). */
+uint32_t RegisterWindowMessageW(const uint16_t *name)
+{
+    static uint16_t names[64][256];
+    static int count;
+    int i, n;
+    for (n = 0; name[n] != 0 && n < 255; n++) {
+    }
+    for (i = 0; i < count; i++) {
+        if (memcmp(names[i], name, n * 2) == 0 && names[i][n] == 0) {
+            return 0xC000 + i;
+        }
+    }
+    if (count == 64) {
+        return 0;
+    }
+    memcpy(names[count], name, n * 2);
+    return 0xC000 + count++;
+}
