@@ -22,6 +22,8 @@ using DSS.CommonGUILib;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
 using DSS.GUIControlLib.OptionDialog;
+// the device's functions of a microphone's buttons (CustomButtonID.functionID)
+using FunctionButtonID = DSS.DeviceOperation.DirectrecFunctionID;
 
 namespace DSS.App.DORVETROExpress
 {
@@ -240,7 +242,7 @@ namespace DSS.App.DORVETROExpress
             // Play ボタンで使用するショートカットキー情報を取得する
             playButtonEvent.GuiHotkey = new GUIHotkeys();
             playButtonEvent.GuiHotkey.PlaybuttonOperation = playButtonEvent;
-            playButtonEvent.GuiHotkey.Type = GUIHotkeyInfo.HotkeyType.NONE;
+            playButtonEvent.GuiHotkey.Type = GUIHotkeyInfo.HotkeyType.None;
             // ボタンイベント変換クラスを生成
             DeviceButtonEventConverter.GetInstance();
 
@@ -277,7 +279,7 @@ namespace DSS.App.DORVETROExpress
 
                 // スピーカーのチェックはRecording/Playback/Transcriptionで実施する
                 String[] speakers = null;
-                playButtonEvent.GetSpeakerDevices(out speakers, DeviceType.U);
+                playButtonEvent.GetSpeakerDevices(out speakers, DeviceType.All);
                 // At least one speaker is required in every mode. A microphone is required only
                 // when recording.
                 if (speakers.Length == 0)
@@ -290,7 +292,7 @@ namespace DSS.App.DORVETROExpress
                 if (enumExecMode.RecordingMode == execMode)
                 {
                     String[] micDevices = null;
-                    playButtonEvent.GetMicrophoneDevices(out micDevices, DeviceType.U);
+                    playButtonEvent.GetMicrophoneDevices(out micDevices, DeviceType.All);
                     if (micDevices.Length == 0)
                     {
                         Log.Output(Log.LogType.ERR, "MainWindow", "Initialize",
@@ -346,15 +348,15 @@ namespace DSS.App.DORVETROExpress
             if (optionUseTranscribeBar != null)
             {
                 transcribeBar.StartPosition = FormStartPosition.Manual;
-                Rectangle rect;
-                ScreenInformation.GetVisibleShowRectangle(out rect);
+                Rectangle rect = Rectangle.Empty;
+                ScreenInformation.GetVisibleShowRectangle(ref rect);
                 Point location = new Point(
                     rect.Left + (int)optionUseTranscribeBar.uiPositionX,
                     rect.Top + (int)optionUseTranscribeBar.uiPositionY);
                 Size size = new Size(transcribeBar.Width, transcribeBar.Height);
-                Point adjustLocation;
-                Size adjustSize;
-                ScreenInformation.AjustVisibleShowPosition(location, size, out adjustLocation, out adjustSize);
+                Point adjustLocation = Point.Empty;
+                Size adjustSize = Size.Empty;
+                ScreenInformation.AjustVisibleShowPosition(location, size, ref adjustLocation, ref adjustSize);
                 transcribeBar.Location = adjustLocation;
             }
             else
@@ -366,21 +368,21 @@ namespace DSS.App.DORVETROExpress
             // ボタンのカスタマイズに関する表示順情報を格納する
             Hashtable buttonCustmize = new Hashtable();
             CfgUsTranscribeBar optionTranscribe = UtilDataManager.GetInstance().CfgTranscribeBar;
-            buttonCustmize.Add(TranscribeBar.ControlType.VOLUME.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.Volume.ToString(),
                 optionTranscribe.uiButtonCustomizationVolumeOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.SPEED.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SpeedControl.ToString(),
                 optionTranscribe.uiButtonCustomizationSpeedControlOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.NOISECANCEL.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.NoiseCancel.ToString(),
                 optionTranscribe.uiButtonCustomizationNoiseCancelOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.TONE.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.ToneControl.ToString(),
                 optionTranscribe.uiButtonCustomizationToneControlOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.CHANNEL.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SelectChannel.ToString(),
                 optionTranscribe.uiButtonCustomizationSelectChannelOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.INDEX.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.InsertDeleteIndexMark.ToString(),
                 optionTranscribe.uiButtonCustomizationInsertDeleteIndexMarkOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.PROPERTY.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.PropertyView.ToString(),
                 optionTranscribe.uiButtonCustomizationPropertyViewOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.DISPLAY.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SwitchViewMode.ToString(),
                 optionTranscribe.uiButtonCustomizationSwitchViewModeOrder);
             transcribeBar.ButtonCustomize = buttonCustmize;
 
@@ -395,7 +397,7 @@ namespace DSS.App.DORVETROExpress
             transcribeBar.FormClosed += new FormClosedEventHandler(transcribeBar_FormClosed);
 
             transcribeBar.PlayButtonEventOperation = playButtonEvent;
-            transcribeBar.PlayButtonEventOperation.ButtonInterface = (ButtonInterface)transcribeBar;
+            transcribeBar.PlayButtonEventOperation.ButtonInterface = transcribeBar.ButtonPanel;
 
             transcribeBar.Apri = true;
             transcribeBar.AutoPlay = autoPlay;
@@ -432,15 +434,15 @@ namespace DSS.App.DORVETROExpress
             if (optionUseTranscribeBar != null)
             {
                 transcribeBar.StartPosition = FormStartPosition.Manual;
-                Rectangle rect;
-                ScreenInformation.GetVisibleShowRectangle(out rect);
+                Rectangle rect = Rectangle.Empty;
+                ScreenInformation.GetVisibleShowRectangle(ref rect);
                 Point location = new Point(
                     rect.Left + (int)optionUseTranscribeBar.uiPositionX,
                     rect.Top + (int)optionUseTranscribeBar.uiPositionY);
                 Size size = new Size(transcribeBar.Width, transcribeBar.Height);
-                Point adjustLocation;
-                Size adjustSize;
-                ScreenInformation.AjustVisibleShowPosition(location, size, out adjustLocation, out adjustSize);
+                Point adjustLocation = Point.Empty;
+                Size adjustSize = Size.Empty;
+                ScreenInformation.AjustVisibleShowPosition(location, size, ref adjustLocation, ref adjustSize);
                 transcribeBar.Location = adjustLocation;
             }
             else
@@ -452,21 +454,21 @@ namespace DSS.App.DORVETROExpress
             // ボタンのカスタマイズに関する表示順情報を格納する
             Hashtable buttonCustmize = new Hashtable();
             CfgUsRecordingBar optionRecording = UtilDataManager.GetInstance().CfgRecordingBar;
-            buttonCustmize.Add(TranscribeBar.ControlType.VOLUME.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.Volume.ToString(),
                 optionRecording.uiButtonCustomizationVolumeOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.SPEED.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SpeedControl.ToString(),
                 optionRecording.uiButtonCustomizationSpeedControlOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.NOISECANCEL.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.NoiseCancel.ToString(),
                 optionRecording.uiButtonCustomizationNoiseCancelOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.TONE.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.ToneControl.ToString(),
                 optionRecording.uiButtonCustomizationToneControlOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.CHANNEL.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SelectChannel.ToString(),
                 optionRecording.uiButtonCustomizationSelectChannelOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.INDEX.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.InsertDeleteIndexMark.ToString(),
                 optionRecording.uiButtonCustomizationInsertDeleteIndexMarkOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.PROPERTY.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.PropertyView.ToString(),
                 optionRecording.uiButtonCustomizationPropertyViewOrder);
-            buttonCustmize.Add(TranscribeBar.ControlType.DISPLAY.ToString(),
+            buttonCustmize.Add(TranscribeBar.ControlType.SwitchViewMode.ToString(),
                 optionRecording.uiButtonCustomizationSwitchViewModeOrder);
             transcribeBar.ButtonCustomize = buttonCustmize;
 
@@ -485,7 +487,7 @@ namespace DSS.App.DORVETROExpress
             transcribeBar.FormClosed+=recordingBar_FormClosed;
 
             transcribeBar.PlayButtonEventOperation = playButtonEvent;
-            transcribeBar.PlayButtonEventOperation.ButtonInterface = (ButtonInterface)transcribeBar;
+            transcribeBar.PlayButtonEventOperation.ButtonInterface = transcribeBar.ButtonPanel;
 
             // A device chosen by an earlier window is reused, and the selection dialog is shown
             // only when none is known yet.
@@ -578,7 +580,7 @@ namespace DSS.App.DORVETROExpress
             }
            
             // 変数定義
-            ModuleType moduleType = UtilDataManager.GetInstance().ModuleType;
+            OptionManagement.ModuleType moduleType = UtilDataManager.GetInstance().ModuleType;
             Device[] deviceEx = new Device[0];
 
             // MainWindow側でデバイスの取得を行い、playbackコントロールに渡す。
@@ -592,7 +594,7 @@ namespace DSS.App.DORVETROExpress
             foreach (Device exDevice in deviceEx)
             {
                 // Odmsのモジュールを起動している場合はIC Reocrder固定で取得
-                if (moduleType == ModuleType.DORVETRO)
+                if (moduleType == OptionManagement.ModuleType.DORVETRO)
                 {
                     // ICRの場合はPlayback Controlウィンドウを作成して画面表示する。
                     playBackControl.Device = exDevice;
@@ -628,7 +630,7 @@ namespace DSS.App.DORVETROExpress
             // FootSwitchがない場合はエラーを出力する
             if (playBackControl.Device == null)
             {
-                if (moduleType == ModuleType.DORVETRO)
+                if (moduleType == OptionManagement.ModuleType.DORVETRO)
                 {
 
                     Log.Output(Log.LogType.INF, "MainWindow", "CreatePlaybackControl",
@@ -809,7 +811,7 @@ namespace DSS.App.DORVETROExpress
         private bool RecMicAutoUpdate(Device selectedDevice)
         {
             // この時点でselectedDeviceが閉まっていないことは前提要件
-            MinozaDeviceDetailType deviceType = MinozaDeviceDetailType.UNKNOWN;
+            MinozaDeviceDetailType deviceType = MinozaDeviceDetailType.Unknown;
             string deviceName = string.Empty;
             // The detail type and model name are read under the device's critical section. If the
             // section cannot be entered, the type stays UNKNOWN and the name stays empty, and the
@@ -913,8 +915,8 @@ namespace DSS.App.DORVETROExpress
                     }
 
                     // 更新オプションはTQ(sync)にする。
-                    directrecDevice.SetDirectrecConfigurationInfo(param.Config, UpdateOption.TQ_SYNC);
-                    directrecDevice.SetRecordingSetting(param.Recording, UpdateOption.TQ_SYNC);
+                    directrecDevice.SetDirectrecConfigurationInfo(param.Config, DeviceOperation.UpdateOption.TQ_SYNC);
+                    directrecDevice.SetRecordingSetting(param.Recording, DeviceOperation.UpdateOption.TQ_SYNC);
                     directrecDevice.TransferAllPages();
                 }
             }
@@ -1302,14 +1304,14 @@ namespace DSS.App.DORVETROExpress
                     bool canStart = false;
                     switch (dictRef.DictationProcess)
                     {
-                        case DictationProcess.NONE:
+                        case DictationProcess.Recording:
                             {
                                 switch (dictRef.DictationStatus)
                                 {
                                     // A recording still in progress cannot be transcribed.
                                     // IsReadOnly shows the warning, sets the read-only exit code
                                     // and continues in read-only mode.
-                                    case DictationStatus.InProgress:
+                                    case DictationStatus.Inprogress:
                                         {
                                             Log.Output(Log.LogType.INF, "MainWindow", "StartTranscription",
                                             "Transcriptionを実行できないステータス(Recording.InProgress)");
@@ -1352,7 +1354,7 @@ namespace DSS.App.DORVETROExpress
                             {
                                 switch (dictRef.DictationStatus)
                                 {
-                                    case DictationStatus.InProgress:
+                                    case DictationStatus.Inprogress:
                                         {
                                             // Ordinal, case-sensitive comparison with the Windows
                                             // user name. Another typist's in-progress file ends
@@ -1421,7 +1423,7 @@ namespace DSS.App.DORVETROExpress
                     {
                         CommandSpecification spec = null;
                         ResultCode result =
-                           fileOperation.StartTranscription(dictRef, ref spec, ref password, false, false);
+                           fileOperation.StartTranscription(dictRef, out spec, ref password, false, false);
 
                         // Execution limitation and user interruption both close the launch with
                         // their own exit codes. Any other non-success result falls back to
@@ -1466,14 +1468,14 @@ namespace DSS.App.DORVETROExpress
             this.dictation = dictRef;
    
             // オプション設定より表示するボタンの種類を変更
-            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.RECORDING_BAR;
+            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.TranscribeBar;
             CfgUsTranscribeBar optionTranscribeBar = UtilDataManager.GetInstance().CfgTranscribeBar;
             if (optionTranscribeBar != null)
             {
                 mode = (TranscribeBarDisplayMode)optionTranscribeBar.uiDisplayMode;
             }
 
-            if (mode == TranscribeBarDisplayMode.DIRECT_RECORDING_BAR)
+            if (mode == TranscribeBarDisplayMode.Standard)
             {
                 CreatePlaybackControl();
             }
@@ -1524,7 +1526,7 @@ namespace DSS.App.DORVETROExpress
             // 直近で使用した録音フォーマットに応じて録音バーを初期化
             // または、転記バーに移行する
             // オプション設定より表示するボタンの種類を変更
-            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.RECORDING_BAR;
+            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.TranscribeBar;
             // New and edited dictations follow the recording-bar option, not the transcribe-bar
             // option used by StartTranscription.
             CfgUsRecordingBar optionRecording = UtilDataManager.GetInstance().CfgRecordingBar;
@@ -1533,7 +1535,7 @@ namespace DSS.App.DORVETROExpress
                 mode = (TranscribeBarDisplayMode)optionRecording.uiDisplayMode;
             }
 
-            if (mode == TranscribeBarDisplayMode.DIRECT_RECORDING_BAR)
+            if (mode == TranscribeBarDisplayMode.Standard)
             {
                 // false here means the user cancelled device selection. It is reported with the
                 // cancel exit code.
@@ -1641,7 +1643,7 @@ namespace DSS.App.DORVETROExpress
 
                 switch (dictRef.DictationProcess)
                 {
-                    case DictationProcess.NONE:
+                    case DictationProcess.Recording:
                         {
                             if (string.Compare(dictRef.AuthorID, authorID, true) == 0)
                             {
@@ -1675,14 +1677,14 @@ namespace DSS.App.DORVETROExpress
 
 
             // オプション設定より表示するボタンの種類を変更
-            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.RECORDING_BAR;
+            OptionManagement.TranscribeBarDisplayMode mode = TranscribeBarDisplayMode.TranscribeBar;
             CfgUsRecordingBar optionRecording = UtilDataManager.GetInstance().CfgRecordingBar;
             if (optionRecording != null)
             {
                 mode = (TranscribeBarDisplayMode)optionRecording.uiDisplayMode;
             }
 
-            if (mode == TranscribeBarDisplayMode.DIRECT_RECORDING_BAR)
+            if (mode == TranscribeBarDisplayMode.Standard)
             {
                 if (!CreateDirectRecording())
                 {
@@ -1811,10 +1813,10 @@ namespace DSS.App.DORVETROExpress
 
             // フォーム位置情報を保存する
             UsrWcPlaybackControlWindow information = UtilDataManager.GetInstance().UsrPlaybackControlWindow;
-            Rectangle rect;
+            Rectangle rect = Rectangle.Empty;
             // The result is cast to uint, so this needs rect.Left ≤ 0 to round-trip. With a
             // positive left edge the stored value and the restored position no longer agree.
-            ScreenInformation.GetVisibleShowRectangle(out rect);
+            ScreenInformation.GetVisibleShowRectangle(ref rect);
             // The position is stored relative to the visible screen area, the reverse of the
             // creation code that adds rect.Left. For example, with rect.Left = -1920 and a window
             // at X = -1800, 120 is stored, and the next start places the window at -1920 + 120 =
@@ -1915,8 +1917,8 @@ namespace DSS.App.DORVETROExpress
 
             // フォーム位置情報を保存する
             UsrWcTranscribeBar information = UtilDataManager.GetInstance().UserTranscribeBar;
-            Rectangle rect;
-            ScreenInformation.GetVisibleShowRectangle(out rect);
+            Rectangle rect = Rectangle.Empty;
+            ScreenInformation.GetVisibleShowRectangle(ref rect);
             information.uiPositionX = (uint)(Math.Abs(rect.Left) + transcribeBar.Location.X);
             information.uiPositionY = (uint)(Math.Abs(rect.Top) + transcribeBar.Location.Y);
             // Only the transcribe-bar handlers save the height. The playback control saves its
@@ -2013,8 +2015,8 @@ namespace DSS.App.DORVETROExpress
 
             // フォーム位置情報を保存する
             UsrWcTranscribeBar information = UtilDataManager.GetInstance().UserTranscribeBar;
-            Rectangle rect;
-            ScreenInformation.GetVisibleShowRectangle(out rect);
+            Rectangle rect = Rectangle.Empty;
+            ScreenInformation.GetVisibleShowRectangle(ref rect);
             information.uiPositionX = (uint)(Math.Abs(rect.Left) + transcribeBar.Location.X);
             information.uiPositionY = (uint)(Math.Abs(rect.Top) + transcribeBar.Location.Y);
             information.uiSizeHeight = (uint)transcribeBar.Height;
@@ -2115,7 +2117,7 @@ namespace DSS.App.DORVETROExpress
             TranscribeEndStatus dlgEndStatus = (TranscribeEndStatus)sender;
 
             // ダイアログの結果からステータスを取得
-            DictationStatus changeStatus = DictationStatus.ERROR; // 不正な値をセットしておく
+            DictationStatus changeStatus = DictationStatus.Unknown; // 不正な値をセットしておく
             // DictationStatus.ERROR stays in place when Status is none of FIN, PENDING or FAIL. It
             // is passed to EndTranscription unchanged, and the check below then turns a successful
             // call into the cancel exit code.
@@ -2133,7 +2135,7 @@ namespace DSS.App.DORVETROExpress
                     }
                 case TranscribeEndStatus.StatusType.FAIL:
                     {
-                        changeStatus = DictationStatus.Failure;
+                        changeStatus = DictationStatus.Failed;
                         break;
                     }
             }

@@ -21,6 +21,8 @@ using DSS.UtilityLib;
 using System.Threading;
 using System.IO;
 using System.Runtime;
+// the logger's components (DSS.UtilityLib names the programs ComponentType too)
+using ComponentType = DSS.DSSLogger.ComponentType;
 
 namespace DSS.App.DORVETROExpress
 {
@@ -153,10 +155,10 @@ namespace DSS.App.DORVETROExpress
             // The module type must be chosen before UtilDataManager is created, because the
             // instance is created with it. Record mode uses the dictation type and every other
             // mode uses the in-car type.
-            OptionManagement.ModuleType moduleType = OptionManagement.ModuleType.MinozaInCar;
+            OptionManagement.ModuleType moduleType = OptionManagement.ModuleType.typeTM;
             if (ExpressParams.Mode == ExpressMode.STARTUP_MODE_RECORD)
             {
-                moduleType = ModuleType.MinozaInDictation;
+                moduleType = ModuleType.typeDM;
             }
             UtilDataManager.CreateInstance(moduleType, true);
             string language = CommonData.DefaultLanguage;
@@ -180,6 +182,11 @@ namespace DSS.App.DORVETROExpress
 
             // 終了メッセージ作成処理
             InitializeExitMessage();
+
+            // Every end after this point, the early returns with their exit codes too, goes through the
+            // end of Main below: the exit code's message is shown and the mutexes are released.
+            try
+            {
 
             //==========================================================
             // 二重起動の防止
@@ -421,7 +428,7 @@ namespace DSS.App.DORVETROExpress
                 if (null != om)
                 {
                     // A failed repository only raises a warning dialog; startup continues.
-                    if (false == om.RepositorySuccess)
+                    if (false == om.SCPServerSuccess)
                     {
                         Log.Output(Log.LogType.INFO, "Program", "Main", "レポジトリが取得できません。");
                         MessageBox.Show(Glossary.GetString(3080),
@@ -491,6 +498,9 @@ namespace DSS.App.DORVETROExpress
                 }
             }
 
+            }
+            finally
+            {
             // Option data is written before the data manager is destroyed. Reversing these two
             // calls would lose the save.
             AppCoreModule.Dispose();
@@ -527,6 +537,7 @@ namespace DSS.App.DORVETROExpress
             }
 
             LogManager.ReleaseLogger(); // ログ終了
+            }
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using DSS.DeviceOperation;
 using DSS.DictationLib;
+using DSS.FolderLib;
 
 namespace DSS.GUIControlLib
 {
@@ -21,6 +22,8 @@ namespace DSS.GUIControlLib
 		public enum WindowFormType
 		{
 			Default,
+			TRANSCRIPTION,
+			DIRECT_RECORDING,
 		}
 
 		private readonly ControlPanel controlPanel;
@@ -32,6 +35,9 @@ namespace DSS.GUIControlLib
 		private string folderPath = "";
 		private bool autoPlay;
 		private bool showTranscribe;
+		private FolderReference folder;
+		private bool selectSpeaker;
+		private bool isFormClosing;
 
 		public PlaybackControlWindow()
 		{
@@ -153,6 +159,90 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// 録音するフォルダ。設定すると再生・録音の操作のフォルダと録音フォルダになります。
+		/// </summary>
+		public FolderReference Folder
+		{
+			get { return folder; }
+			set
+			{
+				folder = value;
+				if (playButtonEventOperation != null)
+				{
+					playButtonEventOperation.Folder = value;
+					playButtonEventOperation.RecordingFolder = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// スピーカーを選ばせるか
+		/// </summary>
+		public bool SelectSperker
+		{
+			get { return selectSpeaker; }
+			set { selectSpeaker = value; }
+		}
+
+		/// <summary>
+		/// 元のディクテーションステータス（再生・録音の操作のもの）
+		/// </summary>
+		public DictationStatus OriginalDictationStatus
+		{
+			get { return playButtonEventOperation.OriginalDictationStatus; }
+			set { playButtonEventOperation.OriginalDictationStatus = value; }
+		}
+
+		/// <summary>
+		/// メインウィンドウから呼ばれたか（再生バーのもの）
+		/// </summary>
+		public bool CalledMainWindow
+		{
+			get { return controlPanel.IsCallFromMainWindow; }
+			set { controlPanel.IsCallFromMainWindow = value; }
+		}
+
+		/// <summary>
+		/// ホットキーで終了したか（再生バーのもの）
+		/// </summary>
+		public bool IsHotkeyFunc
+		{
+			get { return controlPanel.IsHotkeyFunc; }
+		}
+
+		/// <summary>
+		/// 終了時に選ばれたステータス（再生バーのもの）
+		/// </summary>
+		public TranscribeEndStatus.StatusType StatusType
+		{
+			get { return controlPanel.StatusType; }
+		}
+
+		/// <summary>
+		/// もう一つファイルを再生するか（再生バーのもの）
+		/// </summary>
+		public bool ExecuteNextFile
+		{
+			get { return controlPanel.ExecuteNextFile; }
+		}
+
+		/// <summary>
+		/// 閉じ始めているか
+		/// </summary>
+		public bool IsFormClosing
+		{
+			get { return isFormClosing; }
+		}
+
+		/// <summary>
+		/// 再生バーに入力フォーカスを移します。
+		/// </summary>
+		public void SetFocusControlPanel()
+		{
+			controlPanel.Focus();
+		}
+
+		/// <summary>
 		/// フットスイッチの絵を、フットスイッチがあるかどうかに合わせます（タイトルに示します）。
 		/// </summary>
 		public void SetFootSwitchImg()
@@ -205,6 +295,12 @@ namespace DSS.GUIControlLib
 		{
 			showTranscribe = e.Visible;
 			this.Close();
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			isFormClosing = true;
+			base.OnFormClosing(e);
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using OptionManagement;
 using DSS.DeviceOperation;
 using DSS.DictationLib;
+using DSS.FolderLib;
 
 namespace DSS.GUIControlLib
 {
@@ -44,6 +45,8 @@ namespace DSS.GUIControlLib
 		private string recordingFileName;
 		private bool autoPlay;
 		private bool showPlaybackControlWindow;
+		private FolderReference folder;
+		private bool isFormClosing;
 
 		public TranscribeBar()
 			: this(UtilDataManager.GetInstance().ModuleType, DisplayMode.Playback)
@@ -221,6 +224,64 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// 録音するフォルダ。設定すると再生・録音の操作のフォルダと録音フォルダになります。
+		/// </summary>
+		public FolderReference Folder
+		{
+			get { return folder; }
+			set
+			{
+				folder = value;
+				if (playButtonEventOperation != null)
+				{
+					playButtonEventOperation.Folder = value;
+					playButtonEventOperation.RecordingFolder = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// メインウィンドウから呼ばれたか（再生バーのもの）
+		/// </summary>
+		public bool CalledMainWindow
+		{
+			get { return controlPanel.IsCallFromMainWindow; }
+			set { controlPanel.IsCallFromMainWindow = value; }
+		}
+
+		/// <summary>
+		/// ホットキーで終了したか（再生バーのもの）
+		/// </summary>
+		public bool IsHotkeyFunc
+		{
+			get { return controlPanel.IsHotkeyFunc; }
+		}
+
+		/// <summary>
+		/// 終了時に選ばれたステータス（再生バーのもの）
+		/// </summary>
+		public TranscribeEndStatus.StatusType StatusType
+		{
+			get { return controlPanel.StatusType; }
+		}
+
+		/// <summary>
+		/// もう一つファイルを再生するか（再生バーのもの）
+		/// </summary>
+		public bool ExecuteNextFile
+		{
+			get { return controlPanel.ExecuteNextFile; }
+		}
+
+		/// <summary>
+		/// 閉じ始めているか
+		/// </summary>
+		public bool IsFormClosing
+		{
+			get { return isFormClosing; }
+		}
+
+		/// <summary>
 		/// 後から起動されたときのコマンドを受け取ったので、前面に出します。
 		/// </summary>
 		public void ReceiveCommand()
@@ -256,6 +317,12 @@ namespace DSS.GUIControlLib
 		{
 			showPlaybackControlWindow = e.Visible;
 			this.Close();
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			isFormClosing = true;
+			base.OnFormClosing(e);
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
