@@ -42,9 +42,29 @@ namespace Tests
                 }
             }
 
+            /// <summary>
+            /// The module installed standalone in this folder (which holds the default settings), set
+            /// in the program's domain (a domain sees the registry as it has read it).
+            /// </summary>
+            static void Install(string module)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+                {
+                    key.SetValue("InstallMode", "0");
+                    key.SetValue("ConfigManagementMode", "0");
+                    key.SetValue("Language", "ENU");
+                }
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\" + module + @"\Install"))
+                {
+                    key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+                }
+            }
+
             /// <summary>Main: what it told the user, and its exit code.</summary>
             public string[] Start()
             {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
                 List<string> shown = MessageBoxes.Run(() => MessageBoxes.RunMain(Program));
                 shown.Add("exit code " + Environment.ExitCode);
                 return shown.ToArray();
@@ -80,56 +100,95 @@ namespace Tests
             }
 
             /// <summary>
-            /// Main's run of its window in play-only mode for the file: the play bar's position each
-            /// half second until the dictation has played to its end, then the window is closed; last
-            /// the exit code.
+            /// Main's run of its window for the file in the mode, with the run's parameters: each half
+            /// second the window's play operation gets a step (its state and position noted before),
+            /// until the step closes the window; last the exit code.
             /// </summary>
-            public List<string> PlayOnly(string file)
+            List<string> Window(ExpressMode mode, string folder, string name, string file, Func<PlayButtonEventOperation, int, bool> step)
             {
                 var seen = new List<string>();
                 var thread = new System.Threading.Thread(() =>
                 {
-                    Parameters(ExpressMode.STARTUP_MODE_PLAY_ONLY, "", "", "");
-                    UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeTM, true);
-                    DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
-                    MainWindow window = new MainWindow();
-                    seen.Add("initialized " + window.Initialize(file, MainWindow.enumExecMode.PlaybackOnlyMode));
-                    var timer = new Timer { Interval = 500 };
-                    timer.Tick += (sender, e) =>
+                    try
                     {
-                        PlaybackControlWindow player = null;
-                        foreach (Form form in Application.OpenForms)
+                        Install(mode == ExpressMode.STARTUP_MODE_RECORD ? "Dictation Module" : "Transcription Module");
+                        Parameters(mode, folder, name, "");
+                        UtilDataManager.CreateInstance(mode == ExpressMode.STARTUP_MODE_RECORD ? OptionManagement.ModuleType.typeDM : OptionManagement.ModuleType.typeTM, true);
+                        DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+                        MainWindow.enumExecMode execMode = mode == ExpressMode.STARTUP_MODE_RECORD ? MainWindow.enumExecMode.RecordingMode : MainWindow.enumExecMode.PlaybackOnlyMode;
+                        Program.GetField("execMode", Any).SetValue(null, execMode);
+                        Program.GetField("filePath", Any).SetValue(null, file);
+                        seen.Add("checked " + Program.GetMethod("CheckParameter", Any).Invoke(null, null));
+                        MainWindow window = new MainWindow();
+                        seen.Add("initialized " + window.Initialize((string)Program.GetField("filePath", Any).GetValue(null), execMode));
+                        int tick = 0;
+                        var timer = new Timer { Interval = 500 };
+                        timer.Tick += (sender, e) =>
                         {
-                            player = (form as PlaybackControlWindow) ?? player;
-                        }
-                        if (player != null)
-                        {
-                            seen.Add(player.PlayButtonEventOperation.State + " " + player.ButtonPanel.PlayPosition);
-                            if (player.PlayButtonEventOperation.State == DSS.PlayerLib.PlayerState.STOP || seen.Count > 60)
+                            Form bar = null;
+                            foreach (Form form in Application.OpenForms)
                             {
-                                player.Close();
+                                bar = (form is PlaybackControlWindow || form is TranscribeBar) ? form : bar;
                             }
-                        }
-                    };
-                    timer.Start();
-                    window.Visible = false;
-                    Application.Run(window);
-                    timer.Stop();
-                    seen.Add("exit code " + Environment.ExitCode);
+                            if (bar != null)
+                            {
+                                PlayButtonEventOperation operation = (bar as PlaybackControlWindow)?.PlayButtonEventOperation ?? ((TranscribeBar)bar).PlayButtonEventOperation;
+                                seen.Add(operation.State + " " + operation.ButtonInterface.PlayPosition);
+                                if (step(operation, ++tick) || tick > 60)
+                                {
+                                    bar.Close();
+                                }
+                            }
+                        };
+                        timer.Start();
+                        window.Visible = false;
+                        Application.Run(window);
+                        timer.Stop();
+                        seen.Add("exit code " + Environment.ExitCode);
+                    }
+                    catch (Exception ex)
+                    {
+                        seen.Add(ex.ToString());
+                    }
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR8", false);
                 });
                 thread.SetApartmentState(System.Threading.ApartmentState.STA);
                 thread.Start();
                 thread.Join();
                 return seen;
             }
+
+            /// <summary>Play only: the window plays the file; it is closed once stopped at the end.</summary>
+            public List<string> PlayOnly(string file)
+            {
+                return Window(ExpressMode.STARTUP_MODE_PLAY_ONLY, "", "", file, (operation, tick) => operation.State == DSS.PlayerLib.PlayerState.STOP);
+            }
+
+            /// <summary>
+            /// Record: the recording bar records at its record button, stops two seconds later and is
+            /// closed.
+            /// </summary>
+            public List<string> Record(string folder, string name)
+            {
+                int recorded = 0;
+                return Window(ExpressMode.STARTUP_MODE_RECORD, folder, name, "", (operation, tick) =>
+                {
+                    if (operation.State == DSS.PlayerLib.PlayerState.STOP && recorded == 0)
+                    {
+                        operation.Record();
+                    }
+                    else if (operation.State == DSS.PlayerLib.PlayerState.Record && ++recorded == 4)
+                    {
+                        operation.Stop();
+                    }
+                    return operation.State == DSS.PlayerLib.PlayerState.STOP && recorded >= 4;
+                });
+            }
         }
 
         [Fact]
         public void StartEndsNotLicensedWithItsMessage()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
-
             string[] shown = Run.In(run => run.Start());
 
             Assert.Equal(new[] { "DORVETRO Express: DORVETRO Express is not licensed on this computer.", "exit code " + (int)EXITCODE.EXITCODE_NOT_LICENSED }, shown);
@@ -149,26 +208,56 @@ namespace Tests
         }
 
         /// <summary>
+        /// Record: the dictation module's settings (its install folder holds the defaults), the PC's
+        /// microphone and speaker those of a connected recorder (stubs/AudioProc); the target folder is
+        /// the module's Recording Tray.
+        /// </summary>
+        [Fact]
+        public void RecordRecordsANewDictationIntoTheTargetFolderAndEndsWell()
+        {
+            string root = Recorder("<Speaker>PC Speaker</Speaker><Microphone>PC Microphone</Microphone>");
+            string tray = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dictation", "RecordingTray");
+            string name = "EX" + DateTime.Now.Ticks + ".DS2";
+            Directory.CreateDirectory(tray);
+            try
+            {
+                List<string> seen = Run.In(run => run.Record(tray, name));
+
+                Assert.Equal(new[] { "checked 0", "initialized 0" }, seen.GetRange(0, 2));
+                Assert.Contains(seen, line => line.StartsWith("Record ") && line != "Record 0");
+                Assert.Equal("exit code 0", seen[seen.Count - 1]);
+                Assert.True(new FileInfo(Path.Combine(tray, name)).Length > 0);
+            }
+            finally
+            {
+                Disconnect(root);
+            }
+        }
+
+        /// <summary>A connected recorder whose device section holds the given devices (stubs/AudioProc).</summary>
+        static string Recorder(string devices)
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(root, "PC"));
+            File.WriteAllText(Path.Combine(root, "PC", "device.xml"), "<Recorder><Device>" + devices + "</Device></Recorder>");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", root);
+            return root;
+        }
+
+        static void Disconnect(string recorders)
+        {
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", null);
+            Directory.Delete(recorders, true);
+        }
+
+        /// <summary>
         /// Play only: the transcription module's settings (its install folder holds the defaults), the
         /// PC's speaker that of a connected recorder (stubs/AudioProc).
         /// </summary>
         [Fact]
         public void PlayOnlyPlaysTheFileToItsEndAndEndsWell()
         {
-            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(root, "PC"));
-            File.WriteAllText(Path.Combine(root, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
-            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", root);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
-            {
-                key.SetValue("InstallMode", "0");
-                key.SetValue("ConfigManagementMode", "0");
-                key.SetValue("Language", "ENU");
-            }
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Transcription Module\Install"))
-            {
-                key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
-            }
+            string root = Recorder("<Speaker>PC Speaker</Speaker>");
             string file = Path.Combine(root, "DS0010.DS2");
             File.WriteAllBytes(file, new byte[6850]);
             DSS.DssFormat.DssHeaderControl.DssHeaderInitialize();
@@ -180,15 +269,14 @@ namespace Tests
             {
                 List<string> seen = Run.In(run => run.PlayOnly(file));
 
-                Assert.Equal("initialized 0", seen[0]);
+                Assert.Equal("initialized 0", seen[1]);
                 Assert.Contains(seen, line => line.StartsWith("Play ") && line != "Play 0");
                 Assert.Contains("STOP 4000", seen);
                 Assert.Equal("exit code 0", seen[seen.Count - 1]);
             }
             finally
             {
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR8", false);
-                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", null);
+                Disconnect(root);
             }
         }
     }

@@ -319,8 +319,30 @@ namespace DSS.GUIControlLib
 			this.Close();
 		}
 
+		/// <summary>
+		/// 新しく録音するとき（録音できて、ディクテーションがないとき）は、録音フォルダに録音ファイルの名前で録音の準備をします。
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			if (enabledRecording && dictation == null && playButtonEventOperation != null)
+			{
+				string fileName = recordingFileName;
+				playButtonEventOperation.EdittedFileName = recordingFileName;
+				playButtonEventOperation.InitializeToRecord(true, ref fileName);
+			}
+		}
+
+		/// <summary>
+		/// 録音できるときは、閉じる前に録音を終えます（録音したものを保存します）。終了が取り消されたら閉じません。
+		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
+			if (enabledRecording && playButtonEventOperation != null && !playButtonEventOperation.End(true, false))
+			{
+				e.Cancel = true;
+				return;
+			}
 			isFormClosing = true;
 			base.OnFormClosing(e);
 		}
