@@ -42,29 +42,9 @@ namespace Tests
                 }
             }
 
-            /// <summary>
-            /// The module installed standalone in this folder (which holds the default settings), set
-            /// in the program's domain (a domain sees the registry as it has read it).
-            /// </summary>
-            static void Install(string module)
-            {
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
-                {
-                    key.SetValue("InstallMode", "0");
-                    key.SetValue("ConfigManagementMode", "0");
-                    key.SetValue("Language", "ENU");
-                }
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\" + module + @"\Install"))
-                {
-                    key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
-                }
-            }
-
             /// <summary>Main: what it told the user, and its exit code.</summary>
             public string[] Start()
             {
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
                 List<string> shown = MessageBoxes.Run(() => MessageBoxes.RunMain(Program));
                 shown.Add("exit code " + Environment.ExitCode);
                 return shown.ToArray();
@@ -111,7 +91,6 @@ namespace Tests
                 {
                     try
                     {
-                        Install(mode == ExpressMode.STARTUP_MODE_RECORD ? "Dictation Module" : "Transcription Module");
                         Parameters(mode, folder, name, "");
                         UtilDataManager.CreateInstance(mode == ExpressMode.STARTUP_MODE_RECORD ? OptionManagement.ModuleType.typeDM : OptionManagement.ModuleType.typeTM, true);
                         DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
@@ -150,7 +129,6 @@ namespace Tests
                     {
                         seen.Add(ex.ToString());
                     }
-                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR8", false);
                 });
                 thread.SetApartmentState(System.Threading.ApartmentState.STA);
                 thread.Start();
@@ -189,6 +167,9 @@ namespace Tests
         [Fact]
         public void StartEndsNotLicensedWithItsMessage()
         {
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
+
             string[] shown = Run.In(run => run.Start());
 
             Assert.Equal(new[] { "DORVETRO Express: DORVETRO Express is not licensed on this computer.", "exit code " + (int)EXITCODE.EXITCODE_NOT_LICENSED }, shown);
@@ -221,7 +202,7 @@ namespace Tests
             Directory.CreateDirectory(tray);
             try
             {
-                List<string> seen = Run.In(run => run.Record(tray, name));
+                List<string> seen = Installed("Dictation Module", () => Run.In(run => run.Record(tray, name)));
 
                 Assert.Equal(new[] { "checked 0", "initialized 0" }, seen.GetRange(0, 2));
                 Assert.Contains(seen, line => line.StartsWith("Record ") && line != "Record 0");
@@ -231,6 +212,69 @@ namespace Tests
             finally
             {
                 Disconnect(root);
+            }
+        }
+
+        /// <summary>
+        /// Runs with the module installed standalone in this folder (which holds the default
+        /// settings), then puts the registry back as it was: the values set are restored and the keys
+        /// made are deleted (Mono's registry keeps a process's handlers of a key that another deletes).
+        /// </summary>
+        static T Installed<T>(string module, Func<T> run)
+        {
+            string[] keys = { @"SOFTWARE\Minoza\ODMSR8", @"SOFTWARE\Minoza\ODMSR8\Install", @"SOFTWARE\Minoza\ODMSR8\" + module, @"SOFTWARE\Minoza\ODMSR8\" + module + @"\Install" };
+            string[][] values =
+            {
+                new[] { keys[1], "InstallMode", "0" },
+                new[] { keys[1], "ConfigManagementMode", "0" },
+                new[] { keys[1], "Language", "ENU" },
+                new[] { keys[3], "Path", AppDomain.CurrentDomain.BaseDirectory },
+            };
+            var existed = new bool[keys.Length];
+            for (int i = 0; i < keys.Length; i++)
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(keys[i]))
+                {
+                    existed[i] = key != null;
+                }
+            }
+            var before = new object[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(values[i][0]))
+                {
+                    before[i] = key.GetValue(values[i][1]);
+                    key.SetValue(values[i][1], values[i][2]);
+                    key.Flush();
+                }
+            }
+            try
+            {
+                return run();
+            }
+            finally
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(values[i][0]))
+                    {
+                        if (before[i] == null)
+                        {
+                            key.DeleteValue(values[i][1], false);
+                        }
+                        else
+                        {
+                            key.SetValue(values[i][1], before[i]);
+                        }
+                    }
+                }
+                for (int i = keys.Length - 1; i >= 0; i--)
+                {
+                    if (!existed[i])
+                    {
+                        Registry.LocalMachine.DeleteSubKeyTree(keys[i], false);
+                    }
+                }
             }
         }
 
@@ -267,7 +311,7 @@ namespace Tests
             }
             try
             {
-                List<string> seen = Run.In(run => run.PlayOnly(file));
+                List<string> seen = Installed("Transcription Module", () => Run.In(run => run.PlayOnly(file)));
 
                 Assert.Equal("initialized 0", seen[1]);
                 Assert.Contains(seen, line => line.StartsWith("Play ") && line != "Play 0");
