@@ -211,13 +211,15 @@ namespace Tests
             }
             finally
             {
+                File.Delete(Path.Combine(tray, name));
+                File.Delete(Path.Combine(tray, name + ".xml"));
                 Disconnect(root);
             }
         }
 
         /// <summary>
         /// Runs with the module installed standalone in this folder (which holds the default
-        /// settings), then puts the registry back as it was: the values set are restored and the keys
+        /// settings), on new user settings, then puts the settings and the registry back as they were: the values set are restored and the keys
         /// made are deleted (Mono's registry keeps a process's handlers of a key that another deletes).
         /// </summary>
         static T Installed<T>(string module, Func<T> run)
@@ -248,12 +250,27 @@ namespace Tests
                     key.Flush();
                 }
             }
+            // The program makes the user's settings anew from the defaults (other tests leave settings
+            // files of their own there).
+            string profiles = OptionManagement.OptionManager.GetMinozaProfileBasePath(@"ODMSR8\DMTM").TrimEnd('/', '\\');
+            if (Directory.Exists(profiles))
+            {
+                Directory.Move(profiles, profiles + ".aside");
+            }
             try
             {
                 return run();
             }
             finally
             {
+                if (Directory.Exists(profiles))
+                {
+                    Directory.Delete(profiles, true);
+                }
+                if (Directory.Exists(profiles + ".aside"))
+                {
+                    Directory.Move(profiles + ".aside", profiles);
+                }
                 for (int i = 0; i < values.Length; i++)
                 {
                     using (RegistryKey key = Registry.LocalMachine.CreateSubKey(values[i][0]))
