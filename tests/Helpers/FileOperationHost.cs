@@ -138,12 +138,18 @@ namespace Tests.Helpers
                 {
                     this.recorders.Dispose();
                 }
-                object processor = typeof(FileOperation).GetProperty("Processor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine);
-                processor.GetType().GetMethod("Terminate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(processor, null);
-                ((Control)typeof(FileOperation).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Engine)).Dispose();
-                typeof(FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
+                End(this.Engine);
                 Application.ExitThread();
             }));
+        }
+
+        /// <summary>Ends an engine so (on the thread that made it), the DSS header library left running.</summary>
+        public static void End(FileOperation engine)
+        {
+            object processor = typeof(FileOperation).GetProperty("Processor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+            processor.GetType().GetMethod("Terminate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(processor, null);
+            ((Control)typeof(FileOperation).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine)).Dispose();
+            typeof(FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
             typeof(FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 

@@ -424,6 +424,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // 設定オプションが更新されていない場合はキャッシュ情報を取得しない
                 return;
             }
+            this.CacheOptionManager.GetCfgWfAuthor(out this.cacheWorkflowAuthor);
 
             // cacheWorkflowAuthor is reset to null by both callers before this step, so reaching
             // here with a non-null CacheOptionManager relies on the field being set again

@@ -487,6 +487,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 return;
             }
+            this.CacheOptionManager.GetCfgWfWorktype(out this.cacheWorkflowWorktype);
             //ローカル値の取得
             if (this.CheckWorkflowWortypeInfoChange(this.cacheWorkflowWorktype.arrWorktypeIDList))
             {

@@ -738,6 +738,8 @@ namespace DSS.GUIControlLib.OptionDialog
 			}
 
 			ApplyOptions(isMoveDictations, writeBackDevice);
+			// 閉じるのは反映のあと（Mono はダイアログの結果が決まるとすぐにフォームを閉じ、キャッシュを捨てる）
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void btnApply_Click(object sender, EventArgs e)
@@ -973,7 +975,6 @@ namespace DSS.GUIControlLib.OptionDialog
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = DialogResult.OK;
 			this.btnOK.Location = new Point(601, 12);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new Size(90, 28);

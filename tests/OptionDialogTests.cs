@@ -1,0 +1,400 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DSS.FileOperationLib;
+using FolderType = DSS.FileOperationLib.FolderType;
+using DSS.GUIControlLib;
+using DSS.GUIControlLib.OptionDialog;
+using DSS.GUIControlLib.Wizard;
+using Microsoft.Win32;
+using OptionManagement;
+using Tests.Helpers;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 041's settings screens as the dictation module opens them: its settings (UtilDataManager) and
+    /// file-operation engine (AppCoreModule) made as at its start, then the dialog shown on that
+    /// window thread and worked by its controls, each window it opens answered in turn.
+    /// </summary>
+    public class OptionDialogTests
+    {
+        static readonly string profileFolder = OptionManager.GetMinozaProfileBasePath(@"ODMSR8\DMTM");
+
+        public OptionDialogTests()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+            {
+                key.SetValue("InstallMode", "0");
+                key.SetValue("ConfigManagementMode", "0");
+                key.SetValue("Language", "ENU");
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Dictation Module\Install"))
+            {
+                key.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion"))
+            {
+                key.SetValue("MediaPathUnexpanded", Path.Combine(Path.GetTempPath(), "Media"));
+            }
+            if (Directory.Exists(profileFolder))
+            {
+                Directory.Delete(profileFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// Starts the module's settings and engine on a window thread, runs the call there and ends
+        /// them. Each window that opens meanwhile goes to answer until it says it is done; then it is closed.
+        /// </summary>
+        static void RunModule(Action call, Func<Form, bool> answer)
+        {
+            var busy = new HashSet<Form>();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !busy.Contains(f)).ToArray())
+                    {
+                        busy.Add(form);
+                        form.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            bool done;
+                            try
+                            {
+                                done = answer(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = failure ?? ex;
+                                done = true;
+                            }
+                            if (!done)
+                            {
+                                busy.Remove(form);
+                            }
+                            else if (!form.IsDisposed)
+                            {
+                                form.Close();
+                            }
+                        }));
+                    }
+                };
+                timer.Start();
+                UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
+                DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+                FileOperation engine = AppCoreModule.GetFileOperation();
+                try
+                {
+                    call();
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                }
+                timer.Stop();
+                // The recorders' controller (the setup wizard starts it) ends with the thread that made it.
+                DSS.DeviceOperation.DeviceController.GetNowInstance()?.Dispose();
+                FileOperationHost.End(engine);
+                typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                UtilDataManager.DestoryInstance();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                throw new Exception("The dialog failed", failure);
+            }
+        }
+
+        static T Control<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>The module's Options dialog, as Tools > Options opens it; OK is its result.</summary>
+        static void ShowOptions()
+        {
+            using (OptionBaseForm options = new OptionBaseForm(UtilDataManager.GetInstance().OptionManager))
+            {
+                options.ShowDialog();
+            }
+        }
+
+        /// <summary>Fills the e-mail wizard's POP3/SMTP page with the account of the local mail servers.</summary>
+        static void FillMailAccount(EmailWizardForm wizard, int smtpPort, int popPort)
+        {
+            Field<Button>(wizard, "btnNext").PerformClick();
+            EmailWizardStandardIMAPDetailUC page = Field<EmailWizardStandardIMAPDetailUC>(wizard, "_ucStandard");
+            page.ProfileName = "Office";
+            page.UserName = "Dictator";
+            page.Address = "dss@example.com";
+            page.InMail = "127.0.0.1";
+            page.OutMail = "127.0.0.1";
+            page.AccountName = "dss";
+            page.Password = "secret";
+            page.SMTPPort = (uint)smtpPort;
+            page.POPPort = (uint)popPort;
+        }
+
+        /// <summary>The results of a settings test, once it has run (null while it runs).</summary>
+        static string[] TestResults(Form form)
+        {
+            if (!(form is TestSettingDialog dialog) || !Field<Button>(dialog, "btnOK").Enabled)
+            {
+                return null;
+            }
+            return Field<ListView>(dialog, "lvwDetail").Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+        }
+
+        [Fact]
+        public void OptionsWriteAUserSettingACustomFolderAndAnEmailProfileThroughTheSettings()
+        {
+            string court = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Court")).FullName;
+            RunModule(ShowOptions, form =>
+            {
+                if (form is OptionBaseForm options)
+                {
+                    options.ChangeCategory("UserSettings", "PlaybackControl");
+                    SettingDetailUC playback = Find<UserSettingsSettingUC>(options).GetSubCategory("PlaybackControl");
+                    Control<NumericUpDown>(playback, "nudAutoBackspace").Value = 2.5m;
+
+                    // A directory comes in as a custom folder of the dictation tray.
+                    options.ChangeCategory("FolderDesign");
+                    FolderDesignSettingUC folders = Find<FolderDesignSettingUC>(options);
+                    TreeView tree = Field<TreeView>(folders, "trvSubCategory");
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<DSSTreeNode>().First(n => n.TreeFolder.FolderType == FolderType.DictationTray);
+                    Field<Button>(folders, "btnAdd").PerformClick();
+
+                    options.ChangeCategory("EmailFTP", "Email");
+                    Field<Button>(Find<EmailFtpSettingUC>(options).GetSubCategory("Email"), "btnAdd").PerformClick();
+
+                    Field<Button>(options, "btnOK").PerformClick();
+                    return true;
+                }
+                if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FolderBrowserDialog browser)
+                {
+                    browser.SelectedPath = court;
+                    form.DialogResult = DialogResult.OK;
+                    return true;
+                }
+                if (form is EmailWizardForm wizard)
+                {
+                    FillMailAccount(wizard, 25, 110);
+                    Field<Button>(wizard, "btnNext").PerformClick();
+                    return true;
+                }
+                throw new Exception("Unexpected window: " + form.Text);
+            });
+
+            OptionManager saved = new OptionManager();
+            Assert.Equal(Return.retSuccess, saved.Initialize(OptionManagement.ModuleType.typeDM, false));
+            CfgUsPlaybackControl playbackControl;
+            saved.GetCfgUsPlaybackControl(out playbackControl);
+            Assert.Equal(2.5, playbackControl.dAutoBackSpace);
+            ArrayList folderList;
+            saved.GetCfgFdFolderList(out folderList);
+            Assert.Contains(folderList.Cast<CfgFdFolder>(), f => f.strName == "Court" && f.strPath.EndsWith("Court"));
+            ArrayList profiles;
+            saved.GetCfgMfEmailProfileList(out profiles);
+            CfgMfEmailProfile profile = Assert.Single(profiles.Cast<CfgMfEmailProfile>());
+            Assert.Equal("Office", profile.strProfileName);
+            Assert.Equal(1u, profile.uiProfileDefault);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TheEmailWizardsSettingsTestReachesTheMailServerAndFailsWhereNoneListens(bool listening)
+        {
+            MailServers servers = listening ? new MailServers() : null;
+            string[] results = null;
+            try
+            {
+                RunModule(ShowOptions, form =>
+                {
+                    if (form is OptionBaseForm options)
+                    {
+                        options.ChangeCategory("EmailFTP", "Email");
+                        Field<Button>(Find<EmailFtpSettingUC>(options).GetSubCategory("Email"), "btnAdd").PerformClick();
+                        return true;
+                    }
+                    if (form is EmailWizardForm wizard)
+                    {
+                        FillMailAccount(wizard, servers?.SmtpPort ?? LocalServer.FreePort(), servers?.PopPort ?? LocalServer.FreePort());
+                        Field<Button>(Field<EmailWizardStandardIMAPDetailUC>(wizard, "_ucStandard"), "btnTestSetting").PerformClick();
+                        return true;
+                    }
+                    return (results = TestResults(form)) != null;
+                });
+            }
+            finally
+            {
+                servers?.Dispose();
+            }
+
+            string expected = (listening ? TestCaseBase.TestStatus.Success : TestCaseBase.TestStatus.Failed).ToString();
+            Assert.NotEmpty(results);
+            Assert.All(results, result => Assert.Equal(expected, result));
+        }
+
+        [Fact]
+        public void TheFtpWizardsSettingsTestReachesTheFtpServer()
+        {
+            string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Directory.CreateDirectory(Path.Combine(root, "in"));
+            string[] results = null;
+            using (var server = new LocalServer("/usr/bin/python3", port => $"-m pyftpdlib -i 127.0.0.1 -p {port} -u dss -P secret -w -d {root}"))
+            {
+                RunModule(ShowOptions, form =>
+                {
+                    if (form is OptionBaseForm options)
+                    {
+                        options.ChangeCategory("EmailFTP", "FTP");
+                        Field<Button>(Find<EmailFtpSettingUC>(options).GetSubCategory("FTP"), "btnAdd").PerformClick();
+                        return true;
+                    }
+                    if (form is FTPWizardForm wizard)
+                    {
+                        SOLLATRA.GUIControlLib.OptionDialog.FTPWizardDetailUC page = Field<SOLLATRA.GUIControlLib.OptionDialog.FTPWizardDetailUC>(wizard, "_ucDetail");
+                        page.ProfileName = "Transcription";
+                        page.Address = "127.0.0.1";
+                        page.Port = server.Port.ToString();
+                        page.LogonID = "dss";
+                        page.Password = "secret";
+                        page.ForDictation = "in";
+                        page.ForDocument = "in";
+                        Field<Button>(page, "btnTestSettings").PerformClick();
+                        return true;
+                    }
+                    return (results = TestResults(form)) != null;
+                });
+            }
+
+            Assert.NotEmpty(results);
+            Assert.All(results, result => Assert.Equal(TestCaseBase.TestStatus.Success.ToString(), result));
+        }
+
+        [Fact]
+        public void DeviceSettingsShowTheConnectedRecordersModelAndCategories()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            RecorderTests.LayOut(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            string model = null;
+            List<string> categories = new List<string>();
+            RunModule(() =>
+            {
+                DSS.DeviceOperation.DeviceController controller = DSS.DeviceOperation.DeviceController.GetInstance();
+                DSS.DeviceOperation.Device[] connected = { };
+                for (int i = 0; i < 100 && connected.Length == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    controller.GetDeviceList(out connected);
+                }
+                ShowOptions();
+            }, form =>
+            {
+                OptionBaseForm options = (OptionBaseForm)form;
+                options.ChangeCategory("Device");
+                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
+                model = Field<ComboBox>(device, "cboDevice").Text;
+                Stack<TreeNode> nodes = new Stack<TreeNode>(Field<TreeView>(device, "trvSubCategory").Nodes.Cast<TreeNode>().Reverse());
+                while (nodes.Count > 0)
+                {
+                    TreeNode node = nodes.Pop();
+                    categories.Add(node.Tag.ToString());
+                    foreach (TreeNode child in node.Nodes.Cast<TreeNode>().Reverse())
+                    {
+                        nodes.Push(child);
+                    }
+                }
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.Equal("DS-9500", model);
+            Assert.Equal(new[] { "CommonSettingsGeneral", "CommonSettingsGeneral", "CommonSettingsGeneral", "Recording", "Display", "CommonEmail",
+                "AdministrativeSettingGeneral", "AdministrativeSettingGeneral", "AdministrativeSettingDisplay", "Security", "AuthorList", "WorktypeList",
+                "Folder", "Dictation", "Button", "HandsFree", "WirelessNetwork", "WirelessDownload", "AdministrativeSettingsEmail", "ButtonFunction", "ButtonFunction" }, categories);
+        }
+
+        [Fact]
+        public void TheFirstRunWizardWritesTheUserNameAndTheFtpProfile()
+        {
+            RunModule(() =>
+            {
+                using (WizardFormDm wizard = new WizardFormDm(UtilDataManager.GetInstance().OptionManager, true))
+                {
+                    wizard.ShowDialog();
+                }
+            }, form =>
+            {
+                WizardFormDm wizard = (WizardFormDm)form;
+                Button next = Field<Button>(wizard, "btnNext");
+                next.PerformClick();
+                Control<TextBox>(wizard, "textBoxAuthorID").Text = "JDOE";
+                next.PerformClick();
+                Control<RadioButton>(wizard, "rdoFtp").Checked = true;
+                next.PerformClick();
+                SOLLATRA.GUIControlLib.OptionDialog.FTPWizardDetailUC page = Find<SOLLATRA.GUIControlLib.OptionDialog.FTPWizardDetailUC>(wizard);
+                page.ProfileName = "Transcription";
+                page.Address = "127.0.0.1";
+                page.Port = "21";
+                page.LogonID = "dss";
+                page.Password = "secret";
+                page.ForDictation = "in";
+                page.ForDocument = "in";
+                // The FTP page, the speech engine's profile and template pages, then the finished page.
+                next.PerformClick();
+                next.PerformClick();
+                next.PerformClick();
+                next.PerformClick();
+                Assert.True(wizard.IsDisposed || !wizard.Visible);
+                return true;
+            });
+
+            OptionManager saved = new OptionManager();
+            Assert.Equal(Return.retSuccess, saved.Initialize(OptionManagement.ModuleType.typeDM, false));
+            CfgWfAuthor authors;
+            saved.GetCfgWfAuthor(out authors);
+            Assert.Equal("JDOE", Assert.Single(authors.arrAuthorIDList.Cast<CfgWfAuthorID>()).strId);
+            ArrayList profiles;
+            saved.GetCfgMfFTPProfileList(out profiles);
+            Assert.Equal("Transcription", Assert.Single(profiles.Cast<CfgMfFTPProfile>()).strProfileName);
+        }
+
+        static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                T found = control as T ?? Find<T>(control);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+    }
+}
