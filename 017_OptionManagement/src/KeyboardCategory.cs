@@ -637,6 +637,7 @@ namespace OptionManagement
 
 		// Names the feedback profile gives the standalone and the workgroup modes
 		SYSTEM_MANAGEMENT_TYPE_SINGLE = StandaloneSystemAllUser, SYSTEM_MANAGEMENT_TYPE_ENTERPRISE = WorkgroupSystemAllUser,
+		ENTERPRISE_SYSTEM = WorkgroupSystemAllUser,
 		/// <summary>
 		/// At 99 it stays clear of the management modes 1 to 5.
 		/// </summary>

@@ -45,6 +45,25 @@ namespace OptionManagement
         {
         }
 
+        /// <summary>whether the bar is shown (@enabled) and where (position/@x, @y)</summary>
+        public uint uiEnabled
+        {
+            get { return getUintValue("@enabled"); }
+            set { setValue("@enabled", value.ToString()); }
+        }
+
+        public uint uiPositionX
+        {
+            get { return getUintValue("position/@x"); }
+            set { setValue("position/@x", value.ToString()); }
+        }
+
+        public uint uiPositionY
+        {
+            get { return getUintValue("position/@y"); }
+            set { setValue("position/@y", value.ToString()); }
+        }
+
         public uint uiAdaptAll
         {
             get { return getUintValue(strAdaptAllXPath); }

@@ -12,16 +12,12 @@ using System.Security.Principal;
 using Microsoft.Win32;
 
 using DSS.GUIControlLib;
-using DSS.DialoguesLib;
-using DSS.ApplicationCore;
 using DSS.GUIResourceLib;
-using DSS.OutputLogLib;
 using DSS.FileOperationLib;
-using DSS.OptionManager;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 
 using DSS.DeviceOperation;
-using OptionManagement = DSS.OptionManager;
 #endregion
 
 namespace DSS.App.DictationModule
@@ -44,15 +40,15 @@ namespace DSS.App.DictationModule
             // device that is connected at that moment.
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DeviceMenuItem_Click", "DeviceMenu有効無効チェック開始");
             // DownloadFolder有効無効チェック
-            this.downloadFolderAMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_A);
+            this.downloadFolderAMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderA);
             // Each of the download folder items A to G gets its own folder-type check. Folders
             // that are not available are shown disabled rather than hidden.
-            this.downloadFolderBMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_B);
-            this.downloadFolderCMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_C);
-            this.downloadFolderDMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_D);
-            this.downloadFolderEMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_E);
-            this.downloadFolderFMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_F);
-            this.downloadFolderGMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.DOWNLOAD_FOLDER_G);
+            this.downloadFolderBMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderB);
+            this.downloadFolderCMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderC);
+            this.downloadFolderDMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderD);
+            this.downloadFolderEMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderE);
+            this.downloadFolderFMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderF);
+            this.downloadFolderGMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadFolderCheck(FolderType.FolderG);
 
             // DownloadSelectedFiles有効無効チェック
             this.downloadSelectedFilesMenuItem.Enabled = wkaDataField.DeviceEvent.DownloadSelectedFilesCheck();
@@ -98,8 +94,8 @@ namespace DSS.App.DictationModule
                 }
 
                 // 読み取ったオプション情報が取得できなかった場合
-                DSS.OptionManager.CfgMnPermission pOptionCfgMnPermission = null;
-                ((OptionManagement.IOptionManager)optionManager).GetCfgMnPermission(ref pOptionCfgMnPermission);
+                OptionManagement.CfgMnPermission pOptionCfgMnPermission = null;
+                ((OptionManagement.IOptionManager)optionManager).GetCfgMnPermission(out pOptionCfgMnPermission);
                 // Reads the configuration-menu permission. A value of 0 turns Device Settings off.
                 // The ref parameter starts out null, so the property read depends on
                 // GetCfgMnPermission filling it. If it stays null, the read throws, and the catch
@@ -129,7 +125,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderBMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderBmenuItem_Click", "DownloadFolderB処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_B);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderB);
         }
 
         /// <summary>
@@ -140,7 +136,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderAMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderAMenuitem_Click", "DownloadFolderA処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_A);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderA);
         }
 
         /// <summary>
@@ -151,7 +147,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderCMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderCMenuitem_Click", "DownloadFolderC処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_C);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderC);
         }
 
         /// <summary>
@@ -162,7 +158,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderDMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderDMenuitem_Click", "DownloadFolderD処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_D);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderD);
         }
 
         /// <summary>
@@ -173,7 +169,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderEMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderEMenuitem_Click", "DownloadFolderE処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_E);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderE);
         }
 
         /// <summary>
@@ -184,7 +180,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderFMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderFMenuitem_Click", "DownloadFolderF処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_F);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderF);
         }
 
         /// <summary>
@@ -195,7 +191,7 @@ namespace DSS.App.DictationModule
         private void downloadFolderGMenuItem_Click(object sender, System.EventArgs e)
         {
             Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "DownloadFolderGMenuitem_Click", "DownloadFolderG処理開始");
-            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.DOWNLOAD_FOLDER_G);
+            this.wkaDataField.DeviceEvent.DownloadFolder(FolderType.FolderG);
         }
 
         /// <summary>
@@ -268,7 +264,7 @@ namespace DSS.App.DictationModule
             // leaves the reference unchanged. An empty list means no recorder or microphone is
             // connected.
             Device[] list = new Device[0];
-            controller.GetDvrAndRecMicList(ref list);
+            controller.GetDvrAndRecMicList(out list);
             // With no connected device, the settings step is skipped. The warning is shown only
             // when the glossary loads, so a glossary failure returns silently.
             if (list.Length <= 0)
@@ -297,7 +293,7 @@ namespace DSS.App.DictationModule
             // リストを取得
             DeviceController controller = DeviceController.GetInstance();
             Device[] list = new Device[0];
-            controller.GetDvrAndRecMicList(ref list);
+            controller.GetDvrAndRecMicList(out list);
 
             // The flag is raised before the device-list check and cleared after, so it is set for
             // the whole time the warning box or the wizard is showing. Any code that reads it

@@ -10,24 +10,14 @@ using System.Reflection;
 
 using Microsoft.Win32;
 
-using DSS.AppManager;
 using DSS.DeviceOperation;
-using DSS.ExpansionLib;
 using DSS.FileOperationLib;
-using DSS.AdaptationOperationLib;
 using DSS.GUIResourceLib;
 using DSS.TransferOperationLib;
-using DSS.UserPermissions;
 
-using DSS.ToolbarLib;
 using DSS.GUIControlLib;
 using DSS.CommonGUILib;
-using DSS.RecoverLib;
 using DSS.PlayerLib;
-using DSS.UndoLib;
-using DSS.SecurityManager;
-using DSS.PasteOperationLib;
-using DSS.CopyOperationLib;
 
 namespace DSS.App.DictationModule
 {
@@ -405,7 +395,7 @@ namespace DSS.App.DictationModule
         {
             // In high contrast mode the menu takes the system menu bar colour. Otherwise it is
             // white.
-            if (SystemInformation.HighContrast == true)
+            if (System.Windows.Forms.SystemInformation.HighContrast == true)
             {
                 this.menuStrip1.BackColor = SystemColors.MenuBar;
             }

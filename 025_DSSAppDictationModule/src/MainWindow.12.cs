@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
-using DSS.DictationModuleLib;
 
 #endregion
 
@@ -27,7 +26,7 @@ namespace DSS.App.DictationModule
 			private void InitializeComponent()
 			{
 				this.components = new System.ComponentModel.Container();
-				System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(MainWindow));
+				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainWindow));
 				this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 				this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 				this.newDictationMenuItem = new System.Windows.Forms.ToolStripMenuItem();

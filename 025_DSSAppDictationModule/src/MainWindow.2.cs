@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using DSS.GUIControlLib;
 using DSS.UtilityLib;
 using OptionManagement;
-using DSS.CodecFilter;
 using DSS.GUIResourceLib;
-using GUIWorkAreaLib;
-using DSS.SpeechAdaptation;
 using DSS.DeviceOperation;
-using DSS.VoiceRecognition;
 using DSS.WorkflowLib;
-using ToolBarCustomize = DSS.GUIControlLib.ToolBarCustomize;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 
@@ -268,7 +263,7 @@ namespace DSS.App.DictationModule
             AutoUpdater.RequestToDownloadLatestFirmware();
 
             //実行環境チェック
-            if (RemoteSession.Session == RemoteMode.None)
+            if (RemoteSession.Session == RemoteMode.Local)
             {
                 Log.Output(Log.LogType.INFORMATION, "DictationModule.MainWindow", "MainWindow", "RemoteSession=Local");
             }

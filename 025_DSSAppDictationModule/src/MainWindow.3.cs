@@ -7,13 +7,9 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DSS.DeviceOperation;
-using DSS.DeviceOperation.DeviceParameter;
 using DSS.FileOperationLib;
-using DSS.FileOperationLib.FunctionExtension;
 using DSS.GUIControlLib;
-using DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
-using DSS.GUIControlLib.VREditorManager;
-using DSS.GUIControlLib.VREditorManager.FileManager;
+using static DSS.GUIControlLib.OptionDialog.DeviceSettingUC;
 using DSS.GUIControlLib.Wizard;
 using DSS.GUIResourceLib;
 using OptionManagement;
@@ -196,7 +192,7 @@ namespace DSS.App.DictationModule
 			}
 			// ダイアログを表示
 			CfgApplicationStatus cfg = null;
-			optionManager.GetCfgApplicationStatus(ref cfg);
+			optionManager.GetCfgApplicationStatus(out cfg);
 			if (cfg == null)
 			{
 				return false;
@@ -310,7 +306,7 @@ namespace DSS.App.DictationModule
 			bool ret = false;
 			// ダイアログを表示
 			CfgApplicationStatus cfg = null;
-			optionManager.GetCfgApplicationStatus(ref cfg);
+			optionManager.GetCfgApplicationStatus(out cfg);
 			if (cfg == null)
 			{
 				return false;
@@ -340,7 +336,7 @@ namespace DSS.App.DictationModule
 			// 接続中
 			if (device != null)
 			{
-				device.GetDeviceList(ref devices);
+				device.GetDeviceList(out devices);
 			}
 			// 処理中のデバイスの場合は、ウィザードが表示されない不具合
 			// デバイス未接続の場合であれば、すぐ表示する処理を追加

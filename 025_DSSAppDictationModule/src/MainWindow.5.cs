@@ -3,38 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Net.Mail;
 using DSS.GUIControlLib;
-using DSS.App.CommonGUI.Dialog;
-using DSS.Data.FileOperation;
-using DSS.Data.VRQueueList;
-using DSS.Data.GlossaryCorrection;
-using DSS.Data.JobData;
-using DSS.Data.DictionaryOperation;
-using DSS.Data.LogOperation;
-using DSS.Data.DictationData;
-using DSS.Data.TermOperation;
-using DSS.Data.JobNumberOperation;
-using DSS.Data.UserOperation;
-using DSS.Data.DocumentOperation;
-using DSS.Data.UserPermissionOperation;
-using DSS.Data.AccessoryFileOperation;
-using DSS.Data.SeparatedFolderOperation;
-using DSS.Data.File;
-using DSS.App.DictationModule.Dlg;
-using DSS.App.DictationModule.UserControls;
-using DSS.App.OptionManager;
-using DSS.Common;
-using DSS.Device.DeviceOperation;
-using DSS.Device.DeviceOperation.AirCalculator;
-using DSS.GUIResource;
-using Timer = DSS.GUIControlLib.Timer;
-using STTR = DSS.GUIResource.StringTableForTouching.StringTable;
-using ERROR = DSS.GUIResource.StringTableForTouching.StringTableWarnings;
-using DAT = DSS.App.DictationModule.DicDataAdapter;
-using DSS.Data.LogicalDeleteFileOperation;
-using DSS.Data.EncrptionFileOperation;
-using DSS.Data.SoundStreamOperation;
-using DSS.Data.SettingManagerOperation;
-using DSS.Data.PowerStation;
 
 namespace DSS.App.DictationModule
 {

@@ -15,18 +15,6 @@ using DSS.GUIControlLib;
 using DSS.UtilityLib;
 using DSS.FileOperationLib;
 using DSS.GUIResourceLib;
-using DSS.ResourceAccessorLib;
-using DSS.DeviceSelecter;
-using DSS.DeviceOperationLib;
-using DSS.AudioDataManagement;
-using DSS.PlaybackControl;
-using DSS.NotificationData;
-using ButtonOperation = DSS.PlaybackControl.ButtonOperation;
-using NotificationResultData = DSS.NotificationData.NotificationResultData;
-using DSS.TranscriptionData;
-using DSS.CustomControl;
-using DSS.CustomControlLib;
-using DSS.Json;
 
 namespace DSS.App.DictationModule
 {
@@ -157,7 +145,7 @@ namespace DSS.App.DictationModule
             //管理者がオプション無効化しているか確認
             bool isMgrActivate = CommonMethods.IsOptionDisable();//管理者状態かどうか
             OptionManagement.CfgMnPermission permission = null;	// アプリケーションメニューパーミッション
-            ((OptionManagement.IOptionManager)this.optionManager).GetCfgMnPermission(ref permission);
+            ((OptionManagement.IOptionManager)this.optionManager).GetCfgMnPermission(out permission);
             // メニューのパーミッションによりMenuItemのEnable状態を変更
             if (permission.uiPermissionEnabled == 0 || isMgrActivate )	// false
             {
@@ -291,7 +279,7 @@ namespace DSS.App.DictationModule
             this.windowNormalSize = adjustedSize;
 
             // PlaybackControlのボタン状態情報を取得する
-            UsrPlaybackControlWindow playbackControlCfg = UtilDataManager.GetInstance().UsrPlaybackControlWindow;
+            OptionManagement.UsrWcPlaybackControlWindow playbackControlCfg = UtilDataManager.GetInstance().UsrPlaybackControlWindow;
 
             //StatusBar表示状態の設定
             if (this.optionMainData.uiStatusBar == (uint) 0)

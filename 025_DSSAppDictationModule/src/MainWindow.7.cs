@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using OptionManagement;
-using DSS.Command;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
 using DSS.PlayerLib;
@@ -427,7 +426,7 @@ namespace DSS.App.DictationModule
 				}
 
 				// スピーカーの選択状態によって、表示を変更する
-				if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.MinozaDevice)
+				if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.Company)
 				{
 					if (this.SelectSperkerButton.Image != toolBarInfo.GetImage(ToolBarInfo.ToolBarType.SELECT_SPEAKER_DICTATION_MICRO_OFF_22, ToolBarInfo.IconSize.Icon22))
 					{
@@ -438,7 +437,7 @@ namespace DSS.App.DictationModule
 						this.minozaDeviceSpeakerMenuItem.Checked = true;
 					}
 				}
-				else if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.PersonalComputer)
+				else if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.Other)
 				{
 					// In the PC speaker case, the PC menu item is checked and the device item is
 					// cleared, the opposite of the branch above.
@@ -504,7 +503,7 @@ namespace DSS.App.DictationModule
 				}
 
 				// スピーカーの選択状態によって、表示を変更する
-				if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.MinozaDevice)
+				if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.Company)
 				{
 					if (this.SelectSperkerButton.Image != toolBarInfo.GetImage(ToolBarInfo.ToolBarType.SELECT_SPEAKER_DICTATION_MICRO_OFF_22, ToolBarInfo.IconSize.Icon32))
 					{
@@ -513,7 +512,7 @@ namespace DSS.App.DictationModule
 						this.minozaDeviceSpeakerMenuItem.Checked = true;
 					}
 				}
-				else if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.PersonalComputer)
+				else if (wkaDataField.ToolsEvent.SelectSpearkerCheck() == DeviceType.Other)
 				{
 					if (this.SelectSperkerButton.Image != toolBarInfo.GetImage(ToolBarInfo.ToolBarType.SELECT_SPEAKER_PC_ON_22, ToolBarInfo.IconSize.Icon32))
 					{

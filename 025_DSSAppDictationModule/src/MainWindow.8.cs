@@ -10,12 +10,8 @@ using System.Security.Principal;
 using DSS.FileOperationLib;
 using DSS.GUIControlLib;
 using DSS.FolderLib;
-using DSS.GUIControlLib.UserInterface;
 using OptionManagement;
-using CommonLib;
-using DeviceOperationLib;
-using DeviceOperationLib.Dictation;
-using DeviceOperationLib.Dictation.ID2300Series;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.App.DictationModule
 {
@@ -291,11 +287,11 @@ namespace DSS.App.DictationModule
 			{
 				// uiFilter is written before the content list's filter handler is called, so that
 				// handler runs after the option already holds the new value.
-				OptionManagement.OptionOtherData.uiFilter = 1u;
+				OptionOtherData.uiFilter = 1u;
 			}
 			else
 			{
-				OptionManagement.OptionOtherData.uiFilter = 0u;
+				OptionOtherData.uiFilter = 0u;
 			}
 			ToolItem_Enable();
 			wkaDataField.FileEvent.ContentList.filterOnOffButton_Click(this, new System.EventArgs());
@@ -336,15 +332,15 @@ namespace DSS.App.DictationModule
 		{
 			// Only 0 and 1 toggle the shared uiFilter option. Any other value is left unchanged,
 			// but the content list's filter handler still runs.
-			if (OptionManagement.OptionOtherData.uiFilter == 0u)
+			if (OptionOtherData.uiFilter == 0u)
 			{
 				Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "filterOnOffMenuItem_Click", "WorkAreaから発生したfilterOn切り替え処理開始");
-				OptionManagement.OptionOtherData.uiFilter = 1u;
+				OptionOtherData.uiFilter = 1u;
 			}
-			else if (OptionManagement.OptionOtherData.uiFilter == 1u)
+			else if (OptionOtherData.uiFilter == 1u)
 			{
 				Log.Output(Log.LogType.METHOD, "DictationModule.MainWindow", "filterOnOffMenuItem_Click", "WorkAreaから発生したfilterOff切り替え処理開始");
-				OptionManagement.OptionOtherData.uiFilter = 0u;
+				OptionOtherData.uiFilter = 0u;
 			}
 			ToolItem_Enable();
 			wkaDataField.FileEvent.ContentList.filterOnOffButton_Click(this, new System.EventArgs());

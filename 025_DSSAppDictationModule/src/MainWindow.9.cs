@@ -40,7 +40,7 @@ namespace DSS.App.DictationModule
         {
             Log.Output(Log.LogType.TRACE, "DictationModule.MainWindow", "noiseOffMenuItem_click", "noiseOff処理開始");
             //Noise【OFF】を押す
-            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.OFF);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.Off);
             // The four noise levels act as a radio group, with exactly one entry checked after
             // each click. The check mark is set regardless of what NoiseCancellation did.
             noiseOffMenuItem.Checked = true;
@@ -58,7 +58,7 @@ namespace DSS.App.DictationModule
         private void noiseOneMenuItem_Click(object sender, EventArgs e)
         {
             Log.Output(Log.LogType.TRACE, "DictationModule.MainWindow", "noiseOneMenuItem_Click", "noiseを１にする処理開始");
-            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.NcLV1);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.Low);
             // The other three noise entries are cleared so only one level shows as active.
             noiseOffMenuItem.Checked = false;
             noiseOneMenuItem.Checked = true;
@@ -75,7 +75,7 @@ namespace DSS.App.DictationModule
         private void noiseTwoMenuItem_Click(object sender, EventArgs e)
         {
             Log.Output(Log.LogType.TRACE, "DictationModule.MainWindow", "noiseTwoMenuItem_Click", "noiseを2にする処理開始");
-            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.NcLV2);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.Middle);
             noiseOffMenuItem.Checked = false;
             noiseOneMenuItem.Checked = false;
             noiseTwoMenuItem.Checked = true;
@@ -91,7 +91,7 @@ namespace DSS.App.DictationModule
         private void noiseThreeMenuItem_Click(object sender, EventArgs e)
         {
             Log.Output(Log.LogType.TRACE, "DictationModule.MainWindow", "noiseThreeMenuItem", "noiseを3にする処理開始");
-            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.NcLV3);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.NoiseCancellation(NCParam.High);
             noiseOffMenuItem.Checked = false;
             noiseOneMenuItem.Checked = false;
             noiseTwoMenuItem.Checked = false;
@@ -302,14 +302,14 @@ namespace DSS.App.DictationModule
             
             CfgMfEmailProfile profile = null;
             //選択したプロファイルのProfile情報を取得
-            optionManager.GetCfgMfEmailProfile(selectedProfile, ref profile);
+            optionManager.GetCfgMfEmailProfile(selectedProfile, out profile);
             bool defaultNotFound = false;
             //User設定でプロファイルが設定されていない場合
             if (profile == null)
             {
                 //全プロファイルを取得
                 ArrayList profiles = null;
-                optionManager.GetCfgMfEmailProfileList(ref profiles);
+                optionManager.GetCfgMfEmailProfileList(out profiles);
 
                 // A null or empty profile list is the only case that allows the lookup by the top
                 // menu entry's name.
@@ -345,7 +345,7 @@ namespace DSS.App.DictationModule
                     //プロファイル名からプロファイルIDを取得
                     uint profileId = optionManager.GetCfgMfEmailProfileNameToId(submitForEmailMenuItem.DropDown.Items[0].Text);
                     //プロファイルIDからProfile情報を取得
-                    optionManager.GetCfgMfEmailProfile(profileId, ref profile);
+                    optionManager.GetCfgMfEmailProfile(profileId, out profile);
                 }
             }
             
@@ -671,10 +671,10 @@ namespace DSS.App.DictationModule
             string[] minozaDevSpeaker = null;
 
             //現在のスピーカーデバイス一覧を取得
-            wkaDataField.PlayEvent.PlayButtonEventOperation.GetSpeakerDevices(ref pCspeaker, DSS.PlayerLib.DeviceType.PC);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.GetSpeakerDevices(out pCspeaker, DSS.PlayerLib.DeviceType.Other);
             // Both arrays must be assigned by GetSpeakerDevices. A null array makes the Length
             // checks below throw.
-            wkaDataField.PlayEvent.PlayButtonEventOperation.GetSpeakerDevices(ref minozaDevSpeaker, DSS.PlayerLib.DeviceType.MINOZA_DEVICE);
+            wkaDataField.PlayEvent.PlayButtonEventOperation.GetSpeakerDevices(out minozaDevSpeaker, DSS.PlayerLib.DeviceType.Company);
 
             //各デバイスの中にスピーカーが存在するかで有効状態を変更
             if (pCspeaker.Length != 0)
@@ -714,11 +714,11 @@ namespace DSS.App.DictationModule
             //SelectSpeakerの切り替え
             if (selectSpeakermenuItem == pCSpeakerMenuItem)
             {
-                wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.PC);
+                wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.Other);
             }
             else if (selectSpeakermenuItem == minozaDeviceSpeakerMenuItem)
             {
-                wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.MINOZA_DEVICE);
+                wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.Company);
             }
 
             // Changing the speaker can change which tool items apply, so they are refreshed after
@@ -736,7 +736,7 @@ namespace DSS.App.DictationModule
         {
             Log.Output(Log.LogType.TRACE, "DictationModule.MainWindow", "SelectSpeakerButton", "SelectSpearker(ボタン)切り替え処理");
             // The button always selects the built-in speaker, whatever device is current.
-            wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.BUILD_IN);
+            wkaDataField.ToolsEvent.SelectSpeaker(DSS.PlayerLib.DeviceType.Other);
 
             ToolItem_Enable();
         }
@@ -1065,7 +1065,7 @@ namespace DSS.App.DictationModule
             Log.Output(Log.LogType.TRACE, MethodInfo.GetCurrentMethod(), "Add Fields Dailog表示処理開始");
 
             // 標準TemplateManageFormのタブを開く
-            wkaDataField.FileEvent.ShowAddFieldsDialog(ProfileType.DefaultProfile);
+            wkaDataField.FileEvent.ShowAddFieldsDialog(ProfileType.None);
             // As with real-time recognition, the flag is refreshed after the dialog is opened.
             modelessDialogFlag = wkaDataField.FileEvent.IsExecutingSomeWindow;
         }

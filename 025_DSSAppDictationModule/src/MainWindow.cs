@@ -6,17 +6,12 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using DSS.CommonGUILib;
-using DSS.DeviceDictationCommon;
 using DSS.DeviceOperation;
-using DSS.DeviceSettingLib;
 using DSS.FileOperationLib;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
-using DSS.OptionManagement;
-using DSS.Shortcut;
 using DSS.WorkflowLib;
 using OptionManagement;
-using SpeechRecognition;
 namespace DSS.App.DictationModule
 {
     public partial class MainWindow : Form
@@ -173,7 +168,7 @@ namespace DSS.App.DictationModule
         /// <summary>
         /// 処理状態
         /// </summary>
-        private WaitProcess nowProcess = WaitProcess.NONE;
+        private WaitProcess nowProcess = WaitProcess.NonProcess;
 
         /// <summary>
         /// Internetへのアップロードの有無
@@ -456,20 +451,8 @@ namespace DSS.App.DictationModule
         private System.Windows.Forms.ToolStripStatusLabel firstStatusLabel;
         private DSSStatusStrip dmStatusbar;
         private ToolStripMenuItem editJobDataMenuItem;
-        private ToolStripButton introscanButton;
-        private ToolStripButton editJobDataButton;
         private ToolStripMenuItem changeStorageMedia;
-        private ToolStripButton openDocumentButton;
-        private ToolStripSeparator toolStripSeparator50;
-        private ToolStripMenuItem JumpToEndMenuItem;
-        private ToolStripMenuItem JumpToTopMenuItem;
-        private ToolStripMenuItem NoiseCancellationLevelMenuItem;
-        private ToolStripMenuItem StopMenuItem;
-        private ToolStripButton associateDocumentButton;
-        private ToolStripButton removeAssociateDocumentButton;
         private ToolStripSeparator seperretor53;
-        private ToolStripMenuItem deviceWizardMenuItem;
-        private ToolStripSeparator toolStripDeviceWizardSeparator;
 
         #endregion
 
@@ -567,10 +550,13 @@ namespace DSS.App.DictationModule
             if (string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.Personal)))
                 errcode += "\r\nPersonal";
 
-            if (string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.System)))
+            // The system folder and the start-up menu are Windows' own: Mono answers them empty
+            // on Linux, where there are none to lose, so they are looked at on Windows only.
+            bool windows = Environment.OSVersion.Platform != PlatformID.Unix;
+            if (windows && string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.System)))
                 errcode += "\r\nSystem";
 
-            if (string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.Startup)))
+            if (windows && string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.Startup)))
                 errcode += "\r\nStartup";
 
             // True only when no check appended anything. Every entry starts with "\r\n", so the

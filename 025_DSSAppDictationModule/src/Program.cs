@@ -13,6 +13,7 @@ using DSS.GUIResourceLib;
 using DSS.WorkflowLib;
 using DSS.UtilityLib;
 using OptionManagement;
+using ComponentType = DSS.DSSLogger.ComponentType;
 
 namespace DSS.App.DictationModule
 {
@@ -266,7 +267,7 @@ namespace DSS.App.DictationModule
                 try
                 {
                     // マネージャーの定義ファイルから取得した言語に代わって、ローカルにある定義ファイルから取得した言語を優先して使用する。
-                    UtilDataManager.CreateInstance(ModuleType.DictationModule, true, true);
+                    UtilDataManager.CreateInstance(ModuleType.DM, true, true);
                 }
                 catch (System.Exception)
                 {

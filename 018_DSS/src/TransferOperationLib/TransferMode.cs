@@ -11,5 +11,7 @@ namespace DSS.TransferOperationLib
 
 		// Names 041's Tools menu gives the receiving and the sending and receiving
 		Receive = Recv, SendReceive = All,
+		// the stop of a closing window, which ends what runs and starts nothing
+		StopNonCommand,
 	}
 }

@@ -66,6 +66,24 @@ namespace DSS.WorkflowLib
         }
 
         /// <summary>
+        /// Whether the recorders of the client reach this session through the client's own driver
+        /// (the client file access over TCP/IP).
+        /// </summary>
+        public static bool EnableClientDriver
+        {
+            get { return IsVpnMode; }
+        }
+
+        /// <summary>
+        /// Whether the recorders of the client reach this session through the session's virtual
+        /// channel (Citrix's or the terminal service's).
+        /// </summary>
+        public static bool EnableServerVD
+        {
+            get { return Session == RemoteMode.Citrix || Session == RemoteMode.TerminalService; }
+        }
+
+        /// <summary>
         /// Whether this session runs on a Linux system (the process runs under Mono there).
         /// </summary>
         public static bool IsLinuxSession

@@ -31,5 +31,9 @@ namespace DSS.DeviceOperation
         // the microphones of other makers with the recording microphone's extensions, whose settings
         // the Express window keeps in step with the profile
         EXTENDED_EXTERNAL_PRODUCT = 65664,
+        // the models whose firmware the main window asks the update manager for as they connect
+        DS5000              = 0x200000,
+        WS813               = 0x400000,
+        WS853               = 0x800000,
     }
 }

@@ -21,7 +21,7 @@ namespace DSS.GUIControlLib
 	/// <summary>
 	/// 各画面・各モジュールで共通に使用する処理を集めたクラスです。
 	/// </summary>
-	public static class CommonMethods
+	public static partial class CommonMethods
 	{
 		#region 定数
 		/// <summary>インストール情報のレジストリキー</summary>
@@ -195,6 +195,8 @@ namespace DSS.GUIControlLib
 
 			Small = Size22,
 			Large = Size32,
+			SMALL = Size22,
+			LARGE = Size32,
 			View22 = Size22,
 			View32 = Size32,
 		}
@@ -313,6 +315,7 @@ namespace DSS.GUIControlLib
 			UserCommand9 = OptionManagement.KeyboardCommand.UserCommand9,
 			UserCommand10 = OptionManagement.KeyboardCommand.UserCommand10,
 			VolumeDown = OptionManagement.KeyboardCommand.VolumeDown, VolumeUp = OptionManagement.KeyboardCommand.VolumeUp,
+			DictationRealtimeVR = OptionManagement.KeyboardCommand.StartVoiceRecognition,
 		}
 		#endregion
 

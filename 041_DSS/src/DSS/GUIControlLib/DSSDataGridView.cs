@@ -447,6 +447,7 @@ namespace DSS.GUIControlLib
 			NonVisible = 0,	// 非表示状態
 			Invisible = NonVisible,	// 非表示状態（別名）
 			None = NonVisible,	// 非表示状態（別名）
+			FALSE = NonVisible,	// 非表示状態（別名）
 			EnableNonVisible = 0x0100,	// 表示可能状態
 			DisableNonVisible = 0x200,	// 表示不可能状態
 			DefaultVisible = 0x400,	// 初期表示状態

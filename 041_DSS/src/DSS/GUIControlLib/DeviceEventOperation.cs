@@ -76,31 +76,31 @@ namespace DSS.GUIControlLib
         /// フォルダタイプを指定してフォルダダウンロードを実行します。
         /// </summary>
         /// <param name="ID">folder type</param>
-        public void DownloadFolder(FileOperationLib.FolderType ID, Device oneDevice)
+        public void DownloadFolder(FileOperationLib.FolderType ID, Device oneDevice = null)
         {
             bool enable = false;
             switch (ID)
             {
-                case FileOperationLib.FolderType.SupperBuilder:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.SupperBuilder);
+                case FileOperationLib.FolderType.FolderA:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderA);
                     break;
-                case FileOperationLib.FolderType.Tomoko:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.Tomoko);
+                case FileOperationLib.FolderType.FolderB:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderB);
                     break;
-                case FileOperationLib.FolderType.RPStd:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.RPStd);
+                case FileOperationLib.FolderType.FolderC:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderC);
                     break;
-                case FileOperationLib.FolderType.HSStd:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.HSStd);
+                case FileOperationLib.FolderType.FolderD:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderD);
                     break;
-                case FileOperationLib.FolderType.LOCALStd:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.LOCALStd);
+                case FileOperationLib.FolderType.FolderE:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderE);
                     break;
-                case FileOperationLib.FolderType.MCStd:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.MCStd);
+                case FileOperationLib.FolderType.FolderF:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderF);
                     break;
-                case FileOperationLib.FolderType.CM4Std:
-                    enable = DownloadFolderCheck(FileOperationLib.FolderType.CM4Std);
+                case FileOperationLib.FolderType.FolderG:
+                    enable = DownloadFolderCheck(FileOperationLib.FolderType.FolderG);
                     break;
             }
             if (!enable) return;
@@ -211,7 +211,7 @@ namespace DSS.GUIControlLib
         /// デバイス内の有効なファイルを全てダウンロードする．出力フォルダはデバイスフォルダである．
         /// </summary>
         /// <param name="oneDevice">選択したデバイス</param>
-        public void DownloadAll(Device oneDevice)
+        public void DownloadAll(Device oneDevice = null)
         {
             if (introStop != null) introStop(true);
 
@@ -766,7 +766,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         /// <param name="device"></param>
         /// <returns></returns>
-        public bool UploadSelectedFilesCheck(Device device)
+        public bool UploadSelectedFilesCheck(Device device = null)
         {
             // This always returns false, so UploadSelectedFiles always returns before stopping the
             // intro scan.

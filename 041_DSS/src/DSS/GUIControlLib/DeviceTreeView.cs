@@ -25,6 +25,9 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		public bool isLockDeviceFolderInformation;
 
+		/// <summary>whether the recorders' settings can be opened (the options allow it)</summary>
+		public bool DeviceSettingsEnable { get; set; }
+
 		private readonly DSSTreeView treeDevice;
 		private readonly List<Device> devices = new List<Device>();
 		private readonly Dictionary<Device, DSSTreeNode> deviceNodes = new Dictionary<Device, DSSTreeNode>();

@@ -25,6 +25,9 @@ namespace DSS.GUIControlLib
         EventDictationFunction renameFolder;
         EventDictationFunction folderSetting;
 
+        /// <summary>another folder was selected</summary>
+        public event WorkArea.ChangeFolderEvent ChangeFolder;
+
         OptionManagement.CfgFdFolderDesign folderDesign;
 
         #endregion
@@ -979,6 +982,7 @@ namespace DSS.GUIControlLib
 
             // アクセス可能状態確認
             fileOperation.FolderAccessCheck(node.TreeFolder);
+            if (ChangeFolder != null) ChangeFolder();
 
             Log.Output(Log.LogType.Info, "DictationTreeView", "DSSTreeView_AfterSelect",
                 "選択が切り替わった。{0}", node.TreeFolder.FolderType.ToString());

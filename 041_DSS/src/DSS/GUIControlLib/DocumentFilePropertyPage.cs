@@ -586,9 +586,10 @@ namespace DSS.GUIControlLib
 			usrDictationProperty = UtilDataManager.GetInstance().UsrDictationListViewProperty;
 			lastSelectedGridItem = null;
 			this.SelectedGridItemChanged += new System.Windows.Forms.SelectedGridItemChangedEventHandler(DSSPropertyGrid_SelectedGridItemChanged);
-			this.ViewBorderColor = System.Drawing.SystemColors.Control;
+			// set where the framework's property grid has the colours (Mono's has not)
+			typeof(System.Windows.Forms.PropertyGrid).GetProperty("ViewBorderColor")?.SetValue(this, System.Drawing.SystemColors.Control, null);
 			// Matching the help border to its background colour keeps the border from being seen.
-			this.HelpBorderColor = this.HelpBackColor;
+			typeof(System.Windows.Forms.PropertyGrid).GetProperty("HelpBorderColor")?.SetValue(this, this.HelpBackColor, null);
 
 			// Toolstrip Hide
 			this.ToolbarVisible = false;

@@ -21,7 +21,7 @@ namespace DSS.GUIControlLib
     /// <summary>
     /// FileEventOperation の概要の説明です。
     /// </summary>
-    public class FileEventOperation : EventOperation
+    public partial class FileEventOperation : EventOperation
     {
         #region 変数
 
@@ -213,6 +213,7 @@ namespace DSS.GUIControlLib
 
             List<DocumentReference> rsltDoclist = new List<DocumentReference>();
             List<DictationReference> rsltDictlist = new List<DictationReference>();
+            if (EncryptCheck()) EncryptSelected();
 
             Log.Output(Log.LogType.Info, "FileEventOperation", "Encrypt", "メソッド終了");
         }
@@ -229,6 +230,7 @@ namespace DSS.GUIControlLib
 
             List<DictationReference> rsltDictlist = new List<DictationReference>();
             List<DocumentReference> rsltDoclist = new List<DocumentReference>();
+            if (DecryptCheck()) DecryptSelected();
 
             Log.Output(Log.LogType.Info, "FileEventOperation", "Decrypt", "メソッド終了");
         }

@@ -405,7 +405,13 @@ namespace DSS.GUIControlLib
 		/// <summary>
 		/// オプションの項目表からキーの項目を取得します。
 		/// </summary>
-		protected UsrWcMainWindowListItem GetMatchListItem(Hashtable items, string key)
+		/// <summary>redraws the grid (its rows and header) where it is shown</summary>
+		public new void InvalidateDataGridView()
+		{
+			base.InvalidateDataGridView();
+		}
+
+		public static UsrWcMainWindowListItem GetMatchListItem(Hashtable items, string key)
 		{
 			if (items == null || key == null)
 			{

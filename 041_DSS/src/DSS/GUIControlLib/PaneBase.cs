@@ -19,6 +19,9 @@ namespace DSS.GUIControlLib
 
 		private bool keepVisible = true;
 
+		/// <summary>a pane asks the main window to check its tool buttons again</summary>
+		public delegate void ToolbarRefreshEvent();
+
 		public PaneBase()
 		{
 			UtilDataManager.OptionDataUpdated += new EventHandler(OptionManagerUploaded);

@@ -17,7 +17,7 @@ namespace DSS.GUIControlLib
     /// <summary>
     ///  ﾌﾟﾚｲﾘｽﾄ操作ｸﾗｽ
     /// </summary>
-    public class PlayEventOperation : EventOperation
+    public partial class PlayEventOperation : EventOperation
     {
         #region 変数
 
@@ -253,9 +253,9 @@ namespace DSS.GUIControlLib
 
             get
             {
-                // This always returns null, so FocusDictationCheck is always false and every check
-                // that ANDs it in returns false.
-                return null;
+                // the dictation opened in the player, else the one selected in the contents list
+                if (playButtonOperation.PlayDictationData != null) return playButtonOperation.PlayDictationData;
+                return (ContentList == null) ? null : ContentList.CurrentDictation;
             }
         }
 

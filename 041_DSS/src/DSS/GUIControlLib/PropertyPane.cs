@@ -54,7 +54,8 @@ namespace DSS.GUIControlLib
 			InitializeComponent();
 
 			titleBarToolStrip.BackColor = titleBarBgColor;
-			_prgdProperty.SelectedItemWithFocusBackColor = selectionColor;
+			// set where the framework's property grid has the colour (Mono's has not)
+			typeof(PropertyGrid).GetProperty("SelectedItemWithFocusBackColor")?.SetValue(_prgdProperty, selectionColor, null);
 
 			jobHistoryListView.OwnerDraw = true;
 
@@ -164,7 +165,8 @@ namespace DSS.GUIControlLib
 
 		private void SetAccessibility()
 		{
-			_prgdProperty.ActiveControl.AccessibleName = Glossary.GetString( StringTable.ID.str1112 );
+			// Mono's property grid has no active control (its grid view) until it is focused
+			(_prgdProperty.ActiveControl ?? _prgdProperty).AccessibleName = Glossary.GetString( StringTable.ID.str1112 );
 			jobHistoryListView.AccessibleName = Glossary.GetString( StringTable.ID.str1447 );
 		}
 

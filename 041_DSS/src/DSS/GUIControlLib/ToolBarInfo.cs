@@ -18,6 +18,8 @@ namespace DSS.GUIControlLib
     {
       Small ,
       Large ,
+      Icon22 = Small ,
+      Icon32 = Large ,
     }
 
     /// <summary>
@@ -60,6 +62,11 @@ namespace DSS.GUIControlLib
       SendViaEMail ,
       SeneViaFTP ,
       SendAndReceive ,
+      // the names of the main window's hotkey and speaker buttons
+      MENU_SETUP_KEYBOARD_ON_22 = HotkeyON ,
+      MENU_SETUP_KEYBOARD_OFF_22 = HotkeyOFF ,
+      SELECT_SPEAKER_PC_ON_22 = PCSpeaker ,
+      SELECT_SPEAKER_DICTATION_MICRO_OFF_22 = DeviceSpeaker ,
     }
 
 

@@ -36,6 +36,7 @@ namespace DSS.GUIControlLib {
 
         /// <summary>リストビュー表示のデータ(マスター情報及び自分のフォルダ分）</summary>
         private Hashtable[] _listViewDatas;
+        private UsrWcMainWindowListView[] _listViews;
         /// <summary>XMLのデータを保持します。</summary>
 		private UsrWcDictationListViewProperty _objUsrWcDictationListViewProperty = null;
 
@@ -312,6 +313,16 @@ namespace DSS.GUIControlLib {
             get { return _objCfgWfDownload; }
             set { _objCfgWfDownload = value; }
         }
+        /// <summary>the direct recording settings (what the recorder's New button does)</summary>
+        public CfgWfDirectRecording CfgDirectRecording
+        {
+            get
+            {
+                CfgWfDirectRecording directRecording;
+                ((IOptionManager)OptionManager).GetCfgWfDirectRecording(out directRecording);
+                return directRecording;
+            }
+        }
         public CfgWfAdvancedDownload CfgAdvancedDownload
         {
             get { return _objCfgWfAdvancedDownload; }
@@ -466,6 +477,13 @@ namespace DSS.GUIControlLib {
         }
 
 		/// <summary>
+		/// The default names of the folders are the engine's, given in the language of the
+		/// options when it lists them: nothing is kept to update here.
+		/// </summary>
+		public void UpdateFolderDefaultName() {
+		}
+
+		/// <summary>
 		/// オプションのXML書込み失敗時に表示するメッセージボックス
 		/// </summary>
 		/// <returns></returns>
@@ -530,14 +548,24 @@ namespace DSS.GUIControlLib {
 		/// </summary>
 		private void GetUserFileData() {
 			_objOptionManager.GetUsrWcTextCorrectionWindow(out _objUsrWcTextCorrectionWindow);
+			string[] names;
 			if(_enumModuleType == ModuleType.typeDM) {
-				Enum.GetNames(typeof(DmViewListItems));
+				names = Enum.GetNames(typeof(DmViewListItems));
 			}
 			else {
-				Enum.GetNames(typeof(TmViewListItems));
+				names = Enum.GetNames(typeof(TmViewListItems));
 			}
 
             _objOptionManager.GetUsrWcMainWindow(out _objUsrWcMainWindow);
+            // each list's column settings, from the main window's list view of that name
+            // (clsLvDM<name> or clsLvTM<name>); none where the profile has no such list view
+            _listViews = new UsrWcMainWindowListView[names.Length];
+            _listViewDatas = new Hashtable[names.Length];
+            for (int i = 0; i < names.Length && _objUsrWcMainWindow != null; i++) {
+                PropertyInfo property = typeof(UsrWcMainWindow).GetProperty("clsLv" + ((_enumModuleType == ModuleType.typeDM) ? "DM" : "TM") + names[i]);
+                _listViews[i] = (property == null) ? null : property.GetValue(_objUsrWcMainWindow, null) as UsrWcMainWindowListView;
+                _listViewDatas[i] = (_listViews[i] == null) ? null : _listViews[i].cntItems;
+            }
             _objOptionManager.GetUsrWcTranscribeBar(out _objUsrWcTranscribeBar);
             _objOptionManager.GetUsrOtherSettings(out _objUsrOtherSettings);
             _objOptionManager.GetUsrWcDirectrecordingWindow(out _objUsrWcDirectrecordingWindow);
@@ -602,6 +630,16 @@ namespace DSS.GUIControlLib {
 		/// 各フォルダでのカラムを取得する。
 		/// </summary>
 		/// <returns>カラムコレクション</returns>
+		/// <summary>
+		/// The list view settings (columns, sort) of a folder type's list; null when the profile
+		/// has none.
+		/// </summary>
+		public UsrWcMainWindowListView GetUsrMainWindowListViews(DSS.FileOperationLib.FolderType type) {
+			Hashtable items = GetListViewItems(type);
+			int index = Array.IndexOf(_listViewDatas, items);
+			return (items == null || index < 0) ? null : _listViews[index];
+		}
+
 		public Hashtable GetListViewItems(DSS.FileOperationLib.FolderType type) {
 			// Index 0 is the fallback in both modes. A folder type that no case covers keeps the
 			// enum default DownloadTray, which is 0, so it maps to that same entry.

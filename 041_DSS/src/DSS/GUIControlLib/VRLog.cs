@@ -17,6 +17,7 @@ namespace DSS.GUIControlLib
 			Warn,
 			Error,
 			Fatal,
+			Trace = Debug,
 		}
 
 		private static IDssLog dssLog;
@@ -87,6 +88,12 @@ namespace DSS.GUIControlLib
 					log.Fatal(className, methodName, message, exception);
 					break;
 			}
+		}
+
+		/// <summary>a line written with the main log's level (the same levels, in the same order)</summary>
+		public static void Output(Log.LogType type, MethodBase method, string message)
+		{
+			Output((LogType)(int)type, method, message);
 		}
 
 		public static void Output(LogType type, MethodBase method, string message)

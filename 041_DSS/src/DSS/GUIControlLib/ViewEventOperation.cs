@@ -16,7 +16,7 @@ namespace DSS.GUIControlLib
     /// <summary>
     /// MdiMainFormの ViewEventOperation 派生クラスです
     /// </summary>
-    public class ViewEventOperation : EventOperation
+    public partial class ViewEventOperation : EventOperation
     {
 
         OptionManagement.UsrWcMainWindow optionMainData = null;                     // オプション設定クラス
