@@ -700,14 +700,6 @@ namespace VRELib
 		/// <summary>
 		/// エンジンを後片付けし、DNSCleanUpFinishedEvent を発生させます。
 		/// </summary>
-		public void CleanUp()
-		{
-			Dispose();
-		}
-
-		/// <summary>
-		/// エンジンを後片付けし、DNSCleanUpFinishedEvent を発生させます。
-		/// </summary>
 		public void Dispose()
 		{
 			if (disposed)
