@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DSS.App.DictationModule;
+using DSS.GUIControlLib;
+using DSS.WorkflowLib;
+using Microsoft.Win32;
+using OptionManagement;
+using Xunit;
+
+namespace Tests.Helpers
+{
+    /// <summary>
+    /// The Dictation Module (025) as Program.Main starts it, in this process: standalone install (HKLM
+    /// InstallMode 0) with the default settings of the install folder (tests/bin) on a new profile of the
+    /// test's home, its single-instance mutex taken, then its MainWindow on a UI thread of its own, whose
+    /// menu items the tests click. Message boxes the commands show are told (Told) and closed; the
+    /// window closes as the user closes it, which ends its file operation engine.
+    /// </summary>
+    public sealed class DictationModuleHost : IDisposable
+    {
+        private readonly Thread thread;
+        private readonly ExecuteAuthorize authorize;
+        private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        public MainWindow Window;
+
+        /// <summary>"caption: text" of each message box the window showed (each closed with its default button).</summary>
+        public readonly List<string> Told = new List<string>();
+
+        public DictationModuleHost()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+            {
+                key.SetValue("InstallMode", "0");
+                key.SetValue("ConfigManagementMode", "0");
+                key.SetValue("Language", "ENU");
+            }
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Dictation Module\Install").SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);
+            string profileFolder = OptionManager.GetMinozaProfileBasePath(@"ODMSR8\DMTM");
+            if (Directory.Exists(profileFolder))
+            {
+                Directory.Delete(profileFolder, true);
+            }
+            this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
+            Assert.NotNull(this.authorize);
+            var ready = new ManualResetEvent(false);
+            this.thread = new Thread(() =>
+            {
+                this.Window = new MainWindow(new ConnectionPlaybackControl());
+                System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
+                answering.Tick += (sender, e) => this.AnswerWindows();
+                answering.Start();
+                this.Window.Shown += (sender, e) => ready.Set();
+                Application.Run(this.Window);
+                answering.Dispose();
+            });
+            this.thread.SetApartmentState(ApartmentState.STA);
+            this.thread.IsBackground = true;
+            this.thread.Start();
+            Assert.True(ready.WaitOne(60000), "the main window did not show");
+        }
+
+        /// <summary>A control or menu item of the window (its designer's field).</summary>
+        public T Field<T>(string name)
+        {
+            return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.Window);
+        }
+
+        /// <summary>The window's work area.</summary>
+        public WorkArea WorkArea
+        {
+            get { return this.Field<WorkArea>("wkaDataField"); }
+        }
+
+        /// <summary>Clicks the menu item as the user does (its menu opened first, which sets the items' states).</summary>
+        public void Click(string menuItem)
+        {
+            this.Invoke(() =>
+            {
+                ToolStripMenuItem item = this.Field<ToolStripMenuItem>(menuItem);
+                ToolStripMenuItem menu = item.OwnerItem as ToolStripMenuItem;
+                if (menu != null)
+                {
+                    menu.ShowDropDown();
+                    menu.HideDropDown();
+                }
+                item.PerformClick();
+                return true;
+            });
+        }
+
+        /// <summary>Gives the next window of type T that a command opens to the answer, on the window's thread.</summary>
+        public void Answer<T>(Action<T> answer) where T : Form
+        {
+            lock (this.answers)
+            {
+                this.answers.Add(form =>
+                {
+                    if (!(form is T))
+                    {
+                        return false;
+                    }
+                    form.BeginInvoke(new MethodInvoker(() => answer((T)form)));
+                    return true;
+                });
+            }
+        }
+
+        public T Invoke<T>(Func<T> call)
+        {
+            return (T)this.Window.Invoke(call);
+        }
+
+        /// <summary>Waits (pumping nothing: the window's thread runs on) until the condition holds on the window's thread.</summary>
+        public void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (this.Invoke(condition))
+                {
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(what);
+        }
+
+        private void AnswerWindows()
+        {
+            // A window is answered once it has been shown for a tick, as a user takes a moment.
+            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != this.Window && f.Visible && f.IsHandleCreated).ToArray();
+            Form[] shown = open.Where(this.seen.Contains).ToArray();
+            this.seen.UnionWith(open);
+            foreach (Form form in shown)
+            {
+                this.seen.Remove(form);
+                Func<Form, bool> answer;
+                lock (this.answers)
+                {
+                    answer = this.answers.FirstOrDefault(a => a(form));
+                    this.answers.Remove(answer);
+                }
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (answer == null && text != null)
+                {
+                    this.Told.Add(form.Text + ": " + text.GetValue(form));
+                    form.BeginInvoke(new MethodInvoker(form.Close));
+                }
+            }
+        }
+
+        /// <summary>Closes the window as the user does and lets go of the module's mutex.</summary>
+        public void Dispose()
+        {
+            this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
+            this.thread.Join(60000);
+            this.authorize.Dispose();
+        }
+    }
+
+    [CollectionDefinition("DictationModule")]
+    public class DictationModuleCollection : ICollectionFixture<DictationModuleHost>
+    {
+    }
+}
