@@ -49,5 +49,27 @@ namespace Tests
             }
             Assert.True(host.Invoke(() => host.Window.Visible));
         }
+    
+        /// <summary>The rows of the contents list (the selected folder's dictations).</summary>
+        private int Rows()
+        {
+            return host.Invoke(() => host.WorkArea.GetCurrentView().Rows.Count);
+        }
+
+        /// <summary>
+        /// File menu: a dictation imported into the selected folder appears in its list.
+        /// </summary>
+        [Fact]
+        public void FileImportsADictation()
+        {
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(source);
+            string dictation = FileOperationTests.NewDss(source, "DM0001.DSS", "AUTH1");
+            host.SelectFolder("Recording Tray");
+            int before = Rows();
+            host.AnswerFile(dictation);
+            host.Click("importDictationMenuItem");
+            host.WaitFor(() => host.WorkArea.GetCurrentView().Rows.Count == before + 1, "the imported dictation is not listed: " + string.Join(", ", host.Told));
+        }
     }
 }

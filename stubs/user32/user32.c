@@ -19,7 +19,7 @@
  * GetDoubleClickTime, as 041's device button operation asks it (see below).
  *
  * RegisterWindowMessageW, as 041's AutoPlayCanceler registers the shell's message (see below).
- * SendMessage, as 041's tree view sets its extended style with it (see below).
+ * SendMessage, as 041's folder tree sends it (see below).
  *
  * Built by the build into bin/libuser32.so.
  */
@@ -176,12 +176,7 @@ uint32_t RegisterWindowMessageW(const uint16_t *name)
     return 0xC000 + count++;
 }
 
-/* SendMessage, as 041's stylish tree view sends TVM_SETEXTENDEDSTYLE to its own window when its handle
- * is made: the message goes to the window as PostMessage sends it, and the answer is 0, which is what
- * a window gives for a message it leaves to its default handling (Mono's tree view has no extended
- * styles). */
-intptr_t SendMessage(void *hWnd, uint32_t msg, uintptr_t wParam, uintptr_t lParam)
-{
-    PostMessage(hWnd, msg, (uint32_t)wParam, (uint32_t)lParam);
-    return 0;
-}
+/* SendMessage, which 041's folder tree (DSSStylishTreeView) sends to its own window as it is created:
+ * TVM_SETEXTENDEDSTYLE with the native tree's double-buffer style. Mono's TreeView draws itself and has
+ * no native extended styles, so the message is answered as a window that has none (0, the styles it had). */
+intptr_t SendMessage(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam) { return 0; }

@@ -51,6 +51,7 @@ namespace Tests.Helpers
             var ready = new ManualResetEvent(false);
             this.thread = new Thread(() =>
             {
+                Log.CreateInstance(DSS.DSSLogger.ComponentType.DictationModule);
                 this.Window = new MainWindow(new ConnectionPlaybackControl());
                 System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
                 answering.Tick += (sender, e) => this.AnswerWindows();
@@ -109,6 +110,42 @@ namespace Tests.Helpers
                     return true;
                 });
             }
+        }
+
+        /// <summary>Answers the next file dialog (Mono's form of it) with that file name, as typed and opened.</summary>
+        public void AnswerFile(string fileName)
+        {
+            BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+            lock (this.answers)
+            {
+                this.answers.Add(form =>
+                {
+                    object dialog = form.GetType().Name == "DialogForm" ? form.GetType().GetField("owner", field).GetValue(form) : null;
+                    if (!(dialog is FileDialog))
+                    {
+                        return false;
+                    }
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = fileName;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
+                    }));
+                    return true;
+                });
+            }
+        }
+
+        /// <summary>Selects the folder of the dictation tree by its name, as the user clicks it.</summary>
+        public void SelectFolder(string name)
+        {
+            this.Invoke(() =>
+            {
+                TreeView tree = this.WorkArea.DictationTreeObj.Tree;
+                TreeNode node = tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
+                ((DSSTreeView)tree).MouseSelectedNode = node;
+                tree.SelectedNode = node;
+                return true;
+            });
         }
 
         public T Invoke<T>(Func<T> call)

@@ -82,6 +82,7 @@ namespace DSS.GUIControlLib
             _treeDictation.ExpandAll();
 
             _treeDictation.DragDrop += new DragEventHandler(DSSTreeView_DragDrop);
+            _treeDictation.AfterSelect += new TreeViewEventHandler(DSSTreeView_AfterSelect);
             _treeDictation.Click += delegate (object sender, EventArgs e)
             {
                 // A click reapplies the node under the mouse as the selection, so a right-click

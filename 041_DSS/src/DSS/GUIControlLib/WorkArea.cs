@@ -101,6 +101,9 @@ namespace DSS.GUIControlLib
             deviceTree.AddDeviceEvent += delegate (object sender, EventArgs e) { if (AddDevice != null) AddDevice(sender, e); };
             deviceTree.DeleteDeviceEvent += delegate (object sender, EventArgs e) { if (DeleteDevice != null) DeleteDevice(sender, e); };
             UtilDataManager.OptionDataUpdated += new EventHandler(OptionManagerUploaded);
+            contentsList.ItemAddedHander += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
+            contentsList.ItemDeletedHander += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
+            contentsList.ItemChangedHandler += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
         }
 
         #region プロパティ
@@ -315,6 +318,21 @@ namespace DSS.GUIControlLib
             if (UpdateDevcieEvent != null) UpdateDevcieEvent();
         }
 
+        /// <summary>the engine added, deleted or changed items: the list of their folder, if shown, is read again</summary>
+        private void FileOperation_ItemStatusChanged(object sender, ItemStatusChangedEventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged), sender, e);
+                return;
+            }
+            FolderReference shown = contentsList.Folder;
+            if (shown != null && e.TargetFolder != null && shown.FolderType == e.TargetFolder.FolderType && shown.FolderID == e.TargetFolder.FolderID)
+            {
+                contentsList.CurrentView.DataRefresh();
+            }
+        }
+
         private void OptionManagerUploaded(object sender, EventArgs e)
         {
             if (XMLChange != null) XMLChange();
@@ -325,6 +343,9 @@ namespace DSS.GUIControlLib
             if (disposing)
             {
                 UtilDataManager.OptionDataUpdated -= new EventHandler(OptionManagerUploaded);
+                contentsList.ItemAddedHander -= new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
+                contentsList.ItemDeletedHander -= new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
+                contentsList.ItemChangedHandler -= new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
             }
             base.Dispose(disposing);
         }
