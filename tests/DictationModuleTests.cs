@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DSS.CommonGUILib;
+using DSS.DictationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib;
 using Tests.Helpers;
@@ -57,10 +59,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// File menu: a dictation imported into the selected folder appears in its list.
+        /// File menu: a dictation imported into the selected folder appears in its list; it is
+        /// encrypted with the password typed and decrypted with it.
         /// </summary>
         [Fact]
-        public void FileImportsADictation()
+        public void FileImportsEncryptsAndDecryptsADictation()
         {
             string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(source);
@@ -70,6 +73,43 @@ namespace Tests
             host.AnswerFile(dictation);
             host.Click("importDictationMenuItem");
             host.WaitFor(() => host.WorkArea.GetCurrentView().Rows.Count == before + 1, "the imported dictation is not listed: " + string.Join(", ", host.Told));
+
+            // Encrypt and decrypt: the selected dictation with the password typed in the dialogs.
+            SelectRow(before);
+            host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
+            host.Click("encryptMenuItem");
+            host.WaitFor(() => Selected().IsEncrypted, "the dictation is not encrypted: " + string.Join(", ", host.Told));
+            host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "secret"));
+            host.Click("decryptMenuItem");
+            host.WaitFor(() => !Selected().IsEncrypted, "the dictation is not decrypted: " + string.Join(", ", host.Told));
+        }
+
+        /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
+        private void SelectRow(int index)
+        {
+            host.Invoke(() =>
+            {
+                GeneralDataGridView view = host.WorkArea.GetCurrentView();
+                view.ClearSelection();
+                view.CurrentCell = view.Rows[index].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                view.Rows[index].Selected = true;
+                return true;
+            });
+        }
+
+        /// <summary>The selected dictation as the list has it now.</summary>
+        private DictationReference Selected()
+        {
+            return host.WorkArea.ContentsListsGridlines.SelectedDictations.Single();
+        }
+
+        private static void TypePasswords(Form dialog, string password)
+        {
+            foreach (TextBox box in dialog.Controls.OfType<TextBox>())
+            {
+                box.Text = password;
+            }
+            ((Button)dialog.AcceptButton).PerformClick();
         }
     }
 }

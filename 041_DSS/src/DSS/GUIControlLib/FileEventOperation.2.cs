@@ -215,7 +215,7 @@ namespace DSS.GUIControlLib
         private void EncryptSelected()
         {
             CommandSpecification commandSpec;
-            if (ContentList.SelectedDocumentsCount > 0)
+            if (DSSTreeView.IsDocumentFolder(ContentList.Folder.FolderType))
             {
                 ShowResult(fileOperation.DoEncryptFile(ContentList.Folder, ContentList.SelectedDocuments, out commandSpec));
                 return;
@@ -227,7 +227,7 @@ namespace DSS.GUIControlLib
         private void DecryptSelected()
         {
             CommandSpecification commandSpec;
-            if (ContentList.SelectedDocumentsCount > 0)
+            if (DSSTreeView.IsDocumentFolder(ContentList.Folder.FolderType))
             {
                 ShowResult(fileOperation.DoDecryptFile(ContentList.Folder, ContentList.SelectedDocuments, out commandSpec));
                 return;

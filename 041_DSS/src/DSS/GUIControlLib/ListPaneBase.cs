@@ -1573,7 +1573,7 @@ namespace DSS.GUIControlLib
                     for (int documentNo = 0; documentNo < selectedDocuments.Count; documentNo++)
                     {
                         //選択文書の中の一つでも暗号化処理を行っていない場合は暗号化を行うボタンを表示する
-                        if (!selectedDocuments[documentNo].IsEncrypted)
+                        if (selectedDocuments[documentNo] != null && !selectedDocuments[documentNo].IsEncrypted)
                         {
                             return true;
                         }
@@ -1665,7 +1665,7 @@ namespace DSS.GUIControlLib
                     for (int documentNo = 0; documentNo < selectedDocuments.Count; documentNo++)
                     {
                         //選択文書の中の一つでも暗号化処理を行っている場合は復号化を行うボタンを表示する
-                        if (selectedDocuments[documentNo].IsEncrypted)
+                        if (selectedDocuments[documentNo] != null && selectedDocuments[documentNo].IsEncrypted)
                         {
                             return true;
                         }
