@@ -84,6 +84,29 @@ namespace Tests
             host.WaitFor(() => !Selected().IsEncrypted, "the dictation is not decrypted: " + string.Join(", ", host.Told));
         }
 
+        /// <summary>
+        /// View menu: the folder navigation, the property pane, the standard tool bar and the
+        /// list's gridlines are hidden and shown again, each by its item.
+        /// </summary>
+        [Fact]
+        public void ViewHidesAndShowsThePanesToolbarAndGridlines()
+        {
+            ToolStrip standard = host.Field<ToolStrip>("StandardToolbar");
+            Func<string> state = () => host.Invoke(() => host.WorkArea.DisplayNavigationPane + " " + host.WorkArea.DisplayPropertyPane + " "
+                + standard.Visible + " " + host.WorkArea.ContentsListsGridlines.GridLines);
+            string shown = state();
+            foreach (string item in new[] { "folderNavigationMenuItem", "propertyWindowMenuItem", "standardMenuItem", "gridlinesMenuItem" })
+            {
+                host.Click(item);
+            }
+            Assert.Equal(string.Join(" ", shown.Split(' ').Select(v => (!bool.Parse(v)).ToString())), state());
+            foreach (string item in new[] { "folderNavigationMenuItem", "propertyWindowMenuItem", "standardMenuItem", "gridlinesMenuItem" })
+            {
+                host.Click(item);
+            }
+            Assert.Equal(shown, state());
+        }
+
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
         private void SelectRow(int index)
         {
