@@ -107,6 +107,36 @@ namespace Tests
             Assert.Equal(shown, state());
         }
 
+        /// <summary>
+        /// Tools menu: the hotkeys are turned on and off in the user's keyboard settings; without a
+        /// valid licence (no licence server answers here) the options stay closed.
+        /// </summary>
+        [Fact]
+        public void ToolsTurnsTheHotkeysOnAndOffAndKeepsTheOptionsClosedUnlicensed()
+        {
+            Func<uint> hotkeys = () => host.Invoke(() =>
+            {
+                OptionManagement.CfgUsKeyboard keyboard;
+                UtilDataManager.GetInstance().OptionManager.GetCfgUsKeyboard(out keyboard);
+                return keyboard.uiHotKeyEnabled;
+            });
+            uint before = hotkeys();
+            host.Click("hotkeyOnOffMenuItem");
+            Assert.NotEqual(before, hotkeys());
+            host.Click("hotkeyOnOffMenuItem");
+            Assert.Equal(before, hotkeys());
+
+            bool opened = false;
+            host.Answer<DSS.GUIControlLib.OptionDialog.OptionBaseForm>(dialog =>
+            {
+                opened = true;
+                dialog.Close();
+            });
+            host.Click("optionsMenuItem");
+            System.Threading.Thread.Sleep(1000);
+            Assert.False(opened);
+        }
+
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
         private void SelectRow(int index)
         {

@@ -17,7 +17,7 @@ namespace Tests.Helpers
     /// <summary>
     /// The Dictation Module (025) as Program.Main starts it, in this process: standalone install (HKLM
     /// InstallMode 0) with the default settings of the install folder (tests/bin) on a new profile of the
-    /// test's home, its single-instance mutex taken, then its MainWindow on a UI thread of its own, whose
+    /// test's home, a speaker (RECORDERS_FOLDER), its single-instance mutex taken, then its MainWindow on a UI thread of its own, whose
     /// menu items the tests click. Message boxes the commands show are told (Told) and closed; the
     /// window closes as the user closes it, which ends its file operation engine.
     /// </summary>
@@ -46,6 +46,11 @@ namespace Tests.Helpers
             {
                 Directory.Delete(profileFolder, true);
             }
+            // The PC's speaker: a stand-in recorder that has only a speaker (stubs/AudioProc).
+            string recorders = Path.Combine(Path.GetTempPath(), "dm-recorders-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(recorders, "PC"));
+            File.WriteAllText(Path.Combine(recorders, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
             this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
             Assert.NotNull(this.authorize);
             var ready = new ManualResetEvent(false);

@@ -491,6 +491,7 @@ namespace DSS.GUIControlLib
             view.DefaultCellStyle.SelectionBackColor = selectionColor;
             view.Visible = false;
             view.ListChanged += new ListChangeEventHandler(DSSDataGridView_ListChange);
+            view.CurrentCellChangedEvent = new EventHandler(listView_CurrentCellChanged);
             listViews.Add(view);
             this.Controls.Add(view);
             return view;

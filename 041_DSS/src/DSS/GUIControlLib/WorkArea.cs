@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DSS.DeviceOperation;
+using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 
@@ -101,6 +102,7 @@ namespace DSS.GUIControlLib
             deviceTree.AddDeviceEvent += delegate (object sender, EventArgs e) { if (AddDevice != null) AddDevice(sender, e); };
             deviceTree.DeleteDeviceEvent += delegate (object sender, EventArgs e) { if (DeleteDevice != null) DeleteDevice(sender, e); };
             UtilDataManager.OptionDataUpdated += new EventHandler(OptionManagerUploaded);
+            contentsList.CurrentCellChangedEvent = new EventHandler(ContentsList_CurrentCellChanged);
             contentsList.ItemAddedHander += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
             contentsList.ItemDeletedHander += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
             contentsList.ItemChangedHandler += new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged);
@@ -316,6 +318,19 @@ namespace DSS.GUIControlLib
                 deviceTree.DeleteDevice(e.targetDevice);
             }
             if (UpdateDevcieEvent != null) UpdateDevcieEvent();
+        }
+
+        /// <summary>another dictation became the list's current one: the play operation opens it</summary>
+        private void ContentsList_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DictationReference dictation = contentsList.CurrentDictation;
+            if (dictation == null || dictation == PlayEvent.Dictation)
+            {
+                return;
+            }
+            PlayEvent.Folder = contentsList.Folder;
+            PlayEvent.Dictation = dictation;
+            PlayEvent.OpenDictation();
         }
 
         /// <summary>the engine added, deleted or changed items: the list of their folder, if shown, is read again</summary>
