@@ -137,6 +137,30 @@ namespace Tests
             Assert.False(opened);
         }
 
+        /// <summary>
+        /// Help menu: the log tool is started from the program's folder.
+        /// </summary>
+        [Fact]
+        public void HelpLaunchesTheLogTool()
+        {
+            Func<int[]> logTools = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit))
+                .Where(d => { try { return File.ReadAllText("/proc/" + d + "/cmdline").Contains("DORVETROLogTool.exe"); } catch (IOException) { return false; } })
+                .Select(int.Parse).ToArray();
+            int[] before = logTools();
+            host.Click("launchLogToolMenuItem");
+            int[] started = null;
+            for (int i = 0; i < 100 && (started == null || started.Length == 0); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                started = logTools().Except(before).ToArray();
+            }
+            Assert.NotEmpty(started);
+            foreach (int id in started)
+            {
+                Process.GetProcessById(id).Kill();
+            }
+        }
+
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
         private void SelectRow(int index)
         {
