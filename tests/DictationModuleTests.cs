@@ -29,7 +29,8 @@ namespace Tests
 
         /// <summary>
         /// The window opens with its menus, the tree of the engine's folders and the contents list;
-        /// a second start of the program leaves at once.
+        /// a second start of the program leaves at once and has the running one
+        /// restore its window.
         /// </summary>
         [Fact]
         public void StartsOnceWithItsMenusTreeAndList()
@@ -40,6 +41,7 @@ namespace Tests
             Assert.True(host.Invoke(() => tree.Tree.Nodes.Count > 0));
             Assert.True(host.Invoke(() => host.WorkArea.ContentsListsGridlines.Visible));
 
+            host.Invoke(() => { host.Window.Hide(); return true; });
             using (Process second = Process.Start(new ProcessStartInfo("mono", "DictationModule.exe")
             {
                 WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
@@ -49,7 +51,7 @@ namespace Tests
                 Assert.True(second.WaitForExit(60000));
                 Assert.Equal(0, second.ExitCode);
             }
-            Assert.True(host.Invoke(() => host.Window.Visible));
+            host.WaitFor(() => host.Window.Visible, "the running window was not restored");
         }
     
         /// <summary>The rows of the contents list (the selected folder's dictations).</summary>

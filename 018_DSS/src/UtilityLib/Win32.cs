@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.MemoryMappedFiles;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -13,9 +15,12 @@ namespace DSS.UtilityLib
     /// workflow and feedback code call, done in managed code, since Mono has none of those
     /// libraries here. The version and system information come from the runtime; there are no
     /// network drives or shares, so those lookups answer "not connected" and "no such share".
-    /// A named file mapping is memory of this process, found again by its name until its last
-    /// handle is closed, and a window handle is one of this process's windows: IsWindow and
-    /// SendMessage reach the windows of this process only (a handle of another process is none).
+    /// A named file mapping is shared by the processes of the session: the file &lt;name&gt;.map in
+    /// $HOME/.kernel32ipc (where the kernel32ipc stand-in keeps the session's named objects) mapped
+    /// into memory, &lt;name&gt;.pids listing the processes that have it open; one that no live
+    /// process has open starts afresh, as Windows drops a mapping with its last handle. SendMessage
+    /// calls the window procedure of a window of this process, and posts the message to a window of
+    /// another process (the user32 stand-in's PostMessage, which the window's own loop then runs).
     /// </summary>
     public static class Win32
     {
@@ -32,7 +37,12 @@ namespace DSS.UtilityLib
             internal IntPtr Memory;
             internal uint Size;
             internal int Handles;
+            internal MemoryMappedFile File;
+            internal MemoryMappedViewAccessor View;
         }
+
+        [DllImport("user32.dll", EntryPoint = "PostMessage")]
+        private static extern int PostMessageToWindow(IntPtr hWnd, uint msg, uint wParam, uint lParam);
 
         private static readonly object mappingLock = new object();
         private static readonly Dictionary<string, Mapping> namedMappings = new Dictionary<string, Mapping>();
@@ -156,8 +166,12 @@ namespace DSS.UtilityLib
             }
             lock (mappingLock)
             {
-                Mapping mapping;
-                if (name == null || !namedMappings.TryGetValue(name, out mapping))
+                Mapping mapping = null;
+                if (name != null && !namedMappings.TryGetValue(name, out mapping))
+                {
+                    mapping = OpenShared(name, maximumSizeLow);
+                }
+                else if (name == null)
                 {
                     mapping = new Mapping();
                     mapping.Name = name;
@@ -181,7 +195,7 @@ namespace DSS.UtilityLib
             lock (mappingLock)
             {
                 Mapping mapping;
-                if (name == null || !namedMappings.TryGetValue(name, out mapping))
+                if (name == null || (!namedMappings.TryGetValue(name, out mapping) && (mapping = OpenShared(name, 0)) == null))
                 {
                     return IntPtr.Zero;
                 }
@@ -231,8 +245,16 @@ namespace DSS.UtilityLib
                     if (mapping.Name != null)
                     {
                         namedMappings.Remove(mapping.Name);
+                        mapping.View.SafeMemoryMappedViewHandle.ReleasePointer();
+                        mapping.View.Dispose();
+                        mapping.File.Dispose();
+                        string pids = SharedPath(mapping.Name, ".pids");
+                        System.IO.File.WriteAllLines(pids, System.IO.File.ReadAllLines(pids).Where(pid => pid != CurrentProcessId()));
                     }
-                    Marshal.FreeHGlobal(mapping.Memory);
+                    else
+                    {
+                        Marshal.FreeHGlobal(mapping.Memory);
+                    }
                 }
                 return true;
             }
@@ -243,7 +265,8 @@ namespace DSS.UtilityLib
         /// </summary>
         public static bool IsWindow(IntPtr hWnd)
         {
-            return hWnd != IntPtr.Zero && NativeWindow.FromHandle(hWnd) != null;
+            // a window of another process is taken to be there (its process keeps it while it runs)
+            return hWnd != IntPtr.Zero;
         }
 
         /// <summary>
@@ -254,6 +277,10 @@ namespace DSS.UtilityLib
             NativeWindow window = (hWnd != IntPtr.Zero) ? NativeWindow.FromHandle(hWnd) : null;
             if (window == null)
             {
+                if (hWnd != IntPtr.Zero)
+                {
+                    PostMessageToWindow(hWnd, msg, wParam, lParam);
+                }
                 return IntPtr.Zero;
             }
             MethodInfo wndProc = typeof(NativeWindow).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -294,6 +321,48 @@ namespace DSS.UtilityLib
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The session's mapping of that name, mapped into this process (null when no live process
+        /// has it open and it is not to be made); one made afresh is of the size asked, zeroed.
+        /// </summary>
+        private static unsafe Mapping OpenShared(string name, uint size)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(SharedPath(name, ".map")));
+            string pids = SharedPath(name, ".pids");
+            List<string> open = System.IO.File.Exists(pids)
+                ? System.IO.File.ReadAllLines(pids).Where(pid => Directory.Exists("/proc/" + pid)).ToList() : new List<string>();
+            if (open.Count == 0)
+            {
+                if (size == 0)
+                {
+                    return null;
+                }
+                System.IO.File.WriteAllBytes(SharedPath(name, ".map"), new byte[size]);
+            }
+            open.Add(CurrentProcessId());
+            System.IO.File.WriteAllLines(pids, open.Distinct());
+            Mapping mapping = new Mapping();
+            mapping.Name = name;
+            mapping.Size = (uint)new FileInfo(SharedPath(name, ".map")).Length;
+            mapping.File = MemoryMappedFile.CreateFromFile(SharedPath(name, ".map"), FileMode.Open, null, mapping.Size);
+            mapping.View = mapping.File.CreateViewAccessor(0, mapping.Size);
+            byte* memory = null;
+            mapping.View.SafeMemoryMappedViewHandle.AcquirePointer(ref memory);
+            mapping.Memory = (IntPtr)(memory + mapping.View.PointerOffset);
+            namedMappings[name] = mapping;
+            return mapping;
+        }
+
+        private static string SharedPath(string name, string extension)
+        {
+            return Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? Path.GetTempPath(), ".kernel32ipc", name + extension);
+        }
+
+        private static string CurrentProcessId()
+        {
+            return System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
         }
 
         private static IntPtr NewMappingHandle(Mapping mapping)
