@@ -163,6 +163,24 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Device: a recorder that is connected appears in the recorders' tree and goes when it is
+        /// disconnected.
+        /// </summary>
+        [Fact]
+        public void DeviceConnectAndDisconnectUpdateTheTree()
+        {
+            TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
+            int before = host.Invoke(() => devices.Nodes.Count);
+            string laidOut = Path.Combine(Path.GetTempPath(), "dm-recorder-" + Guid.NewGuid().ToString("N"));
+            RecorderTests.LayOut(laidOut, "DS-9500", "SN0300");
+            string plugged = Path.Combine(host.RecordersFolder, "SN0300");
+            Directory.Move(laidOut, plugged);
+            host.WaitFor(() => devices.Nodes.Count == before + 1, "the recorder is not in the tree: " + string.Join(", ", host.Told));
+            Directory.Move(plugged, laidOut);
+            host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
+        }
+
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
         private void SelectRow(int index)
         {

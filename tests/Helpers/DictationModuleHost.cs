@@ -29,6 +29,9 @@ namespace Tests.Helpers
         private readonly HashSet<Form> seen = new HashSet<Form>();
         public MainWindow Window;
 
+        /// <summary>The folder of the stand-in recorders (stubs/RecorderSdk) that are connected.</summary>
+        public readonly string RecordersFolder = Path.Combine(Path.GetTempPath(), "dm-recorders-" + Guid.NewGuid().ToString("N"));
+
         /// <summary>"caption: text" of each message box the window showed (each closed with its default button).</summary>
         public readonly List<string> Told = new List<string>();
 
@@ -47,10 +50,9 @@ namespace Tests.Helpers
                 Directory.Delete(profileFolder, true);
             }
             // The PC's speaker: a stand-in recorder that has only a speaker (stubs/AudioProc).
-            string recorders = Path.Combine(Path.GetTempPath(), "dm-recorders-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(recorders, "PC"));
-            File.WriteAllText(Path.Combine(recorders, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
-            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            Directory.CreateDirectory(Path.Combine(this.RecordersFolder, "PC"));
+            File.WriteAllText(Path.Combine(this.RecordersFolder, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
             this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
             Assert.NotNull(this.authorize);
             var ready = new ManualResetEvent(false);
