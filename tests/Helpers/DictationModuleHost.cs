@@ -19,7 +19,8 @@ namespace Tests.Helpers
     /// InstallMode 0) with the default settings of the install folder (tests/bin) on a new profile of the
     /// test's home, a speaker (RECORDERS_FOLDER), its single-instance mutex taken, then its MainWindow on a UI thread of its own, whose
     /// menu items the tests click. Message boxes the commands show are told (Told) and closed; the
-    /// window closes as the user closes it, which ends its file operation engine.
+    /// window closes as the user closes it, which ends its file operation engine, and the other parts'
+    /// tests make their own.
     /// </summary>
     public sealed class DictationModuleHost : IDisposable
     {
@@ -204,6 +205,8 @@ namespace Tests.Helpers
             this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
             this.thread.Join(60000);
             this.authorize.Dispose();
+            // The window's close ended its engine (AppCoreModule.Dispose); then no engine is the process's.
+            typeof(DSS.FileOperationLib.FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }
 

@@ -313,16 +313,6 @@ namespace DSS.GUIControlLib {
             get { return _objCfgWfDownload; }
             set { _objCfgWfDownload = value; }
         }
-        /// <summary>the direct recording settings (what the recorder's New button does)</summary>
-        public CfgWfDirectRecording CfgDirectRecording
-        {
-            get
-            {
-                CfgWfDirectRecording directRecording;
-                ((IOptionManager)OptionManager).GetCfgWfDirectRecording(out directRecording);
-                return directRecording;
-            }
-        }
         public CfgWfAdvancedDownload CfgAdvancedDownload
         {
             get { return _objCfgWfAdvancedDownload; }
