@@ -26,6 +26,7 @@ namespace Tests.Helpers
     {
         private readonly Thread thread;
         private readonly ExecuteAuthorize authorize;
+        private readonly string recordersBefore;
         private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         public MainWindow Window;
@@ -53,7 +54,11 @@ namespace Tests.Helpers
             // The PC's speaker: a stand-in recorder that has only a speaker (stubs/AudioProc).
             Directory.CreateDirectory(Path.Combine(this.RecordersFolder, "PC"));
             File.WriteAllText(Path.Combine(this.RecordersFolder, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
+            this.recordersBefore = Environment.GetEnvironmentVariable("RECORDERS_FOLDER");
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
+            // The window's device controller is the process's one: one an earlier test left (over
+            // its own recorders) is ended first, so the window's sees these.
+            EndRecorders();
             this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
             Assert.NotNull(this.authorize);
             var ready = new ManualResetEvent(false);
@@ -67,6 +72,7 @@ namespace Tests.Helpers
                 this.Window.Shown += (sender, e) => ready.Set();
                 Application.Run(this.Window);
                 answering.Dispose();
+                EndRecorders();
             });
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.IsBackground = true;
@@ -205,8 +211,22 @@ namespace Tests.Helpers
             this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
             this.thread.Join(60000);
             this.authorize.Dispose();
-            // The window's close ended its engine (AppCoreModule.Dispose); then no engine is the process's.
+            // The window's close ended its engine (AppCoreModule.Dispose); its folder watchers go with
+            // it, and then no engine is the process's.
+            typeof(DSS.FileOperationLib.FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
             typeof(DSS.FileOperationLib.FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
+        }
+
+        /// <summary>Ends the process's device controller, if there is one.</summary>
+        private static void EndRecorders()
+        {
+            var controller = (DSS.DeviceOperation.DeviceController)typeof(DSS.DeviceOperation.DeviceController)
+                .GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (controller != null)
+            {
+                controller.Dispose();
+            }
         }
     }
 
