@@ -149,13 +149,15 @@ namespace Tests.Helpers
             }
         }
 
-        /// <summary>Selects the folder of the dictation tree by its name, as the user clicks it.</summary>
+        /// <summary>Selects the folder of the dictation tree by its name (at any level), as the user clicks it.</summary>
         public void SelectFolder(string name)
         {
             this.Invoke(() =>
             {
                 TreeView tree = this.WorkArea.DictationTreeObj.Tree;
-                TreeNode node = tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                TreeNode node = all(tree.Nodes).First(n => n.Text == name);
                 ((DSSTreeView)tree).MouseSelectedNode = node;
                 tree.SelectedNode = node;
                 return true;
