@@ -112,7 +112,9 @@ namespace Tests
                             if (bar != null)
                             {
                                 PlayButtonEventOperation operation = (bar as PlaybackControlWindow)?.PlayButtonEventOperation ?? ((TranscribeBar)bar).PlayButtonEventOperation;
-                                seen.Add(operation.State + " " + operation.ButtonInterface.PlayPosition);
+                                // The player's state by its value (the player names a state more than one way)
+                                string state = operation.State == DSS.PlayerLib.PlayerState.Play ? "playing" : operation.State == DSS.PlayerLib.PlayerState.Record ? "recording" : operation.State == DSS.PlayerLib.PlayerState.STOP ? "stopped" : "waiting";
+                                seen.Add(state + " " + operation.ButtonInterface.PlayPosition);
                                 if (step(operation, ++tick) || tick > 60)
                                 {
                                     bar.Close();
@@ -205,7 +207,7 @@ namespace Tests
                 List<string> seen = Installed("Dictation Module", () => Run.In(run => run.Record(tray, name)));
 
                 Assert.Equal(new[] { "checked 0", "initialized 0" }, seen.GetRange(0, 2));
-                Assert.Contains(seen, line => line.StartsWith("Record ") && line != "Record 0");
+                Assert.Contains(seen, line => line.StartsWith("recording ") && line != "recording 0");
                 Assert.Equal("exit code 0", seen[seen.Count - 1]);
                 Assert.True(new FileInfo(Path.Combine(tray, name)).Length > 0);
             }
@@ -331,8 +333,8 @@ namespace Tests
                 List<string> seen = Installed("Transcription Module", () => Run.In(run => run.PlayOnly(file)));
 
                 Assert.Equal("initialized 0", seen[1]);
-                Assert.Contains(seen, line => line.StartsWith("Play ") && line != "Play 0");
-                Assert.Contains("STOP 4000", seen);
+                Assert.Contains(seen, line => line.StartsWith("playing ") && line != "playing 0");
+                Assert.Contains("stopped 4000", seen);
                 Assert.Equal("exit code 0", seen[seen.Count - 1]);
             }
             finally
