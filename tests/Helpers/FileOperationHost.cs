@@ -199,7 +199,14 @@ namespace Tests.Helpers
             {
                 Directory.CreateDirectory(this.RecordersFolder);
                 Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
+                // A controller made before (a player or an editor's event operation asks for one)
+                // watches the folder named then: its device manager is started again on this one.
+                bool made = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) != null;
                 this.recorders = this.Invoke(() => DSS.DeviceOperation.DeviceController.GetInstance());
+                if (made)
+                {
+                    this.Invoke(() => { this.recorders.RestartDeviceManager(); return 0; });
+                }
             }
             return this.recorders;
         }
