@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Microsoft.Win32;
 using Xunit;
@@ -17,6 +18,15 @@ namespace Tests
     public class LoggerTests
     {
         const string DssLogging = @"Software\Minoza\DSSPlayerPro\Logging";
+
+        public LoggerTests()
+        {
+            // The loggers are the process's: a program run in this process before (its end releases them for good)
+            // or a logger made with other settings would answer here. Each test starts as a new process does.
+            DssLog.LogManager.ReleaseLogger();
+            typeof(WcsLog.LogManager).GetField("releaseLogger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            typeof(DssLog.LogManager).GetField("monitor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
 
         static string NewFolder()
         {

@@ -41,7 +41,9 @@ namespace RegistryUtils
                     return;
                 }
                 stopping = false;
-                thread = new Thread(Watch) { IsBackground = true, Name = "RegistryMonitor" };
+                // The first reading is taken here: a change made as soon as Start returns is seen.
+                string first = Read();
+                thread = new Thread(() => Watch(first)) { IsBackground = true, Name = "RegistryMonitor" };
                 thread.Start();
             }
         }
@@ -55,9 +57,8 @@ namespace RegistryUtils
             }
         }
 
-        private void Watch()
+        private void Watch(string last)
         {
-            string last = Read();
             while (!stopping)
             {
                 Thread.Sleep(500);

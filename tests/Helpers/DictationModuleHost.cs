@@ -186,7 +186,16 @@ namespace Tests.Helpers
         private void AnswerWindows()
         {
             // A window is answered once it has been shown for a tick, as a user takes a moment.
-            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != this.Window && f.Visible && f.IsHandleCreated).ToArray();
+            Form[] open;
+            try
+            {
+                open = Application.OpenForms.Cast<Form>().Where(f => f != this.Window && f.Visible && f.IsHandleCreated).ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                // A window of another thread opened or closed meanwhile: the next tick looks again.
+                return;
+            }
             Form[] shown = open.Where(this.seen.Contains).ToArray();
             this.seen.UnionWith(open);
             foreach (Form form in shown)
@@ -217,6 +226,8 @@ namespace Tests.Helpers
             // it, and then no engine is the process's.
             typeof(DSS.FileOperationLib.FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
             typeof(DSS.FileOperationLib.FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // AppCoreModule keeps the ended engine; the next test that asks it for one gets its own.
+            typeof(DSS.GUIControlLib.AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
         }
 

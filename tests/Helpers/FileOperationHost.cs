@@ -199,14 +199,13 @@ namespace Tests.Helpers
             {
                 Directory.CreateDirectory(this.RecordersFolder);
                 Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
-                // A controller made before (a player or an editor's event operation asks for one)
-                // watches the folder named then: its device manager is started again on this one.
-                bool made = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) != null;
+                // A controller made before (a player or an editor's event operation asks for one) hands the
+                // recorders' notices to the thread that made it, which may have ended, and watches the folder
+                // named then: it is ended, and the host's own is made on its thread for this folder.
+                FieldInfo instance = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
+                (instance.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
+                instance.SetValue(null, null);
                 this.recorders = this.Invoke(() => DSS.DeviceOperation.DeviceController.GetInstance());
-                if (made)
-                {
-                    this.Invoke(() => { this.recorders.RestartDeviceManager(); return 0; });
-                }
             }
             return this.recorders;
         }
