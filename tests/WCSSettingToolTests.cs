@@ -71,6 +71,8 @@ namespace Tests
         [Fact]
         public void ShowsTheCurrentSettings()
         {
+            // Folders that stand: the service started by a later test reads these settings too.
+            string logs = TempFolder(), backup = TempFolder();
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(WCSServiceHost.WCSKey))
             {
                 key.SetValue("Port", 18600);
@@ -78,7 +80,7 @@ namespace Tests
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(WCSServiceHost.WCSKey + @"\Logging"))
             {
                 key.SetValue("EnableLogging", 1);
-                key.SetValue("OutputPath", "/tmp/wcs-logs");
+                key.SetValue("OutputPath", logs);
             }
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(WCSServiceHost.WCSKey + @"\SCP"))
             {
@@ -88,7 +90,7 @@ namespace Tests
             SettingsFile settings = new SettingsFile(ModuleType.WCS);
             settings.GetSettingFileValue();
             settings.EnableBackup = true;
-            settings.BackupPath = "/tmp/wcs-backup";
+            settings.BackupPath = backup;
             settings.AutoPurgeDays = 12;
             settings.WriteSettingsFile();
 
@@ -108,7 +110,7 @@ namespace Tests
                 };
             });
 
-            Assert.Equal(new[] { "18600", "True /tmp/wcs-backup", "12", "True /tmp/wcs-logs", "True http://localhost:18601" }, shown);
+            Assert.Equal(new[] { "18600", "True " + backup, "12", "True " + logs, "True http://localhost:18601" }, shown);
         }
 
         [Fact]
