@@ -62,7 +62,8 @@ namespace Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !busy.Contains(f)).ToArray())
+                    // Only this thread's windows: another test's window still open is not this module's.
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !busy.Contains(f) && !f.InvokeRequired).ToArray())
                     {
                         busy.Add(form);
                         form.BeginInvoke(new MethodInvoker(() =>
