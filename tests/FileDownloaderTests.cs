@@ -42,6 +42,7 @@ namespace Tests
         {
             Directory.CreateDirectory(this.recorders);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recorders);
+            DictationModuleHost.EndRecorders();
             using (RegistryKey install = Registry.LocalMachine.CreateSubKey(@"Software\Minoza\ODMSR6\File Downloader\Install"))
             {
                 install.SetValue("Path", AppDomain.CurrentDomain.BaseDirectory);

@@ -92,6 +92,9 @@ namespace Tests
                 timer.Start();
                 UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
                 DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+                // An engine another test left (ended or not) is not the module's: it makes its own.
+                typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                typeof(FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 FileOperation engine = AppCoreModule.GetFileOperation();
                 try
                 {

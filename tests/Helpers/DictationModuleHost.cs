@@ -231,15 +231,15 @@ namespace Tests.Helpers
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
         }
 
-        /// <summary>Ends the process's device controller, if there is one.</summary>
-        private static void EndRecorders()
+        /// <summary>
+        /// Ends the process's device controller, if there is one: it hands the recorders' notices to the thread
+        /// that made it, which may have ended, and watches the recorders' folder named then.
+        /// </summary>
+        public static void EndRecorders()
         {
-            var controller = (DSS.DeviceOperation.DeviceController)typeof(DSS.DeviceOperation.DeviceController)
-                .GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            if (controller != null)
-            {
-                controller.Dispose();
-            }
+            FieldInfo instance = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            (instance.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
+            instance.SetValue(null, null);
         }
     }
 

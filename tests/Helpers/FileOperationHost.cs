@@ -199,12 +199,9 @@ namespace Tests.Helpers
             {
                 Directory.CreateDirectory(this.RecordersFolder);
                 Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
-                // A controller made before (a player or an editor's event operation asks for one) hands the
-                // recorders' notices to the thread that made it, which may have ended, and watches the folder
-                // named then: it is ended, and the host's own is made on its thread for this folder.
-                FieldInfo instance = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
-                (instance.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
-                instance.SetValue(null, null);
+                // A controller made before (a player or an editor's event operation asks for one) is ended: the
+                // host's own is made on its thread for this folder.
+                DictationModuleHost.EndRecorders();
                 this.recorders = this.Invoke(() => DSS.DeviceOperation.DeviceController.GetInstance());
             }
             return this.recorders;

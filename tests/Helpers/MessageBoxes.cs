@@ -24,7 +24,8 @@ namespace Tests.Helpers
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form.GetType() == keepOpen)
+                        // Another thread's window (one another test left open) is not the program's.
+                        if (form.GetType() == keepOpen || form.InvokeRequired)
                         {
                             continue;
                         }
