@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -21,11 +22,14 @@ namespace Tests
 
         public LoggerTests()
         {
-            // The loggers are the process's: a program run in this process before (its end releases them for good)
-            // or a logger made with other settings would answer here. Each test starts as a new process does.
-            DssLog.LogManager.ReleaseLogger();
-            typeof(WcsLog.LogManager).GetField("releaseLogger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            typeof(DssLog.LogManager).GetField("monitor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // A program run in this process before released the loggers for good at its end; each test starts
+            // as in a new process, where the loggers are made again.
+            FieldInfo released = typeof(WcsLog.LogManager).GetField("releaseLogger", BindingFlags.NonPublic | BindingFlags.Static);
+            if ((bool)released.GetValue(null))
+            {
+                released.SetValue(null, false);
+                typeof(DssLog.LogManager).GetField("monitor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         static string NewFolder()
@@ -135,6 +139,10 @@ namespace Tests
                 key.SetValue("EnableLogging", 1);
             }
 
+            // The diagnosis is written when the logger is made: one an earlier test made is let go first.
+            Hashtable loggers = (Hashtable)typeof(WcsLog.LogManager).GetField("loggerHash", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            (loggers[DssLog.ComponentType.DictationModule] as IDisposable)?.Dispose();
+            loggers.Remove(DssLog.ComponentType.DictationModule);
             DssLog.LogManager.GetFileLogger(DssLog.ComponentType.DictationModule);
 
             string text = Read(Path.Combine(dir, "DictationModule.log"));

@@ -63,7 +63,16 @@ namespace Tests
                 timer.Tick += (sender, e) =>
                 {
                     // Only this thread's windows: another test's window still open is not this module's.
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !busy.Contains(f) && !f.InvokeRequired).ToArray())
+                    Form[] open;
+                    try
+                    {
+                        open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !busy.Contains(f) && !f.InvokeRequired).ToArray();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        return;
+                    }
+                    foreach (Form form in open)
                     {
                         busy.Add(form);
                         form.BeginInvoke(new MethodInvoker(() =>
@@ -92,7 +101,8 @@ namespace Tests
                 timer.Start();
                 UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
                 DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
-                // An engine another test left (ended or not) is not the module's: it makes its own.
+                // An engine or a device controller another test left (ended or not) is not the module's: it makes its own.
+                DictationModuleHost.EndRecorders();
                 typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 typeof(FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 FileOperation engine = AppCoreModule.GetFileOperation();

@@ -62,6 +62,7 @@ namespace Tests.Helpers
             this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
             Assert.NotNull(this.authorize);
             var ready = new ManualResetEvent(false);
+            object controller = null;
             this.thread = new Thread(() =>
             {
                 Log.CreateInstance(DSS.DSSLogger.ComponentType.DictationModule);
@@ -69,10 +70,14 @@ namespace Tests.Helpers
                 System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
                 answering.Tick += (sender, e) => this.AnswerWindows();
                 answering.Start();
-                this.Window.Shown += (sender, e) => ready.Set();
+                this.Window.Shown += (sender, e) => { controller = Recorders.GetValue(null); ready.Set(); };
                 Application.Run(this.Window);
                 answering.Dispose();
-                EndRecorders();
+                // The window's controller only: a window slow to close must not end the one of a test after it.
+                if (controller != null && controller == Recorders.GetValue(null))
+                {
+                    EndRecorders();
+                }
             });
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.IsBackground = true;
@@ -237,10 +242,11 @@ namespace Tests.Helpers
         /// </summary>
         public static void EndRecorders()
         {
-            FieldInfo instance = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
-            (instance.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
-            instance.SetValue(null, null);
+            (Recorders.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
+            Recorders.SetValue(null, null);
         }
+
+        private static readonly FieldInfo Recorders = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
     }
 
     [CollectionDefinition("DictationModule")]

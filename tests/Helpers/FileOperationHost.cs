@@ -156,7 +156,16 @@ namespace Tests.Helpers
         private void AnswerWindows()
         {
             // A window is answered once it has been shown for a tick, as a user takes a moment.
-            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated && !this.answered.Contains(f)).ToArray();
+            Form[] open;
+            try
+            {
+                open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated && !this.answered.Contains(f)).ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                // A window of another thread opened or closed meanwhile: the next tick looks again.
+                return;
+            }
             Form[] shown = open.Where(this.seen.Contains).ToArray();
             this.seen.UnionWith(open);
             lock (this.answers)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,7 +23,17 @@ namespace Tests.Helpers
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms)
+                    Form[] open;
+                    try
+                    {
+                        open = Application.OpenForms.Cast<Form>().ToArray();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // A window of another thread opened or closed meanwhile: the next tick looks again.
+                        return;
+                    }
+                    foreach (Form form in open)
                     {
                         // Another thread's window (one another test left open) is not the program's.
                         if (form.GetType() == keepOpen || form.InvokeRequired)
