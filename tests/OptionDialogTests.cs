@@ -99,9 +99,11 @@ namespace Tests
                     }
                 };
                 timer.Start();
+                // The settings, an engine or a device controller another test left (ended or not) are not the
+                // module's: it makes its own.
+                typeof(UtilDataManager).GetField("_onlyOneInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
                 DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
-                // An engine or a device controller another test left (ended or not) is not the module's: it makes its own.
                 DictationModuleHost.EndRecorders();
                 typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 typeof(FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
