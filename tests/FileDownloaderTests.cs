@@ -105,7 +105,7 @@ namespace Tests
                 this.main.AddInformMoveFinishedCallback((NotificationResult result) => this.moved.Set());
                 this.main.ActivateEventNotify((sender, e) => { });
                 ready.Set();
-                Application.Run();
+                MessageLoop.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;

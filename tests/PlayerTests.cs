@@ -10,6 +10,7 @@ using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.PlayerLib;
+using Tests.Helpers;
 using Xunit;
 
 namespace Tests
@@ -58,7 +59,7 @@ namespace Tests
                     this.ui = new Control();
                     this.ui.CreateControl();
                     ready.Set();
-                    Application.Run();
+                    MessageLoop.Run();
                 });
                 this.thread.SetApartmentState(ApartmentState.STA);
                 this.thread.IsBackground = true;

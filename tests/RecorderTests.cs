@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using DSS.DeviceOperation;
 using interop.SoltaRel;
+using Tests.Helpers;
 using Xunit;
 
 namespace Tests
@@ -44,7 +45,7 @@ namespace Tests
                     this.ui.CreateControl();
                     this.Controller = DeviceController.GetInstance();
                     ready.Set();
-                    Application.Run();
+                    MessageLoop.Run();
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;

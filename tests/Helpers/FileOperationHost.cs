@@ -79,7 +79,7 @@ namespace Tests.Helpers
                 answering.Tick += (sender, e) => this.AnswerWindows();
                 answering.Start();
                 ready.Set();
-                Application.Run();
+                MessageLoop.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
