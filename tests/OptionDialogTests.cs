@@ -147,6 +147,19 @@ namespace Tests
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>Starts the recorders' controller and waits until it lists the stand-in recorder.</summary>
+        static void WaitForRecorder()
+        {
+            DSS.DeviceOperation.DeviceController controller = DSS.DeviceOperation.DeviceController.GetInstance();
+            DSS.DeviceOperation.Device[] connected = { };
+            for (int i = 0; i < 100 && connected.Length == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                controller.GetDeviceList(out connected);
+            }
+        }
+
         /// <summary>The module's Options dialog, as Tools > Options opens it; OK is its result.</summary>
         static void ShowOptions()
         {
@@ -320,14 +333,7 @@ namespace Tests
             List<string> categories = new List<string>();
             RunModule(() =>
             {
-                DSS.DeviceOperation.DeviceController controller = DSS.DeviceOperation.DeviceController.GetInstance();
-                DSS.DeviceOperation.Device[] connected = { };
-                for (int i = 0; i < 100 && connected.Length == 0; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                    controller.GetDeviceList(out connected);
-                }
+                WaitForRecorder();
                 ShowOptions();
             }, form =>
             {
@@ -353,6 +359,58 @@ namespace Tests
             Assert.Equal(new[] { "CommonSettingsGeneral", "CommonSettingsGeneral", "CommonSettingsGeneral", "Recording", "Display", "CommonEmail",
                 "AdministrativeSettingGeneral", "AdministrativeSettingGeneral", "AdministrativeSettingDisplay", "Security", "AuthorList", "WorktypeList",
                 "Folder", "Dictation", "Button", "HandsFree", "WirelessNetwork", "WirelessDownload", "AdministrativeSettingsEmail", "ButtonFunction", "ButtonFunction" }, categories);
+        }
+
+        [Fact]
+        public void DeviceSettingsWriteTheAuthorListToTheRecorderAndReadItBack()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            RecorderTests.LayOut(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            // A DS-9500 has the three function buttons F1 to F3 and an author list that can be locked (it is not).
+            string deviceFile = Path.Combine(recorders, "DS9500", "device.xml");
+            System.Xml.Linq.XDocument recorder = System.Xml.Linq.XDocument.Load(deviceFile);
+            recorder.Root.Element("Capabilities").Add(new System.Xml.Linq.XElement("Advanced_FunctionButton_ButtonCount", 3));
+            recorder.Root.Element("Settings").Add(new System.Xml.Linq.XElement("Advanced_AuthorList_Lock", "OA_LOCK_UNLOCK"));
+            recorder.Save(deviceFile);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            string[] readBack = null;
+            RunModule(() =>
+            {
+                CacheOptionManager cache;
+                UtilDataManager.GetInstance().OptionManager.CreateCache(out cache);
+                CfgWfAuthor authors;
+                cache.GetCfgWfAuthor(out authors);
+                authors.arrAuthorIDList = new ArrayList { new CfgWfAuthorID { strId = "JDOE" } };
+                cache.SetCfgWfAuthor(authors);
+                UtilDataManager.GetInstance().OptionManager.ApplyCache();
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                options.ChangeCategory("Device");
+                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
+                TreeView tree = Field<TreeView>(device, "trvSubCategory");
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag.ToString() == "AuthorList");
+                SettingDetailUC page = device.GetSubCategory("AuthorList");
+                Field<ListView>(page, "lvwAuthorList").Items.Cast<ListViewItem>().Single(item => item.Text.StartsWith("JDOE")).Checked = true;
+                Field<ToolStripMenuItem>(device, "updateOnlyPageButtonItem").PerformClick();
+                // Read back from the recorder as the page loads it.
+                Field<ListView>(page, "lvwAuthorList").Items.Cast<ListViewItem>().ToList().ForEach(item => item.Checked = false);
+                Field<ToolStripMenuItem>(device, "loadOnlyPageButtonItem").PerformClick();
+                readBack = Field<ListView>(page, "lvwAuthorList").Items.Cast<ListViewItem>().Where(item => item.Checked).Select(item => item.Text.Substring(0, 4)).ToArray();
+                return true;
+            });
+            string file = File.ReadAllText(deviceFile);
+            Directory.Delete(recorders, true);
+
+            Assert.Contains("<id>JDOE</id>", file);
+            Assert.Equal(new[] { "JDOE" }, readBack);
         }
 
         [Fact]

@@ -4,18 +4,21 @@
 // is unset. Each recorder keeps its handle while the manager runs (numbered as they are first
 // seen). A watcher on the folder raises OnDeviceNotify: connect when a recorder folder appears,
 // disconnect when it goes away. Initialize takes the device types to list (OA_DEVICE_UNKNOWN: every
-// type). There are no virtual devices: GetVirtualDevice fails.
+// type). A virtual device (a model's factory settings) is a recorder of that model (named as its
+// model value ends, DS9500 as DS-9500) whose device file in the temp folder holds no settings: it
+// supports none of them.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 
 namespace interop.SoltaRel
 {
     public class OADeviceManagerClass : OADeviceManager
     {
-        private const int E_NOTIMPL = unchecked((int)0x80004001);
         private const int E_NO_DEVICE = unchecked((int)0x80042101);
 
         private readonly object devicesLock = new object();
@@ -92,7 +95,12 @@ namespace interop.SoltaRel
 
         public OADevice GetVirtualDevice(oaDeviceModel deviceModel)
         {
-            throw new COMException("No virtual devices", E_NOTIMPL);
+            string[] parts = deviceModel.ToString().Split('_');
+            string model = Regex.Replace(parts[parts.Length - 1], "^([A-Z]+)", "$1-");
+            string virtualFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "VirtualRecorders", model)).FullName;
+            new XDocument(new XElement("Recorder", new XElement(RecorderFile.DeviceSection,
+                new XElement("DeviceType", "OA_DEVICE_" + parts[3]), new XElement("DeviceName", model)))).Save(Path.Combine(virtualFolder, "device.xml"));
+            return new OADeviceClass(this, 0, new RecorderFile(virtualFolder));
         }
 
         /// <summary>

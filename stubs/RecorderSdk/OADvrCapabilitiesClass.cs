@@ -1,7 +1,7 @@
 // Stand-in for the recorder SDK (a COM server that can't be had here): what a recorder supports
 // (IOADvrCapabilities2), as QueryDvrFunctionInterface hands it out: each value is the one of that
 // name in the <Capabilities> section of the recorder's device file; one it does not hold is not
-// supported.
+// supported: a recorder answers each capability, with none (0) for what it lacks.
 namespace interop.SoltaRel
 {
     internal class OADvrCapabilitiesClass : RecorderValues, IOADvrCapabilities2
@@ -9,6 +9,11 @@ namespace interop.SoltaRel
         internal OADvrCapabilitiesClass(RecorderFile file)
             : base(file, RecorderFile.CapabilitiesSection)
         {
+        }
+
+        private new T Get<T>([System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        {
+            return this.Has(name) ? base.Get<T>(name) : default(T);
         }
 
         public oaUSBModes Menu_General_USBModes_Supported { get { return this.Get<oaUSBModes>(); } }

@@ -41,6 +41,11 @@ namespace interop.SoltaRel
             return RecorderFile.Read<T>(this.values, name, null);
         }
 
+        protected bool Has(string name)
+        {
+            return RecorderFile.Find(this.values, name, null) != null;
+        }
+
         protected T GetAt<T>(string name, params object[] index)
         {
             return RecorderFile.Read<T>(this.values, name, index);

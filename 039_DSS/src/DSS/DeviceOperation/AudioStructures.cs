@@ -418,9 +418,10 @@ namespace DSS.DeviceOperation
 		MouseC = 30,
 		// the names the device settings screens give these values
 		ContrastButtonID = 100,
-		E_PRM_1 = 101,
-		E_PRM_2 = 102,
-		E_PRM_3 = 103,
+		// the recorder's programmable buttons F1-F3, which GetFunctionButtonSetting reads as CustomA-C
+		E_PRM_1 = CustomA,
+		E_PRM_2 = CustomB,
+		E_PRM_3 = CustomC,
 		F1 = 104,
 		F1PressRelease = 105,
 		F2 = 106,

@@ -1300,7 +1300,8 @@ namespace DSS.GUIControlLib.OptionDialog
             String defaultValue = Glossary.GetString(Glossary.ID.NONE);
             foreach (DataGridViewRow row in this.dgrdFunctionButton.Rows)
             {
-                for (int cnt = 1; cnt < row.Cells.Count; ++cnt)
+                // The columns, not the cells: Mono's cell collection inserts a cell set by index, so a row holds more cells than columns.
+                for (int cnt = 1; cnt < this.dgrdFunctionButton.ColumnCount; ++cnt)
                 {
                     row.Cells[cnt].Value = defaultValue;
                 }
