@@ -147,6 +147,33 @@ namespace Tests
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>
+        /// Lays out a stand-in recorder as a DS-9000 family recorder has it: the three function buttons F1
+        /// to F3 and an author list that can be locked (it is not). Answers its device file.
+        /// </summary>
+        static string LayOutWithButtonsAndAuthorList(string folder, string model, string serial)
+        {
+            RecorderTests.LayOut(folder, model, serial);
+            string deviceFile = Path.Combine(folder, "device.xml");
+            System.Xml.Linq.XDocument recorder = System.Xml.Linq.XDocument.Load(deviceFile);
+            recorder.Root.Element("Capabilities").Add(new System.Xml.Linq.XElement("Advanced_FunctionButton_ButtonCount", 3));
+            recorder.Root.Element("Settings").Add(new System.Xml.Linq.XElement("Advanced_AuthorList_Lock", "OA_LOCK_UNLOCK"));
+            recorder.Save(deviceFile);
+            return deviceFile;
+        }
+
+        /// <summary>Sets the workflow's author list of the module's settings.</summary>
+        static void SetWorkflowAuthors(params string[] ids)
+        {
+            CacheOptionManager cache;
+            UtilDataManager.GetInstance().OptionManager.CreateCache(out cache);
+            CfgWfAuthor authors;
+            cache.GetCfgWfAuthor(out authors);
+            authors.arrAuthorIDList = new ArrayList(ids.Select(id => new CfgWfAuthorID { strId = id }).ToArray());
+            cache.SetCfgWfAuthor(authors);
+            UtilDataManager.GetInstance().OptionManager.ApplyCache();
+        }
+
         /// <summary>Starts the recorders' controller and waits until it lists the stand-in recorder.</summary>
         static void WaitForRecorder()
         {
@@ -365,24 +392,12 @@ namespace Tests
         public void DeviceSettingsWriteTheAuthorListToTheRecorderAndReadItBack()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
-            RecorderTests.LayOut(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
-            // A DS-9500 has the three function buttons F1 to F3 and an author list that can be locked (it is not).
-            string deviceFile = Path.Combine(recorders, "DS9500", "device.xml");
-            System.Xml.Linq.XDocument recorder = System.Xml.Linq.XDocument.Load(deviceFile);
-            recorder.Root.Element("Capabilities").Add(new System.Xml.Linq.XElement("Advanced_FunctionButton_ButtonCount", 3));
-            recorder.Root.Element("Settings").Add(new System.Xml.Linq.XElement("Advanced_AuthorList_Lock", "OA_LOCK_UNLOCK"));
-            recorder.Save(deviceFile);
+            string deviceFile = LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
             string[] readBack = null;
             RunModule(() =>
             {
-                CacheOptionManager cache;
-                UtilDataManager.GetInstance().OptionManager.CreateCache(out cache);
-                CfgWfAuthor authors;
-                cache.GetCfgWfAuthor(out authors);
-                authors.arrAuthorIDList = new ArrayList { new CfgWfAuthorID { strId = "JDOE" } };
-                cache.SetCfgWfAuthor(authors);
-                UtilDataManager.GetInstance().OptionManager.ApplyCache();
+                SetWorkflowAuthors("JDOE");
                 WaitForRecorder();
                 ShowOptions();
             }, form =>
@@ -411,6 +426,56 @@ namespace Tests
 
             Assert.Contains("<id>JDOE</id>", file);
             Assert.Equal(new[] { "JDOE" }, readBack);
+        }
+
+        [Fact]
+        public void DeviceSettingsExportTheSettingsFileAndImportOne()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            // A connected DS-9000, and the DS-9000's factory settings (its virtual device).
+            string deviceFile = LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9000"), "DS-9000", "SN0010");
+            LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "Virtual", "DS-9000"), "DS-9000", "");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            string exported = Path.Combine(recorders, "SN0010.bin"), imported = Path.Combine(recorders, "Other.bin");
+            string exportedText = null;
+            string[] shown = null;
+            RunModule(() =>
+            {
+                SetWorkflowAuthors("JDOE", "MROE");
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (form.GetType().Name == "DialogForm" && form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog)
+                {
+                    BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = dialog is SaveFileDialog ? exported : imported;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
+                    return true;
+                }
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                options.ChangeCategory("Device");
+                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
+                TreeView tree = Field<TreeView>(device, "trvSubCategory");
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag?.ToString() == "AuthorList");
+                ListView authors = Field<ListView>(device.GetSubCategory("AuthorList"), "lvwAuthorList");
+                authors.Items.Cast<ListViewItem>().ToList().ForEach(item => item.Checked = item.Text.StartsWith("JDOE"));
+                Field<Button>(device, "btnExport").PerformClick();
+                exportedText = File.ReadAllText(exported);
+                File.WriteAllText(imported, exportedText.Replace("<id>JDOE</id>", "<id>MROE</id>"));
+                Field<Button>(device, "btnImport").PerformClick();
+                shown = authors.Items.Cast<ListViewItem>().Where(item => item.Checked).Select(item => item.Text.Substring(0, 4)).ToArray();
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.Contains("<id>JDOE</id>", exportedText);
+            Assert.Equal(new[] { "MROE" }, shown);
         }
 
         [Fact]

@@ -5,7 +5,8 @@
 // seen). A watcher on the folder raises OnDeviceNotify: connect when a recorder folder appears,
 // disconnect when it goes away. Initialize takes the device types to list (OA_DEVICE_UNKNOWN: every
 // type). A virtual device (a model's factory settings) is a recorder of that model (named as its
-// model value ends, DS9500 as DS-9500) whose device file in the temp folder holds no settings: it
+// model value ends, DS9500 as DS-9500) whose device file in the temp folder is a copy of
+// Virtual/<model>/device.xml of the recorders folder; without one it holds no settings and
 // supports none of them.
 using System;
 using System.Collections.Generic;
@@ -98,8 +99,10 @@ namespace interop.SoltaRel
             string[] parts = deviceModel.ToString().Split('_');
             string model = Regex.Replace(parts[parts.Length - 1], "^([A-Z]+)", "$1-");
             string virtualFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "VirtualRecorders", model)).FullName;
-            new XDocument(new XElement("Recorder", new XElement(RecorderFile.DeviceSection,
-                new XElement("DeviceType", "OA_DEVICE_" + parts[3]), new XElement("DeviceName", model)))).Save(Path.Combine(virtualFolder, "device.xml"));
+            string factory = this.folder == null ? null : Path.Combine(this.folder, "Virtual", model, "device.xml");
+            XDocument settings = factory != null && File.Exists(factory) ? XDocument.Load(factory) : new XDocument(new XElement("Recorder",
+                new XElement(RecorderFile.DeviceSection, new XElement("DeviceType", "OA_DEVICE_" + parts[3]), new XElement("DeviceName", model))));
+            settings.Save(Path.Combine(virtualFolder, "device.xml"));
             return new OADeviceClass(this, 0, new RecorderFile(virtualFolder));
         }
 

@@ -583,8 +583,6 @@ namespace DSS.GUIControlLib.OptionDialog
             tsrdbtnExport.Text = "&" + Glossary.GetString(1039) + "...";
             tsrdbtnExport.Image = Accessor.GetImage("DM_TM_Icon_TB_Export_22");
 
-            // インポート/エクスポートボタンはカスタマイズツールのみ
-            panelButton.Visible = deviceCustomizationTool;
             toolStripDCP.Visible = deviceCustomizationTool;
             cboDevice.Visible = !deviceCustomizationTool;
 
