@@ -354,7 +354,7 @@ namespace Tests
         public void DeviceSettingsShowTheConnectedRecordersModelAndCategories()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
-            RecorderTests.LayOut(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
             string model = null;
             List<string> categories = new List<string>();
