@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CoreAudioLib;
 using CSCore;
@@ -12,6 +13,7 @@ using CoreAudioLib.Internal;
 using DSS;
 using DSS.DictationLib;
 using DSS.FolderLib;
+using DSS.GUIControlLib;
 using DSS.PlayerLib;
 using Tests.Helpers;
 using Xunit;
@@ -34,7 +36,13 @@ namespace Tests
         public CoreAudioLibTests(FileOperationHost host)
         {
             this.host = host;
-            string recorder = Path.Combine(host.RecordersFolder, "DS9500");
+            Connect(host.RecordersFolder);
+        }
+
+        /// <summary>A recorder with a microphone and a speaker (the PC's audio endpoints) connected in the recorders' folder.</summary>
+        internal static void Connect(string recorders)
+        {
+            string recorder = Path.Combine(recorders, "DS9500");
             if (!Directory.Exists(recorder))
             {
                 RecorderTests.LayOut(recorder, "DS-9500", "SN0009");
@@ -42,7 +50,7 @@ namespace Tests
                 device.Root.Element("Device").Add(new XElement("Microphone", "DS-9500 Microphone"), new XElement("Speaker", "DS-9500 Speaker"));
                 device.Save(Path.Combine(recorder, "device.xml"));
             }
-            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", host.RecordersFolder);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
         }
 
         /// <summary>A recorder on the UI thread, set to record the recorder's speaker and microphone into a folder.</summary>
@@ -139,6 +147,60 @@ namespace Tests
             Assert.Equal(ResultCode.CoreAudioLibStartRecordingLimit, this.host.Invoke(() => control.Start()));
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+        }
+    }
+
+    /// <summary>
+    /// The dictation module's File > Start video-conference recording (041's FileEventOperation), clicked
+    /// in its main window: the conference recording window records the connected recorder's speaker and
+    /// microphone until it is stopped, and the recording is imported into the selected folder.
+    /// </summary>
+    [Collection("DictationModule")]
+    public class VideoConferenceRecordingTests
+    {
+        private readonly DictationModuleHost host;
+
+        public VideoConferenceRecordingTests(DictationModuleHost host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void FileStartVideoConferenceRecordingImportsTheRecordingIntoTheSelectedFolder()
+        {
+            CoreAudioLibTests.Connect(Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N")));
+            this.host.SelectFolder("Recording Tray");
+            FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
+            int before = this.host.Invoke(() => this.host.WorkArea.GetCurrentView().Rows.Count);
+            List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
+            var clock = new Stopwatch();
+            long recorded = 0;
+            this.host.Answer<VideoConferenceRecordingWindow>(window =>
+            {
+                window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
+                clock.Start();
+                var stop = new System.Windows.Forms.Timer { Interval = 1500 };
+                stop.Tick += (sender, e) =>
+                {
+                    stop.Dispose();
+                    recorded = clock.ElapsedMilliseconds;
+                    window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
+                };
+                stop.Start();
+            });
+            this.host.Click("startVideoConferenceRecordingToolStripMenuItem");
+            this.host.WaitFor(() => this.host.WorkArea.GetCurrentView().Rows.Count == before + 1, "the recording is not listed: " + string.Join(", ", this.host.Told));
+
+            DictationReference recording = this.Dictations(folder).Single(d => !listed.Contains(d.FilePath));
+            Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
+            Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
+        }
+
+        private List<DictationReference> Dictations(FolderReference folder)
+        {
+            List<DictationReference> dictations = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => AppCoreModule.GetFileOperation().GetAllDictations(folder, null, out dictations)));
+            return dictations;
         }
     }
 }

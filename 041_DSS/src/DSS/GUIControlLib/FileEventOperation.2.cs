@@ -307,9 +307,35 @@ namespace DSS.GUIControlLib
             if (formClose != null) formClose();
         }
 
-        /// <summary>the conference recording is the work of its own issue ("Conference recording")</summary>
+        /// <summary>
+        /// Start video-conference recording: the speaker's and microphone's audio is recorded in the conference
+        /// recording window (027's CoreRecControl) into the selected folder, named as a new dictation is named,
+        /// in the options' conference recording format; the recorder's buttons act on that window while it is open
+        /// </summary>
         public void StartVideoConferenceRecording()
         {
+            FolderReference folder = ContentList.Folder;
+            if (folder == null) return;
+            if (introStop != null) introStop(true);
+            string fileName = new DSS.WorkflowLib.ComposeFileName(UtilDataManager.GetInstance().OptionManager).GetFileName(null, null, DssPriorityStatus.None, DateTime.Now, DateTime.Now, true);
+            PlayButtonEventOperation.Module module = PlayButtonEventOperation.Module.MainWindow;
+            if (playButtonOperation != null)
+            {
+                module = playButtonOperation.ModuleType;
+                playButtonOperation.ModuleType = PlayButtonEventOperation.Module.VideoConferenceRecording;
+            }
+            try
+            {
+                using (VideoConferenceRecordingWindow window = new VideoConferenceRecordingWindow(folder, fileName, OptionOtherData.emVideoConferenceRecordingFormat))
+                {
+                    window.ShowDialog(ParentFormMain);
+                    ShowResult(window.Result);
+                }
+            }
+            finally
+            {
+                if (playButtonOperation != null) playButtonOperation.ModuleType = module;
+            }
         }
 
         /// <summary>the list settings of the main window are written to the options</summary>
