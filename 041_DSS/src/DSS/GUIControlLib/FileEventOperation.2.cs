@@ -310,7 +310,7 @@ namespace DSS.GUIControlLib
         /// <summary>
         /// Start video-conference recording: the speaker's and microphone's audio is recorded in the conference
         /// recording window (027's CoreRecControl) into the selected folder, named as a new dictation is named,
-        /// in the options' conference recording format; the recorder's buttons act on that window while it is open
+        /// in the options' conference recording format; the play buttons' operation is in the conference recording mode while it is open
         /// </summary>
         public void StartVideoConferenceRecording()
         {
