@@ -168,32 +168,42 @@ namespace Tests
         [Fact]
         public void FileStartVideoConferenceRecordingImportsTheRecordingIntoTheSelectedFolder()
         {
-            CoreAudioLibTests.Connect(Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N")));
-            this.host.SelectFolder("Recording Tray");
-            FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
-            int before = this.host.Invoke(() => this.host.WorkArea.GetCurrentView().Rows.Count);
-            List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
-            var clock = new Stopwatch();
-            long recorded = 0;
-            this.host.Answer<VideoConferenceRecordingWindow>(window =>
+            string recorders = Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N"));
+            CoreAudioLibTests.Connect(recorders);
+            try
             {
-                window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
-                clock.Start();
-                var stop = new System.Windows.Forms.Timer { Interval = 1500 };
-                stop.Tick += (sender, e) =>
+                this.host.SelectFolder("Recording Tray");
+                FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
+                int before = this.host.Invoke(() => this.host.WorkArea.GetCurrentView().Rows.Count);
+                List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
+                var clock = new Stopwatch();
+                long recorded = 0;
+                this.host.Answer<VideoConferenceRecordingWindow>(window =>
                 {
-                    stop.Dispose();
-                    recorded = clock.ElapsedMilliseconds;
-                    window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
-                };
-                stop.Start();
-            });
-            this.host.Click("startVideoConferenceRecordingToolStripMenuItem");
-            this.host.WaitFor(() => this.host.WorkArea.GetCurrentView().Rows.Count == before + 1, "the recording is not listed: " + string.Join(", ", this.host.Told));
+                    window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
+                    clock.Start();
+                    var stop = new System.Windows.Forms.Timer { Interval = 1500 };
+                    stop.Tick += (sender, e) =>
+                    {
+                        stop.Dispose();
+                        recorded = clock.ElapsedMilliseconds;
+                        window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
+                    };
+                    stop.Start();
+                });
+                // The click returns when the window has closed; the import then ends on the window's thread.
+                this.host.Click("startVideoConferenceRecordingToolStripMenuItem");
+                this.host.WaitFor(() => this.host.WorkArea.GetCurrentView().Rows.Count == before + 1 && AppCoreModule.GetFileOperation().IsEndProcess(), "the recording is not listed: " + string.Join(", ", this.host.Told));
 
-            DictationReference recording = this.Dictations(folder).Single(d => !listed.Contains(d.FilePath));
-            Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
-            Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
+                DictationReference recording = this.Dictations(folder).Single(d => !listed.Contains(d.FilePath));
+                Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
+                Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.host.RecordersFolder);
+                Directory.Delete(recorders, true);
+            }
         }
 
         private List<DictationReference> Dictations(FolderReference folder)
