@@ -152,58 +152,91 @@ namespace Tests
 
     /// <summary>
     /// The dictation module's File > Start video-conference recording (041's FileEventOperation), clicked
-    /// in its main window: the conference recording window records the connected recorder's speaker and
+    /// in its main window: the conference recording window records a connected recorder's speaker and
     /// microphone until it is stopped, and the recording is imported into the selected folder.
     /// </summary>
     [Collection("DictationModule")]
-    public class VideoConferenceRecordingTests
+    public class VideoConferenceRecordingTests : IDisposable
     {
         private readonly DictationModuleHost host;
+        private readonly string recorders = Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N"));
 
         public VideoConferenceRecordingTests(DictationModuleHost host)
         {
             this.host = host;
+            CoreAudioLibTests.Connect(this.recorders);
+        }
+
+        /// <summary>The window's recorders' folder is named again; the one of the test goes.</summary>
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.host.RecordersFolder);
+            Directory.Delete(this.recorders, true);
         }
 
         [Fact]
         public void FileStartVideoConferenceRecordingImportsTheRecordingIntoTheSelectedFolder()
         {
-            string recorders = Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N"));
-            CoreAudioLibTests.Connect(recorders);
-            try
+            this.host.SelectFolder("Recording Tray");
+            FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
+            List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
+            var clock = new Stopwatch();
+            long recorded = 0;
+            this.host.Answer<VideoConferenceRecordingWindow>(window =>
             {
-                this.host.SelectFolder("Recording Tray");
-                FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
-                int before = this.host.Invoke(() => this.host.WorkArea.GetCurrentView().Rows.Count);
-                List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
-                var clock = new Stopwatch();
-                long recorded = 0;
-                this.host.Answer<VideoConferenceRecordingWindow>(window =>
+                window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
+                clock.Start();
+                var stop = new System.Windows.Forms.Timer { Interval = 1500 };
+                stop.Tick += (sender, e) =>
                 {
-                    window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
-                    clock.Start();
-                    var stop = new System.Windows.Forms.Timer { Interval = 1500 };
-                    stop.Tick += (sender, e) =>
-                    {
-                        stop.Dispose();
-                        recorded = clock.ElapsedMilliseconds;
-                        window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
-                    };
-                    stop.Start();
-                });
-                // The click returns when the window has closed; the import then ends on the window's thread.
-                this.host.Click("startVideoConferenceRecordingToolStripMenuItem");
-                this.host.WaitFor(() => this.host.WorkArea.GetCurrentView().Rows.Count == before + 1 && AppCoreModule.GetFileOperation().IsEndProcess(), "the recording is not listed: " + string.Join(", ", this.host.Told));
+                    stop.Dispose();
+                    recorded = clock.ElapsedMilliseconds;
+                    window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
+                };
+                stop.Start();
+            });
+            DictationReference recording = this.Open(folder).Single(d => !listed.Contains(d.FilePath));
+            Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
+            Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
+        }
 
-                DictationReference recording = this.Dictations(folder).Single(d => !listed.Contains(d.FilePath));
-                Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
-                Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
-            }
-            finally
+        [Fact]
+        public void TheWindowRestoresARecordingThatWasInterrupted()
+        {
+            this.host.SelectFolder("Recording Tray");
+            FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
+            // A recording stopped but not finished when the module ended: its temporary files and the recovery file stay.
+            CoreRecControl control = this.host.Invoke(() =>
             {
-                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.host.RecordersFolder);
-                Directory.Delete(recorders, true);
-            }
+                var interrupted = new CoreRecControl();
+                ResultCode result;
+                Assert.Equal(ResultCode.SUCCESS, interrupted.Initialize());
+                Assert.Equal(ResultCode.SUCCESS, interrupted.SetRecordInfo(folder, "CONF0009", AudioFormat.DORVETRO_Quality,
+                    interrupted.GetSpeakerDeviceList(out result).Single(), interrupted.GetMicDeviceList(out result).Single(), new JobData()));
+                Assert.Equal(ResultCode.SUCCESS, interrupted.Start());
+                return interrupted;
+            });
+            Thread.Sleep(1000);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Stop()));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+
+            this.host.Answer<VideoConferenceRecordingWindow>(window => window.Close());
+            Assert.Contains(this.Open(folder), d => string.Equals(d.FileName, "CONF0009.DSS", StringComparison.OrdinalIgnoreCase));
+            // Its temporary files and the recovery file are gone.
+            Assert.False(Directory.Exists(Path.Combine(CoreAudioLib.Utility.TemporaryOperator.GetTemporaryTopFolderPath(), "WebConfRecord")));
+        }
+
+        /// <summary>
+        /// Clicks the menu item (it returns when the window has closed) and waits for the folder's list to
+        /// show one more dictation and the import's command to end; gives the folder's dictations.
+        /// </summary>
+        private List<DictationReference> Open(FolderReference folder)
+        {
+            int before = this.host.Invoke(() => this.host.WorkArea.GetCurrentView().Rows.Count), told = this.host.Told.Count;
+            this.host.Click("startVideoConferenceRecordingToolStripMenuItem");
+            this.host.WaitFor(() => this.host.WorkArea.GetCurrentView().Rows.Count == before + 1 && AppCoreModule.GetFileOperation().IsEndProcess(), "no dictation is added");
+            Assert.Empty(this.host.Told.Skip(told));
+            return this.Dictations(folder);
         }
 
         private List<DictationReference> Dictations(FolderReference folder)

@@ -257,7 +257,7 @@ namespace CoreAudioLib.Utility
                 var encrypt = false;
                 // The final extension depends on the folder's automatic encryption setting, so
                 // FinalOutputFilePath names the encrypted form when it is enabled.
-                if (destFolder.AutoEncryption.Enabled)
+                if (destFolder.AutoEncryption != null && destFolder.AutoEncryption.Enabled)
                 {
                     encrypt = true;
                 }

@@ -78,6 +78,9 @@ namespace DSS.GUIControlLib
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			// 前回中断された録音（一時ファイルが残っているもの）があれば復帰し、それぞれのフォルダに取り込む
+			ResultCode restored;
+			CoreRecControl.Restore(out restored);
 			this.Result = this.recorder.Initialize();
 			ResultCode speakerResult, micResult;
 			List<CoreAudioDeviceInfo> speakers = this.recorder.GetSpeakerDeviceList(out speakerResult);
