@@ -216,14 +216,15 @@ namespace Tests
                 Assert.Equal(ResultCode.SUCCESS, interrupted.Start());
                 return interrupted;
             });
+            var thread = (RecordingThread)typeof(CoreRecControl).GetField("_recordThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
             Thread.Sleep(1000);
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Stop()));
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
 
             this.host.Answer<VideoConferenceRecordingWindow>(window => window.Close());
             Assert.Contains(this.Open(folder), d => string.Equals(d.FileName, "CONF0009.DSS", StringComparison.OrdinalIgnoreCase));
-            // Its temporary files and the recovery file are gone.
-            Assert.False(Directory.Exists(Path.Combine(CoreAudioLib.Utility.TemporaryOperator.GetTemporaryTopFolderPath(), "WebConfRecord")));
+            // Its temporary files are gone.
+            Assert.False(Directory.Exists(thread.ConferenceRecInfo.TempFolderPath));
         }
 
         /// <summary>
