@@ -130,18 +130,19 @@ namespace Tests
             List<FolderReference> folders = null;
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.GetAllFolders(out folders)));
             List<FolderReference> trays = Assert.Single(folders).SubFolders;
-            FolderReference folderA = trays.Single(f => f.FolderType == FolderType.FolderA);
+            // Folders A-G are in the download tray of the dictation tray.
+            FolderReference downloadTray = trays.Single(f => f.FolderType == FolderType.DictationTray).SubFolders.Single(f => f.FolderType == FolderType.DownloadTray);
+            FolderReference folderA = downloadTray.SubFolders.Single(f => f.FolderType == FolderType.FolderA);
             Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dictation", "FolderA"), folderA.TargetPath.PathIs);
             Assert.True(Directory.Exists(folderA.TargetPath.PathIs));
-            Assert.Contains(trays, f => f.FolderType == FolderType.DownloadTray);
-            Assert.Contains(trays, f => f.FolderType == FolderType.RecycleBox);
+            Assert.Contains(trays, f => f.FolderType == FolderType.DocumentTray);
 
             CommandSpecification spec = null;
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.NewFolder(folderA, "Letters", "", out spec)));
             string letters = Path.Combine(folderA.TargetPath.PathIs, "Letters");
             Assert.True(Directory.Exists(letters));
             this.host.Invoke(() => this.host.Engine.GetAllFolders(out folders));
-            FolderReference sub = Assert.Single(folders[0].SubFolders.Single(f => f.FolderType == FolderType.FolderA).SubFolders);
+            FolderReference sub = Assert.Single(folders[0].SubFolders.Single(f => f.FolderType == FolderType.DictationTray).SubFolders.Single(f => f.FolderType == FolderType.DownloadTray).SubFolders.Single(f => f.FolderType == FolderType.FolderA).SubFolders);
             Assert.Equal(FolderType.SubFolder, sub.FolderType);
             Assert.Equal(letters, sub.TargetPath.PathIs);
             // The subfolder is kept in the option profile, under Folder A, with a folder type of its own.

@@ -1949,6 +1949,8 @@ namespace DSS.GUIControlLib
 			// フィルタパネルイベントの登録
 			filterPanel.CancelClick += new System.EventHandler(filterPanelCancelButton_Click);
 			filterPanel.OkClick += new System.EventHandler(filterPanelOkButton_Click);
+			// the column headers' filter buttons open the panel
+			this.FilterButtonMouseClick += new SelsaTro.SelsaTro.FilterButtonEventHandler(GeneralDataGridView_FilterClick);
 			this.rowToBeEdit = null;
 
 			this.drag = false;
@@ -2106,6 +2108,8 @@ namespace DSS.GUIControlLib
 				if ((value & ListChange.FilterOn) != 0)
 				{
 					this.FilterVisible = true;
+					// the rows are filtered again (the first fill takes the filter off until this comes)
+					this.FilterOn = true;
 					if ((this.listChange & ListChange.FilterOff) != 0)
 					{
 						listChange &= ~ListChange.FilterOff;
@@ -2114,6 +2118,7 @@ namespace DSS.GUIControlLib
 				if ((value & ListChange.FilterOff) != 0)
 				{
 					this.FilterVisible = false;
+					this.FilterOn = false;
 					if ((this.listChange & ListChange.FilterOn) != 0)
 					{
 						listChange &= ~ListChange.FilterOn;

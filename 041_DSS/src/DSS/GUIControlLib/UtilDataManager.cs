@@ -567,6 +567,21 @@ namespace DSS.GUIControlLib {
                 // WriteOptionData.
                 _objUsrWcDictationListViewProperty = _objUsrWcMainWindow.clsDicListViewProperty;
             }
+
+            // The column settings of each list, in the order of DmViewListItems/TmViewListItems
+            // (an empty table where the settings have none).
+            UsrWcMainWindow main = _objUsrWcMainWindow;
+            UsrWcMainWindowListView[] views = (main == null) ? new UsrWcMainWindowListView[Enum.GetNames(typeof(TmViewListItems)).Length]
+                : (_enumModuleType == ModuleType.typeDM) ? new UsrWcMainWindowListView[] { main.clsLvDMDownloadTray, main.clsLvDMRecordingFolder,
+                    main.clsLvDMOutbox, main.clsLvDMSentItems, main.clsLvDMFinished, main.clsLvDMBackup, main.clsLvDMRecycleBox, main.clsLvDMDocumentTray,
+                    main.clsLvDMSpeechRecognitionQueue, main.clsLvDMSpeechRecognitionFinished, main.clsLvDMAdaptation, main.clsLvDMAdaptationWaitingList }
+                : new UsrWcMainWindowListView[] { main.clsLvTMDownloadTray, main.clsLvTMInbox, main.clsLvTMOutboxForwarded, main.clsLvTMFinished,
+                    main.clsLvTMBackup, main.clsLvTMRecycleBox, main.clsLvTMDocumentTray, main.clsLvTMOutboxSentItems, main.clsLvTMSpeechRecognitionQueue,
+                    main.clsLvTMSpeechRecognitionFinished, main.clsLvTMAdaptation, main.clsLvTMAdaptationWaitingList, main.clsLvTMAdaptationFwd };
+            _listViewDatas = new Hashtable[views.Length];
+            for (int i = 0; i < views.Length; i++) {
+                _listViewDatas[i] = (views[i] != null) ? views[i].cntItems : new Hashtable();
+            }
 		}
 
 		/// <summary>

@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DSS;
+using DSS.DictationLib;
+using DSS.FileOperationLib;
+using DSS.FolderLib;
+using DSS.GUIControlLib;
+using Tests.Helpers;
+using Xunit;
+using FolderType = DSS.FileOperationLib.FolderType;
+using ResultCode = DSS.ResultCode;
+
+namespace Tests
+{
+    /// <summary>
+    /// 041's main-window kit as a program joins it: UtilDataManager and the engine through
+    /// AppCoreModule (the shared FileOperationHost), then the tree, list and property panes and the
+    /// event operations that run the menus, on the UI thread, over 017's default settings.
+    /// </summary>
+    [Collection("FileOperation")]
+    public class GUIKitTests
+    {
+        private readonly FileOperationHost host;
+        private readonly string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public GUIKitTests(FileOperationHost host)
+        {
+            this.host = host;
+            Directory.CreateDirectory(this.source);
+            // The kit as the module starts it (after the recorders): UtilDataManager on the option
+            // profile, and the engine the module's AppCoreModule hands the panes and operations.
+            host.Recorders();
+            UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
+            typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, host.Engine);
+        }
+
+        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in All(node.Nodes))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        /// <summary>Each folder under the root of the engine's folder tree, all levels down.</summary>
+        private static IEnumerable<FolderReference> Below(FolderReference folder)
+        {
+            return (folder.SubFolders ?? new List<FolderReference>()).SelectMany(f => new[] { f }.Concat(Below(f)));
+        }
+
+        /// <summary>A DSS dictation of that author imported into the folder.</summary>
+        private void Import(FolderReference folder, string name, string author)
+        {
+            string file = FileOperationTests.NewDss(this.source, name, author);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ImportFile(new List<string> { file }, folder, false, out spec)).ResultCode);
+        }
+
+        /// <summary>
+        /// The folder tree and the contents list as the main window joins them: selecting a
+        /// folder in the tree shows its list. Called on the UI thread.
+        /// </summary>
+        private static ContentsListPane ListPane(out DictationTreeView tree)
+        {
+            tree = new DictationTreeView();
+            tree.Initialize();
+            ContentsListPane pane = new ContentsListPane();
+            tree.Tree.AfterSelect += pane.DSSTreeView_AfterSelect;
+            return pane;
+        }
+
+        /// <summary>
+        /// Selects the folder in the tree (on the UI thread) and refreshes its list (F5: a list made
+        /// before is read again); gives the list.
+        /// </summary>
+        private static DSSDataGridView Show(DictationTreeView tree, ContentsListPane pane, FolderReference folder)
+        {
+            tree.Tree.SelectedNode = All(tree.Tree.Nodes).Cast<DSSTreeNode>().Single(n => n.TreeFolder.TargetPath != null && n.TreeFolder.TargetPath.PathIs == folder.TargetPath.PathIs);
+            Assert.Equal(folder.TargetPath.PathIs, pane.CurrentView.Folder.TargetPath.PathIs);
+            pane.DataRefresh();
+            return pane.CurrentView;
+        }
+
+        /// <summary>This test's files among a folder's (the folders are shared with the other tests), in their order.</summary>
+        private static IEnumerable<string> Mine(IEnumerable<string> names, string prefix)
+        {
+            return names.Where(n => n.StartsWith(prefix)).ToArray();
+        }
+
+        private static string[] FileNames(DSSDataGridView view)
+        {
+            return view.Rows.Cast<DSSDataGridViewRow>().Select(r => r.WorkItem.FileName).ToArray();
+        }
+
+        /// <summary>Selects the rows of those files alone, as a click and Ctrl+clicks do.</summary>
+        private static void Select(DSSDataGridView view, params string[] names)
+        {
+            view.ClearSelection();
+            foreach (DSSDataGridViewRow row in view.Rows)
+            {
+                row.Selected = names.Contains(row.WorkItem.FileName);
+            }
+        }
+
+        [Fact]
+        public void TheFolderTreeListsTheFolders()
+        {
+            List<FolderReference> folders = null;
+            Dictionary<string, FolderType> shown = this.host.Invoke(() =>
+            {
+                this.host.Engine.GetAllFolders(out folders);
+                DictationTreeView tree = new DictationTreeView();
+                tree.Initialize();
+                return All(tree.Tree.Nodes).Cast<DSSTreeNode>().ToDictionary(n => n.FullPath, n => n.TreeFolder.FolderType);
+            });
+            // Every folder of the option profile once (the PC root itself is hidden), each under its tray.
+            Assert.Equal(Below(folders[0]).Select(f => f.FolderType).OrderBy(t => t), shown.Values.OrderBy(t => t));
+            Assert.Equal(FolderType.FolderA, shown[@"Dictation Tray\Download Tray\Folder A"]);
+            Assert.Equal(FolderType.DictationEmail, shown[@"Dictation Tray\Outbox\E-mail"]);
+            Assert.Equal(FolderType.MyDocument, shown[@"Document Tray\My Documents"]);
+        }
+
+        [Fact]
+        public void TheListPaneListsAFoldersDictationsWithTheirColumnsSortsAndFiltersThem()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderE);
+            Import(folder, "LIST_B.DSS", "CCC");
+            Import(folder, "LIST_C.DSS", "AAA");
+            Import(folder, "LIST_A.DSS", "BBB");
+            this.host.Invoke(() =>
+            {
+                DictationTreeView tree;
+                ContentsListPane pane = ListPane(out tree);
+                DSSDataGridView view = Show(tree, pane, folder);
+                Assert.Equal(new[] { "LIST_A.DSS", "LIST_B.DSS", "LIST_C.DSS" }, Mine(FileNames(view), "LIST_").OrderBy(n => n));
+                // Each row holds its dictation's values in the columns the folder's list settings show.
+                DataGridViewColumn author = view.Columns.Cast<DataGridViewColumn>().Single(c => view.GetColumnType(c) == GeneralDataGridView.ColumnType.Author);
+                Assert.True(author.Visible);
+                Assert.Equal(new[] { "BBB", "CCC", "AAA" }, view.Rows.Cast<DSSDataGridViewRow>().Where(r => r.WorkItem.FileName.StartsWith("LIST_")).OrderBy(r => r.WorkItem.FileName).Select(r => (string)r.Cells[author.Index].Value));
+
+                // Sorted by author (the View menu's sort).
+                pane.Sort(GeneralDataGridView.ColumnType.Author, folder.FolderType);
+                Assert.Equal(new[] { "LIST_C.DSS", "LIST_A.DSS", "LIST_B.DSS" }, Mine(FileNames(view), "LIST_"));
+
+                // The author column's filter button lists its values; the one checked is shown alone.
+                MethodInfo click = typeof(SelsaTro.SelsaTro).GetMethod("FilterButton_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                FilterPanel panel = view.Controls.OfType<FilterPanel>().Single();
+                TreeView values = (TreeView)typeof(FilterPanel).GetField("menuTreeView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                Button ok = (Button)typeof(FilterPanel).GetField("okButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                click.Invoke(view, new object[] { view, new SelsaTro.FilterButtonEvent.FilterButtonMouseClickEventArgs(author.Index, 0, author.HeaderText) });
+                Assert.True(panel.Visible);
+                Assert.Subset(new HashSet<string>(values.Nodes.Cast<TreeNode>().Select(n => n.Text)), new HashSet<string> { "AAA", "BBB", "CCC" });
+                values.Nodes.Cast<TreeNode>().Single(n => n.Text == "BBB").Checked = true;
+                ok.PerformClick();
+                try
+                {
+                    Assert.Equal(new[] { "LIST_A.DSS" }, FileNames(view));
+                }
+                finally
+                {
+                    // The filter is the list settings' (all lists of the kind): none checked takes it off.
+                    click.Invoke(view, new object[] { view, new SelsaTro.FilterButtonEvent.FilterButtonMouseClickEventArgs(author.Index, 0, author.HeaderText) });
+                    foreach (TreeNode node in values.Nodes)
+                    {
+                        node.Checked = false;
+                    }
+                    ok.PerformClick();
+                }
+                Assert.Equal(3, Mine(FileNames(view), "LIST_").Count());
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void EditCopiesMovesAndDeletesTheSelectedDictations()
+        {
+            FolderReference from = this.host.Folder(FolderType.FolderF);
+            FolderReference to = this.host.Folder(FolderType.FolderG);
+            Import(from, "EDIT1.DSS", "AUTH1");
+            Import(from, "EDIT2.DSS", "AUTH1");
+            DictationTreeView tree = null;
+            ContentsListPane pane = null;
+            EditEventOperation edit = this.host.Invoke(() =>
+            {
+                pane = ListPane(out tree);
+                return new EditEventOperation { ContentList = pane };
+            });
+
+            // Copy, then paste in the other folder's list.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, from), "EDIT1.DSS");
+                edit.Copy();
+                Show(tree, pane, to);
+                Assert.True(edit.PasteCheck());
+                return 0;
+            });
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Paste(); return ResultCode.SUCCESS; }, AsyncCommand.PasteFile);
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
+            Assert.Equal(new[] { "EDIT1.DSS", "EDIT2.DSS" }, Mine(this.host.Dictations(from).Select(d => d.FileName), "EDIT").OrderBy(n => n));
+
+            // Cut, then paste: moved.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, from), "EDIT2.DSS");
+                edit.Cut();
+                Show(tree, pane, to);
+                return 0;
+            });
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Paste(); return ResultCode.SUCCESS; }, AsyncCommand.PasteFile);
+            Assert.Equal(new[] { "EDIT1.DSS", "EDIT2.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT").OrderBy(n => n));
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(from).Select(d => d.FileName), "EDIT"));
+
+            // Delete: into the recycle box.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, to), "EDIT2.DSS");
+                Assert.True(edit.DeleteCheck());
+                return 0;
+            });
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Delete(); return ResultCode.SUCCESS; }, AsyncCommand.DeleteDictation);
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
+            Assert.Contains(this.host.Dictations(this.host.Folder(FolderType.RecycleBox)), d => d.FileName == "EDIT2.DSS");
+        }
+
+        [Fact]
+        public void ThePropertyPaneShowsADictationsPropertiesAndSavesAnEdit()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderC);
+            Import(folder, "PROP1.DSS", "AUTH1");
+            DictationReference dictation = this.host.Dictations(folder).Single(d => d.FileName == "PROP1.DSS");
+            this.host.Invoke(() =>
+            {
+                // The property pane shows the dictation selected in the list, in its page for the folder.
+                PropertyPane pane = new PropertyPane();
+                pane.SetItemProperty(folder, dictation, null, null, null);
+                PropertyGrid grid = pane.Controls.Find("_prgdProperty", true).OfType<PropertyGrid>().Single();
+                object page = grid.SelectedObject;
+                Assert.IsAssignableFrom<DictationFilePropertyPage>(page);
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(page);
+                Assert.Equal("PROP1.DSS", properties["FileName"].GetValue(page));
+                Assert.Equal("AUTH1", properties["Author"].GetValue(page));
+                Assert.False(properties["WorkType"].IsReadOnly);
+                // An edit in the grid is saved by the file operation.
+                properties["WorkType"].SetValue(page, "MEMO");
+                return 0;
+            });
+            DictationReference saved = this.host.Dictations(folder).Single(d => d.FileName == "PROP1.DSS");
+            Assert.Equal("MEMO", saved.WorkTypeID);
+            Assert.Equal("MEMO", XDocument.Load(saved.FilePath + ".xml").Root.Element("WorkTypeID").Value);
+        }
+    }
+}
