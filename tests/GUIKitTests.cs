@@ -24,10 +24,11 @@ namespace Tests
     /// event operations that run the menus, on the UI thread, over 017's default settings.
     /// </summary>
     [Collection("FileOperation")]
-    public class GUIKitTests
+    public class GUIKitTests : IDisposable
     {
         private readonly FileOperationHost host;
         private readonly string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly bool madeManager = UtilDataManager.GetInstance() == null;
 
         public GUIKitTests(FileOperationHost host)
         {
@@ -38,6 +39,16 @@ namespace Tests
             host.Recorders();
             UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
             typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, host.Engine);
+        }
+
+        /// <summary>The module's AppCoreModule lets the engine go (the host ends it), and UtilDataManager ends if this test made it.</summary>
+        public void Dispose()
+        {
+            typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            if (this.madeManager)
+            {
+                UtilDataManager.DestoryInstance();
+            }
         }
 
         private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
@@ -118,9 +129,11 @@ namespace Tests
             Dictionary<string, FolderType> shown = this.host.Invoke(() =>
             {
                 this.host.Engine.GetAllFolders(out folders);
-                DictationTreeView tree = new DictationTreeView();
-                tree.Initialize();
-                return All(tree.Tree.Nodes).Cast<DSSTreeNode>().ToDictionary(n => n.FullPath, n => n.TreeFolder.FolderType);
+                using (DictationTreeView tree = new DictationTreeView())
+                {
+                    tree.Initialize();
+                    return All(tree.Tree.Nodes).Cast<DSSTreeNode>().ToDictionary(n => n.FullPath, n => n.TreeFolder.FolderType);
+                }
             });
             // Every folder of the option profile once (the PC root itself is hidden), each under its tray.
             Assert.Equal(Below(folders[0]).Select(f => f.FolderType).OrderBy(t => t), shown.Values.OrderBy(t => t));
@@ -176,6 +189,8 @@ namespace Tests
                     ok.PerformClick();
                 }
                 Assert.Equal(3, Mine(FileNames(view), "LIST_").Count());
+                pane.Dispose();
+                tree.Dispose();
                 return 0;
             });
         }
@@ -230,6 +245,12 @@ namespace Tests
             this.host.Run((out CommandSpecification spec) => { spec = null; edit.Delete(); return ResultCode.SUCCESS; }, AsyncCommand.DeleteDictation);
             Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
             Assert.Contains(this.host.Dictations(this.host.Folder(FolderType.RecycleBox)), d => d.FileName == "EDIT2.DSS");
+            this.host.Invoke(() =>
+            {
+                pane.Dispose();
+                tree.Dispose();
+                return 0;
+            });
         }
 
         [Fact]
@@ -241,17 +262,19 @@ namespace Tests
             this.host.Invoke(() =>
             {
                 // The property pane shows the dictation selected in the list, in its page for the folder.
-                PropertyPane pane = new PropertyPane();
-                pane.SetItemProperty(folder, dictation, null, null, null);
-                PropertyGrid grid = pane.Controls.Find("_prgdProperty", true).OfType<PropertyGrid>().Single();
-                object page = grid.SelectedObject;
-                Assert.IsAssignableFrom<DictationFilePropertyPage>(page);
-                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(page);
-                Assert.Equal("PROP1.DSS", properties["FileName"].GetValue(page));
-                Assert.Equal("AUTH1", properties["Author"].GetValue(page));
-                Assert.False(properties["WorkType"].IsReadOnly);
-                // An edit in the grid is saved by the file operation.
-                properties["WorkType"].SetValue(page, "MEMO");
+                using (PropertyPane pane = new PropertyPane())
+                {
+                    pane.SetItemProperty(folder, dictation, null, null, null);
+                    PropertyGrid grid = pane.Controls.Find("_prgdProperty", true).OfType<PropertyGrid>().Single();
+                    object page = grid.SelectedObject;
+                    Assert.IsAssignableFrom<DictationFilePropertyPage>(page);
+                    PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(page);
+                    Assert.Equal("PROP1.DSS", properties["FileName"].GetValue(page));
+                    Assert.Equal("AUTH1", properties["Author"].GetValue(page));
+                    Assert.False(properties["WorkType"].IsReadOnly);
+                    // An edit in the grid is saved by the file operation.
+                    properties["WorkType"].SetValue(page, "MEMO");
+                }
                 return 0;
             });
             DictationReference saved = this.host.Dictations(folder).Single(d => d.FileName == "PROP1.DSS");
