@@ -224,8 +224,23 @@ namespace Tests.Helpers
         /// <summary>Closes the window as the user does and lets go of the module's mutex.</summary>
         public void Dispose()
         {
+            // A window a command left open (a progress window of another thread whose close came while
+            // a second one held it disabled: Mono closes no disabled window) is closed first, on its thread.
+            for (int i = 0; i < 50; i++)
+            {
+                Form[] left = this.Invoke(() => Application.OpenForms.Cast<Form>().Where(f => f != this.Window).ToArray());
+                if (left.Length == 0)
+                {
+                    break;
+                }
+                foreach (Form form in left)
+                {
+                    form.BeginInvoke(new MethodInvoker(() => { form.Enabled = true; form.Close(); }));
+                }
+                Thread.Sleep(100);
+            }
             this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
-            this.thread.Join(60000);
+            Assert.True(this.thread.Join(60000), "the main window did not close");
             this.authorize.Dispose();
             // The window's close ended its engine (AppCoreModule.Dispose); its folder watchers go with
             // it, and then no engine is the process's.
