@@ -228,7 +228,15 @@ namespace Tests.Helpers
             // a second one held it disabled: Mono closes no disabled window) is closed first, on its thread.
             for (int i = 0; i < 50; i++)
             {
-                Form[] left = this.Invoke(() => Application.OpenForms.Cast<Form>().Where(f => f != this.Window).ToArray());
+                Form[] left;
+                try
+                {
+                    left = Application.OpenForms.Cast<Form>().Where(f => f != this.Window).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
                 if (left.Length == 0)
                 {
                     break;
