@@ -77,25 +77,35 @@ namespace Tests
         }
 
         /// <summary>
-        /// The folder tree and the contents list as the main window joins them: selecting a
-        /// folder in the tree shows its list. Called on the UI thread.
+        /// The folder tree, initialized. It is not drawn (its updates held): Mono's scroll of a tree waits
+        /// for an X event that another thread's message loop may take first (other tests leave such loops).
         /// </summary>
-        private static ContentsListPane ListPane(out DictationTreeView tree)
+        private static DictationTreeView NewTree()
         {
-            tree = new DictationTreeView();
+            DictationTreeView tree = new DictationTreeView();
+            tree.Tree.BeginUpdate();
             tree.Initialize();
-            ContentsListPane pane = new ContentsListPane();
-            tree.Tree.AfterSelect += pane.DSSTreeView_AfterSelect;
-            return pane;
+            return tree;
         }
 
         /// <summary>
-        /// Selects the folder in the tree (on the UI thread) and refreshes its list (F5: a list made
-        /// before is read again); gives the list.
+        /// The folder tree and the contents list as the main window has them. Called on the UI thread.
+        /// </summary>
+        private static ContentsListPane ListPane(out DictationTreeView tree)
+        {
+            tree = NewTree();
+            return new ContentsListPane();
+        }
+
+        /// <summary>
+        /// Selects the folder's node of the tree (on the UI thread), its selection handed to the list as
+        /// the work area hands it on (a tree not drawn raises no selection of its own), and refreshes
+        /// the list (F5: a list made before is read again); gives the list.
         /// </summary>
         private static DSSDataGridView Show(DictationTreeView tree, ContentsListPane pane, FolderReference folder)
         {
-            tree.Tree.SelectedNode = All(tree.Tree.Nodes).Cast<DSSTreeNode>().Single(n => n.TreeFolder.TargetPath != null && n.TreeFolder.TargetPath.PathIs == folder.TargetPath.PathIs);
+            TreeNode node = All(tree.Tree.Nodes).Cast<DSSTreeNode>().Single(n => n.TreeFolder.TargetPath != null && n.TreeFolder.TargetPath.PathIs == folder.TargetPath.PathIs);
+            pane.DSSTreeView_AfterSelect(tree.Tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse));
             Assert.Equal(folder.TargetPath.PathIs, pane.CurrentView.Folder.TargetPath.PathIs);
             pane.DataRefresh();
             return pane.CurrentView;
@@ -129,9 +139,8 @@ namespace Tests
             Dictionary<string, FolderType> shown = this.host.Invoke(() =>
             {
                 this.host.Engine.GetAllFolders(out folders);
-                using (DictationTreeView tree = new DictationTreeView())
+                using (DictationTreeView tree = NewTree())
                 {
-                    tree.Initialize();
                     return All(tree.Tree.Nodes).Cast<DSSTreeNode>().ToDictionary(n => n.FullPath, n => n.TreeFolder.FolderType);
                 }
             });
