@@ -225,9 +225,16 @@ namespace Tests
                 Select(Show(tree, pane, from), "EDIT1.DSS");
                 edit.Copy();
                 Show(tree, pane, to);
-                Assert.True(edit.PasteCheck());
                 return 0;
             });
+            // The clipboard is read back through the X server's selection, which may take a moment.
+            bool offered = false;
+            for (int i = 0; i < 50 && !offered; i++)
+            {
+                offered = this.host.Invoke(() => edit.PasteCheck());
+                System.Threading.Thread.Sleep(offered ? 0 : 100);
+            }
+            Assert.True(offered);
             this.host.Run((out CommandSpecification spec) => { spec = null; edit.Paste(); return ResultCode.SUCCESS; }, AsyncCommand.PasteFile);
             Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
             Assert.Equal(new[] { "EDIT1.DSS", "EDIT2.DSS" }, Mine(this.host.Dictations(from).Select(d => d.FileName), "EDIT").OrderBy(n => n));
