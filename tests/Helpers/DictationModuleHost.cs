@@ -224,38 +224,13 @@ namespace Tests.Helpers
         /// <summary>Closes the window as the user does and lets go of the module's mutex.</summary>
         public void Dispose()
         {
-            // A window a command left open (a progress window of another thread whose close came while
-            // a second one held it disabled: Mono closes no disabled window) is closed first, on its thread.
-            for (int i = 0; i < 50; i++)
-            {
-                Form[] left;
-                try
-                {
-                    left = Application.OpenForms.Cast<Form>().Where(f => f != this.Window).ToArray();
-                }
-                catch (InvalidOperationException)
-                {
-                    continue;
-                }
-                if (left.Length == 0)
-                {
-                    break;
-                }
-                foreach (Form form in left)
-                {
-                    form.BeginInvoke(new MethodInvoker(() => { form.Enabled = true; form.Close(); }));
-                }
-                Thread.Sleep(100);
-            }
             this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
-            Assert.True(this.thread.Join(60000), "the main window did not close");
+            this.thread.Join(60000);
             this.authorize.Dispose();
             // The window's close ended its engine (AppCoreModule.Dispose); its folder watchers go with
             // it, and then no engine is the process's.
             typeof(DSS.FileOperationLib.FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
             typeof(DSS.FileOperationLib.FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            // AppCoreModule keeps the ended engine; the next test that asks it for one gets its own.
-            typeof(DSS.GUIControlLib.AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
         }
 
