@@ -2,9 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DSS.CommonGUILib;
 using DSS.DictationLib;
+using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib;
 using Tests.Helpers;
@@ -40,6 +42,8 @@ namespace Tests
             DictationTreeView tree = host.WorkArea.DictationTreeObj;
             Assert.True(host.Invoke(() => tree.Tree.Nodes.Count > 0));
             Assert.True(host.Invoke(() => host.WorkArea.ContentsListsGridlines.Visible));
+            // The tool bars show the buttons the default settings name (the standard bar's 22).
+            Assert.Equal(22, host.Invoke(() => host.Field<ToolStrip>("StandardToolbar").Items.Count));
 
             host.Invoke(() => { host.Window.Hide(); return true; });
             using (Process second = Process.Start(new ProcessStartInfo("mono", "DictationModule.exe")
@@ -181,6 +185,148 @@ namespace Tests
             host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
         }
 
+
+        /// <summary>
+        /// File menu: the job data typed in its dialog (author, work type) and the process and
+        /// status chosen are given to the selected dictation.
+        /// </summary>
+        [Fact]
+        public void FileEditsJobDataAndChangesStatus()
+        {
+            ImportAndSelect("DM0101.DS2");
+            host.Answer<EditJobDataDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().ElementAt(1).Text = "EDITED";
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            host.Click("editJobDataMenuItem");
+            host.WaitFor(() => Selected().AuthorID == "EDITED", "the author is not changed: " + string.Join(", ", host.Told));
+
+            host.Answer<ChangeStatusCommonDialog>(dialog =>
+            {
+                dialog.Controls.OfType<ListBox>().Single().SelectedIndex = 1;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            host.Click("changeStatusMenuItem");
+            host.WaitFor(() => Selected().DictationStatus == DSS.DictationStatus.Waiting, "the status is not changed: " + string.Join(", ", host.Told));
+        }
+
+        /// <summary>
+        /// File menu: the selected dictation is split in two at the place chosen, two are joined
+        /// into one, one is converted to another audio format and one is exported.
+        /// </summary>
+        [Fact]
+        public void FileSplitsJoinsConvertsAndExports()
+        {
+            ImportAndSelect("DM0201.DSS");
+            host.Answer<SplitFile>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "playButton")).Enabled, () =>
+            {
+                // The user clicks the middle of the track bar: the split place.
+                TrackBar bar = (TrackBar)Private(dialog, "positionTrackBar");
+                var click = new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 2, bar.Height / 2, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bar, new object[] { click });
+                }
+                ((Button)Private(dialog, "splitButton")).PerformClick();
+            }));
+            host.Click("splitMenuItem");
+            WaitListed("the halves are not listed", "DM0201_A.DSS", "DM0201_B.DSS");
+
+            Select("DM0201_A.DSS", "DM0201_B.DSS");
+            host.Answer<JoinFiles>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "joinButton")).Enabled, () =>
+            {
+                ((TextBox)Private(dialog, "joinTextBox")).Text = "DM0202";
+                ((Button)Private(dialog, "joinButton")).PerformClick();
+            }));
+            host.Click("joinMenuItem");
+            WaitListed("the joined dictation is not listed", "DM0202.DSS");
+
+            Select("DM0202.DSS");
+            host.Answer<ConvertDictationDialog>(dialog =>
+            {
+                dialog.AudioFormat = OptionManagement.AudioFormat.WAVE16le22050m;
+                ((Button)dialog.AcceptButton).PerformClick();
+
+            });
+            host.Click("convertDictationMenuItem");
+
+            WaitListed("the converted dictation is not listed", "DM0202.WAV");
+
+            Select("DM0202.WAV");
+            host.Click("exportDictationMenuItem");
+            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            Func<string[]> exported = () => Directory.GetFiles(personal, "DM0202.*").Where(f => !f.EndsWith(".xml")).ToArray();
+            host.WaitFor(() => exported().Length == 1, "not exported: " + string.Join(", ", host.Told) + " " + string.Join(" ", Directory.GetFiles(personal)));
+            foreach (string file in Directory.GetFiles(personal, "DM0202.*"))
+            {
+                File.Delete(file);
+            }
+            WaitForCommands();
+        }
+
+        /// <summary>Waits until the commands the test started (split, join, export ...) have ended: the window's close ends their engine.</summary>
+        private static void WaitForCommands()
+        {
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            object processor = typeof(FileOperation).GetProperty("Processor", member).GetValue(FileOperation.Instance);
+            var working = (System.Collections.ICollection)processor.GetType().GetField("workingCommand", member).GetValue(processor);
+            for (int i = 0; i < 300 && working.Count > 0; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// Play menu: the selected dictation (its recorded length shown) plays and stops, takes an
+        /// index mark where it stopped, goes fast forward to its end and rewinds to its top, jumps
+        /// to its end and top and back to the mark; the volume and the speed go up.
+        /// </summary>
+        [Fact]
+        public void PlayPlaysMarksWindsAndSetsVolumeAndSpeed()
+        {
+            ImportAndSelect("DM0301.DSS", 4000);
+            PlayButtonEventOperation play = host.WorkArea.PlayEvent.PlayButtonEventOperation;
+            ControlPanel bar = (ControlPanel)host.Invoke(() => play.ButtonInterface);
+            host.WaitFor(() => play.Duration == 4000, "the dictation's length is not shown");
+            host.Click("playStopMenuItem");
+            host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Play, "it does not play");
+            host.WaitFor(() => play.Position >= 500, "it does not move on");
+            host.Click("playStopMenuItem");
+            host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
+            int stopped = host.Invoke(() => play.Position);
+            host.Click("insertIndexMarkMenuItem");
+            Assert.Equal(new[] { stopped }, host.Invoke(() => play.IndexMarks));
+
+            foreach (var wind in new[] { Tuple.Create("fastForwardMenuItem", 4000), Tuple.Create("rewindMenuItem", 0) })
+            {
+                host.Click(wind.Item1);
+                host.WaitFor(() => play.State != DSS.PlayerLib.PlayerState.Stop, wind.Item1 + " does not wind");
+                host.Click(wind.Item1);
+                host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, wind.Item1 + " does not stop");
+                host.WaitFor(() => play.Position == wind.Item2, wind.Item1 + " does not reach " + wind.Item2);
+            }
+            host.Click("JumpToEndMenuItem");
+            host.WaitFor(() => play.Position == 4000, "it does not jump to the end");
+            host.Click("JumpToTopMenuItem");
+            host.WaitFor(() => play.Position == 0, "it does not jump to the top");
+            host.Click("nextIndexMarkMenuItem");
+            host.WaitFor(() => play.Position == stopped, "it does not go to the mark");
+
+            uint volume = host.Invoke(() => bar.VolumeValue);
+            int speed = host.Invoke(() => bar.SpeedValue);
+            host.Click("volumeupMenuItem");
+            host.Click("speedupMenuItem");
+            Assert.True(host.Invoke(() => bar.VolumeValue > volume && bar.SpeedValue > speed), volume + " " + speed + " " + host.Invoke(() => bar.VolumeValue + " " + bar.SpeedValue));
+        }
+
+        /// <summary>Waits until the list shows these dictations.</summary>
+        private void WaitListed(string what, params string[] names)
+        {
+            host.WaitFor(() => !names.Except(host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Select(r => ((DictationReference)r.WorkItem).FileName), StringComparer.OrdinalIgnoreCase).Any(),
+                what + ": " + string.Join(", ", host.Told) + " " + host.Invoke(() => string.Join(" ", host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Select(r => ((DictationReference)r.WorkItem).FileName))));
+        }
+
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
         private void SelectRow(int index)
         {
@@ -192,6 +338,66 @@ namespace Tests
                 view.Rows[index].Selected = true;
                 return true;
             });
+        }
+
+        /// <summary>
+        /// Imports a DS2 dictation of four seconds into the Recording Tray and selects it alone;
+        /// returns the folder.
+        /// </summary>
+        private string ImportAndSelect(string name, int recorded = 0)
+        {
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(source);
+            string dictation = DictationModelTests.NewDictation(source, name, 13700 * 4 / 8);
+            using (DSS.DssFormat.DssHeaderControl control = DSS.DssFormat.DssHeaderControl.GetHeaderControl(dictation, false))
+            {
+                control.RecTimeLength = recorded;
+            }
+            host.SelectFolder("Recording Tray");
+            int before = Rows();
+            host.AnswerFile(dictation);
+            host.Click("importDictationMenuItem");
+            host.WaitFor(() => Rows() == before + 1, "the imported dictation is not listed: " + string.Join(", ", host.Told));
+            Select(name);
+            return host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
+        }
+
+        /// <summary>Selects the rows of these dictations, as the user clicks them.</summary>
+        private void Select(params string[] names)
+        {
+            host.Invoke(() =>
+            {
+                GeneralDataGridView view = host.WorkArea.GetCurrentView();
+                DSSDataGridViewRow[] rows = view.Rows.Cast<DSSDataGridViewRow>().Where(r => names.Contains(((DictationReference)r.WorkItem).FileName, StringComparer.OrdinalIgnoreCase)).ToArray();
+                view.CurrentCell = rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                view.ClearSelection();
+                foreach (DSSDataGridViewRow row in rows)
+                {
+                    row.Selected = true;
+                }
+                return true;
+            });
+        }
+
+        /// <summary>Answers the dialog once it is ready (it opens its dictation in the background), as a user waits for it.</summary>
+        private static void WhenReady(Form dialog, Func<bool> ready, Action answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            int ticks = 0;
+            timer.Tick += (sender, e) =>
+            {
+                if (ready() || ++ticks == 100)
+                {
+                    timer.Dispose();
+                    answer();
+                }
+            };
+            timer.Start();
+        }
+
+        private static object Private(object owner, string field)
+        {
+            return owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>The selected dictation as the list has it now.</summary>

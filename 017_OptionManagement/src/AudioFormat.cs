@@ -74,12 +74,12 @@ namespace OptionManagement
         WAVE_32K16B2C = WAV_32kHz_Stereo, WAV_8LIN_MON = WAV_8kHz_Mono, WAV_8LIN_STE = WAV_8kHz_Stereo,
         WAV_16LIN_MON = WAV_16kHz_Mono, WAV_16LIN_STE = WAV_16kHz_Stereo,
         // DSS, DSS Pro (DS2) and WMA rows of the table under the names of 041's dialogs
-        Dss = DSS, DSSSP = DSS, DSSPROSP = DS2_SP, DS2_STYPE1 = DS2_SP, DS2_STYPE2 = DS2_QP,
+        Dss = DSS, DSSSP = DSS, DSSPROSP = DS2_SP, DS2_STYPE1 = DS2_SP, DS2_STYPE2 = DS2_QP, DSS_PLUS_SP = DS2_SP, DSS_PLUS_QP = DS2_QP,
         WMA_22050M = WMA_L, WMA_22050S = WMA, WMA_44100M = WMA_M, WMA_44100S = WMA_PC,
         INVALID = None,
 
         // Formats 041's dialogs name that the table has no row for
-        DSS_LP = 128, DS2_LP, DSSPROCP, DSS_PLUS_SP, DSS_PLUS_QP, DSS_PLUS_XP, DSS_PRO_ROOM_IN, DSS_PRO_ROOM_OUT,
+        DSS_LP = 128, DS2_LP, DSSPROCP, DSS_PLUS_XP = DSSPROCP + 3, DSS_PRO_ROOM_IN, DSS_PRO_ROOM_OUT,
         DSC_44K16B2C,
         WAV_8ALAW_MON, WAV_8ALAW_STE, WAV_16ALAW_MON, WAV_16ALAW_STE, WAV_8ULAW_MON, WAV_8ULAW_STE,
         WAV_16ULAW_MON, WAV_16ULAW_STE, WAV_ADPCM_MON, WAV_ADPCM_STE,

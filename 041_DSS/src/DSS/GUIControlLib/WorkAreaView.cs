@@ -88,6 +88,10 @@ namespace DSS.GUIControlLib
             }
             contentsList.PlayButtonEventOperation = playEvent.PlayButtonEventOperation;
             informationPane.PlayButtonEventOperation = playEvent.PlayButtonEventOperation;
+            // a command of any menu (or a button of the control bar) ends the intro scan first
+            playEvent.introStop += playEvent.IntroScanEnd;
+            fileEvent.introStop += playEvent.IntroScanEnd;
+            viewEvent.introStop += playEvent.IntroScanEnd;
         }
 
         private static SplitContainer NewSplit(Orientation orientation, Control first, Control second)
