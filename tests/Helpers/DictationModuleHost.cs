@@ -231,6 +231,8 @@ namespace Tests.Helpers
             // it, and then no engine is the process's.
             typeof(DSS.FileOperationLib.FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("ReleaseInstance").Invoke(null, null);
             typeof(DSS.FileOperationLib.FileOperation).GetField("myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // AppCoreModule keeps the ended engine; the next test that asks it for one gets its own.
+            typeof(DSS.GUIControlLib.AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
         }
 
