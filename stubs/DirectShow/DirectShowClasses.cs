@@ -1,7 +1,8 @@
 // Stand-in for the creation of DirectShow's COM classes by CLSID (quartz.dll, the vendor speed and
 // tone filters and the terminal-session audio sink: Windows' media streaming framework, which
 // does not exist here). It makes the stand-in object of each class the transcription window's
-// players create; any other CLSID is not registered.
+// players create; any other CLSID is not registered. Release lets go of an object as
+// Marshal.ReleaseComObject does.
 using System;
 using System.Runtime.InteropServices;
 
@@ -37,6 +38,15 @@ namespace DirectShow
                 case "E30629D1-27E5-11CE-875D-00608CB78066": return new AudioRenderer(clsid, null);
             }
             throw new COMException("Class not registered", REGDB_E_CLASSNOTREG);
+        }
+
+        /// <summary>
+        /// Releases an object as Marshal.ReleaseComObject does; an object of the stand-in holds
+        /// nothing to release (ReleaseComObject refuses objects that are not COM).
+        /// </summary>
+        public static int Release(object o)
+        {
+            return Marshal.IsComObject(o) ? Marshal.ReleaseComObject(o) : 0;
         }
     }
 }

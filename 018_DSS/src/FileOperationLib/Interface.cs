@@ -138,7 +138,8 @@ namespace DSS.FileOperationLib
         RecordModule = DictationModule,
         //// The recording terminal, whose sent items go to Sent Items
         ControlModule = DictationModule,
-        DSS = TranscriptionModule,
+        //// The module that edits and records dictations in the recording tray
+        DSS = DictationModule,
 
         //// No module yet (the value before one is set)
         ModuleUnknow = -1,

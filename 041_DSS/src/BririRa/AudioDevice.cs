@@ -41,7 +41,7 @@ namespace BririRa
 		public void Dispose()
 		{
 			// Throws if the filter is null, since ReleaseComObject does not accept null.
-			Marshal.ReleaseComObject(_fltInputDevice);
+			DirectShow.DirectShowClasses.Release(_fltInputDevice);
 		}
 		#endregion
 		#region properties
@@ -154,10 +154,10 @@ namespace BririRa
 						VRLog.Output(VRLog.LogType.Info, "AudioOutputDeviceEnumerator", "Enumerate", "", ex);
 					}
 					// release object
-					Marshal.ReleaseComObject(oPropertyBag);
+					DirectShow.DirectShowClasses.Release(oPropertyBag);
 					// Releases the property bag and moniker on each pass; if an earlier call
 					// throws, they are not released.
-					Marshal.ReleaseComObject(oMoniker);
+					DirectShow.DirectShowClasses.Release(oMoniker);
 				}
 			}
 			catch (Exception ex)
@@ -165,9 +165,9 @@ namespace BririRa
 				VRLog.Output(VRLog.LogType.Info, "AudioOutputDeviceEnumerator", "Enumerate", "", ex);
 			}
 			// release the enumerator
-			if (oMonikerEnumerator != null) Marshal.ReleaseComObject(oMonikerEnumerator);
+			if (oMonikerEnumerator != null) DirectShow.DirectShowClasses.Release(oMonikerEnumerator);
 			// release the system devices
-			if (oSystemDevices != null) Marshal.ReleaseComObject(oSystemDevices);
+			if (oSystemDevices != null) DirectShow.DirectShowClasses.Release(oSystemDevices);
 			//
 			GC.Collect();
 			// Forces collection and finalizers to run so that COM references dropped during

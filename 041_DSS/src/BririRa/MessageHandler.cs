@@ -5,8 +5,9 @@ namespace BririRa
     /// <summary>
     /// A hidden window that receives the player's graph notifications (WM_APP + 1, set with
     /// IMediaEventEx.SetNotifyWindow) and hands them to the player, on the thread that made it.
+    /// A hidden control, since Mono's WinForms destroys no other window.
     /// </summary>
-    internal class MessageHandler : NativeWindow
+    internal class MessageHandler : Control
     {
         private const int WM_GRAPHNOTIFY = 0x8000 + 1;
 
@@ -15,7 +16,7 @@ namespace BririRa
         public MessageHandler(TCAudioControl oAudioControl)
         {
             _oAudioControl = oAudioControl;
-            CreateHandle(new CreateParams());
+            CreateControl();
         }
 
         protected override void WndProc(ref Message m)

@@ -250,7 +250,7 @@ namespace BririRa
                 StopUpdatingPositionChange();
                 if (_oMessageHandler != null)
                 {
-                    _oMessageHandler.DestroyHandle();
+                    _oMessageHandler.Dispose();
                 }
             }
             catch (Exception exp)

@@ -34,7 +34,7 @@ namespace MediaScrub
 
                 if (refClock_ != null)
                 {
-                    Marshal.ReleaseComObject(refClock_);
+                    DirectShow.DirectShowClasses.Release(refClock_);
                 }
 
             }
@@ -56,7 +56,7 @@ namespace MediaScrub
 
                 if (refClock_ == null)
                 {
-                    refClock_ = (IReferenceClock)Activator.CreateInstance(Type.GetTypeFromCLSID(CLSID_SystemClock));
+                    refClock_ = (IReferenceClock)DirectShow.DirectShowClasses.CreateInstance(CLSID_SystemClock);
                 }
 
             }

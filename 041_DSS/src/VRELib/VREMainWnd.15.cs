@@ -1656,7 +1656,11 @@ namespace VRELib
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.VREMainWnd_FormClosing);
         this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.VREMainWnd_FormClosed);
         this.Load += new System.EventHandler(this.VREMainWnd_Load);
-        this.Shown += new System.EventHandler(this.VREMainWnd_Shown);
+        // Shown comes once, the first time the form is shown; Mono marks it raised only after its
+        // handlers, so this handler, which hides and shows the form again, would be raised again.
+        System.EventHandler shown = null;
+        shown = (sender, e) => { this.Shown -= shown; this.VREMainWnd_Shown(sender, e); };
+        this.Shown += shown;
         this.ResizeEnd += new System.EventHandler(this.VREMainWnd_ResizeEnd);
         this.Resize += new System.EventHandler(this.VREMainWnd_Resize);
         this.vreMenuStripMainWnd.ResumeLayout(false);
