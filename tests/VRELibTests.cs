@@ -1,6 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DSS;
+using DSS.DictationLib;
+using DSS.FileOperationLib;
+using DSS.FolderLib;
 using DSS.GUIControlLib;
+using RichTextFormat;
 using Tests.Helpers;
 using VRELib;
 using Xunit;
@@ -57,6 +65,87 @@ namespace Tests
             finally
             {
                 VREditorManager.VRManager = null;
+                Directory.Delete(speaker, true);
+            }
+        }
+
+        /// <summary>
+        /// The speech recognition editor as the program opens it for a dictation of the recording
+        /// tray and its recognised document (built from its IDX): the job's author is mapped to a
+        /// speaker of the speaker directory, and the editor, once shown, has the engine hold that
+        /// speaker and shows the document; typed text is kept when the job is saved as pending,
+        /// which writes the document back and closes the editor.
+        /// </summary>
+        [Fact]
+        public void TheRecognitionEditorOpensARecognisedDocumentWithItsAuthorsSpeakerAndSavesItPending()
+        {
+            this.host.Recorders();
+            var probe = new VRManager();
+            probe.LoadSpeechEngine();
+            string speaker = Path.Combine(probe.GetSpeakerDirectory(), "Author " + Guid.NewGuid().ToString("N"));
+            probe.ReleaseDNSEngineControl();
+            VRManager engine = null;
+            Directory.CreateDirectory(Path.Combine(speaker, "General"));
+            OptionManagement.CfgWfVRDragonDM dragon;
+            this.host.Options.GetCfgWfVRDragonDM(out dragon);
+            var rules = new OptionManagement.ProfileMapListWithDefault();
+            rules.Add(new OptionManagement.CfgWfVRUserMapRule { strAuthorID = "AUTHOR", strDnsProfile = Path.GetFileName(speaker), strVocabulary = "General" });
+            dragon.cntMappingList = rules;
+            this.host.Options.SetCfgWfVRDragonDM(dragon);
+            FolderReference tray = this.host.Folder(FolderType.RecordingTray);
+            string recorded = DictationModelTests.NewDictation(DictationModelTests.NewFolder(), "DS0041.DS2", 13700 * 6 / 8);
+            string folder = DictationModelTests.NewFolder();
+            File.WriteAllText(Path.Combine(folder, "plain.rtf"), @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0 Arial;}}\pard Hello world.\par}");
+            File.WriteAllText(Path.Combine(folder, "words.idx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<IDX><body>\n"
+                + "<WRD Id=\"1\" SRT=\"Hello\" Start=\"0.0\" End=\"2.0\"/>\n<WRD Id=\"2\" SRT=\"world\" Start=\"2.0\" End=\"4.0\"/>\n"
+                + "<REF WRD_Id=\"1\">Hello</REF><SPC/><REF WRD_Id=\"2\">world</REF><NOSPEECH>.</NOSPEECH>\n</body></IDX>\n");
+            string document = Path.Combine(folder, "DS0041.rtf");
+            Assert.Equal(RichTextFormat.ResultCode.Success, new RichTextDocumentBuilder().BuildRtfFromIDX(Path.Combine(folder, "plain.rtf"), Path.Combine(folder, "words.idx"), document, "position_{start}_{duration}"));
+            try
+            {
+                DictationReference dictation = null;
+                Assert.Equal(DSS.ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ImportFile(new System.Collections.Generic.List<string> { recorded }, tray, false, out spec)).ResultCode);
+                dictation = this.host.Dictations(tray).Single(d => d.FileName == "DS0041.DS2");
+                BririRaTests.WithOperation(this.host, operation =>
+                {
+                    VREMainWnd window = this.host.Invoke(() =>
+                    {
+                        operation.PlayButtonEventOperation = new PlayButtonEventOperation();
+                        operation.WindowForm = VoiceRecognitionEventOperation.WindowFormType.VoiceRecognitionEditor;
+                        operation.RTFFilePath = document;
+                        operation.PlayDictationData = dictation;
+                        Assert.True(operation.Initialize(false));
+                        var opened = new VREMainWnd { VoiceRecognitionEventOperation = operation };
+                        Assert.Equal(1, opened.InitializeVREditor());
+                        opened.Show();
+                        return opened;
+                    });
+                    Assert.True(SpinWait.SpinUntil(() => this.host.Invoke(() => BririRaTests.Field<bool>(window, "_bWindowInitialized")), 10000));
+                    engine = this.host.Invoke(() => window.vrManager);
+                    RichTextBox box = BririRaTests.Field<RichTextBox>(window, "_orichTextBoxVREditor");
+                    Assert.Equal("Hello world.", this.host.Invoke(() => box.Text).Trim());
+                    Assert.True(this.host.Invoke(() => engine.ValidatePreviousUserProperties(Path.GetFileName(speaker), "General", 0)));
+                    Assert.Equal(DictationStatus.Editing, this.host.Dictations(tray).Single(d => d.FileName == "DS0041.DS2").DictationStatus);
+                    this.host.Invoke(() =>
+                    {
+                        box.Select(box.Text.IndexOf("world"), 0);
+                        box.SelectedText = "big ";
+                        // Hidden first: under load Mono's X11 driver can wait for ever on a scroll's
+                        // expose event while the shown editor's tool strips are disposed.
+                        window.Hide();
+                        BririRaTests.Field<ToolStripButton>(window, "vreFileTBBtnPending").PerformClick();
+                        return 0;
+                    });
+                    Assert.True(this.host.Invoke(() => window.IsDisposed));
+                });
+                var saved = new RichTextBox();
+                saved.LoadFile(document);
+                Assert.Equal("Hello big world.", saved.Text.Trim());
+                Assert.Equal(DictationStatus.Hold, this.host.Dictations(tray).Single(d => d.FileName == "DS0041.DS2").DictationStatus);
+            }
+            finally
+            {
+                this.host.Invoke(() => { engine?.Dispose(); return 0; });
                 Directory.Delete(speaker, true);
             }
         }

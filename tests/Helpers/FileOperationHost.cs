@@ -17,7 +17,8 @@ namespace Tests.Helpers
     /// <summary>
     /// The file-operation engine (018 FileOperationLib) as the dictation module starts it: 017's
     /// option manager on a new profile of the test's home folder (its default settings in the install
-    /// folder, tests/bin), then FileOperation.Initialize on a UI thread that pumps messages, where the
+    /// folder, tests/bin) held by 041's UtilDataManager, then the engine through 041's AppCoreModule,
+    /// on a UI thread that pumps messages, where the
     /// engine raises its events. The engine is the process's one: the test classes that drive it share
     /// this fixture (collection "FileOperation"), and it is ended when they are done, so that the
     /// other parts' tests run without it.
@@ -67,9 +68,12 @@ namespace Tests.Helpers
             {
                 this.ui = new Control();
                 this.ui.CreateControl();
-                this.Options = new OptionManager();
-                this.Options.Initialize(OptionManagement.ModuleType.typeDM, false);
-                result = FileOperation.Initialize(DSS.FileOperationLib.ModuleType.DictationModule, SystemType.StandaloneSystem, this.Options, true, out this.Engine);
+                // As the dictation module joins its main-window kit (041): the kit's settings first,
+                // then the engine through AppCoreModule (the editors' event operations ask both).
+                DSS.GUIControlLib.UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
+                this.Options = DSS.GUIControlLib.UtilDataManager.GetInstance().OptionManager;
+                this.Engine = DSS.GUIControlLib.AppCoreModule.GetFileOperation();
+                result = this.Engine != null ? ResultCode.SUCCESS : ResultCode.ERR_COMMON_NOT_INITIALIZE_FILEOPELIB;
                 if (this.Engine != null)
                 {
                     this.Engine.AsyncCommandConmpleted += (sender, e) => this.completed.Add(e);
@@ -139,6 +143,8 @@ namespace Tests.Helpers
                     this.recorders.Dispose();
                 }
                 End(this.Engine);
+                typeof(DSS.GUIControlLib.AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                DSS.GUIControlLib.UtilDataManager.DestoryInstance();
                 Application.ExitThread();
             }));
         }

@@ -159,10 +159,14 @@ internal partial class FileOperationProcessor
 				dictationXML2.Lock();
 				dictationXML2.LoadFromManageFile();
 				// Duration is fixed at end time and stored in both the cached item and the
-				// management file so the two agree.
-				TranscriptionDurationCounter.Finish(status);
-				item.TranscriptionDuration = TranscriptionDurationCounter.Duration;
-				dictationXML2.TranscriptionDuration = TranscriptionDurationCounter.Duration;
+				// management file so the two agree. Only a started transcription counts one (the
+				// recognition editor of the dictation module starts none; its dictation keeps its duration).
+				if (TranscriptionDurationCounter != null)
+				{
+					TranscriptionDurationCounter.Finish(status);
+					item.TranscriptionDuration = TranscriptionDurationCounter.Duration;
+					dictationXML2.TranscriptionDuration = TranscriptionDurationCounter.Duration;
+				}
 				using (DssHeaderControl headerControl = DssHeaderControl.GetHeaderControl(filePath, false))
 				{
 					DssHeaderInfo header = default(DssHeaderInfo);

@@ -1973,6 +1973,11 @@ namespace DSS.GUIControlLib
             try
             {
                 VRLog.Output(VRLog.LogType.Debug, CLASSNAME, nameof(EndTextCorrection), $"Documentファイルを上書き(this.selectedDocumentPath):{ this.selectedDocumentPath }");
+                // The job's document (a new recording has none chosen yet) takes the edited copy.
+                if (!string.IsNullOrEmpty(this.selectedDocumentPath))
+                {
+                    File.Copy(strDocumentFilePath, this.selectedDocumentPath, true);
+                }
                 result = ResultCode.SUCCESS;
             }
             catch ( Exception ex )
