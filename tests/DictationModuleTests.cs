@@ -144,6 +144,111 @@ namespace Tests
         }
 
         /// <summary>
+        /// Tools menu: a dictation of the Recording Tray is sent by e-mail (the profile chosen under Submit by
+        /// e-mail, the send dialog filled in) with Send, and another by FTP (the profile chosen in the
+        /// destinations dialog) with Send and Receive, to the local servers.
+        /// </summary>
+        [Fact]
+        public void ToolsSendDictationsByMailAndByFtpToTheLocalServers()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(root, "dss"));
+            OptionManagement.OptionManager options = UtilDataManager.GetInstance().OptionManager;
+            using (MailServers servers = new MailServers())
+            using (LocalServer ftpServer = new LocalServer("/usr/bin/python3", port => $"-m pyftpdlib -i 127.0.0.1 -p {port} -u dss -P secret -w -d {root}"))
+            {
+                // The e-mail and FTP profiles of the options' address settings; the window lists the
+                // e-mail profiles under Submit by e-mail once the settings are written.
+                OptionManagement.CfgMfEmailProfile mail;
+                options.CreateCfgMfEmailProfile(out mail);
+                mail.strProfileName = "Local";
+                mail.uiProtocol = (uint)OptionManagement.Protocol.POP3SMTP;
+                mail.strAddress = "dss@example.com";
+                mail.strServerInformationIncomming = mail.strServerInformationOutgoing = "127.0.0.1";
+                mail.strAccountName = "dss";
+                mail.strPassword = "secret";
+                OptionManagement.CfgMfEmailProfileDetail detail = mail.clsDetail;
+                detail.uiOutgoingServerValue = 0;
+                detail.uiPortSettingSMTPPort = (uint)servers.SmtpPort;
+                detail.uiPortSettingPOPPort = (uint)servers.PopPort;
+                mail.clsDetail = detail;
+                options.AddCfgMfEmailProfile(mail);
+                OptionManagement.CfgMfFTPProfile ftp;
+                options.CreateCfgMfFTPProfile(out ftp);
+                ftp.strProfileName = "LocalFtp";
+                ftp.strServerInformationAddress = "127.0.0.1";
+                ftp.uiServerInformationPort = (uint)ftpServer.Port;
+                ftp.strLoginID = "dss";
+                ftp.strPassword = "secret";
+                ftp.uiDetailPassiveMode = 1;
+                ftp.strDirectryForDictation = ftp.strDirectryForDocument = "/dss";
+                options.AddCfgMfFTPProfile(ftp);
+                host.Invoke(() => { UtilDataManager.UpdateData(); return true; });
+                try
+                {
+                    ImportAndSelect("MAIL0001.DSS");
+                    host.Answer<SendEmailDialog>(dialog =>
+                    {
+                        dialog.ToData = "typist@example.com";
+                        dialog.Subject = "Letter";
+                        Ok(dialog);
+                    });
+                    host.Click(host.Invoke(() => host.Field<ToolStripMenuItem>("submitForEmailMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Local")));
+                    host.Click("sendMenuItem");
+                    host.WaitFor(() => servers.Mails().Length == 1 && !host.WorkArea.ToolsEvent.IsProcessing, "no mail came: " + string.Join(", ", host.Told));
+                    MimeKit.MimeMessage sent = MimeKit.MimeMessage.Load(servers.Mails()[0]);
+                    Assert.Equal("Letter", sent.Subject);
+                    Assert.Equal(new[] { "MAIL0001.DSS", "MAIL0001.DSS.xml" }, sent.Attachments.OfType<MimeKit.MimePart>().Select(a => a.FileName));
+
+                    ImportAndSelect("FTP00001.DSS");
+                    host.Answer<DSS.GUIControlLib.OptionDialog.SetFTPDistinationsDialog>(dialog =>
+                    {
+                        dialog.ProfileNames = new System.Collections.Generic.List<string> { "LocalFtp" };
+                        Ok(dialog);
+                    });
+                    host.Click("submitForFTPMenuItem");
+                    host.Click("dropDownsendAndReceiveMenuItem");
+                    host.WaitFor(() => Directory.GetFiles(Path.Combine(root, "dss")).Length == 2 && !host.WorkArea.ToolsEvent.IsProcessing, "no file came: " + string.Join(", ", host.Told));
+                    Assert.Equal(new[] { "FTP00001.DSS", "FTP00001.DSS.xml" }, Directory.GetFiles(Path.Combine(root, "dss")).Select(Path.GetFileName).OrderBy(f => f));
+                }
+                finally
+                {
+                    options.RemoveCfgMfEmailProfile(mail.uiProfileId);
+                    options.RemoveCfgMfFTPProfile(ftp.uiProfileId);
+                    host.Invoke(() => { UtilDataManager.UpdateData(); return true; });
+                }
+            }
+        }
+
+        /// <summary>A new dictation imported into the Recording Tray from the File menu, and selected alone in its list.</summary>
+        private void ImportAndSelect(string name)
+        {
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(source);
+            host.SelectFolder("Recording Tray");
+            host.AnswerFile(FileOperationTests.NewDss(source, name, "AUTH1"));
+            host.Click("importDictationMenuItem");
+            ContentsListPane list = host.WorkArea.ContentsListsGridlines;
+            host.WaitFor(() => list.AllDictations.Any(d => d.FileName == name), name + " is not listed: " + string.Join(", ", host.Told));
+            host.Invoke(() => { list.SetDictationSelectItem(list.AllDictations.Where(d => d.FileName == name).ToList()); return true; });
+        }
+
+        /// <summary>Clicks the OK button of a dialog, as the user does once it is filled in.</summary>
+        private static void Ok(Control dialog)
+        {
+            foreach (Control control in dialog.Controls)
+            {
+                Button button = control as Button;
+                if (button != null && button.DialogResult == DialogResult.OK)
+                {
+                    button.PerformClick();
+                    return;
+                }
+                Ok(control);
+            }
+        }
+
+        /// <summary>
         /// Help menu: the log tool is started from the program's folder.
         /// </summary>
         [Fact]

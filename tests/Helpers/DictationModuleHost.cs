@@ -100,9 +100,14 @@ namespace Tests.Helpers
         /// <summary>Clicks the menu item as the user does (its menu opened first, which sets the items' states).</summary>
         public void Click(string menuItem)
         {
+            this.Click(this.Field<ToolStripMenuItem>(menuItem));
+        }
+
+        /// <summary>Clicks the menu item as the user does (its menu opened first, which sets the items' states).</summary>
+        public void Click(ToolStripItem item)
+        {
             this.Invoke(() =>
             {
-                ToolStripMenuItem item = this.Field<ToolStripMenuItem>(menuItem);
                 ToolStripMenuItem menu = item.OwnerItem as ToolStripMenuItem;
                 if (menu != null)
                 {
