@@ -19,7 +19,6 @@ namespace DSS.PlayerLib
 		Encrypted,
 
 		Ready,
-		Playing,
 		PlayEndWithFile,
 
 		FileClose = NotOpen,
@@ -32,11 +31,11 @@ namespace DSS.PlayerLib
 
 		// and under the names of 041's play button and event operations: nothing open (Undef,
 		// Uninitialized, Stopped), loading (New, WaitForPlay), stopped with the file open (Pausing,
-		// Opened), fast forward and rewind without sound (Cueing, Forwarding, Forward; Revpausing,
+		// Opened), playing (Playing), fast forward and rewind without sound (Cueing, Forwarding, Forward; Revpausing,
 		// Rewinding, Reverse) and with it (PlayForwarding; Rev, PlayRewinding), the end of the
 		// file reached (PlayRew)
 		Undef = NotOpen, Uninitialized = NotOpen, Stopped = NotOpen, New = Loading, WaitForPlay = Loading,
-		Pausing = Stop, Opened = Stop, Paused = Pause, Record = Rec,
+		Pausing = Stop, Opened = Stop, Playing = Play, Paused = Pause, Record = Rec,
 		Cueing = FF, Forwarding = FF, Forward = FF, PlayForwarding = CUE,
 		Revpausing = REW, Rewinding = REW, Reverse = REW, Rev = REV, PlayRewinding = REV, PlayRew = PlayEndWithFile,
 	}
