@@ -39,7 +39,7 @@ namespace Tests
         /// the settings given and the dictations "A/file/author/job number" recorded on it, listed
         /// in its dictation management database.
         /// </summary>
-        private string LayOut(string serial, string folders, XElement[] settings, params string[] files)
+        internal string LayOut(string serial, string folders, XElement[] settings, params string[] files)
         {
             this.host.Recorders();
             string laidOut = Path.Combine(Path.GetTempPath(), "fo-recorder-" + Guid.NewGuid().ToString("N"));
@@ -116,7 +116,7 @@ namespace Tests
         /// Tells the engine of the connected recorder of that serial number, as the module does on
         /// the device controller's notification; gives the recorder's folders as the engine shows them.
         /// </summary>
-        private FolderReference Connect(string serial, out Device recorder)
+        internal FolderReference Connect(string serial, out Device recorder)
         {
             DeviceController controller = this.host.Recorders();
             Device found = null;

@@ -1,20 +1,31 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using DSS;
+using DSS.CommonGUILib;
+using DSS.DeviceOperation;
 using DSS.DictationLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib;
+using DSS.GUIResourceLib;
 using DSS.PlayerLib;
+using Microsoft.Win32;
+using OptionManagement;
 using Tests.Helpers;
 using Xunit;
 using FolderType = DSS.FileOperationLib.FolderType;
+using ResultCode = DSS.ResultCode;
 
 namespace Tests
 {
@@ -40,7 +51,7 @@ namespace Tests
         /// The kit as the module starts it: UtilDataManager on the option profile, and the engine the
         /// module's AppCoreModule hands the event operations (the process's one, the host's).
         /// </summary>
-        internal static void Kit(FileOperationHost host)
+        private static void Kit(FileOperationHost host)
         {
             host.Recorders();
             UtilDataManager.CreateInstance(OptionManagement.ModuleType.DM);
@@ -83,6 +94,7 @@ namespace Tests
             DictationReference dictation = Import("PLAY0001.DS2", FolderType.FolderA);
             FolderReference folderA = this.host.Folder(FolderType.FolderA);
             // The main window's play operation opens the dictation selected in the list, over the control panel.
+            // It lives to the end of the process, as the program's does: its player's end finalizes the DSS header library (and the loggers).
             PlayEventOperation play = this.host.Invoke(() =>
             {
                 PlayEventOperation operation = new PlayEventOperation();
@@ -121,7 +133,144 @@ namespace Tests
             Assert.True(this.host.Invoke(() => player.VolumeInitValue) > volume);
             Assert.True(this.host.Invoke(() => player.SpeedInitValue) > speed);
             Assert.Equal((uint)this.host.Invoke(() => player.VolumeInitValue), UtilDataManager.GetInstance().UserOtherSettings.uiVolume);
-            this.host.Invoke(() => { play.Dispose(); return 0; });
+        }
+
+        private static CfgUsKeyboardCommand Key(KeyboardCommand command, Keys key)
+        {
+            return new CfgUsKeyboardCommand { uiName = (uint)command, uiStorake = (uint)key };
+        }
+
+        [Fact]
+        public void HotkeysOfTheKeyboardSettingsRunTheirCommands()
+        {
+            ConnectSpeaker();
+            DictationReference dictation = Import("KEYS0001.DS2", FolderType.FolderB);
+            FolderReference folderB = this.host.Folder(FolderType.FolderB);
+            // The keys as the keyboard settings page keeps them (play/stop on F9, volume up on Ctrl+F10), saved as the options dialog saves them.
+            OptionManager options = UtilDataManager.GetInstance().OptionManager;
+            CfgUsKeyboard keyboard;
+            options.GetCfgUsKeyboard(out keyboard);
+            keyboard.uiHotKeyEnabled = 1;
+            keyboard.cntCategory = new Hashtable
+            {
+                { "1", new ArrayList { Key(KeyboardCommand.PlayStop, Keys.F9), Key(KeyboardCommand.VolumeUp, Keys.Control | Keys.F10) } },
+                { "3", new ArrayList() },
+            };
+            Assert.Equal(Return.retSuccess, options.SetCfgUsKeyboard(keyboard));
+            UtilDataManager.UpdateData();
+
+            // The playback window's hotkeys over its play operation.
+            PlayEventOperation play = this.host.Invoke(() =>
+            {
+                PlayEventOperation operation = new PlayEventOperation();
+                operation.introStop += operation.IntroScanEnd;
+                operation.PlayButtonEventOperation.ButtonInterface = new ControlPanel();
+                operation.PlayButtonEventOperation.GuiHotkey = new GUIHotkeys { PlaybuttonOperation = operation.PlayButtonEventOperation, Type = GUIHotkeyInfo.HotkeyType.PlaybackControl };
+                operation.Folder = folderB;
+                operation.Dictation = dictation;
+                operation.OpenDictation();
+                return operation;
+            });
+            PlayButtonEventOperation player = play.PlayButtonEventOperation;
+            GUIHotkeys hotkeys = player.GuiHotkey;
+
+            Assert.True(this.host.Invoke(() => hotkeys.ExcuteHotKey(Keys.F9)));
+            Assert.True(SpinWait.SpinUntil(() => this.host.Invoke(() => player.State) == PlayerState.Play, 10000));
+            Assert.True(this.host.Invoke(() => hotkeys.ExcuteHotKey(Keys.F9)));
+            Assert.Equal(PlayerState.Stop, this.host.Invoke(() => player.State));
+            int volume = this.host.Invoke(() => player.VolumeInitValue);
+            Assert.True(this.host.Invoke(() => hotkeys.ExcuteHotKey(Keys.Control | Keys.F10)));
+            Assert.True(this.host.Invoke(() => player.VolumeInitValue) > volume);
+            // A key the settings give no command does nothing.
+            Assert.False(this.host.Invoke(() => hotkeys.ExcuteHotKey(Keys.F10)));
+        }
+
+        [Fact]
+        public void TheLicenceCheckRefusesWithoutALicence()
+        {
+            // No licence key registered: the trial licence is asked (its stand-in says the trial is over), and the module runs in its demo state.
+            Assert.Equal(CommonMethods.LicenseCheckType.NoData, CommonMethods.LicenseCheck());
+            Assert.True(CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM));
+            Assert.False(LMwrapper.IsFreeTrialLicense);
+            Assert.Equal(0, LMwrapper.TrialLicenseRemainingDays);
+            Assert.False(CommonMethods.GetLicenseCheck());
+            Assert.True(CommonMethods.IsOptionDisable());
+
+            // A licence key the IC licence server (its stand-in) refuses: the start fails with the licence message.
+            int port = LocalServer.FreePort();
+            using (Process server = Process.Start(new ProcessStartInfo("mono", Path.Combine(WirelessDownloaderHost.RepoBin, "ICLicenseServer.exe") + " " + port) { UseShellExecute = false }))
+            {
+                try
+                {
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+                    {
+                        key.SetValue("LicenseServer", "127.0.0.1");
+                        key.SetValue("LicenseServerPort", port);
+                    }
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Dictation Module\Install"))
+                    {
+                        key.SetValue("LicenseKey", "TYPED-BY-THE-USER");
+                    }
+                    using (UdpClient probe = new UdpClient())
+                    {
+                        // the server listens once it answers
+                        probe.Client.ReceiveTimeout = 200;
+                        SpinWait.SpinUntil(() =>
+                        {
+                            try
+                            {
+                                probe.Send(new byte[] { 0x20 }, 1, "127.0.0.1", port);
+                                IPEndPoint from = null;
+                                return probe.Receive(ref from).Length > 0;
+                            }
+                            catch (SocketException)
+                            {
+                                return false;
+                            }
+                        }, 10000);
+                    }
+                    Assert.Equal(CommonMethods.LicenseCheckType.IC_LICENSE, CommonMethods.LicenseCheck());
+                    bool started = true;
+                    List<string> told = MessageBoxes.Run(() => started = CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM));
+                    Assert.False(started);
+                    Assert.Equal(new[] { Glossary.GetString(Glossary.LICENSE_KEY) + ": " + Glossary.GetString(Glossary.LICENSE_MESSAGE) }, told);
+                    Assert.False(CommonMethods.GetLicenseCheck());
+                }
+                finally
+                {
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Dictation Module\Install"))
+                    {
+                        key.DeleteValue("LicenseKey");
+                    }
+                    CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM);
+                    server.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void DownloadsTheDictationsSelectedInARecordersFolderIntoThePCsFolder()
+        {
+            FileOperationDeviceTests recorders = new FileOperationDeviceTests(this.host);
+            recorders.LayOut("SN0300", "A", new XElement[0], "A/DS950301.DSS/AUTH3/31");
+            Device recorder;
+            FolderReference recorderA = recorders.Connect("SN0300", out recorder).SubFolders.Single(f => f.FolderType == FolderType.FolderA);
+            // The recorder's folder A selected in the tree fills the list pane; its dictations selected there are downloaded.
+            ContentsListPane list = null;
+            DeviceEventOperation device = this.host.Invoke(() =>
+            {
+                list = new ContentsListPane();
+                list.DSSTreeView_AfterSelect(null, new TreeViewEventArgs(new DSSTreeNode { TreeFolder = recorderA, TreeDevice = recorder }));
+                list.SetDictationSelectItem(list.AllDictations);
+                return new DeviceEventOperation { ContentList = list };
+            });
+            Assert.Equal(new[] { "DS950301.DSS" }, this.host.Invoke(() => list.SelectedDictations.Select(d => d.FileName).ToArray()));
+
+            this.host.Answer<FinishDownloadDialog>(dialog => dialog.Close());
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => { spec = null; device.DownloadSelectedFiles(); return ResultCode.SUCCESS; }, AsyncCommand.DownloadFilesFromDevice).ResultCode);
+            DictationReference downloaded = this.host.Dictations(this.host.Folder(FolderType.FolderA)).Single(d => d.AuthorID == "AUTH3");
+            Assert.True(File.Exists(downloaded.FilePath));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
         }
     }
 }

@@ -363,13 +363,17 @@ namespace DSS.GUIControlLib
 
 		/// <summary>
 		/// 起動時のライセンスチェック。ICライセンスはライセンスサーバに確認し、拒否されたときはメッセージを表示して false を返します。
-		/// ライセンスが登録されていないときは Demo 状態で起動します。
+		/// ライセンスが登録されていないときはトライアルライセンスを確認し、トライアル中でなければ Demo 状態で起動します。
 		/// </summary>
 		public static bool StartLicenseCheck(OptionManagement.ModuleType moduleType)
 		{
 			licenseType = LicenseCheck();
 			if (licenseType != LicenseCheckType.IC_LICENSE)
 			{
+				if (GetLMWrapper().TrialLicenseCheck(moduleType, string.Empty))
+				{
+					licenseType = LicenseCheckType.VALID_LICENSE;
+				}
 				Log.Output(Log.LogType.Info, "CommonMethods", "StartLicenseCheck", "ライセンス未登録({0})", licenseType.ToString());
 				return true;
 			}

@@ -69,6 +69,15 @@ namespace DSS.GUIControlLib
     }
 
     /// <summary>
+    /// トライアルライセンスのチェック。結果と残り日数は IsFreeTrialLicense、TrialLicenseRemainingDays に保持します。
+    /// </summary>
+    public bool TrialLicenseCheck( ModuleType moduleType, string message )
+    {
+      blnTrialLicense = FreeTrialCheck( moduleType, message, out trialLicenseRemainingDays );
+      return blnTrialLicense;
+    }
+
+    /// <summary>
     /// Returns zero when trialAccess is null or the call leaves the value unchanged.
     /// </summary>
     private int GetTrialLicenseRemainingDays()
