@@ -20,6 +20,8 @@ using DSS.FolderLib;
 using DSS.GUIControlLib;
 using DSS.GUIResourceLib;
 using DSS.PlayerLib;
+using DSS.GUIControlLib.OptionDialog;
+using MimeKit;
 using Microsoft.Win32;
 using OptionManagement;
 using Tests.Helpers;
@@ -32,7 +34,8 @@ namespace Tests
     /// <summary>
     /// 041's main-window kit as the dictation module joins it: UtilDataManager over 017's default
     /// settings of the test's home, the event operations over the engine (018's FileOperation) on
-    /// its UI thread: playback, download from a recorder, hotkeys, the licence check.
+    /// its UI thread: playback, download from a recorder, hotkeys, the licence check, sending by mail
+    /// and FTP from the Tools menu.
     /// </summary>
     [Collection("FileOperation")]
     public class GUIKitPlayDeviceTests
@@ -66,9 +69,15 @@ namespace Tests
             {
                 header.RecTimeLength = 4000;
             }
+            return ImportFile(file, type);
+        }
+
+        /// <summary>A dictation file imported into a folder.</summary>
+        private DictationReference ImportFile(string file, FolderType type)
+        {
             FolderReference folder = this.host.Folder(type);
             Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ImportFile(new List<string> { file }, folder, false, out spec)).ResultCode);
-            return this.host.Dictations(folder).Single(d => d.FileName == name);
+            return this.host.Dictations(folder).Single(d => d.FileName == Path.GetFileName(file));
         }
 
         /// <summary>A recorder whose microphone and speaker are the PC's (stubs/AudioProc): the player plays only with a speaker.</summary>
@@ -271,6 +280,114 @@ namespace Tests
             DictationReference downloaded = this.host.Dictations(this.host.Folder(FolderType.FolderA)).Single(d => d.AuthorID == "AUTH3");
             Assert.True(File.Exists(downloaded.FilePath));
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
+        }
+
+        /// <summary>The list pane of a folder selected in the tree, its dictations selected.</summary>
+        private ContentsListPane SelectAll(FolderReference folder)
+        {
+            ContentsListPane list = new ContentsListPane();
+            list.DSSTreeView_AfterSelect(null, new TreeViewEventArgs(new DSSTreeNode { TreeFolder = folder }));
+            list.SetDictationSelectItem(list.AllDictations);
+            return list;
+        }
+
+        /// <summary>Clicks the OK (send) button of a dialog, as the user does once it is filled in.</summary>
+        private static void Ok(Control dialog)
+        {
+            foreach (Control control in dialog.Controls)
+            {
+                Button button = control as Button;
+                if (button != null && button.DialogResult == DialogResult.OK)
+                {
+                    button.PerformClick();
+                    return;
+                }
+                Ok(control);
+            }
+        }
+
+        [Fact]
+        public void ToolsSendTheSelectedDictationByMailAndByFtpToTheLocalServers()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(root, "dss"));
+            FolderReference folderD = this.host.Folder(FolderType.FolderD);
+            OptionManager options = UtilDataManager.GetInstance().OptionManager;
+            using (MailServers servers = new MailServers())
+            using (LocalServer ftpServer = new LocalServer("/usr/bin/python3", port => $"-m pyftpdlib -i 127.0.0.1 -p {port} -u dss -P secret -w -d {root}"))
+            {
+                // The e-mail and FTP profiles of the options' address settings.
+                CfgMfEmailProfile mail;
+                Assert.Equal(Return.retSuccess, options.CreateCfgMfEmailProfile(out mail));
+                mail.strProfileName = "Local";
+                mail.uiProfileDefault = (uint)ProfileDefaultSetting.PROFILE_DEFAULT_ON;
+                mail.uiProtocol = (uint)Protocol.POP3SMTP;
+                mail.strAddress = "dss@example.com";
+                mail.strServerInformationIncomming = mail.strServerInformationOutgoing = "127.0.0.1";
+                mail.strAccountName = "dss";
+                mail.strPassword = "secret";
+                CfgMfEmailProfileDetail detail = mail.clsDetail;
+                // The local SMTP server takes mail without a log-in.
+                detail.uiOutgoingServerValue = 0;
+                detail.uiPortSettingSMTPPort = (uint)servers.SmtpPort;
+                detail.uiPortSettingPOPPort = (uint)servers.PopPort;
+                mail.clsDetail = detail;
+                Assert.Equal(Return.retSuccess, options.AddCfgMfEmailProfile(mail));
+                CfgMfFTPProfile ftp;
+                Assert.Equal(Return.retSuccess, options.CreateCfgMfFTPProfile(out ftp));
+                ftp.strProfileName = "LocalFtp";
+                ftp.strServerInformationAddress = "127.0.0.1";
+                ftp.uiServerInformationPort = (uint)ftpServer.Port;
+                ftp.strLoginID = "dss";
+                ftp.strPassword = "secret";
+                ftp.uiDetailPassiveMode = 1;
+                ftp.strDirectryForDictation = ftp.strDirectryForDocument = "/dss";
+                Assert.Equal(Return.retSuccess, options.AddCfgMfFTPProfile(ftp));
+                // The Tools menu's operation as the main window joins it: its status bar and the handlers of its transfers' start and end.
+                ToolsEventOperation tools = this.host.Invoke(() =>
+                {
+                    ToolsEventOperation operation = new ToolsEventOperation { StatusStripBar = new DSSStatusStrip() };
+                    operation.MailStart += delegate { };
+                    operation.MailEnd += delegate { };
+                    return operation;
+                });
+                try
+                {
+
+                    // Send by e-mail: a recorder's finished dictation selected in Folder D, the dialog filled in and sent, then the outbox sent.
+                    ImportFile(FileOperationTests.NewDss(this.source, "MAIL0001.DSS", "AUTH1"), FolderType.FolderD);
+                    this.host.Answer<SendEmailDialog>(dialog =>
+                    {
+                        dialog.ToData = "typist@example.com";
+                        dialog.Subject = "Letter";
+                        dialog.Note = "Please type.";
+                        Ok(dialog);
+                    });
+                    this.host.Invoke(() => { tools.ContentList = SelectAll(folderD); tools.SubmitForEmail("Local", true); tools.Send(); return 0; });
+                    Assert.True(SpinWait.SpinUntil(() => servers.Mails().Length == 1 && !tools.IsProcessing, 60000), "no mail came");
+                    MimeMessage sent = MimeMessage.Load(servers.Mails()[0]);
+                    Assert.Equal("Letter", sent.Subject);
+                    Assert.Equal("typist@example.com", sent.To.Mailboxes.Single().Address);
+                    Assert.Equal(new[] { "MAIL0001.DSS", "MAIL0001.DSS.xml" }, sent.Attachments.OfType<MimePart>().Select(a => a.FileName));
+
+                    // Send by FTP: the next one selected, the profile chosen in the destinations dialog, then the outbox sent.
+                    ImportFile(FileOperationTests.NewDss(this.source, "FTP00001.DSS", "AUTH1"), FolderType.FolderD);
+                    this.host.Answer<SetFTPDistinationsDialog>(dialog =>
+                    {
+                        dialog.ProfileNames = new List<string> { "LocalFtp" };
+                        Ok(dialog);
+                    });
+                    this.host.Invoke(() => { tools.ContentList = SelectAll(folderD); tools.SubmitForFTP(true); tools.Send(); return 0; });
+                    Assert.True(SpinWait.SpinUntil(() => Directory.GetFiles(Path.Combine(root, "dss")).Length == 2 && !tools.IsProcessing, 60000), "no file came");
+                    Assert.Equal(new[] { "FTP00001.DSS", "FTP00001.DSS.xml" }, Directory.GetFiles(Path.Combine(root, "dss")).Select(Path.GetFileName).OrderBy(f => f));
+                }
+                finally
+                {
+                    this.host.Invoke(() => { tools.Dispose(); return 0; });
+                    options.RemoveCfgMfEmailProfile(mail.uiProfileId);
+                    options.RemoveCfgMfFTPProfile(ftp.uiProfileId);
+                }
+            }
         }
     }
 }

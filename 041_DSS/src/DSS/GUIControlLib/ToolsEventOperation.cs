@@ -1941,6 +1941,8 @@ namespace DSS.GUIControlLib
             catch (Exception)
             {
             }
+            // The settings-update subscription of the base goes too: a closed Tools menu answers no more updates.
+            base.Dispose();
         }
         #endregion
 
