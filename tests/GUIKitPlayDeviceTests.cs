@@ -142,6 +142,8 @@ namespace Tests
             Assert.True(this.host.Invoke(() => player.VolumeInitValue) > volume);
             Assert.True(this.host.Invoke(() => player.SpeedInitValue) > speed);
             Assert.Equal((uint)this.host.Invoke(() => player.VolumeInitValue), UtilDataManager.GetInstance().UserOtherSettings.uiVolume);
+            // Closed, as the window closes it when another is selected.
+            this.host.Invoke(() => { player.CloseDictation(); return 0; });
         }
 
         private static CfgUsKeyboardCommand Key(KeyboardCommand command, Keys key)
@@ -364,7 +366,7 @@ namespace Tests
                         Ok(dialog);
                     });
                     this.host.Invoke(() => { tools.ContentList = SelectAll(folderD); tools.SubmitForEmail("Local", true); tools.Send(); return 0; });
-                    Assert.True(SpinWait.SpinUntil(() => servers.Mails().Length == 1 && !tools.IsProcessing, 60000), "no mail came");
+                    Assert.True(SpinWait.SpinUntil(() => servers.Mails().Length == 1 && !tools.IsProcessing, 60000), "no mail came; told: " + string.Join(" | ", this.host.Told));
                     MimeMessage sent = MimeMessage.Load(servers.Mails()[0]);
                     Assert.Equal("Letter", sent.Subject);
                     Assert.Equal("typist@example.com", sent.To.Mailboxes.Single().Address);
