@@ -284,12 +284,12 @@ namespace Tests
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
         }
 
-        /// <summary>The list pane of a folder selected in the tree, its dictations selected.</summary>
-        private ContentsListPane SelectAll(FolderReference folder)
+        /// <summary>The list pane of a folder selected in the tree, one of its dictations selected (the folder may hold other tests' dictations).</summary>
+        private ContentsListPane Select(FolderReference folder, string name)
         {
             ContentsListPane list = new ContentsListPane();
             list.DSSTreeView_AfterSelect(null, new TreeViewEventArgs(new DSSTreeNode { TreeFolder = folder }));
-            list.SetDictationSelectItem(list.AllDictations);
+            list.SetDictationSelectItem(list.AllDictations.Where(d => d.FileName == name).ToList());
             return list;
         }
 
@@ -365,7 +365,7 @@ namespace Tests
                         dialog.Note = "Please type.";
                         Ok(dialog);
                     });
-                    this.host.Invoke(() => { tools.ContentList = SelectAll(folderD); tools.SubmitForEmail("Local", true); tools.Send(); return 0; });
+                    this.host.Invoke(() => { tools.ContentList = Select(folderD, "MAIL0001.DSS"); tools.SubmitForEmail("Local", true); tools.Send(); return 0; });
                     Assert.True(SpinWait.SpinUntil(() => servers.Mails().Length == 1 && !tools.IsProcessing, 60000), "no mail came; told: " + string.Join(" | ", this.host.Told));
                     MimeMessage sent = MimeMessage.Load(servers.Mails()[0]);
                     Assert.Equal("Letter", sent.Subject);
@@ -379,7 +379,7 @@ namespace Tests
                         dialog.ProfileNames = new List<string> { "LocalFtp" };
                         Ok(dialog);
                     });
-                    this.host.Invoke(() => { tools.ContentList = SelectAll(folderD); tools.SubmitForFTP(true); tools.Send(); return 0; });
+                    this.host.Invoke(() => { tools.ContentList = Select(folderD, "FTP00001.DSS"); tools.SubmitForFTP(true); tools.Send(); return 0; });
                     Assert.True(SpinWait.SpinUntil(() => Directory.GetFiles(Path.Combine(root, "dss")).Length == 2 && !tools.IsProcessing, 60000), "no file came");
                     Assert.Equal(new[] { "FTP00001.DSS", "FTP00001.DSS.xml" }, Directory.GetFiles(Path.Combine(root, "dss")).Select(Path.GetFileName).OrderBy(f => f));
                 }
