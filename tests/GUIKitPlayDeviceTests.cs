@@ -38,16 +38,39 @@ namespace Tests
     /// and FTP from the Tools menu.
     /// </summary>
     [Collection("FileOperation")]
-    public class GUIKitPlayDeviceTests
+    public class GUIKitPlayDeviceTests : IDisposable
     {
+        private static readonly FieldInfo kitEngine = typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>
+        /// The play operations of the tests, which live to the end of the process with their players, as the
+        /// program's do: a player's end (its finalizer too) finalizes the DSS header library and the loggers.
+        /// </summary>
+        private static readonly List<PlayEventOperation> players = new List<PlayEventOperation>();
+
         private readonly FileOperationHost host;
         private readonly string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly object engineBefore = kitEngine.GetValue(null);
+        private readonly bool settingsMade = UtilDataManager.GetInstance() == null;
+
+        /// <summary>
+        /// Puts back the handlers of the settings' updates, the engine's and the recorders' events as they
+        /// were: the kit's operations add theirs, and not all of them drop them when they are disposed.
+        /// </summary>
+        private readonly List<Action> handlersBefore = new List<Action>();
 
         public GUIKitPlayDeviceTests(FileOperationHost host)
         {
             this.host = host;
             Directory.CreateDirectory(this.source);
             Kit(host);
+            this.host.Invoke(() =>
+            {
+                KeepHandlers(typeof(UtilDataManager), null);
+                KeepHandlers(typeof(FileOperation), host.Engine);
+                KeepHandlers(typeof(DeviceController), host.Recorders());
+                return 0;
+            });
         }
 
         /// <summary>
@@ -58,7 +81,53 @@ namespace Tests
         {
             host.Recorders();
             UtilDataManager.CreateInstance(OptionManagement.ModuleType.DM);
-            typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, host.Engine);
+            kitEngine.SetValue(null, host.Engine);
+        }
+
+        private void KeepHandlers(Type type, object owner)
+        {
+            BindingFlags kind = owner == null ? BindingFlags.Static : BindingFlags.Instance;
+            foreach (EventInfo e in type.GetEvents(BindingFlags.Public | kind))
+            {
+                FieldInfo field = type.GetField(e.Name, BindingFlags.NonPublic | kind);
+                object before = field?.GetValue(owner);
+                if (field != null)
+                {
+                    this.handlersBefore.Add(() => field.SetValue(owner, before));
+                }
+            }
+        }
+
+        /// <summary>The kit ended as the test found it: the handlers, the module's engine and settings.</summary>
+        public void Dispose()
+        {
+            this.host.Invoke(() => { this.handlersBefore.ForEach(restore => restore()); return 0; });
+            kitEngine.SetValue(null, this.engineBefore);
+            if (this.settingsMade)
+            {
+                UtilDataManager.DestoryInstance();
+            }
+        }
+
+        /// <summary>
+        /// Ends a play operation as its window's end does, but for its player, which lives on (players):
+        /// its dictation closed, its handlers of the engine and its recorders' buttons' operations ended.
+        /// </summary>
+        private void End(PlayEventOperation play)
+        {
+            players.Add(play);
+            PlayButtonEventOperation player = play.PlayButtonEventOperation;
+            FieldInfo wrapper = typeof(PlayButtonEventOperation).GetField("playerWrapper", BindingFlags.NonPublic | BindingFlags.Instance);
+            this.host.Invoke(() =>
+            {
+                player.CloseDictation();
+                // Without its player wrapper the operation's end leaves the player alone.
+                object kept = wrapper.GetValue(player);
+                wrapper.SetValue(player, null);
+                play.Dispose();
+                wrapper.SetValue(player, kept);
+                return 0;
+            });
         }
 
         /// <summary>A DS2 dictation of four seconds (SP: 13700 bit/s) imported into a folder.</summary>
@@ -103,7 +172,6 @@ namespace Tests
             DictationReference dictation = Import("PLAY0001.DS2", FolderType.FolderA);
             FolderReference folderA = this.host.Folder(FolderType.FolderA);
             // The main window's play operation opens the dictation selected in the list, over the control panel.
-            // It lives to the end of the process, as the program's does: its player's end finalizes the DSS header library (and the loggers).
             PlayEventOperation play = this.host.Invoke(() =>
             {
                 PlayEventOperation operation = new PlayEventOperation();
@@ -142,8 +210,7 @@ namespace Tests
             Assert.True(this.host.Invoke(() => player.VolumeInitValue) > volume);
             Assert.True(this.host.Invoke(() => player.SpeedInitValue) > speed);
             Assert.Equal((uint)this.host.Invoke(() => player.VolumeInitValue), UtilDataManager.GetInstance().UserOtherSettings.uiVolume);
-            // Closed, as the window closes it when another is selected.
-            this.host.Invoke(() => { player.CloseDictation(); return 0; });
+            End(play);
         }
 
         private static CfgUsKeyboardCommand Key(KeyboardCommand command, Keys key)
@@ -159,8 +226,9 @@ namespace Tests
             FolderReference folderB = this.host.Folder(FolderType.FolderB);
             // The keys as the keyboard settings page keeps them (play/stop on F9, volume up on Ctrl+F10), saved as the options dialog saves them.
             OptionManager options = UtilDataManager.GetInstance().OptionManager;
-            CfgUsKeyboard keyboard;
+            CfgUsKeyboard keyboard, before;
             options.GetCfgUsKeyboard(out keyboard);
+            options.GetCfgUsKeyboard(out before);
             keyboard.uiHotKeyEnabled = 1;
             keyboard.cntCategory = new Hashtable
             {
@@ -194,11 +262,14 @@ namespace Tests
             Assert.True(this.host.Invoke(() => player.VolumeInitValue) > volume);
             // A key the settings give no command does nothing.
             Assert.False(this.host.Invoke(() => hotkeys.ExcuteHotKey(Keys.F10)));
+            End(play);
+            options.SetCfgUsKeyboard(before);
         }
 
         [Fact]
         public void TheLicenceCheckRefusesWithoutALicence()
         {
+            CommonMethods.LicenseCheckType found = CommonMethods.LicenseType;
             // No licence key registered: the trial licence is asked (its stand-in says the trial is over), and the module runs in its demo state.
             Assert.Equal(CommonMethods.LicenseCheckType.NoData, CommonMethods.LicenseCheck());
             Assert.True(CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM));
@@ -253,8 +324,14 @@ namespace Tests
                     {
                         key.DeleteValue("LicenseKey");
                     }
-                    CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM);
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
+                    {
+                        key.DeleteValue("LicenseServer", false);
+                        key.DeleteValue("LicenseServerPort", false);
+                    }
+                    CommonMethods.LicenseType = found;
                     server.Kill();
+                    server.WaitForExit();
                 }
             }
         }
@@ -281,7 +358,7 @@ namespace Tests
             Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => { spec = null; device.DownloadSelectedFiles(); return ResultCode.SUCCESS; }, AsyncCommand.DownloadFilesFromDevice).ResultCode);
             DictationReference downloaded = this.host.Dictations(this.host.Folder(FolderType.FolderA)).Single(d => d.AuthorID == "AUTH3");
             Assert.True(File.Exists(downloaded.FilePath));
-            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.DisconnectedToDevice(recorder)));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => { device.Dispose(); list.Dispose(); return this.host.Engine.DisconnectedToDevice(recorder); }));
         }
 
         /// <summary>The list pane of a folder selected in the tree, one of its dictations selected (the folder may hold other tests' dictations).</summary>
