@@ -84,6 +84,7 @@ namespace Tests
             kitEngine.SetValue(null, host.Engine);
         }
 
+        /// <summary>Notes the handlers of the type's events (its static ones where there is no owner) to be put back.</summary>
         private void KeepHandlers(Type type, object owner)
         {
             BindingFlags kind = owner == null ? BindingFlags.Static : BindingFlags.Instance;
@@ -115,7 +116,6 @@ namespace Tests
         /// </summary>
         private void End(PlayEventOperation play)
         {
-            players.Add(play);
             PlayButtonEventOperation player = play.PlayButtonEventOperation;
             FieldInfo wrapper = typeof(PlayButtonEventOperation).GetField("playerWrapper", BindingFlags.NonPublic | BindingFlags.Instance);
             this.host.Invoke(() =>
@@ -181,6 +181,7 @@ namespace Tests
                 operation.Folder = folderA;
                 operation.Dictation = dictation;
                 operation.OpenDictation();
+                players.Add(operation);
                 return operation;
             });
             PlayButtonEventOperation player = play.PlayButtonEventOperation;
@@ -248,6 +249,7 @@ namespace Tests
                 operation.Folder = folderB;
                 operation.Dictation = dictation;
                 operation.OpenDictation();
+                players.Add(operation);
                 return operation;
             });
             PlayButtonEventOperation player = play.PlayButtonEventOperation;
