@@ -314,10 +314,10 @@ namespace Tests
                         }, 10000);
                     }
                     Assert.Equal(CommonMethods.LicenseCheckType.IC_LICENSE, CommonMethods.LicenseCheck());
-                    bool started = true;
-                    List<string> told = MessageBoxes.Run(() => started = CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM));
-                    Assert.False(started);
-                    Assert.Equal(new[] { Glossary.GetString(Glossary.LICENSE_KEY) + ": " + Glossary.GetString(Glossary.LICENSE_MESSAGE) }, told);
+                    // On the window thread, whose message boxes the host tells (another test's window may still be open meanwhile).
+                    int toldBefore = this.host.Told.Count;
+                    Assert.False(this.host.Invoke(() => CommonMethods.StartLicenseCheck(OptionManagement.ModuleType.DM)));
+                    Assert.Equal(new[] { Glossary.GetString(Glossary.LICENSE_KEY) + ": " + Glossary.GetString(Glossary.LICENSE_MESSAGE) }, this.host.Told.Skip(toldBefore));
                     Assert.False(CommonMethods.GetLicenseCheck());
                 }
                 finally
