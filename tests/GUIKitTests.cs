@@ -35,16 +35,17 @@ namespace Tests
             this.host = host;
             Directory.CreateDirectory(this.source);
             // The kit as the module starts it (after the recorders): UtilDataManager on the option
-            // profile, and the engine the module's AppCoreModule hands the panes and operations.
+            // profile, and the engine the module's AppCoreModule hands the panes and operations (the
+            // host's, which the host made through it and lets go at its end: the editors' tests after
+            // these ask AppCoreModule for it too).
             host.Recorders();
             UtilDataManager.CreateInstance(OptionManagement.ModuleType.typeDM);
-            typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, host.Engine);
+            Assert.Same(host.Engine, AppCoreModule.GetFileOperation());
         }
 
-        /// <summary>The module's AppCoreModule lets the engine go (the host ends it), and UtilDataManager ends if this test made it.</summary>
+        /// <summary>UtilDataManager ends if this test made it.</summary>
         public void Dispose()
         {
-            typeof(AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             if (this.madeManager)
             {
                 UtilDataManager.DestoryInstance();
