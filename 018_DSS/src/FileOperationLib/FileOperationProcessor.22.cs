@@ -732,14 +732,19 @@ namespace DSS.FileOperationLib
         internal bool IsWorking(AsyncCommand command)
         {
             // This is a linear scan of the commands now running. Any registered command of the
-            // same kind blocks a new one.
-            if (this.workingCommand != null)
+            // same kind blocks a new one. The scan holds the lock under which a command thread
+            // removes its finished command (AfterProcess), so a caller that polls this meanwhile
+            // does not enumerate a changing list.
+            lock (this.workingCommandSync)
             {
-                foreach (var kvp in this.workingCommand)
+                if (this.workingCommand != null)
                 {
-                    if (command == kvp.Value)
+                    foreach (var kvp in this.workingCommand)
                     {
-                        return true;
+                        if (command == kvp.Value)
+                        {
+                            return true;
+                        }
                     }
                 }
             }
