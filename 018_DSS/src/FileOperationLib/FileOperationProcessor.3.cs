@@ -761,6 +761,7 @@ internal partial class FileOperationProcessor
                 }
             }
         }
+        lock (Path2.RecorderDrives) Path2.RecorderDrives.ExceptWith(driveList);
         return ResultCode.SUCCESS;
     }
 

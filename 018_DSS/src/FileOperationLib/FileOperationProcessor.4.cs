@@ -378,6 +378,7 @@ namespace DSS.FileOperationLib
                 info.workTypeList = workTypeList;
 
                 info.driveList.AddRange(targetDriveList);
+                lock (Path2.RecorderDrives) Path2.RecorderDrives.UnionWith(targetDriveList);
                 // The MediaSetting value is used directly as the drive index. When the list has no
                 // entry at that index, the first drive is used, e.g. two drives with setting value
                 // 2 give index 0.

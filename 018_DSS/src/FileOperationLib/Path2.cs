@@ -1,15 +1,32 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace DSS.FileOperationLib;
 
 public static class Path2
 {
+  /// <summary>
+  /// The drives of the recorders registered with the engine, as their devices name them. A path under
+  /// one is on that drive: where there are no drive letters (every root is "/") a recorder's drive is
+  /// the folder it is mounted at; on Windows it is the same test, the path's root is the recorder's drive.
+  /// </summary>
+  internal static readonly HashSet<string> RecorderDrives = new HashSet<string>();
+
   public static string GetDrivePath(string path)
   {
     string drivePath = string.Empty;
     if (!string.IsNullOrEmpty(path))
     {
+      lock (RecorderDrives)
+      {
+        foreach (string drive in RecorderDrives)
+        {
+          string folder = drive.TrimEnd('\\', '/');
+          if (path.StartsWith(folder, StringComparison.OrdinalIgnoreCase) && (path.Length == folder.Length || path[folder.Length] == '\\' || path[folder.Length] == '/'))
+            return drive;
+        }
+      }
       drivePath = System.IO.Path.GetPathRoot(path);
       // Adds a trailing separator only when the root does not already end in one, e.g. "C:"
       // becomes "C:\" and "C:\" stays as it is; a relative path has an empty root and gives an
