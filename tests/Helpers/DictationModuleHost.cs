@@ -169,6 +169,8 @@ namespace Tests.Helpers
                 all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
                 TreeNode node = all(tree.Nodes).First(n => n.Text == name);
                 ((DSSTreeView)tree).MouseSelectedNode = node;
+                // selected afresh (the list may show a recorder's folder since)
+                tree.SelectedNode = null;
                 tree.SelectedNode = node;
                 return true;
             });

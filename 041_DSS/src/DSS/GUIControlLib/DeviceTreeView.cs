@@ -69,6 +69,7 @@ namespace DSS.GUIControlLib
 			node.IsDeviceFolder = true;
 			node.Text = GetAuthorIDString(device);
 			node.Tag = device;
+			node.TreeDevice = device;
 			treeDevice.Nodes.Add(node);
 			deviceNodes[device] = node;
 			if (AddDeviceEvent != null)
@@ -95,6 +96,28 @@ namespace DSS.GUIControlLib
 			if (DeleteDeviceEvent != null)
 			{
 				DeleteDeviceEvent(this, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// ファイルオペレーションが録音機のフォルダを登録したとき、録音機のノードにそのルートを、その下にフォルダを加えます。
+		/// </summary>
+		public void DeviceFolderAdded(object sender, DSS.FileOperationLib.DeviceFolderStatusChangedEventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new DSS.FileOperationLib.DeviceFolderStatusChangedEventHandler(DeviceFolderAdded), sender, e);
+				return;
+			}
+			DSSTreeNode node;
+			if (e.TargetDevice == null || e.TargetFolders.Count == 0 || !deviceNodes.TryGetValue(e.TargetDevice, out node))
+			{
+				return;
+			}
+			node.TreeFolder = e.TargetFolders[0];
+			foreach (DSS.FolderLib.FolderReference folder in e.TargetFolders[0].SubFolders)
+			{
+				treeDevice.AddNode(node.Nodes, folder, e.TargetDevice);
 			}
 		}
 

@@ -175,12 +175,19 @@ namespace DSS.GUIControlLib
             {
                 dictationTree.Initialize();
             }
+            // A recorder's folder selected in its tree is listed as a dictation folder is; the
+            // file operation, told of each recorder, hands the tree its folders.
+            deviceTree.Tree.AfterSelect += new TreeViewEventHandler(contentsList.DSSTreeView_AfterSelect);
+            if (fileOperation != null)
+            {
+                fileOperation.DeviceFolderAdded += new DeviceFolderStatusChangedEventHandler(deviceTree.DeviceFolderAdded);
+            }
             deviceController = DeviceController.GetInstance(false);
             if (deviceController != null)
             {
                 Device[] devices;
                 deviceController.GetDeviceList(out devices);
-                foreach (Device device in devices) deviceTree.AddDevice(device);
+                foreach (Device device in devices) ConnectDevice(device);
                 deviceController.DeviceConnectionNotify += new DeviceController.DelegateDeviceConnectionNotify(DeviceController_DeviceConnectionNotify);
             }
             if (fileOperation != null)
@@ -255,6 +262,10 @@ namespace DSS.GUIControlLib
             {
                 deviceController.DeviceConnectionNotify -= new DeviceController.DelegateDeviceConnectionNotify(DeviceController_DeviceConnectionNotify);
             }
+            if (fileOperation != null)
+            {
+                fileOperation.DeviceFolderAdded -= new DeviceFolderStatusChangedEventHandler(deviceTree.DeviceFolderAdded);
+            }
             dictationTree.MainClosed();
             contentsList.MainClosed();
             propertyPane.MainClosed();
@@ -311,13 +322,22 @@ namespace DSS.GUIControlLib
             }
             if (e.connectEvent == DeviceController.DeviceConnectEvent.Connect)
             {
-                deviceTree.AddDevice(e.targetDevice);
+                ConnectDevice(e.targetDevice);
             }
             else if (e.connectEvent == DeviceController.DeviceConnectEvent.Disconnect)
             {
                 deviceTree.DeleteDevice(e.targetDevice);
+                if (fileOperation != null) fileOperation.DisconnectedToDevice(e.targetDevice);
             }
             if (UpdateDevcieEvent != null) UpdateDevcieEvent();
+        }
+
+        /// <summary>a connected recorder: its node in the tree, and the file operation told of it</summary>
+        private void ConnectDevice(Device device)
+        {
+            deviceTree.AddDevice(device);
+            MediaSetting media;
+            if (fileOperation != null) fileOperation.ConnectedToDevice(device, false, 0, out media);
         }
 
         /// <summary>another dictation became the list's current one: the play operation opens it</summary>
