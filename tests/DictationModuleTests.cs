@@ -290,6 +290,67 @@ namespace Tests
             host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
         }
 
+        /// <summary>
+        /// Device menu, with a recorder's Folder A shown (its folder in the recorders' tree selected): the
+        /// dictation selected in it, then its whole Folder A, then all its folders are downloaded into the
+        /// PC's folders of their types; the recorder's clock is set to the PC's.
+        /// </summary>
+        [Fact]
+        public void DeviceDownloadsSelectedFilesAFolderAndAllAndSetsTheRecordersClock()
+        {
+            TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
+            int before = host.Invoke(() => devices.Nodes.Count);
+            string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0400", "AB", new System.Xml.Linq.XElement[0],
+                "A/DS950401.DSS/AUTH41/41", "A/DS950402.DSS/AUTH42/42", "B/DS950403.DSS/AUTH43/43");
+            FileOperation engine = AppCoreModule.GetFileOperation();
+            Func<FolderType, System.Collections.Generic.List<DictationReference>> pc = type =>
+            {
+                FolderReference folder;
+                System.Collections.Generic.List<DictationReference> dictations;
+                engine.GetFolder(out folder, type);
+                engine.GetAllDictations(folder, null, out dictations);
+                return dictations ?? new System.Collections.Generic.List<DictationReference>();
+            };
+            Action<string, FolderType, string> download = (item, type, author) =>
+            {
+                host.Answer<FinishDownloadDialog>(dialog => dialog.Close());
+                host.Click(item);
+                host.WaitFor(() => !engine.IsDownloading && pc(type).Any(d => d.AuthorID == author && File.Exists(d.FilePath)),
+                    item + ": " + author + " is not downloaded: " + string.Join(", ", host.Told));
+            };
+            try
+            {
+                Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                    .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
+                host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
+                host.Invoke(() => devices.SelectedNode = folderA());
+                ContentsListPane list = host.WorkArea.ContentsListsGridlines;
+                host.WaitFor(() => list.AllDictations.Count == 2, "the recorder's dictations are not listed: " + string.Join(", ", host.Told));
+                host.Invoke(() => { list.SetDictationSelectItem(list.AllDictations.Where(d => d.FileName == "DS950401.DSS").ToList()); return true; });
+                download("downloadSelectedFilesMenuItem", FolderType.FolderA, "AUTH41");
+                download("downloadFolderAMenuItem", FolderType.FolderA, "AUTH42");
+                download("downloadAllMenuItem", FolderType.FolderB, "AUTH43");
+
+                host.Click("syncronizeDateTimeMenuItem");
+                host.WaitFor(() => System.Xml.Linq.XDocument.Load(Path.Combine(plugged, "device.xml")).Root.Element("Device").Element("DateAndTime") != null,
+                    "the recorder's clock is not set: " + string.Join(", ", host.Told));
+            }
+            finally
+            {
+                // The engine lets go of the recorder the window told it of (told once it is gone, it can't:
+                // the device controller has ended the recorder's object by the time its notice comes).
+                host.Invoke(() => devices.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<DSS.DeviceOperation.Device>()
+                    .Where(d => { string serial; d.GetSerialNumber(out serial); return serial == "SN0400"; }).Select(engine.DisconnectedToDevice).ToList());
+                Directory.Delete(plugged, true);
+                host.WaitFor(() => devices.Nodes.Count == before && !FileOperation.IsDeviceFolder(plugged), "the recorder is still in the tree or the engine");
+                foreach (DictationReference downloaded in pc(FolderType.FolderA).Concat(pc(FolderType.FolderB)).Where(d => d.AuthorID.StartsWith("AUTH4")))
+                {
+                    File.Delete(downloaded.FilePath);
+                    File.Delete(downloaded.FilePath + ".xml");
+                }
+            }
+        }
+
 
         /// <summary>
         /// File menu: the job data typed in its dialog (author, work type) and the process and

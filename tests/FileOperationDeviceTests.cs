@@ -42,6 +42,12 @@ namespace Tests
         internal string LayOut(string serial, string folders, XElement[] settings, params string[] files)
         {
             this.host.Recorders();
+            return LayOut(this.host.RecordersFolder, serial, folders, settings, files);
+        }
+
+        /// <summary>The same recorder connected in that recorders' folder.</summary>
+        internal static string LayOut(string recordersFolder, string serial, string folders, XElement[] settings, params string[] files)
+        {
             string laidOut = Path.Combine(Path.GetTempPath(), "fo-recorder-" + Guid.NewGuid().ToString("N"));
             foreach (char folder in folders)
             {
@@ -56,7 +62,7 @@ namespace Tests
                     control.JobNumber = int.Parse(parts[3]);
                 }
             }
-            string plugged = Path.Combine(this.host.RecordersFolder, serial);
+            string plugged = Path.Combine(recordersFolder, serial);
             new XDocument(new XElement("Recorder",
                 new XElement("Device",
                     new XElement("DeviceType", "OA_DEVICE_DVR"),

@@ -124,10 +124,15 @@ namespace DSS.GUIControlLib
             {
                 selectDev = oneDevice;
             }
+            else
+            {
+                // The menu's: the recorder whose folder the list shows, as DownloadAll takes it.
+                selectDev = ContentList.CurrentView.Device;
+            }
 
 
-            // selectDev stays null when no device is passed. It is handed to CheckFileExchange as
-            // it is, and then dereferenced below.
+            // selectDev stays null when no device is passed and the list shows no recorder. It is
+            // handed to CheckFileExchange as it is, and then dereferenced below.
             if (!CommonMethods.CheckFileExchange(selectDev))
             {
                 return;
@@ -143,6 +148,11 @@ namespace DSS.GUIControlLib
             fileoperation.GetFolder(out destFolder, ID);
             //オブジェクト参照をダウンロード先フォルダに追加
             destFolderList.Add(destFolder);
+            // The source is the recorder's folder of that type.
+            FolderReference deviceFolder = deviceTree.GetDeviceFolder(selectDev);
+            FolderReference srcFolder = (deviceFolder == null) ? null : deviceFolder.SubFolders.Find(folder => folder.FolderType == ID);
+            if (srcFolder == null) return;
+            srcFolderList.Add(srcFolder);
 
 
             // DL用追加
@@ -244,6 +254,9 @@ namespace DSS.GUIControlLib
             {
                 return;
             }
+            // The sources are the recorder's folders.
+            FolderReference deviceFolder = deviceTree.GetDeviceFolder(selectDev);
+            if (deviceFolder != null) srcFolderList.AddRange(deviceFolder.SubFolders);
 
             //フォルダ参照の出力フォルダを取得し，音声及びメッセージファイルフォルダをコンテンツリストに追加する．
             foreach (FolderReference src in srcFolderList)
@@ -440,6 +453,8 @@ namespace DSS.GUIControlLib
             DateTime currentDateTime = DateTime.Now;
 
             //操作対象となるデバイスを取得する．
+            // The menu's: the recorder whose folder the list shows, as DownloadAll takes it.
+            if (device == null) device = ContentList.CurrentView.Device;
             List<Device> selectDevices = new List<Device>();
             if (device != null)
             {

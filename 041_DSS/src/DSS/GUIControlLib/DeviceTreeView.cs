@@ -122,6 +122,15 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// 録音機のルートフォルダ（その下に録音機のフォルダ。ファイルオペレーションがまだ加えていなければ null）
+		/// </summary>
+		public DSS.FolderLib.FolderReference GetDeviceFolder(Device device)
+		{
+			DSSTreeNode node;
+			return (device != null && deviceNodes.TryGetValue(device, out node)) ? node.TreeFolder : null;
+		}
+
+		/// <summary>
 		/// ツリーの先頭の録音機（なければ null）
 		/// </summary>
 		public Device GetTopDevice()
