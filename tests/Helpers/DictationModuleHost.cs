@@ -231,8 +231,11 @@ namespace Tests.Helpers
         /// <summary>Closes the window as the user does and lets go of the module's mutex.</summary>
         public void Dispose()
         {
+            // The user closes it once it is enabled again: the last command's progress window (a thread of
+            // its own) may still hold it disabled, and Mono ignores the close of a disabled window.
+            SpinWait.SpinUntil(() => this.Invoke(() => this.Window.Enabled), 30000);
             this.Window.BeginInvoke(new MethodInvoker(this.Window.Close));
-            this.thread.Join(60000);
+            Assert.True(this.thread.Join(60000), "the main window did not close");
             this.authorize.Dispose();
             // The window's close ended its engine (AppCoreModule.Dispose); its folder watchers go with
             // it, and then no engine is the process's.
