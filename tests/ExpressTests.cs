@@ -166,13 +166,17 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A start without licence: on the transcription module's settings made anew, as the end of
+        /// Main writes the main window's settings back (another test's settings file need not hold them).
+        /// </summary>
         [Fact]
         public void StartEndsNotLicensedWithItsMessage()
         {
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
 
-            string[] shown = Run.In(run => run.Start());
+            string[] shown = Installed("Transcription Module", () => Run.In(run => run.Start()));
 
             Assert.Equal(new[] { "DORVETRO Express: DORVETRO Express is not licensed on this computer.", "exit code " + (int)EXITCODE.EXITCODE_NOT_LICENSED }, shown);
         }
