@@ -123,6 +123,16 @@ namespace Tests
             return view.Rows.Cast<DSSDataGridViewRow>().Select(r => r.WorkItem.FileName).ToArray();
         }
 
+        /// <summary>Selects the rows of those files alone, as a click and Ctrl+clicks do.</summary>
+        private static void Select(DSSDataGridView view, params string[] names)
+        {
+            view.ClearSelection();
+            foreach (DSSDataGridViewRow row in view.Rows)
+            {
+                row.Selected = names.Contains(row.WorkItem.FileName);
+            }
+        }
+
         [Fact]
         public void TheFolderTreeListsTheFolders()
         {
@@ -189,6 +199,71 @@ namespace Tests
                     ok.PerformClick();
                 }
                 Assert.Equal(3, Mine(FileNames(view), "LIST_").Count());
+                pane.Dispose();
+                tree.Dispose();
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void EditCopiesMovesAndDeletesTheSelectedDictations()
+        {
+            FolderReference from = this.host.Folder(FolderType.FolderF);
+            FolderReference to = this.host.Folder(FolderType.FolderG);
+            Import(from, "EDIT1.DSS", "AUTH1");
+            Import(from, "EDIT2.DSS", "AUTH1");
+            DictationTreeView tree = null;
+            ContentsListPane pane = null;
+            EditEventOperation edit = this.host.Invoke(() =>
+            {
+                pane = ListPane(out tree);
+                return new EditEventOperation { ContentList = pane };
+            });
+
+            // Copy, then paste in the other folder's list.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, from), "EDIT1.DSS");
+                edit.Copy();
+                Show(tree, pane, to);
+                return 0;
+            });
+            // The clipboard is read back through the X server's selection, which may take a moment.
+            bool offered = false;
+            for (int i = 0; i < 50 && !offered; i++)
+            {
+                offered = this.host.Invoke(() => edit.PasteCheck());
+                System.Threading.Thread.Sleep(offered ? 0 : 100);
+            }
+            Assert.True(offered);
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Paste(); return ResultCode.SUCCESS; }, AsyncCommand.PasteFile);
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
+            Assert.Equal(new[] { "EDIT1.DSS", "EDIT2.DSS" }, Mine(this.host.Dictations(from).Select(d => d.FileName), "EDIT").OrderBy(n => n));
+
+            // Cut, then paste: moved.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, from), "EDIT2.DSS");
+                edit.Cut();
+                Show(tree, pane, to);
+                return 0;
+            });
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Paste(); return ResultCode.SUCCESS; }, AsyncCommand.PasteFile);
+            Assert.Equal(new[] { "EDIT1.DSS", "EDIT2.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT").OrderBy(n => n));
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(from).Select(d => d.FileName), "EDIT"));
+
+            // Delete: into the recycle box.
+            this.host.Invoke(() =>
+            {
+                Select(Show(tree, pane, to), "EDIT2.DSS");
+                Assert.True(edit.DeleteCheck());
+                return 0;
+            });
+            this.host.Run((out CommandSpecification spec) => { spec = null; edit.Delete(); return ResultCode.SUCCESS; }, AsyncCommand.DeleteDictation);
+            Assert.Equal(new[] { "EDIT1.DSS" }, Mine(this.host.Dictations(to).Select(d => d.FileName), "EDIT"));
+            Assert.Contains(this.host.Dictations(this.host.Folder(FolderType.RecycleBox)), d => d.FileName == "EDIT2.DSS");
+            this.host.Invoke(() =>
+            {
                 pane.Dispose();
                 tree.Dispose();
                 return 0;

@@ -231,6 +231,29 @@ namespace Tests.Helpers
         /// <summary>Closes the window as the user does and lets go of the module's mutex.</summary>
         public void Dispose()
         {
+            // A window a command left open (a progress window of another thread whose close came while
+            // a second one held it disabled: Mono closes no disabled window) is closed first, on its thread.
+            for (int i = 0; i < 50; i++)
+            {
+                Form[] left;
+                try
+                {
+                    left = Application.OpenForms.Cast<Form>().Where(f => f != this.Window).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+                if (left.Length == 0)
+                {
+                    break;
+                }
+                foreach (Form form in left)
+                {
+                    form.BeginInvoke(new MethodInvoker(() => { form.Enabled = true; form.Close(); }));
+                }
+                Thread.Sleep(100);
+            }
             // The user closes it once it is enabled again: the last command's progress window (a thread of
             // its own) may still hold it disabled, and Mono ignores the close of a disabled window.
             SpinWait.SpinUntil(() => this.Invoke(() => this.Window.Enabled), 30000);

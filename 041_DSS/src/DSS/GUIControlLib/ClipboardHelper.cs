@@ -56,6 +56,26 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
+		/// ファイルの一覧を、コピーか切り取りかとともにクリップボードに設定します（GetFileList が読む形式）。
+		/// </summary>
+		public static void SetFileList(string[] paths, ClipboardEffect effect)
+		{
+			try
+			{
+				StringCollection files = new StringCollection();
+				files.AddRange(paths);
+				DataObject data = new DataObject();
+				data.SetFileDropList(files);
+				data.SetData(cPREFERRED_DROP_EFFECT, new MemoryStream(BitConverter.GetBytes(effect == ClipboardEffect.move ? cDROPEFFECT_MOVE : 1)));
+				Clipboard.SetDataObject(data, true);
+			}
+			catch (Exception ex)
+			{
+				Log.Output(Log.LogType.Warn, "ClipboardHelper", "SetFileList", "クリップボードに書けない", ex);
+			}
+		}
+
+		/// <summary>
 		/// 文字列をクリップボードに設定します。
 		/// </summary>
 		public static void SetText(string text)

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -81,6 +81,8 @@ namespace DSS.GUIControlLib
             if (introStop != null) introStop(true);
 
             DSSDataGridView listView = ContentList.CurrentView;
+            copyCheck = false;
+            SetSelectedFilesToClipboard(ClipboardEffect.move);
         }
 
 
@@ -94,6 +96,24 @@ namespace DSS.GUIControlLib
             if (introStop != null) introStop(true);
 
             DSSDataGridView listView = ContentList.CurrentView;
+            copyCheck = true;
+            SetSelectedFilesToClipboard(ClipboardEffect.copy);
+        }
+
+        /// <summary>
+        /// The files of the selected dictations (or else documents) go to the clipboard as a
+        /// file list, to be copied or moved by the next paste.
+        /// </summary>
+        private void SetSelectedFilesToClipboard(ClipboardEffect effect)
+        {
+            List<DictationReference> dictations = GetSelectedDictation();
+            List<DocumentReference> documents = GetSelectedDocument();
+            string[] paths = (dictations != null) ? ChangePath(dictations) : (documents != null) ? ChangePath(documents) : new string[0];
+            ClipboardHelper.SetFileList(paths, effect);
+            if (ToolItemRefreshEvent != null)
+            {
+                ToolItemRefreshEvent();
+            }
         }
 
 
@@ -154,6 +174,35 @@ namespace DSS.GUIControlLib
 
         public void Delete()
         {
+            if (!DeleteCheck())
+            {
+                return;
+            }
+
+            if (introStop != null) introStop(true);
+
+            // Shift inverts the delete option (to the recycle box or completely), as the
+            // file operation takes it.
+            bool keyStatus = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+            FolderReference parentFolder = ContentList.CurrentView.Folder;
+            List<DictationReference> dictations = GetSelectedDictation();
+            List<DocumentReference> documents = GetSelectedDocument();
+            CommandSpecification newCommand = null;
+            if (dictations != null)
+            {
+                fileoperation.DeleteDictation(parentFolder, dictations, keyStatus, out newCommand);
+            }
+            else if (documents != null)
+            {
+                fileoperation.DeleteDocument(parentFolder, documents, keyStatus, out newCommand);
+            }
+
+            this.ContentList.Refresh();
+            if (ToolItemRefreshEvent != null)
+            {
+                ToolItemRefreshEvent();
+            }
+
             Log.Output(Log.LogType.Info, "EditEventOperation", "Delete", "処理終了");
 
         }
@@ -250,7 +299,8 @@ namespace DSS.GUIControlLib
                     dic.Add(s);
             }
 
-            return false;
+            // Something can be pasted into the folder of the list.
+            return parentFolder != null && dic.Count > 0;
         }
 
 
