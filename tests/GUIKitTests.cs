@@ -264,6 +264,7 @@ namespace Tests
             Assert.Contains(this.host.Dictations(this.host.Folder(FolderType.RecycleBox)), d => d.FileName == "EDIT2.DSS");
             this.host.Invoke(() =>
             {
+                edit.Dispose();
                 pane.Dispose();
                 tree.Dispose();
                 return 0;

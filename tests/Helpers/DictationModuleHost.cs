@@ -29,6 +29,7 @@ namespace Tests.Helpers
         private readonly string recordersBefore;
         private readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly object[] settingsHandlers = SettingsEvents.Select(e => e.GetValue(null)).ToArray();
         public MainWindow Window;
 
         /// <summary>The folder of the stand-in recorders (stubs/RecorderSdk) that are connected.</summary>
@@ -267,6 +268,12 @@ namespace Tests.Helpers
             // AppCoreModule keeps the ended engine; the next test that asks it for one gets its own.
             typeof(DSS.GUIControlLib.AppCoreModule).GetField("fileOperation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.recordersBefore);
+            // The window's menu operations stay on UtilDataManager's settings updates (the program ends with
+            // the window) and would answer the next settings over the ended ones: the handlers go back as found.
+            for (int i = 0; i < SettingsEvents.Length; i++)
+            {
+                SettingsEvents[i].SetValue(null, this.settingsHandlers[i]);
+            }
         }
 
         /// <summary>
@@ -278,6 +285,9 @@ namespace Tests.Helpers
             (Recorders.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
             Recorders.SetValue(null, null);
         }
+
+        /// <summary>The fields of UtilDataManager's static events (the settings updated, the dictations moved).</summary>
+        private static readonly FieldInfo[] SettingsEvents = typeof(UtilDataManager).GetEvents(BindingFlags.Public | BindingFlags.Static).Select(e => typeof(UtilDataManager).GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Static)).ToArray();
 
         private static readonly FieldInfo Recorders = typeof(DSS.DeviceOperation.DeviceController).GetField("devControllerInstance", BindingFlags.NonPublic | BindingFlags.Static);
     }
