@@ -230,7 +230,8 @@ namespace Tests
             host.Click("importDictationMenuItem");
             ContentsListPane list = host.WorkArea.ContentsListsGridlines;
             host.WaitFor(() => list.AllDictations.Any(d => d.FileName == name), name + " is not listed: " + string.Join(", ", host.Told));
-            host.Invoke(() => { list.SetDictationSelectItem(list.AllDictations.Where(d => d.FileName == name).ToList()); return true; });
+            // Selected as a click selects it: the current row too, which Split takes (another test's row was current).
+            Select(name);
         }
 
         /// <summary>Clicks the OK button of a dialog, as the user does once it is filled in.</summary>
