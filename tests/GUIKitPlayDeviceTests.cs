@@ -326,6 +326,8 @@ namespace Tests
                     {
                         key.DeleteValue("LicenseKey");
                     }
+                    // The key read by the check is kept (AppEnvironment): read again, none.
+                    DSS.UtilityLib.AppEnvironment.GetLicenseKey(true);
                     using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Minoza\ODMSR8\Install"))
                     {
                         key.DeleteValue("LicenseServer", false);
