@@ -492,6 +492,8 @@ namespace Tests
         {
             host.WaitFor(() => !names.Except(host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Select(r => ((DictationReference)r.WorkItem).FileName), StringComparer.OrdinalIgnoreCase).Any(),
                 what + ": " + string.Join(", ", host.Told) + " " + host.Invoke(() => string.Join(" ", host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Select(r => ((DictationReference)r.WorkItem).FileName))));
+            // Listed before their command has ended: its later notices read the list again, which drops a selection made meanwhile.
+            WaitForCommands();
         }
 
         /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
