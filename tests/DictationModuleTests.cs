@@ -186,7 +186,7 @@ namespace Tests
                 host.Invoke(() => { UtilDataManager.UpdateData(); return true; });
                 try
                 {
-                    ImportAndSelect("MAIL0001.DSS");
+                    ImportFinishedAndSelect("MAIL0001.DSS");
                     host.Answer<SendEmailDialog>(dialog =>
                     {
                         dialog.ToData = "typist@example.com";
@@ -200,7 +200,7 @@ namespace Tests
                     Assert.Equal("Letter", sent.Subject);
                     Assert.Equal(new[] { "MAIL0001.DSS", "MAIL0001.DSS.xml" }, sent.Attachments.OfType<MimeKit.MimePart>().Select(a => a.FileName));
 
-                    ImportAndSelect("FTP00001.DSS");
+                    ImportFinishedAndSelect("FTP00001.DSS");
                     host.Answer<DSS.GUIControlLib.OptionDialog.SetFTPDistinationsDialog>(dialog =>
                     {
                         dialog.ProfileNames = new System.Collections.Generic.List<string> { "LocalFtp" };
@@ -220,8 +220,8 @@ namespace Tests
             }
         }
 
-        /// <summary>A new dictation imported into the Recording Tray from the File menu, and selected alone in its list.</summary>
-        private void ImportAndSelect(string name)
+        /// <summary>A new finished dictation imported into the Recording Tray from the File menu, and selected alone in its list.</summary>
+        private void ImportFinishedAndSelect(string name)
         {
             string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(source);
