@@ -86,6 +86,9 @@ namespace Tests
         {
             string dir = NewFolder();
             SetDssLogging(DssLog.ComponentType.Others, dir, 1);
+            // RSCommunicator takes its logger once, when its type is first used: in this process another test may have used
+            // it while the loggers were released (a dummy) or before they were released since; as in a new process, it takes it now.
+            typeof(SOLLATRA.RepositoryServiceCommunicator.RSCommunicator).TypeInitializer.Invoke(null, null);
             new SOLLATRA.RepositoryServiceCommunicator.RSCommunicator("localhost", 8765);
             Assert.Contains("[INFO]\tRSCommunicator\t.ctor\taddress:localhost  port:8765", Read(Path.Combine(dir, "Others.log")));
         }
