@@ -45,10 +45,15 @@ namespace Tests
             string recorder = Path.Combine(recorders, "DS9500");
             if (!Directory.Exists(recorder))
             {
-                RecorderTests.LayOut(recorder, "DS-9500", "SN0009");
-                XDocument device = XDocument.Load(Path.Combine(recorder, "device.xml"));
+                // Laid out beside the recorders' folder and then moved in whole: a device controller watching the
+                // folder reads a recorder as soon as it appears (a device file still being written it cannot read).
+                string laidOut = recorders + "-DS9500";
+                RecorderTests.LayOut(laidOut, "DS-9500", "SN0009");
+                XDocument device = XDocument.Load(Path.Combine(laidOut, "device.xml"));
                 device.Root.Element("Device").Add(new XElement("Microphone", "DS-9500 Microphone"), new XElement("Speaker", "DS-9500 Speaker"));
-                device.Save(Path.Combine(recorder, "device.xml"));
+                device.Save(Path.Combine(laidOut, "device.xml"));
+                Directory.CreateDirectory(recorders);
+                Directory.Move(laidOut, recorder);
             }
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
         }
