@@ -122,13 +122,26 @@ namespace Tests.Helpers
         {
             for (int i = 0; i < seconds * 10; i++)
             {
-                if (condition())
+                if (Holds(condition))
                 {
                     return true;
                 }
                 Thread.Sleep(100);
             }
             return condition();
+        }
+
+        /// <summary>A file the manager's process is still writing (the recorder's device file) is read again at the next look.</summary>
+        static bool Holds(Func<bool> condition)
+        {
+            try
+            {
+                return condition();
+            }
+            catch (Exception e) when (e is IOException || e is System.Xml.XmlException)
+            {
+                return false;
+            }
         }
 
         static string XDoTool(string arguments)
