@@ -109,10 +109,19 @@ namespace DSS.GUIControlLib
         private void OpenRecordingBar(DictationReference dictation)
         {
             string fileName = (dictation == null) ? null : dictation.FileName;
+            FolderReference recordingTray = null;
+            if (dictation == null)
+            {
+                // The player records a new dictation as a capture (PlayerWrapper.InitializeToRecord), into a
+                // folder under a name: the Recording Tray, the name the workflow gives a new recording.
+                fileOperation.GetFolder(out recordingTray, FolderType.RecordingTray);
+                fileName = new DSS.WorkflowLib.ComposeFileName(UtilDataManager.GetInstance().OptionManager).GetFileName(null, DssPriorityStatus.Normal, DateTime.Now, DateTime.Now, false);
+            }
             CreateTranscribeBar(true, dictation, false, true, fileName, AudioFormat.None);
             if (dictation == null)
             {
                 ExecutingNewDictation = true;
+                playBar.Folder = recordingTray;
             }
             else
             {
@@ -128,8 +137,12 @@ namespace DSS.GUIControlLib
                 if (toolItemRefreshEvent != null) toolItemRefreshEvent();
             };
             playBar.Show(ParentFormMain);
-            string name = fileName;
-            playButtonOperation.InitializeToRecord(dictation == null, ref name);
+            // The bar, once shown, makes a new dictation ready itself (TranscribeBar.OnShown)
+            if (dictation != null)
+            {
+                string name = fileName;
+                playButtonOperation.InitializeToRecord(false, ref name);
+            }
         }
 
         /// <summary>converts the selected dictations to the audio format chosen in the dialog</summary>
