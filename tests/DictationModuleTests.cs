@@ -220,6 +220,53 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
+        /// its record button and stopped, the bar closed as the user closes it, the new dictation is listed
+        /// in the Recording Tray with its recording time.
+        /// </summary>
+        [Fact]
+        public void FileNewDictationRecordsANewDictation()
+        {
+            ContentsListPane list = host.WorkArea.ContentsListsGridlines;
+            TranscribeBar bar = null;
+            DictationReference recorded = null;
+            try
+            {
+                host.SelectFolder("Recording Tray");
+                string[] before = host.Invoke(() => list.AllDictations.Select(d => d.FilePath).ToArray());
+                host.Click("newDictationMenuItem");
+                host.WaitFor(() => (bar = Application.OpenForms.OfType<TranscribeBar>().FirstOrDefault()) != null, "the recording bar did not open: " + string.Join(", ", host.Told));
+                PlayButtonEventOperation play = bar.PlayButtonEventOperation;
+                host.WaitFor(() => bar.ButtonPanel.EnableRecordButton && play.State == DSS.PlayerLib.PlayerState.Stop, "the recording bar cannot record");
+                host.Invoke(() => { play.Record(); return true; });
+                host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Record, "it does not record");
+                System.Threading.Thread.Sleep(1000);
+                host.Invoke(() => { play.Stop(); return true; });
+                host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
+                host.Invoke(() => { bar.Close(); return true; });
+                host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));
+                host.WaitFor(() => (recorded = list.AllDictations.FirstOrDefault(d => !before.Contains(d.FilePath))) != null && recorded.RecordingTime > 0,
+                    "the new dictation is not listed: " + string.Join(", ", host.Told));
+            }
+            finally
+            {
+                if (bar != null && !bar.IsDisposed)
+                {
+                    bar.Invoke(new MethodInvoker(bar.Close));
+                }
+                if (recorded != null)
+                {
+                    WaitForCommands();
+                    foreach (string file in Directory.GetFiles(Path.GetDirectoryName(recorded.FilePath), Path.GetFileNameWithoutExtension(recorded.FileName) + ".*"))
+                    {
+                        File.Delete(file);
+                    }
+                    host.WaitFor(() => !list.AllDictations.Any(d => d.FilePath == recorded.FilePath), "the new dictation is still listed");
+                }
+            }
+        }
+
         /// <summary>A new finished dictation imported into the Recording Tray from the File menu, and selected alone in its list.</summary>
         private void ImportFinishedAndSelect(string name)
         {

@@ -52,9 +52,10 @@ namespace Tests.Helpers
             {
                 Directory.Delete(profileFolder, true);
             }
-            // The PC's speaker: a stand-in recorder that has only a speaker (stubs/AudioProc).
+            // The PC's speaker and microphone: a stand-in recorder that has only these (stubs/AudioProc); the
+            // player counts the microphones when it starts.
             Directory.CreateDirectory(Path.Combine(this.RecordersFolder, "PC"));
-            File.WriteAllText(Path.Combine(this.RecordersFolder, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker></Device></Recorder>");
+            File.WriteAllText(Path.Combine(this.RecordersFolder, "PC", "device.xml"), "<Recorder><Device><Speaker>PC Speaker</Speaker><Microphone>PC Microphone</Microphone></Device></Recorder>");
             this.recordersBefore = Environment.GetEnvironmentVariable("RECORDERS_FOLDER");
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.RecordersFolder);
             // The window's device controller is the process's one: one an earlier test left (over
