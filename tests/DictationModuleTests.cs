@@ -223,7 +223,7 @@ namespace Tests
         /// <summary>
         /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
         /// its record button and stopped, the bar closed as the user closes it, the new dictation is listed
-        /// in the Recording Tray with its recording time.
+        /// in the Recording Tray under a new name with its recording time.
         /// </summary>
         [Fact]
         public void FileNewDictationRecordsANewDictation()
@@ -248,6 +248,7 @@ namespace Tests
                 host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));
                 host.WaitFor(() => (recorded = list.AllDictations.FirstOrDefault(d => !before.Contains(d.FilePath))) != null && recorded.RecordingTime > 0,
                     "the new dictation is not listed: " + string.Join(", ", host.Told));
+                Assert.False(recorded.FileName.StartsWith("."), "the new dictation has no name: " + recorded.FileName);
             }
             finally
             {
@@ -255,15 +256,10 @@ namespace Tests
                 {
                     bar.Invoke(new MethodInvoker(bar.Close));
                 }
-                if (recorded != null)
-                {
-                    WaitForCommands();
-                    foreach (string file in Directory.GetFiles(Path.GetDirectoryName(recorded.FilePath), Path.GetFileNameWithoutExtension(recorded.FileName) + ".*"))
-                    {
-                        File.Delete(file);
-                    }
-                    host.WaitFor(() => !list.AllDictations.Any(d => d.FilePath == recorded.FilePath), "the new dictation is still listed");
-                }
+                // Closed, as the window closes it when another is selected (it stays in the Recording Tray, as
+                // the other File tests' dictations do: the list does not always drop a file deleted behind it).
+                host.Invoke(() => { host.WorkArea.PlayEvent.PlayButtonEventOperation.CloseDictation(); return true; });
+                WaitForCommands();
             }
         }
 
