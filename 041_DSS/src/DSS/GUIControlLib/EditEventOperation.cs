@@ -210,6 +210,7 @@ namespace DSS.GUIControlLib
 
         public void SelectAll()
         {
+            ContentList.CurrentView.SelectAll();
             Log.Output(Log.LogType.Info, "EditEventOperation", "SelectAll", "メソッド終了");
 
         }
