@@ -114,6 +114,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// Edit menu: select all selects every dictation the folder lists. View menu: refresh lists a
+        /// dictation put into the folder's directory behind the list's back.
+        /// </summary>
+        [Fact]
+        public void EditSelectsAllAndViewRefreshesTheList()
+        {
+            ImportAndSelect("DM0401.DSS");
+            string folder = ImportAndSelect("DM0402.DSS");
+            host.Click("selectAllMenuItem");
+            Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
+
+            // Put there while the folder's watch is paused (as a command pauses it): only the refresh lists it.
+            object watchers = typeof(FileOperation).Assembly.GetType("DSS.FolderLib.FolderWatcherManager").GetMethod("GetInstance").Invoke(null, null);
+            MethodInfo pause = watchers.GetType().GetMethod("PauseWatch");
+            pause.Invoke(watchers, new object[] { folder, true });
+            try
+            {
+                DictationModelTests.NewDictation(folder, "DM0403.DSS");
+                host.Click("refreshMenuItem");
+                WaitListed("the dictation put into the folder is not listed", "DM0403.DSS");
+            }
+            finally
+            {
+                pause.Invoke(watchers, new object[] { folder, false });
+            }
+        }
+
+        /// <summary>
         /// Tools menu: the hotkeys are turned on and off in the user's keyboard settings; without a
         /// valid licence (no licence server answers here) the options stay closed.
         /// </summary>
