@@ -538,24 +538,7 @@ namespace DSS.GUIControlLib {
 		/// </summary>
 		private void GetUserFileData() {
 			_objOptionManager.GetUsrWcTextCorrectionWindow(out _objUsrWcTextCorrectionWindow);
-			string[] names;
-			if(_enumModuleType == ModuleType.typeDM) {
-				names = Enum.GetNames(typeof(DmViewListItems));
-			}
-			else {
-				names = Enum.GetNames(typeof(TmViewListItems));
-			}
-
             _objOptionManager.GetUsrWcMainWindow(out _objUsrWcMainWindow);
-            // each list's column settings, from the main window's list view of that name
-            // (clsLvDM<name> or clsLvTM<name>); none where the profile has no such list view
-            _listViews = new UsrWcMainWindowListView[names.Length];
-            _listViewDatas = new Hashtable[names.Length];
-            for (int i = 0; i < names.Length && _objUsrWcMainWindow != null; i++) {
-                PropertyInfo property = typeof(UsrWcMainWindow).GetProperty("clsLv" + ((_enumModuleType == ModuleType.typeDM) ? "DM" : "TM") + names[i]);
-                _listViews[i] = (property == null) ? null : property.GetValue(_objUsrWcMainWindow, null) as UsrWcMainWindowListView;
-                _listViewDatas[i] = (_listViews[i] == null) ? null : _listViews[i].cntItems;
-            }
             _objOptionManager.GetUsrWcTranscribeBar(out _objUsrWcTranscribeBar);
             _objOptionManager.GetUsrOtherSettings(out _objUsrOtherSettings);
             _objOptionManager.GetUsrWcDirectrecordingWindow(out _objUsrWcDirectrecordingWindow);
@@ -568,7 +551,7 @@ namespace DSS.GUIControlLib {
                 _objUsrWcDictationListViewProperty = _objUsrWcMainWindow.clsDicListViewProperty;
             }
 
-            // The column settings of each list, in the order of DmViewListItems/TmViewListItems
+            // Each list's view and column settings, in the order of DmViewListItems/TmViewListItems
             // (an empty table where the settings have none).
             UsrWcMainWindow main = _objUsrWcMainWindow;
             UsrWcMainWindowListView[] views = (main == null) ? new UsrWcMainWindowListView[Enum.GetNames(typeof(TmViewListItems)).Length]
@@ -578,6 +561,7 @@ namespace DSS.GUIControlLib {
                 : new UsrWcMainWindowListView[] { main.clsLvTMDownloadTray, main.clsLvTMInbox, main.clsLvTMOutboxForwarded, main.clsLvTMFinished,
                     main.clsLvTMBackup, main.clsLvTMRecycleBox, main.clsLvTMDocumentTray, main.clsLvTMOutboxSentItems, main.clsLvTMSpeechRecognitionQueue,
                     main.clsLvTMSpeechRecognitionFinished, main.clsLvTMAdaptation, main.clsLvTMAdaptationWaitingList, main.clsLvTMAdaptationFwd };
+            _listViews = views;
             _listViewDatas = new Hashtable[views.Length];
             for (int i = 0; i < views.Length; i++) {
                 _listViewDatas[i] = (views[i] != null) ? views[i].cntItems : new Hashtable();
