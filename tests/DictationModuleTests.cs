@@ -598,6 +598,8 @@ namespace Tests
             host.AnswerFile(dictation);
             host.Click("importDictationMenuItem");
             host.WaitFor(() => Rows() == before + 1, "the imported dictation is not listed: " + string.Join(", ", host.Told));
+            // Listed before the import has ended: its later notices read the list again, which drops a selection made meanwhile.
+            WaitForCommands();
             Select(name);
             return host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
         }
