@@ -1,4 +1,8 @@
 using System;
+using System.Windows.Forms;
+using DSS.DictationXMLLib;
+using DSS.FolderLib;
+using FolderType = DSS.FileOperationLib.FolderType;
 
 namespace DSS.GUIControlLib
 {
@@ -33,5 +37,53 @@ namespace DSS.GUIControlLib
         public VRResultGridView.EnableCheck AdaptAllFilesCheckHandler { get; set; }
         public VRResultGridView.EnableCheck DoVocAdaptCheckHandler { get; set; }
         public VRResultGridView.EnableCheck DoAcoAdaptCheckHandler { get; set; }
+
+        /// <summary>the recognition queue and the recognised dictations (the file operation's menu keeps them), which the queue's list shows</summary>
+        public SRList SRList { get; set; }
+
+        /// <summary>the list of the recognition queue, made when the queue is first shown</summary>
+        private VRResultGridView vrResultGridView;
+        private bool isRecognitionQueueShown;
+
+        /// <summary>
+        /// The recognition queue (a folder without dictations of its own) is shown in its list, in place of the
+        /// folder's list: the queued dictations, waiting, and the recognised ones with their results.
+        /// </summary>
+        private void ShowRecognitionQueue(FolderReference folder)
+        {
+            isRecognitionQueueShown = folder != null && folder.FolderType == FolderType.SpeechRecognitionQueue && SRList != null;
+            if (!isRecognitionQueueShown)
+            {
+                if (vrResultGridView != null) vrResultGridView.Visible = false;
+                return;
+            }
+            if (vrResultGridView == null)
+            {
+                vrResultGridView = new VRResultGridView();
+                vrResultGridView.Dock = DockStyle.Fill;
+                vrResultGridView.ReQueueHandler = (sender, e) => ReQueueHandler?.Invoke(sender, e);
+                vrResultGridView.RemoveHandler = (sender, e) => RemoveHandler?.Invoke(sender, e);
+                vrResultGridView.DetailsHandler = (sender, e) => DetailsHandler?.Invoke(sender, e);
+                vrResultGridView.ClearQueueHandler = (sender, e) => ClearQueueHandler?.Invoke(sender, e);
+                vrResultGridView.RequeueCheckHandler = RequeueCheckHandler;
+                vrResultGridView.RemoveCheckHandler = RemoveCheckHandler;
+                vrResultGridView.DetailCheckHandler = DetailsCheckHandler;
+                vrResultGridView.ClearQueueCheckHandler = CleartheQueueCheckHandler;
+                this.Controls.Add(vrResultGridView);
+            }
+            RefreshRecognitionQueue();
+            contentsDataGridView.Visible = false;
+            vrResultGridView.BringToFront();
+            vrResultGridView.Visible = true;
+        }
+
+        /// <summary>the queue's list shows the lists as they are now</summary>
+        public void RefreshRecognitionQueue()
+        {
+            if (vrResultGridView == null) return;
+            vrResultGridView.Clear(false);
+            vrResultGridView.SetSRReferenceList(SRList.SRListFinished);
+            vrResultGridView.SetSRReferenceList(SRList.SRListQueue);
+        }
     }
 }

@@ -127,6 +127,7 @@ namespace DSS.GUIControlLib
         {
             get
             {
+                if (isRecognitionQueueShown) return vrResultGridView;
                 return contentsDataGridView;
             }
         }
@@ -837,6 +838,7 @@ namespace DSS.GUIControlLib
                 view = GetTargetView(node.TreeFolder, node.TreeDevice) ?? CreateView(node);
             }
             ShowView(view);
+            ShowRecognitionQueue(node == null ? null : node.TreeFolder);
             // the inline edit and filter settings hold for every list
             inlineEditButton_Click(this, EventArgs.Empty);
             if (view.FilterVisible != (UtilDataManager.GetInstance().UserOtherSettings != null && UtilDataManager.GetInstance().UserOtherSettings.uiFilter == 1))

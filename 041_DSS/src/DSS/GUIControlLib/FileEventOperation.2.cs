@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using DSS.CommonGUILib;
 using DSS.DictationLib;
+using DSS.DictationXMLLib;
 using DSS.DssFormat;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
@@ -28,6 +29,13 @@ namespace DSS.GUIControlLib
 
         /// <summary>whether the real-time recognition window is working</summary>
         public bool IsRealTimeVRProcessing { get; set; }
+
+        /// <summary>
+        /// the recognition queue and the recognised dictations (VRLists_DM.xml), read when the operation is
+        /// made and written by saveLists
+        /// </summary>
+        private SRList srList;
+        public SRList SRList { get { return srList; } }
 
         #region チェック
         public bool NewDictationCheck() { return playButtonOperation != null && playButtonOperation.NewDictationCheck(); }
@@ -56,13 +64,13 @@ namespace DSS.GUIControlLib
         }
 
         /// <summary>the recognition queue is shown with dictations selected, and nothing is recognized</summary>
-        public bool MoveToTopQueueCheck() { return IsQueueShown() && ContentList.SelectedDictationsCount > 0 && !StopVoiceRecognitionQueueCheck(); }
+        public bool MoveToTopQueueCheck() { return IsQueueShown() && QueueView.SelectedRows.Count > 0 && !StopVoiceRecognitionQueueCheck(); }
         public bool RequeueCheck() { return MoveToTopQueueCheck(); }
         public bool RemoveFromQueueCheck() { return MoveToTopQueueCheck(); }
-        public bool DetailCheck() { return IsQueueShown() && ContentList.SelectedDictationsCount == 1; }
-        public bool CheckAllItemsCheck() { return IsQueueShown() && ContentList.AllDictations.Count > 0; }
-        public bool UncheckAllItemsCheck() { return IsQueueShown() && ContentList.SelectedDictationsCount > 0; }
-        public bool CleartheQueueCheck() { return CheckAllItemsCheck() && !StopVoiceRecognitionQueueCheck(); }
+        public bool DetailCheck() { return IsQueueShown() && QueueView.SelectedRows.Count == 1; }
+        public bool CheckAllItemsCheck() { return IsQueueShown() && srList.SRListQueue.Count > 0; }
+        public bool UncheckAllItemsCheck() { return CheckAllItemsCheck(); }
+        public bool CleartheQueueCheck() { return IsQueueShown() && QueueView.Rows.Count > 0 && !StopVoiceRecognitionQueueCheck(); }
 
         /// <summary>the folder's recognized dictations can be added to the adaptation data</summary>
         public bool AdaptAllFilesCheck()
@@ -82,8 +90,11 @@ namespace DSS.GUIControlLib
 
         private bool IsQueueShown()
         {
-            return ContentList.Folder != null && ContentList.Folder.FolderType == FolderType.SpeechRecognitionQueue;
+            return srList != null && QueueView != null;
         }
+
+        /// <summary>the list of the recognition queue, when the contents list shows it</summary>
+        private VRResultGridView QueueView { get { return ContentList.CurrentViewEx as VRResultGridView; } }
         #endregion
 
         #region ファイル
@@ -355,6 +366,7 @@ namespace DSS.GUIControlLib
         public void saveLists()
         {
             UtilDataManager.GetInstance().WriteOptionData();
+            if (srList != null) srList.SaveLists();
         }
 
         private void ShowResult(ResultCode result)
@@ -367,16 +379,49 @@ namespace DSS.GUIControlLib
         #endregion
 
         #region 音声認識
-        /// <summary>the selected dictations are copied into the recognition queue</summary>
+        /// <summary>
+        /// the selected dictations are put at the end of the recognition queue (once each), checked and
+        /// waiting: their status is that of a dictation waiting for the background recognition
+        /// </summary>
         public void AddSelectedDictationtoToRecognitionQueue()
         {
             if (!AddToRecognitionQueueCheck()) return;
-            FolderReference queue;
-            fileOperation.GetFolder(out queue, FolderType.SpeechRecognitionQueue);
-            List<string> files = new List<string>();
-            foreach (DictationReference dictation in ContentList.SelectedDictations) files.Add(dictation.FilePath);
-            CommandSpecification commandSpec;
-            ShowResult(fileOperation.PasteFile(queue, files, CopyEffect.EFFECT_COPY, out commandSpec));
+            int objID = 0;
+            foreach (SRReference listed in AllQueueItems()) objID = Math.Max(objID, listed.ObjID);
+            foreach (DictationReference dictation in ContentList.SelectedDictations)
+            {
+                if (Find(srList.SRListQueue, dictation.FilePath) != null) continue;
+                SRReference queued = new SRReference(dictation);
+                queued.DictationPath = dictation.FilePath;
+                queued.ObjID = ++objID;
+                queued.ErrID = (int)VRResultGridView.VoiceResultErrorIndex.ERROR_UNDONE;
+                queued.ErrDetail = string.Empty;
+                queued.DateTime = DateTime.Now;
+                queued.IsChecked = true;
+                srList.SRListQueue.Add(queued);
+                CommandSpecification commandSpec;
+                fileOperation.ChangeDictationProcessStatus(dictation, DictationProcess.BackgroundVR, DictationStatus.BackgroundVRWaiting, out commandSpec);
+            }
+            ContentList.RefreshRecognitionQueue();
+        }
+
+        /// <summary>
+        /// A dictation's recognition has ended (its progress at 100): it leaves the queue for the recognised
+        /// dictations, with its result.
+        /// </summary>
+        private void fileOperation_ItemProgress(object sender, ItemProgressChangedEventArgs e)
+        {
+            if (e.progressMode != 0 || e.progress != 100 || e.vrItem == null) return;
+            foreach (SRReference queued in srList.SRListQueue)
+            {
+                if (queued.ObjID != e.vrItem.objectID) continue;
+                srList.SRListQueue.Remove(queued);
+                queued.ErrID = e.errorCode;
+                queued.ErrDetail = e.errorInDetail;
+                queued.DateTime = e.endDateTime;
+                srList.SRListFinished.Add(queued);
+                return;
+            }
         }
 
         public void StartBackgroundVoiceRecognition()
@@ -390,62 +435,93 @@ namespace DSS.GUIControlLib
             ShowResult(fileOperation.StopBackgroundVR());
         }
 
-        /// <summary>the selected queued dictations are recognized first: they get the priority</summary>
+        /// <summary>the selected queued dictations are recognized first</summary>
         public void MoveToTheTopPosition()
         {
             if (!MoveToTopQueueCheck()) return;
-            foreach (DictationReference dictation in ContentList.SelectedDictations)
+            List<SRReference> selected = Selected(srList.SRListQueue);
+            for (int i = selected.Count - 1; i >= 0; i--)
             {
-                CommandSpecification commandSpec;
-                fileOperation.ChangeDictationPriority(dictation, DssPriorityStatus.PriorityOn, out commandSpec);
+                srList.SRListQueue.Remove(selected[i]);
+                srList.SRListQueue.Insert(0, selected[i]);
             }
         }
 
-        /// <summary>the selected queued dictations wait to be recognized again</summary>
+        /// <summary>the selected recognised dictations wait to be recognized again</summary>
         public void Requeue()
         {
             if (!RequeueCheck()) return;
-            foreach (DictationReference dictation in ContentList.SelectedDictations)
+            foreach (SRReference done in Selected(srList.SRListFinished))
             {
-                CommandSpecification commandSpec;
-                fileOperation.ChangeDictationProcessStatus(dictation, DictationProcess.VoiceRecognition, DictationStatus.Waiting, out commandSpec);
+                srList.SRListFinished.Remove(done);
+                done.ErrID = (int)VRResultGridView.VoiceResultErrorIndex.ERROR_UNDONE;
+                done.ErrDetail = string.Empty;
+                srList.SRListQueue.Add(done);
             }
+            ContentList.RefreshRecognitionQueue();
         }
 
         public void RemoveFromTheQueue()
         {
             if (!RemoveFromQueueCheck()) return;
-            RemoveFromQueue(ContentList.SelectedDictations);
+            foreach (SRReference listed in Selected(srList.SRListQueue)) srList.SRListQueue.Remove(listed);
+            foreach (SRReference listed in Selected(srList.SRListFinished)) srList.SRListFinished.Remove(listed);
+            ContentList.RefreshRecognitionQueue();
         }
 
         public void ClearQueue()
         {
             if (!CleartheQueueCheck()) return;
-            RemoveFromQueue(ContentList.AllDictations);
+            srList.SRListQueue.Clear();
+            srList.SRListFinished.Clear();
+            ContentList.RefreshRecognitionQueue();
         }
 
-        private void RemoveFromQueue(List<DictationReference> dictations)
-        {
-            CommandSpecification commandSpec;
-            ShowResult(fileOperation.DeleteDictation(ContentList.Folder, dictations, false, out commandSpec));
-        }
-
+        /// <summary>every queued dictation is checked: the recognition takes it</summary>
         public void CheckAllItemsInQueue()
         {
-            if (CheckAllItemsCheck()) ContentList.CurrentView.SelectAll();
+            if (!CheckAllItemsCheck()) return;
+            foreach (SRReference queued in srList.SRListQueue) queued.IsChecked = true;
         }
 
+        /// <summary>no queued dictation is checked: the recognition leaves them waiting</summary>
         public void UncheckAllItemsInQueue()
         {
-            if (UncheckAllItemsCheck()) ContentList.CurrentView.ClearSelection();
+            if (!UncheckAllItemsCheck()) return;
+            foreach (SRReference queued in srList.SRListQueue) queued.IsChecked = false;
         }
 
-        /// <summary>the recognition result of the selected queued dictation</summary>
+        /// <summary>the recognition result of the selected dictation of the queue</summary>
         public void Details()
         {
-            if (!DetailCheck()) return;
-            DictationReference dictation = ContentList.CurrentDictation;
-            MessageBox.Show(ParentFormMain, dictation.FileName + Environment.NewLine + dictation.DictationProcess + " / " + dictation.DictationStatus, Glossary.GetString(3688));
+            if (DetailCheck()) QueueView.showDetail();
+        }
+
+        /// <summary>the dictations of the list that are selected in the queue's list</summary>
+        private List<SRReference> Selected(IEnumerable<SRReference> list)
+        {
+            List<SRReference> selected = new List<SRReference>();
+            foreach (string path in QueueView.SelectedDictations)
+            {
+                SRReference listed = Find(list, path);
+                if (listed != null) selected.Add(listed);
+            }
+            return selected;
+        }
+
+        private static SRReference Find(IEnumerable<SRReference> list, string dictationPath)
+        {
+            foreach (SRReference listed in list)
+            {
+                if (string.Equals(listed.DictationPath, dictationPath, StringComparison.OrdinalIgnoreCase)) return listed;
+            }
+            return null;
+        }
+
+        private IEnumerable<SRReference> AllQueueItems()
+        {
+            foreach (SRReference listed in srList.SRListQueue) yield return listed;
+            foreach (SRReference listed in srList.SRListFinished) yield return listed;
         }
 
         public bool DoRealTimeVoiceRecognition()

@@ -81,6 +81,10 @@ namespace DSS.GUIControlLib
 
             // 非同期コマンドの完了シグナル受信用ルーチンの登録
             fileOperation.AsyncCommandConmpleted += new AsyncCommandCompletedEventHandler(fileOperation_AsyncCommandConmpleted);
+            // 音声認識キュー・認識結果の一覧の読み込みと、バックグラウンド音声認識の進捗受信
+            srList = new DictationXMLLib.SRList();
+            srList.LoadLists();
+            fileOperation.ItemProgressChanged += new ItemProgressChangedEventHandler(fileOperation_ItemProgress);
 
             // All three busy flags start cleared, so IsExecutingSomeWindow reports idle until a
             // dialog sets one of them.
@@ -537,17 +541,22 @@ namespace DSS.GUIControlLib
         /// </summary>
         public void StartVoiceRecognition()
         {
-            List<DictationReference> queue = GetRecognitionQueue();
             // Nothing starts while a recognition runs or the queue is empty.
-            if (queue.Count == 0 || fileOperation.IsBackgroundVRRunning())
+            if (!StartVoiceRecognitionQueueCheck())
             {
                 return;
             }
 
             List<VoiceRecognitionItem> items = new List<VoiceRecognitionItem>();
-            foreach (DictationReference queued in queue)
+            foreach (FolderLib.SRReference queued in srList.SRListQueue)
             {
-                VoiceRecognitionItem item = new VoiceRecognitionItem(queued.FilePath);
+                if (!queued.IsChecked)
+                {
+                    continue;
+                }
+                VoiceRecognitionItem item = new VoiceRecognitionItem(queued.DictationPath);
+                item.objectID = queued.ObjID;
+                item.priority = (int)queued.PriorityStatus;
                 item.author = queued.AuthorID;
                 item.filename = queued.FileName;
                 items.Add(item);
@@ -566,21 +575,7 @@ namespace DSS.GUIControlLib
         /// </summary>
         public bool StartVoiceRecognitionQueueCheck()
         {
-            return fileOperation != null && !fileOperation.IsBackgroundVRRunning() && GetRecognitionQueue().Count > 0;
-        }
-
-        /// <summary>
-        /// 音声認識キューのディクテーション（キューのフォルダがなければ空）
-        /// </summary>
-        private List<DictationReference> GetRecognitionQueue()
-        {
-            List<DictationReference> queue = null;
-            FolderLib.FolderReference folder;
-            if (fileOperation != null && fileOperation.GetFolder(out folder, DSS.FileOperationLib.FolderType.SpeechRecognitionQueue) == ResultCode.Success && folder != null)
-            {
-                fileOperation.GetAllDictations(folder, null, out queue);
-            }
-            return queue ?? new List<DictationReference>();
+            return fileOperation != null && srList != null && !fileOperation.IsBackgroundVRRunning() && srList.SRListQueue.Count > 0;
         }
         #endregion
 

@@ -87,6 +87,8 @@ namespace DSS.GUIControlLib
                 operation.GuiHotkey = hotkeys;
             }
             contentsList.PlayButtonEventOperation = playEvent.PlayButtonEventOperation;
+            // the recognition queue's list shows the queue that the Voice recognition menu keeps
+            contentsList.SRList = fileEvent.SRList;
             informationPane.PlayButtonEventOperation = playEvent.PlayButtonEventOperation;
             // a command of any menu (or a button of the control bar) ends the intro scan first
             playEvent.introStop += playEvent.IntroScanEnd;
