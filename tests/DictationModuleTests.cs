@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DSS.CommonGUILib;
 using DSS.DictationLib;
+using DSS.DictationXMLLib;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
 using DSS.GUIControlLib;
@@ -556,6 +557,71 @@ namespace Tests
             host.Click("volumeupMenuItem");
             host.Click("speedupMenuItem");
             Assert.True(host.Invoke(() => bar.VolumeValue > volume && bar.SpeedValue > speed), volume + " " + speed + " " + host.Invoke(() => bar.VolumeValue + " " + bar.SpeedValue));
+        }
+
+        /// <summary>
+        /// Voice recognition menu: the selected dictation added to the recognition queue is listed there,
+        /// waiting; the queue, run, has the speech engine recognise it with the speaker the DNS options map
+        /// its author to: it leaves the queue for the recognised dictations, its row shows the result, it is
+        /// recognised and the engine's text, put into the author's template, is its linked document.
+        /// </summary>
+        [Fact]
+        public void VoiceRecognitionQueuesADictationAndRecognisesIt()
+        {
+            OptionManagement.OptionManager options = UtilDataManager.GetInstance().OptionManager;
+            options.GetCfgWfVRDragonDM(out OptionManagement.CfgWfVRDragonDM dragonBefore);
+            options.GetCfgWfVRTemplate(out OptionManagement.CfgWfVRTemplate templateBefore);
+            string speaker = Path.Combine(new DNSTools.ZalmeroEngineControlClass().SpeakerDirectory, "Author " + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(speaker, "General"));
+            string template = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rtf");
+            File.WriteAllText(template, @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\pard Report of the day.\par}");
+            try
+            {
+                options.GetCfgWfVRDragonDM(out OptionManagement.CfgWfVRDragonDM dragon);
+                dragon.cntMappingList = new OptionManagement.ProfileMapListWithDefault { new OptionManagement.CfgWfVRUserMapRule { strAuthorID = "AUTHOR", strDnsProfile = Path.GetFileName(speaker), strVocabulary = "General" } };
+                options.SetCfgWfVRDragonDM(dragon);
+                options.GetCfgWfVRTemplate(out OptionManagement.CfgWfVRTemplate templates);
+                templates.uiEnabled = 1;
+                templates.cntTemplateList = new System.Collections.ArrayList { new OptionManagement.CfgWfTemplate { strName = template, strAuthor = "AUTHOR", strWorkType = "LETTER" } };
+                options.SetCfgWfVRTemplate(templates);
+
+                string folder = ImportAndSelect("DM0501.DS2");
+                string dictation = Path.Combine(folder, "DM0501.DS2");
+                host.Click("addToRecognitionQueueMenuItem");
+                string queue = host.Invoke(() => All(host.WorkArea.DictationTreeObj.Tree.Nodes).OfType<DSSTreeNode>().First(n => n.TreeFolder != null && n.TreeFolder.FolderType == FolderType.SpeechRecognitionQueue).Text);
+                host.SelectFolder(queue);
+                VRResultGridView list = host.Invoke(() => host.WorkArea.GetCurrentView() as VRResultGridView);
+                Assert.NotNull(list);
+                Assert.Equal(new[] { dictation }, host.Invoke(() => list.AllDictations.ToArray()));
+                Assert.Equal((int)VRResultGridView.VoiceResultErrorIndex.ERROR_UNDONE, host.Invoke(() => ((VRDataGridViewRow)list.Rows[0]).ErrorID));
+
+                host.Click("startRecognitionQueueMenuItem");
+                SRList lists = host.WorkArea.FileEvent.SRList;
+                host.WaitFor(() => lists.SRListQueue.Count == 0 && lists.SRListFinished.Any(r => r.DictationPath == dictation), "the dictation was not recognised: " + string.Join(", ", host.Told));
+                WaitForCommands();
+                Assert.Equal(0, lists.SRListFinished.Single(r => r.DictationPath == dictation).ErrID);
+                Assert.Equal(0, host.Invoke(() => list.Rows.Cast<VRDataGridViewRow>().Single(r => r.DictationPath == dictation).ErrorID));
+                host.SelectFolder("Recording Tray");
+                WaitListed("the recognised dictation is not listed", "DM0501.DS2");
+                Func<DictationReference> recognised = () => host.WorkArea.ContentsListsGridlines.AllDictations.Single(d => d.FileName == "DM0501.DS2");
+                host.WaitFor(() => recognised().DictationStatus == DSS.DictationStatus.RecordingFinished, "the dictation is not recognised: " + host.Invoke(() => recognised().DictationProcess + " " + recognised().DictationStatus));
+                Assert.Equal(DSS.DictationProcess.BackgroundVR, host.Invoke(() => recognised().DictationProcess));
+                var document = new RichTextBox();
+                document.LoadFile(host.Invoke(() => recognised().VRWorkDoc));
+                Assert.Equal("Report of the day.", document.Text.Trim());
+            }
+            finally
+            {
+                options.SetCfgWfVRDragonDM(dragonBefore);
+                options.SetCfgWfVRTemplate(templateBefore);
+                Directory.Delete(speaker, true);
+                File.Delete(template);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         }
 
         /// <summary>Waits until the list shows these dictations.</summary>
