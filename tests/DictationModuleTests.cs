@@ -606,9 +606,11 @@ namespace Tests
                 Func<DictationReference> recognised = () => host.WorkArea.ContentsListsGridlines.AllDictations.Single(d => d.FileName == "DM0501.DS2");
                 host.WaitFor(() => recognised().DictationStatus == DSS.DictationStatus.RecordingFinished, "the dictation is not recognised: " + host.Invoke(() => recognised().DictationProcess + " " + recognised().DictationStatus));
                 Assert.Equal(DSS.DictationProcess.BackgroundVR, host.Invoke(() => recognised().DictationProcess));
-                var document = new RichTextBox();
-                document.LoadFile(host.Invoke(() => recognised().VRWorkDoc));
-                Assert.Equal("Report of the day.", document.Text.Trim());
+                using (var document = new RichTextBox())
+                {
+                    document.LoadFile(host.Invoke(() => recognised().VRWorkDoc));
+                    Assert.Equal("Report of the day.", document.Text.Trim());
+                }
             }
             finally
             {
