@@ -64,7 +64,6 @@ namespace Tests.Helpers
             this.authorize = ExecuteAuthorize.GetAuthorize("MINOZA-DICTATION");
             Assert.NotNull(this.authorize);
             var ready = new ManualResetEvent(false);
-            object controller = null;
             this.thread = new Thread(() =>
             {
                 Log.CreateInstance(DSS.DSSLogger.ComponentType.DictationModule);
@@ -72,11 +71,12 @@ namespace Tests.Helpers
                 System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
                 answering.Tick += (sender, e) => this.AnswerWindows();
                 answering.Start();
-                this.Window.Shown += (sender, e) => { controller = Recorders.GetValue(null); ready.Set(); };
+                this.Window.Shown += (sender, e) => ready.Set();
                 Application.Run(this.Window);
                 answering.Dispose();
-                // The window's controller only: a window slow to close must not end the one of a test after it.
-                if (controller != null && controller == Recorders.GetValue(null))
+                // The window's controller only (made on this thread, also after it showed): a window slow to close
+                // must not end the one of a test after it.
+                if (Recorders.GetValue(null) is DSS.DeviceOperation.DeviceController controller && !MadeOn(controller).InvokeRequired)
                 {
                     EndRecorders();
                 }
@@ -279,12 +279,37 @@ namespace Tests.Helpers
 
         /// <summary>
         /// Ends the process's device controller, if there is one: it hands the recorders' notices to the thread
-        /// that made it, which may have ended, and watches the recorders' folder named then.
+        /// that made it, which may have ended, and watches the recorders' folder named then. Its recorders end
+        /// on that thread: a thread that has ended can't, and Mono then waits for it forever (.NET gives up), so
+        /// a controller whose thread does not answer is let go.
         /// </summary>
         public static void EndRecorders()
         {
-            (Recorders.GetValue(null) as DSS.DeviceOperation.DeviceController)?.Dispose();
+            if (Recorders.GetValue(null) is DSS.DeviceOperation.DeviceController controller)
+            {
+                Control thread = MadeOn(controller);
+                if (!thread.InvokeRequired)
+                {
+                    controller.Dispose();
+                }
+                else
+                {
+                    try
+                    {
+                        thread.BeginInvoke(new MethodInvoker(controller.Dispose)).AsyncWaitHandle.WaitOne(10000);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                }
+            }
             Recorders.SetValue(null, null);
+        }
+
+        /// <summary>The control of the thread that made the controller, which gets its recorders' notices.</summary>
+        private static Control MadeOn(DSS.DeviceOperation.DeviceController controller)
+        {
+            return (Control)typeof(DSS.DeviceOperation.DeviceController).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
         }
 
         /// <summary>The fields of UtilDataManager's static events (the settings updated, the dictations moved).</summary>
