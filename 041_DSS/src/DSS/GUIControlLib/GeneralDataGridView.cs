@@ -225,7 +225,6 @@ namespace DSS.GUIControlLib
 
 			this.KeyPress += new KeyPressEventHandler(GeneralDataGridView_KeyPress);
 			this.Rows.CollectionChanged += new CollectionChangeEventHandler(Rows_CollectionChanged);
-			this.CurrentCellChanged += delegate (object sender, EventArgs e) { NotifyCurrentCellChanged(); };
 		}
 
 		#region プロパティ
