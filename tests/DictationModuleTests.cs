@@ -646,6 +646,7 @@ namespace Tests
                 view.Rows[index].Selected = true;
                 return true;
             });
+            WaitOpened();
         }
 
         /// <summary>
@@ -687,6 +688,13 @@ namespace Tests
                 }
                 return true;
             });
+            WaitOpened();
+        }
+
+        /// <summary>Waits until the play operation has opened the list's current dictation, as the user sees it open (the list tells its current row once it has settled).</summary>
+        private void WaitOpened()
+        {
+            host.WaitFor(() => host.WorkArea.PlayEvent.Dictation == host.WorkArea.ContentsListsGridlines.CurrentDictation, "the selected dictation is not opened");
         }
 
         /// <summary>Answers the dialog once it is ready (it opens its dictation in the background), as a user waits for it.</summary>

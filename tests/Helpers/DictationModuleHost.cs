@@ -68,12 +68,8 @@ namespace Tests.Helpers
             {
                 Log.CreateInstance(DSS.DSSLogger.ComponentType.DictationModule);
                 this.Window = new MainWindow(new ConnectionPlaybackControl());
-                System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 200 };
-                answering.Tick += (sender, e) => this.AnswerWindows();
-                answering.Start();
                 this.Window.Shown += (sender, e) => ready.Set();
                 Application.Run(this.Window);
-                answering.Dispose();
                 // The window's controller only (made on this thread, also after it showed): a window slow to close
                 // must not end the one of a test after it.
                 if (Recorders.GetValue(null) is DSS.DeviceOperation.DeviceController controller && !MadeOn(controller).InvokeRequired)
@@ -84,6 +80,15 @@ namespace Tests.Helpers
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.IsBackground = true;
             this.thread.Start();
+            // Windows are answered from a thread of their own while the window's runs: a command's dialog
+            // (its progress window's thread) may hold the engine that the window's thread waits for.
+            new Thread(() =>
+            {
+                while (!this.thread.Join(200))
+                {
+                    this.AnswerWindows();
+                }
+            }) { IsBackground = true }.Start();
             Assert.True(ready.WaitOne(60000), "the main window did not show");
         }
 
