@@ -588,6 +588,8 @@ namespace Tests
                 string folder = ImportAndSelect("DM0501.DS2");
                 string dictation = Path.Combine(folder, "DM0501.DS2");
                 host.Click("addToRecognitionQueueMenuItem");
+                // The dictation's waiting status is written by a command of its own, which ends before the queue is run.
+                WaitForCommands();
                 string queue = host.Invoke(() => All(host.WorkArea.DictationTreeObj.Tree.Nodes).OfType<DSSTreeNode>().First(n => n.TreeFolder != null && n.TreeFolder.FolderType == FolderType.SpeechRecognitionQueue).Text);
                 host.SelectFolder(queue);
                 VRResultGridView list = host.Invoke(() => host.WorkArea.GetCurrentView() as VRResultGridView);
