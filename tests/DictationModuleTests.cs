@@ -590,7 +590,7 @@ namespace Tests
                 host.Click("addToRecognitionQueueMenuItem");
                 // The dictation's waiting status is written by a command of its own, which ends before the queue is run.
                 WaitForCommands();
-                string queue = host.Invoke(() => All(host.WorkArea.DictationTreeObj.Tree.Nodes).OfType<DSSTreeNode>().First(n => n.TreeFolder != null && n.TreeFolder.FolderType == FolderType.SpeechRecognitionQueue).Text);
+                string queue = host.Invoke(() => DictationModuleHost.AllNodes(host.WorkArea.DictationTreeObj.Tree.Nodes).OfType<DSSTreeNode>().First(n => n.TreeFolder != null && n.TreeFolder.FolderType == FolderType.SpeechRecognitionQueue).Text);
                 host.SelectFolder(queue);
                 VRResultGridView list = host.Invoke(() => host.WorkArea.GetCurrentView() as VRResultGridView);
                 Assert.NotNull(list);
@@ -621,11 +621,6 @@ namespace Tests
                 Directory.Delete(speaker, true);
                 File.Delete(template);
             }
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         }
 
         /// <summary>Waits until the list shows these dictations.</summary>

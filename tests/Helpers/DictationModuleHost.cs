@@ -172,15 +172,19 @@ namespace Tests.Helpers
             this.Invoke(() =>
             {
                 TreeView tree = this.WorkArea.DictationTreeObj.Tree;
-                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                TreeNode node = all(tree.Nodes).First(n => n.Text == name);
+                TreeNode node = AllNodes(tree.Nodes).First(n => n.Text == name);
                 ((DSSTreeView)tree).MouseSelectedNode = node;
                 // selected afresh (the list may show a recorder's folder since)
                 tree.SelectedNode = null;
                 tree.SelectedNode = node;
                 return true;
             });
+        }
+
+        /// <summary>The nodes of a tree, at every level.</summary>
+        public static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
         }
 
         public T Invoke<T>(Func<T> call)
