@@ -37,6 +37,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LauncherKeepsEachLanguageItOffers()
+        {
+            // The Launcher's language box offers these (021 LanguageDictionary); the chosen one picks
+            // the guide's folder and the installers' /l option through GetInitLanguage.
+            foreach (string lang in new[] { "DEU", "FRA", "ESP", "RUS", "SVE", "CSY" })
+            {
+                var launcher = new GlossaryLibForLauncher.VelvodorDataKeep();
+                Assert.Equal(GlossaryLibForLauncher.VelvodorDataKeep.GlossaryResult.Success, launcher.VelvodorCreateGlossInstance(lang));
+                Assert.Equal(lang, launcher.GetInitLanguage());
+            }
+            var german = new GlossaryLibForLauncher.VelvodorDataKeep();
+            german.VelvodorCreateGlossInstance("DEU");
+            Assert.Equal("Installationsanleitung", german.GetDataString(20001));
+        }
+
+        [Fact]
         public void LanguagesAreListedFromTheirProfiles()
         {
             DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
