@@ -108,6 +108,42 @@ namespace Tests
         }
 
         [Fact]
+        public void FirmwareInformationIsSavedByOneThreadAtATimeAndAFailedSaveIsLogged()
+        {
+            string file = Path.Combine(dir, "download.dat");
+            UpdateManager.FirmwareInformations informations = UpdateManager.FirmwareInformations.Load(file);
+            informations.AddConnectedDevice("DS-9500", UpdateManager.Device.DeviceType.DVR);
+            informations.AddConnectedDevice("DS-9100", UpdateManager.Device.DeviceType.DVR);
+
+            // Each download thread saves as its download ends, as two ending together do.
+            Exception failed = null;
+            System.Threading.Thread[] threads = Enumerable.Range(0, 4).Select(i => new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    for (int n = 0; n < 50; n++)
+                    {
+                        informations.Save();
+                    }
+                }
+                catch (Exception e)
+                {
+                    failed = e;
+                }
+            })).ToArray();
+            Array.ForEach(threads, t => t.Start());
+            Array.ForEach(threads, t => t.Join());
+            Assert.Null(failed);
+            Assert.Equal(2, XDocument.Load(file).Root.Elements("package").Count());
+
+            // A file held by another is not saved to, and the caller goes on.
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                informations.Save();
+            }
+        }
+
+        [Fact]
         public void FirmwareIsDownloadedAndWrittenToTheRecorderThenTheManagerExitsOnRequest()
         {
             string recorder = Path.Combine(dir, "recorders", "DS9500");

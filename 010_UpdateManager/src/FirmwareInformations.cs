@@ -226,10 +226,12 @@ namespace UpdateManager
         /// </summary>
         public void Save()
         {
-
-            using (System.IO.FileStream output = new System.IO.FileStream(this.path_, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+            // Each download thread saves at its end: one at a time, and a file that can't be
+            // opened is logged like any other failed save.
+            try
             {
-                try
+                lock (connectedDeviceList_)
+                using (System.IO.FileStream output = new System.IO.FileStream(this.path_, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
                 {
                     // The file is opened with OpenOrCreate, so it is truncated here. Otherwise a
                     // shorter document would leave old bytes at the end.
@@ -248,10 +250,10 @@ namespace UpdateManager
                     }
                     this._xml.Save(output);
                 }
-                catch (System.Exception e)
-                {
-                    Logger.Error(MethodBase.GetCurrentMethod(), e.Message, e);
-                }
+            }
+            catch (System.Exception e)
+            {
+                Logger.Error(MethodBase.GetCurrentMethod(), e.Message, e);
             }
         }
         #endregion
