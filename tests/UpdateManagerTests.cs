@@ -143,46 +143,91 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void FirmwareIsDownloadedAndWrittenToTheRecorderThenTheManagerExitsOnRequest()
+        /// <summary>A stand-in recorder under the recorders folder, at firmware 2.4, written by that method; its firmware 2.5 served.</summary>
+        string Recorder(string model, string method)
         {
-            string recorder = Path.Combine(dir, "recorders", "DS9500");
+            string recorder = Path.Combine(dir, "recorders", model);
             Directory.CreateDirectory(recorder);
             string deviceFile = Path.Combine(recorder, "device.xml");
             new XDocument(new XElement("Recorder", new XElement("Device",
                 new XElement("DeviceType", "OA_DEVICE_DVR"),
-                new XElement("DeviceName", "DS-9500"),
+                new XElement("DeviceName", model),
                 new XElement("SerialNumber", "SN0001"),
-                new XElement("FirmwareVersion", 0x00020004)))).Save(deviceFile);
+                new XElement("FirmwareVersion", 0x00020004),
+                new XElement("FirmwareUpdateMethod", method)))).Save(deviceFile);
+            server.Add(model + ".bin", Image(model));
+            server.Add(model + ".xml", "<minoza-rss-top><def_code/><item>Firmware 2.5</item></minoza-rss-top>");
+            return deviceFile;
+        }
+
+        static byte[] Image(string model)
+        {
+            return System.Text.Encoding.ASCII.GetBytes("2.5\nfirmware of the " + model + "\n");
+        }
+
+        static string FirmwareVersion(string deviceFile)
+        {
+            return XDocument.Load(deviceFile).Root.Element("Device").Element("FirmwareVersion").Value;
+        }
+
+        [Fact]
+        public void TwoRecordersFirmwareIsDownloadedTogetherAndWrittenToEachThenTheManagerAnswersAndExitsOnRequest()
+        {
+            string upload = Recorder("DS-9500", "OA_FIRMWARE_UPDATE_METHOD_COMMAND");
+            string copy = Recorder("DS-9100", "OA_FIRMWARE_UPDATE_METHOD_FILECOPY");
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", Path.Combine(dir, "recorders"));
-            byte[] image = System.Text.Encoding.ASCII.GetBytes("2.5\nfirmware of the DS-9500\n");
-            server.Add("firmware_download.xml", UpdateManagerHost.UpdateInfo("firmware_update", server.Url, "DS-9500", "firmware", "2.5", "DS9500.bin", image, "DS9500.xml"));
-            server.Add("DS9500.bin", image);
-            server.Add("DS9500.xml", "<minoza-rss-top><def_code/><item>Firmware 2.5</item></minoza-rss-top>");
+            string index = "";
+            foreach (string model in new[] { "DS-9500", "DS-9100" })
+            {
+                index += UpdateManagerHost.UpdateInfo("firmware_update", server.Url, model, "firmware", "2.5", model + ".bin", Image(model), model + ".xml")
+                    .Replace("<firmware_update>", "").Replace("</firmware_update>", "");
+            }
+            server.Add("firmware_download.xml", "<firmware_update>" + index + "</firmware_update>");
+            ServeSoftware(Path.Combine(dir, "installer.args"));
             try
             {
-                // The recorder is made known, then its latest firmware is fetched.
-                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                // The recorders are made known, then their latest firmware is fetched, both at once.
+                foreach (string model in new[] { "DS-9500", "DS-9100" })
                 {
-                    client.RequestToUpdateFirmware("DS-9500", "SN0001");
+                    using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                    {
+                        client.RequestToUpdateFirmware(model, "SN0001");
+                    }
                 }
                 using (UpdateManagerWrapper client = UpdateManagerHost.Client())
                 {
                     client.RequestToDownloadLatestFirmware(server.Url + "firmware_download.xml");
                 }
-                string firmware = Path.Combine(UpdateManagerHost.FirmwareFolder, "firmware", UpdateManagerHost.Md5(image));
-                Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(firmware, "fin")), 30), "the firmware was not downloaded");
-                Assert.Equal(image, File.ReadAllBytes(Path.Combine(firmware, "DS9500.bin")));
+                foreach (string model in new[] { "DS-9500", "DS-9100" })
+                {
+                    string firmware = Path.Combine(UpdateManagerHost.FirmwareFolder, "firmware", UpdateManagerHost.Md5(Image(model)));
+                    Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(firmware, "fin")), 30), "the firmware of the " + model + " was not downloaded");
+                    Assert.Equal(Image(model), File.ReadAllBytes(Path.Combine(firmware, model + ".bin")));
+                }
 
-                // Asked to, the user agrees, and the firmware is written to the recorder.
+                // Asked to, the user agrees, and the firmware is written to each recorder: the
+                // upload under its warning, the copy confirmed.
                 using (UpdateManagerWrapper client = UpdateManagerHost.Client())
                 {
                     client.RequestToUpdateFirmware("DS-9500", "SN0001");
                 }
                 UpdateManagerHost.Click("Yes");
-                Assert.True(UpdateManagerHost.WaitFor(() => XDocument.Load(deviceFile).Root.Element("Device").Element("FirmwareVersion").Value == "131077", 30), "the firmware was not written");
+                Assert.True(UpdateManagerHost.WaitFor(() => FirmwareVersion(upload) == "131077", 30), "the DS-9500's firmware was not written");
+                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                {
+                    client.RequestToUpdateFirmware("DS-9100", "SN0001");
+                }
+                UpdateManagerHost.Click("Yes");
+                Assert.True(UpdateManagerHost.WaitFor(() => FirmwareVersion(copy) == "131077", 30), "the DS-9100's firmware was not written");
+                UpdateManagerHost.Click("OK");
 
-                // With the firmware kept it stays, until asked to exit.
+                // Then it still takes a check for updates, and stays until asked to exit.
+                Assert.True(UpdateManagerHost.WaitFor(() => !UpdateManagerHost.Shown("OK"), 20));
+                using (UpdateManagerWrapper client = UpdateManagerHost.Client())
+                {
+                    Assert.True(client.CheckUpdate(Package, Module, "Standalone", "7.1.0.5", server.Url + "update_info.xml", false, true));
+                }
+                Assert.True(UpdateManagerHost.WaitFor(() => server.Requests.Contains("update_info.xml bytes=0-"), 20), "the check did not reach the server");
                 Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 1, 20));
                 Assert.True(UpdateManagerHost.RequestExit());
                 Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Processes().Count == 0, 20), "the update manager did not exit");

@@ -251,10 +251,11 @@ namespace UpdateManager {
       CustomNotificationDialog dlg = null;
 
       try {
-        // Releases the count taken in OnBeginFirmwareUpdate, but only when a warning was shown, so
-        // the counter cannot go below zero.
+        // Releases the count taken in OnBeginFirmwareUpdate, only when this update showed a warning:
+        // the field is cleared once it is closed, so each warning is left once.
         if (warningDuringFwUpdating != null) {
           warningDuringFwUpdating?.Close();
+          warningDuringFwUpdating = null;
           LeaveCriticalScreen();
         }
 
