@@ -268,7 +268,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheEmbeddedFileDownloaderDownloadsTheRecordersDictations()
+        public void TheEmbeddedFileDownloaderDownloadsTheRecordersDictationsAndTheChecksGoOnWhileItsBoxIsOpen()
         {
             Start();
             WaitFor("Hardware interface loaded successfully");
@@ -278,6 +278,13 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(() => Directory.Exists(folderA) && Directory.GetFiles(folderA).Length == 2, 60000), string.Join("\n", this.output));
             Assert.Equal(new[] { "DS950001.DS2", "DS950002.DS2" }, Directory.GetFiles(folderA).Select(Path.GetFileName).OrderBy(name => name));
             WaitFor("File Downloader: Finished downloading files from device");
+
+            // The box saying so is left open: the next check of the recorder is made all the same,
+            // and OK closes the box.
+            Assert.True(SpinWait.SpinUntil(() => UpdateManagerHost.Shown("The download is finished."), 30000), "no box");
+            WaitFor("User device profile is up to date", Logged);
+            UpdateManagerHost.Click("OK");
+            Assert.True(SpinWait.SpinUntil(() => !UpdateManagerHost.Shown("The download is finished."), 10000), "the box stays open");
         }
 
         [Fact]

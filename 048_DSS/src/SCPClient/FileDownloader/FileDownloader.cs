@@ -234,9 +234,10 @@ namespace SCPClient.FileDownloader
         /// </summary>
         private void InformMoveFinished(bool evacuatesOffline)
         {
-            // The dialog runs on a thread-pool task, so this callback returns without waiting for
-            // the user to close it.
-            Task.Factory.StartNew(() =>
+            // The dialog runs on the main window's thread (a second message loop on another thread
+            // fights it for the window system's events), so this callback returns without waiting
+            // for the user to close it.
+            mainForm.BeginInvoke(new Action(() =>
             {
                 using (MoveFinishedDialog dialog = new MoveFinishedDialog(evacuatesOffline))
                 {
@@ -246,7 +247,7 @@ namespace SCPClient.FileDownloader
                         dialog.SetMessageLine(6);
                     dialog.ShowDialog();
                 }
-            });
+            }));
         }
 
         /// <summary>
@@ -254,7 +255,7 @@ namespace SCPClient.FileDownloader
         /// </summary>
         private void InformDownloadFinished(bool evacuatesOffline)
         {
-            Task.Factory.StartNew(() =>
+            mainForm.BeginInvoke(new Action(() =>
             {
                 using (DownloadFinishDialog dialog = new DownloadFinishDialog(evacuatesOffline))
                 {
@@ -264,7 +265,7 @@ namespace SCPClient.FileDownloader
                         dialog.SetMessageLine(6);
                     dialog.ShowDialog();
                 }
-            });
+            }));
         }
 
         /// <summary>
