@@ -335,9 +335,24 @@ namespace Tests
                 return (string)this.form.Invoke(new Func<string>(() => this.form.Controls.Find("richtextbox_console", true)[0].Text));
             }
 
+            /// <summary>The log of the first recorder's panel, and whether that panel takes most of the window's width.</summary>
+            public Tuple<string, bool> FirstDevice()
+            {
+                return (Tuple<string, bool>)this.form.Invoke(new Func<Tuple<string, bool>>(() =>
+                {
+                    Control log = this.form.Controls.Find("richTextBox_device1", true)[0];
+                    return Tuple.Create(log.Text, log.Parent.Visible && log.Parent.Width > this.form.ClientSize.Width / 2);
+                }));
+            }
+
+            /// <summary>Ends the window's thread, its tray icon (and balloon) taken away on it first.</summary>
             public void Stop()
             {
-                this.form.Invoke(new MethodInvoker(Application.ExitThread));
+                this.form.Invoke(new MethodInvoker(() =>
+                {
+                    ((SCPClient.Form_main)this.form).notifyIcon1.Visible = false;
+                    Application.ExitThread();
+                }));
             }
         }
 
@@ -361,6 +376,34 @@ namespace Tests
             finally
             {
                 AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void ARecordersLogIsShownInThePanelOfItsChannel()
+        {
+            // The user has no File Downloader: the window only serves the recorder.
+            File.WriteAllText(DataFile, File.ReadAllText(DataFile).Replace("\"has_filedownloader\": \"1\"", "\"has_filedownloader\": \"0\""));
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", Path.Combine(this.folder, "recorders"));
+            AppDomain domain = AppDomain.CreateDomain("SCPClient", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var window = (Window)domain.CreateInstanceAndUnwrap(typeof(Window).Assembly.FullName, typeof(Window).FullName);
+                window.Start();
+                Assert.True(SpinWait.SpinUntil(() => window.Log().Contains("Hardware interface loaded successfully"), 30000), window.Log());
+                Connect("SN2006");
+
+                bool synchronized = SpinWait.SpinUntil(() => File.ReadAllText(DataFile).Contains("\"sync_status\": \"1\""), 60000);
+                Tuple<string, bool> device = window.FirstDevice();
+                window.Stop();
+                Assert.True(synchronized, "no synchronization reported");
+                Assert.Contains("Profile sync successfull", device.Item1);
+                Assert.True(device.Item2, "the recorder's panel is hidden");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", null);
             }
         }
     }

@@ -357,9 +357,9 @@ namespace SCPClient
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            this.tableLayoutPanel1.Controls.Add(this.panel_device2, 0, 1);
-            this.tableLayoutPanel1.Controls.Add(this.panel_device3, 0, 1);
-            this.tableLayoutPanel1.Controls.Add(this.panel_device4, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.panel_device2, 1, 1);
+            this.tableLayoutPanel1.Controls.Add(this.panel_device3, 2, 1);
+            this.tableLayoutPanel1.Controls.Add(this.panel_device4, 3, 1);
             this.tableLayoutPanel1.Controls.Add(this.panel_device1, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 0);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
