@@ -31,9 +31,9 @@ namespace Tests
 
         /// <summary>
         /// The settings of a DS-9500 that the client reads for its profile, at the recorder's
-        /// defaults ("Name[index]=value").
+        /// defaults ("Name[index]=value"), the mail values for each of its 20 author slots.
         /// </summary>
-        private static readonly string[] DS9500Settings =
+        private static readonly string[] DS9500Settings = new[]
         {
             "Menu_General_EnableBeep=False", "Menu_General_BeepSound=OA_BEEPSOUND_OFF", "Menu_General_PowerSaveMode=OA_POWER_SAVEMODES_OFF",
             "Menu_General_USBMode=OA_USB_MODES_MODE4", "Menu_General_MediaType=OA_MEDIATYPE_REMOVABLE", "Advanced_General_EnableRemovableMedia=False",
@@ -44,10 +44,9 @@ namespace Tests
             "Menu_Display_DateFormat=OA_DATEFORMAT_MDY", "Menu_Display_TimeFormat=OA_TIMEFORMAT_12H", "Menu_Display_Language=OA_LANGUAGES_EN",
             "Advanced_AuthorList_CurrentEntryCount=0", "Advanced_WorktypeList_EntryCount=0", "Advanced_General_BeepEventType=OA_BEEPEVENTS_ERROR",
             "Advanced_AuthorList_SelectionPrompt=False", "Advanced_NetworkList_EntryCount=0", "Advanced_Download_RenameElement=",
-            "Advanced_MailProfileList_EntryCount=0", "Menu_Mail_AddressBookEntryCount[0]=0", "Menu_Mail_ActiveMailProfileNo[0]=65535",
-            "Advanced_NetworkList_EnableWiFi_Lock=OA_LOCK_UNLOCK", "Advanced_NetworkList_Lock=OA_LOCK_UNLOCK",
+            "Advanced_MailProfileList_EntryCount=0", "Advanced_NetworkList_EnableWiFi_Lock=OA_LOCK_UNLOCK", "Advanced_NetworkList_Lock=OA_LOCK_UNLOCK",
             "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_A]=", "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_B]=",
-        };
+        }.Concat(Enumerable.Range(0, 20).SelectMany(author => new[] { "Menu_Mail_AddressBookEntryCount[" + author + "]=0", "Menu_Mail_ActiveMailProfileNo[" + author + "]=65535" })).ToArray();
 
         public SCPClientTests()
         {
@@ -56,7 +55,7 @@ namespace Tests
             {
                 Directory.Delete(this.dictations, true);
             }
-            // The server's users: jdoe may use the File Downloader; the author and work type of his
+            // The server's users: jdoe may use the File Downloader; the authors and work type of his
             // DS-9500 profile, its recording format and beep.
             File.WriteAllText(DataFile, new JObject
             {
@@ -67,7 +66,7 @@ namespace Tests
                     { "devices", new JObject { { "ds9500", new JObject
                     {
                         { "profile", new JObject { { "general_beep", "1" }, { "general_beep_volume", "1" }, { "record_mode", "1" }, { "record_mic_sensitivity", "1" } } },
-                        { "authorlist", new JArray(new JObject { { "name", "AUTH1" }, { "priority_level", "3" }, { "is_default", "1" } }) },
+                        { "authorlist", new JArray(new JObject { { "name", "AUTH1" }, { "priority_level", "3" }, { "is_default", "1" } }, new JObject { { "name", "SMITH" } }) },
                         { "worktypelist", new JArray(new JObject { { "name", "Letter" }, { "barcode_input_option", "2" }, { "is_default", "1" }, { "option_items", new JArray() } }) },
                     } } } },
                     { "dorvetro", new JObject { { "dorvetro_dm", new JObject { { "DM_UserSetting_PlaybackControl_AutoBackspace_Second", "2.5" } } } } },
@@ -173,7 +172,7 @@ namespace Tests
                     new XElement("ReadOnlyAttribute", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), false)),
                 new XElement("Settings", DS9500Settings.Select(Setting)),
                 new XElement("Capabilities",
-                    new XElement("Advanced_FolderPropertyList_FolderCount", 2),
+                    new XElement("Advanced_FolderPropertyList_FolderCount", 2), new XElement("Advanced_AuthorList_MaxCount", 20),
                     new XElement("Menu_General_File_FileMaxCount", 200),
                     new XElement("Menu_General_USBModes_Supported", "OA_USB_MODES_MODE1"),
                     new[] { "Menu_General_VoiceFolderFormats_Supported", "Menu_General_LCDContrast_MaxValue", "Menu_Playback_Volume_MaxValue",
@@ -235,7 +234,7 @@ namespace Tests
             Assert.Equal("jdoe", (string)device["username"]);
             Assert.Equal("ds9500", (string)device["devicekey"]);
             Assert.Equal("1.25", (string)device["firmware_literal"]);
-            Assert.Equal("AUTH1", Value(recorder, "Advanced_AuthorList_AuthorProfile").Element("id").Value);
+            Assert.Equal(new[] { "AUTH1", "SMITH" }, XDocument.Load(Path.Combine(recorder, "device.xml")).Root.Element("Settings").Elements("Advanced_AuthorList_AuthorProfile").Select(author => author.Element("id").Value));
             Assert.Equal("LETTER", Value(recorder, "Advanced_WorktypeList_WorkType").Element("id").Value);
             Assert.Equal("OA_BARCODE_INDIVIDUAL", Value(recorder, "Advanced_WorktypeList_WorkType").Element("barcodeOption").Value);
             Assert.Equal("OA_RECORDING_FORMATS_DSS_SP", Value(recorder, "Menu_Recording_Format").Value);
@@ -249,6 +248,7 @@ namespace Tests
             WaitFor("Hardware interface loaded successfully");
             string recorder = Connect("SN2002");
             WaitFor("Profile sync successfull");
+            Assert.True(SpinWait.SpinUntil(() => (string)Data["devices"]["SN2002"]["sync_status"] == "1", 30000), "no synchronization reported");
             Assert.Equal("0", (string)Data["devices"]["SN2002"]["profile_data"]["display_language"]);
 
             // The user sets the recorder's language to German, and connects it again.
