@@ -31,9 +31,9 @@ namespace Tests
 
         /// <summary>
         /// The settings of a DS-9500 that the client reads for its profile, at the recorder's
-        /// defaults ("Name[index]=value").
+        /// defaults ("Name[index]=value"), the mail values for each of its 20 author slots.
         /// </summary>
-        private static readonly string[] DS9500Settings =
+        private static readonly string[] DS9500Settings = new[]
         {
             "Menu_General_EnableBeep=False", "Menu_General_BeepSound=OA_BEEPSOUND_OFF", "Menu_General_PowerSaveMode=OA_POWER_SAVEMODES_OFF",
             "Menu_General_USBMode=OA_USB_MODES_MODE4", "Menu_General_MediaType=OA_MEDIATYPE_REMOVABLE", "Advanced_General_EnableRemovableMedia=False",
@@ -44,10 +44,9 @@ namespace Tests
             "Menu_Display_DateFormat=OA_DATEFORMAT_MDY", "Menu_Display_TimeFormat=OA_TIMEFORMAT_12H", "Menu_Display_Language=OA_LANGUAGES_EN",
             "Advanced_AuthorList_CurrentEntryCount=0", "Advanced_WorktypeList_EntryCount=0", "Advanced_General_BeepEventType=OA_BEEPEVENTS_ERROR",
             "Advanced_AuthorList_SelectionPrompt=False", "Advanced_NetworkList_EntryCount=0", "Advanced_Download_RenameElement=",
-            "Advanced_MailProfileList_EntryCount=0", "Menu_Mail_AddressBookEntryCount[0]=0", "Menu_Mail_ActiveMailProfileNo[0]=65535",
-            "Advanced_NetworkList_EnableWiFi_Lock=OA_LOCK_UNLOCK", "Advanced_NetworkList_Lock=OA_LOCK_UNLOCK",
+            "Advanced_MailProfileList_EntryCount=0", "Advanced_NetworkList_EnableWiFi_Lock=OA_LOCK_UNLOCK", "Advanced_NetworkList_Lock=OA_LOCK_UNLOCK",
             "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_A]=", "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_B]=",
-        };
+        }.Concat(Enumerable.Range(0, 20).SelectMany(author => new[] { "Menu_Mail_AddressBookEntryCount[" + author + "]=0", "Menu_Mail_ActiveMailProfileNo[" + author + "]=65535" })).ToArray();
 
         public SCPClientTests()
         {
@@ -56,7 +55,7 @@ namespace Tests
             {
                 Directory.Delete(this.dictations, true);
             }
-            // The server's users: jdoe may use the File Downloader; the author and work type of his
+            // The server's users: jdoe may use the File Downloader; the authors and work type of his
             // DS-9500 profile, its recording format and beep.
             File.WriteAllText(DataFile, new JObject
             {
@@ -67,7 +66,7 @@ namespace Tests
                     { "devices", new JObject { { "ds9500", new JObject
                     {
                         { "profile", new JObject { { "general_beep", "1" }, { "general_beep_volume", "1" }, { "record_mode", "1" }, { "record_mic_sensitivity", "1" } } },
-                        { "authorlist", new JArray(new JObject { { "name", "AUTH1" }, { "priority_level", "3" }, { "is_default", "1" } }) },
+                        { "authorlist", new JArray(new JObject { { "name", "AUTH1" }, { "priority_level", "3" }, { "is_default", "1" } }, new JObject { { "name", "SMITH" } }) },
                         { "worktypelist", new JArray(new JObject { { "name", "Letter" }, { "barcode_input_option", "2" }, { "is_default", "1" }, { "option_items", new JArray() } }) },
                     } } } },
                     { "dorvetro", new JObject { { "dorvetro_dm", new JObject { { "DM_UserSetting_PlaybackControl_AutoBackspace_Second", "2.5" } } } } },
@@ -173,7 +172,7 @@ namespace Tests
                     new XElement("ReadOnlyAttribute", new XAttribute("index", "OA_MEDIATYPE_BUILTIN"), false)),
                 new XElement("Settings", DS9500Settings.Select(Setting)),
                 new XElement("Capabilities",
-                    new XElement("Advanced_FolderPropertyList_FolderCount", 2),
+                    new XElement("Advanced_FolderPropertyList_FolderCount", 2), new XElement("Advanced_AuthorList_MaxCount", 20),
                     new XElement("Menu_General_File_FileMaxCount", 200),
                     new XElement("Menu_General_USBModes_Supported", "OA_USB_MODES_MODE1"),
                     new[] { "Menu_General_VoiceFolderFormats_Supported", "Menu_General_LCDContrast_MaxValue", "Menu_Playback_Volume_MaxValue",
@@ -235,7 +234,7 @@ namespace Tests
             Assert.Equal("jdoe", (string)device["username"]);
             Assert.Equal("ds9500", (string)device["devicekey"]);
             Assert.Equal("1.25", (string)device["firmware_literal"]);
-            Assert.Equal("AUTH1", Value(recorder, "Advanced_AuthorList_AuthorProfile").Element("id").Value);
+            Assert.Equal(new[] { "AUTH1", "SMITH" }, XDocument.Load(Path.Combine(recorder, "device.xml")).Root.Element("Settings").Elements("Advanced_AuthorList_AuthorProfile").Select(author => author.Element("id").Value));
             Assert.Equal("LETTER", Value(recorder, "Advanced_WorktypeList_WorkType").Element("id").Value);
             Assert.Equal("OA_BARCODE_INDIVIDUAL", Value(recorder, "Advanced_WorktypeList_WorkType").Element("barcodeOption").Value);
             Assert.Equal("OA_RECORDING_FORMATS_DSS_SP", Value(recorder, "Menu_Recording_Format").Value);
@@ -249,6 +248,7 @@ namespace Tests
             WaitFor("Hardware interface loaded successfully");
             string recorder = Connect("SN2002");
             WaitFor("Profile sync successfull");
+            Assert.True(SpinWait.SpinUntil(() => (string)Data["devices"]["SN2002"]["sync_status"] == "1", 30000), "no synchronization reported");
             Assert.Equal("0", (string)Data["devices"]["SN2002"]["profile_data"]["display_language"]);
 
             // The user sets the recorder's language to German, and connects it again.
@@ -268,7 +268,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheEmbeddedFileDownloaderDownloadsTheRecordersDictations()
+        public void TheEmbeddedFileDownloaderDownloadsTheRecordersDictationsAndTheChecksGoOnWhileItsBoxIsOpen()
         {
             Start();
             WaitFor("Hardware interface loaded successfully");
@@ -278,6 +278,13 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(() => Directory.Exists(folderA) && Directory.GetFiles(folderA).Length == 2, 60000), string.Join("\n", this.output));
             Assert.Equal(new[] { "DS950001.DS2", "DS950002.DS2" }, Directory.GetFiles(folderA).Select(Path.GetFileName).OrderBy(name => name));
             WaitFor("File Downloader: Finished downloading files from device");
+
+            // The box saying so is left open: the next check of the recorder is made all the same,
+            // and OK closes the box.
+            Assert.True(SpinWait.SpinUntil(() => UpdateManagerHost.Shown("The download is finished."), 30000), "no box");
+            WaitFor("User device profile is up to date", Logged);
+            UpdateManagerHost.Click("OK");
+            Assert.True(SpinWait.SpinUntil(() => !UpdateManagerHost.Shown("The download is finished."), 10000), "the box stays open");
         }
 
         [Fact]
@@ -328,9 +335,24 @@ namespace Tests
                 return (string)this.form.Invoke(new Func<string>(() => this.form.Controls.Find("richtextbox_console", true)[0].Text));
             }
 
+            /// <summary>The log of the first recorder's panel, and whether that panel takes most of the window's width.</summary>
+            public Tuple<string, bool> FirstDevice()
+            {
+                return (Tuple<string, bool>)this.form.Invoke(new Func<Tuple<string, bool>>(() =>
+                {
+                    Control log = this.form.Controls.Find("richTextBox_device1", true)[0];
+                    return Tuple.Create(log.Text, log.Parent.Visible && log.Parent.Width > this.form.ClientSize.Width / 2);
+                }));
+            }
+
+            /// <summary>Ends the window's thread, its tray icon (and balloon) taken away on it first.</summary>
             public void Stop()
             {
-                this.form.Invoke(new MethodInvoker(Application.ExitThread));
+                this.form.Invoke(new MethodInvoker(() =>
+                {
+                    ((SCPClient.Form_main)this.form).notifyIcon1.Visible = false;
+                    Application.ExitThread();
+                }));
             }
         }
 
@@ -354,6 +376,34 @@ namespace Tests
             finally
             {
                 AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void ARecordersLogIsShownInThePanelOfItsChannel()
+        {
+            // The user has no File Downloader: the window only serves the recorder.
+            File.WriteAllText(DataFile, File.ReadAllText(DataFile).Replace("\"has_filedownloader\": \"1\"", "\"has_filedownloader\": \"0\""));
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", Path.Combine(this.folder, "recorders"));
+            AppDomain domain = AppDomain.CreateDomain("SCPClient", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var window = (Window)domain.CreateInstanceAndUnwrap(typeof(Window).Assembly.FullName, typeof(Window).FullName);
+                window.Start();
+                Assert.True(SpinWait.SpinUntil(() => window.Log().Contains("Hardware interface loaded successfully"), 30000), window.Log());
+                Connect("SN2006");
+
+                bool synchronized = SpinWait.SpinUntil(() => File.ReadAllText(DataFile).Contains("\"sync_status\": \"1\""), 60000);
+                Tuple<string, bool> device = window.FirstDevice();
+                window.Stop();
+                Assert.True(synchronized, "no synchronization reported");
+                Assert.Contains("Profile sync successfull", device.Item1);
+                Assert.True(device.Item2, "the recorder's panel is hidden");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("RECORDERS_FOLDER", null);
             }
         }
     }
