@@ -21,7 +21,8 @@ namespace Tests
     /// 062_WCSSettingTool, the settings tool of the wireless communication service: it shows the
     /// current settings, OK writes them and restarts the service on its new port, the Port page
     /// refuses a port in use, the device-management page tests the connection to the server, the
-    /// advanced-download page adds a rule, and a second start is refused.
+    /// advanced-download page adds a rule, a language chosen stays after Cancel while the other edits
+    /// do not, and a second start is refused.
     /// </summary>
     public class WCSSettingToolTests
     {
@@ -244,6 +245,43 @@ namespace Tests
 
             Assert.Equal(new[] { "AUTHOR1", "Letter", "/tmp/letters" }, rows);
             Assert.Equal("AUTHOR1 Letter /tmp/letters", rules[rules.Count - 1].AuthorID + " " + rules[rules.Count - 1].WorktypeID + " " + rules[rules.Count - 1].Destination);
+        }
+
+        [Fact]
+        public void ALanguageChosenStaysAfterCancelAndTheUnconfirmedEditsDoNot()
+        {
+            SettingsFile settings = new SettingsFile(ModuleType.WCS);
+            settings.GetSettingFileValue();
+            settings.Language = "DEU";
+            settings.WriteSettingsFile();
+            int rules = settings.AdvancedDownloadRuleDataList.Count;
+
+            WithDialog(dialog =>
+            {
+                ShowPage(dialog, OptionSettingsDialog.SubCategoryType.Backup);
+                Field<TextBox>(Field<BackupControl>(dialog, "backupControl"), "BackupPathTextBox").Text = TempFolder();
+                ShowPage(dialog, OptionSettingsDialog.SubCategoryType.AdvancedDownload);
+                AdvancedDownloadControl advancedDownload = Field<AdvancedDownloadControl>(dialog, "advancedDownloadControl");
+                Field<CheckBox>(advancedDownload, "advancedDownloadCheckBox").Checked = true;
+                Field<Button>(advancedDownload, "addButton").PerformClick();
+
+                Field<ToolStripMenuItem>(dialog, "fileToolStripMenuItem").ShowDropDown();
+                ToolStripMenuItem language = Field<ToolStripMenuItem>(dialog, "languageToolStripMenuItem");
+                language.ShowDropDown();
+                ToolStripItem english = language.DropDownItems[0];
+                Assert.Equal("English", english.Text);
+                Assert.True(english.Enabled);
+                english.PerformClick();
+                Field<Button>(dialog, "cancelButton").PerformClick();
+            }, window =>
+            {
+                Field<TextBox>(window, "authorIDTextBox").Text = "AUTHOR2";
+                Field<Button>(window, "okButton").PerformClick();
+            });
+
+            SettingsFile saved = new SettingsFile(ModuleType.WCS);
+            saved.GetSettingFileValue();
+            Assert.Equal("ENU " + settings.BackupPath + " " + rules, saved.Language + " " + saved.BackupPath + " " + saved.AdvancedDownloadRuleDataList.Count);
         }
 
         [Fact]

@@ -57,7 +57,10 @@ namespace WCSSettingTool
             settingFile.GetSettingFileValue();
             // beforeChangeSettingFile is the object ChangeLanguageMenu writes to disk when the
             // language changes, so the language choice is persisted at once, independent of OK.
-            beforeChangeSettingFile = settingFile;
+            // It is read apart from settingFile, so it keeps the settings as they were when the
+            // dialog opened and the dialog's other edits are written only by OK.
+            beforeChangeSettingFile = new SettingsFile(ModuleType.WCS);
+            beforeChangeSettingFile.GetSettingFileValue();
 
             // Get language
             string languageType = settingFile.Language;
