@@ -510,6 +510,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AFormatTheConverterRefusesLeavesTheDictationsUnconvertedAndTheProgramUp()
+        {
+            ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
+            {
+                folder.SetFormatConversionEnabled(true);
+                folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.WMA8kbps800kHzMonoCBR);
+            });
+            Start();
+
+            // Several refused conversions: the runtime lets go of some of their COM objects before their converters are finalized.
+            string[] files = Enumerable.Range(1, 6).Select(i => "DS95007" + i + ".DS2").ToArray();
+            Connect("SN1008", files.Select(file => "A/" + file + "/AUTH1/1").ToArray());
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(files, Downloaded("Folder A"));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        [Fact]
         public void AFolderThatConvertsGetsItsDictationsAsWaveFilesOfTheirLength()
         {
             ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>

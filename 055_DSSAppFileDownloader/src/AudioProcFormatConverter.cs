@@ -593,7 +593,11 @@ namespace DSS.App.FileDownloader
             // struct.
             hr = this.formatConvertControler.Prepare(destinationFilePath, sourceFilePath, decryptionPassword, ref format);
             if (hr < 0)
+            {
+                // Released now: the finalizer may run after the runtime has let go of the COM object.
+                Dispose();
                 throw new System.ApplicationException("IFormatConvertControl.Prepare result = " + hr.ToString());
+            }
         }
 
         /// <summary>
