@@ -115,7 +115,7 @@ namespace Tests
 
         /// <summary>
         /// A DS-9500 as its drive shows it: folders DSS_FLDA and DSS_FLDB, DSS dictations with an
-        /// author, a work type and a job number, folders A and B enabled.
+        /// author, a work type and a job number (encrypted with a password that follows them), folders A and B enabled.
         /// </summary>
         private string Connect(string serial, params string[] files)
         {
@@ -131,6 +131,10 @@ namespace Tests
                 string folder = Path.Combine(laidOut, "DSS_FLD" + parts[0]);
                 Directory.CreateDirectory(folder);
                 NewDictation(Path.Combine(folder, parts[1]), parts[2], "LETTER", int.Parse(parts[3]));
+                if (parts.Length > 4)
+                {
+                    DssCrypt.EncryptFile(Path.Combine(folder, parts[1]), Path.Combine(folder, parts[1]), parts[4], null, 0);
+                }
             }
             Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDA"));
             Directory.CreateDirectory(Path.Combine(laidOut, "DSS_FLDB"));
@@ -548,6 +552,39 @@ namespace Tests
             Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wave, 0, 4));
             Assert.Equal(8000, BitConverter.ToInt32(wave, 24));
             Assert.Equal(44 + 2 * 8000 * 2, wave.Length);
+        }
+
+        [Fact]
+        public void FoldersConvertingToTheDefaultFormatGetDSSFilesAnEncryptedOneEncryptedWithItsPassword()
+        {
+            foreach (DictationFolder.FolderType type in new[] { DictationFolder.FolderType.FolderA, DictationFolder.FolderType.FolderB })
+            {
+                ConfigureFolder(type, folder =>
+                {
+                    folder.SetFormatConversionEnabled(true);
+                    folder.SetDeletedOriginalFileInFormatConversion(true);
+                });
+            }
+            Start();
+            this.main.AddGetDecryptionPasswordCallback(name => "secret");
+
+            Connect("SN1009", "A/DS950081.DS2/AUTH1/1", "B/DS950082.DS2/AUTH1/2/secret");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950081.dss" }, Downloaded("Folder A"));
+            Assert.Equal(new[] { "DS950082.$dss" }, Downloaded("Folder B"));
+            foreach (string converted in new[] { "Folder A/DS950081.dss", "Folder B/DS950082.$dss" })
+            {
+                using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(Path.Combine(this.dictations, "Download Tray", converted), false))
+                {
+                    Assert.Equal(DssFileFormat.Dss, header.FileFormat);
+                    Assert.Equal(DssQuality.LP, header.Quality);
+                    Assert.Equal(converted.StartsWith("Folder B") ? DssEncryptStatus.Encrypt : DssEncryptStatus.NotEncrypted, header.EncryptionStatus);
+                }
+            }
+            string encrypted = Path.Combine(this.dictations, "Download Tray", "Folder B", "DS950082.$dss");
+            Assert.True(new Decrypter().DecryptTest(encrypted, "secret"));
+            Assert.False(new Decrypter().DecryptTest(encrypted, "other"));
         }
     }
 }

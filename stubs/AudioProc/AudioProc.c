@@ -10,10 +10,13 @@
  *
  * For the File Downloader's format conversion (055's AudioProcFormatConverter) it hands out the
  * IFormatConvertControl and IAudioProcManager members it calls. A conversion can't decode DSS audio
- * (no codec is to be had here): to a PCM format it checks the password of an encrypted source (with
- * the DssOperator stand-in beside this library) and writes a silent PCM WAV file of the source's
- * recording time, at the rate, channels and sample size asked for; any other target format, and an
- * encrypted output, is refused (E_NOTIMPL). Start runs the conversion at once.
+ * (no codec is to be had here): it checks the password of an encrypted source (with the DssOperator
+ * stand-in beside this library) and writes silence of the source's recording time, to a PCM format
+ * as a WAV file at the rate, channels and sample size asked for, to DSS or DS2 in the DssOperator
+ * stand-in's layout (the source's header with the target's format and quality, then the audio bytes
+ * at the target's bit rate), which is encrypted with the output's password (SetOutputPath) through
+ * DssOperator's DssEncryptW. Other target formats (WMA), and an encrypted WAV, are refused
+ * (E_NOTIMPL). Start runs the conversion at once.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -228,6 +231,8 @@ static const GUID IID_IFormatConvertControl = { 0xAF703C24, 0xF600, 0x4826, { 0x
 static const GUID IID_IAudioProcManager = { 0x74933957, 0xB5C5, 0x4DBA, { 0xA5, 0xDC, 0x88, 0x6F, 0x08, 0xCC, 0x2D, 0x8E } };
 
 #define E_FAIL ((int32_t)0x80004005)
+#define FILETYPE_DSS 1
+#define FILETYPE_DS2 2
 #define FILETYPE_WAV 7
 enum { Unprocessing = 0, Processing = 1, Complete = 2, Interruption = 3 };
 
@@ -262,8 +267,7 @@ typedef struct {
 struct Converter {
     const ConverterVtbl *vtbl;
     uint32_t references, state, progress;
-    char *dest;
-    uint16_t *src, *password;
+    uint16_t *dest, *src, *password, *outputPassword;
     AUDIOFORMAT format;
 };
 
@@ -324,6 +328,37 @@ static void putLE(FILE *f, uint32_t value, int bytes)
     for (int i = 0; i < bytes; i++) fputc((value >> (8 * i)) & 0xFF, f);
 }
 
+/* FILEHEADER of the DssOperator stand-in: where its format and its quality (DssQuality) are. */
+#define FORMAT_OFFSET 8
+#define QUALITY_OFFSET (8 + 4 + 4 + 16 + 16 + 32 + 222 + 17)
+
+/* Gives the DSS or DS2 audio written to the output the source's header (DssNewHeaderW), tells the
+   target's format and quality in it (QP at 16 kHz, LP at 8 kHz, else SP) and encrypts it with the
+   output's password. */
+static int32_t DssHeader(Converter *self)
+{
+    int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
+    int (*header)(uint32_t, const uint16_t *) = dssOperator("DssNewHeaderW");
+    int (*close)(uint32_t) = dssOperator("DssCloseFile");
+    int (*encrypt)(const uint16_t *, const uint16_t *, const uint16_t *, void *, int) = dssOperator("DssEncryptW");
+    uint32_t handle;
+    if (!open || !header || !close || !encrypt || open(&handle, self->dest) != 0)
+        return E_FAIL;
+    int result = header(handle, self->src);
+    close(handle);
+    char *dest = pathOf(self->dest);
+    FILE *f = result == 0 ? fopen(dest, "r+b") : NULL;
+    free(dest);
+    if (!f) return E_FAIL;
+    uint32_t rate = self->format.SamplesPerSec;
+    fseek(f, FORMAT_OFFSET, SEEK_SET); putLE(f, self->format.FileType, 4);
+    fseek(f, QUALITY_OFFSET, SEEK_SET); putLE(f, rate == 16000 ? 5 : rate == 8000 ? 3 : 1, 4);
+    if (fclose(f) != 0) return E_FAIL;
+    if (self->outputPassword && self->outputPassword[0] && encrypt(self->dest, self->dest, self->outputPassword, NULL, 0) != 0)
+        return E_FAIL;
+    return S_OK;
+}
+
 static int32_t Convert(Converter *self)
 {
     int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
@@ -341,16 +376,22 @@ static int32_t Convert(Converter *self)
     if (isEncrypted && (!self->password || test(self->src, self->password) != 0))
         return E_FAIL;
 
-    FILE *f = fopen(self->dest, "wb");
+    char *dest = pathOf(self->dest);
+    FILE *f = fopen(dest, "wb");
+    free(dest);
     if (!f) return E_FAIL;
     uint32_t blockAlign = self->format.Channels * (self->format.BitsPerSample / 8);
-    uint32_t dataSize = self->format.SamplesPerSec * blockAlign * length;
-    fwrite("RIFF", 1, 4, f); putLE(f, 36 + dataSize, 4); fwrite("WAVEfmt ", 1, 8, f);
-    putLE(f, 16, 4); putLE(f, 1, 2); putLE(f, self->format.Channels, 2); putLE(f, self->format.SamplesPerSec, 4);
-    putLE(f, self->format.SamplesPerSec * blockAlign, 4); putLE(f, blockAlign, 2); putLE(f, self->format.BitsPerSample, 2);
-    fwrite("data", 1, 4, f); putLE(f, dataSize, 4);
+    uint32_t dataSize = self->format.BitsPerSec / 8 * length;
+    if (self->format.FileType == FILETYPE_WAV) {
+        dataSize = self->format.SamplesPerSec * blockAlign * length;
+        fwrite("RIFF", 1, 4, f); putLE(f, 36 + dataSize, 4); fwrite("WAVEfmt ", 1, 8, f);
+        putLE(f, 16, 4); putLE(f, 1, 2); putLE(f, self->format.Channels, 2); putLE(f, self->format.SamplesPerSec, 4);
+        putLE(f, self->format.SamplesPerSec * blockAlign, 4); putLE(f, blockAlign, 2); putLE(f, self->format.BitsPerSample, 2);
+        fwrite("data", 1, 4, f); putLE(f, dataSize, 4);
+    }
     for (uint32_t i = 0; i < dataSize; i++) fputc(0, f);
-    return fclose(f) == 0 ? S_OK : E_FAIL;
+    if (fclose(f) != 0) return E_FAIL;
+    return self->format.FileType == FILETYPE_WAV ? S_OK : DssHeader(self);
 }
 
 static int32_t ConverterQueryInterface(Converter *self, const GUID *riid, void **object)
@@ -373,6 +414,7 @@ static uint32_t ConverterRelease(Converter *self)
         free(self->dest);
         free(self->src);
         free(self->password);
+        free(self->outputPassword);
         free(self);
     }
     return left;
@@ -401,9 +443,10 @@ static int32_t SetNotification(Converter *self, void *callback) { return E_NOTIM
 static int32_t Prepare(Converter *self, const uint16_t *dest, const uint16_t *src, const char *password, AUDIOFORMAT *format)
 {
     if (!dest || !src || !format) return E_INVALIDARG;
-    if (format->FileType != FILETYPE_WAV || format->BitsPerSample == 0 || format->Channels == 0) return E_NOTIMPL;
+    if ((format->FileType != FILETYPE_WAV && format->FileType != FILETYPE_DSS && format->FileType != FILETYPE_DS2)
+        || format->BitsPerSample == 0 || format->Channels == 0) return E_NOTIMPL;
     free(self->dest); free(self->src); free(self->password);
-    self->dest = pathOf(dest);
+    self->dest = copyWide(dest);
     self->src = copyWide(src);
     self->password = password ? wideOf(password) : NULL;
     self->format = *format;
@@ -412,8 +455,19 @@ static int32_t Prepare(Converter *self, const uint16_t *dest, const uint16_t *sr
 }
 
 static int32_t GetOutputPath(Converter *self, uint16_t **path) { return E_NOTIMPL; }
-static int32_t SetOutputPath(Converter *self, const uint16_t *path, const char *password) { return E_NOTIMPL; }
-static int32_t SetEncryptVersion(Converter *self, int32_t high) { return E_NOTIMPL; }
+/* The output and its password; only the DSS layout holds an encrypted file. */
+static int32_t SetOutputPath(Converter *self, const uint16_t *path, const char *password)
+{
+    if (!path) return E_INVALIDARG;
+    if (password && password[0] && self->format.FileType == FILETYPE_WAV) return E_NOTIMPL;
+    free(self->dest); free(self->outputPassword);
+    self->dest = copyWide(path);
+    self->outputPassword = password ? wideOf(password) : NULL;
+    return S_OK;
+}
+
+/* Both encryption versions are DssOperator's one encryption. */
+static int32_t SetEncryptVersion(Converter *self, int32_t high) { return S_OK; }
 static int32_t GetAudioFormat(Converter *self, AUDIOFORMAT *format) { *format = self->format; return S_OK; }
 static int32_t SetAudioFormat(Converter *self, AUDIOFORMAT *format) { return E_NOTIMPL; }
 static int32_t AddSelection(Converter *self, uint32_t start, uint32_t end) { return E_NOTIMPL; }
