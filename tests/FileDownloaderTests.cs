@@ -586,5 +586,46 @@ namespace Tests
             Assert.True(new Decrypter().DecryptTest(encrypted, "secret"));
             Assert.False(new Decrypter().DecryptTest(encrypted, "other"));
         }
+
+        [Fact]
+        public void FolderSettingsRefuseAFoldersPathSetToAnothersAndPutItBack()
+        {
+            List<string> shown = MessageBoxes.Run(() =>
+            {
+                using (FolderSettingsDialog dialog = new FolderSettingsDialog())
+                {
+                    dialog.Show();
+                    TreeView tree = (TreeView)Field(dialog, "folderTreeView");
+                    PropertyGrid grid = (PropertyGrid)Field(dialog, "folderPropertyGrid");
+                    tree.SelectedNode = DictationModuleHost.AllNodes(tree.Nodes).Cast<FolderTreeNode>().Single(node => node.Property.Folder.Type == DictationFolder.FolderType.FolderB);
+                    DictationFolderProperty folderB = (DictationFolderProperty)grid.SelectedObject;
+
+                    // The user types folder A's path into folder B's Path and presses Enter.
+                    GridItem root = grid.SelectedGridItem;
+                    while (root.Parent != null)
+                    {
+                        root = root.Parent;
+                    }
+                    grid.SelectedGridItem = GridItems(root).Single(item => item.PropertyDescriptor?.Name == "Path");
+                    TextBox box = Controls(grid).OfType<TextBox>().Single(control => control.Visible);
+                    box.Text = Path.Combine(this.dictations, "Download Tray", "Folder A");
+                    Message enter = Message.Create(box.Handle, 0x0100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    box.PreProcessMessage(ref enter);
+
+                    Assert.Equal(Path.Combine(this.dictations, "Download Tray", "Folder B"), folderB.Path);
+                }
+            }, typeof(FolderSettingsDialog));
+            Assert.Contains(shown, text => text.EndsWith(Glossary.GetString(GlossaryKey.FolderSettingsMsgCreateFolderErrPathOverlaped)));
+        }
+
+        private static IEnumerable<GridItem> GridItems(GridItem item)
+        {
+            return item.GridItems.Cast<GridItem>().SelectMany(child => new[] { child }.Concat(GridItems(child)));
+        }
+
+        private static IEnumerable<Control> Controls(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Controls(child)));
+        }
     }
 }

@@ -205,7 +205,9 @@ namespace DSS.App.FileDownloader
             {
                 return targetName;
             }
-            string adjustedName = targetName.Substring(0, 1) + Regex.Replace(targetName.Substring(1), ContinueSlashOrBackSlashOrSpace, @"\");
+            // A run of separators becomes the platform's one, so a path typed as this system writes it reads back as typed
+            // (Mono's property grid reports no change for a value that reads back otherwise).
+            string adjustedName = targetName.Substring(0, 1) + Regex.Replace(targetName.Substring(1), ContinueSlashOrBackSlashOrSpace, Path.DirectorySeparatorChar.ToString());
             adjustedName = adjustedName.TrimEnd(@"\"[0]);
             if (adjustedName.LastIndexOf(@":\") == -1)
             {
@@ -486,7 +488,8 @@ namespace DSS.App.FileDownloader
                     folderPath = folderPath + Path.DirectorySeparatorChar;
                 }
             }
-            folderPath = Regex.Replace(folderPath, "/", Path.DirectorySeparatorChar.ToString()).ToUpper();
+            // Either separator becomes the platform's one ("\" is this system's other separator where "/" is its own).
+            folderPath = Regex.Replace(folderPath, @"[/\\]", Path.DirectorySeparatorChar.ToString()).ToUpper();
             return folderPath;
         }
         

@@ -423,7 +423,8 @@ namespace DSS.App.FileDownloader
             }
 
             string changedFolderName = e.ChangedItem.Value.ToString();
-            string oldFolderName = e.OldValue.ToString();
+            // The folder's name (Mono's grid hands the new value as the old one).
+            string oldFolderName = ((DictationFolderProperty)folderPropertyGrid.SelectedObject).Folder.AliasFolderName;
             if (!changedFolderName.Equals(oldFolderName))
             {
                 this.ChangeFolderName(changedFolderName.Trim());
@@ -443,7 +444,8 @@ namespace DSS.App.FileDownloader
         private void ChangePathSetting(PropertyValueChangedEventArgs e)
         {
             string changedPath = e.ChangedItem.Value.ToString();
-            string oldPath = e.OldValue.ToString();
+            // The path the property had (Mono's grid hands the new value as the old one).
+            string oldPath = ((DictationFolderProperty)folderPropertyGrid.SelectedObject).OldPath;
 
             if (IsInvalidPath(changedPath, oldPath))
             {
