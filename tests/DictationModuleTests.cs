@@ -251,7 +251,7 @@ namespace Tests
 
         /// <summary>
         /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
-        /// its record button and stopped, the bar closed as the user closes it, the new dictation is listed
+        /// its record button and stopped at it, the bar closed as the user closes it, the new dictation is listed
         /// in the Recording Tray under a new name with its recording time.
         /// </summary>
         [Fact]
@@ -268,10 +268,11 @@ namespace Tests
                 host.WaitFor(() => (bar = Application.OpenForms.OfType<TranscribeBar>().FirstOrDefault()) != null, "the recording bar did not open: " + string.Join(", ", host.Told));
                 PlayButtonEventOperation play = bar.PlayButtonEventOperation;
                 host.WaitFor(() => bar.ButtonPanel.EnableRecordButton && play.State == DSS.PlayerLib.PlayerState.Stop, "the recording bar cannot record");
-                host.Invoke(() => { play.Record(); return true; });
+                ImageButton record = (ImageButton)Private(bar.ButtonPanel, "recordButton");
+                host.Invoke(() => { DictationModuleHost.ClickButton(record); return true; });
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Record, "it does not record");
                 System.Threading.Thread.Sleep(1000);
-                host.Invoke(() => { play.Stop(); return true; });
+                host.Invoke(() => { DictationModuleHost.ClickButton(record); return true; });
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
                 host.Invoke(() => { bar.Close(); return true; });
                 host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));

@@ -145,7 +145,7 @@ namespace Tests
             }
 
             /// <summary>
-            /// Record: the recording bar records at its record button, stops two seconds later and is
+            /// Record: the recording bar records at its record button, stops at it two seconds later and is
             /// closed.
             /// </summary>
             public List<string> Record(string folder, string name)
@@ -153,13 +153,14 @@ namespace Tests
                 int recorded = 0;
                 return Window(ExpressMode.STARTUP_MODE_RECORD, folder, name, "", (operation, tick) =>
                 {
+                    ImageButton record = (ImageButton)typeof(ControlPanel).GetField("recordButton", Any).GetValue(operation.ButtonInterface);
                     if (operation.State == DSS.PlayerLib.PlayerState.STOP && recorded == 0)
                     {
-                        operation.Record();
+                        DictationModuleHost.ClickButton(record);
                     }
                     else if (operation.State == DSS.PlayerLib.PlayerState.Record && ++recorded == 4)
                     {
-                        operation.Stop();
+                        DictationModuleHost.ClickButton(record);
                     }
                     return operation.State == DSS.PlayerLib.PlayerState.STOP && recorded >= 4;
                 });

@@ -126,6 +126,21 @@ namespace Tests.Helpers
             });
         }
 
+        /// <summary>
+        /// Clicks a button of a play bar as the user does, on its thread: only one that shows, enabled and whole
+        /// (as wide and high as its image); another fails the test.
+        /// </summary>
+        public static void ClickButton(ImageButton button)
+        {
+            Assert.True(button.Visible && button.Enabled && button.Width >= button.Image.Width && button.Height >= button.Image.Height,
+                button.Name + " can't be clicked: " + button.Size + (button.Enabled ? "" : ", disabled"));
+            var click = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
+            {
+                typeof(ImageButton).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { handler == "OnClick" ? typeof(EventArgs) : typeof(MouseEventArgs) }, null).Invoke(button, new object[] { click });
+            }
+        }
+
         /// <summary>Gives the next window of type T that a command opens to the answer, on the window's thread.</summary>
         public void Answer<T>(Action<T> answer) where T : Form
         {

@@ -153,6 +153,10 @@ namespace DSS.GUIControlLib
 			{
 				enabledRecording = value;
 				controlPanel.EnableRecordButton = value;
+				if (value)
+				{
+					controlPanel.SetDirectRecordingWindowUnderButtonGroup();
+				}
 			}
 		}
 
