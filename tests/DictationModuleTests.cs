@@ -520,7 +520,7 @@ namespace Tests
         /// <summary>
         /// Play menu: the selected dictation (its recorded length shown) plays and stops, takes an
         /// index mark where it stopped, goes fast forward to its end and rewinds to its top, jumps
-        /// to its end and top and back to the mark; the volume and the speed go up.
+        /// to its end and top (the dictation control bar's buttons) and back to the mark; the volume and the speed go up.
         /// </summary>
         [Fact]
         public void PlayPlaysMarksWindsAndSetsVolumeAndSpeed()
@@ -546,10 +546,21 @@ namespace Tests
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, wind.Item1 + " does not stop");
                 host.WaitFor(() => play.Position == wind.Item2, wind.Item1 + " does not reach " + wind.Item2);
             }
-            host.Click("JumpToEndMenuItem");
+            // The dictation control bar's end and top buttons (the menu's jump items are hidden: a hotkey the user
+            // sets reaches them); the bar shown by its View item, as the user shows it, and hidden again.
+            bool shown = host.Invoke(() => bar.Visible);
+            if (!shown)
+            {
+                host.Click("playbackControlBarMenuItem");
+            }
+            host.Invoke(() => { DictationModuleHost.ClickButton((ImageButton)Private(bar, "endButton")); return true; });
             host.WaitFor(() => play.Position == 4000, "it does not jump to the end");
-            host.Click("JumpToTopMenuItem");
+            host.Invoke(() => { DictationModuleHost.ClickButton((ImageButton)Private(bar, "startButton")); return true; });
             host.WaitFor(() => play.Position == 0, "it does not jump to the top");
+            if (!shown)
+            {
+                host.Click("playbackControlBarMenuItem");
+            }
             host.Click("nextIndexMarkMenuItem");
             host.WaitFor(() => play.Position == stopped, "it does not go to the mark");
 

@@ -133,7 +133,7 @@ namespace Tests.Helpers
         public static void ClickButton(ImageButton button)
         {
             Assert.True(button.Visible && button.Enabled && button.Width >= button.Image.Width && button.Height >= button.Image.Height,
-                button.Name + " can't be clicked: " + button.Size + (button.Enabled ? "" : ", disabled"));
+                button.Name + " can't be clicked: " + button.Size + " showing " + button.Image.Size + (button.Visible ? "" : ", hidden") + (button.Enabled ? "" : ", disabled"));
             var click = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
             foreach (string handler in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
             {
