@@ -144,7 +144,7 @@ namespace Tests
 
         /// <summary>
         /// Tools menu: the hotkeys are turned on and off in the user's keyboard settings; without a
-        /// valid licence (no licence server answers here) the options stay closed.
+        /// valid licence (no licence server answers here) the options stay closed (their item disabled).
         /// </summary>
         [Fact]
         public void ToolsTurnsTheHotkeysOnAndOffAndKeepsTheOptionsClosedUnlicensed()
@@ -161,15 +161,7 @@ namespace Tests
             host.Click("hotkeyOnOffMenuItem");
             Assert.Equal(before, hotkeys());
 
-            bool opened = false;
-            host.Answer<DSS.GUIControlLib.OptionDialog.OptionBaseForm>(dialog =>
-            {
-                opened = true;
-                dialog.Close();
-            });
-            host.Click("optionsMenuItem");
-            System.Threading.Thread.Sleep(1000);
-            Assert.False(opened);
+            Assert.False(host.Enabled("optionsMenuItem"));
         }
 
         /// <summary>

@@ -110,19 +110,61 @@ namespace Tests.Helpers
             this.Click(this.Field<ToolStripMenuItem>(menuItem));
         }
 
-        /// <summary>Clicks the menu item as the user does (its menu opened first, which sets the items' states).</summary>
+        /// <summary>
+        /// Clicks the menu item as the user does: its menus are opened from the menu bar down, which sets the
+        /// items' states, and it is clicked only if it is then enabled (a disabled one fails the test).
+        /// </summary>
         public void Click(ToolStripItem item)
         {
-            this.Invoke(() =>
+            string unavailable = this.Reach(item, true);
+            Assert.True(unavailable == null, unavailable + " is disabled as the user sees it");
+        }
+
+        /// <summary>Whether the menu item is enabled as the user sees it when they open its menus.</summary>
+        public bool Enabled(string menuItem)
+        {
+            return this.Reach(this.Field<ToolStripMenuItem>(menuItem), false) == null;
+        }
+
+        /// <summary>
+        /// Opens the item's menus from the menu bar down and closes them again, clicking the item while they are
+        /// open if it is enabled and asked to; gives the text of the first of them that is hidden or disabled.
+        /// </summary>
+        private string Reach(ToolStripItem item, bool click)
+        {
+            // The user waits while a command's progress window holds the window disabled.
+            SpinWait.SpinUntil(() => this.Invoke(() => this.Window.Enabled), 30000);
+            return this.Invoke(() =>
             {
-                ToolStripMenuItem menu = item.OwnerItem as ToolStripMenuItem;
-                if (menu != null)
+                var menus = new List<ToolStripItem> { item };
+                while (menus[0].OwnerItem is ToolStripMenuItem)
                 {
-                    menu.ShowDropDown();
-                    menu.HideDropDown();
+                    menus.Insert(0, menus[0].OwnerItem);
                 }
-                item.PerformClick();
-                return true;
+                var opened = new Stack<ToolStripMenuItem>();
+                ToolStripItem unavailable = menus.FirstOrDefault(menu =>
+                {
+                    if (!menu.Available || !menu.Enabled)
+                    {
+                        return true;
+                    }
+                    if (menu != item)
+                    {
+                        opened.Push((ToolStripMenuItem)menu);
+                        opened.Peek().ShowDropDown();
+                    }
+                    return false;
+                });
+                if (unavailable == null && click)
+                {
+                    // Clicked in its open menu, which the click closes before the item runs.
+                    item.PerformClick();
+                }
+                while (opened.Count > 0)
+                {
+                    opened.Pop().HideDropDown();
+                }
+                return unavailable?.Text;
             });
         }
 
