@@ -115,8 +115,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Edit menu: select all selects every dictation the folder lists. View menu: refresh lists a
-        /// dictation put into the folder's directory behind the list's back.
+        /// Edit menu: select all, offered once a row is clicked, and Ctrl+A select every dictation the folder
+        /// lists. View menu: refresh lists a dictation put into the folder's directory behind the list's back.
         /// </summary>
         [Fact]
         public void EditSelectsAllAndViewRefreshesTheList()
@@ -124,6 +124,10 @@ namespace Tests
             ImportAndSelect("DM0401.DSS");
             string folder = ImportAndSelect("DM0402.DSS");
             host.Click("selectAllMenuItem");
+            Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
+            // Ctrl+A, one row clicked again.
+            Select("DM0402.DSS");
+            host.Press(Keys.Control | Keys.A);
             Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
 
             // Put there while the folder's watch is paused (as a command pauses it): only the refresh lists it.

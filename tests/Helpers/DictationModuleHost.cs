@@ -183,6 +183,29 @@ namespace Tests.Helpers
             }
         }
 
+        /// <summary>
+        /// Presses the keys as the user does in the window: the control that has its focus (the window's active
+        /// control) takes them, its command keys first (the menus' shortcuts), as the window gets them.
+        /// </summary>
+        public void Press(Keys keys)
+        {
+            this.Invoke(() =>
+            {
+                Control focused = this.Window;
+                while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                {
+                    focused = ((ContainerControl)focused).ActiveControl;
+                }
+                object[] key = { Message.Create(focused.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys };
+                BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+                if (!(bool)typeof(Control).GetMethod("ProcessCmdKey", member).Invoke(focused, key))
+                {
+                    typeof(Control).GetMethod("OnKeyDown", member).Invoke(focused, new object[] { new KeyEventArgs(keys) });
+                }
+                return true;
+            });
+        }
+
         /// <summary>Gives the next window of type T that a command opens to the answer, on the window's thread.</summary>
         public void Answer<T>(Action<T> answer) where T : Form
         {

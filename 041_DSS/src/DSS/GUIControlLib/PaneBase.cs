@@ -37,11 +37,19 @@ namespace DSS.GUIControlLib
 		}
 
 		/// <summary>
-		/// ペインの中のコントロールにフォーカスがあるか
+		/// ペインの中のコントロールにフォーカスがあるか（ウィンドウのメニューを開いている間は、ウィンドウのアクティブなコントロールがペインの中にあるか）
 		/// </summary>
 		public bool FocusedPane
 		{
-			get { return this.ContainsFocus; }
+			get
+			{
+				Control active = this.FindForm();
+				while (active is ContainerControl && active != this)
+				{
+					active = ((ContainerControl)active).ActiveControl;
+				}
+				return active == this || this.ContainsFocus;
+			}
 		}
 
 		/// <summary>
