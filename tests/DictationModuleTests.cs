@@ -449,12 +449,13 @@ namespace Tests
 
         /// <summary>
         /// File menu: the selected dictation is split in two at the place chosen, two are joined
-        /// into one, one is converted to another audio format and one is exported.
+        /// into one, one is converted to the WAV format chosen among Wave's attributes (the first, 11 kHz 8 bit mono)
+        /// and one is exported.
         /// </summary>
         [Fact]
         public void FileSplitsJoinsConvertsAndExports()
         {
-            ImportAndSelect("DM0201.DSS");
+            string folder = ImportAndSelect("DM0201.DSS");
             host.Answer<SplitFile>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "playButton")).Enabled, () =>
             {
                 // The user clicks the middle of the track bar: the split place.
@@ -479,15 +480,22 @@ namespace Tests
             WaitListed("the joined dictation is not listed", "DM0202.DSS");
 
             Select("DM0202.DSS");
+            // Wave picked in the format list offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
+            string[] attributes = null;
             host.Answer<ConvertDictationDialog>(dialog =>
             {
-                dialog.AudioFormat = OptionManagement.AudioFormat.WAVE16le22050m;
+                ComboBox format = (ComboBox)Private(dialog, "_cboFormat"), attribute = (ComboBox)Private(dialog, "_cboAttribute");
+                format.SelectedItem = "Wave";
+                attributes = attribute.Items.Cast<string>().ToArray();
+                attribute.SelectedItem = "Wave format 11 M8";
                 ((Button)dialog.AcceptButton).PerformClick();
-
             });
             host.Click("convertDictationMenuItem");
 
             WaitListed("the converted dictation is not listed", "DM0202.WAV");
+            Assert.All(attributes, a => Assert.StartsWith("Wave format", a));
+            byte[] wav = File.ReadAllBytes(Path.Combine(folder, "DM0202.WAV"));
+            Assert.Equal("1 11025 8", BitConverter.ToInt16(wav, 22) + " " + BitConverter.ToInt32(wav, 24) + " " + BitConverter.ToInt16(wav, 34));
 
             Select("DM0202.WAV");
             host.Click("exportDictationMenuItem");

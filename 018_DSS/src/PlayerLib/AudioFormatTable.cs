@@ -59,6 +59,13 @@ namespace DSS.PlayerLib
                 // DS2, the player's format for a new recording when none is set: DS2 standard play,
                 // as format 18 (which FormatToId still answers for such a file).
                 audioFormatStructList.Add(new AUDIOFORMAT(2, 0u, 0u, 1, 12000u, 13700u, 16));
+                // The WAV formats the convert dialog offers beside those above: 8 bit mono at 11.025,
+                // 16, 22.05 and 44.1 kHz, 16 bit mono at 48 kHz.
+                audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 11025u, 88200u, 8));
+                audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 16000u, 128000u, 8));
+                audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 22050u, 176400u, 8));
+                audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 44100u, 352800u, 8));
+                audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 48000u, 768000u, 16));
             }
 
             // The IDs are not unique: 16 and 18 each appear twice. Looking up an ID returns only
@@ -94,6 +101,11 @@ namespace DSS.PlayerLib
                 audioFormatEnumList.Add((AudioFormat)26);
                 audioFormatEnumList.Add((AudioFormat)27);
                 audioFormatEnumList.Add(AudioFormat.DS2);
+                audioFormatEnumList.Add(AudioFormat.WAVE8le11025m);
+                audioFormatEnumList.Add(AudioFormat.WAVE8le16000m);
+                audioFormatEnumList.Add(AudioFormat.WAVE8le22050m);
+                audioFormatEnumList.Add(AudioFormat.WAVE8le44100m);
+                audioFormatEnumList.Add(AudioFormat.WAVE16le48000m);
             }
         }
 

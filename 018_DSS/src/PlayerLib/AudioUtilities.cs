@@ -39,9 +39,16 @@ namespace DSS.PlayerLib
 			switch( audioFormat )
 			{
 				// The WAV ids of the format table that the callers name (a copy saved as WAV, the
-				// recognition's 22 kHz PCM).
+				// recognition's 22 kHz PCM, the convert dialog's WAV formats).
 				case AudioFormat.WAV:
 				case AudioFormat.LPCM16_22:
+				case AudioFormat.WAVE16le11025m:
+				case AudioFormat.WAVE16le44100m:
+				case AudioFormat.WAVE16le48000m:
+				case AudioFormat.WAVE8le11025m:
+				case AudioFormat.WAVE8le16000m:
+				case AudioFormat.WAVE8le22050m:
+				case AudioFormat.WAVE8le44100m:
 				case AudioFormat.DS2SP:
 				case AudioFormat.DS2HQ:
 				case AudioFormat.DS2SPStereo:

@@ -277,8 +277,8 @@ namespace DSS.GUIControlLib
             _btnCancel.Text = Glossary.GetString((int)WPF_CONTROL_ID.COMMON_COMMON_BTN_CANCEL_ID);
 			// リソースからOKボタンのテキストを取得し、ボタンに反映
 			_btnOK.Text = Glossary.GetString((int)WPF_CONTROL_ID.COMMON_COMMON_BTN_OK_ID);
-			_cboFormat.Items.Add(Glossary.GetString((int)DIALOG_STRING_ID.STR_DSSPRO_AUDIO));
             _cboFormat.Items.Add(Glossary.GetString((int)DIALOG_STRING_ID.STR_WAVE));
+			_cboFormat.Items.Add(Glossary.GetString((int)DIALOG_STRING_ID.STR_DSSPRO_AUDIO));
             _cboFormat.Items.Add(Glossary.GetString((int)DIALOG_STRING_ID.STR_ADV_DSS_AUDIO));
             _cboFormat.Items.Add(Glossary.GetString((int)DIALOG_STRING_ID.STR_WINDOWS_MEDIA_AUDIO));
 
