@@ -147,6 +147,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// The contents list: a row clicked and another Ctrl-clicked are both selected.
+        /// </summary>
+        [Fact]
+        public void CtrlClickAddsARowToTheSelection()
+        {
+            ImportAndSelect("DM0701.DSS");
+            ImportAndSelect("DM0702.DSS");
+            GeneralDataGridView list = host.Invoke(() => host.WorkArea.GetCurrentView());
+            Func<string, DataGridViewCell> nameCell = name => host.Invoke(() => list.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => name.Equals(c.Value as string)));
+            Func<string> selected = () => host.Invoke(() => string.Join(" ", host.WorkArea.ContentsListsGridlines.SelectedDictations.Select(d => d.FileName).OrderBy(n => n)));
+            host.ClickCell(list, nameCell("DM0701.DSS"), false);
+            host.WaitFor(() => selected() == "DM0701.DSS", "the row clicked is not selected alone: " + selected());
+            host.ClickCell(list, nameCell("DM0702.DSS"), true);
+            host.WaitFor(() => selected() == "DM0701.DSS DM0702.DSS", "the row Ctrl-clicked is not added: " + selected());
+        }
+
+        /// <summary>
         /// Tools menu: the hotkeys are turned on and off in the user's keyboard settings; without a
         /// valid licence (no licence server answers here) the options stay closed (their item disabled).
         /// </summary>

@@ -143,7 +143,9 @@ namespace SelsaTro
         public DataGridViewCell CurrentCell
         {
             get { return dataGridView1.CurrentCell; }
-            set { dataGridView1.CurrentCell = value; }
+            // The same cell again moves nothing, as on .NET (Mono's grid selects its row alone again: a
+            // Ctrl-click, whose cell enter sets the current cell again, lost the selection).
+            set { if (value != dataGridView1.CurrentCell) dataGridView1.CurrentCell = value; }
         }
 
         /// CurrentCellAddress取得

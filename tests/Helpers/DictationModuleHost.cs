@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -204,6 +205,21 @@ namespace Tests.Helpers
                 }
                 return true;
             });
+        }
+
+        /// <summary>Clicks the middle of the cell of the list with the mouse on the display (xdotool), Ctrl held if asked, as the user does.</summary>
+        public void ClickCell(GeneralDataGridView list, DataGridViewCell cell, bool control)
+        {
+            Point middle = this.Invoke(() =>
+            {
+                Rectangle shown = list.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
+                return list.PointToScreen(new Point(shown.X + shown.Width / 2, shown.Y + shown.Height / 2));
+            });
+            string click = "mousemove " + middle.X + " " + middle.Y + " click 1";
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", control ? "keydown ctrl " + click + " keyup ctrl" : click) { UseShellExecute = false }))
+            {
+                xdotool.WaitForExit();
+            }
         }
 
         /// <summary>Gives the next window of type T that a command opens to the answer, on the window's thread.</summary>
