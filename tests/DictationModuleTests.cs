@@ -361,20 +361,24 @@ namespace Tests
 
         /// <summary>
         /// Device: a recorder that is connected appears in the recorders' tree and goes when it is
-        /// disconnected.
+        /// disconnected; its Folder A shown then, the list no longer shows its dictations.
         /// </summary>
         [Fact]
         public void DeviceConnectAndDisconnectUpdateTheTree()
         {
             TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
             int before = host.Invoke(() => devices.Nodes.Count);
-            string laidOut = Path.Combine(Path.GetTempPath(), "dm-recorder-" + Guid.NewGuid().ToString("N"));
-            RecorderTests.LayOut(laidOut, "DS-9500", "SN0300");
-            string plugged = Path.Combine(host.RecordersFolder, "SN0300");
-            Directory.Move(laidOut, plugged);
+            string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0300", "AB", new System.Xml.Linq.XElement[0], "A/DS930001.DSS/AUTH31/31", "A/DS930002.DSS/AUTH32/32");
             host.WaitFor(() => devices.Nodes.Count == before + 1, "the recorder is not in the tree: " + string.Join(", ", host.Told));
-            Directory.Move(plugged, laidOut);
+            Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
+            host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
+            host.Invoke(() => devices.SelectedNode = folderA());
+            ContentsListPane list = host.WorkArea.ContentsListsGridlines;
+            host.WaitFor(() => list.AllDictations.Count == 2, "the recorder's dictations are not listed: " + string.Join(", ", host.Told));
+            Directory.Delete(plugged, true);
             host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
+            host.WaitFor(() => list.AllDictations.Count == 0, "the recorder's dictations are still listed");
         }
 
         /// <summary>

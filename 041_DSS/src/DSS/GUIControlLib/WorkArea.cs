@@ -326,7 +326,11 @@ namespace DSS.GUIControlLib
             }
             else if (e.connectEvent == DeviceController.DeviceConnectEvent.Disconnect)
             {
+                // The list that showed a folder of the recorder shows none, as for a selection without a folder
+                // (Mono's tree tells nothing when its selected node is removed).
+                bool shown = contentsList.CurrentView.Device == e.targetDevice;
                 deviceTree.DeleteDevice(e.targetDevice);
+                if (shown) contentsList.DSSTreeView_AfterSelect(deviceTree.Tree, null);
                 if (fileOperation != null) fileOperation.DisconnectedToDevice(e.targetDevice);
             }
             if (UpdateDevcieEvent != null) UpdateDevcieEvent();
