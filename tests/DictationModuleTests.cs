@@ -147,6 +147,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// Edit menu: the two dictations cut in the Recording Tray and pasted into Folder A move there with their
+        /// manage files.
+        /// </summary>
+        [Fact]
+        public void EditCutAndPasteMovesTheDictationsIntoAnotherFolder()
+        {
+            ImportAndSelect("DM0601.DSS");
+            string from = ImportAndSelect("DM0602.DSS");
+            Select("DM0601.DSS", "DM0602.DSS");
+            host.Click("cutMenuItem");
+            host.SelectFolder("Folder A");
+            string to = host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
+            // The clipboard is read back through the X server's selection: Paste is offered once it has come.
+            for (int i = 0; i < 50 && !host.Enabled("pasteMenuItem"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            host.Click("pasteMenuItem");
+            WaitListed("the dictations are not moved", "DM0601.DSS", "DM0602.DSS");
+            string[] files = { "DM0601.DSS", "DM0601.DSS.xml", "DM0602.DSS", "DM0602.DSS.xml" };
+            Assert.All(files, file => Assert.True(File.Exists(Path.Combine(to, file)) && !File.Exists(Path.Combine(from, file)), file + " is not moved"));
+        }
+
+        /// <summary>
         /// The contents list: a row clicked and another Ctrl-clicked are both selected.
         /// </summary>
         [Fact]
