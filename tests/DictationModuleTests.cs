@@ -123,10 +123,11 @@ namespace Tests
         {
             ImportAndSelect("DM0401.DSS");
             string folder = ImportAndSelect("DM0402.DSS");
+            ClickRow("DM0402.DSS");
             host.Click("selectAllMenuItem");
             Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
             // Ctrl+A, one row clicked again.
-            Select("DM0402.DSS");
+            ClickRow("DM0402.DSS");
             host.Press(Keys.Control | Keys.A);
             Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
 
@@ -178,13 +179,18 @@ namespace Tests
         {
             ImportAndSelect("DM0701.DSS");
             ImportAndSelect("DM0702.DSS");
-            GeneralDataGridView list = host.Invoke(() => host.WorkArea.GetCurrentView());
-            Func<string, DataGridViewCell> nameCell = name => host.Invoke(() => list.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => name.Equals(c.Value as string)));
             Func<string> selected = () => host.Invoke(() => string.Join(" ", host.WorkArea.ContentsListsGridlines.SelectedDictations.Select(d => d.FileName).OrderBy(n => n)));
-            host.ClickCell(list, nameCell("DM0701.DSS"), false);
+            ClickRow("DM0701.DSS");
             host.WaitFor(() => selected() == "DM0701.DSS", "the row clicked is not selected alone: " + selected());
-            host.ClickCell(list, nameCell("DM0702.DSS"), true);
+            ClickRow("DM0702.DSS", true);
             host.WaitFor(() => selected() == "DM0701.DSS DM0702.DSS", "the row Ctrl-clicked is not added: " + selected());
+        }
+
+        /// <summary>Clicks the file name of the dictation's row with the mouse (Ctrl held if asked), as the user does.</summary>
+        private void ClickRow(string name, bool control = false)
+        {
+            GeneralDataGridView list = host.Invoke(() => host.WorkArea.GetCurrentView());
+            host.ClickCell(list, host.Invoke(() => list.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => name.Equals(c.Value as string))), control);
         }
 
         /// <summary>
