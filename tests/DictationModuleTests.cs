@@ -531,11 +531,13 @@ namespace Tests
             WaitListed("the joined dictation is not listed", "DM0202.DSS");
 
             Select("DM0202.DSS");
-            // Wave picked in the format list offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
+            // Wave picked in the format list (offered with the deletion of the original) offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
             string[] attributes = null;
+            bool choosable = false;
             host.Answer<ConvertDictationDialog>(dialog =>
             {
                 ComboBox format = (ComboBox)Private(dialog, "_cboFormat"), attribute = (ComboBox)Private(dialog, "_cboAttribute");
+                choosable = format.Visible && format.Enabled && attribute.Enabled;
                 format.SelectedItem = "Wave";
                 attributes = attribute.Items.Cast<string>().ToArray();
                 attribute.SelectedItem = "Wave format 11 M8";
@@ -544,6 +546,7 @@ namespace Tests
             host.Click("convertDictationMenuItem");
 
             WaitListed("the converted dictation is not listed", "DM0202.WAV");
+            Assert.True(choosable, "the format can't be chosen");
             Assert.All(attributes, a => Assert.StartsWith("Wave format", a));
             byte[] wav = File.ReadAllBytes(Path.Combine(folder, "DM0202.WAV"));
             Assert.Equal("1 11025 8", BitConverter.ToInt16(wav, 22) + " " + BitConverter.ToInt32(wav, 24) + " " + BitConverter.ToInt16(wav, 34));

@@ -163,6 +163,8 @@ namespace DSS.GUIControlLib
             if (introStop != null) introStop(true);
             using (ConvertDictationDialog dialog = new ConvertDictationDialog())
             {
+                // the format and the deletion of the original (not a folder's automatic conversion, whose check box holds the format disabled)
+                dialog.Setting = ConvertDictationDialog.SettingOption.OriginalFileDelete;
                 if (dialog.ShowDialog(ParentFormMain) != DialogResult.OK) return;
                 FolderReference folder = ContentList.Folder;
                 CommandSpecification commandSpec;
