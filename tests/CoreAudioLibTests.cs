@@ -157,8 +157,9 @@ namespace Tests
 
     /// <summary>
     /// The dictation module's File > Start video-conference recording (041's FileEventOperation), clicked
-    /// in its main window: the conference recording window records a connected recorder's speaker and
-    /// microphone until it is stopped, and the recording is imported into the selected folder.
+    /// in its main window in a TCP/IP client session (the item is enabled only there): the conference
+    /// recording window records a connected recorder's speaker and microphone until it is stopped, and
+    /// the recording is imported into the selected folder.
     /// </summary>
     [Collection("DictationModule")]
     public class VideoConferenceRecordingTests : IDisposable
@@ -166,7 +167,7 @@ namespace Tests
         private readonly DictationModuleHost host;
         private readonly string recorders = Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N"));
 
-        private const string Unreachable = "File > Start Video-Conference Recording is disabled as the user sees it until the issue 'Dictation module: a TCP/IP client session can't be had, so File > Start Video-Conference Recording is never enabled and the client-file-access paths never run' is mended";
+        private readonly IDisposable session = DictationModuleHost.TcpIpClientSession();
 
         public VideoConferenceRecordingTests(DictationModuleHost host)
         {
@@ -174,14 +175,15 @@ namespace Tests
             CoreAudioLibTests.Connect(this.recorders);
         }
 
-        /// <summary>The window's recorders' folder is named again; the one of the test goes.</summary>
+        /// <summary>The window's recorders' folder is named again; the one of the test goes; the session is the console again.</summary>
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.host.RecordersFolder);
             Directory.Delete(this.recorders, true);
+            this.session.Dispose();
         }
 
-        [Fact(Skip = Unreachable)]
+        [Fact]
         public void FileStartVideoConferenceRecordingImportsTheRecordingIntoTheSelectedFolder()
         {
             this.host.SelectFolder("Recording Tray");
@@ -207,7 +209,7 @@ namespace Tests
             Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
         }
 
-        [Fact(Skip = Unreachable)]
+        [Fact]
         public void TheWindowRestoresARecordingThatWasInterrupted()
         {
             this.host.SelectFolder("Recording Tray");

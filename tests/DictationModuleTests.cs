@@ -412,6 +412,49 @@ namespace Tests
         }
 
         /// <summary>
+        /// Device menu in a TCP/IP client session (the recorders are a client's, reached through the client file
+        /// access), a recorder's Folder A shown: all its dictations are downloaded into the PC's Folder A.
+        /// </summary>
+        [Fact]
+        public void DeviceDownloadsAllThroughTheClientFileAccessInATcpIpClientSession()
+        {
+            TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
+            FileOperation engine = AppCoreModule.GetFileOperation();
+            using (DictationModuleHost.TcpIpClientSession())
+            {
+                int before = host.Invoke(() => devices.Nodes.Count);
+                string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0600", "AB", new System.Xml.Linq.XElement[0], "A/DS960001.DSS/AUTH61/61");
+                string downloaded = null;
+                try
+                {
+                    Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                        .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
+                    host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
+                    host.Invoke(() => devices.SelectedNode = folderA());
+                    host.WaitFor(() => host.WorkArea.ContentsListsGridlines.AllDictations.Count == 1, "the recorder's dictation is not listed: " + string.Join(", ", host.Told));
+                    host.Answer<FinishDownloadDialog>(dialog => dialog.Close());
+                    host.Click("downloadAllMenuItem");
+                    FolderReference pcFolder;
+                    engine.GetFolder(out pcFolder, FolderType.FolderA);
+                    downloaded = Path.Combine(pcFolder.TargetPath.PathIs, "DS960001.DSS");
+                    host.WaitFor(() => !engine.IsDownloading && File.Exists(downloaded) && File.Exists(downloaded + ".xml"), "not downloaded: " + string.Join(", ", host.Told));
+                }
+                finally
+                {
+                    // The engine lets go of the recorder the window told it of, then it is unplugged.
+                    host.Invoke(() => devices.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<DSS.DeviceOperation.Device>().Select(engine.DisconnectedToDevice).ToList());
+                    Directory.Delete(plugged, true);
+                    host.WaitFor(() => devices.Nodes.Count == before && !FileOperation.IsDeviceFolder(plugged), "the recorder is still in the tree or the engine");
+                    if (downloaded != null)
+                    {
+                        File.Delete(downloaded);
+                        File.Delete(downloaded + ".xml");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Device menu, with a recorder's Folder A shown (its folder in the recorders' tree selected): the
         /// dictation selected in it, then its whole Folder A, then all its folders are downloaded into the
         /// PC's folders of their types; the recorder's clock is set to the PC's.

@@ -417,6 +417,36 @@ namespace Tests.Helpers
             return (Control)typeof(DSS.DeviceOperation.DeviceController).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
         }
 
+        /// <summary>
+        /// The window's process in a TCP/IP client session from here until disposed, as README starts one: the
+        /// session's host (the Wtsapi32 stand-in) names the client machine (CLIENTNAME); the session's kind,
+        /// which RemoteSession asks once, is asked again.
+        /// </summary>
+        public static IDisposable TcpIpClientSession()
+        {
+            return new ClientSession(Environment.GetEnvironmentVariable("CLIENTNAME"));
+        }
+
+        private sealed class ClientSession : IDisposable
+        {
+            private static readonly FieldInfo Kind = typeof(RemoteSession).GetField("session", BindingFlags.NonPublic | BindingFlags.Static);
+            private readonly string before;
+
+            public ClientSession(string before)
+            {
+                this.before = before;
+                Environment.SetEnvironmentVariable("CLIENTNAME", "CLIENTPC");
+                Kind.SetValue(null, null);
+                Assert.Equal(RemoteMode.TcpIpClient, RemoteSession.Session);
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("CLIENTNAME", this.before);
+                Kind.SetValue(null, null);
+            }
+        }
+
         /// <summary>The fields of UtilDataManager's static events (the settings updated, the dictations moved).</summary>
         private static readonly FieldInfo[] SettingsEvents = typeof(UtilDataManager).GetEvents(BindingFlags.Public | BindingFlags.Static).Select(e => typeof(UtilDataManager).GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Static)).ToArray();
 

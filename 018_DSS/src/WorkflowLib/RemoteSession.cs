@@ -1,12 +1,14 @@
 using System;
+using System.Runtime.InteropServices;
 using AlmeLor;
 
 namespace DSS.WorkflowLib
 {
     /// <summary>
     /// The session this process runs in, as the terminal service reports its client's protocol
-    /// (051's TerminalSessionHelpers): ICA is a Citrix session, RDP a terminal service session,
-    /// none the machine's own console.
+    /// (051's TerminalSessionHelpers): ICA is a Citrix session, RDP a terminal service session;
+    /// with neither, a session whose host names its client machine is one of a client reached over
+    /// TCP/IP (the client file access), else the machine's own console.
     /// </summary>
     public static class RemoteSession
     {
@@ -24,11 +26,34 @@ namespace DSS.WorkflowLib
                     AlmeLor.RemoteMode? protocol = TerminalSessionHelpers.DetermineRemoteMode();
                     session = protocol == AlmeLor.RemoteMode.ICA ? RemoteMode.Citrix
                         : protocol == AlmeLor.RemoteMode.RDP ? RemoteMode.TerminalService
+                        : !string.IsNullOrEmpty(ClientName()) ? RemoteMode.TcpIpClient
                         : RemoteMode.Local;
                 }
                 return session.Value;
             }
         }
+
+        /// <summary>
+        /// The name of the session's client machine as the session's host reports it (WTSClientName), or null.
+        /// </summary>
+        private static string ClientName()
+        {
+            IntPtr name;
+            uint length;
+            if (!WTSQuerySessionInformation(IntPtr.Zero, -1, 10, out name, out length))
+            {
+                return null;
+            }
+            string text = Marshal.PtrToStringAnsi(name);
+            WTSFreeMemory(name);
+            return text;
+        }
+
+        [DllImport("Wtsapi32.dll")]
+        private static extern bool WTSQuerySessionInformation(IntPtr server, int sessionId, int infoClass, out IntPtr buffer, out uint length);
+
+        [DllImport("Wtsapi32.dll")]
+        private static extern void WTSFreeMemory(IntPtr memory);
 
         /// <summary>
         /// Whether the devices are those of a client reached by the client file access over TCP/IP
