@@ -157,8 +157,9 @@ namespace Tests
 
     /// <summary>
     /// The dictation module's File > Start video-conference recording (041's FileEventOperation), clicked
-    /// in its main window: the conference recording window records a connected recorder's speaker and
-    /// microphone until it is stopped, and the recording is imported into the selected folder.
+    /// in its main window in a TCP/IP client session (the item is enabled only there): the conference
+    /// recording window records a connected recorder's speaker and microphone until it is stopped, and
+    /// the recording is imported into the selected folder.
     /// </summary>
     [Collection("DictationModule")]
     public class VideoConferenceRecordingTests : IDisposable
@@ -166,17 +167,20 @@ namespace Tests
         private readonly DictationModuleHost host;
         private readonly string recorders = Path.Combine(Path.GetTempPath(), "vcr-recorders-" + Guid.NewGuid().ToString("N"));
 
+        private readonly IDisposable session = DictationModuleHost.TcpIpClientSession();
+
         public VideoConferenceRecordingTests(DictationModuleHost host)
         {
             this.host = host;
             CoreAudioLibTests.Connect(this.recorders);
         }
 
-        /// <summary>The window's recorders' folder is named again; the one of the test goes.</summary>
+        /// <summary>The window's recorders' folder is named again; the one of the test goes; the session is the console again.</summary>
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("RECORDERS_FOLDER", this.host.RecordersFolder);
             Directory.Delete(this.recorders, true);
+            this.session.Dispose();
         }
 
         [Fact]

@@ -115,15 +115,20 @@ namespace Tests
         }
 
         /// <summary>
-        /// Edit menu: select all selects every dictation the folder lists. View menu: refresh lists a
-        /// dictation put into the folder's directory behind the list's back.
+        /// Edit menu: select all, offered once a row is clicked, and Ctrl+A select every dictation the folder
+        /// lists. View menu: refresh lists a dictation put into the folder's directory behind the list's back.
         /// </summary>
         [Fact]
         public void EditSelectsAllAndViewRefreshesTheList()
         {
             ImportAndSelect("DM0401.DSS");
             string folder = ImportAndSelect("DM0402.DSS");
+            ClickRow("DM0402.DSS");
             host.Click("selectAllMenuItem");
+            Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
+            // Ctrl+A, one row clicked again.
+            ClickRow("DM0402.DSS");
+            host.Press(Keys.Control | Keys.A);
             Assert.Equal(Rows(), host.Invoke(() => host.WorkArea.ContentsListsGridlines.SelectedDictations.Count));
 
             // Put there while the folder's watch is paused (as a command pauses it): only the refresh lists it.
@@ -143,8 +148,54 @@ namespace Tests
         }
 
         /// <summary>
+        /// Edit menu: the two dictations cut in the Recording Tray and pasted into Folder A move there with their
+        /// manage files.
+        /// </summary>
+        [Fact]
+        public void EditCutAndPasteMovesTheDictationsIntoAnotherFolder()
+        {
+            ImportAndSelect("DM0601.DSS");
+            string from = ImportAndSelect("DM0602.DSS");
+            Select("DM0601.DSS", "DM0602.DSS");
+            host.Click("cutMenuItem");
+            host.SelectFolder("Folder A");
+            string to = host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
+            // The clipboard is read back through the X server's selection: Paste is offered once it has come.
+            for (int i = 0; i < 50 && !host.Enabled("pasteMenuItem"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            host.Click("pasteMenuItem");
+            WaitListed("the dictations are not moved", "DM0601.DSS", "DM0602.DSS");
+            string[] files = { "DM0601.DSS", "DM0601.DSS.xml", "DM0602.DSS", "DM0602.DSS.xml" };
+            Assert.All(files, file => Assert.True(File.Exists(Path.Combine(to, file)) && !File.Exists(Path.Combine(from, file)), file + " is not moved"));
+        }
+
+        /// <summary>
+        /// The contents list: a row clicked and another Ctrl-clicked are both selected.
+        /// </summary>
+        [Fact]
+        public void CtrlClickAddsARowToTheSelection()
+        {
+            ImportAndSelect("DM0701.DSS");
+            ImportAndSelect("DM0702.DSS");
+            Func<string> selected = () => host.Invoke(() => string.Join(" ", host.WorkArea.ContentsListsGridlines.SelectedDictations.Select(d => d.FileName).OrderBy(n => n)));
+            ClickRow("DM0701.DSS");
+            host.WaitFor(() => selected() == "DM0701.DSS", "the row clicked is not selected alone: " + selected());
+            ClickRow("DM0702.DSS", true);
+            host.WaitFor(() => selected() == "DM0701.DSS DM0702.DSS", "the row Ctrl-clicked is not added: " + selected());
+        }
+
+        /// <summary>Clicks the file name of the dictation's row with the mouse (Ctrl held if asked), as the user does.</summary>
+        private void ClickRow(string name, bool control = false)
+        {
+            GeneralDataGridView list = host.Invoke(() => host.WorkArea.GetCurrentView());
+            host.ClickCell(list, host.Invoke(() => list.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => name.Equals(c.Value as string))), control);
+        }
+
+        /// <summary>
         /// Tools menu: the hotkeys are turned on and off in the user's keyboard settings; without a
-        /// valid licence (no licence server answers here) the options stay closed.
+        /// valid licence (no licence server answers here) the options stay closed (their item disabled).
         /// </summary>
         [Fact]
         public void ToolsTurnsTheHotkeysOnAndOffAndKeepsTheOptionsClosedUnlicensed()
@@ -161,15 +212,7 @@ namespace Tests
             host.Click("hotkeyOnOffMenuItem");
             Assert.Equal(before, hotkeys());
 
-            bool opened = false;
-            host.Answer<DSS.GUIControlLib.OptionDialog.OptionBaseForm>(dialog =>
-            {
-                opened = true;
-                dialog.Close();
-            });
-            host.Click("optionsMenuItem");
-            System.Threading.Thread.Sleep(1000);
-            Assert.False(opened);
+            Assert.False(host.Enabled("optionsMenuItem"));
         }
 
         /// <summary>
@@ -251,7 +294,7 @@ namespace Tests
 
         /// <summary>
         /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
-        /// its record button and stopped, the bar closed as the user closes it, the new dictation is listed
+        /// its record button and stopped at it, the bar closed as the user closes it, the new dictation is listed
         /// in the Recording Tray under a new name with its recording time.
         /// </summary>
         [Fact]
@@ -268,10 +311,11 @@ namespace Tests
                 host.WaitFor(() => (bar = Application.OpenForms.OfType<TranscribeBar>().FirstOrDefault()) != null, "the recording bar did not open: " + string.Join(", ", host.Told));
                 PlayButtonEventOperation play = bar.PlayButtonEventOperation;
                 host.WaitFor(() => bar.ButtonPanel.EnableRecordButton && play.State == DSS.PlayerLib.PlayerState.Stop, "the recording bar cannot record");
-                host.Invoke(() => { play.Record(); return true; });
+                ImageButton record = (ImageButton)Private(bar.ButtonPanel, "recordButton");
+                host.Invoke(() => { DictationModuleHost.ClickButton(record); return true; });
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Record, "it does not record");
                 System.Threading.Thread.Sleep(1000);
-                host.Invoke(() => { play.Stop(); return true; });
+                host.Invoke(() => { DictationModuleHost.ClickButton(record); return true; });
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
                 host.Invoke(() => { bar.Close(); return true; });
                 host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));
@@ -347,20 +391,67 @@ namespace Tests
 
         /// <summary>
         /// Device: a recorder that is connected appears in the recorders' tree and goes when it is
-        /// disconnected.
+        /// disconnected; its Folder A shown then, the list no longer shows its dictations.
         /// </summary>
         [Fact]
         public void DeviceConnectAndDisconnectUpdateTheTree()
         {
             TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
             int before = host.Invoke(() => devices.Nodes.Count);
-            string laidOut = Path.Combine(Path.GetTempPath(), "dm-recorder-" + Guid.NewGuid().ToString("N"));
-            RecorderTests.LayOut(laidOut, "DS-9500", "SN0300");
-            string plugged = Path.Combine(host.RecordersFolder, "SN0300");
-            Directory.Move(laidOut, plugged);
+            string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0300", "AB", new System.Xml.Linq.XElement[0], "A/DS930001.DSS/AUTH31/31", "A/DS930002.DSS/AUTH32/32");
             host.WaitFor(() => devices.Nodes.Count == before + 1, "the recorder is not in the tree: " + string.Join(", ", host.Told));
-            Directory.Move(plugged, laidOut);
+            Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
+            host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
+            host.Invoke(() => devices.SelectedNode = folderA());
+            ContentsListPane list = host.WorkArea.ContentsListsGridlines;
+            host.WaitFor(() => list.AllDictations.Count == 2, "the recorder's dictations are not listed: " + string.Join(", ", host.Told));
+            Directory.Delete(plugged, true);
             host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
+            host.WaitFor(() => list.AllDictations.Count == 0, "the recorder's dictations are still listed");
+        }
+
+        /// <summary>
+        /// Device menu in a TCP/IP client session (the recorders are a client's, reached through the client file
+        /// access), a recorder's Folder A shown: all its dictations are downloaded into the PC's Folder A.
+        /// </summary>
+        [Fact]
+        public void DeviceDownloadsAllThroughTheClientFileAccessInATcpIpClientSession()
+        {
+            TreeView devices = host.WorkArea.DeviceTreeObj.Tree;
+            FileOperation engine = AppCoreModule.GetFileOperation();
+            using (DictationModuleHost.TcpIpClientSession())
+            {
+                int before = host.Invoke(() => devices.Nodes.Count);
+                string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0600", "AB", new System.Xml.Linq.XElement[0], "A/DS960001.DSS/AUTH61/61");
+                string downloaded = null;
+                try
+                {
+                    Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                        .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
+                    host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
+                    host.Invoke(() => devices.SelectedNode = folderA());
+                    host.WaitFor(() => host.WorkArea.ContentsListsGridlines.AllDictations.Count == 1, "the recorder's dictation is not listed: " + string.Join(", ", host.Told));
+                    host.Answer<FinishDownloadDialog>(dialog => dialog.Close());
+                    host.Click("downloadAllMenuItem");
+                    FolderReference pcFolder;
+                    engine.GetFolder(out pcFolder, FolderType.FolderA);
+                    downloaded = Path.Combine(pcFolder.TargetPath.PathIs, "DS960001.DSS");
+                    host.WaitFor(() => !engine.IsDownloading && File.Exists(downloaded) && File.Exists(downloaded + ".xml"), "not downloaded: " + string.Join(", ", host.Told));
+                }
+                finally
+                {
+                    // The engine lets go of the recorder the window told it of, then it is unplugged.
+                    host.Invoke(() => devices.Nodes.Cast<TreeNode>().Select(n => n.Tag).OfType<DSS.DeviceOperation.Device>().Select(engine.DisconnectedToDevice).ToList());
+                    Directory.Delete(plugged, true);
+                    host.WaitFor(() => devices.Nodes.Count == before && !FileOperation.IsDeviceFolder(plugged), "the recorder is still in the tree or the engine");
+                    if (downloaded != null)
+                    {
+                        File.Delete(downloaded);
+                        File.Delete(downloaded + ".xml");
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -452,12 +543,13 @@ namespace Tests
 
         /// <summary>
         /// File menu: the selected dictation is split in two at the place chosen, two are joined
-        /// into one, one is converted to another audio format and one is exported.
+        /// into one, one is converted to the WAV format chosen among Wave's attributes (the first, 11 kHz 8 bit mono)
+        /// and one is exported.
         /// </summary>
         [Fact]
         public void FileSplitsJoinsConvertsAndExports()
         {
-            ImportAndSelect("DM0201.DSS");
+            string folder = ImportAndSelect("DM0201.DSS");
             host.Answer<SplitFile>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "playButton")).Enabled, () =>
             {
                 // The user clicks the middle of the track bar: the split place.
@@ -482,15 +574,25 @@ namespace Tests
             WaitListed("the joined dictation is not listed", "DM0202.DSS");
 
             Select("DM0202.DSS");
+            // Wave picked in the format list (offered with the deletion of the original) offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
+            string[] attributes = null;
+            bool choosable = false;
             host.Answer<ConvertDictationDialog>(dialog =>
             {
-                dialog.AudioFormat = OptionManagement.AudioFormat.WAVE16le22050m;
+                ComboBox format = (ComboBox)Private(dialog, "_cboFormat"), attribute = (ComboBox)Private(dialog, "_cboAttribute");
+                choosable = format.Visible && format.Enabled && attribute.Enabled;
+                format.SelectedItem = "Wave";
+                attributes = attribute.Items.Cast<string>().ToArray();
+                attribute.SelectedItem = "Wave format 11 M8";
                 ((Button)dialog.AcceptButton).PerformClick();
-
             });
             host.Click("convertDictationMenuItem");
 
             WaitListed("the converted dictation is not listed", "DM0202.WAV");
+            Assert.True(choosable, "the format can't be chosen");
+            Assert.All(attributes, a => Assert.StartsWith("Wave format", a));
+            byte[] wav = File.ReadAllBytes(Path.Combine(folder, "DM0202.WAV"));
+            Assert.Equal("1 11025 8", BitConverter.ToInt16(wav, 22) + " " + BitConverter.ToInt32(wav, 24) + " " + BitConverter.ToInt16(wav, 34));
 
             Select("DM0202.WAV");
             host.Click("exportDictationMenuItem");
@@ -519,7 +621,7 @@ namespace Tests
         /// <summary>
         /// Play menu: the selected dictation (its recorded length shown) plays and stops, takes an
         /// index mark where it stopped, goes fast forward to its end and rewinds to its top, jumps
-        /// to its end and top and back to the mark; the volume and the speed go up.
+        /// to its end and top (the dictation control bar's buttons) and back to the mark; the volume and the speed go up.
         /// </summary>
         [Fact]
         public void PlayPlaysMarksWindsAndSetsVolumeAndSpeed()
@@ -545,10 +647,21 @@ namespace Tests
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, wind.Item1 + " does not stop");
                 host.WaitFor(() => play.Position == wind.Item2, wind.Item1 + " does not reach " + wind.Item2);
             }
-            host.Click("JumpToEndMenuItem");
+            // The dictation control bar's end and top buttons (the menu's jump items are hidden: a hotkey the user
+            // sets reaches them); the bar shown by its View item, as the user shows it, and hidden again.
+            bool shown = host.Invoke(() => bar.Visible);
+            if (!shown)
+            {
+                host.Click("playbackControlBarMenuItem");
+            }
+            host.Invoke(() => { DictationModuleHost.ClickButton((ImageButton)Private(bar, "endButton")); return true; });
             host.WaitFor(() => play.Position == 4000, "it does not jump to the end");
-            host.Click("JumpToTopMenuItem");
+            host.Invoke(() => { DictationModuleHost.ClickButton((ImageButton)Private(bar, "startButton")); return true; });
             host.WaitFor(() => play.Position == 0, "it does not jump to the top");
+            if (!shown)
+            {
+                host.Click("playbackControlBarMenuItem");
+            }
             host.Click("nextIndexMarkMenuItem");
             host.WaitFor(() => play.Position == stopped, "it does not go to the mark");
 

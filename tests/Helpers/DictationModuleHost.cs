@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -110,20 +111,115 @@ namespace Tests.Helpers
             this.Click(this.Field<ToolStripMenuItem>(menuItem));
         }
 
-        /// <summary>Clicks the menu item as the user does (its menu opened first, which sets the items' states).</summary>
+        /// <summary>
+        /// Clicks the menu item as the user does: its menus are opened from the menu bar down, which sets the
+        /// items' states, and it is clicked only if it is then enabled (a disabled one fails the test).
+        /// </summary>
         public void Click(ToolStripItem item)
+        {
+            string unavailable = this.Reach(item, true);
+            Assert.True(unavailable == null, unavailable + " is disabled as the user sees it");
+        }
+
+        /// <summary>Whether the menu item is enabled as the user sees it when they open its menus.</summary>
+        public bool Enabled(string menuItem)
+        {
+            return this.Reach(this.Field<ToolStripMenuItem>(menuItem), false) == null;
+        }
+
+        /// <summary>
+        /// Opens the item's menus from the menu bar down and closes them again, clicking the item while they are
+        /// open if it is enabled and asked to; gives the text of the first of them that is hidden or disabled.
+        /// </summary>
+        private string Reach(ToolStripItem item, bool click)
+        {
+            // The user waits while a command's progress window holds the window disabled.
+            SpinWait.SpinUntil(() => this.Invoke(() => this.Window.Enabled), 30000);
+            return this.Invoke(() =>
+            {
+                var menus = new List<ToolStripItem> { item };
+                while (menus[0].OwnerItem is ToolStripMenuItem)
+                {
+                    menus.Insert(0, menus[0].OwnerItem);
+                }
+                var opened = new Stack<ToolStripMenuItem>();
+                ToolStripItem unavailable = menus.FirstOrDefault(menu =>
+                {
+                    if (!menu.Available || !menu.Enabled)
+                    {
+                        return true;
+                    }
+                    if (menu != item)
+                    {
+                        opened.Push((ToolStripMenuItem)menu);
+                        opened.Peek().ShowDropDown();
+                    }
+                    return false;
+                });
+                if (unavailable == null && click)
+                {
+                    // Clicked in its open menu, which the click closes before the item runs.
+                    item.PerformClick();
+                }
+                while (opened.Count > 0)
+                {
+                    opened.Pop().HideDropDown();
+                }
+                return unavailable?.Text;
+            });
+        }
+
+        /// <summary>
+        /// Clicks a button of a play bar as the user does, on its thread: only one that shows, enabled and whole
+        /// (as wide and high as its image); another fails the test.
+        /// </summary>
+        public static void ClickButton(ImageButton button)
+        {
+            Assert.True(button.Visible && button.Enabled && button.Width >= button.Image.Width && button.Height >= button.Image.Height,
+                button.Name + " can't be clicked: " + button.Size + " showing " + button.Image.Size + (button.Visible ? "" : ", hidden") + (button.Enabled ? "" : ", disabled"));
+            var click = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
+            {
+                typeof(ImageButton).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { handler == "OnClick" ? typeof(EventArgs) : typeof(MouseEventArgs) }, null).Invoke(button, new object[] { click });
+            }
+        }
+
+        /// <summary>
+        /// Presses the keys as the user does in the window: the control that has its focus (the window's active
+        /// control) takes them, its command keys first (the menus' shortcuts), as the window gets them.
+        /// </summary>
+        public void Press(Keys keys)
         {
             this.Invoke(() =>
             {
-                ToolStripMenuItem menu = item.OwnerItem as ToolStripMenuItem;
-                if (menu != null)
+                Control focused = this.Window;
+                while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
                 {
-                    menu.ShowDropDown();
-                    menu.HideDropDown();
+                    focused = ((ContainerControl)focused).ActiveControl;
                 }
-                item.PerformClick();
+                object[] key = { Message.Create(focused.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys };
+                BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+                if (!(bool)typeof(Control).GetMethod("ProcessCmdKey", member).Invoke(focused, key))
+                {
+                    typeof(Control).GetMethod("OnKeyDown", member).Invoke(focused, new object[] { new KeyEventArgs(keys) });
+                }
                 return true;
             });
+        }
+
+        /// <summary>Clicks the middle of the cell of the list with the mouse on the display (xdotool), Ctrl held if asked, as the user does.</summary>
+        public void ClickCell(GeneralDataGridView list, DataGridViewCell cell, bool control)
+        {
+            Point middle = this.Invoke(() =>
+            {
+                Rectangle shown = list.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
+                return list.PointToScreen(new Point(shown.X + shown.Width / 2, shown.Y + shown.Height / 2));
+            });
+            string click = "mousemove " + middle.X + " " + middle.Y + " click 1";
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", control ? "keydown ctrl " + click + " keyup ctrl" : click) { UseShellExecute = false }))
+            {
+                xdotool.WaitForExit();
+            }
         }
 
         /// <summary>Gives the next window of type T that a command opens to the answer, on the window's thread.</summary>
@@ -319,6 +415,36 @@ namespace Tests.Helpers
         private static Control MadeOn(DSS.DeviceOperation.DeviceController controller)
         {
             return (Control)typeof(DSS.DeviceOperation.DeviceController).GetField("invokeControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+        }
+
+        /// <summary>
+        /// The window's process in a TCP/IP client session from here until disposed, as README starts one: the
+        /// session's host (the Wtsapi32 stand-in) names the client machine (CLIENTNAME); the session's kind,
+        /// which RemoteSession asks once, is asked again.
+        /// </summary>
+        public static IDisposable TcpIpClientSession()
+        {
+            return new ClientSession(Environment.GetEnvironmentVariable("CLIENTNAME"));
+        }
+
+        private sealed class ClientSession : IDisposable
+        {
+            private static readonly FieldInfo Kind = typeof(RemoteSession).GetField("session", BindingFlags.NonPublic | BindingFlags.Static);
+            private readonly string before;
+
+            public ClientSession(string before)
+            {
+                this.before = before;
+                Environment.SetEnvironmentVariable("CLIENTNAME", "CLIENTPC");
+                Kind.SetValue(null, null);
+                Assert.Equal(RemoteMode.TcpIpClient, RemoteSession.Session);
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("CLIENTNAME", this.before);
+                Kind.SetValue(null, null);
+            }
         }
 
         /// <summary>The fields of UtilDataManager's static events (the settings updated, the dictations moved).</summary>
