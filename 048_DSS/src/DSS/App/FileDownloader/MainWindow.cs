@@ -1467,6 +1467,15 @@ namespace DSS.App.FileDownloader
         /// <param name="e">イベントオブジェクト</param>
         private void ChangeNotifyIcon(object sender, DownloadingEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                // The download's thread tells of its start and end: the icon is changed on the UI
+                // thread, which paints it (under Mono a change from another thread disposes the
+                // bitmap the tray window is painting), without holding up the download.
+                this.BeginInvoke(new FileDownloaderMain.DownloadingEventHandler(this.ChangeNotifyIcon), sender, e);
+                return;
+            }
+
             if (e.IsDownloading == true)
             {
                 // ｱｲｺﾝを変更
