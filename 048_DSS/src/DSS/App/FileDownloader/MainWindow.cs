@@ -913,6 +913,16 @@ namespace DSS.App.FileDownloader
             // Called from the Exit menu on the UI thread and from the exit-request task on a
             // thread-pool thread. The flag is set before anything is disposed, so a failing
             // dispose cannot leave it unset.
+            if (this.InvokeRequired)
+            {
+                // The exit request's task ends the program on the UI thread, which owns the tray
+                // icon (under Mono, hiding it from another thread waits for the tray window's unmap,
+                // which only the UI thread takes in, and the program hung).
+                Action act = this.Terminate;
+                this.Invoke(act);
+                return;
+            }
+
             try
             {
                 // ﾀｽｸﾄﾚｲから削除する前に、非表示にしておく(ﾀｽｸﾄﾚｲのｱｲｺﾝが残らないようにする為)
