@@ -577,20 +577,22 @@ namespace Tests
             // Wave picked in the format list (offered with the deletion of the original) offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
             string[] attributes = null;
             bool choosable = false;
+            // The WAV attributes' texts (11 kHz 8 bit mono first ... 48 kHz 16 bit mono).
+            string[] waveAttributes = Enumerable.Range((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WAVE_FORMAT_11M8, 9).Select(DSS.GUIResourceLib.Glossary.GetString).ToArray();
             host.Answer<ConvertDictationDialog>(dialog =>
             {
                 ComboBox format = (ComboBox)Private(dialog, "_cboFormat"), attribute = (ComboBox)Private(dialog, "_cboAttribute");
                 choosable = format.Visible && format.Enabled && attribute.Enabled;
-                format.SelectedItem = "Wave";
+                format.SelectedItem = DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WAVE);
                 attributes = attribute.Items.Cast<string>().ToArray();
-                attribute.SelectedItem = "Wave format 11 M8";
+                attribute.SelectedItem = waveAttributes[0];
                 ((Button)dialog.AcceptButton).PerformClick();
             });
             host.Click("convertDictationMenuItem");
 
             WaitListed("the converted dictation is not listed", "DM0202.WAV");
             Assert.True(choosable, "the format can't be chosen");
-            Assert.All(attributes, a => Assert.StartsWith("Wave format", a));
+            Assert.All(attributes, a => Assert.Contains(a, waveAttributes));
             byte[] wav = File.ReadAllBytes(Path.Combine(folder, "DM0202.WAV"));
             Assert.Equal("1 11025 8", BitConverter.ToInt16(wav, 22) + " " + BitConverter.ToInt32(wav, 24) + " " + BitConverter.ToInt16(wav, 34));
 
