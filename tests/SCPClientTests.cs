@@ -283,7 +283,7 @@ namespace Tests
             // and OK closes the box.
             Assert.True(SpinWait.SpinUntil(() => UpdateManagerHost.Shown("The download is finished."), 30000), "no box");
             WaitFor("User device profile is up to date", Logged);
-            UpdateManagerHost.Click("OK");
+            UpdateManagerHost.Click("OK", "The download is finished.");
             Assert.True(SpinWait.SpinUntil(() => !UpdateManagerHost.Shown("The download is finished."), 10000), "the box stays open");
         }
 

@@ -61,7 +61,7 @@ namespace Tests
             // The user is asked, shown the description in the profile's language.
             Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Shown("Long files play to the end"), 30));
             Assert.False(UpdateManagerHost.Shown("Lange Dateien"));
-            UpdateManagerHost.Click("Yes");
+            UpdateManagerHost.Click("Yes", "Long files play to the end");
 
             string module = Path.Combine(UpdateManagerCommon.SoftwareUpdataBasePath, UpdateManagerHost.Md5(installer));
             Assert.True(UpdateManagerHost.WaitFor(() => File.Exists(Path.Combine(module, "fin")), 60), "the download did not complete");
@@ -211,18 +211,18 @@ namespace Tests
                 {
                     client.RequestToUpdateFirmware("DS-9500", "SN0001");
                 }
-                UpdateManagerHost.Click("Yes");
+                UpdateManagerHost.Click("Yes", "Update the firmware DS-9500 to version 2.5?");
                 Assert.True(UpdateManagerHost.WaitFor(() => FirmwareVersion(upload) == "131077", 30), "the DS-9500's firmware was not written");
                 using (UpdateManagerWrapper client = UpdateManagerHost.Client())
                 {
                     client.RequestToUpdateFirmware("DS-9100", "SN0001");
                 }
-                UpdateManagerHost.Click("Yes");
+                UpdateManagerHost.Click("Yes", "Update the firmware DS-9100 to version 2.5?");
                 Assert.True(UpdateManagerHost.WaitFor(() => FirmwareVersion(copy) == "131077", 30), "the DS-9100's firmware was not written");
-                UpdateManagerHost.Click("OK");
+                UpdateManagerHost.Click("OK", "The firmware update is complete.");
 
                 // Then it still takes a check for updates, and stays until asked to exit.
-                Assert.True(UpdateManagerHost.WaitFor(() => !UpdateManagerHost.Shown("OK"), 20));
+                Assert.True(UpdateManagerHost.WaitFor(() => !UpdateManagerHost.Shown("The firmware update is complete."), 20));
                 using (UpdateManagerWrapper client = UpdateManagerHost.Client())
                 {
                     Assert.True(client.CheckUpdate(Package, Module, "Standalone", "7.1.0.5", server.Url + "update_info.xml", false, true));
@@ -245,7 +245,7 @@ namespace Tests
             {
                 Assert.True(UpdateManagerHost.WaitFor(() => UpdateManagerHost.Shown("Update Manager Test"), 30), "no test form");
                 Assert.False(manager.WaitForExit(2000));
-                UpdateManagerHost.Click("Close");
+                UpdateManagerHost.Click("Close", "Update Manager Test");
                 Assert.True(manager.WaitForExit(20000), "the update manager did not close itself");
             }
         }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using System.Threading;
 using DSS.UpdateManagerLibrary;
 using Microsoft.Win32;
@@ -146,7 +147,12 @@ namespace Tests.Helpers
 
         static string XDoTool(string arguments)
         {
-            using (Process p = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            return Run("xdotool", arguments);
+        }
+
+        static string Run(string program, string arguments)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
                 string output = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
@@ -160,12 +166,35 @@ namespace Tests.Helpers
             return XDoTool("search --name \"^" + text + "$\"").Length > 0;
         }
 
-        /// <summary>Clicks the button of that text, once it is shown.</summary>
-        public static void Click(string text)
+        /// <summary>
+        /// Clicks the button of that text in the window that shows the other text, once it is shown:
+        /// the other tests' boxes on the display (an OK, a Yes) are left alone.
+        /// </summary>
+        public static void Click(string text, string window)
         {
-            Assert.True(WaitFor(() => Shown(text), 30), text + " is not shown");
-            string window = XDoTool("search --name \"^" + text + "$\"").Split('\n')[0];
-            XDoTool("mousemove --window " + window + " 5 5 click 1");
+            string button = null;
+            Assert.True(WaitFor(() => (button = Within(window, text)) != null, 30), text + " is not shown in the window of " + window);
+            XDoTool("mousemove --window " + button + " 5 5 click 1");
+        }
+
+        /// <summary>The control of that text in a top-level window (xwininfo's tree of the display) that also shows the other text.</summary>
+        static string Within(string window, string text)
+        {
+            var tops = new List<List<Match>>();
+            foreach (string line in Run("xwininfo", "-root -tree").Split('\n'))
+            {
+                Match m = Regex.Match(line, "^( +)(0x[0-9a-f]+) (?:\"(.*)\"|\\(has no name\\)): \\(");
+                if (m.Success)
+                {
+                    if (tops.Count == 0 || m.Groups[1].Length <= tops[0][0].Groups[1].Length)
+                    {
+                        tops.Add(new List<Match>());
+                    }
+                    tops[tops.Count - 1].Add(m);
+                }
+            }
+            return tops.Where(top => top.Any(m => m.Groups[3].Value == window))
+                .SelectMany(top => top).Where(m => m.Groups[3].Value == text).Select(m => m.Groups[2].Value).FirstOrDefault();
         }
 
         /// <summary>A program that writes the arguments it was started with (one a line) to a file.</summary>
