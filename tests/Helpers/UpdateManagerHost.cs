@@ -154,17 +154,21 @@ namespace Tests.Helpers
             }
         }
 
-        /// <summary>Whether a window (or control) of that text is on the display.</summary>
+        /// <summary>
+        /// Whether a window (or control) of that text is on the display: mapped, since a closed window
+        /// can stay behind unmapped with its buttons' names (the test process keeps a DORVETRO
+        /// Express message box so), and a click on where it would be lands on what is shown there.
+        /// </summary>
         public static bool Shown(string text)
         {
-            return XDoTool("search --name \"^" + text + "$\"").Length > 0;
+            return XDoTool("search --onlyvisible --name \"^" + text + "$\"").Length > 0;
         }
 
         /// <summary>Clicks the button of that text, once it is shown.</summary>
         public static void Click(string text)
         {
             Assert.True(WaitFor(() => Shown(text), 30), text + " is not shown");
-            string window = XDoTool("search --name \"^" + text + "$\"").Split('\n')[0];
+            string window = XDoTool("search --onlyvisible --name \"^" + text + "$\"").Split('\n')[0];
             XDoTool("mousemove --window " + window + " 5 5 click 1");
         }
 
