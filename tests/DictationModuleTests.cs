@@ -294,8 +294,9 @@ namespace Tests
 
         /// <summary>
         /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
-        /// its record button and stopped at it, the bar closed as the user closes it, the new dictation is listed
-        /// in the Recording Tray under a new name with its recording time.
+        /// its record button and stopped at it, ended at the bar's Finished button (its dialog's OK, clicked only
+        /// when it shows whole), the bar closed as the user closes it, the new dictation is listed in the Recording
+        /// Tray under a new name with its recording time.
         /// </summary>
         [Fact]
         public void FileNewDictationRecordsANewDictation()
@@ -317,6 +318,11 @@ namespace Tests
                 System.Threading.Thread.Sleep(1000);
                 host.Invoke(() => { DictationModuleHost.ClickButton(record); return true; });
                 host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
+                bool asked = false;
+                host.Answer<DictationFinishedDialog>(dialog => { asked = true; Ok(dialog); });
+                Button finished = (Button)Private(bar.ButtonPanel, "finifshedButton");
+                host.Invoke(() => { DictationModuleHost.ClickButton(finished); return true; });
+                Assert.True(asked, "Finished opened no finish dialog");
                 host.Invoke(() => { bar.Close(); return true; });
                 host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));
                 host.WaitFor(() => (recorded = list.AllDictations.FirstOrDefault(d => !before.Contains(d.FilePath))) != null && recorded.RecordingTime > 0,

@@ -171,12 +171,13 @@ namespace Tests.Helpers
 
         /// <summary>
         /// Clicks a button of a play bar as the user does, on its thread: only one that shows, enabled and whole
-        /// (as wide and high as its image); another fails the test.
+        /// (as wide and high as its image, inside the bar); another fails the test.
         /// </summary>
         public static void ClickButton(ImageButton button)
         {
             Assert.True(button.Visible && button.Enabled && button.Width >= button.Image.Width && button.Height >= button.Image.Height,
                 button.Name + " can't be clicked: " + button.Size + " showing " + button.Image.Size + (button.Visible ? "" : ", hidden") + (button.Enabled ? "" : ", disabled"));
+            AssertInside(button);
             var click = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
             foreach (string handler in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
             {
@@ -219,6 +220,25 @@ namespace Tests.Helpers
             using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", control ? "keydown ctrl " + click + " keyup ctrl" : click) { UseShellExecute = false }))
             {
                 xdotool.WaitForExit();
+            }
+        }
+
+        /// <summary>Clicks a button of a bar (its Finished, Pending, Cancel) as the user does, on its thread: only one that shows, enabled and whole inside the bar.</summary>
+        public static void ClickButton(Button button)
+        {
+            Assert.True(button.Visible && button.Enabled, button.Name + " can't be clicked: " + (button.Enabled ? "hidden" : "disabled"));
+            AssertInside(button);
+            button.PerformClick();
+        }
+
+        /// <summary>Fails the test unless the control lies whole inside each control that holds it (what lies outside is cut off).</summary>
+        private static void AssertInside(Control control)
+        {
+            Rectangle shown = control.RectangleToScreen(control.ClientRectangle);
+            for (Control holder = control.Parent; holder != null; holder = holder.Parent)
+            {
+                Rectangle inside = holder.RectangleToScreen(holder.ClientRectangle);
+                Assert.True(inside.Contains(shown), control.Name + " lies outside " + holder.Name + ": " + shown + " in " + inside);
             }
         }
 

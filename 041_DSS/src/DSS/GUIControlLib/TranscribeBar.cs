@@ -156,6 +156,10 @@ namespace DSS.GUIControlLib
 				if (value)
 				{
 					controlPanel.SetDirectRecordingWindowUnderButtonGroup();
+					// 閉じるボタンは保留ボタンの位置に重なるので出しません（閉じるのはタイトルバーから）
+					controlPanel.ShowCloseButton = false;
+					// 直接録音の列は固定幅なので、終了ボタンの列まで見えるようにバーを表の幅まで広げます
+					this.ClientSize = new Size(Math.Max(this.ClientSize.Width, controlPanel.Controls["tblLayoutPanelDubleBuff"].PreferredSize.Width), this.ClientSize.Height);
 				}
 			}
 		}
