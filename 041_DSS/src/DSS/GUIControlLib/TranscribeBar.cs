@@ -156,9 +156,9 @@ namespace DSS.GUIControlLib
 				if (value)
 				{
 					controlPanel.SetDirectRecordingWindowUnderButtonGroup();
-					// 閉じるボタンは保留ボタンの位置に重なるので出しません（閉じるのはタイトルバーから）
+					// The Close button lies over Pending in this layout: it is hidden (the bar closes from its title bar).
 					controlPanel.ShowCloseButton = false;
-					// 直接録音の列は固定幅なので、終了ボタンの列まで見えるようにバーを表の幅まで広げます
+					// This layout's columns are all fixed: the bar is grown to their width, so the end buttons' column shows.
 					this.ClientSize = new Size(Math.Max(this.ClientSize.Width, controlPanel.Controls["tblLayoutPanelDubleBuff"].PreferredSize.Width), this.ClientSize.Height);
 				}
 			}
