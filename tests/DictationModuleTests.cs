@@ -406,15 +406,25 @@ namespace Tests
             int before = host.Invoke(() => devices.Nodes.Count);
             string plugged = FileOperationDeviceTests.LayOut(host.RecordersFolder, "SN0300", "AB", new System.Xml.Linq.XElement[0], "A/DS930001.DSS/AUTH31/31", "A/DS930002.DSS/AUTH32/32");
             host.WaitFor(() => devices.Nodes.Count == before + 1, "the recorder is not in the tree: " + string.Join(", ", host.Told));
+            ContentsListPane list = ShowRecorderFolderA(devices);
+            Directory.Delete(plugged, true);
+            host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
+            host.WaitFor(() => list.AllDictations.Count == 0, "the recorder's dictations are still listed");
+        }
+
+        /// <summary>
+        /// Shows the connected recorder's Folder A (its node in the recorders' tree selected) once the tree holds it,
+        /// and waits until the list shows its two dictations.
+        /// </summary>
+        ContentsListPane ShowRecorderFolderA(TreeView devices)
+        {
             Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
                 .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
             host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
             host.Invoke(() => devices.SelectedNode = folderA());
             ContentsListPane list = host.WorkArea.ContentsListsGridlines;
             host.WaitFor(() => list.AllDictations.Count == 2, "the recorder's dictations are not listed: " + string.Join(", ", host.Told));
-            Directory.Delete(plugged, true);
-            host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
-            host.WaitFor(() => list.AllDictations.Count == 0, "the recorder's dictations are still listed");
+            return list;
         }
 
         /// <summary>
@@ -490,12 +500,7 @@ namespace Tests
             };
             try
             {
-                Func<TreeNode> folderA = () => devices.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                    .FirstOrDefault(n => ((DSSTreeNode)n).TreeFolder.FolderType == FolderType.FolderA);
-                host.WaitFor(() => folderA() != null, "the recorder's folders are not in its tree: " + string.Join(", ", host.Told));
-                host.Invoke(() => devices.SelectedNode = folderA());
-                ContentsListPane list = host.WorkArea.ContentsListsGridlines;
-                host.WaitFor(() => list.AllDictations.Count == 2, "the recorder's dictations are not listed: " + string.Join(", ", host.Told));
+                ContentsListPane list = ShowRecorderFolderA(devices);
                 host.Invoke(() => { list.SetDictationSelectItem(list.AllDictations.Where(d => d.FileName == "DS950401.DSS").ToList()); return true; });
                 download("downloadSelectedFilesMenuItem", FolderType.FolderA, "AUTH41");
                 download("downloadFolderAMenuItem", FolderType.FolderA, "AUTH42");
