@@ -190,7 +190,7 @@ namespace Tests
             FolderReference folder = this.host.Invoke(() => this.host.WorkArea.ContentsListsGridlines.Folder);
             List<string> listed = this.Dictations(folder).Select(d => d.FilePath).ToList();
             var clock = new Stopwatch();
-            long recorded = 0;
+            long recorded = 0, stopped = 0;
             this.host.Answer<VideoConferenceRecordingWindow>(window =>
             {
                 window.Controls.OfType<Button>().Single(b => b.Text == "Record").PerformClick();
@@ -201,12 +201,14 @@ namespace Tests
                     stop.Dispose();
                     recorded = clock.ElapsedMilliseconds;
                     window.Controls.OfType<Button>().Single(b => b.Text == "Stop").PerformClick();
+                    stopped = clock.ElapsedMilliseconds;
                 };
                 stop.Start();
             });
             DictationReference recording = this.Open(folder).Single(d => !listed.Contains(d.FilePath));
             Assert.Equal(".dss", Path.GetExtension(recording.FileName).ToLower());
-            Assert.InRange(recording.RecordingTime, recorded - 300, recorded + 300);
+            // The capture ends while Stop runs, which a loaded machine may take a while over.
+            Assert.InRange(recording.RecordingTime, recorded - 300, stopped + 300);
         }
 
         [Fact]
