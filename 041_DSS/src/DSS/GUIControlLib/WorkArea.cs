@@ -357,7 +357,7 @@ namespace DSS.GUIControlLib
             PlayEvent.OpenDictation();
         }
 
-        /// <summary>the engine added, deleted or changed items: the list of their folder, if shown, is read again</summary>
+        /// <summary>the engine added, deleted or changed items: the kept list of their folder, shown or not, is read again</summary>
         private void FileOperation_ItemStatusChanged(object sender, ItemStatusChangedEventArgs e)
         {
             if (this.InvokeRequired)
@@ -365,10 +365,12 @@ namespace DSS.GUIControlLib
                 this.BeginInvoke(new ItemStatusChangedEventHandler(FileOperation_ItemStatusChanged), sender, e);
                 return;
             }
-            FolderReference shown = contentsList.Folder;
-            if (shown != null && e.TargetFolder != null && shown.FolderType == e.TargetFolder.FolderType && shown.FolderID == e.TargetFolder.FolderID)
+            foreach (DSSDataGridView view in contentsList.Views)
             {
-                contentsList.CurrentView.DataRefresh();
+                if (view.Folder != null && e.TargetFolder != null && view.Folder.FolderType == e.TargetFolder.FolderType && view.Folder.FolderID == e.TargetFolder.FolderID)
+                {
+                    view.DataRefresh();
+                }
             }
         }
 
