@@ -728,19 +728,26 @@ namespace DSS.GUIControlLib
 			{
 				return;
 			}
-			if (errorMessages == null)
-			{
-				CreateErrorMessages();
-			}
-
-			int textId;
-			string message = errorMessages.TryGetValue(result, out textId) ? Glossary.GetString(textId) : string.Empty;
+			string message = ErrorMessage(result);
 			if (string.IsNullOrEmpty(message))
 			{
 				Log.Output(Log.LogType.Warn, "CommonMethods", "ErrorMessageShow", "メッセージのない結果コード({0}:{1})", moduleType.ToString(), result.ToString());
 				return;
 			}
 			MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+
+		/// <summary>
+		/// 結果コードのエラーメッセージを返します。メッセージのない結果コードは空文字列です。
+		/// </summary>
+		public static string ErrorMessage(ResultCode result)
+		{
+			if (errorMessages == null)
+			{
+				CreateErrorMessages();
+			}
+			int textId;
+			return errorMessages.TryGetValue(result, out textId) ? Glossary.GetString(textId) : string.Empty;
 		}
 
 		/// <summary>

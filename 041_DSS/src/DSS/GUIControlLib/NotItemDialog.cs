@@ -26,15 +26,15 @@ namespace DSS.GUIControlLib
 			ListView itemListView = new ListView();
 			itemListView.View = View.Details;
 			itemListView.FullRowSelect = true;
-			itemListView.Columns.Add(Glossary.GetString(Glossary.DLG_FILE_NAME), 260);
-			itemListView.Columns.Add(string.Empty, 130);
+			itemListView.Columns.Add(Glossary.GetString(Glossary.DLG_FILE_NAME), 130);
+			itemListView.Columns.Add(string.Empty, 260);
 			itemListView.SetBounds(12, 36, 396, 174);
 			if (dictations != null)
 			{
 				foreach (ERROR_DICTATION error in dictations)
 				{
 					string name = (error.dictation != null) ? error.dictation.FileName : string.Empty;
-					itemListView.Items.Add(new ListViewItem(new string[] { name, error.code.ToString() }));
+					itemListView.Items.Add(new ListViewItem(new string[] { name, CommonMethods.ErrorMessage(error.code) }));
 				}
 			}
 			if (docs != null)
@@ -42,7 +42,7 @@ namespace DSS.GUIControlLib
 				foreach (ERROR_DOCUMENT error in docs)
 				{
 					string name = (error.document != null) ? error.document.FileName : string.Empty;
-					itemListView.Items.Add(new ListViewItem(new string[] { name, error.code.ToString() }));
+					itemListView.Items.Add(new ListViewItem(new string[] { name, CommonMethods.ErrorMessage(error.code) }));
 				}
 			}
 			Button okButton = new Button();
