@@ -149,7 +149,8 @@ namespace Tests
 
         /// <summary>
         /// Edit menu: the two dictations cut in the Recording Tray and pasted into Folder A move there with their
-        /// manage files.
+        /// manage files, and the Recording Tray, chosen again, no longer lists them. Converting one there is refused:
+        /// the box of files not handled gives the refusal's message.
         /// </summary>
         [Fact]
         public void EditCutAndPasteMovesTheDictationsIntoAnotherFolder()
@@ -169,6 +170,21 @@ namespace Tests
             WaitListed("the dictations are not moved", "DM0601.DSS", "DM0602.DSS");
             string[] files = { "DM0601.DSS", "DM0601.DSS.xml", "DM0602.DSS", "DM0602.DSS.xml" };
             Assert.All(files, file => Assert.True(File.Exists(Path.Combine(to, file)) && !File.Exists(Path.Combine(from, file)), file + " is not moved"));
+            host.SelectFolder("Recording Tray");
+            host.WaitFor(() => !host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Any(r => ((DictationReference)r.WorkItem).FileName.StartsWith("DM060")), "the Recording Tray still lists the dictations moved");
+
+            host.SelectFolder("Folder A");
+            Select("DM0601.DSS");
+            string reason = null;
+            host.Answer<ConvertDictationDialog>(dialog => ((Button)dialog.AcceptButton).PerformClick());
+            host.Answer<NotItemDialog>(dialog =>
+            {
+                reason = dialog.Controls.OfType<ListView>().Single().Items[0].SubItems[1].Text;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            host.Click("convertDictationMenuItem");
+            host.WaitFor(() => reason != null, "the refusal is not shown: " + string.Join(", ", host.Told));
+            Assert.Equal(DSS.GUIResourceLib.Glossary.GetString(99954), reason);
         }
 
         /// <summary>
