@@ -188,7 +188,7 @@ namespace Tests
                 control.GetHeaderInfo(out DssHeaderInfo info);
                 info.AuthorID = author;
                 info.JobNumber = jobNumber;
-                info.RecTimeLength = 2;
+                info.RecTimeLength = 2000;
                 control.SetHeaderInfo(info);
                 control.SetOptionalHeaderInfo(new DssOptionalInfo { WorkTypeID = worktype });
             }

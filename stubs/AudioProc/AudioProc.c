@@ -362,14 +362,14 @@ static int32_t DssHeader(Converter *self)
 static int32_t Convert(Converter *self)
 {
     int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
-    int (*seconds)(uint32_t, uint32_t *) = dssOperator("DssGetRecTimeLength");
+    int (*milliseconds)(uint32_t, uint32_t *) = dssOperator("DssGetRecTimeLength");
     int (*encrypted)(uint32_t, uint32_t *) = dssOperator("DssGetEncryptStatus");
     int (*close)(uint32_t) = dssOperator("DssCloseFile");
     int (*test)(const uint16_t *, const uint16_t *) = dssOperator("DssDecryptTestW");
     uint32_t handle, length = 0, isEncrypted = 0;
-    if (!open || !seconds || !encrypted || !close || !test || open(&handle, self->src) != 0)
+    if (!open || !milliseconds || !encrypted || !close || !test || open(&handle, self->src) != 0)
         return E_FAIL;
-    int result = seconds(handle, &length);
+    int result = milliseconds(handle, &length);
     if (result == 0) result = encrypted(handle, &isEncrypted);
     close(handle);
     if (result != 0) return E_FAIL;
@@ -381,9 +381,9 @@ static int32_t Convert(Converter *self)
     free(dest);
     if (!f) return E_FAIL;
     uint32_t blockAlign = self->format.Channels * (self->format.BitsPerSample / 8);
-    uint32_t dataSize = self->format.BitsPerSec / 8 * length;
+    uint32_t dataSize = (uint64_t)self->format.BitsPerSec / 8 * length / 1000;
     if (self->format.FileType == FILETYPE_WAV) {
-        dataSize = self->format.SamplesPerSec * blockAlign * length;
+        dataSize = (uint64_t)self->format.SamplesPerSec * length / 1000 * blockAlign;
         fwrite("RIFF", 1, 4, f); putLE(f, 36 + dataSize, 4); fwrite("WAVEfmt ", 1, 8, f);
         putLE(f, 16, 4); putLE(f, 1, 2); putLE(f, self->format.Channels, 2); putLE(f, self->format.SamplesPerSec, 4);
         putLE(f, self->format.SamplesPerSec * blockAlign, 4); putLE(f, blockAlign, 2); putLE(f, self->format.BitsPerSample, 2);
