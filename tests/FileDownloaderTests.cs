@@ -555,6 +555,41 @@ namespace Tests
         }
 
         [Fact]
+        public void AFolderThatConvertsToWMAGetsItsDictationsAsWMAFilesOfTheirLength()
+        {
+            ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
+            {
+                folder.SetFormatConversionEnabled(true);
+                folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.WMA64kbps4410kHzStereoCBR);
+                folder.SetDeletedOriginalFileInFormatConversion(true);
+            });
+            Start();
+
+            Connect("SN1010", "A/DS950091.DS2/AUTH1/1");
+
+            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
+            Assert.Equal(new[] { "DS950091.wma" }, Downloaded("Folder A"));
+            Assert.Equal("wmav2 44100 2 64000 2.0", Probe(Path.Combine(this.dictations, "Download Tray", "Folder A", "DS950091.wma")));
+        }
+
+        /// <summary>An audio file's codec, rate, channels, bit rate and length (s, to a tenth) as Debian's ffprobe reads them.</summary>
+        internal static string Probe(string file)
+        {
+            var start = new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name,sample_rate,channels,bit_rate:format=duration -of csv=p=0 \"" + file + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process probe = Process.Start(start))
+            {
+                string[] read = probe.StandardOutput.ReadToEnd().Split(new[] { ',', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                probe.WaitForExit();
+                read[read.Length - 1] = Math.Round(double.Parse(read[read.Length - 1], System.Globalization.CultureInfo.InvariantCulture), 1).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
+                return string.Join(" ", read);
+            }
+        }
+
+        [Fact]
         public void FoldersConvertingToTheDefaultFormatGetDSSFilesAnEncryptedOneEncryptedWithItsPassword()
         {
             foreach (DictationFolder.FolderType type in new[] { DictationFolder.FolderType.FolderA, DictationFolder.FolderType.FolderB })

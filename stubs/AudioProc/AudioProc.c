@@ -15,16 +15,21 @@
  * as a WAV file at the rate, channels and sample size asked for, to DSS or DS2 in the DssOperator
  * stand-in's layout (the source's header with the target's format and quality, then the audio bytes
  * at the target's bit rate), which is encrypted with the output's password (SetOutputPath) through
- * DssOperator's DssEncryptW. Other target formats (WMA), and an encrypted WAV, are refused
- * (E_NOTIMPL). Start runs the conversion at once.
+ * DssOperator's DssEncryptW, to WMA through Debian's ffmpeg (its wmav2 encoder at the rate, channels
+ * and bit rate asked for; a bit rate it does not take, below 24 kbps, fails the conversion). An
+ * encrypted WAV or WMA is refused (E_NOTIMPL). Start runs the conversion at once.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <dirent.h>
+#include <spawn.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/wait.h>
+
+extern char **environ;
 
 typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } GUID;
 
@@ -233,6 +238,7 @@ static const GUID IID_IAudioProcManager = { 0x74933957, 0xB5C5, 0x4DBA, { 0xA5, 
 #define E_FAIL ((int32_t)0x80004005)
 #define FILETYPE_DSS 1
 #define FILETYPE_DS2 2
+#define FILETYPE_WMA 3 /* the type of the WMA rows of 055's format table */
 #define FILETYPE_WAV 7
 enum { Unprocessing = 0, Processing = 1, Complete = 2, Interruption = 3 };
 
@@ -359,6 +365,26 @@ static int32_t DssHeader(Converter *self)
     return S_OK;
 }
 
+/* Silence of the recording time (ms) encoded by Debian's ffmpeg as WMA at the format's rate,
+   channels and bit rate. */
+static int32_t Wma(Converter *self, uint32_t length)
+{
+    char source[32], channels[16], time[32], bitRate[32];
+    snprintf(source, sizeof source, "anullsrc=r=%u", self->format.SamplesPerSec);
+    snprintf(channels, sizeof channels, "%u", self->format.Channels);
+    snprintf(time, sizeof time, "%ums", length);
+    snprintf(bitRate, sizeof bitRate, "%u", self->format.BitsPerSec);
+    char *dest = pathOf(self->dest);
+    char *argv[] = { "ffmpeg", "-nostdin", "-v", "error", "-y", "-f", "lavfi", "-i", source, "-ac", channels, "-t", time,
+        "-c:a", "wmav2", "-b:a", bitRate, "-f", "asf", dest, NULL };
+    pid_t pid;
+    int status = -1;
+    if (posix_spawnp(&pid, "ffmpeg", NULL, NULL, argv, environ) == 0)
+        waitpid(pid, &status, 0);
+    free(dest);
+    return status == 0 ? S_OK : E_FAIL;
+}
+
 static int32_t Convert(Converter *self)
 {
     int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
@@ -375,6 +401,8 @@ static int32_t Convert(Converter *self)
     if (result != 0) return E_FAIL;
     if (isEncrypted && (!self->password || test(self->src, self->password) != 0))
         return E_FAIL;
+    if (self->format.FileType == FILETYPE_WMA)
+        return Wma(self, length);
 
     char *dest = pathOf(self->dest);
     FILE *f = fopen(dest, "wb");
@@ -443,7 +471,7 @@ static int32_t SetNotification(Converter *self, void *callback) { return E_NOTIM
 static int32_t Prepare(Converter *self, const uint16_t *dest, const uint16_t *src, const char *password, AUDIOFORMAT *format)
 {
     if (!dest || !src || !format) return E_INVALIDARG;
-    if ((format->FileType != FILETYPE_WAV && format->FileType != FILETYPE_DSS && format->FileType != FILETYPE_DS2)
+    if ((format->FileType != FILETYPE_WAV && format->FileType != FILETYPE_DSS && format->FileType != FILETYPE_DS2 && format->FileType != FILETYPE_WMA)
         || format->BitsPerSample == 0 || format->Channels == 0) return E_NOTIMPL;
     free(self->dest); free(self->src); free(self->password);
     self->dest = copyWide(dest);
@@ -459,7 +487,7 @@ static int32_t GetOutputPath(Converter *self, uint16_t **path) { return E_NOTIMP
 static int32_t SetOutputPath(Converter *self, const uint16_t *path, const char *password)
 {
     if (!path) return E_INVALIDARG;
-    if (password && password[0] && self->format.FileType == FILETYPE_WAV) return E_NOTIMPL;
+    if (password && password[0] && (self->format.FileType == FILETYPE_WAV || self->format.FileType == FILETYPE_WMA)) return E_NOTIMPL;
     free(self->dest); free(self->outputPassword);
     self->dest = copyWide(path);
     self->outputPassword = password ? wideOf(password) : NULL;
