@@ -590,13 +590,14 @@ namespace Tests
         }
 
         [Fact]
-        public void FoldersConvertingToTheDefaultFormatGetDSSFilesAnEncryptedOneEncryptedWithItsPassword()
+        public void FoldersConvertingToDSSGetDSSFilesAnEncryptedOneEncryptedWithItsPassword()
         {
             foreach (DictationFolder.FolderType type in new[] { DictationFolder.FolderType.FolderA, DictationFolder.FolderType.FolderB })
             {
                 ConfigureFolder(type, folder =>
                 {
                     folder.SetFormatConversionEnabled(true);
+                    folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.DSS137kbps12kHzMonoSP);
                     folder.SetDeletedOriginalFileInFormatConversion(true);
                 });
             }
@@ -613,7 +614,7 @@ namespace Tests
                 using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(Path.Combine(this.dictations, "Download Tray", converted), false))
                 {
                     Assert.Equal(DssFileFormat.Dss, header.FileFormat);
-                    Assert.Equal(DssQuality.LP, header.Quality);
+                    Assert.Equal(DssQuality.SP, header.Quality);
                     Assert.Equal(converted.StartsWith("Folder B") ? DssEncryptStatus.Encrypt : DssEncryptStatus.NotEncrypted, header.EncryptionStatus);
                 }
             }
