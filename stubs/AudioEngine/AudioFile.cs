@@ -2,11 +2,15 @@
 // here): the audio of one file as the engine keeps it while it is open, its format and its bytes.
 // The engine can't decode or encode audio; the bytes are taken at the format's bit rate, so a
 // file's length is its number of audio bytes at that rate, and recorded audio is silence (zero
-// samples) at that rate. Two layouts are read and written: the DSS file of the DssOperator
+// samples) at that rate. Three layouts are read and written: the DSS file of the DssOperator
 // stand-in (its header block, then the audio; the header read through DssHeaderControl, encryption
-// through DssCrypt), and RIFF WAV with PCM data. Other files are not supported.
+// through DssCrypt), RIFF WAV with PCM data, and WMA, written by Debian's ffmpeg (silence of the
+// audio's length at the format's rate, channels and bit rate) and read by its ffprobe (format and
+// length). Other files are not supported.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using DSS.DssFormat;
@@ -25,6 +29,9 @@ namespace AudioProc
         private const int EncryptionLength = 4 + 16 + 16 + 32;
         private const int QualityOffset = 8 + 4 + 4 + 16 + 16 + 32 + 222 + 17;
 
+        /// <summary>The first bytes of a WMA file: its ASF container's header object GUID.</summary>
+        private static readonly byte[] AsfMagic = { 0x30, 0x26, 0xB2, 0x75 };
+
         internal AUDIOFORMAT Format;
 
         /// <summary>The DSS header block the audio came with (its fields are kept when it is saved), or null.</summary>
@@ -37,7 +44,7 @@ namespace AudioProc
             return new AudioFile { Format = format };
         }
 
-        /// <summary>Whether the file can be written: the DSS layout holds DSS and DS2, and WAV holds 8 or 16-bit PCM.</summary>
+        /// <summary>Whether the file can be written: the DSS layout holds DSS and DS2, WAV holds 8 or 16-bit PCM, and WMA (the type of the format tables' WMA rows) any.</summary>
         internal static bool IsSupported(AUDIOFORMAT format)
         {
             if (format.BitsPerSec == 0)
@@ -47,6 +54,10 @@ namespace AudioProc
             if ((FileType)format.FileType == FileType.WAV)
             {
                 return format.Channels > 0 && (format.BitsPerSample == 8 || format.BitsPerSample == 16);
+            }
+            if ((FileType)format.FileType == FileType.WMA_DSS)
+            {
+                return format.Channels > 0;
             }
             return (FileType)format.FileType == FileType.DSS || (FileType)format.FileType == FileType.DS2;
         }
@@ -143,6 +154,10 @@ namespace AudioProc
             {
                 return LoadDss(path, password, data, out file, out encrypted);
             }
+            if (data.Length >= AsfMagic.Length && data[0] == AsfMagic[0] && data[1] == AsfMagic[1] && data[2] == AsfMagic[2] && data[3] == AsfMagic[3])
+            {
+                return LoadWma(path, out file);
+            }
             return LoadWav(data, out file);
         }
 
@@ -232,6 +247,39 @@ namespace AudioProc
             return 0;
         }
 
+        /// <summary>A WMA file as ffprobe reads it: its rate, channels, bit rate and length; its audio is silence of that length.</summary>
+        private static int LoadWma(string path, out AudioFile file)
+        {
+            file = null;
+            string probed = Run("ffprobe", "-v error -select_streams a:0 -show_entries stream=codec_name,sample_rate,channels,bit_rate:format=duration -of csv=p=0 " + Quoted(path));
+            string[] value = (probed ?? string.Empty).Split(new[] { ',', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            if (value.Length != 5 || !value[0].StartsWith("wmav"))
+            {
+                return AudioEngine.Result(APErrorCode.AP_E_FILE_NOT_SUPPORT);
+            }
+            file = new AudioFile { Format = new AUDIOFORMAT((byte)FileType.WMA_DSS, 255u, 0u, ushort.Parse(value[2]), long.Parse(value[1]), long.Parse(value[3]), 16) };
+            file.Audio = new byte[file.BytesOf((long)(double.Parse(value[4], CultureInfo.InvariantCulture) * 1000))];
+            return 0;
+        }
+
+        /// <summary>Runs one of Debian's ffmpeg programs: what it wrote, or null when it failed.</summary>
+        private static string Run(string program, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode == 0 ? output : null;
+            }
+        }
+
+        /// <summary>A path as a program's argument, its backslashes as this system's separators.</summary>
+        private static string Quoted(string path)
+        {
+            return "\"" + path.Replace('\\', '/') + "\"";
+        }
+
         /// <summary>
         /// Writes the file in its format's layout: a DSS file gets its header block (a new one when
         /// it has none) telling its format, quality and recording time, encrypted with the password
@@ -245,12 +293,18 @@ namespace AudioProc
             }
             try
             {
-                if ((FileType)this.Format.FileType == FileType.WAV)
+                if ((FileType)this.Format.FileType == FileType.WAV || (FileType)this.Format.FileType == FileType.WMA_DSS)
                 {
                     if (!string.IsNullOrEmpty(password))
                     {
                         // Only the DSS layout holds an encrypted file.
                         return AudioEngine.Result(APErrorCode.AP_E_FORMAT_NOT_SUPPORT);
+                    }
+                    if ((FileType)this.Format.FileType == FileType.WMA_DSS)
+                    {
+                        string arguments = string.Format(CultureInfo.InvariantCulture, "-nostdin -v error -y -f lavfi -i anullsrc=r={0} -ac {1} -t {2}ms -c:a wmav2 -b:a {3} -f asf {4}",
+                            this.Format.SamplesPerSec, this.Format.Channels, this.Duration, this.Format.BitsPerSec, Quoted(path));
+                        return Run("ffmpeg", arguments) != null ? 0 : AudioEngine.Result(APErrorCode.AP_E_ENCODE);
                     }
                     File.WriteAllBytes(path, this.WavBytes());
                     return 0;
