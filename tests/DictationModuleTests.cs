@@ -619,6 +619,33 @@ namespace Tests
             WaitForCommands();
         }
 
+        /// <summary>
+        /// File menu: a dictation converted to the WMA format chosen among Windows Media Audio's
+        /// attributes (128 kbps) is a WMA of its length, which the list opens with that length and plays.
+        /// </summary>
+        [Fact]
+        public void FileConvertsToWMAWhichPlays()
+        {
+            string folder = ImportAndSelect("DM0801.DSS", 4000);
+            host.Answer<ConvertDictationDialog>(dialog =>
+            {
+                ((ComboBox)Private(dialog, "_cboFormat")).SelectedItem = DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WINDOWS_MEDIA_AUDIO);
+                ((ComboBox)Private(dialog, "_cboAttribute")).SelectedItem = DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WMA_FORMAT_128Kast);
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            host.Click("convertDictationMenuItem");
+            WaitListed("the converted dictation is not listed", "DM0801.WMA");
+            Assert.Equal("wmav2 44100 2 128000 4.0", FileDownloaderTests.Probe(Path.Combine(folder, "DM0801.wma")));
+
+            Select("DM0801.WMA");
+            PlayButtonEventOperation play = host.WorkArea.PlayEvent.PlayButtonEventOperation;
+            host.WaitFor(() => Math.Abs(play.Duration - 4000) < 100, "the WMA's length is not shown: " + play.Duration);
+            host.Click("playStopMenuItem");
+            host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Play && play.Position >= 500, "it does not play");
+            host.Click("playStopMenuItem");
+            host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
+        }
+
         /// <summary>Waits until the commands the test started (split, join, export ...) have ended: the window's close ends their engine.</summary>
         private static void WaitForCommands()
         {

@@ -79,7 +79,7 @@ namespace OptionManagement
         INVALID = None,
 
         // Formats 041's dialogs name that the table has no row for (but the convert dialog's WAV formats
-        // WAVE8le* and WAVE16le48000m, which it has from here)
+        // WAVE8le* and WAVE16le48000m and its WMA formats WMA32 to WMA384, which it has from here)
         DSS_LP = 128, DS2_LP, DSSPROCP, DSS_PLUS_XP = DSSPROCP + 3, DSS_PRO_ROOM_IN, DSS_PRO_ROOM_OUT,
         DSC_44K16B2C,
         WAV_8ALAW_MON, WAV_8ALAW_STE, WAV_16ALAW_MON, WAV_16ALAW_STE, WAV_8ULAW_MON, WAV_8ULAW_STE,

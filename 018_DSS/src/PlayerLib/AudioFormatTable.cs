@@ -66,6 +66,16 @@ namespace DSS.PlayerLib
                 audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 22050u, 176400u, 8));
                 audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 44100u, 352800u, 8));
                 audioFormatStructList.Add(new AUDIOFORMAT(7, 255u, 0u, 1, 48000u, 768000u, 16));
+                // The WMA formats the convert dialog offers by bit rate, at 44.1 kHz: 32 and 48 kbps
+                // mono (as the WMA rows above), 64 to 384 kbps stereo.
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 1, 44100u, 32000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 1, 44100u, 48000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 64000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 80000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 96000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 128000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 256000u, 16));
+                audioFormatStructList.Add(new AUDIOFORMAT(3, 255u, 0u, 2, 44100u, 384000u, 16));
             }
 
             // The IDs are not unique: 16 and 18 each appear twice. Looking up an ID returns only
@@ -106,6 +116,14 @@ namespace DSS.PlayerLib
                 audioFormatEnumList.Add(AudioFormat.WAVE8le22050m);
                 audioFormatEnumList.Add(AudioFormat.WAVE8le44100m);
                 audioFormatEnumList.Add(AudioFormat.WAVE16le48000m);
+                audioFormatEnumList.Add(AudioFormat.WMA32);
+                audioFormatEnumList.Add(AudioFormat.WMA48);
+                audioFormatEnumList.Add(AudioFormat.WMA64);
+                audioFormatEnumList.Add(AudioFormat.WMA80);
+                audioFormatEnumList.Add(AudioFormat.WMA96);
+                audioFormatEnumList.Add(AudioFormat.WMA128);
+                audioFormatEnumList.Add(AudioFormat.WMA256);
+                audioFormatEnumList.Add(AudioFormat.WMA384);
             }
         }
 

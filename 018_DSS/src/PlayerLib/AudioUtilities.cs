@@ -74,6 +74,15 @@ namespace DSS.PlayerLib
 				case AudioFormat.StandardWMA32kbit:
 				case AudioFormat.StandardWMA48kbit:
 				case AudioFormat.StandardWMA64kbit:
+				// The convert dialog's WMA formats
+				case AudioFormat.WMA32:
+				case AudioFormat.WMA48:
+				case AudioFormat.WMA64:
+				case AudioFormat.WMA80:
+				case AudioFormat.WMA96:
+				case AudioFormat.WMA128:
+				case AudioFormat.WMA256:
+				case AudioFormat.WMA384:
 					extension = FileUtil.GetExtension(FileType.WMA, encrypt);
 					break;
 				case AudioFormat.MP332kbit:
