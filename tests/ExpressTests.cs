@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,8 +14,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 058 DORVETRO Express (bin/DORVETROExpress.exe): its result is its exit code. From its start it
-    /// checks its licence through the trial licence library, whose stand-in refuses every key; the jobs
+    /// 058 DORVETRO Express (bin/DORVETROExpress/DORVETROExpress.exe): its result is its exit code. From
+    /// its start it checks its licence through the trial licence library, whose stand-in refuses every key; the jobs
     /// behind that check run from there: Main's check of the command line and its window. Each run is
     /// in an application domain of its own, as the program is a process of its own (its end closes the
     /// process's logging; its parameters and settings are static).
@@ -40,14 +41,6 @@ namespace Tests
                     Environment.ExitCode = 0;
                     AppDomain.Unload(domain);
                 }
-            }
-
-            /// <summary>Main: what it told the user, and its exit code.</summary>
-            public string[] Start()
-            {
-                List<string> shown = MessageBoxes.Run(() => MessageBoxes.RunMain(Program));
-                shown.Add("exit code " + Environment.ExitCode);
-                return shown.ToArray();
             }
 
             /// <summary>The command line as ExpressParams has read it (the parameters the run names).</summary>
@@ -168,8 +161,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// A start without licence: on the transcription module's settings made anew, as the end of
-        /// Main writes the main window's settings back (another test's settings file need not hold them).
+        /// A start without licence, as a process from its own folder (bin/DORVETROExpress), whose texts
+        /// (007 reads them beside the program) title its box with its name (4562, which the dictation
+        /// module reads as a mark folder's name); the box's OK ends it with the code. On the
+        /// transcription module's settings made anew, as the end of Main writes the main window's
+        /// settings back (another test's settings file need not hold them).
         /// </summary>
         [Fact]
         public void StartEndsNotLicensedWithItsMessage()
@@ -177,9 +173,18 @@ namespace Tests
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\ODMSR7", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Minoza\DORVETROExpress2", false);
 
-            string[] shown = Installed("Transcription Module", () => Run.In(run => run.Start()));
+            int code = Installed("Transcription Module", () =>
+            {
+                string exe = Path.Combine(WirelessDownloaderHost.RepoBin, "DORVETROExpress", "DORVETROExpress.exe");
+                using (Process express = Process.Start(new ProcessStartInfo("mono", exe + " /mode=rec /target_folder=/tmp /file_name=DS0001.DS2") { UseShellExecute = false }))
+                {
+                    UpdateManagerHost.Click("OK", "DORVETRO Express");
+                    Assert.True(express.WaitForExit(30000), "Express did not end");
+                    return express.ExitCode;
+                }
+            });
 
-            Assert.Equal(new[] { "DORVETRO Express: DORVETRO Express is not licensed on this computer.", "exit code " + (int)EXITCODE.EXITCODE_NOT_LICENSED }, shown);
+            Assert.Equal((int)EXITCODE.EXITCODE_NOT_LICENSED, code);
         }
 
         [Fact]

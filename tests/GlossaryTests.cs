@@ -98,7 +98,9 @@ namespace Tests
         /// Every id that the built programs, the Library and the plug-ins pass to a glossary's getter
         /// as a literal (a constant or an enum value is one in the compiled code) has an ENU line in
         /// the .loc file that reader loads: GlossaryID for the File Downloader's own glossary, updmgr
-        /// in the update manager, app elsewhere.
+        /// in the update manager, app elsewhere; each in the i18n folder beside the program (007), bin's
+        /// or that of a program's own folder (bin/&lt;Program&gt;/&lt;Program&gt;.exe). A library's ids are read
+        /// from bin's, and from a program folder's whose program reads through the same glossary.
         /// </summary>
         [Fact]
         public void EveryIdTheCodeReadsHasAnEnuLine()
@@ -106,27 +108,38 @@ namespace Tests
             string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
             var lines = new Dictionary<string, HashSet<int>>();
             var missing = new SortedDictionary<string, SortedSet<string>>();
-            var files = Directory.GetFiles(bin, "*.exe").Concat(Directory.GetFiles(Path.Combine(bin, "plugins"), "*.dll"));
-            foreach (string file in files.Concat(new[] { Path.Combine(bin, "Library.dll") }))
+            var programs = Directory.GetFiles(bin, "*.exe").Concat(Directory.GetDirectories(bin)
+                .Select(folder => Path.Combine(folder, Path.GetFileName(folder) + ".exe")).Where(File.Exists));
+            // Each read with the folder it is read from and the name of its .loc file.
+            var reads = new List<Tuple<string, string, Tuple<Type, int, string>>>();
+            foreach (string file in programs.Concat(Directory.GetFiles(Path.Combine(bin, "plugins"), "*.dll")).Concat(new[] { Path.Combine(bin, "Library.dll") }))
             {
                 Assembly assembly = Assembly.LoadFrom(file);
-                foreach (var read in GlossaryReads(assembly))
+                bool program = file.EndsWith(".exe");
+                foreach (var read in GlossaryReads(assembly).ToList())
                 {
                     string loc = read.Item1.Namespace == "DSS.App.FileDownloader" ? "GlossaryID" : assembly.GetName().Name == "UpdateManager" ? "updmgr" : "app";
-                    if (!lines.ContainsKey(loc))
+                    var folders = program ? new[] { Path.GetDirectoryName(file) }
+                        : reads.Where(r => r.Item3.Item1 == read.Item1).Select(r => r.Item1).Concat(new[] { bin }).Distinct().ToArray();
+                    reads.AddRange(folders.Select(folder => Tuple.Create(folder, loc, read)));
+                }
+            }
+            foreach (var read in reads)
+            {
+                string loc = Path.Combine(read.Item1, "i18n", "ENU", read.Item2 + ".loc");
+                if (!lines.ContainsKey(loc))
+                {
+                    lines[loc] = new HashSet<int>(File.ReadAllLines(loc)
+                        .Select(l => l.Split('\t')[0]).Where(id => id.All(char.IsDigit) && id.Length > 0).Select(int.Parse));
+                }
+                if (!lines[loc].Contains(read.Item3.Item2))
+                {
+                    string key = loc.Substring(bin.Length + 1) + " " + read.Item3.Item2;
+                    if (!missing.ContainsKey(key))
                     {
-                        lines[loc] = new HashSet<int>(File.ReadAllLines(Path.Combine(bin, "i18n", "ENU", loc + ".loc"))
-                            .Select(l => l.Split('\t')[0]).Where(id => id.All(char.IsDigit) && id.Length > 0).Select(int.Parse));
+                        missing[key] = new SortedSet<string>();
                     }
-                    if (!lines[loc].Contains(read.Item2))
-                    {
-                        string key = loc + ".loc " + read.Item2;
-                        if (!missing.ContainsKey(key))
-                        {
-                            missing[key] = new SortedSet<string>();
-                        }
-                        missing[key].Add(read.Item3);
-                    }
+                    missing[key].Add(read.Item3.Item3);
                 }
             }
             Assert.True(missing.Count == 0, missing.Count + " ids without an ENU line:\n" + string.Join("\n", missing.Select(m => m.Key + " " + string.Join(", ", m.Value))));
