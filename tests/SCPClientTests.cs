@@ -242,6 +242,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AProfileChangedOnTheServerIsWrittenAtTheNextCheckOverTheRecordersTwoAuthors()
+        {
+            Start();
+            WaitFor("Hardware interface loaded successfully");
+            string recorder = Connect("SN2004");
+            WaitFor("Profile sync successfull");
+
+            // The server's authors change: the recorder's AUTH1 and SMITH are emptied and the new ones written.
+            int logged = Logged;
+            File.WriteAllText(DataFile, File.ReadAllText(DataFile).Replace("\"SMITH\"", "\"JONES\""));
+            WaitFor("Profile sync successfull", logged);
+            Assert.Equal(new[] { "AUTH1", "JONES" }, XDocument.Load(Path.Combine(recorder, "device.xml")).Root.Element("Settings").Elements("Advanced_AuthorList_AuthorProfile").Select(author => author.Element("id").Value));
+            Assert.Equal("2", Value(recorder, "Advanced_AuthorList_CurrentEntryCount").Value);
+        }
+
+        [Fact]
         public void ASettingChangedOnTheRecorderIsSentWithItsNextHeartbeatAndAnUpToDateProfileIsNotWrittenAgain()
         {
             Start();

@@ -1,8 +1,8 @@
 // Stand-in for the recorder SDK (a COM server that can't be had here): a recorder's settings
 // object (IOADvrSettings3), as QueryDvrFunctionInterface hands it out. Each setting is the value of
 // that name in the <Settings> section of the recorder's device file (see RecorderValues); the
-// author, work type, network and mail lists keep their entry counts. The PIN code is changed only
-// when the old one is given.
+// author, work type, network and mail lists keep their entry counts, and an emptied author closes
+// its gap. The PIN code is changed only when the old one is given.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -18,6 +18,7 @@ namespace interop.SoltaRel
             this.CountedLists.Add("Advanced_NetworkList_NetworkName", new KeyValuePair<string, string>("Advanced_NetworkList_EntryCount", null));
             this.CountedLists.Add("Advanced_MailProfileList_ProfileName", new KeyValuePair<string, string>("Advanced_MailProfileList_EntryCount", null));
             this.CountedLists.Add("Menu_Mail_MailAddress", new KeyValuePair<string, string>("Menu_Mail_AddressBookEntryCount", null));
+            this.GapClosingLists.Add("Advanced_AuthorList_AuthorProfile");
         }
 
         public bool Menu_Display_Backlight { get { return this.Get<bool>(); } set { this.Set(value); } }

@@ -6,6 +6,7 @@
 // file of the same layout as the device file; Import takes the values of such a file into the
 // copy, a list of the file replacing the copy's list, and the next Transfer writes the whole copy;
 // Reset drops the copy and reads the recorder again.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -28,6 +29,12 @@ namespace interop.SoltaRel
         /// counted per first index.
         /// </summary>
         protected readonly Dictionary<string, KeyValuePair<string, string>> CountedLists = new Dictionary<string, KeyValuePair<string, string>>();
+
+        /// <summary>
+        /// The counted lists (indexed once) in which the recorder closes the gap of an emptied entry:
+        /// the entries after it move up by one.
+        /// </summary>
+        protected readonly HashSet<string> GapClosingLists = new HashSet<string>();
 
         protected RecorderValues(RecorderFile file, string section)
         {
@@ -79,6 +86,17 @@ namespace interop.SoltaRel
             KeyValuePair<string, string> list;
             if (this.CountedLists.TryGetValue(value.Name.LocalName, out list))
             {
+                Func<XElement, bool> used = entry => (list.Value == null ? entry.Value : (string)entry.Element(list.Value) ?? "") != "";
+                XElement next = this.GapClosingLists.Contains(value.Name.LocalName) && !used(value) ? RecorderFile.Find(this.values, value.Name.LocalName, (int.Parse(index) + 1).ToString()) : null;
+                if (next != null && used(next))
+                {
+                    // The next entry moves up into the emptied one, and is emptied in its turn.
+                    XElement moved = new XElement(next), emptied = new XElement(value);
+                    moved.SetAttributeValue("index", index);
+                    emptied.SetAttributeValue("index", (string)next.Attribute("index"));
+                    this.Stage(moved);
+                    this.Stage(emptied);
+                }
                 string owner = index != null && index.Contains(",") ? index.Substring(0, index.LastIndexOf(',')) : null;
                 if (RecorderFile.Find(this.values, list.Key, owner) != null)
                 {
@@ -87,7 +105,7 @@ namespace interop.SoltaRel
                     {
                         string entryIndex = (string)entry.Attribute("index") ?? "";
                         bool sameOwner = owner == null || entryIndex.StartsWith(owner + ",");
-                        if (sameOwner && (list.Value == null ? entry.Value : (string)entry.Element(list.Value) ?? "") != "")
+                        if (sameOwner && used(entry))
                         {
                             count++;
                         }
