@@ -634,6 +634,9 @@ namespace SCPClient
         private void closeApplicationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             canClose = true;
+            // Take the tray icon down first, as the File Downloader does: under Mono its finalizer
+            // fails once the display's driver has gone
+            notifyIcon1.Visible = false;
             Close();
             Application.Exit();
         }
