@@ -43,6 +43,7 @@ namespace DSS.GUIControlLib
 		{
 			this.controlPanel = new ControlPanel();
 			this.controlPanel.Dock = DockStyle.Fill;
+			this.controlPanel.ClosePlayBack += new EventHandler(playButtonEventOperation_EndClick);
 			this.Controls.Add(this.controlPanel);
 
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -73,6 +74,8 @@ namespace DSS.GUIControlLib
 					value.ParentForm = this;
 					value.OpenProcessEndedWrapper += new EventHandler(playButtonEventOperation_OpenProcessEnded);
 					value.TrasclibeBarVisibleChanged += new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+					value.FinishedClick += new EventHandler(playButtonEventOperation_EndClick);
+					value.PendingClick += new EventHandler(playButtonEventOperation_EndClick);
 					OpenDictation();
 				}
 			}
@@ -291,6 +294,14 @@ namespace DSS.GUIControlLib
 			}
 		}
 
+		/// <summary>
+		/// Finished, Pending and Cancel (a save that has ended, the panel's close) close the window.
+		/// </summary>
+		private void playButtonEventOperation_EndClick(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+
 		private void playButtonEventOperation_TrasclibeBarVisibleChanged(object sender, VisibleChangedEventArgs e)
 		{
 			showTranscribe = e.Visible;
@@ -309,6 +320,8 @@ namespace DSS.GUIControlLib
 			{
 				playButtonEventOperation.OpenProcessEndedWrapper -= new EventHandler(playButtonEventOperation_OpenProcessEnded);
 				playButtonEventOperation.TrasclibeBarVisibleChanged -= new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+				playButtonEventOperation.FinishedClick -= new EventHandler(playButtonEventOperation_EndClick);
+				playButtonEventOperation.PendingClick -= new EventHandler(playButtonEventOperation_EndClick);
 			}
 			base.OnFormClosed(e);
 		}

@@ -3958,6 +3958,11 @@ namespace DSS.GUIControlLib
                         }
                     }
                 }
+                // A new dictation has ended under its name: the next one's name is taken as given (FinishedFileName).
+                if (this.newDictation)
+                {
+                    this.edittedFileName = null;
+                }
             }
             
             if (this.device == null)

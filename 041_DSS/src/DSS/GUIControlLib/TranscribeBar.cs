@@ -60,6 +60,7 @@ namespace DSS.GUIControlLib
 
 			this.controlPanel = new ControlPanel();
 			this.controlPanel.Dock = DockStyle.Fill;
+			this.controlPanel.ClosePlayBack += new EventHandler(playButtonEventOperation_EndClick);
 			this.Controls.Add(this.controlPanel);
 
 			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
@@ -90,6 +91,8 @@ namespace DSS.GUIControlLib
 					value.ButtonInterface = controlPanel;
 					value.OpenProcessEndedWrapper += new EventHandler(playButtonEventOperation_OpenProcessEnded);
 					value.TrasclibeBarVisibleChanged += new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+					value.FinishedClick += new EventHandler(playButtonEventOperation_EndClick);
+					value.PendingClick += new EventHandler(playButtonEventOperation_EndClick);
 				}
 			}
 		}
@@ -315,10 +318,23 @@ namespace DSS.GUIControlLib
 
 		private void playButtonEventOperation_OpenProcessEnded(object sender, EventArgs e)
 		{
+			// A new dictation opened to record takes its name, with its extension, from the opened dictation.
+			if (enabledRecording && dictation == null && playButtonEventOperation.NewDictation && playButtonEventOperation.CurrentDictation != null)
+			{
+				playButtonEventOperation.InitializeToRecordEnd();
+			}
 			if (autoPlay && playButtonEventOperation.State != DSS.PlayerLib.PlayerState.Play)
 			{
 				playButtonEventOperation.PlayStop();
 			}
+		}
+
+		/// <summary>
+		/// Finished, Pending and Cancel (a save that has ended, the panel's close) close the window.
+		/// </summary>
+		private void playButtonEventOperation_EndClick(object sender, EventArgs e)
+		{
+			this.Close();
 		}
 
 		private void playButtonEventOperation_TrasclibeBarVisibleChanged(object sender, VisibleChangedEventArgs e)
@@ -361,6 +377,8 @@ namespace DSS.GUIControlLib
 			{
 				playButtonEventOperation.OpenProcessEndedWrapper -= new EventHandler(playButtonEventOperation_OpenProcessEnded);
 				playButtonEventOperation.TrasclibeBarVisibleChanged -= new PlayButtonEventOperation.VisibleChangedEventHandler(playButtonEventOperation_TrasclibeBarVisibleChanged);
+				playButtonEventOperation.FinishedClick -= new EventHandler(playButtonEventOperation_EndClick);
+				playButtonEventOperation.PendingClick -= new EventHandler(playButtonEventOperation_EndClick);
 			}
 			base.OnFormClosed(e);
 		}
