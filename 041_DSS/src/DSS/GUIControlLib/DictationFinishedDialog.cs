@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using DSS.DeviceOperation;
 using DSS.FileOperationLib;
 using DSS.FolderLib;
+using DSS.UtilityLib;
 using Glossary = DSS.GUIResourceLib.Glossary;
 
 namespace DSS.GUIControlLib
@@ -18,6 +20,7 @@ namespace DSS.GUIControlLib
 		private readonly TextBox fileNameTextBox = new TextBox();
 		private readonly ComboBox folderComboBox = new ComboBox();
 		private readonly CheckBox sendCheckBox = new CheckBox();
+		private string extension = "";
 
 		public DictationFinishedDialog()
 		{
@@ -56,25 +59,81 @@ namespace DSS.GUIControlLib
 			// 保存先の候補はパソコンのフォルダ
 			FileOperation fileOperation = AppCoreModule.GetFileOperation();
 			List<FolderReference> folders = null;
-			if (fileOperation != null && fileOperation.GetAllFolders(out folders) == ResultCode.SUCCESS && folders != null)
+			if (fileOperation != null && fileOperation.GetAllFolders(out folders) == ResultCode.SUCCESS && folders != null && folders.Count > 0)
 			{
-				foreach (FolderReference folder in folders)
-				{
-					folderComboBox.Items.Add(new FolderItem(folder));
-				}
+				// The folders under the tree's root, as the folder select dialog walks them.
+				AddFolders(folders[0].SubFolders);
 			}
-			if (folderComboBox.Items.Count > 0)
+			if (folderComboBox.SelectedIndex < 0 && folderComboBox.Items.Count > 0)
 			{
 				folderComboBox.SelectedIndex = 0;
 			}
 			KeyDown += DictationFinishedDialog_KeyDown;
 		}
 
+		/// <summary>
+		/// Lists the folders that have a name and a path, and their subfolders; the Recording Tray, where a new
+		/// dictation is recorded, is chosen at first.
+		/// </summary>
+		private void AddFolders(List<FolderReference> folders)
+		{
+			if (folders == null)
+			{
+				return;
+			}
+			foreach (FolderReference folder in folders)
+			{
+				if (folder.TargetName != null && folder.TargetPath != null)
+				{
+					int index = folderComboBox.Items.Add(new FolderItem(folder));
+					if (folder.FolderType == FolderType.RecordingTray)
+					{
+						folderComboBox.SelectedIndex = index;
+					}
+				}
+				AddFolders(folder.SubFolders);
+			}
+		}
+
+		/// <summary>
+		/// OK refuses a name that is too long, that can't name a file or that a file of the chosen folder has, with
+		/// the messages the audio capture dialog gives for them, and the dialog stays open.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			FolderReference folder = SelectedFolder;
+			if (DialogResult == DialogResult.OK && folder != null && folder.TargetPath != null)
+			{
+				// A name without an extension is saved with that of the name the dialog was given.
+				string fileName = (Path.GetExtension(FileName) == "") ? FileName + extension : FileName;
+				string fullName = folder.TargetPath.PathIs + "\\" + fileName;
+				if (NameAndPathCheck.IsFileNameTooLong(fullName))
+				{
+					MessageBox.Show(Glossary.GetString(Glossary.StringEnum.FILE_NAME_IS_TOO_LONG), Glossary.GetString(Glossary.StringEnum.CAUTION), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					e.Cancel = true;
+				}
+				else if (NameAndPathCheck.IsValidName(FileName, true, true) == false)
+				{
+					e.Cancel = true;
+				}
+				else if (NameAndPathCheck.IsSameFileName(fullName))
+				{
+					MessageBox.Show(Glossary.GetString(Glossary.StringEnum.CAN_NOT_USE_THIS_FILE_NAME), Glossary.GetString(Glossary.StringEnum.CAUTION), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					e.Cancel = true;
+				}
+			}
+			base.OnFormClosing(e);
+		}
+
 		/// <summary>ファイル名</summary>
 		public string FileName
 		{
 			get { return fileNameTextBox.Text; }
-			set { fileNameTextBox.Text = value; }
+			set
+			{
+				fileNameTextBox.Text = value;
+				extension = Path.GetExtension(value);
+			}
 		}
 
 		/// <summary>保存先のフォルダ</summary>
