@@ -295,8 +295,8 @@ namespace Tests
         /// <summary>
         /// File menu: New dictation opens the recording bar over the PC's microphone; a second recorded at
         /// its record button and stopped at it, ended at the bar's Finished button (its dialog's OK, clicked only
-        /// when it shows whole), the bar closed as the user closes it, the new dictation is listed in the Recording
-        /// Tray under a new name with its recording time.
+        /// when it shows whole), the bar closes as the save ends, the new dictation is listed in the Recording
+        /// Tray under a new name with its recording time, and its management file holds the status Finished.
         /// </summary>
         [Fact]
         public void FileNewDictationRecordsANewDictation()
@@ -323,11 +323,12 @@ namespace Tests
                 Button finished = (Button)Private(bar.ButtonPanel, "finifshedButton");
                 host.Invoke(() => { DictationModuleHost.ClickButton(finished); return true; });
                 Assert.True(asked, "Finished opened no finish dialog");
-                host.Invoke(() => { bar.Close(); return true; });
                 host.WaitFor(() => bar.IsDisposed, "the recording bar did not close: " + string.Join(", ", host.Told));
                 host.WaitFor(() => (recorded = list.AllDictations.FirstOrDefault(d => !before.Contains(d.FilePath))) != null && recorded.RecordingTime > 0,
                     "the new dictation is not listed: " + string.Join(", ", host.Told));
                 Assert.False(recorded.FileName.StartsWith("."), "the new dictation has no name: " + recorded.FileName);
+                // Closing, the bar ended the dictation: its own management file holds the status Finished chose.
+                Assert.Contains("<DictationStatus>FINISHED</DictationStatus>", File.ReadAllText(recorded.FilePath + ".xml"));
             }
             finally
             {
