@@ -308,6 +308,26 @@ namespace DSS.GUIControlLib
 			this.Close();
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			if (windowForm != WindowFormType.DIRECT_RECORDING)
+			{
+				// Laid out as the playback control window: the end buttons' column shows its Close. Finished, Pending and
+				// Cancel, which this layout leaves over the Close, are hidden; the window is grown to the layout's fixed columns.
+				if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.typeDM)
+				{
+					controlPanel.SetPlaybackControlWindowDmUnderButtonGroup();
+				}
+				else
+				{
+					controlPanel.SetPlaybackControlWindowTmUnderButtonGroup();
+				}
+				controlPanel.ShowFinifshedButton = controlPanel.ShowPendingButton = controlPanel.ShowCancelButton = false;
+				this.ClientSize = new Size(Math.Max(this.ClientSize.Width, controlPanel.Controls["tblLayoutPanelDubleBuff"].PreferredSize.Width), this.ClientSize.Height);
+			}
+			base.OnLoad(e);
+		}
+
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			isFormClosing = true;
