@@ -234,7 +234,7 @@ namespace Tests
         /// settings), on new user settings, then puts the settings and the registry back as they were: the values set are restored and the keys
         /// made are deleted (Mono's registry keeps a process's handlers of a key that another deletes).
         /// </summary>
-        static T Installed<T>(string module, Func<T> run)
+        internal static T Installed<T>(string module, Func<T> run)
         {
             string[] keys = { @"SOFTWARE\Minoza\ODMSR8", @"SOFTWARE\Minoza\ODMSR8\Install", @"SOFTWARE\Minoza\ODMSR8\" + module, @"SOFTWARE\Minoza\ODMSR8\" + module + @"\Install" };
             string[][] values =

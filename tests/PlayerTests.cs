@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -192,6 +193,29 @@ namespace Tests
                 Assert.Equal(recorded, saved.RecordingTime);
                 Assert.Equal(new List<int> { 200 }, saved.IndexMark);
             }
+        }
+
+        /// <summary>
+        /// PlaybackControl (023) from its start with a dictation (-O), as the transcription module: the Close of its
+        /// window's play bar, clicked on the display, closes the window and ends the program.
+        /// </summary>
+        [Fact]
+        public void PlaybackControlEndsAtTheCloseOfItsWindow()
+        {
+            NewDictation(out string path);
+
+            int code = ExpressTests.Installed("Transcription Module", () =>
+            {
+                string exe = Path.Combine(WirelessDownloaderHost.RepoBin, "PlaybackControl.exe");
+                using (Process program = Process.Start(new ProcessStartInfo("mono", exe + " -O \"" + path.Replace('/', '\\') + "\"") { UseShellExecute = false }))
+                {
+                    UpdateManagerHost.Click("&Close", Path.GetFileName(path));
+                    Assert.True(program.WaitForExit(30000), "PlaybackControl did not end");
+                    return program.ExitCode;
+                }
+            });
+
+            Assert.Equal(0, code);
         }
     }
 }
