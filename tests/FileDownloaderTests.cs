@@ -536,19 +536,7 @@ namespace Tests
         [Fact]
         public void AFolderThatConvertsGetsItsDictationsAsWaveFilesOfTheirLength()
         {
-            ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
-            {
-                folder.SetFormatConversionEnabled(true);
-                folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.PCM800kHz16bitMono);
-                folder.SetDeletedOriginalFileInFormatConversion(true);
-            });
-            Start();
-
-            Connect("SN1007", "A/DS950061.DS2/AUTH1/1");
-
-            Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
-            Assert.Equal(new[] { "DS950061.wav" }, Downloaded("Folder A"));
-            byte[] wave = File.ReadAllBytes(Path.Combine(this.dictations, "Download Tray", "Folder A", "DS950061.wav"));
+            byte[] wave = File.ReadAllBytes(DownloadConverted(DictationFile.FormatAttribute.PCM800kHz16bitMono, "SN1007", "DS950061.wav"));
             Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wave, 0, 4));
             Assert.Equal(8000, BitConverter.ToInt32(wave, 24));
             Assert.Equal(44 + 2 * 8000 * 2, wave.Length);
@@ -557,19 +545,28 @@ namespace Tests
         [Fact]
         public void AFolderThatConvertsToWMAGetsItsDictationsAsWMAFilesOfTheirLength()
         {
+            Assert.Equal("wmav2 44100 2 64000 2.0", Probe(DownloadConverted(DictationFile.FormatAttribute.WMA64kbps4410kHzStereoCBR, "SN1010", "DS950091.wma")));
+        }
+
+        /// <summary>
+        /// Folder A set to convert to the format (the original deleted): a recorder's 2 s dictation downloaded
+        /// there is the folder's one file, of the name given; its path.
+        /// </summary>
+        private string DownloadConverted(DictationFile.FormatAttribute format, string serial, string converted)
+        {
             ConfigureFolder(DictationFolder.FolderType.FolderA, folder =>
             {
                 folder.SetFormatConversionEnabled(true);
-                folder.SetTargetFormatAttribute(DictationFile.FormatAttribute.WMA64kbps4410kHzStereoCBR);
+                folder.SetTargetFormatAttribute(format);
                 folder.SetDeletedOriginalFileInFormatConversion(true);
             });
             Start();
 
-            Connect("SN1010", "A/DS950091.DS2/AUTH1/1");
+            Connect(serial, "A/" + Path.GetFileNameWithoutExtension(converted).ToUpper() + ".DS2/AUTH1/1");
 
             Assert.True(this.downloaded.Wait(30000), "no download finished: " + string.Join("; ", this.errors));
-            Assert.Equal(new[] { "DS950091.wma" }, Downloaded("Folder A"));
-            Assert.Equal("wmav2 44100 2 64000 2.0", Probe(Path.Combine(this.dictations, "Download Tray", "Folder A", "DS950091.wma")));
+            Assert.Equal(new[] { converted }, Downloaded("Folder A"));
+            return Path.Combine(this.dictations, "Download Tray", "Folder A", converted);
         }
 
         /// <summary>An audio file's codec, rate, channels, bit rate and length (s, to a tenth) as Debian's ffprobe reads them.</summary>
