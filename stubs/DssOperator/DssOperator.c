@@ -11,7 +11,9 @@
  * Header fields are read from and written back to that block. A file without the block opens,
  * but has no header (ErrorNoHeader) until DssNewHeaderW gives it one. DssEncryptW encrypts the
  * audio with AES-256-CTR under a key derived from the password (PBKDF2-HMAC-SHA256, OpenSSL);
- * the derived check value lets DssDecryptW refuse any other password. Built by the build into
+ * the derived check value lets DssDecryptW refuse any other password. A WAV or WMA file is
+ * encrypted whole after a header block of its own (its format Wav or Wma, its encryption), which its
+ * header calls read and its decryption drops again. Built by the build into
  * bin/libDssOperator.so; Library.dll.config maps the DLL names and the ordinal entry points.
  */
 #include <dirent.h>
@@ -554,7 +556,12 @@ static void ctr(const unsigned char *key, const unsigned char *iv, unsigned char
     EVP_CIPHER_CTX_free(ctx);
 }
 
-/* Reads a DSS file for encryption or decryption: its header, its audio and the password. */
+/* A WAV or WMA file is encrypted whole, after a header block of its own that holds only its
+   format (DssFileFormat Wav 7, Wma 5) and the encryption; decrypted, it is the file again. */
+static int isWhole(const FILEHEADER *h) { return h->format == 7 || h->format == 5; }
+
+/* Reads a DSS file for encryption or decryption: its header, its audio and the password; a WAV or
+   WMA file with a header block of its own before it. */
 static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char **data, long *size, char **password)
 {
     int result;
@@ -563,7 +570,17 @@ static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char *
     result = readAll(p, data, size);
     free(p);
     if (result != Success) return result;
-    if (!isDss(*data, *size)) { free(*data); return ErrorNoHeader; }
+    if (!isDss(*data, *size)) {
+        int wav = *size >= 12 && memcmp(*data, "RIFF", 4) == 0 && memcmp(*data + 8, "WAVE", 4) == 0;
+        if (!wav && (*size < 4 || memcmp(*data, "\x30\x26\xB2\x75", 4) != 0)) { free(*data); return ErrorNoHeader; }
+        unsigned char *whole = calloc(1, sizeof(FILEHEADER) + *size);
+        memcpy(whole, MAGIC, 8);
+        ((FILEHEADER *)whole)->format = wav ? 7 : 5;
+        memcpy(whole + sizeof(FILEHEADER), *data, *size);
+        free(*data);
+        *data = whole;
+        *size += sizeof(FILEHEADER);
+    }
     *password = utf8(pwd);
     return Success;
 }
@@ -571,7 +588,8 @@ static int cryptSource(const uint16_t *src, const uint16_t *pwd, unsigned char *
 static int cryptDest(const uint16_t *dest, unsigned char *data, long size, DssProgressFunc callback, int param)
 {
     char *d = path8(dest);
-    int result = d ? writeAll(d, data, sizeof(FILEHEADER), data + sizeof(FILEHEADER), size - sizeof(FILEHEADER)) : ErrorInvalidParam;
+    long header = ((FILEHEADER *)data)->encrypted || !isWhole((FILEHEADER *)data) ? sizeof(FILEHEADER) : 0;
+    int result = d ? writeAll(d, data, header, data + sizeof(FILEHEADER), size - sizeof(FILEHEADER)) : ErrorInvalidParam;
     free(d);
     if (result == Success && callback) callback(100, param);
     return result;
