@@ -6,7 +6,7 @@
 // stand-in (its header block, then the audio; the header read through DssHeaderControl, encryption
 // through DssCrypt), RIFF WAV with PCM data, and WMA, written by Debian's ffmpeg (silence of the
 // audio's length at the format's rate, channels and bit rate) and read by its ffprobe (format and
-// length). Other files are not supported.
+// length); a WAV or WMA is encrypted whole through DssCrypt too. Other files are not supported.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -152,7 +152,8 @@ namespace AudioProc
             }
             if (IsDss(data))
             {
-                return LoadDss(path, password, data, out file, out encrypted);
+                uint fileFormat = BitConverter.ToUInt32(data, FormatOffset);
+                return fileFormat == (uint)FileType.WAV || fileFormat == (uint)FileType.WMA ? LoadWhole(path, password, out file, out encrypted) : LoadDss(path, password, data, out file, out encrypted);
             }
             if (data.Length >= AsfMagic.Length && data[0] == AsfMagic[0] && data[1] == AsfMagic[1] && data[2] == AsfMagic[2] && data[3] == AsfMagic[3])
             {
@@ -212,6 +213,35 @@ namespace AudioProc
             Array.Copy(data, file.Header, DssHeaderSize);
             Array.Copy(data, DssHeaderSize, file.Audio, 0, file.Audio.Length);
             return 0;
+        }
+
+        /// <summary>
+        /// An encrypted WAV or WMA file (the DssOperator stand-in's header block of its format before the
+        /// whole file encrypted), read decrypted with the password; without the right one S_OK with no file.
+        /// </summary>
+        private static int LoadWhole(string path, string password, out AudioFile file, out bool encrypted)
+        {
+            file = null;
+            encrypted = true;
+            string plain = Path.Combine(AudioProcManager.TemporaryFolder, Path.GetRandomFileName());
+            try
+            {
+                if (string.IsNullOrEmpty(password) || DssCrypt.DecryptFile(plain, path, password, null, 0) != DssHeaderResult.Success)
+                {
+                    return 0;
+                }
+                bool plainEncrypted;
+                int result = Load(plain, null, out file, out plainEncrypted);
+                if (file != null)
+                {
+                    file.Format.Encrypt = 1;
+                }
+                return result;
+            }
+            finally
+            {
+                File.Delete(plain);
+            }
         }
 
         private static int LoadWav(byte[] data, out AudioFile file)
@@ -282,8 +312,8 @@ namespace AudioProc
 
         /// <summary>
         /// Writes the file in its format's layout: a DSS file gets its header block (a new one when
-        /// it has none) telling its format, quality and recording time, encrypted with the password
-        /// when one is given.
+        /// it has none) telling its format, quality and recording time; any file is encrypted with the
+        /// password when one is given.
         /// </summary>
         internal int Save(string path, string password)
         {
@@ -295,19 +325,14 @@ namespace AudioProc
             {
                 if ((FileType)this.Format.FileType == FileType.WAV || (FileType)this.Format.FileType == FileType.WMA_DSS)
                 {
-                    if (!string.IsNullOrEmpty(password))
-                    {
-                        // Only the DSS layout holds an encrypted file.
-                        return AudioEngine.Result(APErrorCode.AP_E_FORMAT_NOT_SUPPORT);
-                    }
                     if ((FileType)this.Format.FileType == FileType.WMA_DSS)
                     {
                         string arguments = string.Format(CultureInfo.InvariantCulture, "-nostdin -v error -y -f lavfi -i anullsrc=r={0} -ac {1} -t {2}ms -c:a wmav2 -b:a {3} -f asf {4}",
                             this.Format.SamplesPerSec, this.Format.Channels, this.Duration, this.Format.BitsPerSec, Quoted(path));
-                        return Run("ffmpeg", arguments) != null ? 0 : AudioEngine.Result(APErrorCode.AP_E_ENCODE);
+                        return Run("ffmpeg", arguments) != null ? Encrypt(path, password) : AudioEngine.Result(APErrorCode.AP_E_ENCODE);
                     }
                     File.WriteAllBytes(path, this.WavBytes());
-                    return 0;
+                    return Encrypt(path, password);
                 }
                 byte[] header = this.Header != null ? (byte[])this.Header.Clone() : NewDssHeader();
                 BitConverter.GetBytes((uint)this.Format.FileType).CopyTo(header, FormatOffset);
@@ -326,11 +351,7 @@ namespace AudioProc
                     }
                     control.RecTimeLength = (int)this.Duration;
                 }
-                if (!string.IsNullOrEmpty(password) && DssCrypt.EncryptFile(path, path, password, null, 0) != DssHeaderResult.Success)
-                {
-                    return AudioEngine.Result(APErrorCode.AP_E_ENCODE);
-                }
-                return 0;
+                return Encrypt(path, password);
             }
             catch (IOException)
             {
@@ -340,6 +361,12 @@ namespace AudioProc
             {
                 return AudioEngine.Result(APErrorCode.AP_E_FILE_READONLY);
             }
+        }
+
+        /// <summary>Encrypts the file written with the password, when one is given.</summary>
+        private static int Encrypt(string path, string password)
+        {
+            return string.IsNullOrEmpty(password) || DssCrypt.EncryptFile(path, path, password, null, 0) == DssHeaderResult.Success ? 0 : AudioEngine.Result(APErrorCode.AP_E_ENCODE);
         }
 
         /// <summary>The header quality of the DSS format: QP at 16 kHz, LP at 8 kHz, else SP.</summary>

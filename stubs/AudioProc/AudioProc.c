@@ -14,10 +14,10 @@
  * stand-in beside this library) and writes silence of the source's recording time, to a PCM format
  * as a WAV file at the rate, channels and sample size asked for, to DSS or DS2 in the DssOperator
  * stand-in's layout (the source's header with the target's format and quality, then the audio bytes
- * at the target's bit rate), which is encrypted with the output's password (SetOutputPath) through
- * DssOperator's DssEncryptW, to WMA through Debian's ffmpeg (its wmav2 encoder at the rate, channels
- * and bit rate asked for; a bit rate it does not take, below 24 kbps, fails the conversion). An
- * encrypted WAV or WMA is refused (E_NOTIMPL). Start runs the conversion at once.
+ * at the target's bit rate), to WMA through Debian's ffmpeg (its wmav2 encoder at the rate, channels
+ * and bit rate asked for; a bit rate it does not take, below 24 kbps, fails the conversion); the
+ * output is encrypted with its password (SetOutputPath) through DssOperator's DssEncryptW, which
+ * encrypts a WAV or WMA whole. Start runs the conversion at once.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -338,6 +338,14 @@ static void putLE(FILE *f, uint32_t value, int bytes)
 #define FORMAT_OFFSET 8
 #define QUALITY_OFFSET (8 + 4 + 4 + 16 + 16 + 32 + 222 + 17)
 
+/* Encrypts the output with its password, when it has one. */
+static int32_t Encrypt(Converter *self)
+{
+    int (*encrypt)(const uint16_t *, const uint16_t *, const uint16_t *, void *, int) = dssOperator("DssEncryptW");
+    if (!self->outputPassword || !self->outputPassword[0]) return S_OK;
+    return encrypt && encrypt(self->dest, self->dest, self->outputPassword, NULL, 0) == 0 ? S_OK : E_FAIL;
+}
+
 /* Gives the DSS or DS2 audio written to the output the source's header (DssNewHeaderW), tells the
    target's format and quality in it (QP at 16 kHz, LP at 8 kHz, else SP) and encrypts it with the
    output's password. */
@@ -346,9 +354,8 @@ static int32_t DssHeader(Converter *self)
     int (*open)(uint32_t *, const uint16_t *) = dssOperator("DssOpenFileW");
     int (*header)(uint32_t, const uint16_t *) = dssOperator("DssNewHeaderW");
     int (*close)(uint32_t) = dssOperator("DssCloseFile");
-    int (*encrypt)(const uint16_t *, const uint16_t *, const uint16_t *, void *, int) = dssOperator("DssEncryptW");
     uint32_t handle;
-    if (!open || !header || !close || !encrypt || open(&handle, self->dest) != 0)
+    if (!open || !header || !close || open(&handle, self->dest) != 0)
         return E_FAIL;
     int result = header(handle, self->src);
     close(handle);
@@ -360,9 +367,7 @@ static int32_t DssHeader(Converter *self)
     fseek(f, FORMAT_OFFSET, SEEK_SET); putLE(f, self->format.FileType, 4);
     fseek(f, QUALITY_OFFSET, SEEK_SET); putLE(f, rate == 16000 ? 5 : rate == 8000 ? 3 : 1, 4);
     if (fclose(f) != 0) return E_FAIL;
-    if (self->outputPassword && self->outputPassword[0] && encrypt(self->dest, self->dest, self->outputPassword, NULL, 0) != 0)
-        return E_FAIL;
-    return S_OK;
+    return Encrypt(self);
 }
 
 /* Silence of the recording time (ms) encoded by Debian's ffmpeg as WMA at the format's rate,
@@ -402,7 +407,7 @@ static int32_t Convert(Converter *self)
     if (isEncrypted && (!self->password || test(self->src, self->password) != 0))
         return E_FAIL;
     if (self->format.FileType == FILETYPE_WMA)
-        return Wma(self, length);
+        return Wma(self, length) == S_OK ? Encrypt(self) : E_FAIL;
 
     char *dest = pathOf(self->dest);
     FILE *f = fopen(dest, "wb");
@@ -419,7 +424,7 @@ static int32_t Convert(Converter *self)
     }
     for (uint32_t i = 0; i < dataSize; i++) fputc(0, f);
     if (fclose(f) != 0) return E_FAIL;
-    return self->format.FileType == FILETYPE_WAV ? S_OK : DssHeader(self);
+    return self->format.FileType == FILETYPE_WAV ? Encrypt(self) : DssHeader(self);
 }
 
 static int32_t ConverterQueryInterface(Converter *self, const GUID *riid, void **object)
@@ -483,11 +488,10 @@ static int32_t Prepare(Converter *self, const uint16_t *dest, const uint16_t *sr
 }
 
 static int32_t GetOutputPath(Converter *self, uint16_t **path) { return E_NOTIMPL; }
-/* The output and its password; only the DSS layout holds an encrypted file. */
+/* The output and its password. */
 static int32_t SetOutputPath(Converter *self, const uint16_t *path, const char *password)
 {
     if (!path) return E_INVALIDARG;
-    if (password && password[0] && (self->format.FileType == FILETYPE_WAV || self->format.FileType == FILETYPE_WMA)) return E_NOTIMPL;
     free(self->dest); free(self->outputPassword);
     self->dest = copyWide(path);
     self->outputPassword = password ? wideOf(password) : NULL;
