@@ -82,13 +82,40 @@ namespace Tests
             host.WaitFor(() => host.WorkArea.GetCurrentView().Rows.Count == before + 1, "the imported dictation is not listed: " + string.Join(", ", host.Told));
 
             // Encrypt and decrypt: the selected dictation with the password typed in the dialogs.
-            SelectRow(before);
+            Select("DM0001.DSS");
             host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
             host.Click("encryptMenuItem");
             host.WaitFor(() => Selected().IsEncrypted, "the dictation is not encrypted: " + string.Join(", ", host.Told));
             host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "secret"));
             host.Click("decryptMenuItem");
             host.WaitFor(() => !Selected().IsEncrypted, "the dictation is not decrypted: " + string.Join(", ", host.Told));
+        }
+
+        /// <summary>
+        /// File menu: a WAV dictation imported, encrypted with the password typed and decrypted with it, is
+        /// the same bytes again.
+        /// </summary>
+        [Fact]
+        public void FileEncryptsAndDecryptsAWaveToTheSameBytes()
+        {
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(source);
+            string wave = FileOperationTests.NewWav(source, "DM1101.WAV", 2);
+            host.SelectFolder("Recording Tray");
+            host.AnswerFile(wave);
+            host.Click("importDictationMenuItem");
+            WaitListed("the imported dictation is not listed", "DM1101.WAV");
+            Select("DM1101.WAV");
+            string folder = host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
+
+            host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
+            host.Click("encryptMenuItem");
+            host.WaitFor(() => Selected().IsEncrypted, "the dictation is not encrypted: " + string.Join(", ", host.Told));
+            Assert.NotEqual(File.ReadAllBytes(wave), File.ReadAllBytes(Path.Combine(folder, host.Invoke(() => Selected().FileName))));
+            host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "secret"));
+            host.Click("decryptMenuItem");
+            host.WaitFor(() => !Selected().IsEncrypted, "the dictation is not decrypted: " + string.Join(", ", host.Told));
+            Assert.Equal(File.ReadAllBytes(wave), File.ReadAllBytes(Path.Combine(folder, host.Invoke(() => Selected().FileName))));
         }
 
         /// <summary>
@@ -663,6 +690,37 @@ namespace Tests
             host.WaitFor(() => play.State == DSS.PlayerLib.PlayerState.Stop, "it does not stop");
         }
 
+        /// <summary>
+        /// File menu: an encrypted dictation converted to WMA (32 kbps) with its password is listed as an
+        /// encrypted .$WMA, which that password alone decrypts to a WMA of the dictation's length.
+        /// </summary>
+        [Fact]
+        public void FileConvertsAnEncryptedDictationToAnEncryptedWMA()
+        {
+            string folder = ImportAndSelect("DM1001.DSS", 4000);
+            host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
+            host.Click("encryptMenuItem");
+            host.WaitFor(() => Selected().IsEncrypted, "the dictation is not encrypted: " + string.Join(", ", host.Told));
+            host.Answer<ConvertDictationDialog>(dialog =>
+            {
+                ((ComboBox)Private(dialog, "_cboFormat")).SelectedItem = DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WINDOWS_MEDIA_AUDIO);
+                ((ComboBox)Private(dialog, "_cboAttribute")).SelectedItem = DSS.GUIResourceLib.Glossary.GetString((int)DSS.GUIResourceLib.DIALOG_STRING_ID.STR_WMA_FORMAT_32Kast);
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            bool asked = false;
+            host.Answer<DecryptDialog>(dialog => { asked = true; TypePasswords(dialog, "secret"); });
+            host.Click("convertDictationMenuItem");
+            WaitListed("the converted dictation is not listed", "DM1001.$WMA");
+            Assert.True(asked, "the password is not asked for");
+            Select("DM1001.$WMA");
+            Assert.True(host.Invoke(() => Selected().IsEncrypted));
+
+            string decrypted = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".wma");
+            Assert.Equal(DSS.DssFormat.DssHeaderResult.ErrorInvalidPassword, DSS.DssFormat.DssCrypt.DecryptFile(decrypted, Path.Combine(folder, "DM1001.$wma"), "other", null, 0));
+            Assert.Equal(DSS.DssFormat.DssHeaderResult.Success, DSS.DssFormat.DssCrypt.DecryptFile(decrypted, Path.Combine(folder, "DM1001.$wma"), "secret", null, 0));
+            Assert.Equal("wmav2 44100 1 32000 4.0", FileDownloaderTests.Probe(decrypted));
+        }
+
         /// <summary>Waits until the commands the test started (split, join, export ...) have ended: the window's close ends their engine.</summary>
         private static void WaitForCommands()
         {
@@ -800,20 +858,6 @@ namespace Tests
                 what + ": " + string.Join(", ", host.Told) + " " + host.Invoke(() => string.Join(" ", host.WorkArea.GetCurrentView().Rows.Cast<DSSDataGridViewRow>().Select(r => ((DictationReference)r.WorkItem).FileName))));
             // Listed before their command has ended: its later notices read the list again, which drops a selection made meanwhile.
             WaitForCommands();
-        }
-
-        /// <summary>Selects the row of the contents list, as the user clicks it.</summary>
-        private void SelectRow(int index)
-        {
-            host.Invoke(() =>
-            {
-                GeneralDataGridView view = host.WorkArea.GetCurrentView();
-                view.ClearSelection();
-                view.CurrentCell = view.Rows[index].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                view.Rows[index].Selected = true;
-                return true;
-            });
-            WaitOpened();
         }
 
         /// <summary>

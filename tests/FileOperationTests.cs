@@ -58,9 +58,9 @@ namespace Tests
         }
 
         /// <summary>A PCM WAV file of silence: 8 kHz, 16 bit, mono.</summary>
-        private string NewWav(string name, int seconds)
+        internal static string NewWav(string folder, string name, int seconds)
         {
-            string path = Path.Combine(this.source, name);
+            string path = Path.Combine(folder, name);
             int bytes = 8000 * 2 * seconds;
             using (BinaryWriter w = new BinaryWriter(File.Create(path)))
             {
@@ -157,7 +157,7 @@ namespace Tests
         public void ImportsADssAndAWavFileIntoAFolder()
         {
             DictationReference dss = Import(NewDss("import.dss"), FolderType.FolderB);
-            DictationReference wav = Import(NewWav("speech.wav", 2), FolderType.FolderB);
+            DictationReference wav = Import(NewWav(this.source, "speech.wav", 2), FolderType.FolderB);
 
             Assert.Equal("AUTH1", dss.AuthorID);
             Assert.Equal(DictationStatus.Finished, dss.DictationStatus);
