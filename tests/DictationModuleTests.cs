@@ -115,6 +115,36 @@ namespace Tests
         }
 
         /// <summary>
+        /// View menu: a font size chosen sizes the text of the shown list's rows at once, and that of a list kept
+        /// from before (Folder A's) when it is chosen again.
+        /// </summary>
+        [Fact]
+        public void ViewFontSizeSizesTheShownListAndTheKeptOnes()
+        {
+            string source = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(source);
+            host.SelectFolder("Folder A");
+            host.AnswerFile(DictationModelTests.NewDictation(source, "DM0801.DSS"));
+            host.Click("importDictationMenuItem");
+            WaitListed("the dictation imported into Folder A is not listed", "DM0801.DSS");
+            ImportAndSelect("DM0802.DSS");
+            Func<string> sizes = () => host.Invoke(() => string.Join(" ", host.WorkArea.GetCurrentView().Rows.Cast<DataGridViewRow>().Select(r => r.InheritedStyle.Font.Size).Distinct()));
+            try
+            {
+                host.Click("fontSize20MenuItem");
+                Assert.Equal("20", sizes());
+                host.Click("fontSize7MenuItem");
+                Assert.Equal("7", sizes());
+                host.SelectFolder("Folder A");
+                host.WaitFor(() => sizes() == "7", "Folder A's rows are not 7 point: " + sizes());
+            }
+            finally
+            {
+                host.Click("fontSize9MenuItem");
+            }
+        }
+
+        /// <summary>
         /// Edit menu: select all, offered once a row is clicked, and Ctrl+A select every dictation the folder
         /// lists. View menu: refresh lists a dictation put into the folder's directory behind the list's back.
         /// </summary>

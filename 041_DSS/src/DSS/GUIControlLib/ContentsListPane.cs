@@ -582,6 +582,8 @@ namespace DSS.GUIControlLib
         public override void RestoreOptionManagerData()
         {
             contentsDataGridView.RestoreOptionManagerData();
+            // rows that lag behind a font size chosen since are read again (the other lists' when next shown)
+            if (IsFontChanged()) DataRefresh();
 
             foreach (DSSDataGridView view in Views)
             {
@@ -660,6 +662,11 @@ namespace DSS.GUIControlLib
                 contentsDataGridView.MemoryCurrentRow();
                 if (isFilterOn) contentsDataGridView.ListChangeValue = GeneralDataGridView.ListChange.FilterOn;
                 contentsDataGridView.FirstAddItems = true;
+            }
+            else if (IsFontChanged())
+            {
+                // a kept list whose rows lag behind the font size chosen since it was shown
+                DataRefresh();
             }
 
             contentsDataGridView.ExcuteListChange();

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using DSS.FolderLib;
@@ -182,6 +183,11 @@ namespace DSS.GUIControlLib
         /// <summary>the lists and panes read their settings (the font size) again</summary>
         public void GuiRefresh()
         {
+            // every list's fonts take the size: the shown list's rows change now, the others' when next shown
+            foreach (DSSDataGridView view in ContentList.Views.Concat(InformationList.Views))
+            {
+                view.FontSet.UpdateSize(optionMainData.flFontSize);
+            }
             ContentList.RestoreOptionManagerData();
             InformationList.RestoreOptionManagerData();
             ContentList.AllColumnSettins();
