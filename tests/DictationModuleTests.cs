@@ -108,13 +108,19 @@ namespace Tests
             Select("DM1101.WAV");
             string folder = host.Invoke(() => host.WorkArea.GetCurrentView().Folder.TargetPath.PathIs);
 
+            // The encrypted WAV, and the WAV decrypted again, each take the other's row under their own name:
+            // the user selects the new row.
             host.Answer<EncryptionPasswordDialog>(dialog => TypePasswords(dialog, "secret"));
             host.Click("encryptMenuItem");
-            host.WaitFor(() => Selected().IsEncrypted, "the dictation is not encrypted: " + string.Join(", ", host.Told));
+            WaitListed("the dictation is not encrypted", "DM1101.$WAV");
+            Select("DM1101.$WAV");
+            Assert.True(host.Invoke(() => Selected().IsEncrypted));
             Assert.NotEqual(File.ReadAllBytes(wave), File.ReadAllBytes(Path.Combine(folder, host.Invoke(() => Selected().FileName))));
             host.Answer<DecryptDialog>(dialog => TypePasswords(dialog, "secret"));
             host.Click("decryptMenuItem");
-            host.WaitFor(() => !Selected().IsEncrypted, "the dictation is not decrypted: " + string.Join(", ", host.Told));
+            WaitListed("the dictation is not decrypted", "DM1101.WAV");
+            Select("DM1101.WAV");
+            Assert.False(host.Invoke(() => Selected().IsEncrypted));
             Assert.Equal(File.ReadAllBytes(wave), File.ReadAllBytes(Path.Combine(folder, host.Invoke(() => Selected().FileName))));
         }
 
@@ -592,7 +598,8 @@ namespace Tests
                     .Where(d => { string serial; d.GetSerialNumber(out serial); return serial == "SN0400"; }).Select(engine.DisconnectedToDevice).ToList());
                 Directory.Delete(plugged, true);
                 host.WaitFor(() => devices.Nodes.Count == before && !FileOperation.IsDeviceFolder(plugged), "the recorder is still in the tree or the engine");
-                foreach (DictationReference downloaded in pc(FolderType.FolderA).Concat(pc(FolderType.FolderB)).Where(d => d.AuthorID.StartsWith("AUTH4")))
+                // Found by their names: a dictation of these folders that is being read again has no author meanwhile.
+                foreach (DictationReference downloaded in pc(FolderType.FolderA).Concat(pc(FolderType.FolderB)).Where(d => Path.GetFileName(d.FilePath).StartsWith("DS9504")))
                 {
                     File.Delete(downloaded.FilePath);
                     File.Delete(downloaded.FilePath + ".xml");
