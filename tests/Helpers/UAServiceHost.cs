@@ -44,6 +44,19 @@ namespace Tests.Helpers
             info.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + eventLogFolder;
             process = Process.Start(info);
             WaitForEventLog("UAService Start");
+            WaitUntilStoppable(process);
+        }
+
+        /// <summary>
+        /// Waits until mono-service catches the stop signal (SIGTERM), which it does only after the service's
+        /// OnStart has returned: sent before, the signal ends it at once, its lock file left behind.
+        /// </summary>
+        public static void WaitUntilStoppable(Process service)
+        {
+            for (int i = 0; i < 300 && (Convert.ToUInt64(File.ReadLines("/proc/" + service.Id + "/status").First(l => l.StartsWith("SigCgt:")).Substring(7).Trim(), 16) & 0x4000) == 0; i++)
+            {
+                Thread.Sleep(100);
+            }
         }
 
         /// <summary>

@@ -38,6 +38,7 @@ namespace Tests.Helpers
                 Assert.True(i < 60 && !process.HasExited, "the service does not answer");
                 Thread.Sleep(500);
             }
+            UAServiceHost.WaitUntilStoppable(process);
         }
 
         /// <summary>
