@@ -102,7 +102,9 @@ namespace SOLLATRA.Mail.Mapi
 
     public virtual EnumSOLLATRAMailResult ShowAddressBook(uint hWnd, string caption, ref MailAddresses raddrlistTo)
     {
-      return this.ShowAddressBook(hWnd, caption, ref raddrlistTo);
+      MailAddresses addrlistCc = null;
+      MailAddresses addrlistBcc = null;
+      return this.ShowAddressBook(hWnd, caption, ref raddrlistTo, ref addrlistCc, ref addrlistBcc);
     }
 
     /// <param name="raddrlistTo">宛先に表示するアドレス</param>
@@ -111,7 +113,11 @@ namespace SOLLATRA.Mail.Mapi
     public virtual EnumSOLLATRAMailResult ShowAddressBook(uint hWnd, string caption, ref MailAddresses raddrlistTo,
 						     ref MailAddresses raddrlistCc, ref MailAddresses raddrlistBcc)
     {
-      return this.ShowAddressBook(hWnd, caption, ref raddrlistTo, ref raddrlistCc, ref raddrlistBcc);
+      // The address book dialog is reported as unsupported through the stored error.
+      var nothingError = new TorleVikExceptionA(EnumSOLLATRAMailResult.EnumSOLLATRAMailResultErrException);
+
+      this.m_error = nothingError;
+      return nothingError.ErrType;
     }
 
     public virtual int GetLatestLibErrorCode
