@@ -22,7 +22,7 @@ namespace UpdateUtil
 
             for (int i = 2; i < args.Length; ++i)
             {
-                verb += args[i];
+                verb += QuoteArgument(args[i]);
                 verb += " ";
             }
 
@@ -68,6 +68,32 @@ namespace UpdateUtil
             {
                 Process.Start(updateExe);
             }
+        }
+
+        private static string QuoteArgument(string arg)
+        {
+            if (arg.IndexOfAny(new[] { ' ', '\t' }) < 0)
+            {
+                return arg;
+            }
+
+            var sb = new System.Text.StringBuilder("\"");
+            int backslashes = 0;
+            foreach (char c in arg)
+            {
+                if (c == '\\')
+                {
+                    backslashes++;
+                    continue;
+                }
+
+                sb.Append('\\', c == '"' ? backslashes * 2 + 1 : backslashes);
+                sb.Append(c);
+                backslashes = 0;
+            }
+
+            sb.Append('\\', backslashes * 2).Append('"');
+            return sb.ToString();
         }
     }
 }
