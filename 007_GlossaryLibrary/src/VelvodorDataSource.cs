@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Text;
 using System.Runtime.CompilerServices;
 
 namespace GlossaryLibrary
@@ -71,7 +72,8 @@ namespace GlossaryLibrary
             try
             {
                 String line;
-                using (StreamReader reader = new StreamReader(strFile))
+                Encoding encoding = this._EncodeHt.ContainsKey(this._Lang) ? Encoding.GetEncoding((int)this._EncodeHt[this._Lang]) : Encoding.UTF8;
+                using (StreamReader reader = new StreamReader(strFile, encoding))
                 {
                     while ((line = reader.ReadLine()) != null)
                     {
