@@ -578,7 +578,7 @@ namespace Minoza.Audio.Command.DownloadDictation
             /// <summary>
             /// ステータス管理情報
             /// </summary>
-            [DataMember(EmitDefaultValue = false, Order = 4)]
+            [DataMember(Order = 4)]
             public int statusmanagement { get; set; }
 
             /// <summary>
@@ -589,7 +589,7 @@ namespace Minoza.Audio.Command.DownloadDictation
             private void OnDeserializingObject(StreamingContext sc)
             {
                 // Runs before the fields are filled. A missing statusmanagement key
-                // (EmitDefaultValue = false) therefore reads as 1, not 0.
+                // therefore reads as 1, not 0.
                 this.statusmanagement = 1;
             }
         }
