@@ -287,6 +287,7 @@ namespace DSS.DssFormat
                 }
                 catch (Exception)
                 {
+                    result = DssHeaderResult.ErrorFail;
                 }
             }
             this.lastErrorResult = result;
