@@ -89,6 +89,7 @@ namespace UpdateManager
 			catch(Exception e)
 			{
 				System.Diagnostics.Debug.WriteLine(e.ToString());
+				throw;
 			}
 		}
 

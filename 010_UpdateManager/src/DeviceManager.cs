@@ -50,7 +50,16 @@ namespace UpdateManager
 			// changes how far the loop goes.
 			for (uint i = 0; i < deviceManager_.DeviceCount; ++i)
 			{
-				Device d = new Device(deviceManager_.GetDeviceByIndex(i));
+				Device d;
+				try
+				{
+					d = new Device(deviceManager_.GetDeviceByIndex(i));
+				}
+				catch (Exception)
+				{
+					// A device whose firmware-update interface cannot be had is left out.
+					continue;
+				}
 				if (d.Type != Device.DeviceType.Other)
 				{
 					Devices.Add(d);
