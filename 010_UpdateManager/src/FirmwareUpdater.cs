@@ -70,6 +70,10 @@ namespace UpdateManager {
           device_.FirmwareUpdate(info_.FirmwarePath, this);
         } catch (Exception e) {
           UpdateManagerCommon.Logger.Error(System.Reflection.MethodBase.GetCurrentMethod(), e.Message, e);
+          updateResult_ = false;
+          if (null != FirmwareUpdateEnd) {
+            FirmwareUpdateEnd(device_, updateResult_, errorCode_);
+          }
         }
       } else {
         if (FirmwareUpdateCancel != null) {
