@@ -1108,6 +1108,9 @@ namespace UpdateManager
             
         private void BeginDownloadingFirmware(string downloadBasePath, FirmwareInformation firmwareInfo)
         {
+            ModuleInformation listed = this.GetModuleInformation(firmwareInfo.Hash);
+            if (listed != null && listed.Status == ModuleStatus.Downloading)
+                return;
             var hashPath = GetPathUnder(downloadBasePath, firmwareInfo.Hash);
             var localPath = GetPathUnder(hashPath, firmwareInfo.Description);
 
@@ -1125,8 +1128,14 @@ namespace UpdateManager
             }
 
             // The file download above completes synchronously first; the module is then listed and
-            // its own download cycle starts.
-            this.AddModuleInformation(firmwareInfo);
+            // its own download cycle starts. An entry with the same hash is replaced; the same
+            // entry stays listed with the handlers it has.
+            if (listed != firmwareInfo)
+            {
+                if (listed != null)
+                    _list.Remove(listed);
+                this.AddModuleInformation(firmwareInfo);
+            }
             this.BeginDownload(firmwareInfo);
         }
         #endregion
