@@ -114,7 +114,7 @@ namespace SelsaTro
 
             private bool _allowSelectionChangedEvent = true;
  
-            protected internal new void OnSelectionChanged(EventArgs e)
+            protected override void OnSelectionChanged(EventArgs e)
             {
                 if (_allowSelectionChangedEvent)
                 {

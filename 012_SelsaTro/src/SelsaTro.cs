@@ -1660,8 +1660,8 @@ namespace SelsaTro
         [System.ComponentModel.Description("SelectionChanged イベントを発生させます。")]
         public void RaiseSelectionChangedEvent()
         {
-            // This goes through the hiding OnSelectionChanged, so AllowSelectionChangedEvent gates
-            // only this call. Selection changes the grid raises itself use the base method.
+            // This goes through the overriding OnSelectionChanged, so AllowSelectionChangedEvent
+            // gates this call as it gates the selection changes the grid raises itself.
             dataGridView1.RaiseSelectionChangedEvent();
         }
 
