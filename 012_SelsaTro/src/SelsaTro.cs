@@ -817,6 +817,7 @@ namespace SelsaTro
                 size = g.MeasureString(backText, font);
             }
 
+            g.Dispose();
             return backText;
         }
 
@@ -1374,26 +1375,29 @@ namespace SelsaTro
 
         /// <summary>
         /// The Tag is set before any read of SelectedRows, because that getter unboxes every row's
-        /// Tag as a bool. Only the row at e.RowIndex is set. When IsAutoSelectFirstRow is true, row
+        /// Tag as a bool. Every row added in this call is set. When IsAutoSelectFirstRow is true, row
         /// 0 is flagged as selected.
         /// </summary>
         private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (isAutoSelectFirstRow)
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
             {
-                //クラスのisSelectedで取得したいが、アクセスが不安定なのでやむなくTag
-                if (e.RowIndex == 0)
+                if (isAutoSelectFirstRow)
                 {
-                    dataGridView1.Rows[e.RowIndex].Tag = true;
+                    //クラスのisSelectedで取得したいが、アクセスが不安定なのでやむなくTag
+                    if (i == 0)
+                    {
+                        dataGridView1.Rows[i].Tag = true;
+                    }
+                    else
+                    {
+                        dataGridView1.Rows[i].Tag = false;
+                    }
                 }
                 else
                 {
-                    dataGridView1.Rows[e.RowIndex].Tag = false;
+                    dataGridView1.Rows[i].Tag = false;
                 }
-            }
-            else
-            {
-                dataGridView1.Rows[e.RowIndex].Tag = false;
             }
 
             this.tagChange = true;
@@ -1686,6 +1690,10 @@ namespace SelsaTro
                 // Wrapping value.Invoke again still matches the delegate that was added, because
                 // delegate equality compares target and method.
                 dataGridView1.SelectionChanged -= new System.EventHandler(value.Invoke);
+                if (this.evntSelectionChanged == value)
+                {
+                    this.evntSelectionChanged = null;
+                }
             }
         }
 
