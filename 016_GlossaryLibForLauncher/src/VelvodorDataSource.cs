@@ -39,6 +39,7 @@ namespace GlossaryLibForLauncher
                     {
                         return false;
                     }
+                    _GlossaryHt.Clear();
                     using (StreamReader reader = new StreamReader(strm, Encoding.UTF8))
                     {
                         string strbuf;
