@@ -463,7 +463,7 @@ namespace OptionManagement
 		/// </summary>
 		/// <param name="uiId">送受信No.</param>
 		/// <returns>2:成功、1:更新対象なし、0:失敗</returns>
-		private Return RemoveCfgMfFTPProfile(uint uiId)
+		public override Return RemoveCfgMfFTPProfile(uint uiId)
 		{
 			CfgMfFTPProfile tmp;
 			Return rts = GetCfgMfFTPProfile(uiId, out tmp);
