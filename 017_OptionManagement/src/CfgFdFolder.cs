@@ -525,15 +525,14 @@ namespace OptionManagement
                 // メールプロファイル
                 if (!uint.TryParse(getValue(strMailProfileXPath), out uiMailProfile))
                 {
-                    uiMailPrompt = int.MaxValue;
+                    uiMailProfile = int.MaxValue;
                 }
 
                 // 自動メール送信設定情報クラス設定
                 _clsAutoMail.uiEnable = uiEnable;
                 _clsAutoMail.strGroup = getValue(strAutoSubmitForMailGroupXPath);
                 _clsAutoMail.strUser = getValue(strAutoSubmitForMailUserXPath);
-                // uiMailProfile holds whatever TryParse left, which is 0 when the profile text is
-                // missing or not a number.
+                // uiMailProfile is 2147483647 when the profile text is missing or not a number.
                 _clsAutoMail.uiMailProfile = uiMailProfile;
                 _clsAutoMail.strMailTo = getValue(strMailToXPath);
                 // GetMailAddressInfoList never returns null, so all three lists exist even when
@@ -576,14 +575,14 @@ namespace OptionManagement
                 // メールプロファイル
                 if (!uint.TryParse(getValue(strAlternativeMailProfileXPath), out uiMailProfile))
                 {
-                    uiMailPrompt = int.MaxValue;
+                    uiMailProfile = int.MaxValue;
                 }
 
                 // 代替自動メール送信設定情報クラス設定
                 _clsAlternativeAutoMail.uiEnable = uiEnable;
                 _clsAlternativeAutoMail.strGroup = getValue(strAlternativeAutoSubmitForMailGroupXPath);
                 _clsAlternativeAutoMail.strUser = getValue(strAlternativeAutoSubmitForMailUserXPath);
-                // uiMailProfile is 0 when the alternative profile text did not parse.
+                // uiMailProfile is 2147483647 when the alternative profile text did not parse.
                 _clsAlternativeAutoMail.uiMailProfile = uiMailProfile;
 
                 _clsAlternativeAutoMail.strMailTo = getValue(strAlternativeMailToXPath);
@@ -629,14 +628,14 @@ namespace OptionManagement
                 // FTPプロファイル
                 if (!uint.TryParse(getValue(strFTPProfileXPath), out uiFTPProfile))
                 {
-                    uiFTPPrompt = int.MaxValue;
+                    uiFTPProfile = int.MaxValue;
                 }
 
                 // 自動FTP送信設定情報クラス設定
                 this._clsAutoFTP.uiEnable = uiEnabled;
                 this._clsAutoFTP.strGroup = getValue(strAutoSubmitForFTPGroupXPath);
                 this._clsAutoFTP.strUser = getValue(strAutoSubmitForFTPUserXPath);
-                // uiFTPProfile is 0 when the profile text did not parse.
+                // uiFTPProfile is 2147483647 when the profile text did not parse.
                 this._clsAutoFTP.uiFTPProfile = uiFTPProfile;
                 // The list is never null, so InitCustomData can clear it without a check.
                 this._clsAutoFTP.arrFTPProfileList = this.GetFTPInfoList(STR_AUTO_PROFILELIST_FTPINFO_XPATH);
@@ -670,14 +669,14 @@ namespace OptionManagement
                 // FTPプロファイル
                 if (!uint.TryParse(getValue(strAlternativeFTPProfileXPath), out uiFTPProfile))
                 {
-                    uiFTPPrompt = int.MaxValue;
+                    uiFTPProfile = int.MaxValue;
                 }
 
                 // 代替自動FTP送信設定情報クラス設定
                 this._clsAlternativeAutoFTP.uiEnable = uiEnabled;
                 this._clsAlternativeAutoFTP.strGroup = getValue(strAlternativeAutoSubmitForFTPGroupXPath);
                 this._clsAlternativeAutoFTP.strUser = getValue(strAlternativeAutoSubmitForFTPUserXPath);
-                // uiFTPProfile is 0 when the alternative profile text did not parse.
+                // uiFTPProfile is 2147483647 when the alternative profile text did not parse.
                 this._clsAlternativeAutoFTP.uiFTPProfile = uiFTPProfile;
                 // The list is never null, so InitCustomData can clear it without a check.
                 this._clsAlternativeAutoFTP.arrFTPProfileList = this.GetFTPInfoList(STR_ALT_PROFILELIST_FTPINFO_XPATH);
