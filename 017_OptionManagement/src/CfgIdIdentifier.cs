@@ -48,8 +48,9 @@ namespace OptionManagement
                 // and writes do nothing.
                 return;
             }
-            // The status is loaded into its own document from OuterXml, so writes through
-            // setApplicationStatusValue change only this copy, not xmlRootDoc.
+            // The status is loaded into its own document from OuterXml; writes through
+            // setApplicationStatusValue are copied back to the node in xmlRootDoc.
+            xmlApplicationStatusSource = xmlFocus;
             xmlApplicationStatus = new XmlDocument();
             xmlApplicationStatus.LoadXml(xmlFocus.OuterXml);
         }
@@ -489,6 +490,8 @@ namespace OptionManagement
         /// </summary>
         private XmlDocument xmlApplicationStatus;
 
+        private XmlNode xmlApplicationStatusSource;
+
         /// <summary>
         /// Both status helpers treat a missing document or node as absent: reads give an empty
         /// string, writes return false without creating the node.
@@ -519,6 +522,7 @@ namespace OptionManagement
                 return false;
             }
             xmlFocus.InnerText = strValue;
+            xmlApplicationStatusSource.InnerXml = xmlApplicationStatus.DocumentElement.InnerXml;
             return true;
         }
     }
