@@ -10,7 +10,7 @@ namespace OptionManagement
 	{
         /// <summary>
         /// This stays null when the single-argument constructor is used, and the WCS destination
-        /// property dereferences it in both get and set.
+        /// property then skips the target option document.
         /// </summary>
         private DownloadExSettingsHandler downloadEx = null;
 
@@ -108,7 +108,7 @@ namespace OptionManagement
 			{
                 uint uiDest = 0;
                 XmlDocument theNode;
-                if (downloadEx.GetTargetOption(out theNode))
+                if (downloadEx != null && downloadEx.GetTargetOption(out theNode))
                 {
                     XmlNode destNode = theNode.SelectSingleNode(strAutoDownloadOptionDownloadViaWCS);
                     if (destNode == null)
@@ -146,7 +146,7 @@ namespace OptionManagement
                 // The value is written only to the target option document and only when its node
                 // exists; otherwise the assignment is dropped and this document is never changed.
                 XmlDocument theNode;
-                if (downloadEx.GetTargetOption(out theNode))
+                if (downloadEx != null && downloadEx.GetTargetOption(out theNode))
                 {
                     XmlNode destNode = theNode.SelectSingleNode(strAutoDownloadOptionDownloadViaWCS);
                     if (destNode != null)
