@@ -28,13 +28,16 @@ namespace OptionManagement
         /// <summary>
         /// When defaultRule is null, every rule read is collected into the shared list. When it is
         /// non-null, only the first rule with uiDefault equal to 1 is kept, written back through
-        /// defaultRule, and the list stays empty.
+        /// defaultRule, and the shared list is left untouched.
         /// </summary>
         private ArrayList GetMappingList(ref CfgWfVRUserMapRule defaultRule)
         {
-            // The same list instance is cleared and refilled on each call, so a list returned
+            // The same list instance is cleared and refilled on each full read, so a list returned
             // earlier changes with every later read.
-            _cntMappingList.Clear();
+            if (defaultRule == null)
+            {
+                _cntMappingList.Clear();
+            }
 
             foreach (XmlNode rule in getXmlNodes(strMappingRuleXPath))
             {
