@@ -339,14 +339,14 @@ namespace OptionManagement
     private void LoadCfgDvDevice()
     {
       this.cfgDvDeviceXNodeList = this.deviceConfigXml.getXmlNodes(XPathDevice);
-      if (this.cfgDvDeviceXNodeList == null)
+      if (this.cfgDvDeviceXNodeList == null || this.cfgDvDeviceXNodeList.Count == 0)
       {
         Assert(MethodBase.GetCurrentMethod(), "this.cfgDvDeviceXNodeList is null.");
         this.CfgDvDevice = null;
         return;
       }
-      // Only the first Device node becomes CfgDvDevice. An empty node list is not null, so it
-      // fails at the index instead of taking the null branch.
+      // Only the first Device node becomes CfgDvDevice. An empty node list takes the null
+      // branch as well.
       var xmlDoc = this.CreateXmlDocument(this.cfgDvDeviceXNodeList[0].OuterXml);
       this.CfgDvDevice = new CfgDvDevice(xmlDoc);
       if (this.CfgDvDevice == null)
