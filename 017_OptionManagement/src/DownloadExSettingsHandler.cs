@@ -134,7 +134,10 @@ namespace OptionManagement
                 oldNode.ParentNode.ReplaceChild(parentNode, oldNode);
 
                 //Save complete file.
-                SaveAll(ref this.xmlExAll);
+                if (SaveAll(ref this.xmlExAll) == false)
+                {
+                    return false;
+                }
             }
             catch
             {
