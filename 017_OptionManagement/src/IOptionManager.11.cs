@@ -860,9 +860,8 @@ namespace OptionManagement
 			string xpathVocabulary = string.Format( WfVRDNSActiveProfileVocabularyXPath, strDm );
 			string vocabulary = GetNodeValue( ref odProfile, xpathVocabulary );
 			string xpathDictionarySourceRecognition = string.Format( WfVRDNSActiveProfileRTDicSourceXPath, strDm );
-			// The real-time dictionary source is read but its value is discarded. The RT attribute
-			// below is filled from the BG value instead.
-			GetNodeValue( ref odProfile, xpathDictionarySourceRecognition );
+			// The real-time dictionary source fills the RT attribute below.
+			string dictionarySourceRecognition = GetNodeValue( ref odProfile, xpathDictionarySourceRecognition );
 			string xpathDictionarySourceBG = string.Format( WfVRDNSActiveProfileBGDicSourceXPath, strDm );
 			string dictionarySourceBG = GetNodeValue( ref odProfile, xpathDictionarySourceBG );
 			string xpathFixed = string.Format( WfVRDNSActiveProfileFixedXPath, strDm );
@@ -938,7 +937,7 @@ namespace OptionManagement
 			{
 				return false;
 			}
-			attributeDictionarySourceRecognition.Value = dictionarySourceBG;
+			attributeDictionarySourceRecognition.Value = dictionarySourceRecognition;
 			XmlAttribute attributeDictionarySourceRecognitionStr = AppendAttribute( ref odProfile, mappingRuleNode, WfVRDNSMapRuleDicSourceRTStrXName, false );
 			if ( attributeDictionarySourceRecognitionStr == null )
 			{
