@@ -74,10 +74,10 @@ namespace OptionManagement
 							XmlElement selectedInboxNode;
 							selectedInboxNode = odProfile.XML.CreateElement( "SelectedInbox" );
 							//<SelectedInbox group="" fixed=""></SelectedInbox>を作成
-							XmlAttribute groupNode = xdBuf.CreateAttribute( GroupXName );		//group
+							XmlAttribute groupNode = odProfile.XML.CreateAttribute( GroupXName );		//group
 							groupNode.InnerText = "";
 							selectedInboxNode.SetAttributeNode( groupNode );
-							XmlAttribute fixedNode = xdBuf.CreateAttribute( FixedXName );		//fixed
+							XmlAttribute fixedNode = odProfile.XML.CreateAttribute( FixedXName );		//fixed
 							fixedNode.InnerText = "";
 							selectedInboxNode.SetAttributeNode( fixedNode );
 							xnMailProfile.AppendChild( selectedInboxNode );
