@@ -1148,6 +1148,10 @@ namespace OptionManagement
                             break;
                     }
                     // 受信者情報に情報を付与する
+                    if (xinfoLst == null)
+                    {
+                        continue;
+                    }
                     foreach (XmlNode xinfo in xinfoLst)
                     {
                         if (uiSendType == 1)
