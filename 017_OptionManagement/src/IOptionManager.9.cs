@@ -963,7 +963,7 @@ namespace OptionManagement
 
                 foreach (XmlNode xNode in odProfile.getXmlNodes(xPathOptionDeviceElement))
                 {
-                    xNode.AppendChild(xEmptyParentNodeFunction);
+                    xNode.AppendChild(xEmptyParentNodeFunction.CloneNode(true));
                 }
             }
 
