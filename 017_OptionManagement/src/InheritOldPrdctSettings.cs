@@ -189,7 +189,7 @@ namespace OptionManagement
             string strMethod = "InheritAllUsersR5toR7Settings";
 
             string CommonDoc = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string strDstPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR8\DMTM\");
+            string strDstPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR7\DMTM\");
             string strSrcPath = System.IO.Path.Combine(CommonDoc, @"Minoza\DSSPlayerProR5\");
             //マシン名ファイルをコピーする
             string strTargetFile = Environment.MachineName + cstrExtension;
@@ -221,7 +221,7 @@ namespace OptionManagement
         private bool InheritR5toR7OtherSettings()
         {
             string strMethod = "InheritR5toR7OtherSettings";
-            string strDstPath = GetMinozaProfileBasePath(cstrProfileLocationFolderName);
+            string strDstPath = GetMinozaProfileBasePath(cstrR7ProfileLocationFolderName);
             // The R5 folder name has no DMTM subfolder, unlike R6 and later.
             string strSrcPath = GetMinozaProfileBasePath(cstrR5ProfileLocationFolderName);
 
@@ -337,8 +337,8 @@ namespace OptionManagement
             string strMethod = "InheritAllUsersR5Settings";
 
             string CommonDoc = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string strDstPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR8\DMTM\");
-            string strSrcPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR7\DMTM\");
+            string strDstPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR7\DMTM\");
+            string strSrcPath = System.IO.Path.Combine(CommonDoc, @"Minoza\ODMSR6\DMTM\");
             //マシン名ファイルをコピーする
             string strTargetFile = Environment.MachineName + cstrExtension;
             try
@@ -368,12 +368,12 @@ namespace OptionManagement
         private bool InheritR6toR7OtherSettings()
         {
             string strMethod = "InheritR6toR7OtherSettings";
-            string strDstPath = GetMinozaProfileBasePath(cstrProfileLocationFolderName);
+            string strDstPath = GetMinozaProfileBasePath(cstrR7ProfileLocationFolderName);
             string strSrcPath = GetMinozaProfileBasePath(cstrR6ProfileLocationFolderName);
             // Plain concatenation is used here, not Path.Combine, so the path constants must start
             // with a backslash.
             string strDstAppPath = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                                 + cstrApplicationPath;
+                                 + cstrR7ApplicationPath;
             string strSrcAppPath = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
                                  + cstrR6ApplicationPath;
 
