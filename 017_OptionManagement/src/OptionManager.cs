@@ -3153,15 +3153,13 @@ namespace OptionManagement
             int iKeyFolderLength = 0;
             foreach (DictionaryEntry clsDEntry in _hstAliasToFolder)
             {
-                // A match breaks the loop at once, so the length check does not pick the longest
-                // folder. The first value contained in the path wins, in hash table order.
+                // Every entry is checked, so the longest folder contained in the path wins.
                 if (strDirPath.Contains(clsDEntry.Value.ToString())
                     && iKeyFolderLength < clsDEntry.Value.ToString().Length)
                 {
                     iKeyFolderLength = clsDEntry.Value.ToString().Length;
                     strKeyFolder = clsDEntry.Value.ToString();
                     strAliasPath = clsDEntry.Key.ToString();
-                    break;
                 }
             }
 
@@ -3408,7 +3406,7 @@ namespace OptionManagement
             {
                 if (emSysMode_ == ModuleType.typeMT)
                 {
-                    return false;
+                    return true;
                 }
 
                 RegistryKey regInstall = Registry.LocalMachine.OpenSubKey(cstrRegKeyDSSPlayerProInstall);
