@@ -20,8 +20,15 @@ namespace OptionManagement
                 {
                     if (((CfgWfVRUserMapRule)obj2).uiDefault == 1)
                     {
-                        flag = true;
-                        break;
+                        if (((CfgWfVRUserMapRule)value).uiDefault == 1)
+                        {
+                            ((CfgWfVRUserMapRule)obj2).uiDefault = 0;
+                        }
+                        else
+                        {
+                            flag = true;
+                            break;
+                        }
                     }
                 }
                 if (!flag)
