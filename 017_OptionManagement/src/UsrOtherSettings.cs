@@ -1524,7 +1524,7 @@ namespace OptionManagement
                 {
                     MailAddressInfo.strType = kindNode.InnerText;
                 }
-                XmlNode profileIDNode = node.SelectSingleNode(strProfile);
+                XmlNode profileIDNode = node.SelectSingleNode("@" + strProfile);
                 if (profileIDNode != null)
                 {
                     uint uiProfileID = 0;
@@ -1567,8 +1567,8 @@ namespace OptionManagement
                 ele.SetAttribute(strNotesId, MailAddressInfo.strNotesId);
                 ele.SetAttribute(strNotesAddressBook, MailAddressInfo.strNotesAddressBook);
                 ele.SetAttribute(strType, MailAddressInfo.strType);
-                ele.SetAttribute(strProfile, MailAddressInfo.uiProfile.ToString());
                 ele.SetAttribute(strProfile, "0");
+                ele.SetAttribute(strProfile, MailAddressInfo.uiProfile.ToString());
 
                 mailaddresslist.AppendChild(ele);
             }
