@@ -110,12 +110,12 @@ namespace DSS.DictationLib
         {
             get
             {
-                // Throws IndexOutOfRangeException, because FolderPath always returns "" and
-                // reading its last character fails.
+                // FolderPath always returns "", so a separator is appended only when it is not
+                // empty.
                 StringBuilder filePathName = new StringBuilder();
 
                 filePathName.Append(FolderPath);
-                if (FolderPath[FolderPath.Length - 1] != '\\')
+                if (FolderPath.Length > 0 && FolderPath[FolderPath.Length - 1] != '\\')
                 {
                     filePathName.Append("\\");
                 }
