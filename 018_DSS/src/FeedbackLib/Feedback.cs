@@ -2279,7 +2279,7 @@ namespace DSS.FeedbackLib
 							incomingServer.password = string.Empty;
 							incomingServer.password = incomingServer.password.PadRight(origStr_len, '_');
 						}
-						if (!string.IsNullOrEmpty(incomingServer.userName))
+						if (!string.IsNullOrEmpty(incomingServer.userName) || !string.IsNullOrEmpty(incomingServer.password))
 						{
 							setting.set_Advanced_MailProfileList_IncomingServer(i, incomingServer);
 						}
@@ -2302,7 +2302,7 @@ namespace DSS.FeedbackLib
 							logonInformation.password = logonInformation.password.PadRight(origStr_len, '_');
 						}
 
-						if (!string.IsNullOrEmpty(logonInformation.userName))
+						if (!string.IsNullOrEmpty(logonInformation.userName) || !string.IsNullOrEmpty(logonInformation.password))
 						{
 							setting.set_Advanced_MailProfileList_LogonInformation(i, logonInformation);
 						}
@@ -2327,7 +2327,7 @@ namespace DSS.FeedbackLib
 							logonInformation.password = logonInformation.password.PadRight(origStr_len, '_');
 						}
 
-						if (!string.IsNullOrEmpty(logonInformation.userName))
+						if (!string.IsNullOrEmpty(logonInformation.userName) || !string.IsNullOrEmpty(logonInformation.password))
 						{
 							setting.set_Advanced_MailProfileList_LogonInformation(i, logonInformation);
 						}
@@ -2350,7 +2350,7 @@ namespace DSS.FeedbackLib
 							incomingServer.password = incomingServer.password.PadRight(origStr_len, '_');
 						}
 
-						if (!string.IsNullOrEmpty(incomingServer.userName))
+						if (!string.IsNullOrEmpty(incomingServer.userName) || !string.IsNullOrEmpty(incomingServer.password))
 						{
 							setting.set_Advanced_MailProfileList_IncomingServer(i, incomingServer);
 						}
@@ -2993,9 +2993,8 @@ namespace DSS.FeedbackLib
 							lastIndex = xPath.IndexOf(before, lastIndex);
 							StringBuilder sb = new StringBuilder(xPath);
 							// Replace is limited to a window starting at the match, so only this
-							// occurrence changes. The window has the length of the new text, which
-							// assumes the new index is no shorter than the old one.
-							xPath = sb.Replace(before, after, lastIndex, after.Length).ToString();
+							// occurrence changes. The window has the length of the old text.
+							xPath = sb.Replace(before, after, lastIndex, before.Length).ToString();
 							lastIndex += after.Length;
 							match = match.NextMatch();
 							count++;
