@@ -23,10 +23,10 @@ namespace FendaRix
         private const string FOLDERS_XPATH = @"FolderDesign/FolderList";
 
         /// <summary>
-        /// This captures everything between "$" and the last "]", so a path with one "[$attr]"
+        /// This captures everything between "$" and the next "]", so a path with one "[$attr]"
         /// gives just "attr".
         /// </summary>
-        private Regex attrRegex = new Regex(@"\$(?<attr>.*)\]");
+        private Regex attrRegex = new Regex(@"\$(?<attr>.*?)\]");
 
         private Regex indexRegex = new Regex(@"\[(?<index>[0-9]+)\]");
 

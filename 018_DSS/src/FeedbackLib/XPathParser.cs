@@ -26,9 +26,9 @@ namespace DSS.FeedbackLib
         private const string FOLDERS_XPATH = "FolderDesign/FolderList";
 
         /// <summary>
-        /// Greedy: takes everything from the first "$" up to the last "]" in the path.
+        /// Lazy: takes everything from the first "$" up to the next "]" in the path.
         /// </summary>
-        Regex attrRegex = new Regex(@"\$(?<attr>.*)\]");
+        Regex attrRegex = new Regex(@"\$(?<attr>.*?)\]");
 
         Regex indexRegex = new Regex(@"\[(?<index>[0-9]+)\]");
 
