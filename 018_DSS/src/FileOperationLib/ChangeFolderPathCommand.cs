@@ -180,6 +180,12 @@ internal class ChangeFolderPathCommand : IFoCommand
       }
       this.commandResult = (ResultCode)0;
     }
+    catch (ThreadAbortException)
+    {
+      Thread.ResetAbort();
+      this.status = FoCommandStatus.Canceled;
+      this.commandResult = (ResultCode)(-100000);
+    }
     catch (Exception ex)
     {
       Logging.Error(nameof (ChangeFolderPathCommand), nameof (ChangeFolderPathProc), string.Empty, ex);
