@@ -407,7 +407,7 @@ namespace DSS.FileOperationLib
 						ConnectCommand conn = null;
 						foreach (ConnectCommand item in this.connections)
 						{
-							if (item.Device.Equals(device))
+							if (item.Device.Equals(device) && item.Completed)
 							{
 								conn = item;
 								this.connections.Remove(item);
@@ -606,6 +606,11 @@ namespace DSS.FileOperationLib
 			internal Device Device
 			{
 				get { return this.device; }
+			}
+
+			internal bool Completed
+			{
+				get { return this.completed; }
 			}
 
 
