@@ -328,9 +328,14 @@ namespace DSS.FileOperationLib.CommandProc
                                     if (recycle == null || recycle.WorkItems == null)
                                     {
                                         Logging.Error(className, "ThreadFunc", "Get folder:" + Logging.Str(recyclePath));
-                                        // A missing recycle box ends the whole loop. This break
-                                        // skips ResumeWatch for the source and destination folders
-                                        // of this item.
+                                        // A missing recycle box ends the whole loop. Watching of
+                                        // the source and destination folders of this item is
+                                        // resumed before the break.
+                                        targetFolder.ResumeWatch();
+                                        if (destFolder != null)
+                                        {
+                                            destFolder.ResumeWatch();
+                                        }
                                         break;
                                     }
                                     recycle.SuspendWatch();
@@ -421,6 +426,7 @@ namespace DSS.FileOperationLib.CommandProc
                                 // The source item is taken out of the source folder's list. Linked
                                 // items are then re-pointed: to nothing after a complete delete,
                                 // or to the recycled copy after a move.
+                                if (rCode == ResultCode.SUCCESS)
                                 lock (targetFolder.workItemSync)
                                 {
                                     targetFolder.DeleteItem(item, Folder.EventType.Innner);
