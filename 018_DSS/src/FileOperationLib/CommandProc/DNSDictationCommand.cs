@@ -365,8 +365,9 @@ namespace DSS.FileOperationLib.CommandProc
 
                         // Removing the failed item keeps allItemList aligned with fileList, which
                         // the engine processes in order; the index is stepped back so the next
-                        // item, now at this index, is not skipped. tmpFileList is not shortened,
-                        // so later indexes into it shift against allItemList.
+                        // item, now at this index, is not skipped. tmpFileList is shortened too,
+                        // so its passwords stay aligned with allItemList.
+                        tmpFileList.RemoveAt(i);
                         allItemList.Remove(allItemList[i]);//正常にコンバートできなったものは、
                         i--;//リストから外すので、インデクスも補正
                     }
@@ -441,6 +442,7 @@ namespace DSS.FileOperationLib.CommandProc
             catch (Exception e)
             {
                 Logging.Error(className, "DnsStart", string.Empty, e);
+                ret = ResultCode.DNSDICTATION_ERROR;
             }
             // Temporary files are deleted only after the engine is disposed, whatever the result.
             speech.Dispose();
