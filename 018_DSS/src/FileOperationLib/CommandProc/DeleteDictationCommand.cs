@@ -213,6 +213,7 @@ namespace DSS.FileOperationLib.CommandProc
                     if (recycleFolder == null || recycleFolder.WorkItems == null)
                     {
                         Logging.Error(className, "DeleteDictationFileFromPC", "Get folder:" + Logging.Str(recycleBoxPath));
+                        folder.ResumeWatch();
                         return false;
                     }
                     recycleFolder.SuspendWatch();
@@ -381,13 +382,18 @@ namespace DSS.FileOperationLib.CommandProc
                 UpdateProgressNotify();
                 FileInfo fileinfo = null;
                 // Check, delete preparation
-                if (FileOperationUtilities.FilePreCheckDelete(dictation.FilePath, out fileinfo) != ResultCode.NORMAL)
+                ResultCode code = FileOperationUtilities.FilePreCheckDelete(dictation.FilePath, out fileinfo);
+                if (code != ResultCode.NORMAL)
                 {
+                    if (errorItems == null)
+                        errorItems = new List<ERROR_WORKITEM>();
+                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
                     return false;
                 }
 
                 // Delete file
-                if (FileOperationUtilities.DeleteFile(fileinfo) == ResultCode.NORMAL)
+                code = FileOperationUtilities.DeleteFile(fileinfo);
+                if (code == ResultCode.NORMAL)
                 {
                     // log
                     FileOperation.Instance.Processor.OperationLog.ItemDeleted(dictation);
@@ -411,6 +417,12 @@ namespace DSS.FileOperationLib.CommandProc
                     // True only when the device file itself was deleted.
                     errorCheck = true;
                 }
+                else
+                {
+                    if (errorItems == null)
+                        errorItems = new List<ERROR_WORKITEM>();
+                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
+                }
                 // Advanced whether or not the delete succeeded.
                 Interlocked.Increment(ref progresCurrent);
                 UpdateProgressNotify();
@@ -433,13 +445,18 @@ namespace DSS.FileOperationLib.CommandProc
                 fileName = dictation.FileName;
                 UpdateProgressNotify();
                 // Check, delete preparation
-                if (FileOperationUtilities.FilePreCheckDelete_DeviceVPN(dictation.FilePath) != ResultCode.NORMAL)
+                ResultCode code = FileOperationUtilities.FilePreCheckDelete_DeviceVPN(dictation.FilePath);
+                if (code != ResultCode.NORMAL)
                 {
+                    if (errorItems == null)
+                        errorItems = new List<ERROR_WORKITEM>();
+                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
                     return false;
                 }
 
                 // Delete file
-                if (FileOperationUtilities.DeleteFile_DeviceVPN(dictation.FilePath) == ResultCode.NORMAL)
+                code = FileOperationUtilities.DeleteFile_DeviceVPN(dictation.FilePath);
+                if (code == ResultCode.NORMAL)
                 {
                     // log
                     FileOperation.Instance.Processor.OperationLog.ItemDeleted(dictation);
@@ -459,6 +476,12 @@ namespace DSS.FileOperationLib.CommandProc
                         }
                     }
                     errorCheck = true;
+                }
+                else
+                {
+                    if (errorItems == null)
+                        errorItems = new List<ERROR_WORKITEM>();
+                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
                 }
                 // Advanced whether or not the delete succeeded.
                 Interlocked.Increment(ref progresCurrent);
