@@ -545,6 +545,10 @@ namespace DSS.FileOperationLib.CommandProc
                 FileOperation.Instance.Processor.NotifyAsyncCommandCompleted(this.CommandType, ResultCode.Success, errorItems);
             }
 
+            if (fileOperation.WaitTillDownloadFinishedMsg != null)
+            {
+                fileOperation.WaitTillDownloadFinishedMsg.Set();
+            }
             Logging.Debug(className, nameof(ThreadFunc), "----- AfterProcess(B) -----");
             this.AfterProcess(this);
             Logging.Debug(className, nameof(ThreadFunc), "----- 終了 -----");
@@ -645,8 +649,7 @@ namespace DSS.FileOperationLib.CommandProc
                             // 通常のダウンロード先を使用するフラグをたてる
                             Logging.Debug(className, nameof(GetDownloadDicataionItem), "通常の出力先が有効か判定します");
                             // When there are fewer destination folders than source folders,
-                            // useStordingPath stays false. The log line below still indexes
-                            // DestFolderList and would throw.
+                            // useStordingPath stays false.
                             if (folderIndex < downloadParam.DestFolderList.Count)
                             {
                                 if (downloadParam.DestFolderList[folderIndex].Enabled != null
@@ -654,8 +657,8 @@ namespace DSS.FileOperationLib.CommandProc
                                 {
                                     useStordingPath = true;
                                 }
+                                Logging.Debug(className, nameof(GetDownloadDicataionItem), string.Format("通常のDL先( {0} ) は {1}", downloadParam.DestFolderList[folderIndex].FolderType, useStordingPath));
                             }
-                            Logging.Debug(className, nameof(GetDownloadDicataionItem), string.Format("通常のDL先( {0} ) は {1}", downloadParam.DestFolderList[folderIndex].FolderType, useStordingPath));
 
                         }
                         else //指定先ダウンロードの場合は、Enable属性を調べるのみとする
@@ -830,9 +833,8 @@ namespace DSS.FileOperationLib.CommandProc
                         }
                     }
 
-                    // On this error and the access error below, continue skips the resume at the
-                    // end of the loop. The folders stay suspended until the destination changes or
-                    // the next item resumes them.
+                    // On this error and the access error below, watching is resumed before
+                    // continue skips the rest of the loop.
                     if ((destFolder == null) || (destFolder.WorkItems == null))
                     {
                         Logging.Error(className, nameof(ThreadFunc), "Get dest folder:");
@@ -845,6 +847,14 @@ namespace DSS.FileOperationLib.CommandProc
                         tmpItem.item = workItem;
                         tmpItem.strFolderName = destFolderRef != null ? destFolderRef.TargetName.NameIs : "";
                         errorItems.Add(tmpItem);
+                        if (destFolder != null)
+                        {
+                            destFolder.ResumeWatch();
+                        }
+                        if (backupFolder != null)
+                        {
+                            backupFolder.ResumeWatch();
+                        }
                         continue;
                     }
 
@@ -861,6 +871,11 @@ namespace DSS.FileOperationLib.CommandProc
                         tmpItem.item = workItem;
                         tmpItem.strFolderName = destFolderRef != null ? destFolderRef.TargetName.NameIs : "";
                         errorItems.Add(tmpItem);
+                        destFolder.ResumeWatch();
+                        if (backupFolder != null)
+                        {
+                            backupFolder.ResumeWatch();
+                        }
                         continue;
                     }
 
@@ -1814,11 +1829,12 @@ namespace DSS.FileOperationLib.CommandProc
             for (int deviceIndex = 0; deviceIndex < param.SourceFolderList.Count; deviceIndex++)
             {
                 int overlapFileCount = 0;
-                // Source folders that have no destination at the same index are not looked at. The
-                // loop stops at the shorter of the two lists.
+                // Source folders that have no destination at the same index are not looked at. They
+                // get a count of 0, so the counts stay in step with the folders.
                 if (deviceIndex >= param.DestFolderList.Count)
                 {
-                    break;
+                    filesInFolderList.Add(0);
+                    continue;
                 }
                 // <Automatic download condition>
                 //Download File        Download setting        Original setting    Automatic download
@@ -2412,7 +2428,7 @@ namespace DSS.FileOperationLib.CommandProc
             MethodBase medthodInfo = MethodInfo.GetCurrentMethod();
             bool oldValue = DssHeaderControl.EnableThrowException;
             // Exceptions from header access are switched off for this call. The old setting is put
-            // back only on the normal path, not when an exception is thrown.
+            // back on the normal path and when an exception is thrown.
             DssHeaderControl.EnableThrowException = false;
 
             DssHeaderInfo headerInfo = new DssHeaderInfo();
@@ -2481,6 +2497,7 @@ namespace DSS.FileOperationLib.CommandProc
             }
             catch (Exception exc)
             {
+                DssHeaderControl.EnableThrowException = oldValue;
                 string errMsg = "Unexpected exception occured.";
                 Logging.Error(medthodInfo, errMsg, exc);
             }
