@@ -327,8 +327,19 @@ namespace DSS.FileOperationLib.CommandProc
 											Logging.Error(className,
 												"ThreadFunc", "Get folder:" + Logging.Str(strTrashPath));
 
-											break;
+											ret = ResultCode.COPY_FINISHED_WITH_ERROR;
+											if (failures == null)
+											{
+												failures = new List<ERROR_WORKITEM>();
+											}
+											ERROR_WORKITEM failed;
+											failed.code = ret;
+											failed.item = source;
+											failed.strFolderName = string.Empty;
+											failures.Add(failed);
 										}
+										else
+										{
 
 										trashFolder.SuspendWatch();
 										FolderReference destRef = new FolderReference(strTrashPath, trashFolder.MyFolderType);
@@ -399,6 +410,7 @@ namespace DSS.FileOperationLib.CommandProc
 											deletedItems.Add(deleted);
 										}
 										trashFolder.ResumeWatch();
+										}
 									}
 								}
 							}
