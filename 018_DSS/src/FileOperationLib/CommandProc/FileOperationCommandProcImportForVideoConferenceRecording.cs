@@ -317,7 +317,7 @@ namespace DSS.FileOperationLib.CommandProc
                             // The originals are only collected here. They are deleted after the
                             // loop, so a file is removed only when the whole batch was neither
                             // canceled nor aborted, and the user can still decline.
-                            bool deleteNeeded = importDictationParam.OriginalDelete;
+                            bool deleteNeeded = importDictationParam.OriginalDelete && importedItem != null;
                             if (deleteNeeded)
                             {
                                 FileAttributes fileAttributes = File.GetAttributes(importFile);
