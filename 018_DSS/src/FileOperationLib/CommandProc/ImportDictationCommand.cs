@@ -273,11 +273,11 @@ namespace DSS.FileOperationLib.CommandProc
                                                         break;
                                                 }
 
-                                                // Leaves the using block, and so this file, after a
-                                                // cancel. The foreach then stops on the next cancel
-                                                // check.
+                                                // Stops the whole batch after a cancel, resuming
+                                                // watching of the source folder first.
                                                 if (cancel)
                                                 {
+                                                    if (srcFolder != null) srcFolder.ResumeWatch();
                                                     break;
                                                 }
 
@@ -398,7 +398,7 @@ namespace DSS.FileOperationLib.CommandProc
                                         orgDel = false;
                                     }
                                 }
-                                if (orgDel || addFile)
+                                if ((orgDel && importedItem != null) || addFile)
                                 {
                                     originalDeleteList.Add(workItem);
                                 }
