@@ -286,7 +286,7 @@ namespace DSS.FileOperationLib.CommandProc
             // If no drive was given, or no device matches it, the first device the controller
             // reports is used. With no device at all, the default captions and button kinds stay
             // in effect.
-            if (setDevice == null)
+            if (setDevice == null && this.deviceController != null)
             {
                 Device[] devices = null;
                 this.deviceController.GetDeviceList(out devices);
