@@ -60,10 +60,10 @@ namespace DSS.FileOperationLib.CommandProc
 
 		public void Dispose()
 		{
+			CallClose();
+
 			lock (lockObject)
 			{
-				CallClose();
-
 				if (progressDialog != null)
 				{
 					progressDialog.Dispose();
@@ -554,15 +554,22 @@ namespace DSS.FileOperationLib.CommandProc
 		{
 			try
 			{
+				ProgressDialog dialog = null;
+
 				lock (lockObject)
 				{
 					if (showForm)
 					{
 						if ((progressDialog != null) && (progressDialog.IsHandleCreated))
 						{
-							progressDialog.Invoke(new MethodInvoker(UpdateProgressInvoke));
+							dialog = progressDialog;
 						}
 					}
+				}
+
+				if (dialog != null)
+				{
+					dialog.Invoke(new MethodInvoker(UpdateProgressInvoke));
 				}
 			}
 			catch (Exception e)
