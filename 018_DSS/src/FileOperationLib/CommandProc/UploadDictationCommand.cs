@@ -505,7 +505,7 @@ namespace DSS.FileOperationLib.CommandProc
                 }
 
                 // The result starts as SUCCEED, so a skipped clash, where the user chose neither
-                // option, falls into the success branch below without any copy having been made.
+                // option, keeps SUCCEED; the success branch below also requires that a copy was made.
                 ResultCode result = ResultCode.SUCCEED;
                 if (isSettingDstPath)
                 {
@@ -524,7 +524,7 @@ namespace DSS.FileOperationLib.CommandProc
                     DSS.FileOperationLib.DiskVolumeFlush.FileOperationDiskVolumeFlush.Exec(dstPath[0]);
                 }
 
-                if (result == ResultCode.SUCCEED)
+                if (result == ResultCode.SUCCEED && isSettingDstPath)
                 {
                     DictationLib.WorkItemProperties newProp = new DictationLib.WorkItemProperties(source);
                     newProp.FolderPath = Path.GetDirectoryName(dstPath);
@@ -549,7 +549,7 @@ namespace DSS.FileOperationLib.CommandProc
                         File.Delete(srcPath);
                     }
                 }
-                else if (result != ResultCode.RESERVE_BUILD_DATA)
+                else if (result != ResultCode.SUCCEED && result != ResultCode.RESERVE_BUILD_DATA)
                 {
                     if (errorItems == null)
                     {
