@@ -6,7 +6,8 @@
  * every volume is the one file system tree), DeviceIoControl locks it, which writes out what the
  * system still holds (sync), and unlocks it, CloseHandle closes it; GetLastError gives the error of
  * the last of these calls that failed (ERROR_INVALID_HANDLE, ERROR_FILE_NOT_FOUND or
- * ERROR_INVALID_FUNCTION).
+ * ERROR_INVALID_FUNCTION); a failed volume call also leaves it in errno, which Mono saves for
+ * Marshal.GetLastWin32Error when the import has SetLastError.
  * Also LoadLibrary, GetProcAddress and FreeLibrary, with which the Express program loads the trial
  * licence library dsslcw.dll and takes its functions by ordinal (bin/DORVETROExpress.exe.config maps
  * kernel32 to this library): a library "<name>.dll" is the stand-in lib<name>.so in the folder of
@@ -16,6 +17,7 @@
  * that isn't there (or asked by name) ERROR_PROC_NOT_FOUND. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
+#include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
@@ -47,7 +49,7 @@ int32_t CreateFile(const char *path, uint32_t access, uint32_t share, int32_t se
                    uint32_t attributes, int32_t templateFile)
 {
     if (path == NULL || strncmp(path, "\\\\.\\", 4) != 0) {
-        lastError = ERROR_FILE_NOT_FOUND;
+        errno = lastError = ERROR_FILE_NOT_FOUND;
         return -1;
     }
     openVolumes++;
@@ -58,13 +60,13 @@ int32_t DeviceIoControl(int32_t device, uint32_t code, int32_t in, int32_t inSiz
                         int32_t *returned, int32_t overlapped)
 {
     if (device != VOLUME_HANDLE || openVolumes == 0) {
-        lastError = ERROR_INVALID_HANDLE;
+        errno = lastError = ERROR_INVALID_HANDLE;
         return 0;
     }
     if (code == FSCTL_LOCK_VOLUME) {
         sync();
     } else if (code != FSCTL_UNLOCK_VOLUME) {
-        lastError = ERROR_INVALID_FUNCTION;
+        errno = lastError = ERROR_INVALID_FUNCTION;
         return 0;
     }
     if (returned != NULL) {

@@ -52,7 +52,7 @@ namespace DSS.FileOperationLib.DiskVolumeFlush {
         /// The handle is marshalled as an int. A failed open returns INVALID_HANDLE_VALUE, which
         /// shows up as -1.
         /// </summary>
-        [DllImport("KERNEL32.DLL", CharSet = CharSet.Auto)]
+        [DllImport("KERNEL32.DLL", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern int CreateFile(
             string lpFileName, // ファイル名
             DesiredAccess dwDesiredAccess, // アクセスモード
@@ -75,7 +75,7 @@ namespace DSS.FileOperationLib.DiskVolumeFlush {
         /// <param name="a">a size of data returned from the DeviceIoControl function in the output buffer</param>
         /// <param name="b">lpOverlapped Virtual pointer to the OVERLAPPED structure that was used when the device was opened</param>
         /// <returns>success:true、failure：false</returns>
-        [DllImport("KERNEL32.DLL", CharSet = CharSet.Auto)]
+        [DllImport("KERNEL32.DLL", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern bool DeviceIoControl(
             int hDevice, //事前にCreateFileHandleをオープンして指定します
             DeviceIoControlAttr iocontrol, //Control code
@@ -142,11 +142,10 @@ namespace DSS.FileOperationLib.DiskVolumeFlush {
                     0, 
                     0);
                 // Returns before the try block's body goes further; the finally block skips
-                // CloseHandle because hFile is still -1. Because GetLastError is called through
-                // P/Invoke without SetLastError, the code it returns may not be the one left by
-                // CreateFile.
+                // CloseHandle because hFile is still -1. The error code returned is the one
+                // CreateFile saved through SetLastError.
                 if (hFile == -1L) {	//If failed to open
-                    return FileOperationDiskVolumeFlush.GetLastError();
+                    return Marshal.GetLastWin32Error();
                 }
 
                 //Call now
@@ -155,13 +154,13 @@ namespace DSS.FileOperationLib.DiskVolumeFlush {
                     // the unlock fails, its error code is returned even though the flush already
                     // happened.
                     if (!FileOperationDiskVolumeFlush.DeviceIoControl(hFile, FileOperationDiskVolumeFlush.DeviceIoControlAttr.FSCTL_UNLOCK_VOLUME, 0, 0, 0, 0, ref intSize, 0)) {
-                        retCode = FileOperationDiskVolumeFlush.GetLastError();
+                        retCode = Marshal.GetLastWin32Error();
                     } else {
                         retCode = 0;
                     }				
                     
                 } else {
-                    retCode = FileOperationDiskVolumeFlush.GetLastError();
+                    retCode = Marshal.GetLastWin32Error();
                 }
             } finally {
                 // The handle is closed on every path after a successful open, including when a
