@@ -1349,8 +1349,8 @@ namespace DSS.FileOperationLib
 			string orgInstCommentPathTemp = string.IsNullOrEmpty(orgICPath) ? null : GetTempPath(orgICPath);
 			string orgVRTempDocPathTemp = string.IsNullOrEmpty(orgVRTempDocPath) ? null : GetTempPath(orgVRTempDocPath);
 			//処理用テンポラリ（変換後の内容）
-			string destPathTemp = GetTempPath(destPath);
-			string destInstCommentPathTemp = string.IsNullOrEmpty(destICPath) ? null : GetTempPath(destICPath);
+			string destPathTemp = GetDestTempPath(destPath);
+			string destInstCommentPathTemp = string.IsNullOrEmpty(destICPath) ? null : GetDestTempPath(destICPath);
 			string destVRTempDocPathTemp = string.IsNullOrEmpty(destVRTempDocPath) ? null : GetTempPath(destVRTempDocPath);
 			//テンポラリのクリアは最後に行う
 			string[] tempPath = new string[] {
@@ -1820,13 +1820,27 @@ namespace DSS.FileOperationLib
 							ret = FileOperationUtilities.MoveFile(new FileInfo(srcICPath), destICPath);
 						}
 					}
+					if (ret == ResultCode.Continue)
+					{
+						if (srcVRTempDocPath != null)
+						{
+							ret = FileOperationUtilities.MoveFile(new FileInfo(srcVRTempDocPath), destVRTempDocPath);
+						}
+					}
 
 
 					if (ret == ResultCode.Continue)
 					{
 						if (File.Exists(srcManageFile))
 						{
-							ret = FileOperationUtilities.MoveFile(new FileInfo(srcManageFile), destManageFile);
+							if (copy)
+							{
+								ret = FileOperationUtilities.CopyFile(new FileInfo(srcManageFile), destManageFile);
+							}
+							else
+							{
+								ret = FileOperationUtilities.MoveFile(new FileInfo(srcManageFile), destManageFile);
+							}
 						}
 					}
 					if (ret == ResultCode.Continue)
@@ -2029,6 +2043,10 @@ namespace DSS.FileOperationLib
 			progressMax = Math.Min((progressMin + progRange - 1), 99);
 
 			ResultCode ret = FileCopyWithProgress.Copy(destPath, srcPath, null);
+			if (ret == ResultCode.Continue && srcICPath != null && destICPath != null)
+			{
+				ret = FileCopyWithProgress.Copy(FileOperationUtilities.GetInstructionCommentFileName(destPath), srcICPath, null);
+			}
 
 			//使わなくなった一時ファイルを削る
 			if (srcPath.ToUpper() != orgPath.ToUpper() && srcPath.ToUpper() != destPath.ToUpper())
@@ -2071,6 +2089,9 @@ namespace DSS.FileOperationLib
 
 			Logging.Info(className, "Execute", "Encrypt");
 			destPath = EncryptRename(destPath);
+			// A DS2 keeps its name when encrypted, so after an earlier step it would be read and
+			// written in one file; the encrypted file then goes to the source working folder.
+			if (String.Compare(destPath, srcPath, true) == 0) destPath = GetTempPath(destPath);
 
 			//進捗表示用
 			progressMin = Math.Min((currentProcess) * progRange, 99);
@@ -2085,6 +2106,7 @@ namespace DSS.FileOperationLib
 				progressMin = progressMax + 1;
 				progressMax = Math.Min((currentProcess + 1) * progRange - 1, 99);
 				destICPath = EncryptRename(destICPath);
+				if (String.Compare(destICPath, srcICPath, true) == 0) destICPath = GetTempPath(destICPath);
 
 				ret = FileOperationUtilities.ConvertHeaderResult(DssCryptMulti.EncryptFile(destICPath, srcICPath, encryptPassword, EncDecCallback, 0, false, /*#8974*/encryptionFormat));
 			}
@@ -2459,6 +2481,29 @@ namespace DSS.FileOperationLib
 			catch (Exception ex)
 			{
 				Logging.Error(className, "GetTempPath", String.Empty, ex);
+			}
+
+			return tempPath;
+		}
+
+		/// <summary>
+		/// 出力用ワーキングパスの取得
+		/// </summary>
+		/// <param name="path">元のパス</param>
+		/// <returns>ワーキングパス</returns>
+		private string GetDestTempPath(string path)
+		{
+			string tempPath = String.Empty;
+
+			try
+			{
+				string tempFolder = Path2.Combine(Path2.Combine(System.IO.Path.GetTempPath(), "Minoza"), "Output");
+				System.IO.Directory.CreateDirectory(tempFolder);
+				tempPath = Path2.Combine(tempFolder, System.IO.Path.GetFileName(path));
+			}
+			catch (Exception ex)
+			{
+				Logging.Error(className, "GetDestTempPath", String.Empty, ex);
 			}
 
 			return tempPath;
