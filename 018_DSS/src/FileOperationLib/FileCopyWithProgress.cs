@@ -165,12 +165,22 @@ namespace DSS.FileOperationLib
             }
 
             // Both streams are closed in the finally block before this point, so the delete or
-            // existence check sees a closed file. Any exception, or a cancel, leaves bSuccessEnd
-            // false and removes the partial copy. This delete is not wrapped, so a failure here
-            // propagates to the caller.
+            // existence check sees a closed file. Any exception after the destination is opened,
+            // or a cancel, leaves bSuccessEnd false and removes the partial copy. A failure of
+            // this delete is logged and does not replace the result.
             if (bSuccessEnd == false)
             {
-                File.Delete(dest);
+                if (writeStream != null)
+                {
+                    try
+                    {
+                        File.Delete(dest);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logging.Error(className, "Copy", "出力ファイルの削除に失敗", ex);
+                    }
+                }
             }
             else if (!File.Exists(dest))
             {
@@ -521,6 +531,7 @@ namespace DSS.FileOperationLib
             {
                 Logging.Error(className, "Copy_Retry", "Exception", e);
                 lastError = ResultCode.FileOpsErrorException;
+                bSuccessEnd = false;
             }
             finally
             {
