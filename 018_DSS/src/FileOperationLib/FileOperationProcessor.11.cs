@@ -279,6 +279,10 @@ namespace DSS.FileOperationLib
 			List<string> targetFolderPathList = new List<string>();
 
 			this.GetContainedUnderTargetFolder(folderPath, out targetFolderPathList);
+			if (targetFolderPathList == null)
+			{
+				return ResultCode.OK;
+			}
 			foreach (string targetPath in targetFolderPathList)
 			{
 				Folder targetFolder = this.GetFolder(targetPath);
