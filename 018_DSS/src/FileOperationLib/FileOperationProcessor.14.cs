@@ -216,7 +216,8 @@ namespace DSS.FileOperationLib
                     folderpathtrimlastyen = folderpathtrimlastyen.Remove(folderpathtrimlastyen.Length - 1);
                 }
                 // 最後の符号以後を取り出す
-                string folderpathlasttrim = folderpathtrimlastyen.Substring(folderpathtrimlastyen.LastIndexOf('\\'));
+                int lastYenIndex = folderpathtrimlastyen.LastIndexOf('\\');
+                string folderpathlasttrim = (lastYenIndex >= 0) ? folderpathtrimlastyen.Substring(lastYenIndex) : string.Empty;
                 // 比較用
                 string appendFolderDevice = managementDeviceID.ToString() + folderpathlasttrim;
 
@@ -1174,10 +1175,9 @@ namespace DSS.FileOperationLib
                         {
                             // @110 添付文書操作用(Start)
                             bool isAttachedUpdate = false;
-                            // Linked attachments are updated with dstPath, the default destination
-                            // path built from the original file name, even when the file was
-                            // renamed.
-                            UpdateLinkedItemTargetFile(dictationRef, dstPath, out isAttachedUpdate);
+                            // Linked attachments are updated with the path of the file actually
+                            // written to the outbox.
+                            UpdateLinkedItemTargetFile(dictationRef, Path2.Combine(srcFolder.TargetPath, copyFineName), out isAttachedUpdate);
                             // @110 添付文書操作用(Last)
 
                             parentFolder.DeleteItem(dictationRef, FolderLib.Folder.EventType.Innner);
