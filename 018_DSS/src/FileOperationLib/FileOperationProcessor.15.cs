@@ -537,9 +537,9 @@ namespace DSS.FileOperationLib
                         // ChangeItem instead of added.
                         if (File.Exists(pcFilePath))
                         {
-                            // String.Compare here is case-sensitive, so a path that differs only
-                            // in case counts as a different file and gets deleted.
-                            if (String.Compare(pcFilePath, documentFile) != 0)
+                            // String.Compare here ignores case, so a path that differs only
+                            // in case counts as the same file and is kept.
+                            if (String.Compare(pcFilePath, documentFile, StringComparison.OrdinalIgnoreCase) != 0)
                             {
                                 FileInfo fInfo = null;
                                 try
