@@ -762,10 +762,13 @@ namespace DSS.FileOperationLib
             result = ChangeFileName(targetDictationRef.IDString, targetDictationRef.FileName);
 
             string oldFileName = Path.GetFileName(targetDictationRef.IDString);
-            // This runs whatever ChangeFileName returned, including a failure.
-            FileOperationUtilities.WCSChangeFileName(targetDictationRef.FolderPath,
-                                                     oldFileName,
-                                                     targetDictationRef.FileName);
+            // This runs only when ChangeFileName succeeded.
+            if (result == ResultCode.NORMAL)
+            {
+                FileOperationUtilities.WCSChangeFileName(targetDictationRef.FolderPath,
+                                                         oldFileName,
+                                                         targetDictationRef.FileName);
+            }
             return result;
         }
 
