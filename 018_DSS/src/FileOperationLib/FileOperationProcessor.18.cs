@@ -703,7 +703,10 @@ namespace DSS.FileOperationLib
             {
                 foreach (FolderReference folderRef in noMoveRefs)
                 {
-                    Player.CloseDictationWithAllPlayer(folderRef.IDString);
+                    if (folderRef != null)
+                    {
+                        Player.CloseDictationWithAllPlayer(folderRef.IDString);
+                    }
                 }
 
                 ProgressDialog progressDlg = new ProgressDialog();
