@@ -423,6 +423,8 @@ namespace DSS.FileOperationLib
                     bool oldFlag = DssHeaderControl.EnableThrowException;
                     DssHeaderControl.EnableThrowException = false;
                     parentFolder.SuspendWatch();
+                    try
+                    {
 
                     // ネットワーク先フォルダがオフライン状態
                     if ((Folder.IsNetworkFolder(targetDictationRef.FolderPath) == true && Folder.IsOnline(targetDictationRef.FolderPath, true) == false) ||
@@ -436,17 +438,27 @@ namespace DSS.FileOperationLib
                         // 部内管理ファイルの更新
                         var manageFile = new DictationXML(targetDictationRef.IDString);
                         // The management file stays locked while the header and XML are updated.
-                        // It is unlocked only after UpdateDictationInfo returns.
+                        // It is unlocked only after UpdateDictationInfo has finished.
                         manageFile.Lock();
-                        manageFile.LoadFromManageFile();
+                        try
+                        {
+                            manageFile.LoadFromManageFile();
 
-                        // 音声の更新
-                        retCode = UpdateDictationInfo(targetDictationRef, destItem, manageFile, out moveOfFinished, out changeAuthorID, fromEditJobData, out retHeader);
-                        manageFile.Unlock();
+                            // 音声の更新
+                            retCode = UpdateDictationInfo(targetDictationRef, destItem, manageFile, out moveOfFinished, out changeAuthorID, fromEditJobData, out retHeader);
+                        }
+                        finally
+                        {
+                            manageFile.Unlock();
+                        }
                         DeviceFlush(wip);
                     }
-                    DssHeaderControl.EnableThrowException = oldFlag;
-                    parentFolder.ResumeWatch();
+                    }
+                    finally
+                    {
+                        DssHeaderControl.EnableThrowException = oldFlag;
+                        parentFolder.ResumeWatch();
+                    }
                 }
             }
 
