@@ -901,6 +901,7 @@ namespace DSS.FileOperationLib
 			catch (Exception ex)
 			{
 				Logging.Error(CLASSNAME, "CopyToManageFolder", String.Empty, ex);
+				result = ResultCode.DANGER;
 			}
 			return result;
 		}
