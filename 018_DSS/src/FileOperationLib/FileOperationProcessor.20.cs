@@ -90,11 +90,17 @@ namespace DSS.FileOperationLib
 				{
 					//datail refresh target dictation information.
                     sourceFolder = GetFolder(Path.GetDirectoryName(latestDictationRef.IDString));
-					// TryGetValue leaves refereshTargetWorkItem null when the item is gone; that
-					// null is passed on unchanged to the DictationReference constructor.
-					sourceFolder.WorkItems.TryGetValue(latestDictationRef.IDString, out refereshTargetWorkItem);
-					refereshTargetDictationRef = new DictationReference(refereshTargetWorkItem);
-					sourceFolder.ChangeItem(refereshTargetDictationRef, Folder.EventType.Innner);
+					if(sourceFolder != null)
+					{
+						// TryGetValue leaves refereshTargetWorkItem null when the item is gone; the
+						// list entry is then not refreshed.
+						sourceFolder.WorkItems.TryGetValue(latestDictationRef.IDString, out refereshTargetWorkItem);
+						if(refereshTargetWorkItem != null)
+						{
+							refereshTargetDictationRef = new DictationReference(refereshTargetWorkItem);
+							sourceFolder.ChangeItem(refereshTargetDictationRef, Folder.EventType.Innner);
+						}
+					}
 					SyncNotify syncNotify = new SyncNotify();
 					syncNotify.ChangedItemNotice(); 
 					NotifySyncCommandError(validateResultCode, latestDictationRef);
