@@ -491,9 +491,13 @@ namespace DSS.FileOperationLib
                 return false;
             }
             CommandSpecification commandSpec = null;
-            // Each folder starts its own job with the same command. While one folder's job is
-            // still running, IsWorking makes the next folder fail, and that failure is only
-            // logged.
+            // Each folder starts its own job with the same command, so this waits until the
+            // previous folder's job has finished before starting the next one.
+            while (this.IsWorking(command))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
             if (EncryptItems(command, targetFolderRef, dictationList, documentList, DateTime.Now, out commandSpec) == ResultCode.SCP_OK)
             {
                 return true;
