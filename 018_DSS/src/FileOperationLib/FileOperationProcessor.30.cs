@@ -191,6 +191,8 @@ namespace DSS.FileOperationLib
 
             OptionManagement.CfgWfGeneral cfgWfGeneral;
             ((OptionManagement.IOptionManager)this.myOptionmanager).GetCfgWfGeneral(out cfgWfGeneral);
+            OptionUsing optionUsing = null;
+            Cursor currentCursor = null;
             try
             {
                 #region フォルダ登録・作成・削除・作修
@@ -244,12 +246,12 @@ namespace DSS.FileOperationLib
                     return;
                 }
 
-                // The cursor is put back only at the end of the try block, so an exception leaves
-                // the wait cursor showing.
-                Cursor currentCursor = Cursor.Current;
+                // The cursor is put back at the end of the try block, and again in the finally
+                // block if an exception ends the pass early.
+                currentCursor = Cursor.Current;
                 Cursor.Current = Cursors.WaitCursor;
 
-                OptionUsing optionUsing = new OptionUsing();
+                optionUsing = new OptionUsing();
 
                 List<OptionManagement.CfgFdFolder> removeCfgFolders = new List<OptionManagement.CfgFdFolder>();
                 OptionManagement.CfgFdFolder[] sortedRemoveCfgFolders = null;
@@ -851,6 +853,18 @@ namespace DSS.FileOperationLib
             catch (Exception ex)
             {
                 Logging.Error(CLASSNAME, MethodBase.GetCurrentMethod().Name, "フォルダツリー変更チェック", ex);
+            }
+            finally
+            {
+                if (optionUsing != null)
+                {
+                    optionUsing.Dispose();
+                    optionUsing = null;
+                }
+                if (currentCursor != null)
+                {
+                    Cursor.Current = currentCursor;
+                }
             }
         }
         private void AddChangeList(ref List<FolderLib.FolderReference> changeList, FolderType type)
