@@ -255,6 +255,7 @@ namespace DSS.FileOperationLib
               lock (folder2.workItemSync)
               {
                 // ここでフォルダの情報を更新するのは時間がかかる、作業ファイルが更新されていなれば処理しない
+                if (folder2.WorkItems != null)
                 foreach (WorkItemProperties item in folder2.WorkItems.Values)
                 {
                   try
