@@ -239,6 +239,7 @@ namespace DSS.FileOperationLib
 							if (!folder.WorkItems.TryGetValue(targetDictation.IDString, out targetWorkItem) || targetWorkItem == null)
 							{
 								Logging.Error(CLASSNAME, "GetEditableDictation", "Get item:" + Logging.Str(targetDictation.IDString));
+								focusFolder.ResumeWatch();
 								return ResultCode.ERR_INVALID_PATH;
 							}
 
@@ -286,6 +287,7 @@ namespace DSS.FileOperationLib
 								{
 									Logging.Info(CLASSNAME, "GetEditableDictation", "Resolve filenameによる処理中断");
 									editableDictation = null;
+									focusFolder.ResumeWatch();
 									return ResultCode.COMMAND_CANCELED;
 								}
 								// On Overwrite the existing file set with the resolved name in the
@@ -342,7 +344,7 @@ namespace DSS.FileOperationLib
 								{
 									// PC用フォルダは移動する
 									folder.DeleteItem(targetWorkItem, Folder.EventType.Innner);
-									FileOperationUtilities.WCSChangeFolderPath(targetWorkItem.FolderPath, targetWorkItem.FileName, focusFolder.TargetPath, targetWorkItem.FileName);
+									FileOperationUtilities.WCSChangeFolderPath(targetWorkItem.FolderPath, targetWorkItem.FileName, focusFolder.TargetPath, Path.GetFileName(strOutputFileNmae));
 								}
 
 								// Original Locationを元に戻す
