@@ -218,6 +218,12 @@ namespace DSS.FileOperationLib
                         {
                             Logging.Error(CLASSNAME, "EndEditDictation", "Get item:" + Logging.Str(targetDictationRef.IDString));
                             result = ResultCode.Folder_EndEditDictation_Device_Access_Error;
+                            if (resvFile != null)
+                            {
+                                resvFile.Delete();
+                            }
+                            destFolder.ResumeWatch();
+                            srcFolder.ResumeWatch();
                             return result;
                         }
                         originalDictationRef = new WorkItemProperties(originalItem);
@@ -228,6 +234,7 @@ namespace DSS.FileOperationLib
                         {
                             Logging.Error(CLASSNAME, "EndEditDictation", "Get item:" + Logging.Str(targetDictationRef.IDString));
                             result = ResultCode.Folder_EndEditDictation_Device_Access_Error;
+                            destFolder.ResumeWatch();
                             return result;
                         }
                     }
