@@ -197,7 +197,17 @@ namespace DSS.FileOperationLib
 
                 String originalLocation = targetDictationRef.OriginalLocation;
                 //Quickly save to the work area of the destination folder.
-                new FileCopyAutoConvert(new FolderReference(dstFolderTargetPath, dstFolder.MyFolderType), workItem) { NewName = saveFileName }.Execute(                    false, out _, out _);
+                resvResult = new FileCopyAutoConvert(new FolderReference(dstFolderTargetPath, dstFolder.MyFolderType), workItem) { NewName = saveFileName }.Execute(                    false, out _, out _);
+                // Saving in place under the same name copies nothing; Execute reports that as PathNameIsBad.
+                if (resvResult == ResultCode.PathNameIsBad && String.Compare(workItem.FilePath, saveFilePath, true) == 0)
+                {
+                    resvResult = ResultCode.NORMAL;
+                }
+                if (resvResult != ResultCode.NORMAL)
+                {
+                    Logging.Error(CLASSNAME, "EndEditDictation_ForDNS", "FileCopyAutoConvert");
+                    goto DO_FINALIZE;
+                }
 
                 if (isDifferetnFolder)
                 {
@@ -477,7 +487,7 @@ namespace DSS.FileOperationLib
                 FileOperationUtilities.WCSChangeProcessStatus(workItem.FolderPath, workItem.FileName, workItem.DictationProcess, workItem.DictationStatus);
 
             // Every path after the watches were suspended lands here, on success or on a
-            // reservation failure. The code below releases the reservation file and resumes the
+            // reservation, lookup or copy failure. The code below releases the reservation file and resumes the
             // watches in the reverse order they were suspended, and only then decides the result.
             DO_FINALIZE:
                 Thread.Sleep(50);
