@@ -90,11 +90,14 @@ namespace DSS.FileOperationLib
                 
                 if (string.IsNullOrEmpty(finishedFolder))
                 {
-                    foreach (KeyValuePair<string, WorkItemProperties> pair in srcFolder.WorkItems)
+                    lock (srcFolder.workItemSync)
                     {
-                        // With no list, the first cached item that resolves a completion folder
-                        // decides the destination for the whole folder.
-                        if (GetFinishedFolder(pair.Value, out finishedFolder) == ResultCode.Normal) { break; }
+                        foreach (KeyValuePair<string, WorkItemProperties> pair in srcFolder.WorkItems)
+                        {
+                            // With no list, the first cached item that resolves a completion folder
+                            // decides the destination for the whole folder.
+                            if (GetFinishedFolder(pair.Value, out finishedFolder) == ResultCode.Normal) { break; }
+                        }
                     }
 
                     if (String.IsNullOrEmpty(finishedFolder))
@@ -122,7 +125,10 @@ namespace DSS.FileOperationLib
                 {
                     // A snapshot of the values is taken so that moves can change
                     // srcFolder.WorkItems while this loop runs.
-                    targetItemArray = new List<WorkItemProperties>(srcFolder.WorkItems.Values);
+                    lock (srcFolder.workItemSync)
+                    {
+                        targetItemArray = new List<WorkItemProperties>(srcFolder.WorkItems.Values);
+                    }
                 }
                 foreach (WorkItemProperties queueItem in targetItemArray)
                 {
