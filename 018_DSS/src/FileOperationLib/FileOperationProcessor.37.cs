@@ -444,6 +444,7 @@ namespace DSS.FileOperationLib
                             sourceFolder.ChangeItem(itemTemp, Folder.EventType.Innner);
                         }
                     }
+                    DssHeaderControl.EnableThrowException = enableThrowException;
                     // Leaves time for the watcher's pending notice to arrive while watching is
                     // still suspended. This keeps our own write from being seen as an outside
                     // change.
