@@ -59,6 +59,11 @@ internal partial class FileOperationProcessor
 			lock (PCFolderRootSync)
 			{
 				Folder folder = GetFolder(targetDictationRef.FolderPath);
+				if (folder == null)
+				{
+					Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", "Get source folder:" + Logging.Str(targetDictationRef.IDString));
+					return ResultCode.FAIL_INVALID_ARG;
+				}
 				lock (folder.workItemSync)
 				{
 					workItemProperties = GetWorkItemPropertiesFromCache(folder, targetDictationRef.FilePath);
@@ -148,7 +153,7 @@ internal partial class FileOperationProcessor
 				}
 				// Header errors are read from LastError instead of exceptions while this method
 				// writes the header.
-				_ = DssHeaderControl.EnableThrowException;
+				bool enableThrowException = DssHeaderControl.EnableThrowException;
 				DssHeaderControl.EnableThrowException = false;
 				folder2.SuspendWatch();
 				// Set only when a header exists and was read without error; header writes and
@@ -180,8 +185,8 @@ internal partial class FileOperationProcessor
 							isRewirted = true;
 						}
 					}
-					// headerControl is dereferenced here without the null check used above.
-					bool attributeReadOnly = headerControl.AttributeFlag == DssAttributeFlag.AttrReadOnly;
+					// headerControl is checked for null here as above.
+					bool attributeReadOnly = headerControl != null && headerControl.AttributeFlag == DssAttributeFlag.AttrReadOnly;
 					bool isFileReadonly = false;
 					if (FileOperationUtilities.GetFileFileAttributes(filePath, out var attrs))
 					{
@@ -322,7 +327,10 @@ internal partial class FileOperationProcessor
 									_ = headerControl.LastError;
 								}
 							}
-							dssHeaderResult = headerControl.LastError;
+							if (dssHeaderResult == DssHeaderResult.SUCCESS)
+							{
+								dssHeaderResult = headerControl.LastError;
+							}
 							if (attributeReadOnly)
 							{
 								headerControl.AttributeFlag = DssAttributeFlag.AttrReadOnly;
@@ -351,6 +359,7 @@ internal partial class FileOperationProcessor
 				// save are not treated as outside changes.
 				System.Threading.Thread.Sleep(50);
 				folder2.ResumeWatch();
+				DssHeaderControl.EnableThrowException = enableThrowException;
 			}
 			string folderPath = item.FolderPath;
 			string fileName = item.FileName;
