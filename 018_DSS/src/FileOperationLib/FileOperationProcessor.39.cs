@@ -170,7 +170,7 @@ namespace DSS.FileOperationLib
                                 headerStatusSynced = true;
                             }
                         }
-                        bool savedFileAttributeFlag = headerControl.AttributeFlag == DssAttributeFlag.With ? true : false;
+                        bool savedFileAttributeFlag = (headerControl != null && headerControl.AttributeFlag == DssAttributeFlag.With) ? true : false;
                         bool wasReadOnly = false;
                         System.IO.FileAttributes attr;
                         // The read-only state is captured before any write, so it can be
