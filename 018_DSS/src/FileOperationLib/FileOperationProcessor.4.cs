@@ -72,7 +72,7 @@ namespace DSS.FileOperationLib
                 tempActiveDriveNo = activeDriveNo;
             }
             //選択対象が最大値を超えている場合
-            if (activeDriveNo >= driveCount || sourceDriveList.Length > driveCount)
+            if (activeDriveNo >= driveCount || activeDriveNo >= sourceDriveList.Length || sourceDriveList.Length > driveCount)
             {
                 // The list may be shorter than driveCount but never longer; a longer list means
                 // the two device answers disagree, and it is treated as an error rather than
@@ -110,7 +110,7 @@ namespace DSS.FileOperationLib
                 Logging.Info(CLASSNAME, "GetValidDeviceFolderPath", "ResultDirectryFind.ErrorNotfound");
                 // The scan compares against activeDriveNo, which is updated only on success, so
                 // the originally requested drive is skipped in every round.
-                for (uint j = 0; j < driveCount; ++j)
+                for (uint j = 0; j < sourceDriveList.Length; ++j)
                 {//本体のドライブはドライブトレーマスターの先頭
                     checkTrgetDrive = sourceDriveList[j];
                     if (j != activeDriveNo && FolderExistForNetwork(checkTrgetDrive) == ResultDirectryFind.Found)
@@ -256,9 +256,9 @@ namespace DSS.FileOperationLib
             activeDriveNo = GetValidDeviceFolderPath(targetDevice, out targetDriveList, activeDriveNo);
 
             //取得失敗したか？
-            if (activeDriveNo == -1)
+            if (activeDriveNo < 0)
             {
-                // Only -1 is checked here; a -2 result falls through and is reported as SD.
+                // Both -1 and -2 are treated as failure here.
                 return false;
             }
 
@@ -932,9 +932,9 @@ namespace DSS.FileOperationLib
                             string hashKey = it.GetHashKey();
                             if (!string.IsNullOrEmpty(hashKey))
                             {
-                                // Dictionary.Add throws on a duplicate hash key, and a concurrent
-                                // refill of the same cache would cause one.
-                                srcFolder.WorkItems.Add(hashKey, it);
+                                // The indexer replaces an entry with the same hash key, so a
+                                // concurrent refill of the same cache does not throw.
+                                srcFolder.WorkItems[hashKey] = it;
                             }
                         }
                     }
