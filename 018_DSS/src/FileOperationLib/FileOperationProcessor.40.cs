@@ -1212,7 +1212,9 @@ namespace DSS.FileOperationLib
                 string filePath = Path.Combine(trash.FolderPath, trash.VRWorkDocName);
 
                 // VR作業フォルダ
-                cleanResult = CleanFile(filePath);
+                // The record names the VR work document, a file; a folder of that name is not
+                // this trash and is left alone, so the record is not retried forever.
+                cleanResult = Directory.Exists(filePath) ? CleanResult.Success : CleanFile(filePath);
 
                 if (cleanResult != CleanResult.Success)
                     return cleanResult;
