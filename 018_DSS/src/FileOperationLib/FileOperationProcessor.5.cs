@@ -71,21 +71,22 @@ namespace DSS.FileOperationLib
                 if (dictations.Contains(Path.GetExtension(file).ToUpper()))
                 {
                     WorkItemProperties workItem = null;
+                    bool made = false;
 
                     // Both builders are called with isHeaderError set to true. This drops files
                     // that cannot be opened, and unencrypted or zero-channel DSS files.
                     if (indexmark)
                     {
-                        MakeNewDictationProperty_DeviceVpn(file, out workItem, true);
+                        made = MakeNewDictationProperty_DeviceVpn(file, out workItem, true);
                     }
                     else
                     {
-                        MakeNewDictationPropertyWithoutIndex_DeviceVpn(file, out workItem, true);
+                        made = MakeNewDictationPropertyWithoutIndex_DeviceVpn(file, out workItem, true);
                     }
 
                     // Files whose work item could not be built are skipped silently. The method
                     // still returns true, even with an empty list.
-                    if (workItem != null)
+                    if (made && workItem != null)
                     {
                         itemList.Add(workItem);
                     }
@@ -351,11 +352,13 @@ namespace DSS.FileOperationLib
             bool result = false;
 
             // Header reads are switched to report failures instead of throwing. The previous
-            // setting is kept in btmp and put back at the end of the successful path.
+            // setting is kept in btmp and put back before the method returns.
             bool btmp = DSS.DssFormat.DssHeaderControl.EnableThrowException;
 
             DSS.DssFormat.DssHeaderControl.EnableThrowException = false;
             DSS.DssFormat.DssHeaderInfo header = default(DSS.DssFormat.DssHeaderInfo);
+            try
+            {
             using (DSS.DssFormat.DssHeaderControl cnt = DSS.DssFormat.DssHeaderControl.GetHeaderControl(fileInfo.FullName, false))
             {
                 // With isHeaderError, a file must open. A DSS-format file must also be encrypted
@@ -587,6 +590,11 @@ namespace DSS.FileOperationLib
 
                 return result;
             }
+            }
+            finally
+            {
+                DSS.DssFormat.DssHeaderControl.EnableThrowException = btmp;
+            }
         }
 
         /// <summary>
@@ -656,6 +664,8 @@ namespace DSS.FileOperationLib
             DSS.DssFormat.DssHeaderInfo header = default(DSS.DssFormat.DssHeaderInfo);
             // The second argument is true here, unlike the local builders, because the file is on
             // the recorder.
+            try
+            {
             using (DSS.DssFormat.DssHeaderControl cnt = DSS.DssFormat.DssHeaderControl.GetHeaderControl(file, true))
             {
                 // The same header-error filter applies as in the local builder.
@@ -843,6 +853,11 @@ namespace DSS.FileOperationLib
 
                 return result;
             }
+            }
+            finally
+            {
+                DSS.DssFormat.DssHeaderControl.EnableThrowException = btmp;
+            }
         }
 
         /// <summary>
@@ -876,6 +891,8 @@ namespace DSS.FileOperationLib
 
             bool btmp = DSS.DssFormat.DssHeaderControl.EnableThrowException;
             DSS.DssFormat.DssHeaderControl.EnableThrowException = false;
+            try
+            {
             using (DSS.DssFormat.DssHeaderControl cnt = DSS.DssFormat.DssHeaderControl.GetHeaderControl(fileInfo.FullName, false))
             {
                 if (isHeaderError == true)
@@ -1056,6 +1073,11 @@ namespace DSS.FileOperationLib
                 }
 
                 return result;
+            }
+            }
+            finally
+            {
+                DSS.DssFormat.DssHeaderControl.EnableThrowException = btmp;
             }
         }
     }

@@ -71,9 +71,11 @@ namespace DSS.FileOperationLib
 
 			// Header parsing runs with exceptions switched off, so an unreadable file yields a
 			// null header or a None format instead of throwing. The previous setting is put back
-			// only on the success path below.
+			// before the method returns.
 			bool enableThrowExceptionOld = DssHeaderControl.EnableThrowException;
 			DssHeaderControl.EnableThrowException = false;
+			try
+			{
 			using (DssHeaderControl header = DssHeaderControl.GetHeaderControl(file, true))
 			{
 				// When isHeaderError is true, an unparsable header rejects the file. When it is
@@ -239,6 +241,11 @@ namespace DSS.FileOperationLib
 				// The result is false if any step in the try block threw. In that case workItem
 				// stays non-null but only partly filled.
 				return result;
+			}
+			}
+			finally
+			{
+				DssHeaderControl.EnableThrowException = enableThrowExceptionOld;
 			}
 		}
 
