@@ -742,10 +742,9 @@ namespace DSS.FileOperationLib
 
                             workItem.DictationProcess = DictationProcess.NoProcess;
                             workItem.DictationStatus = DictationStatus.NoStatus;
-                            // This is an equality test, so only an attribute set of exactly
-                            // ReadOnly counts as locked. ReadOnly combined with Archive or any
-                            // other flag yields unlocked.
-                            workItem.IsLocked = ((fileAttributes == FileAttributes.ReadOnly) == true);
+                            // Only the ReadOnly flag is tested, so ReadOnly combined with Archive or
+                            // any other flag counts as locked too.
+                            workItem.IsLocked = (((fileAttributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly) == true);
                             workItem.PriorityLevel = 7;
                         }
 

@@ -138,10 +138,10 @@ namespace DSS.FileOperationLib
 							workItem.CompletedDate = workItem.CreatedDate + length;
 							workItem.DictationProcess = DictationProcess.None;
 							workItem.DictationStatus = DictationStatus.Download;
-							// This is an exact comparison, so a file whose attributes combine
+							// Only the ReadOnly flag is tested, so a file whose attributes combine
 							// ReadOnly with other flags (for example ReadOnly|Archive) is treated
-							// as unlocked.
-							workItem.IsLocked = (attribute == FileAttributes.ReadOnly ? true : false);
+							// as locked.
+							workItem.IsLocked = ((attribute & FileAttributes.ReadOnly) == FileAttributes.ReadOnly ? true : false);
 							// Files without a header get the same default priority level 7 that
 							// new documents use.
 							workItem.PriorityLevel = 7;
