@@ -98,27 +98,38 @@ namespace DSS.FileOperationLib
                 Logging.Args(document.FileName, updateManageFile));
 
             DictationXML manageFile = null;
-            // The manage file is locked before loading, so nothing else can change it between load
-            // and save.
-            if (updateManageFile)
+            bool locked = false;
+            try
             {
-                manageFile = new DictationXML(document.FilePath, WorkItemKind.Document);
-                manageFile.Lock();
-                manageFile.LoadFromManageFile();
+                // The manage file is locked before loading, so nothing else can change it between load
+                // and save.
+                if (updateManageFile)
+                {
+                    manageFile = new DictationXML(document.FilePath, WorkItemKind.Document);
+                    manageFile.Lock();
+                    locked = true;
+                    manageFile.LoadFromManageFile();
+                }
+
+                document.GUID = Guid.Empty;
+                if (manageFile != null) { manageFile.GUID = Guid.Empty; }
+
+                document.LinkFilePath = "";
+                if (manageFile != null) { manageFile.LinkFilePath = ""; }
+
+                // Validation and save run while still locked; the lock is released only after saving.
+                if (manageFile != null)
+                {
+                    manageFile.ValidateDictationXML("RemoveDocumentInfoOfDictationLink");
+                    manageFile.Save(document);
+                }
             }
-
-            document.GUID = Guid.Empty;
-            if (manageFile != null) { manageFile.GUID = Guid.Empty; }
-
-            document.LinkFilePath = "";
-            if (manageFile != null) { manageFile.LinkFilePath = ""; }
-
-            // Validation and save run while still locked; the lock is released only after saving.
-            if (manageFile != null)
+            finally
             {
-                manageFile.ValidateDictationXML("RemoveDocumentInfoOfDictationLink");
-                manageFile.Save(document);
-                manageFile.Unlock();
+                if (locked)
+                {
+                    manageFile.Unlock();
+                }
             }
 
             return true;
