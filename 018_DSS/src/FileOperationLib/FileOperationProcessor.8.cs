@@ -152,7 +152,7 @@ namespace DSS.FileOperationLib
                     // Same rule for the instruction comment file. existIC also records a comment
                     // that was already present under the new name, so the management data still
                     // points to it.
-                    if (!existIC && File.Exists(oldIC) || newIC.ToLower() == oldIC.ToLower())
+                    if (File.Exists(oldIC) && (!existIC || newIC.ToLower() == oldIC.ToLower()))
                     {
                         File.Move(oldIC, newIC);
                         existIC = true;
