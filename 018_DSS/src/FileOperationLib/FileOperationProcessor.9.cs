@@ -64,7 +64,22 @@ namespace DSS.FileOperationLib
 
 			WorkItemProperties copyedTargetItem;
 			WorkItemProperties copyedExtScriptItem;
-			result = copyItem.Execute(false, out copyedTargetItem, out copyedExtScriptItem);
+			try
+			{
+				result = copyItem.Execute(false, out copyedTargetItem, out copyedExtScriptItem);
+			}
+			catch
+			{
+				// フォルダ変更通知を再開する
+				docFolder.ResumeWatch();
+				Cursor.Current = cur;
+				throw;
+			}
+			if (result != ResultCode.Success)
+			{
+				// フォルダ変更通知を再開する
+				docFolder.ResumeWatch();
+			}
 			if (result == ResultCode.Success)
 			{
 				// ディクテーション暗号化完了処理
