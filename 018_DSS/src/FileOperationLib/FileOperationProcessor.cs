@@ -187,9 +187,11 @@ namespace DSS.FileOperationLib
 				return ResultCode.InvalidArgument;
 			}
 			ResultCode rtnCode = ResultCode.Success;
+			FolderLib.Folder srcFolder = null;
+			bool watchSuspended = false;
 			try
 			{
-				FolderLib.Folder srcFolder = FileOperation.Instance.Processor.GetFolderAutoJudge(null, workItem.FilePath);
+				srcFolder = FileOperation.Instance.Processor.GetFolderAutoJudge(null, workItem.FilePath);
 				FolderReference destFolderRef = null;
 				CreateFolderReference(out destFolderRef, destFolder);
 				FileCopyAutoConvert command = new FileCopyAutoConvert(destFolderRef, workItem);
@@ -207,6 +209,7 @@ namespace DSS.FileOperationLib
 				{
 					srcFolder.SuspendWatch();
 				}
+				watchSuspended = true;
 				rtnCode = command.ExecuteForAdapt(out newItem);
 				if (rtnCode == ResultCode.Success)
 				{
@@ -228,11 +231,21 @@ namespace DSS.FileOperationLib
 				{
 					srcFolder.ResumeWatch();
 				}
+				watchSuspended = false;
 				Logging.FailedError(rtnCode, CLASSNAME, "CopyToManageFolder", rtnCode.ToString(), new object[] { });
 			}
 			catch (Exception e)
 			{
 				Logging.Error(CLASSNAME, "CopyToManageFolder", string.Empty, e);
+				rtnCode = ResultCode.Failure;
+				if (watchSuspended)
+				{
+					destFolder.ResumeWatch();
+					if (srcFolder != null)
+					{
+						srcFolder.ResumeWatch();
+					}
+				}
 			}
 			return rtnCode;
 		}
@@ -273,8 +286,8 @@ namespace DSS.FileOperationLib
 			try
 			{
 				autoCleanTimer.Enabled = false;
-				// Blocks until the current clean pass reaches Set at the end of the handler. That
-				// handler has no finally, so this wait only ends if the pass got that far.
+				// Blocks until the current clean pass reaches Set in the finally block of the
+				// handler.
 				autoCleanProcEvent.WaitOne(-1, false);
 				autoCleanTimer.Dispose();
 				autoCleanTimer = null;
@@ -298,6 +311,8 @@ namespace DSS.FileOperationLib
 				return;
 			}
 			autoCleanProcEvent.Reset();
+			try
+			{
 			// The first pass comes one minute after start. Every later pass runs hourly, because
 			// the interval is raised on the first tick and the timer keeps AutoReset.
 			autoCleanTimer.Interval = 60 * 60 * 1000.0d;
@@ -379,9 +394,8 @@ namespace DSS.FileOperationLib
 							|| baseFolderType == FolderType.AdaptationForwarded)
 					{
 						// The first loop keeps a folder when either setting is enabled. Here the
-						// branch reads AutoPurge or AutoCleaning without a null check, so a null
-						// member throws.
-						if (reference.AutoPurge.Enabled && reference.AutoPurge.Condition.Period > 0)
+						// branch reads AutoPurge or AutoCleaning, and a null member is skipped.
+						if (reference.AutoPurge != null && reference.AutoPurge.Enabled && reference.AutoPurge.Condition.Period > 0)
 						{
 							switch (reference.AutoPurge.Condition.Unit)
 							{
@@ -406,7 +420,7 @@ namespace DSS.FileOperationLib
 					}
 					else
 					{
-						if (reference.AutoCleaning.Enabled && reference.AutoCleaning.Condition.Period > 0)
+						if (reference.AutoCleaning != null && reference.AutoCleaning.Enabled && reference.AutoCleaning.Condition.Period > 0)
 						{
 							switch (reference.AutoCleaning.Condition.Unit)
 							{
@@ -504,7 +518,11 @@ namespace DSS.FileOperationLib
 				}
 			}
 
-			autoCleanProcEvent.Set();
+			}
+			finally
+			{
+				autoCleanProcEvent.Set();
+			}
 		}
 
 		/// <summary>
@@ -531,8 +549,8 @@ namespace DSS.FileOperationLib
 				{
 					Logging.Error(CLASSNAME, System.Reflection.MethodBase.GetCurrentMethod().Name, "Get folder:" + Logging.Str(deleteItem.FolderPath));
 					// This early return, and the one for the recycle box, leave the root lock
-					// normally. The return below, however, comes after poolFolder.SuspendWatch,
-					// and watching on poolFolder is not resumed on that path.
+					// normally. The return below comes after poolFolder.SuspendWatch, so it
+					// resumes watching on poolFolder first.
 					return ResultCode.GetFolderFailure;
 				}
 				poolFolder.SuspendWatch();
@@ -542,6 +560,7 @@ namespace DSS.FileOperationLib
 					if (recycleBoxFolder == null || recycleBoxFolder.WorkItems == null)
 					{
 						Logging.Error(CLASSNAME, System.Reflection.MethodBase.GetCurrentMethod().Name, "Get folder:" + FolderType.RecycleBox.ToString());
+						poolFolder.ResumeWatch();
 						return ResultCode.GetFolderFailure;
 					}
 					recycleBoxFolder.SuspendWatch();
