@@ -77,6 +77,8 @@ namespace DSS.FileOperationLib {
                                 // holds the new value.
                                 SyncHeaderToInstructionComment(targetDictationRef);
                             }
+                        }
+                        if (headerControl != null) {
                             headerControl.Dispose();
                         }
 
@@ -91,14 +93,18 @@ namespace DSS.FileOperationLib {
                             // Lock and Unlock bracket the load and save. If the load fails,
                             // nothing is saved, but the in-memory value has already changed.
                             dictationXml.Lock();
-                            if (dictationXml.LoadFromManageFile()) {
-                                dictationXml.AuthorID = workItem.AuthorID;
-                                // Validation runs before Save. The method name is passed to it, so
-                                // the log shows which change produced the record.
-                                dictationXml.ValidateDictationXML("ChangeDictationAuthorID");
-                                dictationXml.Save(workItem);
+                            try {
+                                if (dictationXml.LoadFromManageFile()) {
+                                    dictationXml.AuthorID = workItem.AuthorID;
+                                    // Validation runs before Save. The method name is passed to it, so
+                                    // the log shows which change produced the record.
+                                    dictationXml.ValidateDictationXML("ChangeDictationAuthorID");
+                                    dictationXml.Save(workItem);
+                                }
                             }
-                            dictationXml.Unlock();
+                            finally {
+                                dictationXml.Unlock();
+                            }
                         }
                         // The device is flushed even when the header was absent or unchanged.
                         DeviceFlush(workItem);
@@ -177,6 +183,9 @@ namespace DSS.FileOperationLib {
                         if ((headerControl != null) && (headerControl.HasHeader) && (workTypeId != headerControl.WorkTypeID)) {
                             headerControl.WorkTypeID = workTypeId;
                             SyncHeaderToInstructionComment(targetDictationRef);
+                        }
+                        if (headerControl != null) {
+                            headerControl.Dispose();
                         }
 
                         // メモリ空間のWorkItemsを更新(認識コメント)
@@ -267,6 +276,7 @@ namespace DSS.FileOperationLib {
                                 // against the existing marks.
                                 headerControl.IndexMarks.Items = indexmarks;
                             }
+                            headerControl.Dispose();
 
                             // メモリ空間のWorkItemsを更新(インデックスマーク)
                             if (result == ResultCode.Success) {
@@ -358,6 +368,7 @@ namespace DSS.FileOperationLib {
                             if (headerControl.HasHeader) {
                                 headerControl.VerbalComments.Items = verbalComments;
                             }
+                            headerControl.Dispose();
 
                             // メモリ空間のWorkItemsを更新(発声コメント)
                             if (result == ResultCode.Success) {
@@ -668,6 +679,7 @@ namespace DSS.FileOperationLib {
                             if (headerControl.HasHeader) {
                                 headerControl.PlaybackPosition = position;
                             }
+                            headerControl.Dispose();
 
                             // メモリ空間のWorkItemsを更新(認識コメント)
                             if (result == ResultCode.Success) {
