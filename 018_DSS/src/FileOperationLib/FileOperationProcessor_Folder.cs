@@ -430,14 +430,20 @@ namespace DSS.FileOperationLib
                                 // Pathの変わったフォルダオブジェクト作成（WorkItemは再作成しない）
                                 // 作成時点でProcessingリストは更新される。
                                 Folder newFolderObject = null;
-                                // The return value is not checked; if creation fails,
-                                // newFolderObject stays null and the copy below throws inside the
-                                // root lock.
-                                MakePCFolderObject(newPath,
+                                // If creation fails, the terminated old folder is removed from the
+                                // tree and the next folder is processed.
+                                if (MakePCFolderObject(newPath,
                                             containedFolderObject.TargetType,
                                             containedFolderObject.MyFolderType,
                                             containedFolderObject.ParentFolder,
-                                            containedFolderObject.Extentions, true, out newFolderObject);
+                                            containedFolderObject.Extentions, true, out newFolderObject) == false
+                                    || newFolderObject == null)
+                                {
+                                    Log.Logging.Error(CLASSNAME, "UpdateSubFoldersTargetPath",
+                                        "MakePCFolderObject:" + newPath);
+                                    RemoveManagedFolder(containedFolderObject);
+                                    continue;
+                                }
 
                                 // diskイベント停止後XMLキャッシュアクセス
                                 lock (containedFolderObject.workItemSync)
@@ -496,15 +502,15 @@ namespace DSS.FileOperationLib
             return UnregistSubFolders(targetFolder, unregTarget, linkDelete, afterOptionSetting, null);
         }
         /// <summary>
-        /// terminateList is not passed on, so through this overload folders are always terminated
-        /// at once and never handed back to the caller.
+        /// terminateList is passed on, so a non-null list receives the folders instead of them
+        /// being terminated at once.
         /// </summary>
         internal ResultCode UnregistSubFolders(string targetFolder, bool unregTarget,
             bool linkDelete, bool afterOptionSetting, List<Folder> terminateList)
         {
             // exceptPath is passed as empty, and with that no entry is removed from the option
             // store by the overload it calls.
-            return UnregistSubFolders(targetFolder, unregTarget, linkDelete, afterOptionSetting, null, "");
+            return UnregistSubFolders(targetFolder, unregTarget, linkDelete, afterOptionSetting, terminateList, "");
         }
         internal ResultCode UnregistSubFolders(string targetFolder, bool unregTarget,
             bool linkDelete, bool afterOptionSetting, List<Folder> terminateList, string exceptPath)
