@@ -356,12 +356,12 @@ namespace DSS.FileOperationLib.FolderAttributes
         }
 
         /// <summary>
-        /// The copy keeps only the lock and enabled flags; EncryptionFormatIs reverts to its
-        /// default.
+        /// The copy keeps the lock and enabled flags and EncryptionFormatIs.
         /// </summary>
         public EncryptionFormat(EncryptionFormat src)
             : base(src)
         {
+            this.encryptionFormat = src.encryptionFormat;
         }
     }
 
@@ -434,12 +434,14 @@ namespace DSS.FileOperationLib.FolderAttributes
         }
 
         /// <summary>
-        /// The copy keeps only the lock and enabled flags; AutoEnqueue, TargetFile and RuleList are
-        /// not copied.
+        /// The copy keeps the lock and enabled flags, AutoEnqueue, TargetFile and a copy of RuleList.
         /// </summary>
         public BackgroundSR(BackgroundSR src)
             : base(src)
         {
+            this._blnAutoEnqueue = src._blnAutoEnqueue;
+            this._targetFile = src._targetFile;
+            this._arrayList = (src._arrayList == null) ? null : new ArrayList(src._arrayList);
         }
     }
 
