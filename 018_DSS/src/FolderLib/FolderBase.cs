@@ -655,6 +655,17 @@ namespace DSS.FolderLib
             } 
 #endregion
             
+#region "BackgroundSR"
+            // BackgroundSR
+            if( srcFolderBase.BackgroundSR!=null ){ 
+                this.backgroundSR = new BackgroundSR( srcFolderBase.BackgroundSR ); 
+            }
+            else if( this.myFolderType == FolderType.CustomFolder || this.myFolderType == FolderType.SubFolder )
+            {
+                this.backgroundSR = new BackgroundSR();
+            } 
+#endregion
+            
 #region "AutoSubmitForEMail"
 			// AutoSubmitForEMail
 			if( srcFolderBase.AutoSubmitForEMail!=null ){ 
@@ -785,6 +796,17 @@ namespace DSS.FolderLib
             else if( this.myFolderType == FolderType.CustomFolder || this.myFolderType == FolderType.SubFolder )
             {
                 this.password = new Password();
+            } 
+#endregion
+            
+#region "EncryptionFormat"
+            // EncryptionFormat
+            if( srcFolderBase.EncryptionFormat!=null ){ 
+                this.encryptionFormat = new EncryptionFormat( srcFolderBase.EncryptionFormat ); 
+            }
+            else if( this.myFolderType == FolderType.CustomFolder || this.myFolderType == FolderType.SubFolder )
+            {
+                this.encryptionFormat = new EncryptionFormat();
             } 
 #endregion
             
