@@ -294,6 +294,17 @@ namespace DSS.FolderLib
 				}
 				folderList.Clear();
 				pauseFolderList.Clear();
+				foreach (WatchInfo info in terminateList)
+				{
+					try
+					{
+						info.Dispose();
+					}
+					catch (Exception)
+					{
+					}
+				}
+				terminateList.Clear();
 			}
 		}
 
