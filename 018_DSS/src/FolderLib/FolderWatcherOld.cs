@@ -463,8 +463,8 @@ namespace DSS.FolderLib
             {
                 return;
             }
-            // This calls RemoveChangeNotice, not RemoveDeleteNotice.
-            myNotifyEventControler.RemoveChangeNotice(item);
+            // This calls RemoveDeleteNotice.
+            myNotifyEventControler.RemoveDeleteNotice(item);
         }
         /**
          * 削除確認の要求を取得する。
@@ -688,13 +688,18 @@ namespace DSS.FolderLib
                     myFileSystemWatcher.EnableRaisingEvents = false;
                 }
 
-                FileOperationProcessor.MakeNewWorkItemPropertyFromOriginalFile(waitEventArgs.FullPath, targetType, extentions, out workItem);
-
-                // 復活させます
-                if (null != myFileSystemWatcher)
+                try
                 {
-                    // If MakeNew throws, this line is skipped and watching stays disabled.
-                    myFileSystemWatcher.EnableRaisingEvents = mustRestart;
+                    FileOperationProcessor.MakeNewWorkItemPropertyFromOriginalFile(waitEventArgs.FullPath, targetType, extentions, out workItem);
+                }
+                finally
+                {
+                    // 復活させます
+                    if (null != myFileSystemWatcher)
+                    {
+                        // The previous state is restored even if MakeNew throws.
+                        myFileSystemWatcher.EnableRaisingEvents = mustRestart;
+                    }
                 }
             }
             catch (Exception e)
@@ -809,7 +814,8 @@ namespace DSS.FolderLib
         private void OnFileWatchChanged(object source, FileSystemEventArgs e)
         {
             // 抑制されている場合、何もしない
-            if (false == this.myFileSystemWatcher.EnableRaisingEvents)
+            FileSystemWatcher watcher = this.myFileSystemWatcher;
+            if (null == watcher || false == watcher.EnableRaisingEvents)
             {
                 return;
             }
@@ -841,7 +847,12 @@ namespace DSS.FolderLib
             // 抽出スレッドを待機状態から起こすために、待ち解除フラグを立てる。
             // ExtractionThread() は通常は、WaitHandle.WaitAny(waitHandles) で待機しているのだが、
             // ここでイベントが立つと、それが解除される。
-            this.myNotifyEventControler.RegisterFolderChangedEvents(e);
+            NotifyEventControler controler = this.myNotifyEventControler;
+            if (null == controler)
+            {
+                return;
+            }
+            controler.RegisterFolderChangedEvents(e);
             // Registering comes before waking; the reverse order could let the thread find an
             // empty queue and go back to sleep while the event sits unprocessed.
             WakeupExtraction();
