@@ -29,7 +29,7 @@ namespace DSS.FolderXMLLib
 					guidString = string.Format("{0}{1}{2}{3}-{4}{5}-{6}{7}-{8}{9}-{10}{11}{12}{13}{14}{15}",
                     guidBytes[3].ToString("X2"), guidBytes[2].ToString("X2"), guidBytes[1].ToString("X2"), guidBytes[0].ToString("X2"),
                     guidBytes[5].ToString("X2"), guidBytes[4].ToString("X2"),
-                    guidBytes[7].ToString("x2"), guidBytes[6].ToString("x2"),
+                    guidBytes[7].ToString("X2"), guidBytes[6].ToString("X2"),
                     guidBytes[8].ToString("X2"), guidBytes[9].ToString("X2"),
                     guidBytes[10].ToString("X2"), guidBytes[11].ToString("X2"), guidBytes[12].ToString("X2"), guidBytes[13].ToString("X2"), guidBytes[14].ToString("X2"), guidBytes[15].ToString("X2"));
 				}
