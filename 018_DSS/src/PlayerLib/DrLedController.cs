@@ -55,9 +55,9 @@ namespace DSS.PlayerLib
                 return ResultCode.DRLED_NOT_SUPPORT_OPTION;
             }
 
-            // Skips a repeated off request only when nothing is lit and the last state applied was
-            // already off; any other request is queued to the worker.
-            if (lightingDevice == null && currentCondition == DrLedConditionType.Off && currentCondition == conditionType)
+            // Skips a repeated off request only when no request is running, nothing is lit and the
+            // last state applied was already off; any other request is queued to the worker.
+            if ((this.bgWorker == null || !this.bgWorker.IsBusy) && lightingDevice == null && currentCondition == DrLedConditionType.Off && currentCondition == conditionType)
             {
                 // 消灯中の録音機が、再度消灯
                 return ResultCode.SUCCESS;
