@@ -385,7 +385,7 @@ namespace DSS.PlayerLib
                     // The comment name is set only when a comment file was converted in step two.
                     // Otherwise it is cleared.
                     wip.InstructionCommentName =
-                        (base.fileInfo.Length > 1) ? Path.GetFileName(base.fileInfo[1].DestPath) : string.Empty;
+                        ((base.maxProcess > 1) && (base.fileInfo.Length > 1)) ? Path.GetFileName(base.fileInfo[1].DestPath) : string.Empty;
 
                     if (base.fileInfo[0].SourceDictation.IndexMark != null)
                     {
