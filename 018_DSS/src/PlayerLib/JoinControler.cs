@@ -256,8 +256,8 @@ namespace DSS.PlayerLib
 					if (ret >= 0)
 					{
 						// This result and the SetOutputPath result are overwritten and never
-						// checked; only the last AddJoinFile result, or Prepare's when there is
-						// one input, gates Start.
+						// checked; the AddJoinFile results, or Prepare's when there is one
+						// input, gate Start.
 						ret = mergeControl.SetAudioFormat(ref format);
 
 						ret = mergeControl.SetOutputPath(destPath, encryptPassword != string.Empty ? encryptPassword : null);
@@ -265,6 +265,10 @@ namespace DSS.PlayerLib
 						for (int i = offset + 1; i < offset + cnt; i++)
 						{
 							ret = mergeControl.AddJoinFile(fileInfo[i].SourcePath, fileInfo[i].Password);
+							if (ret < 0)
+							{
+								break;
+							}
 						}
 
 						if (ret >= 0)
