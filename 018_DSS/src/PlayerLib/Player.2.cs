@@ -96,6 +96,14 @@ namespace DSS.PlayerLib
 							// saved empty.
 							if (commentDur > 0U)
 							{
+								// An earlier save that deleted the emptied comment file cleared
+								// commentFile while this control was kept.
+								if (commentFile == null)
+								{
+									commentFile = new PlayerFilePath();
+									commentFile.CurrentPath = FileUtil.GetNewInstructionCommentPath(mainFile.CurrentPath);
+								}
+
 								// 指示コメントのファイル名の拡張子を復号化されているオーディオ ファイルの拡張子に変更してセーブ
 								commentFile.CurrentPath = FileUtil.ChangeExtension(commentFile.CurrentPath, outputExtention);
 
@@ -114,6 +122,9 @@ namespace DSS.PlayerLib
 								if (commentFile.CurrentPath != null)
 								{
 									DeleteFile(commentFile.CurrentPath);
+
+									// nullチェックをしている部分がいくつかあるのでnullを再セット
+									commentFile = null;
 								}
 							}
 						}
