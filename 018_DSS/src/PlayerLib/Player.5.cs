@@ -199,7 +199,7 @@ namespace DSS.PlayerLib
             }
 
             PlayerLog.Info(MethodBase.GetCurrentMethod(), PlayerLog.Args());
-            ResultCode result = ResultCode.UnknownError;
+            ResultCode result = ResultCode.Success;
             try
             {
                 // Loading中
