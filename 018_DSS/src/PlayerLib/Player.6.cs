@@ -803,7 +803,7 @@ namespace DSS.PlayerLib
                         // calledFromStop true, and with the flag cleared that nested call adds the
                         // comment range and sets the StopRec LED condition.
                         verbalCommentOnlyRecording = false;
-                        Stop();
+                        code = Stop();
                     }
                     else
                     {
