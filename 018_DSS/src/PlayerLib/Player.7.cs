@@ -371,8 +371,12 @@ namespace DSS.PlayerLib
 
                 //指定デバイスが有効なデバイスか確認
                 res = this.GetSpeakerDevices(out speakerDevices, DeviceType.All);
-                // The name must match an enumerated device exactly; an unknown name leaves the
-                // result from GetSpeakerDevices, Success when any device exists, and nothing is
+                if (res == ResultCode.Success && Array.IndexOf(speakerDevices, deviceName) < 0)
+                {
+                    res = ResultCode.DeviceNotExist;
+                }
+                // The name must match an enumerated device exactly; an unknown name returns
+                // DeviceNotExist, or the error from GetSpeakerDevices, and nothing is
                 // changed.
                 if (Array.IndexOf(speakerDevices, deviceName) >= 0)
                 {
@@ -634,6 +638,10 @@ namespace DSS.PlayerLib
 
                 //指定デバイスが有効なデバイスか確認
                 res = this.GetMicrophoneDevices(out microDevices, DeviceType.All);
+                if (res == ResultCode.Success && Array.IndexOf(microDevices, deviceName) < 0)
+                {
+                    res = ResultCode.DeviceNotExist;
+                }
                 if (Array.IndexOf(microDevices, deviceName) >= 0)
                 {
                     if (this.openMode == OpenMode.Edit || this.openMode == OpenMode.EditDirect)
@@ -919,14 +927,19 @@ namespace DSS.PlayerLib
                     this.Position = this.objOpenDictation.PlaybackPosition;
                     CallUpdatePosition(this.Position);
                 }
+
+                if (this.objOpenDictation != null)
+                {
+                    res = ResultCode.Success;
+                }
             }
             catch (Exception ex)
             {
                 PlayerLog.Error(MethodBase.GetCurrentMethod(), string.Empty, ex);
             }
 
-            // res is never set to Success here, so the caller gets Failed even when the position
-            // was restored.
+            // res is Success once the position is restored or already matches; otherwise the
+            // caller gets Failed.
             PlayerLog.FailedError(res, MethodBase.GetCurrentMethod(), res.ToString());
             return res;
         }
