@@ -1061,6 +1061,14 @@ namespace DSS.PlayerLib
 			catch( Exception ex )
 			{
 				PlayerLog.Error( MethodBase.GetCurrentMethod(), String.Empty, ex );
+				if( this.playerState == PlayerState.Loading )
+				{
+					result = ResultCode.E_FAILURE;
+					this.CloseDictation( true );
+					this.playerState = PlayerState.NotOpen;
+					this.CallUpdateState();
+					this.CallOpenProcessEnded();
+				}
 			}
 
 			PlayerLog.FailedError( result, MethodBase.GetCurrentMethod(), result.ToString() );
