@@ -138,9 +138,8 @@ namespace DSS.TransferOperationLib
 				// メール送信サーバから送信先情報を取得
 				MailAddresses addresses = new MailAddresses();
 
-				// An exception here sets E_Invalid and does not return. Execution goes on to the
-				// loop below with whatever addresses holds, and the result is then overwritten
-				// with Success.
+				// An exception here sets E_Invalid and returns it once the finally block has
+				// closed the connection.
 				try
 				{
 					// メール送信サーバから送信先を取得
@@ -160,6 +159,7 @@ namespace DSS.TransferOperationLib
 					TransferOperationExec.myInstance.LogObject.Error(StaticValues.TO_ADDRESSLIST_CLASSNAME, "GetAddressList", StaticValues.ERROR_TO_67);
 					TransferOperationExec.myInstance.LogObject.Fatal(StaticValues.TO_ADDRESSLIST_CLASSNAME, "GetAddressList", StaticValues.FATAL_TO_20, e);
 					result = AddressBookResult.E_Invalid;
+					return result;
 				}
 				finally
 				{
