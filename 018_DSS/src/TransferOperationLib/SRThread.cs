@@ -112,17 +112,16 @@ namespace DSS.TransferOperationLib
 			switch(mode)
 			{
 				case TransferMode.Send:
-					// Initialize needs StartProcess to have assigned these threads first,
-					// otherwise they are null. A thread that has already been started throws if
-					// Start is called again.
-					sendThreading.Start();
+					// Only a thread that StartProcess has assigned and that has not been started
+					// yet is started here.
+					StartIfUnstarted(sendThreading);
 					break;
 				case TransferMode.Recv:
-					receiveThreading.Start();
+					StartIfUnstarted(receiveThreading);
 					break;
 				case TransferMode.All:
-					sendThreading.Start();
-					receiveThreading.Start();
+					StartIfUnstarted(sendThreading);
+					StartIfUnstarted(receiveThreading);
 					break;
 				default:
 					returnType = TransferResult.E_Invalid;
@@ -248,6 +247,14 @@ namespace DSS.TransferOperationLib
 		#endregion
 
 		#region Private Method define
+		private static void StartIfUnstarted(Thread thread)
+		{
+			if(thread != null && (thread.ThreadState & ThreadState.Unstarted) != 0)
+			{
+				thread.Start();
+			}
+		}
+
 		/// <summary>
 		/// 指定した時間ごとに送信処理を起動させる
 		/// </summary>
@@ -257,7 +264,8 @@ namespace DSS.TransferOperationLib
 			// once. After that it counts down in one-minute steps. Example: a 5-minute setting
 			// gives 300000 ms, so a send runs every 5th pass.
 			int interval = StaticValues.MINUTE_DEFAULT * StaticValues.SECOND_DEFAULT;
-			while(!this.IsSendCancel)
+			ThreadSendAsync self = this.sendProcess;
+			while(!this.IsSendCancel && object.ReferenceEquals(self, this.sendProcess))
 			{
 				interval = interval - (StaticValues.MINUTE_DEFAULT * StaticValues.SECOND_DEFAULT);
 				if(interval <= 0)
@@ -278,7 +286,8 @@ namespace DSS.TransferOperationLib
 		public void ThreadReceiveProcess()
 		{
 			int interval = StaticValues.MINUTE_DEFAULT * StaticValues.SECOND_DEFAULT;
-			while(!this.IsReceiveCancel)
+			ThreadReceiveAsync self = this.receiveProcess;
+			while(!this.IsReceiveCancel && object.ReferenceEquals(self, this.receiveProcess))
 			{
 				interval = interval - (StaticValues.MINUTE_DEFAULT * StaticValues.SECOND_DEFAULT);
 				if(interval <= 0)
