@@ -1152,10 +1152,11 @@ namespace DSS.UtilityLib
             {
                 foreach (KeyValuePair<string, StatusInfo> info in folderList)
                 {
-                    // Prefix match on the lowercased key. A registered "c:\data" also matches
-                    // "c:\database", not only paths under that folder. The longest match wins, so
-                    // a nested registration takes precedence over its parent.
-                    if (key.IndexOf(info.Key) == 0)
+                    // Prefix match on the lowercased key, ending at a separator, so a registered
+                    // "c:\data" matches only itself and paths under that folder. The longest match
+                    // wins, so a nested registration takes precedence over its parent.
+                    if (key.IndexOf(info.Key) == 0 &&
+                        (key.Length == info.Key.Length || key[info.Key.Length] == Path.DirectorySeparatorChar))
                     {
                         // Compares the candidate key length with the stored FolderPath length.
                         // FolderPath keeps the caller's original form, which may still carry a
@@ -1233,7 +1234,6 @@ namespace DSS.UtilityLib
             try
             {
                 var shgfi =
-                    SHGFI.ICON |
                     SHGFI.TYPENAME |
                     SHGFI.SMALLICON |
                     SHGFI.USEFILEATTRIBUTES;

@@ -945,8 +945,8 @@ namespace DSS.App.FileDownloader
 
         /// <summary>
         /// This picks the registered entry whose key is the longest text prefix of the path. For
-        /// example, "C:\DSS\In\Sub" matches "c:\dss\in" over "c:\dss". The match is by text only,
-        /// so "c:\dss2" also matches "c:\dss".
+        /// example, "C:\DSS\In\Sub" matches "c:\dss\in" over "c:\dss". The match ends at a
+        /// separator, so "c:\dss2" does not match "c:\dss".
         /// </summary>
         private StatusInfo GetStatusInfo(string path, bool regist)
         {
@@ -962,7 +962,8 @@ namespace DSS.App.FileDownloader
             {
                 foreach (KeyValuePair<string, StatusInfo> pair in folderList)
                 {
-                    if (pathBase.IndexOf(pair.Key) == 0)
+                    if (pathBase.IndexOf(pair.Key) == 0 &&
+                        (pathBase.Length == pair.Key.Length || pathBase[pair.Key.Length] == Path.DirectorySeparatorChar))
                     {
                         if (statusInfo == null || pair.Key.Length > statusInfo.FolderPath.Length)
                         {

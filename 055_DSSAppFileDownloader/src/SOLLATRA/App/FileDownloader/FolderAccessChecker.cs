@@ -898,7 +898,8 @@ namespace SOLLATRA.App.FileDownloader
 				{
 					// The longest registered prefix wins. With keys "c:\data" and "c:\data\in",
 					// the path "C:\Data\In\x" maps to "c:\data\in".
-					if (rootPath.IndexOf(info.Key) == 0)
+					if (rootPath.IndexOf(info.Key) == 0 &&
+						(rootPath.Length == info.Key.Length || rootPath[info.Key.Length] == Path.DirectorySeparatorChar))
 					{
 						if (ret == null || info.Key.Length > ret.FolderPath.Length)
 						{
