@@ -206,10 +206,12 @@ namespace DSS.UtilityLib
             // 二次チェック
             if ( !String.IsNullOrEmpty( tmpStr ) )
             {
-                // The digit count is capped later at five, so anything over 65535 is assumed to
+                // The digit count is capped at five first, so anything over 65535 is assumed to
                 // come from one extra typed digit. Dropping the last digit undoes it, for example
-                // 65536 becomes 6553. Digits pasted past int range would make Int32.Parse throw
-                // here, because this check runs before the length cap.
+                // 65536 becomes 6553. The cap keeps the value within int range for Int32.Parse.
+                CheckStringResult capped = CheckMaxByteCountForString( tmpStr, selectStart, downloadPortByteNum );
+                tmpStr = capped.resultCheckStr;
+                selectStart = capped.resultSelectStart;
                 if ( Int32.Parse( tmpStr ) > 65535 )
                 {
                     // This early return skips the byte-length cap, and the caret is left where it
@@ -250,6 +252,9 @@ namespace DSS.UtilityLib
             // 二次チェック
             if ( !String.IsNullOrEmpty( tmpStr ) )
             {
+                CheckStringResult capped = CheckMaxByteCountForString( tmpStr, selectStart, downloadPortByteNum );
+                tmpStr = capped.resultCheckStr;
+                selectStart = capped.resultSelectStart;
                 if ( Int32.Parse( tmpStr ) > 65535 )
                 {
                     tmpStr = tmpStr.Remove( tmpStr.Length - 1, 1 );
@@ -288,6 +293,9 @@ namespace DSS.UtilityLib
             // 二次チェック
             if ( !String.IsNullOrEmpty( tmpStr ) )
             {
+                CheckStringResult capped = CheckMaxByteCountForString( tmpStr, selectStart, downloadPortByteNum );
+                tmpStr = capped.resultCheckStr;
+                selectStart = capped.resultSelectStart;
                 if ( Int32.Parse( tmpStr ) > 65535 )
                 {
                     tmpStr = tmpStr.Remove( tmpStr.Length - 1, 1 );
