@@ -355,11 +355,13 @@ namespace DSS
 
 		/// <summary>
 		/// Compares DispName, Address, ID and AddressPath only, not EntryID, AddressType or
-		/// ProfileID. A null operand throws, and comparing to null also throws. Equals and
+		/// ProfileID. Two nulls are equal, and null never equals an address. Equals and
 		/// GetHashCode are not overridden.
 		/// </summary>
 		public static bool operator==(EMailAddress a, EMailAddress b)
 		{
+			if( object.ReferenceEquals(a, b) )	return true;
+			if( object.ReferenceEquals(a, null) || object.ReferenceEquals(b, null) )	return false;
 			if( a.DispName != b.DispName )		return false;
 			if( a.Address != b.Address )		return false;
 			if( a.ID != b.ID )					return false;
@@ -832,10 +834,12 @@ namespace DSS
 		}
 
 		/// <summary>
-		/// Compares Name and ID only. A null operand throws.
+		/// Compares Name and ID only. Two nulls are equal, and null never equals a profile.
 		/// </summary>
 		public static bool operator==(FTPProfile a, FTPProfile b)
 		{
+			if( object.ReferenceEquals(a, b) )	return true;
+			if( object.ReferenceEquals(a, null) || object.ReferenceEquals(b, null) )	return false;
 			if( a.Name != b.Name )		return false;
 			if( a.ID != b.ID )			return false;
 			return true;
