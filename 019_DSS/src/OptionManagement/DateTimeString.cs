@@ -31,10 +31,13 @@ namespace OptionManagement
 				return DateTime.MinValue;
 			}
 
-			// If the seconds part has no '.', LastIndexOf gives -1, so the whole seconds text is
-			// taken as milliseconds and the next line throws, which is not caught here.
-			string strMillisecond = list1[2].Substring(list1[2].LastIndexOf('.')+1);
-			list1[2] = list1[2].Substring(0,list1[2].LastIndexOf('.'));
+			// If the seconds part has no '.', the milliseconds are 0.
+			string strMillisecond = "0";
+			if (list1[2].LastIndexOf('.') >= 0)
+			{
+				strMillisecond = list1[2].Substring(list1[2].LastIndexOf('.')+1);
+				list1[2] = list1[2].Substring(0,list1[2].LastIndexOf('.'));
+			}
 
 			DateTime ret = DateTime.MinValue;
 			try
