@@ -209,6 +209,7 @@ namespace DSS
 
             // 編集時の空白防止
             returnString = returnString.TrimEnd();
+            if (selectStart > returnString.Length) { selectStart = returnString.Length; }
 
             for (int i = 0; i < returnString.Length; i++)
             {
@@ -260,6 +261,7 @@ namespace DSS
 
             // 編集時の空白防止
             returnString = returnString.TrimEnd();
+            if (selectStart > returnString.Length) { selectStart = returnString.Length; }
 
             for (int i = 0; i < returnString.Length; i++)
             {
@@ -335,16 +337,16 @@ namespace DSS
                 }
             }
 
-            // The cut starts at stratDisit, so characters before it are dropped, not characters at
-            // the end. With the parser's 0, "ABCDEFGHIJKLMNOPQRSTUVWXY" (25 characters) becomes
+            // The cut keeps the first maxDisit characters, so characters at the end are dropped.
+            // With the parser's 0, "ABCDEFGHIJKLMNOPQRSTUVWXY" (25 characters) becomes
             // its first 20 characters.
             if (returnString.Length >= maxDisit)
             {
-                returnString = returnString.Substring(stratDisit, maxDisit);
+                returnString = returnString.Substring(0, maxDisit);
             }
             else
             {
-                returnString = returnString.Substring(stratDisit);
+                returnString = returnString.Substring(0);
             }
             return returnString;
         }

@@ -390,6 +390,7 @@ namespace DSS.UtilityLib
 
             // Set the default value to the argument at the end right spaces
             tmpStr = tmpStr.TrimEnd();
+            if ( selectStart > tmpStr.Length ) { selectStart = tmpStr.Length; }
 
             for ( int i = 0; i < tmpStr.Length; i++ )
             {
@@ -444,6 +445,7 @@ namespace DSS.UtilityLib
 
             // Set the default value to the argument at the end right spaces
             tmpStr = tmpStr.TrimEnd();
+            if ( selectStart > tmpStr.Length ) { selectStart = tmpStr.Length; }
 
             for ( int i = 0; i < tmpStr.Length; i++ )
             {
@@ -496,6 +498,7 @@ namespace DSS.UtilityLib
 
             // Set the default value to the argument at the end right spaces
             tmpStr = tmpStr.TrimEnd();
+            if ( selectStart > tmpStr.Length ) { selectStart = tmpStr.Length; }
 
             for ( int i = 0; i < tmpStr.Length; i++ )
             {
