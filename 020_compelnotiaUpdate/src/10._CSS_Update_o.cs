@@ -109,14 +109,13 @@ namespace com.pelnotia.Update
                 while ((readByteCount = webStream.Read(bytes, 0, bytes.Length)) > 0)
                 {
                     //当暂停或取消后，不再下载数据
+                    while (_state == DownloadState.Pause)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                    }
                     if (_state == DownloadState.Cancel)
                     {
                         break;
-                    }
-                    else if (_state == DownloadState.Pause)
-                    {
-                        System.Threading.Thread.Sleep(500);
-                        continue;
                     }
 
                     // 保存文件到本地磁盘
