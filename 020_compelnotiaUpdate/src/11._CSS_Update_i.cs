@@ -96,6 +96,7 @@ namespace com.pelnotia.Update
             startInfo.UseShellExecute = false;
 
             Process p = Process.Start(startInfo);
+            StringReader errorReader = new StringReader(p.StandardError.ReadToEnd());
             p.WaitForExit();
 
             if (p.ExitCode != 0)
@@ -104,7 +105,7 @@ namespace com.pelnotia.Update
 
                 string line = "";
 
-                while ((line = p.StandardError.ReadLine()) != null)
+                while ((line = errorReader.ReadLine()) != null)
                     result.AppendLine(line);
 
                 return false;
@@ -138,6 +139,7 @@ namespace com.pelnotia.Update
 
             Process p = Process.Start(startInfo);
 
+            StringReader errorReader = new StringReader(p.StandardError.ReadToEnd());
             p.WaitForExit();
 
             if (p.ExitCode != 0)
@@ -146,7 +148,7 @@ namespace com.pelnotia.Update
 
                 string line = "";
 
-                while ((line = p.StandardError.ReadLine()) != null)
+                while ((line = errorReader.ReadLine()) != null)
                     result.AppendLine(line);
 
                 throw new InvalidOperationException(result.ToString());
