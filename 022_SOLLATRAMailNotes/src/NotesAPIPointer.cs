@@ -56,7 +56,7 @@ namespace SOLLATRA.Mail.Notes
             try
             {
                 subKey = Registry.LocalMachine.OpenSubKey(strKeyName);
-                path = (string)(subKey.GetValue("Path"));
+                path = subKey != null ? (string)(subKey.GetValue("Path")) : null;
                 // The Path value is joined as is, with no separator added, so it must end with
                 // one, e.g. a folder ending in a backslash plus nnotes.dll. A missing value leaves
                 // only the bare file name.
