@@ -192,14 +192,24 @@ namespace DSS.App.PlaybackControl
                         this.transcribeBar.AutoPlay = false;
                         this.autoPlay = false;
                     }
-                    strPath = this.commandLines[2];
+                    strPath = this.commandLines.Length > 2 ? this.commandLines[2] : "";
                 }
                 else if (String.Compare(this.commandLines[1], "-P", true) == 0)
                 {
                     // 「再生」オプションで起動
                     Log.Output(LogType.INFORM, "MainWindow",
                         "CommandLines", "「再生」オプションで起動。");
-                    strPath = this.commandLines[2];
+                    // 自動再生ON
+                    this.autoPlay = true;
+                    if (this.playBackControl != null)
+                    {
+                        this.playBackControl.AutoPlay = true;
+                    }
+                    if (this.transcribeBar != null)
+                    {
+                        this.transcribeBar.AutoPlay = true;
+                    }
+                    strPath = this.commandLines.Length > 2 ? this.commandLines[2] : "";
                 }
                 else
                 {
@@ -748,6 +758,11 @@ namespace DSS.App.PlaybackControl
                 // carries on with the same file and auto-play setting.
                 this.CreateTranscribeBar();
                 this.transcribeBar.Show();
+                if (this.playButtonEvent != null)
+                {
+                    this.playButtonEvent.HotkeyRefresh -=
+                        new EventOperation.HotkeyRefreshEvent(win.ShortcutRefreshEvent);
+                }
                 win.Dispose();
                 // Cleared so that later commands and close requests reach only the bar.
                 this.playBackControl = null;
@@ -785,6 +800,11 @@ namespace DSS.App.PlaybackControl
                 this.CreatePlaybackControl();
                 this.playBackControl.SetFootSwitchImg();
                 this.playBackControl.Show();
+                if (this.playButtonEvent != null)
+                {
+                    this.playButtonEvent.HotkeyRefresh -=
+                        new EventOperation.HotkeyRefreshEvent(win.ShortcutRefreshEvent);
+                }
                 win.Dispose();
                 this.transcribeBar = null;
             }
