@@ -2752,7 +2752,6 @@ namespace DSS.App.DictationModule
 					this.wkaDataField.Name = "wkaDataField";
 					this.wkaDataField.Size = new System.Drawing.Size(866, 400);
 					this.wkaDataField.TabIndex = 6;
-	                this.wkaDataField.Click += new System.EventHandler(this.newDictationMenuItem_Click);
 
 					/////////////////////////////////////////////////
 					// dmStatusbar
