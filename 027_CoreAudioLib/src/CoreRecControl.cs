@@ -53,8 +53,9 @@ namespace CoreAudioLib
         public ResultCode Initialize()
         {
             // Every public operation shares one static busy flag, so a call made while any
-            // instance is inside such an operation returns SUCCESS at once and does nothing.
-            // Callers cannot tell a skipped call from a completed one.
+            // instance is inside such an operation returns UNKNOWN_ERROR at once and does nothing.
+            // Only the call that set the flag clears it.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -62,12 +63,13 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        // A re-entrant or concurrent call is reported as success even though
-                        // nothing was loaded, so _conferRecInfoList and _eventInvokeControl may
+                        // A re-entrant or concurrent call is reported as an error and nothing is
+                        // loaded, so _conferRecInfoList and _eventInvokeControl may
                         // still be null afterwards.
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //****** 正操作 ******
@@ -115,10 +117,10 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    // The finally block clears the flag on every path, including the early SUCCESS
-                    // return. A skipped call therefore clears the flag that the running operation
-                    // set.
-                    _threadProcessing = false;
+                    // The finally block clears the flag only when this call set it, so a skipped
+                    // call leaves the flag of the running operation in place.
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -130,6 +132,7 @@ namespace CoreAudioLib
         {
             // The recovery file is kept while entries remain, so Restore can convert them on the
             // next start. Temp folders are removed only when the list is empty.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -137,9 +140,10 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //****** 正操作 ******
@@ -220,7 +224,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -274,6 +279,7 @@ namespace CoreAudioLib
         {
             // There is no catch here, so an exception from the RecordingThread constructor reaches
             // the caller; the finally block still clears the busy flag.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -281,9 +287,10 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //------ 録音情報既設定チェック ------
@@ -346,7 +353,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -359,6 +367,7 @@ namespace CoreAudioLib
         {
             // Start requires SetRecordInfo first, and it does nothing when the thread is already
             // recording.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -366,9 +375,10 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
                 //------ 録音情報未設定チェック ------
                 if (_recordThread == null)
@@ -430,7 +440,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -443,6 +454,7 @@ namespace CoreAudioLib
         {
             // When the thread is already stopped, only Cleanup runs and the recovery file is not
             // written again.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -450,9 +462,10 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //------ 録音情報未設定チェック ------
@@ -503,7 +516,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -514,9 +528,9 @@ namespace CoreAudioLib
         /// <returns>レコーダーメッセージ</returns>
         public ResultCode Finish()
         {
-            // Finish stops first if needed. The nested Stop() call finds the busy flag set by this
-            // method and returns SUCCESS without stopping, and its finally block clears the flag
-            // while Finish is still running.
+            // Finish stops first if needed, calling the recording thread directly so the busy
+            // flag set by this method stays in place until Finish ends.
+            bool acquired = false;
             try
             {
                 //------ 処理中状態に遷移 ------
@@ -524,9 +538,10 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        return ResultCode.SUCCESS;
+                        return ResultCode.UNKNOWN_ERROR;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //------ 録音情報未設定チェック ------
@@ -540,7 +555,7 @@ namespace CoreAudioLib
                 if (_recordThread.RecordingSatetus != RecordingThread.RecordingState.Stoped)
                 {
                     //----- 録音終了処理呼出 ------
-                    Stop();
+                    _recordThread.Stop();
                 }
 
                 //------ 録音完了処理呼出 ------
@@ -587,7 +602,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
@@ -624,6 +640,7 @@ namespace CoreAudioLib
             // been initialized. It shares the same busy flag as the instance methods.
             List<string> outputFileList = new List<string>();
             optResult = ResultCode.UNKNOWN_ERROR;
+            bool acquired = false;
 
             try
             {
@@ -632,10 +649,11 @@ namespace CoreAudioLib
                 {
                     if (_threadProcessing)
                     {
-                        optResult = ResultCode.SUCCESS;
+                        optResult = ResultCode.UNKNOWN_ERROR;
                         return outputFileList;
                     }
                     _threadProcessing = true;
+                    acquired = true;
                 }
 
                 //------ 録音復帰情報ファイルパス取得 ------
@@ -754,7 +772,8 @@ namespace CoreAudioLib
                 //------ 正常終了状態に遷移 ------
                 lock (_threadSyncObj)
                 {
-                    _threadProcessing = false;
+                    if (acquired)
+                        _threadProcessing = false;
                 }
             }
         }
