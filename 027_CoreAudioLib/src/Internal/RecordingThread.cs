@@ -560,6 +560,8 @@ namespace CoreAudioLib.Internal
                 _silenceOperator.CaptureSilenceEnd();
 
                 //録音キャプチャ停止
+                _speakerCapture.Stopped -= new EventHandler<RecordingStoppedEventArgs>(OnStopped);
+                _micCapture.Stopped -= new EventHandler<RecordingStoppedEventArgs>(OnStopped);
                 _speakerCapture.Stop();
                 _micCapture.Stop();
 
