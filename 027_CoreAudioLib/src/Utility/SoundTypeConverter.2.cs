@@ -140,8 +140,8 @@ namespace CoreAudioLib.Utility
             
             
             //Wav - NativeMode
-            new TypeTableItem() { AudioFormat = AudioFormat.Wave_48kHz_16bit_Stereo, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 44100, TmpBitRate = 0,TmpChannelType = 2},
-            new TypeTableItem() { AudioFormat = AudioFormat.Wave_48kHz_16bit_Monaural, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 44100, TmpBitRate = 0,TmpChannelType = 1},
+            new TypeTableItem() { AudioFormat = AudioFormat.Wave_48kHz_16bit_Stereo, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 48000, TmpBitRate = 0,TmpChannelType = 2},
+            new TypeTableItem() { AudioFormat = AudioFormat.Wave_48kHz_16bit_Monaural, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 48000, TmpBitRate = 0,TmpChannelType = 1},
 
             new TypeTableItem() { AudioFormat = AudioFormat.Wave_32kHz_16bit_Satereo, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 32000, TmpBitRate = 0,TmpChannelType = 2},
             new TypeTableItem() { AudioFormat = AudioFormat.Wave_32kHz_16bit_Monaural, FileFormat = FileFormat.NativeMode, FileType = FileType.Wave, IsFinalConvert = false, TmpFileType = FileType.Wave, TmpSampleRate = 32000, TmpBitRate = 0,TmpChannelType = 1},
