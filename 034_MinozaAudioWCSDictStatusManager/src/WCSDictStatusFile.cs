@@ -494,9 +494,9 @@ namespace Minoza.Audio.WCSDictStatusManager
                 // noop.
             }
 
-            // Assigned, not OR-ed, so a failed call clears a write flag that an earlier call in
+            // OR-ed, so a failed call keeps a write flag that an earlier call in
             // the same session had set.
-            writeFlag = ret;
+            writeFlag |= ret;
             return ret;
         }
 
@@ -555,7 +555,7 @@ namespace Minoza.Audio.WCSDictStatusManager
                 // noop.
             }
 
-            writeFlag = ret;
+            writeFlag |= ret;
             return ret;
         }
 
@@ -597,7 +597,7 @@ namespace Minoza.Audio.WCSDictStatusManager
                 // noop.
             }
 
-            writeFlag = ret;
+            writeFlag |= ret;
             return ret;
         }
 
