@@ -88,8 +88,7 @@ namespace RichTextFormat
         }
 
         /// <summary>
-        /// Only the last child's result survives the loop, so a picture found in an earlier child
-        /// is overwritten by a later child's null.
+        /// Returns the first picture found in the children, in order, or null when there is none.
         /// </summary>
         private RichTextTreeNode _FindPictureInSubtreesRecursive(RichTextTreeNode node)
         {
@@ -104,7 +103,7 @@ namespace RichTextFormat
             }
 
             childNode = node.Children.First;
-            while (childNode != null)
+            while (childNode != null && pictNode == null)
             {
                 pictNode = _FindPictureInSubtreesRecursive(childNode);
                 childNode = childNode.NextSibling;
@@ -126,6 +125,7 @@ namespace RichTextFormat
 
             while (visitInfo !=null)
             {
+                PerformLanguageSwitch(visitInfo.TreeNode);
                 if (RichTextUtilility.IsBookmarkStartNode(visitInfo.TreeNode))
                 {
                     docMark = NodeToBookmark(visitInfo.TreeNode, _strText.Length,RichTextBookmarkType.Start);
