@@ -431,7 +431,7 @@ namespace RichTextFormat
                     // before the new character is inserted, so undo replays the delete and the
                     // insert in reverse order.
                     _richTextBox.SelectedText = "";
-                    DeleteString(nCharPos, nSelLength);
+                    DeleteString(nSelStart, nSelLength);
                 }
 
                 //Command execution
@@ -850,7 +850,7 @@ namespace RichTextFormat
                         // tokens between are removed.
                         Node.EvaluatedNodeText = Node.EvaluatedNodeText.Substring(0, FirstToken.Offset);
                         Node = (RichTextTreeNode)SecondNode;
-                        Node.EvaluatedNodeText = Node.EvaluatedNodeText.Substring(SecondToken.Offset, Node.EvaluatedNodeText.Length - SecondToken.Offset - 1);
+                        Node.EvaluatedNodeText = Node.EvaluatedNodeText.Substring(SecondToken.Offset + 1, Node.EvaluatedNodeText.Length - SecondToken.Offset - 1);
                         FirstNode.EvaluatedNodeText += strTextToReplace;
                         this.DeleteTokenRange(FirstToken, SecondToken, false, false);
                     }
@@ -1189,9 +1189,9 @@ namespace RichTextFormat
             {
                 TextWriter oTextWriter = null;
                 if (oEncoding != null)
-                    oTextWriter = new StreamWriter(strOutputPath, true, oEncoding);
+                    oTextWriter = new StreamWriter(strOutputPath, false, oEncoding);
                 else
-                    oTextWriter = new StreamWriter(strOutputPath, true);
+                    oTextWriter = new StreamWriter(strOutputPath, false);
                 // Iteration starts at the root's first child, so the synthetic root group itself
                 // never contributes braces.
                 TreeNodeIterator it = new TreeNodeIterator(_docRoot.Children.First);
