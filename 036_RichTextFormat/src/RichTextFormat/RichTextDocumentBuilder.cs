@@ -418,8 +418,8 @@ namespace RichTextFormat
 				}
 
 				// A blank format string falls back to a default that names each bookmark by token
-				// start time and duration. A null string throws and is caught, returning Success
-				// because result was never changed.
+				// start time and duration. A null string throws and is caught, returning
+				// ErrUnknown.
 				if (strBmLabelFormatString.Trim().Length == 0)
 				{
 					strBmLabelFormatString = "position_{start}_{duration}";
@@ -607,6 +607,7 @@ namespace RichTextFormat
 			}
 			catch (Exception e)
 			{
+				result = ResultCode.ErrUnknown;
 				VRLog.Output(VRLog.LogType.Error, "Richtextdocumentbuilder", "ExtractTimeDataFromIDX(DssVerbalComment)", e.Message);
 			}
 
@@ -947,6 +948,7 @@ namespace RichTextFormat
 			}
 			catch (Exception e)
 			{
+				result = ResultCode.ErrUnknown;
 				VRLog.Output(VRLog.LogType.Error, "RichTextDocument", "ExtractTimeDataFromIDX", e.Message);
 			}
 
