@@ -20,8 +20,8 @@ namespace RichTextFormat
         }
 
         /// <summary>
-        /// Builds the partition tree from brace positions. Each '{' opens a child of the current
-        /// partition and becomes current, and each '}' sets its end and returns to the parent.
+        /// Builds the partition tree from brace positions. Each unescaped '{' opens a child of the current
+        /// partition and becomes current, and each unescaped '}' sets its end and returns to the parent.
         /// Braces are expected to balance. The root spans indices 0 to Length - 1.
         /// </summary>
         public void Build(string strRtfBuffer)
@@ -46,6 +46,8 @@ namespace RichTextFormat
                 nIndex = _strBuffer.IndexOfAny(new char[] { '{', '}' }, nIndex + 1);
                 if (nIndex < 0)
                     break;
+                if (IsEscaped(nIndex))
+                    continue;
 
                 if (_strBuffer[nIndex] == '{')
                 {
@@ -76,6 +78,14 @@ namespace RichTextFormat
         public DocumentPartition LocatePartition(int nIndex)
         {
             return GetPartition_Recursive(nIndex, _rootPartition);
+        }
+
+        private bool IsEscaped(int nIndex)
+        {
+            int nSlashes = 0;
+            for (int i = nIndex - 1; i >= 0 && _strBuffer[i] == '\\'; i--)
+                nSlashes++;
+            return (nSlashes % 2) == 1;
         }
 
         private bool CheckSubPartitions(int nIndex, DocumentPartition partition)
