@@ -222,7 +222,7 @@ namespace RichTextFormat
             }
 
             childNode = node.Children.First;            
-            while (childNode != null)
+            while (childNode != null && pictNode == null)
             {
                  pictNode = _FindPictureInSubtreesRecursive(childNode);
                  childNode = childNode.NextSibling;
@@ -445,12 +445,12 @@ namespace RichTextFormat
                             // Unicode Character
                             char chUniChar = RichTextUtilility.GetUnicodeValue(visitInfo.TreeNode.NodeText);
 
+                            visitInfo.TreeNode.EvaluatedNodeText = chUniChar.ToString();
+                            visitInfo.TreeNode.EvaluatedNodeType = RichTextNodeType.Text;
+                            _textTokens.Add(visitInfo.TreeNode);
+
                             if (visitInfo.TreeNode.NextSibling != null)
                             {
-
-                                visitInfo.TreeNode.EvaluatedNodeText = chUniChar.ToString();
-                                visitInfo.TreeNode.EvaluatedNodeType = RichTextNodeType.Text;
-                                _textTokens.Add(visitInfo.TreeNode);
 
                                 if (visitInfo.TreeNode.NextSibling.NodeText == "?")
                                 {
