@@ -446,6 +446,7 @@ namespace RichTextFormat
                     {
                         defaultFontNode = defaultFontNode.Parent;
                         RichTextTreeNode fontTableGroupNode = new RichTextTreeNode(RichTextNodeType.Group, "");
+                        fontTableGroupNode.Children.AddLast(new RichTextTreeNode(RichTextNodeType.Control, "\\fonttbl"));
                         defaultFontNode.AddAfter(fontTableGroupNode);
                         document.FontTable.FontTableRoot = fontTableGroupNode;
                     }
@@ -465,8 +466,6 @@ namespace RichTextFormat
                     fontTableNode.AddAfter(colorTblNode);
                     document.ColorTable.ColorTableRoot = colorTblNode;
                 }
-
-                MergeColorTable(document);
             }
 
 			// Each node goes after the previous one, so the collected order is kept.
@@ -479,6 +478,11 @@ namespace RichTextFormat
 				// numbers. Fonts use the same fixed offset as PrepareDestFontTable.
 				UpdateColorIndices(insertionPoint, document);
 				UpdateFontIndices(insertionPoint, FontIndexOffset);
+			}
+
+			if (_inputColorTable.ColorTableRoot != null)
+			{
+				MergeColorTable(document);
 			}
 		}
 
