@@ -294,9 +294,8 @@ namespace RichTextFormat
                 else if (RtfTags.IsDestination(treeNode.Children.First.NodeText))
                     return true;
             }
-            // Throws NullReferenceException for an empty group because First is null here; the
-            // handled form is a group with at least one child.
-            if (treeNode.Children.First.NextSibling != null)
+            // An empty group has no first child, so this test is skipped for it.
+            if (treeNode.Children.First != null && treeNode.Children.First.NextSibling != null)
             {
                 // Covers groups written as "{\* \destination ...}" where the destination word
                 // comes second.
@@ -679,7 +678,7 @@ namespace RichTextFormat
                         bIsEmpty = true;
 
                         // Check till we encounter the end of the bookmark.
-                        while (node != bkEndNode)
+                        while (node != null && node != bkEndNode)
                         {
                             // The scan keeps going after a hit; only the flag matters.
                             if (RichTextUtilility.HasDocumentText(node))
@@ -688,8 +687,8 @@ namespace RichTextFormat
                                 bIsEmpty = false;
                             }
 
-                            // Assumes bkEndNode is a later sibling; if it is not, node becomes
-                            // null and NextSibling throws.
+                            // When bkEndNode is not a later sibling, the scan stops at the end
+                            // of the parent.
                             node = node.NextSibling;
                         }
 
@@ -700,8 +699,8 @@ namespace RichTextFormat
                             node = bkStartNode;
 
                             // Removes the start node and everything up to, but not including, the
-                            // next bookmark node.
-                            while (node != bkEndNode)
+                            // next bookmark node, or to the end of the parent.
+                            while (node != null && node != bkEndNode)
                             {
                                 // The sibling link is read before LeaveParent detaches the node.
                                 RichTextTreeNode rtfNode = node;
@@ -948,13 +947,15 @@ namespace RichTextFormat
                         }
 
                         // Visit this node right. Insert a Group Start Bkt. 
-                        if (visitInfo.VisitCount == 1)
+                        if (visitInfo.TreeNode.NodeType == RichTextNodeType.Group &&
+                            visitInfo.VisitCount == 1)
                         {
                             // Write "{", beore writing a group.
                             if (bStartFound)
                                 strContent += "{";
                         }
-                        else if (visitInfo.TreeNode.Children.Count == visitInfo.VisitCount - 1)
+                        else if (visitInfo.TreeNode.NodeType == RichTextNodeType.Group &&
+                            visitInfo.TreeNode.Children.Count == visitInfo.VisitCount - 1)
                         {
                             // Write "}", since there is no next-child left.
                             if (bStartFound)
