@@ -311,13 +311,19 @@ namespace DSS.DeviceOperation
       {
         if (this.deviceManager == null) return;
         int cnt = connectDeviceList.Count;
-        // Each ProcessDisConnectDevice removes its device from the list, so index 0 always holds
-        // the next one. cnt is not updated; the Count check ends the loop.
+        // A device that ProcessDisConnectDevice leaves listed, such as one changing mode, is removed
+        // here, so index 0 always holds the next one. cnt is not updated; the Count check ends the loop.
         while (cnt > 0)
         {
           Device dev = connectDeviceList[0];
           uint devType = (uint)dev.GetDeviceMode();
+          int beforeCount = connectDeviceList.Count;
           this.ProcessDisConnectDevice(dev.GetDeviceHandle(), devType);
+          if (connectDeviceList.Count == beforeCount)
+          {
+            this.RemoveDeviceFromList(dev);
+            dev.Dispose();
+          }
           if (connectDeviceList.Count == 0) break;
         }
 
@@ -337,6 +343,11 @@ namespace DSS.DeviceOperation
           this.InitializeDeviceManager();
         }
         catch (Exception)
+        {
+          devControllerInstance = null;
+          return;
+        }
+        if (this.deviceManager == null)
         {
           devControllerInstance = null;
           return;
@@ -1475,8 +1486,10 @@ namespace DSS.DeviceOperation
         this.RemoveSpecifyMic(recMic2List, excludeDevices);
         this.GetSpecityMic(minozaDVRMic, out dvrList);
         this.RemoveSpecifyMic(dvrList, excludeDevices);
-        this.GetSpecityMic(minozaDVRAudio, out dvrList);
-        this.RemoveSpecifyMic(dvrList, excludeDevices);
+        List<string> dvrAudioList;
+        this.GetSpecityMic(minozaDVRAudio, out dvrAudioList);
+        this.RemoveSpecifyMic(dvrAudioList, excludeDevices);
+        dvrList = dvrList.Union(dvrAudioList).ToList();
 
         this.GetSpecityMic(usbAudioDevice, out usbList);
         this.RemoveSpecifyMic(usbList, excludeDevices);
@@ -1517,9 +1530,9 @@ namespace DSS.DeviceOperation
       private void MatchMicAndOneDeviceOfKind(string[] recMic1MicList, string[] recMic2MicList, string[] dvrMicList, string[] usbMicList, Device recMic1Device, Device recMic2Device, Device dvrDevice)
       {
         bool recMic1Match = false;
-        if (recMic1Device != null && recMic1MicList.Length == 1)
+        if (recMic1Device != null)
         {
-          if (recMic1MicList.Length != 0)
+          if (recMic1MicList.Length == 1)
           {
             recMic1Device.SetMicrophone(recMic1MicList[0]);
             recMic1Match = true;
@@ -1530,9 +1543,9 @@ namespace DSS.DeviceOperation
           recMic1Match = true;
 
         bool recMic2Match = false;
-        if (recMic2Device != null && recMic2MicList.Length == 1)
+        if (recMic2Device != null)
         {
-          if (recMic2MicList.Length != 0)
+          if (recMic2MicList.Length == 1)
           {
             recMic2Device.SetMicrophone(recMic2MicList[0]);
             recMic2Match = true;
@@ -2064,7 +2077,7 @@ namespace DSS.DeviceOperation
           for (int i = 0; i < minozaAudioList.Length; i++)
           {
             string micStr = "";
-            if ((minozaAudioList[i].GetFixMicrophone(out micStr) == ResultCode.OA_ERR_NONE) && micStr != "")
+            if ((minozaAudioList[i].GetFixSpeaker(out micStr) == ResultCode.OA_ERR_NONE) && micStr != "")
             {
               excludeList.Add(micStr);
             }
@@ -2082,8 +2095,10 @@ namespace DSS.DeviceOperation
         this.RemoveSpecifyMic(recMic2List, excludeDevices);
         GetSpecitySpeaker(minozaDVRSpeaker, out dvrList);
         this.RemoveSpecifyMic(dvrList, excludeDevices);
-        GetSpecitySpeaker(minozaDVRAudio, out dvrList);
-        this.RemoveSpecifyMic(dvrList, excludeDevices);
+        List<string> dvrAudioList;
+        GetSpecitySpeaker(minozaDVRAudio, out dvrAudioList);
+        this.RemoveSpecifyMic(dvrAudioList, excludeDevices);
+        dvrList = dvrList.Union(dvrAudioList).ToList();
 
         GetSpecitySpeaker(usbAudioDevice, out usbList);
         this.RemoveSpecifyMic(usbList, excludeDevices);
