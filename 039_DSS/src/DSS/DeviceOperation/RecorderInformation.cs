@@ -292,8 +292,10 @@ namespace DSS.DeviceOperation
                 return ResultCode.DSSLibraryException;
             }
 
-            // Unlike the core info read, these capability reads are not inside a try block. An
-            // exception here reaches the caller instead of becoming a result code.
+            // As in the core info read, an exception thrown by these capability reads is logged
+            // and turned into DSSLibraryException.
+            try
+            {
             recordInfo = new RecordSupportInfo();
 
             // 録音モード
@@ -307,6 +309,12 @@ namespace DSS.DeviceOperation
 
             // ダイレクト録音機能
             recordInfo.recFunction = (byte)this.dvrCapabilities.Advanced_Dictation_RecordingOperations_Supported;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(method, ex);
+                return ResultCode.DSSLibraryException;
+            }
 
             return ResultCode.OK;
         }
