@@ -383,9 +383,9 @@ namespace DSS.DeviceOperation {
                 Logger.LogError(myMethod, "dvrSettingsForGet == null");
                 return ResultCode.NullObjectError;
             }
-            // Unlike the other getters, none of these reads is wrapped in a try block. An
-            // exception from the SDK propagates to the caller, and advancedGeneral is left as a
-            // partly filled object.
+            // As in the other getters, an exception from an SDK read is returned as
+            // AudioSdkCallError, and advancedGeneral is left as a partly filled object.
+            try {
             advancedGeneral = new AdvancedGeneralSetting();
 
             #region 動作音:イベント音設定
@@ -436,6 +436,11 @@ namespace DSS.DeviceOperation {
                 advancedGeneral.splashMessageStr = string.Empty;
             }
             #endregion
+            } catch (Exception ex) {
+                // エラーログ出力
+                Logger.LogError(myMethod, ex);
+                return ResultCode.AudioSdkCallError;
+            }
 
             return ResultCode.Success;
 
