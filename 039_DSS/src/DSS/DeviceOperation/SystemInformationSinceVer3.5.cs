@@ -158,9 +158,9 @@ namespace DSS.DeviceOperation
                 error = true;
             }
 
-            // List mode is written only on a DS-9500. On other models functionAtListModeList is
-            // checked for length but never written.
-            if (this.ModelName == "DS-9500")
+            // List mode is written only on a DS-9500 or a DS-9600. On other models
+            // functionAtListModeList is checked for length but never written.
+            if ((this.ModelName == "DS-9500") || (this.ModelName == "DS-9600"))
             {
                 FunctionID[] enableFunctionIDListAtListMode = null;
                 this.GetEnableFunctionIDListAtListMode(out enableFunctionIDListAtListMode, this.ModelName);
@@ -465,7 +465,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// Builds the functions allowed in List mode. The DS-9600 branch swaps the send, copy and
         /// information functions for FolderButton. Note that SetFunctionButtonSettingData writes
-        /// List mode only for a DS-9500.
+        /// List mode only for a DS-9500 or a DS-9600.
         /// </summary>
         private void GetEnableFunctionIDListAtListMode(out FunctionID[] functionIDList, string deviceName)
         {
