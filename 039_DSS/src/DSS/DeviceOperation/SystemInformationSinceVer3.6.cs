@@ -368,13 +368,18 @@ namespace DSS.DeviceOperation
                         }
                     }
                 }
-                // New entries, those marked with MaxValue, are written last, at the slot equal to
-                // their position in the given list.
+                // New entries, those marked with MaxValue, are written last, each at the lowest
+                // slot not already written in this pass.
+                ushort freeIndex = 0;
                 for (i16 = 0; i16 < advancedNetworkList.networkListSetting.Count; i16++)
                 {
                     if (networkIndex[i16] == UInt16.MaxValue)
                     {
-                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[i16], networkListIndex, i16);
+                        while (networkListIndex.Contains(freeIndex))
+                        {
+                            freeIndex++;
+                        }
+                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[i16], networkListIndex, freeIndex);
                     }
                 }
             }
