@@ -10,8 +10,10 @@ namespace BririRa
         /// The HRESULT is returned as an int instead of being thrown, so callers must check it
         /// themselves.
         /// </summary>
+        [PreserveSig]
         int get_Rate(ref double pdRate);
 
+        [PreserveSig]
         int put_Rate(double xdRate);
     }
 }
