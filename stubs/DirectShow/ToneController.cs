@@ -15,8 +15,10 @@ namespace DirectShow
         {
         }
 
-        public int get_all(TONECTRL_TRANSFORM_PROPS obj)
+        public int get_all(ref TONECTRL_TRANSFORM_PROPS obj)
         {
+            obj.lLevel = (int)level;
+            obj.lRange = (int)range;
             return 0;
         }
 

@@ -7,10 +7,10 @@ namespace BririRa
     public interface IToneControllerProp
     {
         /// <summary>
-        /// The struct is passed by value, so any values written by the callee do not reach the
+        /// The struct is passed by reference, so any values written by the callee reach the
         /// caller.
         /// </summary>
-        int get_all(TONECTRL_TRANSFORM_PROPS obj);
+        int get_all(ref TONECTRL_TRANSFORM_PROPS obj);
 
         int put_all(TONECTRL_TRANSFORM_PROPS obj);
 
