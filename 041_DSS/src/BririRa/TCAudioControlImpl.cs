@@ -616,7 +616,8 @@ namespace BririRa
 
         public override bool GetSpeed(out double dValue)
         {
-            dValue = GetSpeedControllerPropImp();
+            double dRate = GetSpeedControllerPropImp();
+            dValue = dRate != -1 ? 1 / dRate : -1;
             return dValue != -1;
         }
 

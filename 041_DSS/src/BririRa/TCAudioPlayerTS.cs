@@ -636,8 +636,12 @@ namespace BririRa
                     }
 
                     _oIMediaControl.RenderFile(sFilePath);
+                    CleanImp();
                 }
-                InitilizeObjects(sFilePath, sOutputDeviceNme);
+                if (!InitilizeObjects(sFilePath, sOutputDeviceNme))
+                {
+                    throw new Exception("Exception occurred while initializing objects");
+                }
                 
 
                 bReturn = true;
@@ -819,6 +823,16 @@ namespace BririRa
         {
             try
             {
+                if (_oCancellationTokenSourceSeek != null && _oSeekTask != null)
+                {
+                    _oCancellationTokenSourceSeek.Cancel();
+                    _oSeekTask.Wait();
+                }
+                if (_oCancelTokenSourceUpdatePos != null && _oTskUpdateCurrentPosition != null)
+                {
+                    _oCancelTokenSourceUpdatePos.Cancel();
+                    _oTskUpdateCurrentPosition.Wait();
+                }
                 if (_oIMediaControl != null && GetCurrentState() != PlayerState.Stopped)
                 {
                     _oIMediaControl.Stop();
@@ -1565,7 +1579,7 @@ namespace BririRa
                 {
                     throw new Exception("Exception occurred while getting speed value");
                 }
-                dValue = oTask.Result;
+                dValue = 1 / oTask.Result;
                 bReturn = true;
             }
             catch (Exception exp)
@@ -2451,8 +2465,8 @@ namespace BririRa
         {
             
             bool bReturn = false;
-            // A seek task that has not started yet (WaitingToRun) does not count as seeking.
-            if (_oSeekTask != null && _oSeekTask.Status == TaskStatus.Running)
+            // A seek task that has been queued but not started yet (WaitingToRun) also counts as seeking.
+            if (_oSeekTask != null && (_oSeekTask.Status == TaskStatus.Running || _oSeekTask.Status == TaskStatus.WaitingToRun))
             {
                 bReturn = true;
             }
