@@ -336,12 +336,17 @@ namespace BririRa
 			RichTextUtilility.RemoveEmptyBookmarks(oDocument);
 
 			// Save the final document in file overwirting existing contents
+			string sTempFileName = sFileName + ".tmp";
+			if (oDocument.Save(sTempFileName, this.GetEncodingFromRTF()) != ResultCode.Success)
+			{
+				return;
+			}
 			if (File.Exists(sFileName) == true)
 			{
 				File.Delete(sFileName);
 				System.Threading.Thread.Sleep(10);
 			}
-			oDocument.Save(sFileName, this.GetEncodingFromRTF());
+			File.Move(sTempFileName, sFileName);
 		}
 
 
@@ -567,7 +572,7 @@ namespace BririRa
 
 			VRMNative.NativeMethods.SendMessage(this.Handle, VRMNative.NativeMethods.EM_GETPARAFORMAT, VRMNative.NativeMethods.SCF_SELECTION,
 			   ref formatInfo);
-			return formatInfo.dxRightIndent;
+			return formatInfo.wAlignment;
 		}
 
 		/// <summary>

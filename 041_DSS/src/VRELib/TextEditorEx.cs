@@ -212,8 +212,7 @@ namespace VRELib
         }
 
         /// <summary>
-        /// The mask is combined with a fixed number and the result comes from dxRightIndent, not
-        /// from an alignment field.
+        /// The mask is combined with a fixed number and the result comes from the alignment field.
         /// </summary>
         private int GetAlignment()
         {
@@ -226,7 +225,7 @@ namespace VRELib
                 //EM_GETPARAFORMAT
                 NativeMethods.SendMessage(_hWndEditor, (int)TexteditorMessages.EM_GETPARAFORMAT, NativeMethods.SCF_SELECTION, ref pf);
 
-                return pf.dxRightIndent;
+                return pf.wAlignment;
             }
             catch (Exception ex)
             {

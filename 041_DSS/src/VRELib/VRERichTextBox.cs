@@ -119,15 +119,20 @@ namespace VRELib
         {
             RichTextDocument docNew = RichTextDocument.CreateFromFile(sFileName);
             RichTextUtilility.RemoveEmptyBookmarks(docNew);  // get rid of old, empty bookmarks
-            // The file was already read into memory above, so deleting it before writing back
-            // loses nothing unless the save fails.
+            // The document is written to a temporary file first, so the file is replaced only
+            // once the save has succeeded.
+            string sTempFileName = sFileName + ".tmp";
+            if (docNew.Save(sTempFileName, GetEncodingFromRTF()) != ResultCode.Success)
+            {
+                return;
+            }
             if (File.Exists(sFileName))
             {
                 File.Delete(sFileName);
                 Thread.Sleep(10);
             }
 
-            docNew.Save(sFileName, GetEncodingFromRTF());
+            File.Move(sTempFileName, sFileName);
         }
 
         public System.Text.Encoding GetEncodingFromRTF()
