@@ -102,9 +102,11 @@ namespace BririRa
                             blnRTFExportResult = true;
                         }
                     }
+                    else
+                        return false;
                 }
 
-                // These branches run even when the text save above failed or was skipped,
+                // These branches also run when the text save above was skipped,
                 // exporting whatever NTD_ file already exists.
                 if (format == VoiceRecognitionEventOperation.ExportFormat.DOC)
                 {

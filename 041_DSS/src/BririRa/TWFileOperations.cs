@@ -108,7 +108,7 @@ namespace BririRa
                         return false;
                     }
                     // The RTF branch only runs when the text was saved here; DOC, DOCX and TXT
-                    // below are attempted whether or not this save ran or succeeded.
+                    // below are attempted when this save succeeded or did not run.
                     if (SaveVoiceRecognizedText(DocumentSavePath, true))
                     {
                         if (format == VoiceRecognitionEventOperation.ExportFormat.RTF)
@@ -126,6 +126,10 @@ namespace BririRa
                         {
                             blnRTFExportResult = true;
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
                 if (format == VoiceRecognitionEventOperation.ExportFormat.DOC)

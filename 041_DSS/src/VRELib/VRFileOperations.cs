@@ -580,6 +580,8 @@ namespace VRELib
                         blnRTFExportResult = true;
                     }
                 }
+                else if (SaveVoiceRecognizedText != null)
+                    return false;
 
                 if (format == VoiceRecognitionEventOperation.ExportFormat.DOC)
                 {
