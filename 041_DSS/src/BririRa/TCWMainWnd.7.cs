@@ -935,14 +935,13 @@ namespace BririRa
                     // goes to 3 + 2 = 5.
                     foreach (string str in _orichTextBoxTCEditor.Lines)
                     {
-                         // A caret exactly at a line's end counts as past that line, so End from
-                         // the end of a line moves to the end of the next one.
-                         if(_orichTextBoxTCEditor.SelectionStart >= str.Length+ start)
+                         // A caret exactly at a line's end stays on that line.
+                         if(_orichTextBoxTCEditor.SelectionStart > str.Length+ start)
                             {
                                     count++;
                                     start = start+ str.Length +1;
                             }      
-                        else if(_orichTextBoxTCEditor.SelectionStart < str.Length +  start)
+                        else if(_orichTextBoxTCEditor.SelectionStart <= str.Length +  start)
                             {
                                 break;
                             }

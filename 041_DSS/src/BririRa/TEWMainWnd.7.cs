@@ -489,18 +489,17 @@ namespace BririRa
                     // line stops the walk because 4 < 3+3, so the caret is set to 3+3 = 6.
                     foreach (string Line in _orichTextBoxTCEditor.Lines)
                     {
-                        if (_orichTextBoxTCEditor.SelectionStart >= Line.Length + LastLinePositionNum)
+                        if (_orichTextBoxTCEditor.SelectionStart > Line.Length + LastLinePositionNum)
                         {
                             LineIndex++;
                             LastLinePositionNum = LastLinePositionNum + Line.Length + 1;
                         }
-                        else if (_orichTextBoxTCEditor.SelectionStart < Line.Length + LastLinePositionNum)
+                        else if (_orichTextBoxTCEditor.SelectionStart <= Line.Length + LastLinePositionNum)
                         {
                             break;
                         }
                     }
-                    // A caret past every counted line, e.g. at the very end of the text, goes to
-                    // the end of the text.
+                    // A caret past every counted line goes to the end of the text.
                     if (_orichTextBoxTCEditor.Lines.Count() <= LineIndex)
                         _orichTextBoxTCEditor.SelectionStart = _orichTextBoxTCEditor.Text.Length;
                     else
