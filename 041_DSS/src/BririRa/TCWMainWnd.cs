@@ -642,7 +642,7 @@ namespace BririRa
                 string txtPath = "";
                 vrEventOperation.GetDictationAndDocumentFilePath(out audioPath, out txtPath);
                 _bStatusFinished = vrEventOperation.IsReadOnlyMode;
-                _bAutoReplaceFields = !_bStatusFinished;
+                _bAutoReplaceFields = _bAutoReplaceFields && !_bStatusFinished;
                 // Without the audio file nothing is rendered and false is returned, so WavePath
                 // stays unset.
                 if (!File.Exists(audioPath))

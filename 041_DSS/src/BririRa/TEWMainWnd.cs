@@ -571,7 +571,7 @@ namespace BririRa
                 // Read-only mode disables automatic field replacement. This runs after
                 // InitializeOptions, so it overrides the option read there.
                 _bStatusFinished = vrEventOperation.IsReadOnlyMode;
-                _bAutoReplaceFields = !_bStatusFinished;
+                _bAutoReplaceFields = _bAutoReplaceFields && !_bStatusFinished;
                 bResult = true;
                 // A missing document still returns true, leaving the editor empty. Only an
                 // exception makes the result false.
