@@ -98,7 +98,7 @@ namespace DSS.GUIControlLib
 		#endregion
 
 		/// <summary>
-		/// Returns true when turning Enabled on should be cancelled. Only a false-to-bool change is
+		/// Returns true when turning Enabled on should be cancelled. Only a false-to-true change is
 		/// checked, and it may show dialogs.
 		/// </summary>
 		public bool IsCancelEnabledChanged(PropertyDescriptor property, object value)
@@ -108,7 +108,7 @@ namespace DSS.GUIControlLib
 			if (property.Name != "Enabled")
 				return false;
 
-			bool valueIsBoolean = value is bool;
+			bool valueIsBoolean = value is bool && (bool)value;
 			// 自動適応データ投入設定かつ更新値がTrueのとき
 			if (!_enabled && valueIsBoolean)
 			{
