@@ -248,9 +248,10 @@ namespace DSS.GUIControlLib
                     this.sizing = true;
                     bool filterEneble = EnablesFilter(columnType);
                     headerName = Glossary.GetString(resourceID[num2]);
-                    // The saved width is read here even when no settings were found, so each
-                    // column is expected to have an entry.
-                    base.AddColumn(headerName, (int)uII.uiWidth, isReverse, (int)columnType, true, true, filterEneble);
+                    // The saved width is used when settings were found; otherwise the grid's
+                    // default column width applies.
+                    int width = (uII != null) ? (int)uII.uiWidth : new DataGridViewColumn().Width;
+                    base.AddColumn(headerName, width, isReverse, (int)columnType, true, true, filterEneble);
                     if (columnType == ColumnType.FileName)
                     {
                         FileNameIndex = (base.Columns.Count - 1);
@@ -1362,10 +1363,13 @@ namespace DSS.GUIControlLib
                             showCount--;
                         }
                     }
-                    // AddItem may return without adding a row when file checks fail, which would
-                    // shift Rows against the saved indices used on the next line.
+                    // AddItem may return without adding a row when file checks fail, so the
+                    // selection is only restored on a row that is actually in the grid.
                     AddItem(temp, isOnline);
-                    Rows[index].Selected = selected[index];
+                    if (temp.Index >= 0)
+                    {
+                        temp.Selected = selected[index];
+                    }
                 }
                 // currentIndex, showCount and firstIndex let the base class place the current cell
                 // back on a visible row; showCount is 0 when everything is filtered out or

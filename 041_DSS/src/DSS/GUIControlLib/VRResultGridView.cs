@@ -197,9 +197,10 @@ namespace DSS.GUIControlLib
                     bool hasFilter = EnablesFilter(columntype);
                     hstr = Glossary.GetString(ResourceID[i]);
 
-                    // info is dereferenced here with no null check, so every ColumnKey must have a
-                    // stored list item for this grid to be built.
-                    AddColumn(hstr, (int)info.uiWidth, selectedBool, (int)columntype, true, true, hasFilter);
+                    // The saved width is used when settings were found; otherwise the grid's
+                    // default column width applies.
+                    int width = (info != null) ? (int)info.uiWidth : new DataGridViewColumn().Width;
+                    AddColumn(hstr, width, selectedBool, (int)columntype, true, true, hasFilter);
 
                     if (columntype == ColumnType.FileName)
                     {
