@@ -71,7 +71,7 @@ namespace OptionManagement
         WAV_8kHz_Stereo = 13, WAV_8kHz_Mono = 14,
         PCM = WAV, WAVE16le44100m = WAV_44kHz_Mono, WAVE16le22050m = WAV_22kHz_Mono, WAVE16le16000m = WAV_16kHz_Mono,
         WAVE16le11025m = WAV_11kHz_Mono, WAVE_44K16B1C = WAV_44kHz_Mono, WAVE_32K16B1C = WAV_32kHz_Mono,
-        WAVE_32K16B2C = WAV_32kHz_Stereo, WAV_8LIN_MON = WAV_8kHz_Mono, WAV_8LIN_STE = WAV_8kHz_Stereo,
+        WAVE_32K16B2C = WAV_32kHz_Stereo, WAVE_44K16B2C = WAV_44kHz_Stereo, WAV_8LIN_MON = WAV_8kHz_Mono, WAV_8LIN_STE = WAV_8kHz_Stereo,
         WAV_16LIN_MON = WAV_16kHz_Mono, WAV_16LIN_STE = WAV_16kHz_Stereo,
         // DSS, DSS Pro (DS2) and WMA rows of the table under the names of 041's dialogs
         Dss = DSS, DSSSP = DSS, DSSPROSP = DS2_SP, DS2_STYPE1 = DS2_SP, DS2_STYPE2 = DS2_QP, DSS_PLUS_SP = DS2_SP, DSS_PLUS_QP = DS2_QP,

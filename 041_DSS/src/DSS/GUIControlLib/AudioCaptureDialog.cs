@@ -297,7 +297,7 @@ namespace DSS.GUIControlLib
             _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.STEREO__8_BIT__8KHZ), OptionManagement.AudioFormat.WAVE_8K8B2C);
             _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.MONAURAL__16_BIT__32KHZ), OptionManagement.AudioFormat.WAVE_32K16B1C);
             _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.STEREO__16_BIT__32KHZ), OptionManagement.AudioFormat.WAVE_32K16B2C);
-            _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.STEREO__16_BIT__44KHZ), OptionManagement.AudioFormat.WAVE_32K16B2C);
+            _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.STEREO__16_BIT__44KHZ), OptionManagement.AudioFormat.WAVE_44K16B2C);
 
             _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.STEREO__16_BIT__48KHZ), OptionManagement.AudioFormat.WAVE_48K16B2C);
             _hstWaveFormatAttribute.Add(Glossary.GetString((int)Glossary.StringEnum.MONAURAL__8_BIT__48KHZ), OptionManagement.AudioFormat.WAVE_48K8B1C);
@@ -648,11 +648,11 @@ namespace DSS.GUIControlLib
                 String strExtension = PlayerLib.AudioUtilities.GetAudioFormatExtension(_enumAudioFormat);
                 string strFile = CommonMethods.GetSelectedExtensionCombinedFileName(this.txtFileName.Text, strExtension, _extensionList);
 
-                // 入力されているファイル名でファイル・フォルダーの存在チェック
-                string strFullName = _objFolder.TargetPath.PathIs + "\\" + strFile;
-
                 // ファイル名から空白を除去する
                 strFile = NameAndPathCheck.RemoveSpace(strFile);
+
+                // 入力されているファイル名でファイル・フォルダーの存在チェック
+                string strFullName = _objFolder.TargetPath.PathIs + "\\" + strFile;
 
                 //パスが最大長超えないかチェック
                 if (NameAndPathCheck.IsFileNameTooLong(strFullName))
