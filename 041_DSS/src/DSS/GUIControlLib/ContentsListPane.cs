@@ -320,9 +320,8 @@ namespace DSS.GUIControlLib
         {
             get { return index; }
             set {
-                // The guard checks the old index, not the new value, so an out-of-range value
-                // reaches Rows[] and will throw.
-                if (contentsDataGridView.RowCount <= index)
+                // The guard checks both the old index and the new value before Rows[] is used.
+                if (contentsDataGridView.RowCount <= index || contentsDataGridView.RowCount <= value)
                 {
                     return;
                 }
