@@ -4269,7 +4269,7 @@ namespace DSS.GUIControlLib
 			DataGridViewCell cell = this.Columns[0].DataGridView[hit.ColumnIndex, hit.RowIndex];
 			// Edit is cancelled and ended before the current cell moves, so a right-click throws
 			// away unsaved edits instead of committing them.
-			if (this.Columns[0].DataGridView.CurrentCell.IsInEditMode)
+			if (this.Columns[0].DataGridView.CurrentCell != null && this.Columns[0].DataGridView.CurrentCell.IsInEditMode)
 			{
 				this.Columns[0].DataGridView.CancelEdit();
 				this.Columns[0].DataGridView.EndEdit();
@@ -4363,6 +4363,7 @@ namespace DSS.GUIControlLib
 				}
 				return;
 			}
+			e.Effect = ((e.AllowedEffect & DragDropEffects.Copy) != 0) ? DragDropEffects.Copy : (e.AllowedEffect & DragDropEffects.Move);
 		}
 
 
