@@ -532,6 +532,12 @@ namespace DSS.GUIControlLib
 		{
 			if( disposing )
 			{
+				if (fileOperation != null)
+				{
+					fileOperation.PCFolderAdded -= new FolderStatusChangedEventHandler(folderDSSTreeView.DSSTreeView_FolderAdded);
+					fileOperation.PCFolderChanged -= new FolderStatusChangedEventHandler(folderDSSTreeView.DSSTreeView_FolderModify);
+					fileOperation.PCFolderDeleted -= new FolderStatusChangedEventHandler(folderDSSTreeView.DSSTreeView_FolderDelete);
+				}
 				if (components != null) 
 				{
 					components.Dispose();
