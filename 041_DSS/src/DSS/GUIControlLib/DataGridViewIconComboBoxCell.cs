@@ -154,6 +154,7 @@ namespace DSS.GUIControlLib
             DataGridViewComboBoxEditingControl combo = e.Control as DataGridViewComboBoxEditingControl;
 
             combo.DrawMode = DrawMode.OwnerDrawFixed;
+            combo.DrawItem -= new DrawItemEventHandler(this.DrawItem_Event);
             combo.DrawItem += new DrawItemEventHandler(this.DrawItem_Event);
         }
 
