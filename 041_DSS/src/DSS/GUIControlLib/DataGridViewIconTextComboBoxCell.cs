@@ -189,7 +189,7 @@ namespace DSS.GUIControlLib
             Font font;
             try
             {
-                font = this.DataGridView.Rows[this.RowIndex].DefaultCellStyle.Font;
+                font = this.DataGridView.Rows[this.RowIndex].DefaultCellStyle.Font ?? this.DataGridView.Font;
                 if (font.Style != FontStyle.Regular)
                 {
                     font = new Font(font, FontStyle.Regular);
