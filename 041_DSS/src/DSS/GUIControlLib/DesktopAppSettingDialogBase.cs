@@ -744,8 +744,8 @@ namespace DSS.GUIControlLib {
 
             // FolderDesignの場合はUIの存在無し
             SettingDetailUC detailUC = null;
-            // FolderDesign has no page, so detailUC stays null. In that case, source values that
-            // are set would cause a NullReferenceException below.
+            // FolderDesign has no page, so detailUC stays null. In that case, no return link is
+            // set up below.
             if (!(objArgs.DestinationCategory == OptionBaseForm.CategoryType.FolderDesign.ToString()))
             {
                 var settingUC = (SettingUC)_hstCategory[objArgs.DestinationCategory];
@@ -757,7 +757,8 @@ namespace DSS.GUIControlLib {
                     return;
             }
 
-            if (objArgs.SourceCategory != null &&
+            if (detailUC != null &&
+                objArgs.SourceCategory != null &&
                 objArgs.SourceSubCategory != null)
             {
                 // 遷移先のカテゴリと遷移元のカテゴリを関連づける
