@@ -219,10 +219,14 @@ namespace DSS.GUIControlLib
             }
             else if (device.DeviceType == DeviceTypeKind.MinozaFootSwitch)
             {
-                // The footswitch branch indexes the table without a ContainsKey check; a name with
-                // no entry yields null and the GetCommand call throws, so every supported
-                // footswitch must have an entry built by AddFootSwitchCommandInfo.
-                command = ((FootSwitchPedalCommand)footswitchCommandTable[device.DeviceName]).GetCommand(buttonMessage);
+                // A name with no entry built by AddFootSwitchCommandInfo yields null, and the
+                // press is then returned unconverted.
+                FootSwitchPedalCommand pedalCommand = (FootSwitchPedalCommand)footswitchCommandTable[device.DeviceName];
+                if (pedalCommand == null)
+                {
+                    return dontConverted;
+                }
+                command = pedalCommand.GetCommand(buttonMessage);
                 if (command.ID != FootSwitchPedalCommand.NoneCommandID)
                 {
                     convertType = EventConvertType.PedalCommand;
