@@ -1238,7 +1238,7 @@ namespace DSS.GUIControlLib
             else if (kind == ButtonNotifyEventKind.ReleaseButton)
             {
                 // Acts on release, measured between releases. Within the double-click time it
-                // stops fast-forward and calls MovePreviousPoint. Otherwise it stops when the
+                // stops fast-forward and calls MoveNextPoint. Otherwise it stops when the
                 // player is in a rewinding state and starts fast-forward in any other state.
                 DateTime nowTime = DateTime.Now;
                 TimeSpan span = nowTime - operation.prevFFtime;
@@ -1247,7 +1247,7 @@ namespace DSS.GUIControlLib
                 if (span.TotalMilliseconds <= GetDoubleClickTime())
                 {
                     operation.buttonInterface.FastFowardButtonUp();
-                    operation.Commands.MovePreviousPoint();
+                    operation.Commands.MoveNextPoint();
                 }
                 else if (operation.playerWrapper.State == PlayerState.Rewinding
                     || operation.playerWrapper.State == PlayerState.PlayRewinding)
