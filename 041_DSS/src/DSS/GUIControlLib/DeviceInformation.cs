@@ -59,7 +59,7 @@ namespace DSS.GUIControlLib
             get
             {
                 // Packs a dotted version into one comparable int: "1.2.3" gives 10203, and "2.5"
-                // is padded at the front to "0.2.5" giving 205.
+                // is padded at the end to "2.5.0" giving 20500.
                 ArrayList ver = new ArrayList(getValue(cMODULE_VERSION).Split('.'));
                 
                 // Split always returns at least one element, so this count check never returns
@@ -68,11 +68,10 @@ namespace DSS.GUIControlLib
                 {
                     return 0;
                 }
-                // Missing parts are added at the front, so short versions are read as the lower
-                // parts.
+                // Missing parts are added at the end, so short versions keep their major part.
                 while (ver.Count < 3)
                 {
-                    ver.Insert(0, "0");
+                    ver.Add("0");
                 }
   
                 int[] multiple = { 10000, 100, 1 };
