@@ -190,7 +190,7 @@ namespace DSS.GUIControlLib
                     _webClient = new WebClient();
                     // The handler is attached only once, when the client is first created, so
                     // reusing it doesn't raise duplicate completion events.
-                    _webClient.Proxy = _pxyProxy;
+                    _webClient.Proxy = _pxyProxy ?? WebRequest.DefaultWebProxy;
                     _webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                 }
                 // ダウンロード実行
