@@ -816,9 +816,9 @@ namespace DSS.GUIControlLib
             String retStr = "";
             // The loop walks up from the selected node, adding each ancestor's name followed by a
             // backslash. It stops at the tree root or at a dictation or recording tray, which is
-            // left out, and ends with the selected node's text. The ancestor names are collected
-            // from the nearest parent upward, so with parent P under grandparent G the result is
-            // "P\G\Selected".
+            // left out, and ends with the selected node's text. Each ancestor name is placed in
+            // front of those already collected, so with parent P under grandparent G the result is
+            // "G\P\Selected".
             while (true)
             {
                 parentDssTreeNode = parentDssTreeNode.Parent as DSSTreeNode;
@@ -833,7 +833,7 @@ namespace DSS.GUIControlLib
                     retStr = retStr + _treeDictation.SelectedNode.Text;
                     break;
                 }
-                retStr = retStr + parentDssTreeNode.TreeFolder.TargetName.NameIs + "\\";
+                retStr = parentDssTreeNode.TreeFolder.TargetName.NameIs + "\\" + retStr;
 
 
             }
