@@ -36,6 +36,8 @@ namespace DSS.GUIControlLib
 				return ;
 			}
 
+			commandTable.Clear();
+
 			// ボタン設定のArrayList分繰り返し、HashTableを作成
 			foreach(CfgDvButtonAssign data in arrButtonList)
 			{
@@ -59,7 +61,7 @@ namespace DSS.GUIControlLib
 					}
 
 					// HashTableにはボタン情報とコマンドを格納
-					commandTable.Add(commandKey, data.uiCommand);
+					commandTable[commandKey] = data.uiCommand;
 				}
 			}
 		}
