@@ -722,6 +722,7 @@ namespace DSS.GUIControlLib
             }
             DataGridViewCell cell = row.Cells[e.ColumnIndex];
             bool fileUpdated = false;
+            string oldFileName = doc.FileName;
 
             // The grid column index is turned into a ColumnType before the switch.
             GeneralDataGridView.ColumnType columnType = (GeneralDataGridView.ColumnType)this.GetColumnType(e.ColumnIndex);
@@ -794,7 +795,13 @@ namespace DSS.GUIControlLib
                 {
                     // A rename goes through ChangeFileName. Any other column change goes through
                     // EditDocument.
-                    fileOper.ChangeFileName(doc, out _cs);
+                    ResultCode retCode = fileOper.ChangeFileName(doc, out _cs);
+                    if (retCode != ResultCode.Normal)
+                    {
+                        doc.FileName = oldFileName;
+                        cell.Value = doc.FileName;
+                        CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, retCode);
+                    }
                 }
                 else
                 {
