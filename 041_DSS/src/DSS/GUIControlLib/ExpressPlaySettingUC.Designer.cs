@@ -54,7 +54,7 @@ namespace DSS.GUIControlLib
             this.Name = "ExpressPlaySettingUC";
             this.pnlSubCategory.ResumeLayout(false);
             this.ResumeLayout(false);
-            this.Controls.Add(this.pnlSubCategory2);
+            this.pnlSubCategory.Controls.Add(this.pnlSubCategory2);
         }
 
         #endregion
