@@ -259,5 +259,19 @@ namespace Tests
             Assert.Equal(Return.retSuccess, Open(ModuleType.typeDM).GetCfgMfEmailProfile(1, out mail));
             Assert.Equal("s3cret", mail.strPassword);
         }
+
+        [Fact]
+        public void ReadingTheDefaultDragonUserKeepsTheMappingRules()
+        {
+            CfgWfVRDragonDM dragon;
+            Assert.Equal(Return.retSuccess, Open(ModuleType.typeDM).GetCfgWfVRDragonDM(out dragon));
+            dragon.cntMappingList = new ProfileMapListWithDefault { new CfgWfVRUserMapRule { strAuthorID = "AUTHOR", strDnsProfile = "Speaker" } };
+
+            ArrayList rules = dragon.cntMappingList;
+            Assert.Equal("Speaker", dragon.strDefaultUserName);
+            dragon.cntMappingList = rules;
+
+            Assert.Equal("AUTHOR", ((CfgWfVRUserMapRule)Assert.Single(dragon.cntMappingList.ToArray())).strAuthorID);
+        }
     }
 }
