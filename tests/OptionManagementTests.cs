@@ -273,5 +273,15 @@ namespace Tests
 
             Assert.Equal("AUTHOR", ((CfgWfVRUserMapRule)Assert.Single(dragon.cntMappingList.ToArray())).strAuthorID);
         }
+
+        [Fact]
+        public void AMailAddressKeepsItsProfileNumber()
+        {
+            UsrOtherSettings other;
+            Assert.Equal(Return.retSuccess, Open(ModuleType.typeDM).GetUsrOtherSettings(out other));
+            other.arrSendViaEmailToList = new ArrayList { new CfgWfMailAddressInfo { strName = "Typist", strEmailAddress = "typist@example.com", uiProfile = 2 } };
+
+            Assert.Equal(2u, ((CfgWfMailAddressInfo)Assert.Single(other.arrSendViaEmailToList.ToArray())).uiProfile);
+        }
     }
 }
