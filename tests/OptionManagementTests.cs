@@ -283,5 +283,11 @@ namespace Tests
 
             Assert.Equal(2u, ((CfgWfMailAddressInfo)Assert.Single(other.arrSendViaEmailToList.ToArray())).uiProfile);
         }
+
+        [Fact]
+        public void ADateTimeWithoutMillisecondsIsRead()
+        {
+            Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9), DateTimeString.GetValue("2024-03-05T14:07:09"));
+        }
     }
 }
