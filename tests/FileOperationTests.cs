@@ -313,6 +313,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AnImportSkippedAtANameClashKeepsItsOriginal()
+        {
+            Import(NewDss("clash.dss"), FolderType.FolderA);
+            string other = Path.Combine(this.source, "other");
+            Directory.CreateDirectory(other);
+            string original = NewDss(other, "clash.dss", "AUTH2");
+            using (DssHeaderControl control = DssHeaderControl.GetHeaderControl(original, false))
+            {
+                control.RecEndDateTime = new DateTime(2001, 2, 3, 4, 5, 6);
+            }
+
+            // Imported with its original deleted, but the user skips it at the name clash.
+            bool asked = false;
+            this.host.Answer<PromptFileRenameOverwite>(dialog => { asked = true; ((Button)dialog.CancelButton).PerformClick(); });
+            this.host.Run((out CommandSpecification spec) => this.host.Engine.ImportFile(new List<string> { original }, Folder(FolderType.FolderA), true, out spec));
+            Assert.True(asked);
+            Assert.True(File.Exists(original));
+        }
+
+        [Fact]
         public void FiltersAFolderByStatus()
         {
             Import(NewDss("finished.dss"), FolderType.FolderD);
