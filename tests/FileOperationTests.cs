@@ -377,5 +377,19 @@ namespace Tests
             this.host.Run((out CommandSpecification delete) => this.host.Engine.DeleteDictation(Folder(FolderType.FolderG), new List<DictationReference> { locked }, false, out delete));
             Assert.True(File.Exists(locked.FilePath));
         }
+
+        [Fact]
+        public void ARenameOutsideThatOnlyChangesTheCaseOfADictationRenamesItInItsRecord()
+        {
+            string file = NewDss("casing.dss");
+            WorkItemProperties item;
+            Assert.True(FileOperationProcessor.MakeNewDictationProperty(new FileInfo(file), out item, true));
+            string renamed = Path.Combine(this.source, "CASING.dss");
+            File.Move(file, renamed);
+            Assert.Equal(ResultCode.Success, this.host.Engine.Processor.RenamedFileFromFolderWatcher(file, renamed));
+            DSS.DictationXMLLib.DictationXML record = new DSS.DictationXMLLib.DictationXML(renamed);
+            Assert.True(record.LoadFromManageFile());
+            Assert.Equal("CASING.dss", record.FileName);
+        }
     }
 }
