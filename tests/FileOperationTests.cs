@@ -333,6 +333,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ExportingADictationKeepsItsManageFile()
+        {
+            DictationReference dictation = Import(NewDss("kept.dss"), FolderType.FolderG);
+            string target = Path.Combine(this.source, "kept");
+            Directory.CreateDirectory(target);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.ExportFile(Folder(FolderType.FolderG), new List<DictationReference> { dictation }, target, false, DeleteKinds.Moveitem, out spec)).ResultCode);
+            // An export is a copy: the dictation keeps its manage file.
+            Assert.True(File.Exists(dictation.FilePath + ".xml"));
+            Assert.True(File.Exists(Path.Combine(target, "kept.wav.xml")));
+        }
+
+        [Fact]
         public void FiltersAFolderByStatus()
         {
             Import(NewDss("finished.dss"), FolderType.FolderD);
