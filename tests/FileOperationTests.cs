@@ -345,6 +345,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ACopyFromAFileHeldOpenElsewhereKeepsTheFileItWouldReplace()
+        {
+            string from = Path.Combine(this.source, "held.dss");
+            string to = Path.Combine(this.source, "replaced.dss");
+            File.WriteAllBytes(from, new byte[16]);
+            File.WriteAllBytes(to, new byte[] { 1, 2, 3 });
+            using (new FileStream(from, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.NotEqual(ResultCode.FileOpsOk, FileCopyWithProgress.Copy(to, from, null));
+            }
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(to));
+        }
+
+        [Fact]
         public void FiltersAFolderByStatus()
         {
             Import(NewDss("finished.dss"), FolderType.FolderD);
