@@ -299,5 +299,24 @@ namespace Tests
             Assert.Equal("MEMO", saved.WorkTypeID);
             Assert.Equal("MEMO", XDocument.Load(saved.FilePath + ".xml").Root.Element("WorkTypeID").Value);
         }
+
+        /// <summary>
+        /// The direct recording window's button commands, loaded again as a settings reload does:
+        /// the table is built anew from the assignments.
+        /// </summary>
+        [Fact]
+        public void TheDirectRecordingButtonCommandsLoadAgain()
+        {
+            var assignments = new System.Collections.ArrayList
+            {
+                new OptionManagement.CfgDvButtonAssign { uiId = 5, uiCtrl = 1, uiCommand = 7 },
+                new OptionManagement.CfgDvButtonAssign { uiId = 6, uiCommand = 8 },
+            };
+            var commands = new DirectrecButtonCommand();
+            commands.SetButtonArrayList(assignments);
+            commands.SetButtonArrayList(assignments);
+            Assert.Equal(7u, commands.GetDrCommand(0x00020005));
+            Assert.Equal(8u, commands.GetDrCommand(6));
+        }
     }
 }
