@@ -133,6 +133,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingAgainOverTheSavedFileWritesTheDocumentOnce()
+        {
+            string saved = Path.Combine(dir, "saved.rtf");
+            RichTextDocument document = RichTextDocument.CreateFromFile(Write("a.rtf", Rtf));
+
+            Assert.Equal(RichTextFormat.ResultCode.Success, document.Save(saved, null));
+            string once = File.ReadAllText(saved);
+            Assert.Equal(RichTextFormat.ResultCode.Success, document.Save(saved, null));
+            Assert.Equal(once, File.ReadAllText(saved));
+        }
+
+        [Fact]
         public void VerbalCommentLengthensItsTokenAndShiftsTheLaterOnes()
         {
             IDXPlaybackInfo info = IDXDocument.CreateFromFile(Write("a.idx", Idx), Encoding.UTF8).CreatePlaybackInfo();
