@@ -153,6 +153,25 @@ namespace Tests
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
             Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
         }
+
+        [Fact]
+        public void FinishWhileRecordingStopsTheRecordingAndImportsIt()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderD);
+            CoreRecControl control = this.NewRecording(folder, "CONF0004", AudioFormat.Wave_22kHz_16bit_Monaural);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Start()));
+            var clock = Stopwatch.StartNew();
+            Thread.Sleep(1000);
+            long recorded = clock.ElapsedMilliseconds;
+
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
+            long finished = clock.ElapsedMilliseconds;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+            using (var wav = new CSCore.Codecs.WAV.WaveFileReader(this.Imported(folder, "CONF0004.WAV").FilePath))
+            {
+                Assert.InRange(wav.GetLength().TotalMilliseconds, recorded - 300, finished + 300);
+            }
+        }
     }
 
     /// <summary>
