@@ -155,6 +155,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFortyEightKilohertzWaveFormatRecordsAtFortyEightKilohertz()
+        {
+            FolderReference folder = this.host.Folder(FolderType.FolderE);
+            CoreRecControl control = this.NewRecording(folder, "CONF0005", AudioFormat.Wave_48kHz_16bit_Monaural);
+            this.Record(control, 500);
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finish()));
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => control.Finalize()));
+            using (var wav = new CSCore.Codecs.WAV.WaveFileReader(this.Imported(folder, "CONF0005.WAV").FilePath))
+            {
+                Assert.Equal(48000, wav.WaveFormat.SampleRate);
+            }
+        }
+
+        [Fact]
         public void FinishWhileRecordingStopsTheRecordingAndImportsIt()
         {
             FolderReference folder = this.host.Folder(FolderType.FolderD);
