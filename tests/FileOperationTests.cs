@@ -417,5 +417,18 @@ namespace Tests
             Assert.True(record.LoadFromManageFile());
             Assert.Equal("CASING.dss", record.FileName);
         }
+
+        [Fact]
+        public void ACopiedFolderKeepsItsEncryptionFormatAndSpeechRecognition()
+        {
+            FolderReference folder = new FolderReference(FolderType.CustomFolder);
+            folder.EncryptionFormat = new DSS.FileOperationLib.FolderAttributes.EncryptionFormat { EncryptionFormatIs = EncryptionFormatType.AES256 };
+            folder.BackgroundSR = new DSS.FileOperationLib.FolderAttributes.BackgroundSR { AutoEnqueue = true, TargetFile = 2 };
+
+            FolderReference copy = new FolderReference(folder);
+            Assert.Equal(EncryptionFormatType.AES256, copy.EncryptionFormat.EncryptionFormatIs);
+            Assert.True(copy.BackgroundSR.AutoEnqueue);
+            Assert.Equal(2u, copy.BackgroundSR.TargetFile);
+        }
     }
 }
