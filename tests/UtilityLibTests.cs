@@ -67,5 +67,11 @@ namespace Tests
             FilenameGenerater.GetJoinName(out dest, source);
             Assert.Equal(Path.Combine(dir, "memo-C1.dss"), dest);
         }
+
+        [Fact]
+        public void APastedLongPortIsCutToFiveDigits()
+        {
+            Assert.Equal("12345", StringCheck.CheckPortString("12345678901234", 0).resultCheckStr);
+        }
     }
 }
