@@ -1349,8 +1349,8 @@ namespace DSS.FileOperationLib
 			string orgInstCommentPathTemp = string.IsNullOrEmpty(orgICPath) ? null : GetTempPath(orgICPath);
 			string orgVRTempDocPathTemp = string.IsNullOrEmpty(orgVRTempDocPath) ? null : GetTempPath(orgVRTempDocPath);
 			//処理用テンポラリ（変換後の内容）
-			string destPathTemp = GetDestTempPath(destPath);
-			string destInstCommentPathTemp = string.IsNullOrEmpty(destICPath) ? null : GetDestTempPath(destICPath);
+			string destPathTemp = GetTempPath(destPath, "Output");
+			string destInstCommentPathTemp = string.IsNullOrEmpty(destICPath) ? null : GetTempPath(destICPath, "Output");
 			string destVRTempDocPathTemp = string.IsNullOrEmpty(destVRTempDocPath) ? null : GetTempPath(destVRTempDocPath);
 			//テンポラリのクリアは最後に行う
 			string[] tempPath = new string[] {
@@ -2465,14 +2465,15 @@ namespace DSS.FileOperationLib
 		/// ワーキングパスの取得
 		/// </summary>
 		/// <param name="path">元のパス</param>
+		/// <param name="subFolder">その下のフォルダ（出力用は "Output"）</param>
 		/// <returns>ワーキングパス</returns>
-		private string GetTempPath(string path)
+		private string GetTempPath(string path, string subFolder = null)
 		{
 			string tempPath = String.Empty;
 
 			try
 			{
-				string tempFolder = Path2.Combine(System.IO.Path.GetTempPath(), "Minoza");
+				string tempFolder = Path2.Combine(Path2.Combine(System.IO.Path.GetTempPath(), "Minoza"), subFolder);
 				System.IO.Directory.CreateDirectory(tempFolder);
 				// The working copy keeps only the file name, so two sources with the same name
 				// share one temporary path.
@@ -2481,29 +2482,6 @@ namespace DSS.FileOperationLib
 			catch (Exception ex)
 			{
 				Logging.Error(className, "GetTempPath", String.Empty, ex);
-			}
-
-			return tempPath;
-		}
-
-		/// <summary>
-		/// 出力用ワーキングパスの取得
-		/// </summary>
-		/// <param name="path">元のパス</param>
-		/// <returns>ワーキングパス</returns>
-		private string GetDestTempPath(string path)
-		{
-			string tempPath = String.Empty;
-
-			try
-			{
-				string tempFolder = Path2.Combine(Path2.Combine(System.IO.Path.GetTempPath(), "Minoza"), "Output");
-				System.IO.Directory.CreateDirectory(tempFolder);
-				tempPath = Path2.Combine(tempFolder, System.IO.Path.GetFileName(path));
-			}
-			catch (Exception ex)
-			{
-				Logging.Error(className, "GetDestTempPath", String.Empty, ex);
 			}
 
 			return tempPath;

@@ -939,6 +939,17 @@ namespace DSS.FileOperationLib.CommandProc
 			}
 		}
 		/// <summary>
+		/// Lists a failed item with its code, making the list on the first failure.
+		/// </summary>
+		protected static void AddErrorItem(ref System.Collections.Generic.List<ERROR_WORKITEM> errorItems, WorkItemProperties item, ResultCode code)
+		{
+			if (errorItems == null)
+			{
+				errorItems = new System.Collections.Generic.List<ERROR_WORKITEM>();
+			}
+			errorItems.Add(new ERROR_WORKITEM() { code = code, item = item, strFolderName = string.Empty });
+		}
+		/// <summary>
 		/// 一つのコマンド実行が終了した後に行う後処理
 		/// </summary>
 		/// <param name="commandObject">実行中コマンド一覧から取り除くコマンド</param>

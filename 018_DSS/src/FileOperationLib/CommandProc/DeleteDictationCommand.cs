@@ -122,9 +122,7 @@ namespace DSS.FileOperationLib.CommandProc
                         continue;
                     if (code != ResultCode.NORMAL)
                     {
-                        if(errorItems == null)
-                            errorItems = new List<ERROR_WORKITEM>();
-                        errorItems.Add(new ERROR_WORKITEM() { code = code, item = deleteParam.DictationList[i], strFolderName = "" });
+                        AddErrorItem(ref errorItems, deleteParam.DictationList[i], code);
                         continue;
                     }
                     else
@@ -346,9 +344,7 @@ namespace DSS.FileOperationLib.CommandProc
                         {
                             // A failed delete or copy is listed with the converter or delete code,
                             // using the cached source item.
-                            if (errorItems == null)
-                                errorItems = new List<ERROR_WORKITEM>();
-                            errorItems.Add(new ERROR_WORKITEM() { code = errorCode, item = source, strFolderName = "" });
+                            AddErrorItem(ref errorItems, source, errorCode);
                         }
                         Logging.FailedError(errorCode, className, "DeleteDictationFileFromPC", errorCode.ToString());
                     }
@@ -385,9 +381,7 @@ namespace DSS.FileOperationLib.CommandProc
                 ResultCode code = FileOperationUtilities.FilePreCheckDelete(dictation.FilePath, out fileinfo);
                 if (code != ResultCode.NORMAL)
                 {
-                    if (errorItems == null)
-                        errorItems = new List<ERROR_WORKITEM>();
-                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
+                    AddErrorItem(ref errorItems, dictation, code);
                     return false;
                 }
 
@@ -419,9 +413,7 @@ namespace DSS.FileOperationLib.CommandProc
                 }
                 else
                 {
-                    if (errorItems == null)
-                        errorItems = new List<ERROR_WORKITEM>();
-                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
+                    AddErrorItem(ref errorItems, dictation, code);
                 }
                 // Advanced whether or not the delete succeeded.
                 Interlocked.Increment(ref progresCurrent);
@@ -448,9 +440,7 @@ namespace DSS.FileOperationLib.CommandProc
                 ResultCode code = FileOperationUtilities.FilePreCheckDelete_DeviceVPN(dictation.FilePath);
                 if (code != ResultCode.NORMAL)
                 {
-                    if (errorItems == null)
-                        errorItems = new List<ERROR_WORKITEM>();
-                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
+                    AddErrorItem(ref errorItems, dictation, code);
                     return false;
                 }
 
@@ -479,9 +469,7 @@ namespace DSS.FileOperationLib.CommandProc
                 }
                 else
                 {
-                    if (errorItems == null)
-                        errorItems = new List<ERROR_WORKITEM>();
-                    errorItems.Add(new ERROR_WORKITEM() { code = code, item = dictation, strFolderName = "" });
+                    AddErrorItem(ref errorItems, dictation, code);
                 }
                 // Advanced whether or not the delete succeeded.
                 Interlocked.Increment(ref progresCurrent);

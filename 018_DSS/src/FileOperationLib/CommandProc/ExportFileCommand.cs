@@ -146,15 +146,7 @@ namespace DSS.FileOperationLib.CommandProc
 								{
 									if (eJudge != 0)
 									{
-										if (failures == null)
-										{
-											failures = new List<ERROR_WORKITEM>();
-										}
-										ERROR_WORKITEM failed;
-										failed.code = eJudge;
-										failed.item = source;
-										failed.strFolderName = string.Empty;
-										failures.Add(failed);
+										AddErrorItem(ref failures, source, eJudge);
 									}
 									else
 									{
@@ -328,15 +320,7 @@ namespace DSS.FileOperationLib.CommandProc
 												"ThreadFunc", "Get folder:" + Logging.Str(strTrashPath));
 
 											ret = ResultCode.COPY_FINISHED_WITH_ERROR;
-											if (failures == null)
-											{
-												failures = new List<ERROR_WORKITEM>();
-											}
-											ERROR_WORKITEM failed;
-											failed.code = ret;
-											failed.item = source;
-											failed.strFolderName = string.Empty;
-											failures.Add(failed);
+											AddErrorItem(ref failures, source, ret);
 										}
 										else
 										{
@@ -443,15 +427,7 @@ namespace DSS.FileOperationLib.CommandProc
 						}
 						else
 						{
-							if (failures == null)
-							{
-								failures = new List<ERROR_WORKITEM>();
-							}
-							ERROR_WORKITEM failed;
-							failed.code = ret;
-							failed.item = source;
-							failed.strFolderName = string.Empty;
-							failures.Add(failed);
+							AddErrorItem(ref failures, source, ret);
 						}
 						// Logs the final code of the item, which may be the deletion result and
 						// not the copy result.
