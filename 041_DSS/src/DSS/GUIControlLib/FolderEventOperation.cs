@@ -290,10 +290,10 @@ namespace DSS.GUIControlLib
                 {
                     if (dictationTreeView.Tree.RightClickedFolder.FolderType == FolderType.USBDictate)
                     {
-                        // The confirmation shows the selected node's text, while removal acts on
-                        // the right-clicked folder; the two can differ.
+                        // The confirmation shows the name of the right-clicked folder, which is the
+                        // folder that removal acts on.
                         if (MessageBox.Show(string.Format(Glossary.GetString(2959),
-                            dictationTreeView.Tree.SelectedNode.Text), Glossary.GetString(2991), MessageBoxButtons.YesNo, MessageBoxIcon.Question)
+                            dictationTreeView.Tree.RightClickedFolder.TargetName.NameIs), Glossary.GetString(2991), MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                             != DialogResult.Yes)
                         {
                             return;
@@ -302,7 +302,7 @@ namespace DSS.GUIControlLib
                     else if (dictationTreeView.Tree.RightClickedFolder.FolderType == FolderType.Document)
                     {
                         if (MessageBox.Show(string.Format(Glossary.GetString(2958),
-                            dictationTreeView.Tree.SelectedNode.Text), Glossary.GetString(1468), MessageBoxButtons.YesNo, MessageBoxIcon.Question)
+                            dictationTreeView.Tree.RightClickedFolder.TargetName.NameIs), Glossary.GetString(1468), MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                         != DialogResult.Yes)
                         {
                             return;
