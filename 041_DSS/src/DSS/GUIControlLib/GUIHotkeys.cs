@@ -501,8 +501,10 @@ namespace DSS.GUIControlLib
             //playbar NEW DSS mod begin #13734
             arrayList = (ArrayList)cfgKeyboard.cntCategory["3"];
 
-            // There is no null check here, so a missing category "3" throws, and the later init
-            // steps are skipped.
+            // A missing category "3" skips this step, and the later init steps still run.
+            if (arrayList == null)
+                return;
+
             for (int i = 0; i < arrayList.Count; i++)
             {
                 cfgUsKeybrdCmd = (CfgUsKeyboardCommand)arrayList[i];
