@@ -233,7 +233,7 @@ namespace DSS.GUIControlLib
             // This is the inverse of SetTimeScale: page start plus slider fraction times page
             // length gives the position. At the end the width is forced to full so the slider
             // matches the last position.
-            if (position != length)
+            if (position != length || _uintSliderWidth != IndicatorWidth)
             {
                 // スライダーの位置から現ポジションを求める
                 fltPagePercent = (float)_uintSliderWidth / IndicatorWidth;
@@ -241,6 +241,18 @@ namespace DSS.GUIControlLib
             else
             {
                 _uintSliderWidth = (uint)IndicatorWidth;
+                // 終端ではポジションをそのまま保つ
+                SetVerbal(_enumScale);
+                return;
+            }
+
+            // 中間ポジションでは表示領域が現ポジションを中心とする
+            if (_enumScale != TimeDomain.enumScale.Full
+                && (int)_enumScale / 2f < (float)position && (float)position < (float)length - (int)_enumScale / 2f)
+            {
+                position = (uint)((float)position + (fltPagePercent - 0.5f) * (int)_enumScale);
+                SetVerbal(_enumScale);
+                return;
             }
 
             // 現在ポジションを求める
