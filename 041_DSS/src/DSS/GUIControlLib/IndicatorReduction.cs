@@ -409,11 +409,11 @@ namespace DSS.GUIControlLib
             _startPosition = maxPositionWidth / 2;
             IndicatorWidth = this.Width - maxPositionWidth;
 
-            // At minimum height the normal images are used, and at any larger height the 200
+            // Below maximum height the normal images are used, and at maximum height the 200
             // percent images. Sizes are always taken from _imgPlayPositionBase and
             // _imgIndexMarkBase, which are never swapped, so layout does not depend on which set
             // is loaded.
-            if (this.Height <= this.MinimumSize.Height)
+            if (this.Height < this.MaximumSize.Height)
             {
                 _imgPlayPosition = DSS.GUIResourceLib.Accessor.GetImage("Play_Position");
                 _imgPlayPositionMouseDown = DSS.GUIResourceLib.Accessor.GetImage("Play_Position_Down");
