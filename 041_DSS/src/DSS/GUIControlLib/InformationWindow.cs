@@ -322,8 +322,20 @@ namespace DSS.GUIControlLib
 
                 ppp.ProcessStatusEnable = this.processStatusEnable;
                 
-                // Assigning the page replaces any earlier one. Subscribers to PropertyChanged were
-                // attached to the previous page.
+                // Assigning the page replaces any earlier one. The change handler hooked for each
+                // PropertyChanged subscriber is moved from the previous page to the new one.
+                PropertyPage oldPage = prgdInformation.SelectedObject as PropertyPage;
+                if (oldPage != ppp && propertyChanged != null)
+                {
+                    foreach (Delegate d in propertyChanged.GetInvocationList())
+                    {
+                        if (oldPage != null)
+                        {
+                            oldPage.PropertyChanged -= new PropertyPage.PropertyChangedEventHandler(this.PropertyPage_PropertyChanged);
+                        }
+                        ppp.PropertyChanged += new PropertyPage.PropertyChangedEventHandler(this.PropertyPage_PropertyChanged);
+                    }
+                }
                 prgdInformation.SelectedObject = ppp;
             }
         }
