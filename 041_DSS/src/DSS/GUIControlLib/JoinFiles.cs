@@ -825,7 +825,11 @@ namespace DSS.GUIControlLib
 				{
 					this.wavIndex = 7;
 				}
-				if (dictation.QualityDetail.BitsPerSec > 8000 && dictation.QualityDetail.BitsPerSec <= 11025)
+				if (dictation.QualityDetail.BitsPerSec <= 8000)
+				{
+					// Rates up to 8000 use offset 0.
+				}
+				else if (dictation.QualityDetail.BitsPerSec > 8000 && dictation.QualityDetail.BitsPerSec <= 11025)
 				{
 					this.wavIndex++;
 				}
@@ -1294,6 +1298,11 @@ namespace DSS.GUIControlLib
 				// Every recording is LP, or none is, so the first item in join order decides the
 				// default format. This needs at least one entry in _reverseList.
 				this.AudioFormat = this.SetSplitFormat(this._reverseList[0]);
+			}
+			// A default format outside the offered tables leaves no file type selected, so WAV is selected.
+			if (this.fileFormatComboBox.SelectedIndex < 0)
+			{
+				this.fileFormatComboBox.SelectedIndex = 0;
 			}
 			if (this.joinListView.Items.Count > 0)
 			{
