@@ -1073,6 +1073,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     // Items.Count - 1 is the index of the new row, which makes
                     // SetOptionWorktypeData append to every array.
                     SetOptionWorktypeData(cfgWfWorktypeID, listViewIDList.Items.Count - 1, ref worktypeListWndData);
+                    worktypeListWndData.worktypeDataInfo.workTypeListEntry = (ushort)worktypeListWndData.worktypeDataInfo.workTypeNameList.Length;
 
                     // An active index outside 0..9 means there is no default yet, so the new entry
                     // becomes the default.
