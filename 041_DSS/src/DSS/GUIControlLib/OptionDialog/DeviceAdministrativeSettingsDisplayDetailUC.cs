@@ -667,8 +667,8 @@ namespace DSS.GUIControlLib.OptionDialog
             results.Add(updResult);
             
             // The write to the device is attempted even when both areas failed. A failed write,
-            // including NotIdle when the storage lock is busy, is only logged and does not change
-            // the returned results.
+            // including NotIdle when the storage lock is busy, is logged and null is returned in
+            // place of the results.
             Log.Output(Log.LogType.Info, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDM", "Administrative Settings - AdvancedDisplay情報をデバイスへ設定する");
             ResultCode retCode = ResultCode.Ok;
             using (DeviceOperation.AutoCriticalSection autoCS =
@@ -686,8 +686,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
             if (ResultCode.Ok != retCode)
             {
-                Log.Output(Log.LogType.Debug, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDM",
+                Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDM",
                                                            "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
             return results.ToArray();
         }
@@ -791,8 +792,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
             if (ResultCode.Ok != retCode)
             {
-                Log.Output(Log.LogType.Debug, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP",
+                Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP",
                                                "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
             return results.ToArray();
         }

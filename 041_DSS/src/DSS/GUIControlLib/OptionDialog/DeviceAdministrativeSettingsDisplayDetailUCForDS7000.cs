@@ -938,11 +938,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // A failed write is only logged. The per-area results built above are returned
-            // unchanged, so they do not reflect the write failure.
+            // A failed write is logged and null is returned in place of the per-area results
+            // built above.
             if (resultCode != ResultCode.SUCCESS)
             {
-                Log.Output(Log.LogType.Debug, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP", "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP", "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
             return resultdisplay.ToArray();
         }
@@ -1109,11 +1110,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // As in the DCP path, a failed write is only logged and does not change the returned
+            // As in the DCP path, a failed write is logged and null is returned in place of the
             // results.
             if (resultCode != ResultCode.SUCCESS)
             {
-                Log.Output(Log.LogType.Debug, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDM", "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingsDisplayDetailUC", "UpdateDataToDeviceForDM", "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
             return resultdisplay.ToArray();
         }
