@@ -1109,16 +1109,16 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 else
                 {
-                    // The device write result is only logged. The returned rows are built before
-                    // the write, so a failed SetAdvancedDisplaySetting still returns them
-                    // unchanged.
+                    // The returned rows are built before the write. When the write does not
+                    // succeed, null is returned instead of them.
                     result2 = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetAdvancedDisplaySetting(devAdvancedDisplaySetting, option);
                 }
             }
 
             if (result2 != ResultCode.OK)
             {
-                Log.Output(Log.LogType.Debug, MethodBase.GetCurrentMethod(), "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
 
             return resultList.ToArray();
@@ -1290,7 +1290,8 @@ namespace DSS.GUIControlLib.OptionDialog
 
             if (result2 != ResultCode.OK)
             {
-                Log.Output(Log.LogType.Debug, MethodBase.GetCurrentMethod(), "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "Administrative Settings - AdvancedDisplay情報の設定に失敗");
+                return null;
             }
 
             return resultList.ToArray();            
