@@ -1164,8 +1164,7 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 if (!autoLock.IsEnable())
                 {
-                    // Failing to take the device lock is only logged; the results built above
-                    // still report Success.
+                    // Failing to take the device lock is treated as a write failure below.
                     retCode = ResultCode.SupReclock_err;
                 }
                 else
@@ -1176,10 +1175,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // A write failure is logged only and is not shown in the returned results.
+            // A write failure is logged and reported as failed results instead of Success.
             if (retCode != ResultCode.SUCCESS)
             {
                 Log.Output(Log.LogType.Error, "DeviceAuthorListDetailUC", "UpdateDataToDeviceDM", "Administrative Settings - Author情報の設定に失敗");
+                return this.GetUpdateResultListForNoData();
             }
             return listResults.ToArray();
         }
@@ -1354,6 +1354,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (retCode != ResultCode.SUCCESS)
             {
                 Log.Output(Log.LogType.Error, "DeviceAuthorListDetailUC", "UpdateDataToDeviceForDCP", "Administrative Settings - Author情報の設定に失敗");
+                return this.GetUpdateResultListForNoData();
             }
             return listResults.ToArray();
         }
