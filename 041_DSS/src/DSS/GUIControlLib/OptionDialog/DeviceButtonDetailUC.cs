@@ -1202,17 +1202,17 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 //前の機器と同じ動作をさせたいので、もしデバイスが元からプログラムボタンを持たない時には、設定を変更しない
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[1].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtNewModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f1EntryNo >= 0 && functionButton.functionAtNewModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtNewModeList[f1EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[2].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtNewModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f2EntryNo >= 0 && functionButton.functionAtNewModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtNewModeList[f2EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[3].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtNewModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f3EntryNo >= 0 && functionButton.functionAtNewModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtNewModeList[f3EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
@@ -1222,17 +1222,17 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 //前の機器と同じ動作をさせたいので、もしデバイスが元からプログラムボタンを持たない時には、設定を変更しない
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[1].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtStopModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f1EntryNo >= 0 && functionButton.functionAtStopModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtStopModeList[f1EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[2].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtStopModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f2EntryNo >= 0 && functionButton.functionAtStopModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtStopModeList[f2EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[3].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtStopModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f3EntryNo >= 0 && functionButton.functionAtStopModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtStopModeList[f3EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
@@ -1242,17 +1242,17 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 //前の機器と同じ動作をさせたいので、もしデバイスが元からプログラムボタンを持たない時には、設定を変更しない
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[1].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtRecModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f1EntryNo >= 0 && functionButton.functionAtRecModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtRecModeList[f1EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[2].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtRecModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f2EntryNo >= 0 && functionButton.functionAtRecModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtRecModeList[f2EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[3].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtRecModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f3EntryNo >= 0 && functionButton.functionAtRecModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtRecModeList[f3EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
@@ -1262,17 +1262,17 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 //前の機器と同じ動作をさせたいので、もしデバイスが元からプログラムボタンを持たない時には、設定を変更しない
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[1].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtPlayModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f1EntryNo >= 0 && functionButton.functionAtPlayModeList[f1EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtPlayModeList[f1EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[2].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtPlayModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f2EntryNo >= 0 && functionButton.functionAtPlayModeList[f2EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtPlayModeList[f2EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
                 if (this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[3].Value.ToString()
-                            == customFucntionIDList[i].listFuncString && functionButton.functionAtPlayModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
+                            == customFucntionIDList[i].listFuncString && f3EntryNo >= 0 && functionButton.functionAtPlayModeList[f3EntryNo] != FunctionID.BUTTON_NONE)
                 {
                     functionButton.functionAtPlayModeList[f3EntryNo] = this.customFucntionIDList[i].deviceFuncID;
                 }
@@ -1309,15 +1309,15 @@ namespace DSS.GUIControlLib.OptionDialog
 
             for (int i = 0; i < customFucntionIDList.Length; ++i)
             {
-                if (functionButton.functionAtNewModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f1EntryNo >= 0 && functionButton.functionAtNewModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[1], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtNewModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f2EntryNo >= 0 && functionButton.functionAtNewModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[2], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtNewModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f3EntryNo >= 0 && functionButton.functionAtNewModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.New].Cells[3], customFucntionIDList[i].listFuncString);
                 }
@@ -1325,15 +1325,15 @@ namespace DSS.GUIControlLib.OptionDialog
 
             for (int i = 0; i < customFucntionIDList.Length; ++i)
             {
-                if (functionButton.functionAtStopModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f1EntryNo >= 0 && functionButton.functionAtStopModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[1], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtStopModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f2EntryNo >= 0 && functionButton.functionAtStopModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[2], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtStopModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f3EntryNo >= 0 && functionButton.functionAtStopModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Stop].Cells[3], customFucntionIDList[i].listFuncString);
                 }
@@ -1341,15 +1341,15 @@ namespace DSS.GUIControlLib.OptionDialog
 
             for (int i = 0; i < customFucntionIDList.Length; ++i)
             {
-                if (functionButton.functionAtRecModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f1EntryNo >= 0 && functionButton.functionAtRecModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[1], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtRecModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f2EntryNo >= 0 && functionButton.functionAtRecModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[2], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtRecModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f3EntryNo >= 0 && functionButton.functionAtRecModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Rec].Cells[3], customFucntionIDList[i].listFuncString);
                 }
@@ -1357,15 +1357,15 @@ namespace DSS.GUIControlLib.OptionDialog
 
             for (int i = 0; i < customFucntionIDList.Length; ++i)
             {
-                if (functionButton.functionAtPlayModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f1EntryNo >= 0 && functionButton.functionAtPlayModeList[f1EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[1], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtPlayModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f2EntryNo >= 0 && functionButton.functionAtPlayModeList[f2EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[2], customFucntionIDList[i].listFuncString);
                 }
-                if (functionButton.functionAtPlayModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
+                if (f3EntryNo >= 0 && functionButton.functionAtPlayModeList[f3EntryNo] == customFucntionIDList[i].deviceFuncID)
                 {
                     SetComboBoxCellSelectedItem(this.dgrdFunctionButton.Rows[(int)RecorderMode.Play].Cells[3], customFucntionIDList[i].listFuncString);
                 }
