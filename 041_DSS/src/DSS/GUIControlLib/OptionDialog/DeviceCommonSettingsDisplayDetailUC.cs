@@ -271,8 +271,8 @@ namespace DSS.GUIControlLib.OptionDialog
             #region Check Support
 
             // The per-item results in this block only report what the device supports. The values
-            // themselves are written afterwards in one call, so a Success entry does not mean the
-            // final write succeeded.
+            // themselves are written afterwards in one call, and if that write fails these results
+            // are not returned.
             if ((OnOffSetting)UnknownMachineData != basicDisplayInfo.backlightSetting)
             {
                 result = new DeviceSettingResult.DeviceUpdateResult(Glossary.GetString(Glossary.ID.BackLight), DeviceSettingResult.DeviceUpdateResult.UpdateResult.Success);
@@ -383,12 +383,13 @@ namespace DSS.GUIControlLib.OptionDialog
             if (ResultCode.SUCCESS != res)
             {
                 Log.Output(Log.LogType.Error, "DeviceCommonSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP", "Common Settings - Display情報の設定に失敗");
+                return this.GetUpdateResultListForNoData();
             }
 
             #endregion
 
-            // A failed or busy SetBasicDisplaySetting is only logged. The returned per-item
-            // results are still the ones from the support check.
+            // A failed or busy SetBasicDisplaySetting reports every item as failed. Otherwise the
+            // returned per-item results are the ones from the support check.
             return resultList.ToArray();
         }
 
@@ -585,11 +586,12 @@ namespace DSS.GUIControlLib.OptionDialog
                     res = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetBasicDisplaySetting(basicDisplayInfo, option);
                 }
             }
-            // As in the DCP path, a write failure or busy device (PROCESSING) is only logged and
-            // is not reflected in the returned results.
+            // As in the DCP path, a write failure or busy device (PROCESSING) is logged and every
+            // item is reported as failed.
             if (ResultCode.SUCCESS != res)
             {
                 Log.Output(Log.LogType.Error, "DeviceCommonSettingsDisplayDetailUC", "UpdateDataToDeviceForDM", "Common Settings - Display情報の設定に失敗");
+                return this.GetUpdateResultListForNoData();
             }
 
             #endregion

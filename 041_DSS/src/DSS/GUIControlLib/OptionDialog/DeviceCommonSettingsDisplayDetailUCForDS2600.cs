@@ -1456,6 +1456,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (ret != ResultCode.Success)
             {
                 Log.Output(Log.LogType.Error, "DeviceCommonSettingsDisplayDetailUC", "UpdateDataToDeviceForStandalone", "Common Settings - Display情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return data.ToArray();

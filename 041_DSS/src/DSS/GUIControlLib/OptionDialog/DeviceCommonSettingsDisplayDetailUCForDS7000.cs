@@ -1204,11 +1204,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // The per-item list was built before the write and is returned unchanged. A failed or
-            // busy write is only logged.
+            // The per-item list was built before the write. A failed or busy write reports every
+            // item as failed instead.
             if (ret != ResultCode.Success)
             {
                 Log.Output(Log.LogType.Error, "DeviceCommonSettingsDisplayDetailUC", "UpdateDataToDeviceForDCP", "Common Settings - Display情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return resultList.ToArray();
@@ -1407,11 +1408,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // As in the profile path, the returned per-item results do not reflect a failed or
-            // busy write.
+            // As in the profile path, a failed or busy write reports every item as failed.
             if (ret != ResultCode.Success)
             {
                 Log.Output(Log.LogType.Error, "DeviceCommonSettingsDisplayDetailUCForDS7000", "UpdateDataToDeviceForDM", "Common Settings - Display情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return resultList.ToArray();
