@@ -1555,9 +1555,9 @@ namespace DSS.GUIControlLib.OptionDialog
                     }
                     else
                     {
-                        // Both branches set Lock, so brightness is sent as locked whatever the
-                        // profile's lock condition is.
-                        basicDispSetting.brightnessLockSetting = LockSetting.Lock;
+                        // An unlocked profile condition sends brightness to the device as
+                        // unlocked.
+                        basicDispSetting.brightnessLockSetting = LockSetting.UnLock;
                     }
                 }
             }
