@@ -1265,10 +1265,14 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <param name="targetDevice">対象デバイス情報</param>
         internal void UpdateLanguageList(Device targetDevice)
         {
-            // The flag is set before the null check, so a null device returns with
-            // SkipOnOptionEdit still true.
+            // The flag is set before the null check, so a null device clears it again before
+            // returning.
             this.SkipOnOptionEdit = true;
-            if (null == targetDevice)   return;
+            if (null == targetDevice)
+            {
+                this.SkipOnOptionEdit = false;
+                return;
+            }
 
             this.languageList = UpdateLanguageList(this.fullLanguageList, targetDevice);
 

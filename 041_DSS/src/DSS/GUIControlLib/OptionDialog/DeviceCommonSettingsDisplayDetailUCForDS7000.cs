@@ -857,6 +857,7 @@ namespace DSS.GUIControlLib.OptionDialog
 
             if (targetDevice == null)
             {
+                this.SkipOnOptionEdit = false;
                 return;
             }
 
