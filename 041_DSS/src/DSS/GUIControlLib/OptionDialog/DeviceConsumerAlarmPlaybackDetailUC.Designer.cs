@@ -922,6 +922,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (_objCfgDvElmtAlarmPlayback != null)
             {
                 _arrAlarmSettings = _objCfgDvElmtAlarmPlayback.arrAlarmSettingList;
+                _hstAlarmFies.Clear();
 
                 LoadAlarmSetting(0);
                 cboAlarmSettingNo.SelectedIndex = 0;
@@ -1214,6 +1215,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 cfgDvAlarmSetting.uiSound = (uint)deviceAlarmPlaybackInfo.kindList[i];
                 cfgDvAlarmSetting.strFile = deviceAlarmPlaybackInfo.playFileNameList[i];
                 cfgDvAlarmSetting.uiFolderNo = (uint)deviceAlarmPlaybackInfo.playFolderList[i];
+                _hstAlarmFies.Remove(i);
 
                 if (deviceAlarmPlaybackInfo.playFolderList[i] == DSS.DeviceOperation.DeviceVoiceFolderNo.NO_FOLDER)
                 {
