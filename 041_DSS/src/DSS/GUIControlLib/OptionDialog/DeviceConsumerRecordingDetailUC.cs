@@ -1240,11 +1240,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 Log.Output(Log.LogType.Info, "DeviceConsumerRecordingDetailUC", "GetDeviceInformation", "Voice - Recording情報をデバイスから取得する");
                 // 1.Voiceレコード情報を取得
                 ResultCode result = targetDevice.storageDev.odiDev.systemInfo.classicSystemInfo.GetVoiceRecordInfo(out targetData);
-                // A failed read is logged, but targetData is still returned, so callers go on with
-                // whatever the call put in the out parameter.
+                // A failed read is logged and null is returned, so callers treat it as a failed read.
                 if (result != ResultCode.SSMP_PRM_SUCCESS)
                 {
                     Log.Output(Log.LogType.Error, "DeviceConsumerRecordingDetailUC", "GetDeviceInformation", "Voice - Recording情報の取得に失敗");
+                    return null;
                 }
                 return targetData;
             }
