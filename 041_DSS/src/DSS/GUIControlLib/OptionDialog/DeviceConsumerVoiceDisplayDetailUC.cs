@@ -826,9 +826,12 @@ namespace DSS.GUIControlLib.OptionDialog
             // Slot order is stop/play, recording, count mode, and it must match the DEFAULT
             // arrays. The device is updated before the options file, and both take the new checks.
             int idx = 0;
-            CheckedRadioButton(_rbtDisplayItemPlayStopGroup, Convert.ToUInt32(defaultItems[idx++]));
-            CheckedRadioButton(_rbtDisplayItemWhileRecordingGroup, Convert.ToUInt32(defaultItems[idx++]));
-            CheckedRadioButton(_rbtPlaybackTimeGroup, Convert.ToUInt32(defaultItems[idx++]));
+            if (null != defaultItems)
+            {
+                CheckedRadioButton(_rbtDisplayItemPlayStopGroup, Convert.ToUInt32(defaultItems[idx++]));
+                CheckedRadioButton(_rbtDisplayItemWhileRecordingGroup, Convert.ToUInt32(defaultItems[idx++]));
+                CheckedRadioButton(_rbtPlaybackTimeGroup, Convert.ToUInt32(defaultItems[idx++]));
+            }
 
             UpdateDataToDevice(targetDevice, option);
             WriteBackOptions();
