@@ -485,6 +485,18 @@ namespace DSS.GUIControlLib.OptionDialog
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// 既に失敗している場合はその結果を保持し、そうでなければ次の結果を返します
+		/// </summary>
+		/// <param name="current">これまでの結果</param>
+		/// <param name="next">次の処理の結果</param>
+		/// <returns>最初の失敗結果、または次の結果</returns>
+		private static ResultCode KeepFirstFailure(ResultCode current, ResultCode next)
+		{
+			return (ResultCode.Success != current) ? current : next;
+		}
+
 		#region ILoadableFormDevice メンバ
 
 		/// <summary>
@@ -727,18 +739,19 @@ namespace DSS.GUIControlLib.OptionDialog
 						// function-button settings to the values that DeviceInformationManager
 						// gives for this device name. These are written before the dictation
 						// setting itself.
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetBasicRecordingSetting(basicRecordInfo, option);
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFolderPropertyList(folderInfo, option);
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFunctionButtonSetting(functionButtonInfo, option);
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetBasicRecordingSetting(basicRecordInfo, option));
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFolderPropertyList(folderInfo, option));
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFunctionButtonSetting(functionButtonInfo, option));
 					}
 					// The dictation setting is written on every path where the lock was taken,
 					// whatever mode was chosen.
-					result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetDictationSetting(dictationSettingInfo, option);
+					result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetDictationSetting(dictationSettingInfo, option));
 				}
 			}
 			if (ResultCode.Success != result)
 			{
 				Log.Output(Log.LogType.Error, "DeviceDictatonDetailUC", "UpdateDataToDeviceForDCP", "Common Settings - General情報の設定に失敗");
+				return GetUpdateResultListForNoData();
 			}
 
 			// The returned list holds three entries, in a fixed order: DSS mode, recording mode,
@@ -892,16 +905,17 @@ namespace DSS.GUIControlLib.OptionDialog
 							ref folderInfo,		// Folderの初期化
 							ref functionButtonInfo,	// Function buttonの初期化
 							this.DeviceName);
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetBasicRecordingSetting(basicRecordInfo, option);
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFolderPropertyList(folderInfo, option);
-						result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFunctionButtonSetting(functionButtonInfo, option);
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetBasicRecordingSetting(basicRecordInfo, option));
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFolderPropertyList(folderInfo, option));
+						result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetFunctionButtonSetting(functionButtonInfo, option));
 					}
-					result = targetDevice.storageDev.odiDev.systemInfo.system3Info.SetDictationSetting(dictationSettingInfo, option);
+					result = KeepFirstFailure(result, targetDevice.storageDev.odiDev.systemInfo.system3Info.SetDictationSetting(dictationSettingInfo, option));
 				}
 			}
 			if (ResultCode.Success != result)
 			{
 				Log.Output(Log.LogType.Error, "DeviceDictatonDetailUC", "UpdateDataToDeviceForDM", "Common Settings - General情報の設定に失敗");
+				return GetUpdateResultListForNoData();
 			}
 
 			return listResult.ToArray();
