@@ -441,7 +441,10 @@ namespace DSS.GUIControlLib.OptionDialog
                     {
                         string strBuf = "";
 
-                        if (_device.storageDev.GetFolderName((DeviceVoiceFolderNo)f, ref strBuf) == 0 && strBuf != "")
+                        if (_device.storageDev.GetFolderName((DeviceVoiceFolderNo)f, ref strBuf) != 0 || strBuf == "")
+                        {
+                            strBuf = DEVICE_FOLDER[i];
+                        }
                         {
                             deviceTreeView.Nodes[0].Nodes.Add(strBuf);
                             // Each folder uses a pair of entries in the folder image list. For i =
