@@ -1673,7 +1673,7 @@ namespace DSS.GUIControlLib.OptionDialog
         {
             //領域確保
             folderPropertyWithID.assignedWorkTypeIDList = new string[
-                folderPropertyData.folderProperty.numOfEntry];
+                folderPropertyWithID.folderProperty.numOfEntry];
 
             // When the work type list is null, every ID stays null.
             if (workTypeInfo != null)
