@@ -2463,8 +2463,8 @@ namespace DSS.GUIControlLib.OptionDialog
             int f1EntryNo = -1;
             int f2EntryNo = -1;
             int f3EntryNo = -1;
-            // f1EntryNo..f3EntryNo are used unchecked as indexes below; a -1 from a device lacking
-            // one of the buttons throws IndexOutOfRangeException and aborts the whole Write.
+            // f1EntryNo..f3EntryNo are used as indexes below; a -1 from a device lacking one of
+            // the buttons prints an empty entry for that button.
             this.GetCustomButtonEntryNo(this.ButtonSettings,
                 out f1EntryNo, out f2EntryNo, out f3EntryNo);
 
@@ -2477,9 +2477,9 @@ namespace DSS.GUIControlLib.OptionDialog
             // NEW, STOP, REC and PLAY modes are always written; DS9500 adds LIST mode. The lock is
             // shown on the first row only.
             modeName = "NEW Mode";
-            f1DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f1EntryNo]);
-            f2DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f2EntryNo]);
-            f3DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f3EntryNo]);
+            f1DataString = f1EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f1EntryNo]);
+            f2DataString = f2EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f2EntryNo]);
+            f3DataString = f3EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtNewModeList[f3EntryNo]);
             dataString = string.Format(dataFormatString, modeName, f1DataString, f2DataString, f3DataString);
             if (this.ButtonSettings.functionButtonListLockSetting == LockSetting.Locked)
             {
@@ -2489,9 +2489,9 @@ namespace DSS.GUIControlLib.OptionDialog
             append.Append(this.GetDataLineString(dataString));
 
             modeName = "STOP Mode";
-            f1DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f1EntryNo]);
-            f2DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f2EntryNo]);
-            f3DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f3EntryNo]);
+            f1DataString = f1EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f1EntryNo]);
+            f2DataString = f2EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f2EntryNo]);
+            f3DataString = f3EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtStopModeList[f3EntryNo]);
             dataString = string.Format(dataFormatString, modeName, f1DataString, f2DataString, f3DataString);
             append.Append(this.GetDataString("", dataString));
             append.Append(this.GetDataLineString(dataString));
@@ -2499,26 +2499,26 @@ namespace DSS.GUIControlLib.OptionDialog
             if (this.DeviceType == DeviceSettingUC.DeviceType.DS9500)
             {
                 modeName = "LIST Mode";
-                f1DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f1EntryNo]);
-                f2DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f2EntryNo]);
-                f3DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f3EntryNo]);
+                f1DataString = f1EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f1EntryNo]);
+                f2DataString = f2EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f2EntryNo]);
+                f3DataString = f3EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtListModeList[f3EntryNo]);
                 dataString = string.Format(dataFormatString, modeName, f1DataString, f2DataString, f3DataString);
                 append.Append(this.GetDataString("", dataString));
                 append.Append(this.GetDataLineString(dataString));
             }
 
             modeName = "REC Mode";
-            f1DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f1EntryNo]);
-            f2DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f2EntryNo]);
-            f3DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f3EntryNo]);
+            f1DataString = f1EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f1EntryNo]);
+            f2DataString = f2EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f2EntryNo]);
+            f3DataString = f3EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtRecModeList[f3EntryNo]);
             dataString = string.Format(dataFormatString, modeName, f1DataString, f2DataString, f3DataString);
             append.Append(this.GetDataString(string.Empty, dataString));
             append.Append(this.GetDataLineString(dataString));
 
             modeName = "PLAY Mode";
-            f1DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f1EntryNo]);
-            f2DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f2EntryNo]);
-            f3DataString = this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f3EntryNo]);
+            f1DataString = f1EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f1EntryNo]);
+            f2DataString = f2EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f2EntryNo]);
+            f3DataString = f3EntryNo < 0 ? string.Empty : this.GetViewStringFromFunctionID(this.ButtonSettings.functionAtPlayModeList[f3EntryNo]);
             dataString = string.Format(dataFormatString, modeName, f1DataString, f2DataString, f3DataString);
             append.Append(this.GetDataString(string.Empty, dataString));
             append.Append(this.GetDataLineString(dataString));
@@ -3412,8 +3412,8 @@ namespace DSS.GUIControlLib.OptionDialog
             f2EntryNo = -1;
             f3EntryNo = -1;
 
-            // With no button data every index stays -1; the caller indexes mode lists with these
-            // values directly, so this path needs F1, F2 and F3 to all be present.
+            // With no button data every index stays -1; the caller prints an empty entry for any
+            // button whose index is -1.
             if (functionButton == null)
             {
                 return;
