@@ -90,7 +90,7 @@ namespace DSS.GUIControlLib.OptionDialog
             
             // Each element is matched by its runtime type and written by the matching writer.
             // Elements of any other type are left as they are.
-            foreach (DictionaryEntry hstElement in CfgDvDev.hstElementList)
+            foreach (DictionaryEntry hstElement in new Hashtable(CfgDvDev.hstElementList))
             {
                 string index = "";
                 if (hstElement.Value is CfgDvElmtCmnGeneral)
@@ -418,10 +418,10 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             CfgWfAuthor CfgWfAth = deviceConfig.CfgWfAuthor;
             CfgWfWorktype CfgWfWtp = deviceConfig.CfgWfWorktype;
-            // This holds the same table that is being enumerated. Each updated element is stored
+            // This holds the table whose copy is being enumerated. Each updated element is stored
             // back under its own key.
             Hashtable hstElementList = CfgDvDev.hstElementList;
-            foreach (DictionaryEntry hstElement in CfgDvDev.hstElementList)
+            foreach (DictionaryEntry hstElement in new Hashtable(CfgDvDev.hstElementList))
             {
                 string index = "";
                 if (hstElement.Value is CfgDvElmtCmnGeneral)
