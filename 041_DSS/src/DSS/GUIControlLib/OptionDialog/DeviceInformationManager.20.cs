@@ -512,7 +512,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // hstElementList and xmlData.hstElementList are the same hashtable object. Each write
             // only replaces the value of a key that already exists and adds no new key.
             var hstElementList = xmlData.hstElementList;
-            foreach (DictionaryEntry item in xmlData.hstElementList)
+            foreach (DictionaryEntry item in new Hashtable(xmlData.hstElementList))
             {
                 string key = "";
                 // Classic Menu 
