@@ -381,9 +381,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
 			System.Collections.Hashtable hstElementList = xmlDeviceData.hstElementList;
 
-			// Values are replaced under their existing keys while the table is being enumerated.
+			// Values are replaced under their existing keys while a copy of the table is enumerated.
 			// This changes no key set, so no entries are added or removed during the loop.
-			foreach (System.Collections.DictionaryEntry element in xmlDeviceData.hstElementList)
+			foreach (System.Collections.DictionaryEntry element in new System.Collections.Hashtable(xmlDeviceData.hstElementList))
 			{
 				string elementType = "";
 				if (element.Value is CfgDvElmtCmnGeneral)
