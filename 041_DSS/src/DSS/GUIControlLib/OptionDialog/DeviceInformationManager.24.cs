@@ -35,15 +35,15 @@ namespace DSS.GUIControlLib.OptionDialog
             OptionManagement.CfgWfAuthor xmlAuthorData = deviceConfig.CfgWfAuthor;
             OptionManagement.CfgWfWorktype xmlWorktypeData = deviceConfig.CfgWfWorktype;
 
-            // This is the same Hashtable the loop enumerates, not a copy. Writing under a key that
-            // already exists keeps enumeration valid; adding a new key inside the loop would
-            // invalidate the enumerator and throw.
+            // This is the device's own Hashtable. The loop enumerates a copy of it, because any
+            // write to this table, even under a key that already exists, would invalidate an
+            // enumerator over it and throw.
             Hashtable cfgDvDeviceHashtable = xmlDeviceData.hstElementList;
 
             // Several element types hold setting groups from more than one dialog page. For
             // example, the common general element also receives the SD card slot setting from the
             // advanced general page and the cue review settings from the playback page.
-            foreach (DictionaryEntry de in xmlDeviceData.hstElementList)
+            foreach (DictionaryEntry de in new Hashtable(xmlDeviceData.hstElementList))
             {
                 string strKey = "";
                 if (de.Value is OptionManagement.CfgDvElmtCmnGeneral)
@@ -172,7 +172,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     }
                 }
             }
-            // The table is the one that was enumerated, so this and the assignment to CfgDvDevice
+            // The table is the one written in the loop, so this and the assignment to CfgDvDevice
             // keep the configuration in step with what was written in the loop.
             xmlDeviceData.hstElementList = cfgDvDeviceHashtable;
             deviceConfig.CfgDvDevice = xmlDeviceData;
