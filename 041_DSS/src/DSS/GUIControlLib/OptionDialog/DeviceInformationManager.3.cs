@@ -190,6 +190,7 @@ namespace DSS.GUIControlLib.OptionDialog
 			if (device == null)
 			{
 				Log.Output(Log.LogType.Error, MethodBase.GetCurrentMethod(), "Init Error:Model" + "{0}" , deviceName);
+				return;
 			}
 
             // The author ID is read from the device object returned by the cache or by
