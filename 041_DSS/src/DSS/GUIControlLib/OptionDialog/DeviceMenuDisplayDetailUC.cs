@@ -533,13 +533,13 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 Log.Output(Log.LogType.Info, "DeviceMenuDisplayDetailUC", "GetDeviceInformation", "Menu - Display情報をデバイスから取得する");
                 VoiceDisplayInfo voiceDisplay = new VoiceDisplayInfo();
-                // Even when the read fails, the object is still returned, and the failure is only
-                // logged. Callers then show or write whatever GetVoiceDisplayInfo left in
-                // voiceDisplay.
+                // When the read fails, the failure is logged and null is returned, so callers
+                // neither show nor write what GetVoiceDisplayInfo left in voiceDisplay.
                 ResultCode result = targetDevice.storageDev.odiDev.systemInfo.classicSystemInfo.GetVoiceDisplayInfo(out voiceDisplay);
                 if (result != ResultCode.SUCCESS)
                 {
                     Log.Output(Log.LogType.Error, "DeviceMenuDisplayDetailUC", "GetDeviceInformation", "Menu - Display情報の取得に失敗");
+                    return null;
                 }
                 return voiceDisplay;
             }
