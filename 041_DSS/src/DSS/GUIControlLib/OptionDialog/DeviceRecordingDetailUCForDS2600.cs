@@ -564,10 +564,11 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 BasicRecordingSetting basicRecordingInfo = null;
                 ResultCode returnCode = targetDevice.storageDev.odiDev.systemInfo.system3Info.GetBasicRecordingSetting(out basicRecordingInfo);
-                // A failed read is only logged. dataInfo is still handed back.
+                // A failed read is logged and no data is handed back.
                 if (returnCode != ResultCode.Success)
                 {
                     Log.Output(Log.LogType.Error, "DeviceRecordingDetailUCForDS2600", "GetDeviceInformation", "Common Settings - Recording情報の取得に失敗");
+                    return 0;
                 }
 
                 dataInfo = basicRecordingInfo;
