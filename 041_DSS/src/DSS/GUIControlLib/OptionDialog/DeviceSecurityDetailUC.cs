@@ -771,6 +771,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     "DeviceSecurityDetailUC",
                     "UpdateDataToDeviceForDCP",
                     "Administrative Settings - Security情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return updateResultList.ToArray();
@@ -914,7 +915,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     "DeviceSecurityDetailUC",
                     "UpdateDataToDeviceForDM",
                     "Administrative Settings - Security情報の設定に失敗");
-
+                return GetUpdateResultListForNoData();
             }
 
             return updateResultList.ToArray();
