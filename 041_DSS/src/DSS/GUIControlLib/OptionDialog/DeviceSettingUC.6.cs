@@ -156,8 +156,9 @@ namespace DSS.GUIControlLib.OptionDialog
 				resultButton = _ucButtonDS7000.UpdateDataToDevice(targetDevice, UpdateOption.DataOnly);
 				resultHandsFree = _ucHandsFreeDS7000.UpdateDataToDevice(targetDevice, UpdateOption.DataOnly);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Log.Output(Log.LogType.Error, nameof(DeviceSettingUC), nameof(UpdateAllPageDS7000), ex.Message);
 			}
 			// 取得結果を  リスト型にして表示できるようにする
 			List<DeviceSettingResult.DeviceUpdateResult> myDeviceUpdateResultList = new List<DeviceSettingResult.DeviceUpdateResult>();
