@@ -107,7 +107,7 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             catch (Exception ex)
             {
-
+                Log.Output(Log.LogType.Error, "DeviceSettingUC", "UpdateAllPageDS9000", ex.Message);
             }
 
             // A page is listed only when its first result entry is not "NoUpdate", so unchanged
