@@ -141,8 +141,9 @@ namespace DSS.GUIControlLib.OptionDialog
                 resultButtonAll = _ucButtonDS3500.UpdateDataToDevice(targetDevice, UpdateOption.OverwriteJobNumber);                                            // ボタン
                 resultHandsFreeAll = _ucHandsFreeDS3500.UpdateDataToDevice(targetDevice, UpdateOption.OverwriteJobNumber);                                      // ハンズフリー
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Output(Log.LogType.Error, "DeviceSettingUC", "UpdateAllPageDS3500", ex.Message);
             }
 
             #endregion
