@@ -256,9 +256,9 @@ namespace DSS.GUIControlLib.OptionDialog
                 folderRes = _ucFolderDS3400.UpdateDataToDevice(targetDevice, UpdateOption.Single);
                 buttonRes = _ucButtonDS3400.UpdateDataToDevice(targetDevice, UpdateOption.Single);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                Log.Output(Log.LogType.Error, "DeviceSettingUC", "UpdateAllPageDS3400", ex.Message);
             }
 
             // The report lists pages in this fixed order, which is independent of the order in
