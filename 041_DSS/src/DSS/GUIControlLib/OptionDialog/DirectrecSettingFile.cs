@@ -91,9 +91,8 @@ namespace DSS.GUIControlLib.OptionDialog
             // 新規登録
             // 機器タイプ判定
             uint uiType = objCfgDvElement.uiType;
-            // The hashtable key is the element type written as a decimal string. For example, type
-            // 303 is stored under "303".
-            string strKey = uiType.ToString();
+            // The hashtable key is the element id written as a decimal string.
+            string strKey = objCfgDvElement.uiId.ToString();
             // Only type 303 is created here. For any other type the element is not added, yet the
             // hashtable is still written back unchanged.
             switch (uiType)
