@@ -110,7 +110,12 @@ namespace DSS.GUIControlLib.OptionDialog
                     // The address and port are saved in every mode, so a typed address is kept
                     // when the user switches to the browser or no-proxy setting.
                     _objCfgMfProxy.strProxyAddress = _txtAddress.Text;
-                    _objCfgMfProxy.uiProxyPort = uint.Parse(_txtPort.Text);
+                    // A port box that does not hold a number keeps the stored port.
+                    uint uiPort;
+                    if (uint.TryParse(_txtPort.Text, out uiPort))
+                    {
+                        _objCfgMfProxy.uiProxyPort = uiPort;
+                    }
 
                     // This returns true only when the options store reports Return.normal.
                     ret = (CacheOptionManager.SetCfgMfProxy(_objCfgMfProxy) == Return.normal) ? true : false;
