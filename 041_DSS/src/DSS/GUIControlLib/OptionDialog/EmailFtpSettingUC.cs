@@ -132,11 +132,12 @@ namespace DSS.GUIControlLib.OptionDialog
 		}
 
 		/// <summary>
-		/// Rebuilds the tree for the current profile. Nodes are added without clearing first, so
-		/// each call appends another root.
+		/// Rebuilds the tree for the current profile. Existing nodes are cleared first, so each
+		/// call leaves a single root.
 		/// </summary>
 		public override void SetEachProfileSettings()
 		{
+			this.trvSubCategory.Nodes.Clear();
 			SetTreeView();
 		}
 
