@@ -338,17 +338,21 @@ namespace DSS.GUIControlLib.OptionDialog
                         if (this._ucMailType.IsWebMail())
                         {
                             // Оп│WebmailВ┼еM
-                            this._ucWebmail = new EmailWizardWebmailDetailUC();
-                            this._ucWebmail.ProfileType = this._ucMailType.ProtocolType;
-                            // All detail pages share one handler, which enables Next only when the
-                            // page reports that its required fields are filled.
-                            this._ucWebmail.OptionFilled += new SetBoolEventHandler(_ucStandard_OptionFilled);
-                            if (this._objProfile != null)
+                            if (this._ucWebmail == null)
                             {
-                                this._ucWebmail.LoadProfile(this._objProfile);
-                                this._ucWebmail.ModifyFlag = this._blnSkipFisrtPage;
+                                this._ucWebmail = new EmailWizardWebmailDetailUC();
+                                this._ucWebmail.ProfileType = this._ucMailType.ProtocolType;
+                                // All detail pages share one handler, which enables Next only when the
+                                // page reports that its required fields are filled.
+                                this._ucWebmail.OptionFilled += new SetBoolEventHandler(_ucStandard_OptionFilled);
+                                if (this._objProfile != null)
+                                {
+                                    this._ucWebmail.LoadProfile(this._objProfile);
+                                    this._ucWebmail.ModifyFlag = this._blnSkipFisrtPage;
+                                }
+                                this.pnlDetail.Controls.Add(this._ucWebmail);
                             }
-                            this.pnlDetail.Controls.Add(this._ucWebmail);
+                            this._ucWebmail.ProfileType = this._ucMailType.ProtocolType;
                             this.lblTitle.Text = Glossary.GetString(3088);
                             this._ucWebmail.Visible = true;
                             this._ucWebmail.SetControls();
