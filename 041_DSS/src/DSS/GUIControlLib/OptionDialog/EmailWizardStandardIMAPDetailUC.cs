@@ -352,9 +352,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 this._strOutgoingServerPass = dialog.Password;
 
                 this._blnLeaveCopy = dialog.LeaveCopy;
-                // The OAuth choice can change in the dialog, yet the password box visibility only
-                // changes when SetControls runs again.
+                // The OAuth choice can change in the dialog, so the password box visibility and
+                // the filled state are refreshed here.
                 _oauth = dialog.OAuth;
+                ChangePasswordVisible();
+                TextBox_TextChanged(this, EventArgs.Empty);
 
 
                 _uiSMTPPort = dialog.SmtpPort;
