@@ -424,6 +424,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     if (cs.IsEnable())
                     {
                         deviceList[ii].ModeChangeNotify -= this.DeviceControl_ModeChangeNotify;
+                        ReleaseDirectrecButtonNofity(deviceList[ii]);
                     }
                 }
             }
@@ -1762,6 +1763,7 @@ namespace DSS.GUIControlLib.OptionDialog
             else
             {
                 // キャンセルなら何もしない
+                messageShowing = false;
                 return false;
             }
         }
