@@ -491,6 +491,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 || objSourceFolder.strPath != PathToOption(objDestinationPropertyPage.Path)
                 || objSourceFolder.uiEncryption != BoolToUint(objDestinationPropertyPage.Encryption)
                 || objSourceFolder.strPassword != objDestinationPropertyPage.Pass
+                || objSourceFolder.uiEncryptionFormat != (uint)objDestinationPropertyPage.EncryptionFormat
                 || objSourceFolder.uiOwnership!= BoolToUint(objDestinationPropertyPage.Ownership)
                 || objSourceFolder.strSupprotDocumentType != objDestinationPropertyPage.SupportDocumentType
                 )
