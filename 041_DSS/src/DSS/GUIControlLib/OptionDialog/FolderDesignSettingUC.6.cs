@@ -600,7 +600,7 @@ namespace DSS.GUIControlLib.OptionDialog
 					string strRenameKey = "";
 					foreach (DictionaryEntry renameNode in _hstRenameFolder)
 					{
-						if ((string)renameNode.Value == targetFolder.TargetPath.PathIs)
+						if ((string)renameNode.Key == targetFolder.TargetPath.PathIs)
 						{
 							strRenameKey = (string)renameNode.Key;
 						}
