@@ -66,7 +66,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 else
                 {
-                    e.Graphics.DrawString(this.Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + _imglstImageList.ImageSize.Width, e.Bounds.Top);
+                    e.Graphics.DrawString(GetItemText(this.Items[e.Index]), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + _imglstImageList.ImageSize.Width, e.Bounds.Top);
                 }
             }
 
