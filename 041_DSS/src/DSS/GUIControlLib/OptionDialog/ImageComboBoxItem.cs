@@ -19,12 +19,12 @@ namespace DSS.GUIControlLib.OptionDialog
         private string _strText;
 
         /// <summary>
-        /// Does not call Initialize, so ImageIndex stays 0 rather than -1 and ForeColor is not
+        /// Calls Initialize, so ImageIndex starts at -1 and ForeColor is
         /// Transparent.
         /// </summary>
         public ImageComboBoxItem()
         {
-
+            Initialize();
         }
 
         public ImageComboBoxItem(string strText)
