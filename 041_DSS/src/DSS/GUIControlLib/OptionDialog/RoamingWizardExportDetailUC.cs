@@ -400,6 +400,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 ListViewItem item = new ListViewItem();
                 item.Text = newProfileID;
                 lvwRoamingUsers.Items.Add(item);
+                if (_arrRoamingSpeakerList == null)
+                {
+                    _arrRoamingSpeakerList = new ArrayList();
+                }
+                _arrRoamingSpeakerList.Add(newProfileID);
             }
             fileCopyErrorStatus = ExportErrCode.Sucsess;
             try
@@ -458,7 +463,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private void OnLvwRoamingVisibleChanged(object sender, System.EventArgs e)
         {
             // Rebuilds the roaming view from the list loaded at construction, not from the disk.
-            // This drops any additions or removals made on the page earlier.
+            // Exports and removals made on the page update that list, so they are kept.
             if (this.Visible)
             {
                 lvwRoamingUsers.Items.Clear();
@@ -516,6 +521,17 @@ namespace DSS.GUIControlLib.OptionDialog
                         VRLog.Output(VRLog.LogType.Info, "RoamingWizardExportDetailUC", "btnRemove_Click", ex.Message);
                         MessageBox.Show(Glossary.GetString(3812), Glossary.GetString(1038), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
+                    }
+                    string removedName = lvwRoamingUsers.SelectedItems[0].Text;
+                    if (_arrRoamingSpeakerList != null)
+                    {
+                        for (int i = _arrRoamingSpeakerList.Count - 1; i >= 0; i--)
+                        {
+                            if (_arrRoamingSpeakerList[i] != null && _arrRoamingSpeakerList[i].ToString() == removedName)
+                            {
+                                _arrRoamingSpeakerList.RemoveAt(i);
+                            }
+                        }
                     }
                     lvwRoamingUsers.SelectedItems[0].Remove();
                 }
