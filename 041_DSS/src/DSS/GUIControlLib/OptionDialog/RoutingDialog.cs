@@ -510,7 +510,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     else
                     {
                         // If the user confirms with no address selected, the sender object is
-                        // cleared in place and the empty name is returned. The Sender box then
+                        // replaced by a cleared one and the empty name is returned. The Sender box then
                         // becomes empty, which disables OK.
                         this.InitializeMailAddressInfo();
                         strRetValue = this._objSenderMailAddressInfo.strName;
@@ -655,9 +655,9 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         private void InitializeMailAddressInfo()
         {
-            // This resets the existing object instead of replacing it. Any caller holding the same
-            // reference sees the cleared values, including a rule object previously passed to
-            // SetRoutingRule.
+            // This replaces the object with a new cleared one, so a rule object previously passed
+            // to SetRoutingRule keeps its values.
+            this._objSenderMailAddressInfo = new CfgWfMailAddressInfo();
             this._objSenderMailAddressInfo.strEmailAddress = string.Empty;
             this._objSenderMailAddressInfo.strEntryId = string.Empty;
             this._objSenderMailAddressInfo.strName = string.Empty;
@@ -688,6 +688,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 CfgMfFTPProfile ftpProfile = dlgProfile.SelectedProfile[0] as CfgMfFTPProfile;
                 if (ftpProfile != null)
                 {
+                    this._objSenderFTPInfo = new CfgWfFTPInfo();
                     this._objSenderFTPInfo.strAddress = ftpProfile.strServerInformationAddress;
                     this._objSenderFTPInfo.strName = ftpProfile.strProfileName;
                     this._objSenderFTPInfo.uiProfile = ftpProfile.uiProfileId;
