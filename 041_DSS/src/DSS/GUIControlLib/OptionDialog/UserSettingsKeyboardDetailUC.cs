@@ -403,12 +403,16 @@ namespace DSS.GUIControlLib.OptionDialog
                     // Only the categories that apply to the current profile are written. For
                     // authors these are 2, 4 and 6. For transcriptionists this is 5. Categories 1
                     // and 3, and any other key, are always written. The lists are looked up by
-                    // localized display name, so a category with no list for this profile is
-                    // stored as null.
+                    // localized display name, and a category with no list in the loaded
+                    // settings is skipped.
                     Hashtable hstWorkCommadCategory = new Hashtable();
 
                     foreach (DictionaryEntry entry in this._hstCategory)
                     {
+                        if (this._hstCategoryCommand[entry.Value.ToString()] == null)
+                        {
+                            continue;
+                        }
                         switch(entry.Key.ToString())
                         {
                             case "2": //録音
@@ -478,7 +482,7 @@ namespace DSS.GUIControlLib.OptionDialog
                             // as null, add no commands here.
                             foreach (DictionaryEntry entry in this._objCfgUsKeybord.cntCategory)
                             {
-                                if (entry.Value.GetType() == typeof(ArrayList))
+                                if (entry.Value != null && entry.Value.GetType() == typeof(ArrayList))
                                 {
                                     CommandsList.AddRange((ArrayList)entry.Value);
                                 }
