@@ -380,6 +380,10 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             FolderListViewItem item = lvwRouting.FocusedItem as FolderListViewItem;
+            if (item == null)
+            {
+                return;
+            }
             // The rule and the row are removed by the focused item's index before the row itself
             // is removed, so both lists stay in step. Removing the row first would change the
             // index.
