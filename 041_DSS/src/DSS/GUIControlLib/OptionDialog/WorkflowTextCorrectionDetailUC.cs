@@ -83,7 +83,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 {
                     // Font and export values are only copied after the base write-back succeeds.
                     _objCfgWfVRTextCorrection.uiFontEnable = BoolToUint(chkFontEnable.Checked);
-                    _objCfgWfVRTextCorrection.uiFontType = cmbFontType.SelectedItem.ToString();
+                    _objCfgWfVRTextCorrection.uiFontType = cmbFontType.SelectedItem != null ? cmbFontType.SelectedItem.ToString() : cmbFontType.Text;
                     // The size is read from Text, not SelectedItem, because the size combo also
                     // takes typed values.
                     _objCfgWfVRTextCorrection.uiFontSize = cmbFontSize.Text;
