@@ -258,6 +258,7 @@ namespace DSS.GUIControlLib.OptionDialog
         private bool trainingModeCancelled;
         private bool createNewCommandMode;
         private bool createNewCommandModeCancelled;
+        private CfgWfVRUserMapRule createNewCommandProfile;
         
         /// <summary>
         /// Set by OpenSpeakerForMyCommandsEditor from the engine's trained state for the chosen
@@ -913,8 +914,11 @@ namespace DSS.GUIControlLib.OptionDialog
                         string dicSourceBG = ZalmeroEngineControl1.DictationSourceNameGet((DNSTools.ZalmeroDictationSourceConstants)wk.uiDicSourceBG);
                         wk.strDicSourceBG = dicSourceBG;
                         wk.strDicSourceRT = dicSourceRT;
-                        this.dgvProfileMap[CLMNAME_HDRBACKGROUND, i].Value = dicSourceBG;
-                        this.dgvProfileMap[CLMNAME_HDRREALTIME, i].Value = dicSourceRT;
+                        this.Invoke(new MethodInvoker(delegate
+                        {
+                            this.dgvProfileMap[CLMNAME_HDRBACKGROUND, i].Value = dicSourceBG;
+                            this.dgvProfileMap[CLMNAME_HDRREALTIME, i].Value = dicSourceRT;
+                        }));
                     }
 
                     ++i;
@@ -1743,7 +1747,8 @@ namespace DSS.GUIControlLib.OptionDialog
             int idx = 0;
             if (!createNewCommandMode)
             {
-                // In create-new-command mode, row 0 is used instead of the selected row.
+                // In create-new-command mode, the profile chosen for the command is used instead
+                // of the selected row.
                 idx = this.dgvProfileMap.CurrentCell.RowIndex;
             }
 
@@ -1754,7 +1759,7 @@ namespace DSS.GUIControlLib.OptionDialog
             uint dicSource = 0;
             try
             {
-                wk = (CfgWfVRUserMapRule)this._arrProfileMapList[idx];
+                wk = (createNewCommandMode && this.createNewCommandProfile != null) ? this.createNewCommandProfile : (CfgWfVRUserMapRule)this._arrProfileMapList[idx];
                 dicSource = wk.uiDicSourceRT;
             }
             catch (Exception ex)
@@ -2151,6 +2156,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
+            this.createNewCommandProfile = wk;
             try
             {
                 this.isTrainedProfile = ZalmeroEngineControl1.get_SpeakerDictationSourceTrained(effectiveDir + "\\" + wk.strDnsProfile, (DNSTools.ZalmeroDictationSourceConstants)wk.uiDicSourceRT);
@@ -2302,14 +2308,15 @@ namespace DSS.GUIControlLib.OptionDialog
 
                         // An empty ErrorText means trained. OpenDragonProfileToCreateNewCommand
                         // reads this column's ErrorText for the same purpose.
-                        wk.cell.ErrorText = (istrainedSpeakerTopicDictation == false) ? this.trainProfileToolTipTrainErrorText : string.Empty;
+                        string errorText = (istrainedSpeakerTopicDictation == false) ? this.trainProfileToolTipTrainErrorText : string.Empty;
+                        this.Invoke(new MethodInvoker(delegate { wk.cell.ErrorText = errorText; }));
 
                         return true;
                     }
                     else
                     {
                         istrainedSpeakerTopicDictation = false;
-                        wk.cell.ErrorText = this.trainProfileToolTipProfileNotFoundErrorText;
+                        this.Invoke(new MethodInvoker(delegate { wk.cell.ErrorText = this.trainProfileToolTipProfileNotFoundErrorText; }));
                     }
 
                     VRLog.Output(VRLog.LogType.Info, methodInfo, "After call ");
