@@ -337,8 +337,10 @@ namespace DSS.GUIControlLib.Property
             this.AutoSendViaFTPAlternative = (SubmitForFTPAlternative)objParentProperty.AutoSendViaFTPAlternative.Clone();
             this.AutoSendViaFTPAlternative.ReadOnly = true;
 
-            // The password is not copied from the parent in this transcription subfolder
-            // constructor, while the dictation version copies it.
+            // The password is copied from the parent in this transcription subfolder
+            // constructor, as the dictation version copies it.
+            this.Password = objParentProperty.Pass;
+
             this.Notification = objParentProperty.Notification;
             this.NotificationLocked = objParentProperty.NotificationLocked;
 
