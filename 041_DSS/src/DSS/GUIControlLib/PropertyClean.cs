@@ -139,6 +139,14 @@ namespace DSS.GUIControlLib
         /// </summary>
         private PropertyCleanTarget()
         { }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="type">プロパティの型</param>
+        public PropertyCleanTarget(Type type)
+            : this()
+        { }
         #endregion
 
         #region UITypeEditor メンバ
