@@ -111,11 +111,11 @@ namespace DSS.GUIControlLib
                 {
                     procss = CommonMethods.GetDefaultProcessStatus();
                 }
-                else
+                else if (dict != null)
                 {
                     // Single-entry list built from the dictation itself, so choosing from it can
-                    // only reselect the current stage and status. This branch also runs when dict
-                    // is null and folder is null, which would fail on the dereference below.
+                    // only reselect the current stage and status. When dict is null no list is
+                    // built and the current value is kept.
                     ProcessStatus item = new ProcessStatus();
                     item.Process = (DictationProcess)dict.DictationProcess;
                     item.Status = (DictationStatus)dict.DictationStatus;
