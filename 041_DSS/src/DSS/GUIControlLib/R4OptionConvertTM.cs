@@ -72,6 +72,8 @@ namespace DSS.GUIControlLib
                 Trace.WriteLine("Abort TranscriptionModule");
                 System.Diagnostics.Trace.WriteLine(ex);
                 WriteLogMessage("DEBUG_INFO");
+                WriteLogMessageEnd();
+                return -1;
             }
 
             // Saving comes before the flag so that the flag is set only after the data has been
@@ -445,8 +447,8 @@ namespace DSS.GUIControlLib
             RegistryKey regKeyWordSoftName = null;
             // The subkey under Word is selected by the name read from WordSoft. Its FilePath
             // becomes the word processor path.
-            regKeyWordSoftName = regKeyWordSoft.OpenSubKey(wordSoftName);
-            s = regKeyWordSoftName.GetValue("FilePath");
+            regKeyWordSoftName = regKeyWordSoft != null ? regKeyWordSoft.OpenSubKey(wordSoftName) : null;
+            s = regKeyWordSoftName != null ? regKeyWordSoftName.GetValue("FilePath") : null;
             // The word processor opens at start when either flag is 1. Control also chooses the
             // value: Control=1 gives value 2; Control=0 with WordSoft Enable=1 gives start 1 and
             // value 1; both 0 gives start 0 and value 1.
@@ -479,7 +481,7 @@ namespace DSS.GUIControlLib
                 WriteLogMessage("DEBUG_INFO");
             }
             RegistryKey regKeyTemplate = regKey.OpenSubKey("Template");
-            s = regKeyTemplate.GetValue("EntryCount", (int)0);
+            s = regKeyTemplate != null ? regKeyTemplate.GetValue("EntryCount", (int)0) : (int)0;
             int entData = (int)s;
             WriteLogMessage("DEBUG_INFO");
             // An EntryCount of zero or less leaves templateList null, and the loop below then does
