@@ -92,7 +92,7 @@ namespace DSS.GUIControlLib
                 {
                     this._blnInputWorktypeID = true;
                 }
-                if (_blnSelectedFolder)
+                if ((_blnInputAuthorID || _blnInputWorktypeID) && _blnSelectedFolder)
                 {
                     _btnOK.Enabled = true;
                 }
