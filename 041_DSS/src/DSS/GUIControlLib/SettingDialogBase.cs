@@ -435,10 +435,14 @@ namespace DSS.GUIControlLib
                         break;
                 }
 
-				// For a category outside the switch this lookup returns null, and the dereference
-				// on the next line then throws. Any new category needs both a hashtable key and a
+				// For a category outside the switch this lookup returns null, and no page is
+				// shown for it. Any new category needs both a hashtable key and a
 				// switch case.
 				ucNewSetting = (OptionDialog.SettingUC)_hstCategory[strCategory];
+				if (ucNewSetting == null)
+				{
+					return;
+				}
 
 				ucNewSetting.CacheOptionManager = _objCacheOptionManager;
 				ucNewSetting.Profile = _enumProfileType;
