@@ -175,6 +175,7 @@ namespace DSS.GUIControlLib
 					}
 					else
 					{
+						_intValue = _lstValues[count - 1];
 						for (int i = 0; i < count - 1; i++)
 						{
 							// Snaps to the lower entry unless the value is past the integer
@@ -283,10 +284,10 @@ namespace DSS.GUIControlLib
 				else
 				{
 					// 値が左端と右端の間にある場合
-					for (int i = 0; i < _lstDividerPositions.Count - 1; i++)
+					for (int i = 0; i < _lstDividerPositions.Count; i++)
 					{
 						// 区分の真ん中の値を越えてしまったかチェック
-						if (((_lstDividerPositions[i + 1] - _lstDividerPositions[i]) / 2 + _lstDividerPositions[i]) >= pntMousePoint.X)
+						if (i == _lstDividerPositions.Count - 1 || ((_lstDividerPositions[i + 1] - _lstDividerPositions[i]) / 2 + _lstDividerPositions[i]) >= pntMousePoint.X)
 						{
 							Value = _lstValues[i];
 							break;
