@@ -562,7 +562,11 @@ namespace DSS.GUIControlLib
                 {
                     this._wavIndex = 7;
                 }
-                if ((dictation.QualityDetail.BitsPerSec > 8000) && (dictation.QualityDetail.BitsPerSec <= 11025))
+                if (dictation.QualityDetail.BitsPerSec <= 8000)
+                {
+                    // 8 kHz is the base entry, so the index is left as it is.
+                }
+                else if ((dictation.QualityDetail.BitsPerSec > 8000) && (dictation.QualityDetail.BitsPerSec <= 11025))
                 {
                     this._wavIndex++;
                 }
@@ -1056,11 +1060,12 @@ namespace DSS.GUIControlLib
             if (!NameAndPathCheck.SetFinishedFileName(this._folderInfo, ref fileName, UtilDataManager.GetInstance().ConfigureGeneral, true))
             {
                 base.DialogResult = DialogResult.None;
+                return;
             }
             if (!NameAndPathCheck.SetFinishedFileName(this._folderInfo, ref str3, UtilDataManager.GetInstance().ConfigureGeneral, true))
             {
                 base.DialogResult = DialogResult.None;
-                base.Close();
+                return;
             }
             firstPath = this._folderInfo.TargetPath.PathIs + @"\" + fileName;
             lastPath = this._folderInfo.TargetPath.PathIs + @"\" + str3;
