@@ -125,18 +125,18 @@ namespace DSS.GUIControlLib
                 {
                     case TimeDomain.enumScale.Minitus1:
                         // The scale's milliseconds divided by the length gives the fraction of the
-                        // bar the block covers. The product is computed in int arithmetic before
-                        // the cast to uint.
-                        this._uintSliderWidth = (uint)(this.Size.Width * 60000) / length;
+                        // bar the block covers. The product is computed in long arithmetic and
+                        // kept within the control width before the cast to uint.
+                        this._uintSliderWidth = (uint)Math.Min((long)this.Size.Width * 60000 / length, (long)this.Size.Width);
                         break;
                     case TimeDomain.enumScale.Minitus10:
-                        this._uintSliderWidth = (uint)(this.Size.Width * 600000) / length;
+                        this._uintSliderWidth = (uint)Math.Min((long)this.Size.Width * 600000 / length, (long)this.Size.Width);
                         break;
                     case TimeDomain.enumScale.Minitus30:
-                        this._uintSliderWidth = (uint)(this.Size.Width * 1800000) / length;
+                        this._uintSliderWidth = (uint)Math.Min((long)this.Size.Width * 1800000 / length, (long)this.Size.Width);
                         break;
                     case TimeDomain.enumScale.Minitus60:
-                        this._uintSliderWidth = (uint)(this.Size.Width * 3600000) / length;
+                        this._uintSliderWidth = (uint)Math.Min((long)this.Size.Width * 3600000 / length, (long)this.Size.Width);
                         break;
                     case TimeDomain.enumScale.Full:
                         this._uintSliderWidth = (uint)this.Size.Width;
@@ -380,10 +380,9 @@ namespace DSS.GUIControlLib
 
         private void TimeDomainSlider_Resize(object sender, System.EventArgs e)
         {
-            // The Full width is always the control width. Other scales depend on the width, so
-            // they are recomputed here.
-            if (this._enumScale != TimeDomain.enumScale.Full)
-                SetTimeScale(this._enumScale);
+            // The Full width is always the control width. Every scale depends on the width, so
+            // it is recomputed here.
+            SetTimeScale(this._enumScale);
         }
 		#endregion
 
