@@ -2068,6 +2068,11 @@ namespace DSS.GUIControlLib
 		private void closeButton_Click_1(object sender, System.EventArgs e)
 		{
 			CloseData();
+			if( ( iModule_Id == 1 && optionManagerVRE == null ) || ( iModule_Id == 2 && optionManagerTCW == null ) )
+			{
+				this.Close();
+				return;
+			}
 			FileSet();
 			EditvrSet();
 			VoiceInfoSet();
