@@ -247,11 +247,11 @@ namespace DSS.GUIControlLib
 			if (UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.SimpleMobile)
 			{
 				//リンクデータフォルダは他のフォルダよりも下
-				if (tx.TreeFolder.FolderType == FolderType.LinkDataFolder)
+				if (tx.TreeFolder.FolderType == FolderType.LinkDataFolder && ty.TreeFolder.FolderType != FolderType.LinkDataFolder)
 				{
 					return 1;
 				}
-				if (ty.TreeFolder.FolderType == FolderType.LinkDataFolder)
+				if (ty.TreeFolder.FolderType == FolderType.LinkDataFolder && tx.TreeFolder.FolderType != FolderType.LinkDataFolder)
 				{
 					return -1;
 				}
