@@ -398,8 +398,8 @@ namespace DSS.GUIControlLib {
 
                 //更新用データ整形処理
                 Log.Output(DSS.Log.LogType.Info, CLASSNAME, "CreateUpdateAdministrativeFolderInfo", "CreateUpdateData");
-                // A new list is built rather than a clone, so every slot not covered by the loop
-                // stays at its default value.
+                // A new list is built rather than a clone; slots not covered by the admin loop
+                // are copied from the device afterwards.
                 FolderPropertyList updateData = new FolderPropertyList();
                 updateData.numOfEntry = targetFolderPropertyList.numOfEntry;
                 updateData.folderPropertyLockSettingList = new LockSetting[(int)updateData.numOfEntry];
@@ -413,7 +413,7 @@ namespace DSS.GUIControlLib {
                 updateData.voiceRecognitionPropertyList = new VoiceRecognitionSetting[(int)updateData.numOfEntry];
 
                 // Only folders present on both sides are processed; extra admin folders are
-                // ignored and extra device folders keep default values in the result.
+                // ignored and extra device folders keep their device values in the result.
                 for (int i = 0; (i < admFolder.arrFolderList.Count) && (i < updateData.numOfEntry); i++) {
                     OptionManagement.CfgDvFolder folder = (OptionManagement.CfgDvFolder)admFolder.arrFolderList[i];
 
@@ -437,8 +437,8 @@ namespace DSS.GUIControlLib {
                     }
 
                     if ((isLockFolderProperty == true) || (IsTransfer(folder.uiWorkTypeNameTransferValue) == true)) {
-                        // -1 marks no work type; it stays when the name is empty or found in
-                        // neither list.
+                        // -1 marks no work type; it stays when the name is empty or not found in
+                        // the list that will be on the device.
                         updateData.assignedWorkTypeList[i] = -1;
                         if (!String.IsNullOrEmpty(folder.strWorkTypeName)) {
 
@@ -455,6 +455,7 @@ namespace DSS.GUIControlLib {
                             }
                             //更新するワークタイプのリストを探す
                             if (updateWorkTypeData != null) {
+                                updateData.assignedWorkTypeList[i] = -1;
                                 for (int j = 0; j < updateWorkTypeData.workTypeListEntry; j++) {
                                     if (updateWorkTypeData.workTypeNameList[j].CompareTo(folder.strWorkTypeName) == 0) {
                                         updateData.assignedWorkTypeList[i] = j;
@@ -530,6 +531,17 @@ namespace DSS.GUIControlLib {
                     else {
                         updateData.voiceRecognitionPropertyList[i] = targetFolderPropertyList.voiceRecognitionPropertyList[i];
                     }
+                }
+                for (int i = admFolder.arrFolderList.Count; i < updateData.numOfEntry; i++) {
+                    updateData.folderPropertyLockSettingList[i] = targetFolderPropertyList.folderPropertyLockSettingList[i];
+                    updateData.folderPropertyList[i] = targetFolderPropertyList.folderPropertyList[i];
+                    updateData.folderNameList[i] = targetFolderPropertyList.folderNameList[i];
+                    updateData.assignedWorkTypeList[i] = targetFolderPropertyList.assignedWorkTypeList[i];
+                    updateData.deleteLockFlgList[i] = targetFolderPropertyList.deleteLockFlgList[i];
+                    updateData.encryptionflgList[i] = targetFolderPropertyList.encryptionflgList[i];
+                    updateData.encryptionFormatList[i] = targetFolderPropertyList.encryptionFormatList[i];
+                    updateData.encryptionPasswardList[i] = ((targetFolderPropertyList.encryptionPasswardList != null) && (targetFolderPropertyList.encryptionPasswardList.Length > i)) ? targetFolderPropertyList.encryptionPasswardList[i] : "";
+                    updateData.voiceRecognitionPropertyList[i] = targetFolderPropertyList.voiceRecognitionPropertyList[i];
                 }
 
                 //デバイス情報比較処理
