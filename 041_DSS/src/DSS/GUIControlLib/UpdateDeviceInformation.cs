@@ -216,7 +216,6 @@ namespace DSS.GUIControlLib
 							if (!findXmlDevice)
 							{
 								Log.Output(Log.LogType.Info, CLASSNAME, "AutoUpdate", string.Format("処理終了（非対応デバイス:{0}）", modeletType));
-								return;
 							}
 							else
 							{
@@ -590,11 +589,13 @@ namespace DSS.GUIControlLib
 
 				if (deviceCS.IsEnable() == false)
 				{
+					CloseAutoUpdateDialog();
 					return;
 				}
 
 				if ((updateInfo == null) || updateInfo.targetDevice == null || updateInfo.updateDataList == null)
 				{
+					CloseAutoUpdateDialog();
 					return;
 				}
 				Log.Output(Log.LogType.Info, CLASSNAME, "ExecuteUpdateDeviceLockInformation", "処理開始");
@@ -733,6 +734,17 @@ namespace DSS.GUIControlLib
 						}
 					));
 				}
+			}
+		}
+
+		/// <summary>
+		/// 処理中表示を閉じる
+		/// </summary>
+		private void CloseAutoUpdateDialog()
+		{
+			if (dlgAutoUpdate != null && dlgAutoUpdate.Visible)
+			{
+				dlgAutoUpdate.Close();
 			}
 		}
 
@@ -942,11 +954,13 @@ namespace DSS.GUIControlLib
 
 				if (deviceCS.IsEnable() == false)
 				{
+					CloseAutoUpdateDialog();
 					return;
 				}
 
 				if ((updateInfo == null) || updateInfo.targetDevice == null || updateInfo.updateDataList == null)
 				{
+					CloseAutoUpdateDialog();
 					return;
 				}
 
