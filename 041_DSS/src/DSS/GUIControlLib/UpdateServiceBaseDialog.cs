@@ -90,6 +90,10 @@ namespace DSS.GUIControlLib
 		/// エラーメッセージ
 		/// </summary>
 		private string _strErrorMessage;
+		/// <summary>
+		/// ダウンロード終了処理からのクローズかどうか
+		/// </summary>
+		private bool _blnClosingFromFinished;
 
 
 		#endregion
@@ -250,8 +254,9 @@ namespace DSS.GUIControlLib
 				_strErrorMessage = DSS.GUIResourceLib.Glossary.GetString(1554);	//ダウンロードを中止しました。
 			}
 
-			// Closing from here has a reason other than UserClosing, so the FormClosed handler
-			// does not cancel the downloader again.
+			// Closing from here is marked, so the FormClosed handler does not cancel the
+			// downloader again.
+			_blnClosingFromFinished = true;
 			this.Close();
 		}
 
@@ -294,7 +299,7 @@ namespace DSS.GUIControlLib
 		{
 			// Only a close by the user cancels the running download; closes from code leave the
 			// downloader alone.
-			if (e.CloseReason == CloseReason.UserClosing)
+			if (e.CloseReason == CloseReason.UserClosing && !_blnClosingFromFinished)
 			{
 				Log.Output(Log.LogType.Info,
 							"UpdateServieBaseDialog",
