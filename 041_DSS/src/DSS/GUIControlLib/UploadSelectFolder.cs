@@ -473,9 +473,18 @@ namespace DSS.GUIControlLib
 				{
 					if (child.TreeDevice == device)
 					{
+						int imageIndex = child.ImageIndex;
 						child.Remove();
 						// Image数の取る
-						deviceFolderTreeView.ImageList.Images.RemoveAt(this.initImageListCounts + i);
+						if (imageIndex >= this.initImageListCounts && !parentNode.Nodes.Cast<TreeNode>().Any(n => n.ImageIndex == imageIndex))
+						{
+							deviceFolderTreeView.ImageList.Images.RemoveAt(imageIndex);
+							foreach (TreeNode n in parentNode.Nodes)
+							{
+								if (n.ImageIndex > imageIndex) n.ImageIndex--;
+								if (n.SelectedImageIndex > imageIndex) n.SelectedImageIndex--;
+							}
+						}
 						return;
 					}
 				}
@@ -641,6 +650,10 @@ namespace DSS.GUIControlLib
 		{
 			if (disposing)
 			{
+				if (deviceController != null)
+				{
+					deviceController.DeviceConnectionNotify -= new DeviceController.DelegateDeviceConnectionNotify(DeviceController_DeviceConnectionNotify);
+				}
 				if (components != null)
 				{
 					components.Dispose();
