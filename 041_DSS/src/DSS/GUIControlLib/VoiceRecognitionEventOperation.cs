@@ -875,9 +875,12 @@ namespace DSS.GUIControlLib
             }
 
             // The window's job data becomes the session's job data, and its notes are also written
-            // onto openDictation, so openDictation must not be null at this point.
+            // onto openDictation when one is open.
             this.jobData = this._frmInformation.JobData;
-            this.openDictation.Notes = this._frmInformation.JobData.Notes;
+            if (this.openDictation != null)
+            {
+                this.openDictation.Notes = this._frmInformation.JobData.Notes;
+            }
 
             this.Locked = this._frmInformation.Locked;
 
@@ -1295,10 +1298,16 @@ namespace DSS.GUIControlLib
 
                     this.isEdited = true;
                 }
+
+                if (res != ResultCode.SUCCESS)
+                {
+                    return false;
+                }
             }
             catch (Exception ex)
             {
                 VRLog.Output(VRLog.LogType.Error, CLASSNAME, nameof(SaveDictationAndDocumentFile), "", ex);
+                return false;
             }
             return true;
         }
@@ -1392,7 +1401,7 @@ namespace DSS.GUIControlLib
                     isSuccess = false;
                 }
             }
-            return true;
+            return isSuccess;
         }
 
         /// <summary>
@@ -1485,7 +1494,10 @@ namespace DSS.GUIControlLib
 
                 // A new dictation takes the moment this method started as its creation date, not
                 // the time the file was created.
-                editable.CreatedDate = this.vreStartTime;
+                if ( editable != null )
+                {
+                    editable.CreatedDate = this.vreStartTime;
+                }
             }
             else
             {
