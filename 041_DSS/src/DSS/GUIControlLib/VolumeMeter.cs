@@ -54,7 +54,7 @@ namespace DSS.GUIControlLib
 			// bar.
 			this.leftVolume = uintLeft;
 			this.rightVolume = uintRight;
-			this.Invalidate();
+			this.Invalidate(true);
 		}
 
 		/// <summary>
