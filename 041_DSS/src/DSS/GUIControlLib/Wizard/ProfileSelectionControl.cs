@@ -568,6 +568,11 @@ namespace DSS.GUIControlLib.Wizard
             }
             //プロファイルのリストを取得
             ArrayList profileList = GetProfileList();
+            if (profileList == null)
+            {
+                WriteErrorLog(MethodBase.GetCurrentMethod(), "profileList == null", null);
+                return false;
+            }
             // When several Outlook profiles are stored, the last one in the list is kept.
             foreach (OptionManagement.CfgMfEmailProfile profile in profileList)
             {
@@ -776,6 +781,11 @@ namespace DSS.GUIControlLib.Wizard
             
             //プロファイルリストを取得
             ArrayList profileList = GetProfileList();
+            if (profileList == null)
+            {
+                WriteErrorLog(MethodBase.GetCurrentMethod(), "profileList == null", null);
+                return false;
+            }
             
             // プロファイルリストの後ろから
             for (int i = profileList.Count - 1; 0 <= i; i--)
