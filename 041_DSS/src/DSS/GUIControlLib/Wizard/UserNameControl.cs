@@ -171,6 +171,7 @@ namespace DSS.GUIControlLib.Wizard
             this.lblDeviceDescription.Text = Glossary.GetString(4693);
             // Resets the priority a previous device load left for the text box.
             _textBoxIDPriorityLevel = DefaultPriorityLevel;
+            this.textBoxAuthorID.ReadOnly = false;
 
             IsRegisterOption = true;
 
@@ -206,6 +207,7 @@ namespace DSS.GUIControlLib.Wizard
             {
                 comboBoxAuthorID.SelectedIndex = 0;
                 this.textBoxAuthorID.Visible = false;
+                this.comboBoxAuthorID.Visible = true;
                 // The combo is moved to the text box position so either control shows in the same
                 // place.
                 this.comboBoxAuthorID.Location = this.textBoxAuthorID.Location;
@@ -244,6 +246,7 @@ namespace DSS.GUIControlLib.Wizard
             // previous device do not remain.
             this.textBoxAuthorID.Clear();
             this.comboBoxAuthorID.Items.Clear();
+            this.textBoxAuthorID.ReadOnly = false;
 
             if (visibleTextBox)
             {
@@ -733,7 +736,7 @@ namespace DSS.GUIControlLib.Wizard
                     set.Add(item.strId);
                 }
 
-                string selectStr = (string)this.comboBoxAuthorID.SelectedItem;
+                string selectStr = GetAuthorIDFromGUI();
 
                 // The loop stops right after changing the list, which avoids the exception foreach
                 // throws on a modified collection.
@@ -745,6 +748,10 @@ namespace DSS.GUIControlLib.Wizard
                         set.Insert(0, id);//リストの先頭に移動
                         break;
                     }
+                }
+                if (!selectStr.Equals(set[0]))
+                {
+                    set.Insert(0, selectStr);
                 }
             }
         }
