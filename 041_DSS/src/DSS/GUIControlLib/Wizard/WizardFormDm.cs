@@ -104,7 +104,7 @@ namespace DSS.GUIControlLib.Wizard
                 {
                     isChangedWelcomeControl = true;
                 }
-                else if (isTargetDeviceWelcome && this.welcomeNextViewDevice != null && this.welcomeNextViewDevice != this.CurrentDevice)
+                else if (isTargetDeviceWelcome && this.welcomeNextViewDevice != this.CurrentDevice)
                 {
                     isChangedWelcomeControl = true;
                 }
@@ -451,8 +451,7 @@ namespace DSS.GUIControlLib.Wizard
                 {
                     this.CurrentDevice = e.targetDevice;
 
-                    this.deviceDisconnectForm.Dispose();
-                    this.deviceDisconnectForm = null;
+                    this.deviceDisconnectForm.DialogResult = DialogResult.OK;
                 }
             }
         }
