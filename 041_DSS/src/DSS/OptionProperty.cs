@@ -298,6 +298,10 @@ namespace DSS
                             break;
                         case FileOperationLib.FolderType.DeleteTray:
                             ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
+                            if (fdFolder != null)
+                            {
+                                fdFolders.Add(fdFolder);
+                            }
                             break;
                         case FileOperationLib.FolderType.CustomFolder:
                         case FileOperationLib.FolderType.FolderInherited:
@@ -315,9 +319,17 @@ namespace DSS
                             break;
                         case FileOperationLib.FolderType.CardMemory:
                             ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
+                            if (fdFolder != null)
+                            {
+                                fdFolders.Add(fdFolder);
+                            }
                             break;
                         case FileOperationLib.FolderType.SystemVR:
                             ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
+                            if (fdFolder != null)
+                            {
+                                fdFolders.Add(fdFolder);
+                            }
                             break;
                     }
                 }
@@ -363,14 +375,14 @@ namespace DSS
                             UtilDataManager.GetInstance().OptionManager.SetCfgFdFolder(folder);
                             break;
                         case FileOperationLib.FolderType.CustomFolder:
-                            // Rebuilds the custom folder list as CfgFolderCustomFolderCount
-                            // entries that all refer to the same folder object. A count of zero
-                            // stores an empty list.
+                            // Rebuilds the custom folder list from the stored entries, replacing
+                            // the entry whose path matches the given folder.
                             ArrayList csArrays = new ArrayList();
-                            int count = UtilDataManager.GetInstance().CfgFolderCustomFolderCount;
-                            for (int i = 0; i < count; i++)
+                            ArrayList curArrays = UtilDataManager.GetInstance().CfgFolderCustomFolderList;
+                            for (int i = 0; i < curArrays.Count; i++)
                             {
-                                csArrays.Add(folder);
+                                OptionManagement.CfgFdFolder curFolder = curArrays[i] as OptionManagement.CfgFdFolder;
+                                csArrays.Add((curFolder != null && curFolder.strPath == folder.strPath) ? folder : curArrays[i]);
                             }
                             UtilDataManager.GetInstance().CfgFolderCustomFolderList = csArrays;
                             break;
@@ -565,7 +577,7 @@ namespace DSS
                             propertypage.EncryptionFormat = OptionManagement.EncryptionFormatType.ENCRYPTION_FORMAT_ORIGINAL;
                         }
 
-                        if (bReadFile)
+                        if (bReadFile && fdFolder != null)
                         {
                             // The password is written even when the Pro dialog is not used. The
                             // record's encryption format is changed only by the Pro dialog.
