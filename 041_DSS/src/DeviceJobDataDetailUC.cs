@@ -8,6 +8,7 @@ using DSS.GUIResourceLib;
 using DSS.DeviceOperation;
 using OptionManagement;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace DSS . GUIControlLib.OptionDialog
 {
@@ -168,7 +169,7 @@ namespace DSS . GUIControlLib.OptionDialog
             CfgDvElmtBasic cfgDvElmtBasic = null;
             string cfgDvElmtBasicKey = "";
             // The first CfgDvElmtBasic entry is used. If there is none, the key stays an empty
-            // string and is still written back below.
+            // string and nothing is written back below.
             foreach (DictionaryEntry entry in cacheDevice.hstElementList)
             {
                 if (entry.Value.GetType() == typeof(CfgDvElmtBasic))
@@ -252,11 +253,13 @@ namespace DSS . GUIControlLib.OptionDialog
             }
             cacheDeviceJobData.uiPriorityLevel = (uint)updwnPriorityLevel.Value;
 
-            // This runs even when no basic element was found, which stores null under the
-            // empty-string key.
-            Hashtable hstElementListTemp = cacheDevice.hstElementList;
-            hstElementListTemp[cfgDvElmtBasicKey] = cfgDvElmtBasic;
-            cacheDevice.hstElementList = hstElementListTemp;
+            // This runs only when a basic element was found.
+            if (cfgDvElmtBasic != null)
+            {
+                Hashtable hstElementListTemp = cacheDevice.hstElementList;
+                hstElementListTemp[cfgDvElmtBasicKey] = cfgDvElmtBasic;
+                cacheDevice.hstElementList = hstElementListTemp;
+            }
         }
 
         /// <summary>
@@ -549,6 +552,16 @@ namespace DSS . GUIControlLib.OptionDialog
             // the loaded values.
             dgrdAuthorID . EndEdit ();
             dgrdWorktype . EndEdit ();
+
+            for ( int i = 0; i < dgrdAuthorID.Rows.Count; i++ )
+            {
+                dgrdAuthorID . Rows[i].Cells[1].Value = "";
+            }
+
+            for ( int i = 0; i < dgrdWorktype.Rows.Count; i++ )
+            {
+                dgrdWorktype . Rows[i].Cells[1].Value = "";
+            }
 
             for ( int i = 0; i < dgrdAuthorID.Rows.Count; i++ )
             {
@@ -867,10 +880,10 @@ namespace DSS . GUIControlLib.OptionDialog
                 ResultCode resultCode = targetDevice.GetVersion( out controlPanelBindingFirmwareVersion, out plcVersion );
                 if ( resultCode == ResultCode.SUCCESS )
                 {
-                    // double.Parse uses the current culture and throws on text it cannot parse.
-                    // For example "1.08" is below 1.09 and triggers the underscore check.
-                    double plcVersionNum = double.Parse ( controlPanelBindingFirmwareVersion );
-                    if ( plcVersionNum < 1.09 )
+                    // The version is parsed with the invariant culture; text it cannot parse skips
+                    // the check. For example "1.08" is below 1.09 and triggers the underscore check.
+                    double plcVersionNum;
+                    if ( double.TryParse ( controlPanelBindingFirmwareVersion , NumberStyles.Float , CultureInfo.InvariantCulture , out plcVersionNum ) && plcVersionNum < 1.09 )
                     {
                         bool derive = false;
                         // Any author ID containing '_' blocks the whole update for firmware below
