@@ -134,9 +134,9 @@ namespace MediaScrub
             {
                 long currTime;
                 refClock_.GetTime(out currTime);
-                // Elapsed clock time is divided by the rate's magnitude, so 4000 ticks at rate 2.0
+                // Elapsed clock time is divided by the signed rate, so 4000 ticks at rate 2.0
                 // give 2000 past the offset; on failure 0 is returned, not default_value.
-                return (long)((currTime - timeAtChange_) * Math.Abs(1.0 / rate_)) + seekOffset_;
+                return (long)((currTime - timeAtChange_) * (1.0 / rate_)) + seekOffset_;
             }
             catch (Exception ex)
             {
