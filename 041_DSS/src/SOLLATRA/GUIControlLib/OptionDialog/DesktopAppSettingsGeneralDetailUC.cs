@@ -82,6 +82,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
         {
             // OptionManagerへの値セット
             bool blnResult = false;
+            bool blnGeneralStored = true;
             if (_objCfgDapGeneral != null)
             {
                 blnResult = base.WriteBackOptions();
@@ -95,6 +96,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                 // Runs even when the base write fails; the result then reflects only this store
                 // call, and the unedited cached object is still stored.
                 blnResult = ((CacheOptionManager.SetCfgDapGeneral(_objCfgDapGeneral) == OptionManagement.Return.NORMAL) ? true : false);
+                blnGeneralStored = blnResult;
             }
             if (_objCfgWfDownload != null)
             {
@@ -105,13 +107,13 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                 {
                     _objCfgWfDownload.uiDisplayJobDataPromptForDataEveryTimeAFileIsDownloaded = BoolToUint(chkPrompt.Checked);
                 }
-                // This result overwrites the one from the general block, so the return value
-                // reports only the last store that ran.
+                // This result is combined with the one from the general block when returning,
+                // so a failed store in either block is reported.
                 blnResult = ((CacheOptionManager.SetCfgWfDownload(_objCfgWfDownload) == OptionManagement.Return.NORMAL) ? true : false);
             }
 
             // Stays false when neither config object was loaded.
-            return blnResult;
+            return blnResult && blnGeneralStored;
         }
 
         /// <summary>
