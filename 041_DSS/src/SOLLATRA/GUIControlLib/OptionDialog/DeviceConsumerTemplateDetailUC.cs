@@ -450,6 +450,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                 {
                     Log.Output(Log.LogType.Error, "DeviceConsumerTemplateDetailUC",
                         "GetDeviceInformation", "Template情報の取得に失敗");
+                    return null;
                 }
 
                 return folderTableInfo;
