@@ -280,8 +280,9 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 		{
 			OnOptionFilled(IsOptionFilled);
 			Boolean btnEnable = false;
-			//ホストアドレスとユーザーIDが入力されている場合
-			if (txtAddress.Text != "" && txtLogonId.Text != "")
+			uint port;
+			//ホストアドレスとユーザーIDが入力され、ポートが数値の場合
+			if (txtAddress.Text != "" && txtLogonId.Text != "" && UInt32.TryParse(txtPort.Text, out port))
 			{
 				btnEnable = true;
 			}
@@ -659,6 +660,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
 			this.txtPort.Size = new System.Drawing.Size(80, 21);
 			this.txtPort.TabIndex = 5;
 			this.txtPort.TextChanged += new System.EventHandler(this.textBox_TextChanged);
+			this.txtPort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPort_KeyPress);
 			// 
 			// lblAddress
 			// 
