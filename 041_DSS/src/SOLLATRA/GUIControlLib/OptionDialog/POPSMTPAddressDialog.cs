@@ -250,12 +250,12 @@ namespace SOLLATRA.GUIControlLib.OptionDialog {
         /// 사용자 정보가 선택된 경우에만 적용 버튼과 속성 버튼을 활성화 시킨다.
         /// </summary>
         private void _lvwAddress_SelectedIndexChanged(object sender, EventArgs e) {
-            // Buttons follow whether the focused row is selected, so the To, Cc, Bcc and
-            // Properties buttons turn off when selection is cleared.
-            toButton.Enabled = addressListView.FocusedItem.Selected;
-            ccButton.Enabled = addressListView.FocusedItem.Selected;
-            bccButton.Enabled = addressListView.FocusedItem.Selected;
-            propertiesButton.Enabled = addressListView.FocusedItem.Selected;
+            // The To, Cc and Bcc buttons follow whether any row is selected, and Properties follows
+            // whether the focused row is selected, so they turn off when selection is cleared.
+            toButton.Enabled = addressListView.SelectedItems.Count > 0;
+            ccButton.Enabled = addressListView.SelectedItems.Count > 0;
+            bccButton.Enabled = addressListView.SelectedItems.Count > 0;
+            propertiesButton.Enabled = addressListView.FocusedItem != null && addressListView.FocusedItem.Selected;
         }
         /// <summary>
         /// 선택된 사용자 정보를 받는 사람 리스트에 추가한다.
