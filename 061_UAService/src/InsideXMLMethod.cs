@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -87,8 +88,8 @@ namespace UAService
 			strRequestMessage.Append("<data>");
 			// アカウント情報 
 			strRequestMessage.Append("<acc>");
-			strRequestMessage.Append("<name>" + strAccountName + "</name>");
-			strRequestMessage.Append("<module>" + strModuleName + "</module>");
+			strRequestMessage.Append("<name>" + SecurityElement.Escape(strAccountName) + "</name>");
+			strRequestMessage.Append("<module>" + SecurityElement.Escape(strModuleName) + "</module>");
 			strRequestMessage.Append("</acc>");
 			strRequestMessage.Append("</data>");
 

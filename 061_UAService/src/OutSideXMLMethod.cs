@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 using Microsoft.Win32;
@@ -98,11 +99,11 @@ namespace UAService
 			// アカウント情報 
 			strRequestMessage.Append("<acc>");
 
-			strRequestMessage.Append("<name>" + AccountStruct.AccountName + "</name>");
+			strRequestMessage.Append("<name>" + SecurityElement.Escape(AccountStruct.AccountName) + "</name>");
 			strRequestMessage.Append("<pc>" + UAService.ComputerName + "</pc>");
 			strRequestMessage.Append("<ip_address>" + UAService.IPAddress + "</ip_address>");
 			strRequestMessage.Append("<port>" + UAService.Port + "</port>");
-			strRequestMessage.Append("<module>" + AccountStruct.ModuleName + "</module>");
+			strRequestMessage.Append("<module>" + SecurityElement.Escape(AccountStruct.ModuleName) + "</module>");
 			strRequestMessage.Append("<status>" + AccountStruct.Status + "</status>");
 			
 			strRequestMessage.Append("</acc>");

@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -102,8 +103,8 @@ namespace UASCommSpace
             strbuilder.Append(@"<" + strRrDsspDirection + @" name=""" + strMsgType + @"""/>");
             strbuilder.Append(@"<data>");
             strbuilder.Append(@"<acc>");
-            strbuilder.Append(@"<name>" + strAccountName + @"</name>");
-            strbuilder.Append(@"<module>" + strModuleName + @"</module>");
+            strbuilder.Append(@"<name>" + SecurityElement.Escape(strAccountName) + @"</name>");
+            strbuilder.Append(@"<module>" + SecurityElement.Escape(strModuleName) + @"</module>");
             strbuilder.Append(@"</acc>");
             strbuilder.Append(@"</data>");
             // Requests carry no <result>, which is why the request builders pass null for
@@ -412,6 +413,14 @@ namespace UASCommSpace
                     bAnalyzeResultFlag = false;
                 }
                 catch (InvalidOperationException)
+                {
+                    bAnalyzeResultFlag = false;
+                }
+                catch (FormatException)
+                {
+                    bAnalyzeResultFlag = false;
+                }
+                catch (OverflowException)
                 {
                     bAnalyzeResultFlag = false;
                 }
