@@ -553,19 +553,22 @@ namespace VRELib
                     hotkey.DragonOperation = this.oDragonCommandOperations;
                     hotkey.EditOperation = this.oEditOperations;
                     hotkey.VoiceInformationOperation = this.oVoiceInformationOperations;
-                    hotkey.WindowAction += () =>
-                    {
-                        // bFinishFlg is set before Close so the closing code can tell this close
-                        // apart from others.
-                        this.bFinishFlg = true;
-                        this.Close();
-                    };
+                    hotkey.WindowAction -= CloseFromHotkeyWindowAction;
+                    hotkey.WindowAction += CloseFromHotkeyWindowAction;
                 }
             }
             catch (Exception Ex)
             {
                 VRLog.Output(VRLog.LogType.Error, "VREMainWnd", "CreateGeneralCommand", Ex.Message);
             }
+        }
+
+        private void CloseFromHotkeyWindowAction()
+        {
+            // bFinishFlg is set before Close so the closing code can tell this close
+            // apart from others.
+            this.bFinishFlg = true;
+            this.Close();
         }
 
         /// <summary>
