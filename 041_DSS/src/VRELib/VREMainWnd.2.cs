@@ -429,6 +429,7 @@ namespace VRELib
                             this._bAllowModify = false;
                         }
 
+                        ChangeFileAttribute(this.oFileOperations.DocumentSavePath);
                         File.Copy(sDocumentPath, this.oFileOperations.DocumentSavePath, true);
                         if (File.Exists(this.oFileOperations.DocumentSavePath))
                         {
