@@ -392,6 +392,24 @@ namespace VRELib
                                 Jobdata.AuthorID = vrEventOperation.JobData.AuthorID;
                                 vrEventOperation.JobData = Jobdata;
                             }
+                            else if (_bShowdragondisplay == false)
+                            {
+                                if (ShowDragonProfileOpenDialog(1) == false)
+                                {
+                                    if (_nListEmptyCondition == 1)
+                                        return 2;
+                                    else
+                                        return 6;
+                                }
+                            }
+                            else if (_nlocationNotFoundGetProfiles == 1)
+                            {
+                                return 6;
+                            }
+                            else
+                            {
+                                return 2;
+                            }
                         }
                         else if (Profile == null && _bShowdragondisplay == false)
                         {
@@ -428,9 +446,10 @@ namespace VRELib
 
                             else if (!_bJobDataSelectedStatus && _oCfgWfVRUserMapRule == null)//spr56344:get profilemap for the default username if job list is not open
                             {
-                                // Assigns from Profile without a null check, so a missing
-                                // default-user profile throws here.
+                                // A missing default-user profile ends here with 6 or 2.
                                 Profile = GetProfiles(_objCfgWfVRDragonDM.strDefaultUserName, 1, 1);
+                                if (Profile == null)
+                                    return (_nlocationNotFoundGetProfiles == 1) ? 6 : 2;
                                 _oCfgWfVRUserMapRule = Profile.CfgProfileMap;
                             }
 
