@@ -55,13 +55,13 @@ namespace BririRa
         }
 
         /// <summary>
-        /// Returns false with an empty path when DocumentPath is null. For DoNotExport, the result
-        /// stays whatever blnRTFExportResult held before this call.
+        /// Returns false with an empty path when DocumentPath is null.
         /// </summary>
         private bool SaveInTemporaryFolder(VoiceRecognitionEventOperation.ExportFormat format, out string sExportedPath)
         {
             FileInfo fileinfo = null;
             sExportedPath = "";
+            blnRTFExportResult = false;
 
             try
             {

@@ -86,6 +86,7 @@ namespace BririRa
         {
             FileInfo fileInfo = null;
             sExportedPath = "";
+            blnRTFExportResult = false;
 
             try
             {

@@ -493,6 +493,7 @@ namespace VRELib
         private bool SaveInTemporaryFolder2(VoiceRecognitionEventOperation.ExportFormat format, out string sExportedPath)
         {
             sExportedPath = "";
+            blnRTFExportResult = false;
 
 
             try
@@ -552,6 +553,7 @@ namespace VRELib
         private bool SaveInTemporaryFolder(VoiceRecognitionEventOperation.ExportFormat format, out string sExportedPath)
         {
             sExportedPath = "";
+            blnRTFExportResult = false;
 
 
             try
