@@ -80,7 +80,7 @@ namespace VRMCommon
 
             SeekState eSeek = TWDictationOperation.GetCurrentSeekState();
             PlayerState ePlay = TWDictationOperation.GetCurrentState();
-            if (eSeek != SeekState.Review || eSeek != SeekState.Cue)
+            if (eSeek != SeekState.Review && eSeek != SeekState.Cue)
             {
                 TWDictationOperation.Play(StartPosition, EndPosition);
             }
