@@ -114,12 +114,15 @@ namespace SOLLATRA.Mail.EMail
                 string valueX = uriBin[i];
                 if (!string.IsNullOrEmpty(valueX))
                 {
-                    string charstring = valueX.Substring(0, 2);
-                    buff.Add(Convert.ToByte(charstring, 16));
-                    string Source = string.Empty;
-                    if (valueX.Length > 2)
+                    string charstring = i == 0 ? string.Empty : valueX.Substring(0, 2);
+                    if (i > 0)
                     {
-                        Source = valueX.Substring(2, valueX.Length - 2);
+                        buff.Add(Convert.ToByte(charstring, 16));
+                    }
+                    string Source = string.Empty;
+                    if (valueX.Length > charstring.Length)
+                    {
+                        Source = valueX.Substring(charstring.Length, valueX.Length - charstring.Length);
                         for (int j = 0; j < Source.Length; ++j)
                         {
                             char c = Source[j];
@@ -142,7 +145,7 @@ namespace SOLLATRA.Mail.EMail
             // Soft line breaks ("=" at the end of a folded line) are removed before decoding.
             string orgAdjLineSepCode = param.Replace("\r\n", "\r").Replace("\n", "\r").Replace("=\r ", "") ;
 
-            string regexPattern = @"=|[0-9A-Fa-f]{2}|.*";
+            string regexPattern = @"=|[0-9A-Fa-f]{2}|.";
             var regex = new System.Text.RegularExpressions.Regex(regexPattern);
             var match = regex.Match(orgAdjLineSepCode);
             List<byte> buff = new List<byte>();
