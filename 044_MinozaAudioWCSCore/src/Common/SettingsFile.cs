@@ -386,7 +386,7 @@ namespace Minoza.Audio.WCSCore.Common
         /// </summary>
         public void DownRuleList(int index)
         {
-            if (settingsFileData.AdvancedDownloadRuleDataList.Count < index + 1)
+            if (settingsFileData.AdvancedDownloadRuleDataList.Count <= index + 1)
             {
                 return;
             }
