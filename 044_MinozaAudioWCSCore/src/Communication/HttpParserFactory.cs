@@ -28,7 +28,7 @@ namespace Minoza.Audio.WCSCore.Communication
             {
                 // Any content type containing multipart/form-data uses the multipart parser;
                 // everything else is read as plain text.
-                if (request.ContentType.IndexOf("multipart/form-data", StringComparison.OrdinalIgnoreCase) >= 0)
+                if (request.ContentType != null && request.ContentType.IndexOf("multipart/form-data", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     parser = new HttpRequestParserMultiPartForWCS();
                 }
