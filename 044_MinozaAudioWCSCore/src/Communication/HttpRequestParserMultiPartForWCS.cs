@@ -361,7 +361,7 @@ namespace Minoza.Audio.WCSCore.Communication
                             // before the blank line.
                             MultipartHeaderInfo mhib = SkipPointerToLFAndGetMultiPartHeaderInfo(ref len, enc, ref startPos, buffer, input);
                             if (mhib.HeaderName.IndexOf("Content-Transfer-Encoding", StringComparison.OrdinalIgnoreCase) < 0
-                                && mhib.Value.IndexOf("binary", StringComparison.OrdinalIgnoreCase) >= 0)
+                                || mhib.Value.IndexOf("binary", StringComparison.OrdinalIgnoreCase) < 0)
                             {
                                 return data;
                             }
