@@ -125,11 +125,21 @@ namespace Minoza.Audio.WCSCore.Communication
         {
             StartPostprocessQueue();
 
-            if (ManagedThread.ContainsKey(taskId))
+            bool registered;
+            lock (SyncObj)
+            {
+                registered = ManagedThread.ContainsKey(taskId);
+            }
+
+            if (registered)
             {
                 postprocessQueue.AddTask(() =>
                 {
-                    WCSCommunicationHandler req = ManagedThread[taskId];
+                    WCSCommunicationHandler req;
+                    lock (SyncObj)
+                    {
+                        ManagedThread.TryGetValue(taskId, out req);
+                    }
 
                     if (req != null && req.IsValidRequest)
                     {
