@@ -94,7 +94,11 @@ namespace Minoza.Audio.WCSCore.Plugin
                 }
                 catch (CompositionException)
                 {
-                    // Nothing
+                    // Keep an empty set when nothing has been composed yet
+                    if (commandPlugins == null)
+                    {
+                        commandPlugins = new Lazy<IWCSCommandPlugin, IWCSPluginMetadata>[0];
+                    }
                 }
             }
         }
