@@ -23,7 +23,15 @@ namespace Minoza.Audio.WCSCore.Util
                 MutexObj = new Mutex(false, mutexName);
                 MutexObj.WaitOne();
             }
-            catch { }
+            catch (AbandonedMutexException)
+            {
+                // 放棄されたミューテックスでも所有権は取得済み
+            }
+            catch
+            {
+                if (MutexObj != null) MutexObj.Close();
+                throw;
+            }
         }
 
         #region IDisposable メンバ
