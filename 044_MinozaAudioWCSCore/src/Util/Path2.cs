@@ -193,7 +193,8 @@ namespace Minoza.Audio.WCSCore.Util
                 Directory.CreateDirectory(path);
 
                 // create all need directories
-                // 作ったフォルダのAccessRightを追加
+                // 作ったフォルダのAccessRightを追加（共有フォルダのみ）
+                if (common)
                 try
                 {
                     // ディレクトリのInfoを取得・設定する
@@ -208,7 +209,7 @@ namespace Minoza.Audio.WCSCore.Util
                     FileSystemAccessRule keyRule = null;
                     foreach (FileSystemAccessRule rule in rules)
                     {
-                        // 全員フルの権限持たせてます Authenticated Users の権限群を削除してから設定
+                        // 全員に変更の権限持たせてます Authenticated Users の権限群を削除してから設定
                         if (rule.IdentityReference.Value == "Everyone")
                         {
                             find = true;
@@ -226,7 +227,7 @@ namespace Minoza.Audio.WCSCore.Util
                     // 指定されたアカウントのアクセス権を作成
                     FileSystemAccessRule _dSecurity = new FileSystemAccessRule(
                         "Everyone",
-                        FileSystemRights.FullControl,
+                        FileSystemRights.Modify,
                         InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                         PropagationFlags.None,
                         AccessControlType.Allow
