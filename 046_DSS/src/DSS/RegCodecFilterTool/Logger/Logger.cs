@@ -104,10 +104,13 @@ namespace DSS.RegCodecFilterTool.Logger
                 list.Add(indentBuffer + "[Exception:Message] " + exception.Message);
                 list.Add(indentBuffer + "[Exception:Source] " + exception.Source);
                 list.Add(indentBuffer + "[Exception:StackTrace] " + exception.StackTrace);
-                list.Add(indentBuffer + "[Exception:TargetSite.Module] " + exception.TargetSite.Module);
-                string declaring = (exception.TargetSite.DeclaringType != null) ? exception.TargetSite.DeclaringType.FullName : "null";
-                list.Add(indentBuffer + "[Exception:TargetSite.DeclaringType] " + declaring);
-                list.Add(indentBuffer + "[Exception:TargetSite.Name] " + exception.TargetSite.Name);
+                if (exception.TargetSite != null)
+                {
+                    list.Add(indentBuffer + "[Exception:TargetSite.Module] " + exception.TargetSite.Module);
+                    string declaring = (exception.TargetSite.DeclaringType != null) ? exception.TargetSite.DeclaringType.FullName : "null";
+                    list.Add(indentBuffer + "[Exception:TargetSite.DeclaringType] " + declaring);
+                    list.Add(indentBuffer + "[Exception:TargetSite.Name] " + exception.TargetSite.Name);
+                }
 
                 Exception inner = exception.InnerException;
                 if (inner != null)
