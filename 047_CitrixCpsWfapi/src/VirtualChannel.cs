@@ -115,7 +115,7 @@ namespace Citrix.Cps.Wfapi
         /// <returns>The state of Virtual Channel</returns>
         public byte[] QueryClientData()
         {
-            IntPtr bufferPtr = Marshal.AllocHGlobal(4);
+            IntPtr bufferPtr = Marshal.AllocHGlobal(IntPtr.Size);
             IntPtr sizePtr = Marshal.AllocHGlobal(4);
 
             // On success the native call writes the address of its data block into the slot at
