@@ -25,10 +25,13 @@ namespace DSS.App.FileDownloader
 
 
 		//\\ Ctor
-		public ConfigXml(bool initialize = true)
+		static ConfigXml()
 		{
 			FileAccessSynchronizer = new object();
+		}
 
+		public ConfigXml(bool initialize = true)
+		{
 			this.FilePath = GetFilePath();
 			this.Load(initialize);
 		}
