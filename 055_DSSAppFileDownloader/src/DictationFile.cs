@@ -1175,6 +1175,7 @@ namespace DSS.App.FileDownloader
                 case ".$wma":
                     format = DssFileFormat.Wma;
                     break;
+                case ".wav":
                 case ".$wav":
                     format = DssFileFormat.Wav;
                     break;

@@ -1524,6 +1524,7 @@ namespace DSS.App.FileDownloader
         case ".ds2":
           fileFormat = DssFileFormat.DS2;
           break;
+        case ".wav":
         case ".$wav":
           fileFormat = DssFileFormat.WAV;
           break;
