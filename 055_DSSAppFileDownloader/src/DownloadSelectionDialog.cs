@@ -263,8 +263,9 @@ namespace DSS.App.FileDownloader
 			// threads' input state only briefly, so the dialog can come in front of the main
 			// screen. Keep the two calls paired, or the threads stay joined.
 			int wndPid = Win32.GetWindowThreadProcessId(Win32.GetForegroundWindow(), IntPtr.Zero);
-			int myThreadId = Thread.CurrentThread.ManagedThreadId;
+			int myThreadId = AppDomain.GetCurrentThreadId();
 			Win32.AttachThreadInput(myThreadId, wndPid, true);
+			Activate();
 			Win32.AttachThreadInput(myThreadId, wndPid, false);
 		}
 

@@ -83,8 +83,9 @@ namespace DSS.App.FileDownloader
     private void ShowTopScreen()
     {
       int processId = Win32.GetWindowThreadProcessId(Win32.GetForegroundWindow(), IntPtr.Zero);
-      int threadId  = System.Threading.Thread.CurrentThread.ManagedThreadId;
+      int threadId  = AppDomain.GetCurrentThreadId();
       Win32.AttachThreadInput(threadId, processId, true);
+      Activate();
       Win32.AttachThreadInput(threadId, processId, false);
     }
 

@@ -81,8 +81,9 @@ namespace DSS.App.FileDownloader
         private void ShowTopScreen()
         {
             int foregroundWindowThreadId = DSS.App.FileDownloader.Win32.GetWindowThreadProcessId(DSS.App.FileDownloader.Win32.GetForegroundWindow(), IntPtr.Zero);
-            int currenThreadId = Thread.CurrentThread.ManagedThreadId;
+            int currenThreadId = AppDomain.GetCurrentThreadId();
             DSS.App.FileDownloader.Win32.AttachThreadInput(currenThreadId, foregroundWindowThreadId, true);
+            Activate();
             DSS.App.FileDownloader.Win32.AttachThreadInput(currenThreadId, foregroundWindowThreadId, false);
         }
 
