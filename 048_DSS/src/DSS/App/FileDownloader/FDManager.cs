@@ -202,7 +202,7 @@ namespace DSS.App.FileDownloader
 
             // After a WebException the previous cache is returned and cacheValid is not extended,
             // so the next call tries the server again. Other exceptions propagate to the caller.
-            return cache;
+            return cache == null ? null : new Dictionary<string, string>(cache);
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace DSS.App.FileDownloader
                 return;
             }
 
-            // The cache is set before the server call and holds the caller's dictionary itself. If
+            // The cache is set before the server call and holds a copy of the caller's dictionary. If
             // the call fails, Load still returns these values until the cache expires.
-            cache = metaKey;
+            cache = new Dictionary<string, string>(metaKey);
             cacheValid = DateTime.Now.AddSeconds(CacheDuration);
 
             // Need to change Y/N format to 0/1 to keep compatibility with dorvetro
