@@ -2401,8 +2401,19 @@ namespace DSS.App.FileDownloader
 			Task.Factory.StartNew(() =>
 			{
 				// WCS経由でダウンロードを実施
-				DownloadResult result = this.DownloadViaWCS(device, wdSettings);
-				this.FinalizeDownload(result);
+				DownloadResult result = DownloadResult.FailureOccurred;
+				try
+				{
+					result = this.DownloadViaWCS(device, wdSettings);
+				}
+				catch (Exception ex)
+				{
+					DebugLogWritter.Error(System.Reflection.MethodInfo.GetCurrentMethod(), "Exception", ex);
+				}
+				finally
+				{
+					this.FinalizeDownload(result);
+				}
 
 				return result;
 			});
@@ -2434,6 +2445,7 @@ namespace DSS.App.FileDownloader
 			// callback in FinalizeDownload.
 			this.isDownloading = true;
 			this.result.Initialize();
+			this.selectedDevice = device;
 
 			#region DLファイルリスト取得
 			// OLDICT.DBを取得
