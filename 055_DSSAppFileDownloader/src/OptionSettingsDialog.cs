@@ -318,6 +318,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 MessageBox.ShowError(Glossary.GetFormatString(83002, ex.Message));
+                this.DialogResult = DialogResult.None;
             }
         }
 

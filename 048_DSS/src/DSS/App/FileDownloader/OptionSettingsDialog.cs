@@ -257,6 +257,7 @@ namespace DSS.App.FileDownloader
             catch (Exception exp)
             {
                 MessageBox.ShowError(Glossary.GetFormatString(83002, exp.Message));
+                this.DialogResult = DialogResult.None;
             }
         }
 
