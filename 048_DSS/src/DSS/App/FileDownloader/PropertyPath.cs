@@ -54,7 +54,7 @@ namespace DSS.App.FileDownloader
 					return selectedPath;
 				}
 
-				return selectedPath;
+				return value;
 			}
 		}
 	}
