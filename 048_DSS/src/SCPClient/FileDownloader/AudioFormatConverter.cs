@@ -409,7 +409,14 @@ namespace SCPClient.FileDownloader
         // ファイナライザ
         ~AudioFormatConverter()
         {
-            Dispose();
+            try
+            {
+                if (formatConvertControler != null)
+                    Dispose();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         // Disposeフラグ
