@@ -88,7 +88,7 @@ namespace SCPClient.HardwareManager
 
 		/// <summary>
 		/// Values are exported through ToMetavalue. Authors, worktypes and all lock and advanced
-		/// keys are included only for the DS3500, DS5500 and DS7000.
+		/// keys are included only for the DS3500, DS5500, DS7000 and the DS9 series.
 		/// </summary>
 		public override JObject GetCurrentDeviceProfile()
 		{
@@ -164,9 +164,10 @@ namespace SCPClient.HardwareManager
 			// Advanced settings
 			if (deviceModel == OlyDeviceModel.DS3500
 					|| deviceModel == OlyDeviceModel.DS5500
-					|| deviceModel == OlyDeviceModel.DS7000)
+					|| deviceModel == OlyDeviceModel.DS7000
+					|| OlyDeviceModel.DS9_SERIES.HasFlag(deviceModel))
 			{
-				// Lock flags and all advanced settings are read only for these three models. Other
+				// Lock flags and all advanced settings are read only for these models. Other
 				// models get only the menu values above.
 				deviceProfile["general_beep_locked"]                       = dvrSettings.Menu_General_EnableBeep_Lock.ToMetavalue();
 				deviceProfile["general_energy_locked"]                     = dvrSettings.Menu_General_PowerSaveMode_Lock.ToMetavalue();
@@ -567,7 +568,20 @@ namespace SCPClient.HardwareManager
 					{oaDvrFunctionID.OA_DVR_FUNCID_PRIORITY, "4"},
 					{oaDvrFunctionID.OA_DVR_FUNCID_FILE_LOCK, "5"},
 					{oaDvrFunctionID.OA_DVR_FUNCID_AUTO_VR, "6"},
-					{oaDvrFunctionID.OA_DVR_FUNCID_DISABLE, "7"}}}
+					{oaDvrFunctionID.OA_DVR_FUNCID_DISABLE, "7"}}},
+			{oaFunctionButtonMode.OA_FUNCBUTTON_MODE_LIST, new Dictionary<oaDvrFunctionID, string>() {
+					{oaDvrFunctionID.OA_DVR_FUNCID_LIST, "0"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_FILTER, "1"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_PRIORITY, "2"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_SEND, "3"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_INFORMATION, "4"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_PENDING, "5"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_FILE_LOCK, "6"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_FILE_COPY, "7"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_FOLDER_COPY, "8"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_ALL_COPY, "9"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_AUTO_VR, "10"},
+					{oaDvrFunctionID.OA_DVR_FUNCID_DISABLE, "11"}}}
 		};
 
 		/// <summary>
@@ -1233,7 +1247,7 @@ namespace SCPClient.HardwareManager
 								// "dd.mm.yyyy", then "ddmmyyyy", then "dmy". A pattern that
 								// reduces to anything other than dmy, mdy or ymd leaves the device
 								// date format unchanged, while the log still says From PC: Yes.
-								shortDatePattern = String.Join("", shortDatePattern.ToLower().Replace(".", "").Distinct());
+								shortDatePattern = String.Join("", shortDatePattern.ToLower().Where(c => c == 'd' || c == 'm' || c == 'y').Distinct());
 								switch (shortDatePattern)
 								{
 									case "dmy": dvrSettings.Menu_Display_DateFormat = oaDateFormat.OA_DATEFORMAT_DMY; break;
