@@ -929,11 +929,11 @@ namespace SCPClient.HardwareManager
                                 }
                                 break;
                            
-                            case "recording_noisecanellation_custom_1":
-                            case "recording_noisecanellation_custom_2":
-                            case "recording_noisecanellation_custom_3":
-                            case "recording_noisecanellation_custom_4":
-                            case "recording_noisecanellation_custom_5":
+                            case "recording_noisecancellation_custom_1":
+                            case "recording_noisecancellation_custom_2":
+                            case "recording_noisecancellation_custom_3":
+                            case "recording_noisecancellation_custom_4":
+                            case "recording_noisecancellation_custom_5":
                                 var progid2 = setting.Key.Split('_').Last();
                                 if (progid2 != "1")
                                 {
