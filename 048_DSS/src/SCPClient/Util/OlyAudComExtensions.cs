@@ -610,7 +610,7 @@ namespace SCPClient.Util
         {
             { oaLightningTime.OA_LIGHTNING_TIME_5SEC, "0" }, { oaLightningTime.OA_LIGHTNING_TIME_10SEC, "1" }, { oaLightningTime.OA_LIGHTNING_TIME_30SEC, "2" },
             { oaLightningTime.OA_LIGHTNING_TIME_1MIN, "3" }, { oaLightningTime.OA_LIGHTNING_TIME_2MIN, "4" }, { oaLightningTime.OA_LIGHTNING_TIME_5MIN, "5" },
-            { oaLightningTime.OA_LIGHTNING_TIME_UNSUPPORTED, "5" }
+            { oaLightningTime.OA_LIGHTNING_TIME_UNSUPPORTED, "6" }
         };
 
         public static readonly Dictionary<oaMicrophoneMode, string> oaMicrophoneModeMap = new Dictionary<oaMicrophoneMode, string>
