@@ -847,6 +847,8 @@ namespace DSS.UpdateManagerLibrary
 			this._status = ModuleStatus.Suspended;
 			
 			CleanupFiles();
+			this.setValue(cSTATUS, this.Status.ToString());
+			this.setValue(cTOTALSIZE, this.TotalSize.ToString());
 
 			this.XML.Save(this.XmlFilePath);
 		}
@@ -854,7 +856,7 @@ namespace DSS.UpdateManagerLibrary
 		public bool Delete()
 		{
 			CleanupFiles();
-			Directory.Delete(_dir);
+			Directory.Delete(_dir, true);
 			this._dir = string.Empty;
 			return true;
 		}
