@@ -201,6 +201,7 @@ namespace DSS.UpdateManagerLibrary
 
                             Logger.Info(nameof(UpdateManagerCommon), nameof(PollingThread), "send: {0}", ret);
 
+							_pipeDoneCliRecv.Reset();
 							_pipe.Write( ret + "\n" );
 							_pipeDoneCliRecv.WaitOne( 5000, false );
 
