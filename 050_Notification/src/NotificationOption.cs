@@ -607,7 +607,7 @@ namespace Notification
             try
             {
                 // Lower-casing and trimming the trailing separator bring the target into the same
-                // form as the entries in both lists, so the substring test compares like with
+                // form as the entries in both lists, so the path test compares like with
                 // like.
                 string targetFolder = folderPath.ToLower().TrimEnd(Path.DirectorySeparatorChar);
                 string targetEnd = string.Empty;
@@ -615,10 +615,10 @@ namespace Notification
                 // 監視設定されているフォルダ
                 foreach (var enablePath in enbaleFolders)
                 {
-                    // A setting path counts when it appears anywhere in the lower-cased target
-                    // path, not only as a leading prefix. Of all such matches the longest one is
-                    // kept, so the deepest configured folder decides for this folder.
-                    if (targetFolder.IndexOf(enablePath) >= 0 && enablePath.Length > targetEnd.Length)
+                    // A setting path counts when it equals the lower-cased target path or is one
+                    // of its parent folders. Of all such matches the longest one is kept, so the
+                    // deepest configured folder decides for this folder.
+                    if ((targetFolder == enablePath || targetFolder.StartsWith(enablePath + Path.DirectorySeparatorChar, StringComparison.Ordinal)) && enablePath.Length > targetEnd.Length)
                     {
                         targetEnd = enablePath;
                     }
@@ -626,7 +626,7 @@ namespace Notification
                 // 監視しないように設定されているフォルダ
                 foreach (var disablePath in disableFolders)
                 {
-                    if (targetFolder.IndexOf(disablePath) >= 0 && disablePath.Length > targetlast.Length)
+                    if ((targetFolder == disablePath || targetFolder.StartsWith(disablePath + Path.DirectorySeparatorChar, StringComparison.Ordinal)) && disablePath.Length > targetlast.Length)
                     {
                         targetlast = disablePath;
                     }
