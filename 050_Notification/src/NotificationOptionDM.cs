@@ -561,10 +561,9 @@ namespace Notification
                 string enableFolder = string.Empty;
                 foreach (string path in enbaleFolders)
                 {
-                    // The longest listed path found anywhere inside the target path counts as the
-                    // closest match. This is a substring test, so a path can match in the middle
-                    // of the target as well as at its start.
-                    if (targetPath.IndexOf(path) >= 0 && path.Length > enableFolder.Length)
+                    // The longest listed path that equals the target path or is one of its
+                    // ancestors counts as the closest match.
+                    if ((targetPath == path || targetPath.StartsWith(path + Path.DirectorySeparatorChar, StringComparison.Ordinal)) && path.Length > enableFolder.Length)
                     {
                         enableFolder = path;
                     }
@@ -573,7 +572,7 @@ namespace Notification
                 string disableFolder = string.Empty;
                 foreach (string path in disableFolders)
                 {
-                    if (targetPath.IndexOf(path) >= 0 && path.Length > disableFolder.Length)
+                    if ((targetPath == path || targetPath.StartsWith(path + Path.DirectorySeparatorChar, StringComparison.Ordinal)) && path.Length > disableFolder.Length)
                     {
                         disableFolder = path;
                     }
