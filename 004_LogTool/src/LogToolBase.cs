@@ -866,9 +866,9 @@ namespace LogTool
                             {
                                 // Only when a component goes from off to on is a matching old log
                                 // in the output folder removed.
-                                if ((bool)grdComponent.Rows[i].Cells[cGRIDCELLTRACE].Value && (File.Exists(Path.Combine(txtOutputPath.Text.ToString(), (grdComponent.Rows[i].Cells[cGRIDCELLCOMPONENT].Value) + cLOGEXTENSION))))
+                                if ((bool)grdComponent.Rows[i].Cells[cGRIDCELLTRACE].Value && (File.Exists(Path.Combine(txtOutputPath.Text.ToString(), cellCompName + Path.GetExtension(cLOGEXTENSION)))))
                                 {
-                                    File.Delete(Path.Combine(txtOutputPath.Text.ToString(), (grdComponent.Rows[i].Cells[cGRIDCELLCOMPONENT].Value) + cLOGEXTENSION));
+                                    File.Delete(Path.Combine(txtOutputPath.Text.ToString(), cellCompName + Path.GetExtension(cLOGEXTENSION)));
                                 }
                             }
                             // Written for every checked row, including rows whose logging is

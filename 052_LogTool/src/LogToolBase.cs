@@ -874,7 +874,7 @@ namespace LogTool
                             {
                                 // In case the previous setting is off, and off later, log file will be deleted before the process is restarted. 
                                 // Note that AudioSDK module does not change running anytime.
-                                string filePath = System.IO.Path.Combine(txtOutputPath.Text.ToString(), grdComponent.Rows[i].Cells[cGRIDCELLCOMPONENT].Value?.ToString() + cLOGEXTENSION);
+                                string filePath = System.IO.Path.Combine(txtOutputPath.Text.ToString(), convertComponentToRegistryName(component) + System.IO.Path.GetExtension(cLOGEXTENSION));
                                 if (File.Exists(filePath))
                                     File.Delete(filePath);
                             }
