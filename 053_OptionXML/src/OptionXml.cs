@@ -387,7 +387,7 @@ namespace OptionXML
 
         public bool FileSave(XmlDocument xmlDoc, XMLFileSaveOption option)
         {
-            return FileSave(ref xmlDoc, XMLFileSaveOption.None);
+            return FileSave(ref xmlDoc, option);
         }
 
         private bool FileSave(ref XmlDocument xmlDoc, XMLFileSaveOption option)
