@@ -162,10 +162,9 @@ namespace LorneNor
 
         public void ExecuteOAuthAndSetTokenToPassword(out string password)
         {
-            // Blocks on the async call by reading Result. On a thread with a synchronization
-            // context, such as a UI thread, this can deadlock while the interactive window waits
-            // to resume.
-            var AccessToken = GetAccessToken();
+            // Blocks on the async call by reading Result. The request runs on a thread-pool
+            // thread, so the wait does not depend on the caller's synchronization context.
+            var AccessToken = Task.Run(() => GetAccessToken());
             password = AccessToken.Result;
         }
 
