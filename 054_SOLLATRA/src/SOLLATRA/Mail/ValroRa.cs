@@ -44,7 +44,7 @@ namespace SOLLATRA.Mail
         /// Outlook codes are numbered mostly one apart; one value is skipped before
         /// EOutlookReceiveError.
         /// </summary>
-        EOutlookExceptionError = 3858760192u,
+        EOutlookExceptionError = 3858760193u,
         EOutlookInstanceError = 3858760194u,
         EOutlookProcessError = 3858760195u,
         EOutlookLogonError = 3858760196u,
