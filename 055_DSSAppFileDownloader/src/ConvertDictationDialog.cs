@@ -342,13 +342,31 @@ namespace DSS.App.FileDownloader
         public SettingOption Setting
         {
             get { return settingOption; }
-            // Every value moves the controls back to the positions captured from the designer
-            // layout.
+            // Each value moves the controls to the positions computed for that layout; the
+            // reduced layouts hide the controls they leave out, as the GUIControlLib copy does.
             set
             {
                 settingOption = value;
 
-                CoordinatesFullSetting();
+                switch (value)
+                {
+                    case SettingOption.AudioFormatOnly:
+                        _grpAutoConvert.Visible = false;
+                        _chkEnableConverting.Visible = false;
+                        _chkDelete.Visible = false;
+                        EnabledSettingItems(true);
+                        CoordinatesFormatSetting();
+                        break;
+                    case SettingOption.OriginalFileDelete:
+                        _grpAutoConvert.Visible = false;
+                        _chkEnableConverting.Visible = false;
+                        EnabledSettingItems(true);
+                        CoordinatesOptionSetting();
+                        break;
+                    default:
+                        CoordinatesFullSetting();
+                        break;
+                }
             }
         }
 
@@ -669,6 +687,44 @@ namespace DSS.App.FileDownloader
             _grpAutoConvert.Location = new System.Drawing.Point(autoConvertGroupBoxLocation.fullX, autoConvertGroupBoxLocation.fullY);
 
             Size = new System.Drawing.Size(formSize.fullX, formSize.fullY);
+        }
+
+        /// <summary>
+        /// 変換元削除チェックボックスのみ表示時のフォーム、オブジェクトを移動
+        /// </summary>
+        private void CoordinatesOptionSetting()
+        {
+            _chkEnableConverting.Location = new System.Drawing.Point(convertEnabledCheckBoxLocation.optionX, convertEnabledCheckBoxLocation.optionY);
+            _lblFormat.Location = new System.Drawing.Point(formatLabelLocation.optionX, formatLabelLocation.optionY);
+            _cboFormat.Location = new System.Drawing.Point(formatComboBoxLocation.optionX, formatComboBoxLocation.optionY);
+            _lblAttribute.Location = new System.Drawing.Point(attributeLabelLocation.optionX, attributeLabelLocation.optionY);
+            _cboAttribute.Location = new System.Drawing.Point(attributeComboBoxLocation.optionX, attributeComboBoxLocation.optionY);
+            _chkDelete.Location = new System.Drawing.Point(deletedCheckBoxLocation.optionX, deletedCheckBoxLocation.optionY);
+            _btnOK.Location = new System.Drawing.Point(okButtonLocation.optionX, okButtonLocation.optionY);
+            _btnCancel.Location = new System.Drawing.Point(cancelButtonLocation.optionX, cancelButtonLocation.optionY);
+
+            _grpAutoConvert.Location = new System.Drawing.Point(autoConvertGroupBoxLocation.optionX, autoConvertGroupBoxLocation.optionY);
+
+            Size = new System.Drawing.Size(formSize.optionX, formSize.optionY);
+        }
+
+        /// <summary>
+        /// フォーマットのみ設定時のフォーム、オブジェクトを移動
+        /// </summary>
+        private void CoordinatesFormatSetting()
+        {
+            _chkEnableConverting.Location = new System.Drawing.Point(convertEnabledCheckBoxLocation.formatX, convertEnabledCheckBoxLocation.formatY);
+            _lblFormat.Location = new System.Drawing.Point(formatLabelLocation.formatX, formatLabelLocation.formatY);
+            _cboFormat.Location = new System.Drawing.Point(formatComboBoxLocation.formatX, formatComboBoxLocation.formatY);
+            _lblAttribute.Location = new System.Drawing.Point(attributeLabelLocation.formatX, attributeLabelLocation.formatY);
+            _cboAttribute.Location = new System.Drawing.Point(attributeComboBoxLocation.formatX, attributeComboBoxLocation.formatY);
+            _chkDelete.Location = new System.Drawing.Point(deletedCheckBoxLocation.formatX, deletedCheckBoxLocation.formatY);
+            _btnOK.Location = new System.Drawing.Point(okButtonLocation.formatX, okButtonLocation.formatY);
+            _btnCancel.Location = new System.Drawing.Point(cancelButtonLocation.formatX, cancelButtonLocation.formatY);
+
+            _grpAutoConvert.Location = new System.Drawing.Point(autoConvertGroupBoxLocation.formatX, autoConvertGroupBoxLocation.formatY);
+
+            Size = new System.Drawing.Size(formSize.formatX, formSize.formatY);
         }
 
         #region イベント
