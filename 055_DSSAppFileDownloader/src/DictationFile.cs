@@ -743,10 +743,10 @@ namespace DSS.App.FileDownloader
                     var editResult = OperationResult.NotOperation;
                     editResult = CopyWithEdit();
 
-                    // The plain copy is deleted only when it succeeded and the folder asks to drop
-                    // originals after conversion; copiedFilePath can differ from the planned name
-                    // if Copy picked a numbered one.
-                    if (this.destinationFolder.EnablesFormatConvert && this.destinationFolder.DeletesOriginalFileInFormatConversion && result == OperationResult.Success)
+                    // The plain copy is deleted only when it succeeded, the file could be converted
+                    // and the folder asks to drop originals after conversion; copiedFilePath can
+                    // differ from the planned name if Copy picked a numbered one.
+                    if (this.destinationFolder.EnablesFormatConvert && this.destinationFolder.DeletesOriginalFileInFormatConversion && result == OperationResult.Success && editResult != OperationResult.NotOperation)
                     {
                         File.Delete(copiedFilePath);
                     }
@@ -828,7 +828,7 @@ namespace DSS.App.FileDownloader
             // handle that case.
             if (!this.isEncryped && this.routingInfo.EnablesEncryption)
             {
-                if (!this.destinationFolder.EnablesFormatConvert || !this.destinationFolder.DeletesOriginalFileInFormatConversion)
+                if (!this.destinationFolder.EnablesFormatConvert || !this.destinationFolder.DeletesOriginalFileInFormatConversion || dialogResult == OperationResult.NotOperation)
                 {
                     var result = CopyWithEncryption(destinationFilePath);
 
@@ -887,9 +887,13 @@ namespace DSS.App.FileDownloader
                 }
             }
 
-            // ConvertFormat returns an empty string when conversion is not possible; the file name
-            // then taken from it is empty too.
+            // ConvertFormat returns an empty string when conversion is not possible; nothing is
+            // copied then.
             var convertedFormatFilePath = ConvertFormat(tempFilePath, decryptionPassword);
+            if (string.IsNullOrEmpty(convertedFormatFilePath))
+            {
+                return OperationResult.NotOperation;
+            }
 
             // The converted file keeps the name chosen by the converter, not the renamed
             // destination name, so duplicate checks here use the converter's name.

@@ -199,9 +199,9 @@ namespace DSS.App.FileDownloader
             // 暗号化
             if (!this.IsEncryped && this.routingInfo.EnablesEncryption)
             {
-                // The downloaded copy is encrypted only when conversion is off or conversion keeps
-                // the original file.
-                if (!this.DestinationFolder.EnablesFormatConvert || !this.DestinationFolder.DeletesOriginalFileInFormatConversion)
+                // The downloaded copy is encrypted only when conversion is off, conversion keeps
+                // the original file or the file could not be converted.
+                if (!this.DestinationFolder.EnablesFormatConvert || !this.DestinationFolder.DeletesOriginalFileInFormatConversion || result == OperationResult.NotOperation)
                 {
                     var encryptedResult = CopyWithEncryption(tempFileName);
 

@@ -1051,6 +1051,10 @@ namespace DSS.App.FileDownloader
       }
       // Convert format
       string convertedFilePath = ConvertFormat(tempFilePath, decryptPassword);
+      if (string.IsNullOrEmpty(convertedFilePath))
+      {
+        return OperationResult.NotOperation;
+      }
 
       // Copy file in staging folder to destination folder
       string copiedFilePath = Path.Combine(routingInfo.DestinationFolderPath, Path.GetFileName(convertedFilePath));

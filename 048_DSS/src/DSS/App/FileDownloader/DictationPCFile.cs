@@ -161,9 +161,9 @@ namespace DSS.App.FileDownloader
             }
             if (this.IsEncryped == false && routingInfo.EnablesEncryption)
             {
-                // Encryption is skipped when conversion is on and removes the original, and also
-                // when the file is already encrypted.
-                if (!(this.DestinationFolder.EnablesFormatConvert && this.DestinationFolder.DeletesOriginalFileInFormatConversion))
+                // Encryption is skipped when conversion is on and removes the original (unless the
+                // file could not be converted), and also when the file is already encrypted.
+                if (!(this.DestinationFolder.EnablesFormatConvert && this.DestinationFolder.DeletesOriginalFileInFormatConversion) || result == OperationResult.NotOperation)
                 {
                     OperationResult encryptionResult = CopyWithEncryption(destinationFilePath);
                     // The encryption result replaces the conversion result only when encryption
