@@ -143,7 +143,9 @@ namespace DSS.App.FileDownloader
             int attachTarget = Win32.GetWindowThreadProcessId(Win32.GetForegroundWindow(), IntPtr.Zero);
 
             // 自分のスレッドを取得
-            int myselfThreadId = Thread.CurrentThread.ManagedThreadId;
+#pragma warning disable 618
+            int myselfThreadId = AppDomain.GetCurrentThreadId();
+#pragma warning restore 618
 
             // インプットを一旦アタッチしてデタッチする事で、フォアグラウンドが変わる
             Win32.AttachThreadInput(myselfThreadId, attachTarget, true);

@@ -81,7 +81,9 @@ namespace DSS.App.FileDownloader
     private void ShowTopScreen()
     {
       int processId = Win32.GetWindowThreadProcessId(Win32.GetForegroundWindow(), IntPtr.Zero);
-      int threadId  = System.Threading.Thread.CurrentThread.ManagedThreadId;
+#pragma warning disable 618
+      int threadId  = AppDomain.GetCurrentThreadId();
+#pragma warning restore 618
       Win32.AttachThreadInput(threadId, processId, true);
       Win32.AttachThreadInput(threadId, processId, false);
     }
