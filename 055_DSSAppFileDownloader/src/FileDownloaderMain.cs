@@ -745,15 +745,16 @@ namespace DSS.App.FileDownloader
 
 			Func<List<DictationFolder.FolderType>, bool, StorageDevice, DownloadResult> download = DownloadInNormalAndAdvanced;
 
-			// Runs on a background task. FinalizeDownload is chained with ContinueWith so it
-			// always runs after the download and releases the lock. The continuation reads
-			// t.Result, which is safe because the method body catches every exception.
+			// Runs on a background task. FinalizeDownload runs in a finally on the same task
+			// thread, so it always runs after the download and releases the lock that thread took.
 			Task<DownloadResult> task = Task.Factory.StartNew<DownloadResult>(() => {
-				return download(folderTypeList, isAutoDownload, sourceDevice);
-			});
-
-			task.ContinueWith(t => {
-				this.FinalizeDownload(t.Result);
+				DownloadResult downloadResult = DownloadResult.NotOccurred;
+				try {
+					downloadResult = download(folderTypeList, isAutoDownload, sourceDevice);
+				} finally {
+					this.FinalizeDownload(downloadResult);
+				}
+				return downloadResult;
 			});
 
 			DebugLogWritter.Info(MethodBase.GetCurrentMethod(), "OUT");
@@ -845,7 +846,7 @@ namespace DSS.App.FileDownloader
 
 		/// <summary>
 		/// Runs on a thread-pool task. It takes exclusionSynchronizar with a blocking Enter but
-		/// never releases it, because FinalizeDownload releases it in the ContinueWith. Every
+		/// never releases it, because FinalizeDownload releases it afterwards on the same task thread. Every
 		/// return path, early or not, must therefore reach FinalizeDownload.
 		/// </summary>
 		private DownloadResult DownloadInNormalAndAdvanced(List<DictationFolder.FolderType> folderTypeList, bool isAutoDownload, StorageDevice sourceDevice)
@@ -961,7 +962,7 @@ namespace DSS.App.FileDownloader
 			this.EndNotifyIconAnimation();
 
 			try {
-				// Exit is called on the continuation thread, not the one that entered. If Monitor
+				// Exit is called on the same task thread that entered. If Monitor
 				// throws because this thread does not own the lock, the catch replaces the lock
 				// object so that later callers do not block on it for good.
 				Monitor.Exit(this.exclusionSynchronizar);
