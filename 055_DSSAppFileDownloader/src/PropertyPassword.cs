@@ -58,7 +58,7 @@ namespace DSS.App.FileDownloader
 		{
 			DictationFolderProperty folderProp = instance as DictationFolderProperty;
 
-			if(folderProp.Encryption == Encryption.Yes)
+			if(folderProp == null || folderProp.Encryption == Encryption.Yes)
 			{
 				return UITypeEditorEditStyle.None;
 			}

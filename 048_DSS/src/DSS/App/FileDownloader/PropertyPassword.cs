@@ -40,7 +40,7 @@ namespace DSS.App.FileDownloader
 		{
 			// The edit button appears only while Encryption is Yes. Otherwise the grid shows no
 			// editor for the password.
-			if ((instance as DictationFolderProperty).Encryption == PropertyBase.YesNo.Yes)
+			if (instance is DictationFolderProperty && (instance as DictationFolderProperty).Encryption == PropertyBase.YesNo.Yes)
 			{
 				return UITypeEditorEditStyle.Modal;
 			}
