@@ -120,6 +120,10 @@ namespace com.pelnotia.Central.Server.DS.DB
             {
                 using (TransactionScope ts = new TransactionScope())
                 {
+                    if (this.tran == null || this.tran.Connection == null)
+                    {
+                        this.con.EnlistTransaction(Transaction.Current);
+                    }
                     result = this.command.ExecuteNonQuery();
                     ts.Complete();
                 }
