@@ -613,7 +613,7 @@ namespace DSS.App.FileDownloader
             XmlNode matchNode = null;
             foreach (XmlNode fNode in this.FolderNodeList)
             {
-                XmlAttribute idAttribute = fNode.Attributes[IDAttribute];
+                XmlAttribute idAttribute = fNode.Attributes[IDAttribute.TrimStart('@')];
                 if (idAttribute == null)
                 {
                     // Folder nodes without an ID are logged and skipped rather than stopping the
