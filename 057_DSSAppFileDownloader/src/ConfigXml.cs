@@ -19,6 +19,12 @@ namespace DSS.App.FileDownloader
         private static object FileAccessSynchronizer { get; set; }
 
         #region Construct/Destruct
+        static ConfigXml()
+        {
+            // Config.xml にアクセスする際の排他オブジェクト（スレッド間対策）
+            FileAccessSynchronizer = new object();
+        }
+
         /// <summary>
         /// The constructor calls Load(false), so construction only reads the file: no migration and
         /// no Save run here.
@@ -26,9 +32,6 @@ namespace DSS.App.FileDownloader
         public ConfigXml(bool initialize = true)
             : base()
         {
-            // Config.xml にアクセスする際の排他オブジェクト（スレッド間対策）
-            FileAccessSynchronizer = new object();
-
             this.FilePath = GetFilePath();
 
             //CreateInstance内でInitializeのLoad直後に書き込みが走り
