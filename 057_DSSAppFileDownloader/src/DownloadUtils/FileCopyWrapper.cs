@@ -37,8 +37,8 @@ namespace DSS.App.FileDownloader.DownloadUtils
             if (UpdateProgressEvent != null)
             {
                 // Multiply before dividing so the integer result stays in 0..100; a zero
-                // TotalFileSize would divide by zero here.
-                int progressRate = (int)(e.TotalBytesTransferred * 100L / e.TotalFileSize); // 転送割合[0-100]
+                // TotalFileSize counts as fully transferred.
+                int progressRate = e.TotalFileSize == 0 ? 100 : (int)(e.TotalBytesTransferred * 100L / e.TotalFileSize); // 転送割合[0-100]
                 // Remaining bytes shown in KB, for example 5,000,000 of 6,048,576 done leaves
                 // 1,048,576 bytes, which is 1024 KB.
                 long remainingSize = Math.Abs(e.TotalFileSize - e.TotalBytesTransferred) / 1024; // 残サイズ[KB]
