@@ -49,8 +49,8 @@ namespace DSS.App.FileDownloader
         private bool isTerminateProgram = false;
 
         /// <summary>
-        /// Set true on device connect and reset only in FinalizeDownload's finally block, so early
-        /// returns in DownloadFolders leave it true.
+        /// Set true on device connect and reset in FinalizeDownload's finally block or on the early
+        /// returns in DownloadFolders.
         /// </summary>
         private bool isDownloading = false; //ダウンロード中かどうかを示すフラグ
         private bool isMovingToRegularFolder = false; //生データを生データのフォルダに移動中かどうか
@@ -491,8 +491,8 @@ namespace DSS.App.FileDownloader
             //ツール利用中をDeviceConnectFunctionに通知（いずれかのツール起動状況をデバイスチェックで確認するため）
             ExecuteDeviceAddAndRemoveCallback(true);
 
-            // Further device-add events are skipped until FinalizeDownload clears this flag, so a
-            // single download runs per insertion.
+            // Further device-add events are skipped until FinalizeDownload or an early return in
+            // DownloadFolders clears this flag, so a single download runs per insertion.
             deviceManager.SetDeviceAddSkip(true);
             StartNotifyIconAnimation();
 
@@ -533,11 +533,13 @@ namespace DSS.App.FileDownloader
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "ダウンロード先フォルダパスが空です", null);
 
-                // These early returns skip FinalizeDownload, so isDownloading and the device-add
-                // skip stay set.
+                // These early returns skip FinalizeDownload, so they clear isDownloading and the
+                // device-add skip themselves.
                 ExecuteInformErrorOccurredCallback(ErrorType.FolderCheckError); //ここまでは取得できているのでここでエラーメッセージ出力
 
                 EndNotifyIconAnimation();
+                this.isDownloading = false;
+                deviceManager.SetDeviceAddSkip(false);
                 return;
             }
 
@@ -550,6 +552,8 @@ namespace DSS.App.FileDownloader
                 ExecuteInformErrorOccurredCallback(ErrorType.FolderCheckError);    //ここまで取得できているのでここでエラーメッセージ出力
 
                 EndNotifyIconAnimation();
+                this.isDownloading = false;
+                deviceManager.SetDeviceAddSkip(false);
                 return;
             }
 
