@@ -2038,10 +2038,17 @@ namespace DSS.App.DORVETROExpress
             //playbackコントロールに切り替える場合
             if (transcribeBar.ShowPlaybackControlWindow)
             {
-                // The return value is ignored on a switch. If the device dialog is cancelled, the
-                // next line runs on the window created before that dialog was shown, with no
-                // device.
-                CreateDirectRecording();
+                // If the device dialog is cancelled, the window created before that dialog is
+                // released and the application ends.
+                if (!CreateDirectRecording())
+                {
+                    playBackControl.Dispose();
+                    this.playBackControl = null;
+                    transcribeBar.Dispose();
+                    this.transcribeBar = null;
+                    Close();
+                    return;
+                }
                 playBackControl.SetFootSwitchImg();
                 playBackControl.Show();
                 // メモリを解放する
