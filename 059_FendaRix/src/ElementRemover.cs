@@ -50,6 +50,10 @@ namespace FendaRix
 
         private void CheckBlankElement(XElement elem)
         {
+            if (elem == null)
+            {
+                return;
+            }
             foreach (XElement childElem in elem.Elements())
             {
                 // A child that matches a template is queued whole, so its descendants are not
