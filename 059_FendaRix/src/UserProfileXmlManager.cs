@@ -133,6 +133,19 @@ namespace FendaRix
                 return false;
             }
 
+            if (info.myXPath.Contains("$"))
+            {
+                XPathParser parser = new XPathParser(_version);
+                XAttribute rmvAttribute = userProfile.XPathSelectElement(parser.RemoveAttributeFromXPath(info.myXPath))?.Attribute(parser.FetchAttributeFromXPath(info.myXPath));
+
+                if (rmvAttribute != null)
+                {
+                    rmvAttribute.Value = "";
+                }
+
+                return true;
+            }
+
             XElement rmvElement = userProfile.XPathSelectElement(info.myXPath);
 
             if (rmvElement != null)
