@@ -84,6 +84,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
                 }
                 else {
                     logger.Error("RSCommunicator", "ReadUserProfile", "[Fail] ProfileName:{0} result:{1}", profileName, response.GetResult());
+                    result = RSResult.Error;
                 }
             }
             catch (Exception ex) {
@@ -128,6 +129,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
                 }
                 else {
                     logger.Error("RSCommunicator", "ReadUserProfileWithLock", "[Fail] ProfileName:{0} result:{1}", profileName, response.GetResult());
+                    result = RSResult.Error;
                 }
             }
             catch (Exception ex) {
@@ -267,6 +269,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
                 }
                 else {
                     logger.Error("RSCommunicator", "ReadGroupProfile", "[Fail] ProfileName:{0} result:{1}", profileName, response.GetResult());
+                    result = RSResult.Error;
                 }
             }
             catch (Exception ex) {
@@ -308,6 +311,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
                 }
                 else {
                     logger.Error("RSCommunicator", "ReadGroupProfileWithLock", "[Fail] ProfileName:{0} result:{1}", profileName, response.GetResult());
+                    result = RSResult.Error;
                 }
             }
             catch (Exception ex) {
