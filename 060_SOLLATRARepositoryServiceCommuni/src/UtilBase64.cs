@@ -20,7 +20,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
             if (!File.Exists(fileName)) {
                 return null;
             }
-            using (FileStream fs = new FileStream(fileName, FileMode.Open)) {
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
                 byte[] fileBytes = new byte[fs.Length];
                 // The cast to int limits this to files under 2 GB.
                 fs.Read(fileBytes, 0, (int)fs.Length);
