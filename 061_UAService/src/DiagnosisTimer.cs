@@ -5,7 +5,8 @@ using System.Timers;
 namespace UAService
 {
     /// <summary>
-    /// Each tick checks one slice of the table, so the whole table is covered every 10 ticks.
+    /// Each tick checks one slice of the table, so the whole table is covered every 10 ticks,
+    /// or every as many ticks as there are slices when the table holds more than 10 slices.
     /// </summary>
     class DiagnosisTimer : System.Timers.Timer
     {
@@ -93,7 +94,7 @@ namespace UAService
                 }
             }
             // 処理回数カウンタを更新 - 最大を超えたら先頭から始める
-            _intProcessCounter = ++_intProcessCounter % _intProcessCounterMax;
+            _intProcessCounter = ++_intProcessCounter % Math.Max(_intProcessCounterMax, (_clsAccountTable.Count + _intProcessUnit - 1) / _intProcessUnit);
         }
     }
 }
