@@ -51,6 +51,7 @@ namespace UAService
         private TcpListener _clsListener;               // TcpListenerクラスオブジェクト
         private HttpWebRequest _clsWebRequest;          // WebRequestクラスオブジェクト
         private ConnectionType _ConnTypeEnum;           // 接続の種別
+        private Decoder _clsDecoder = Encoding.GetEncoding(_cENCODE_UTF8).GetDecoder(); // 受信データの文字デコーダ
 
         /// <summary>
         /// Created on the first Listen and reset by later ones; the accept callback sets it to end
@@ -121,9 +122,11 @@ namespace UAService
 
                 if (0 < intRecvLength)
                 { 
-                    // A multibyte UTF-8 character split across two reads decodes wrongly at the
-                    // edge, because each chunk is decoded on its own.
-                    strRecvData = Encoding.GetEncoding(_cENCODE_UTF8).GetString(strBaseRecvData, 0, intRecvLength); // 受信したデータを文字列に変換する
+                    // A multibyte UTF-8 character split across two reads is held by the decoder
+                    // until its remaining bytes arrive.
+                    char[] chrRecvData = new char[Encoding.GetEncoding(_cENCODE_UTF8).GetMaxCharCount(intRecvLength)];
+                    int intCharLength = _clsDecoder.GetChars(strBaseRecvData, 0, intRecvLength, chrRecvData, 0);
+                    strRecvData = new string(chrRecvData, 0, intCharLength); // 受信したデータを文字列に変換する
                 }
             }
 
@@ -362,10 +365,8 @@ namespace UAService
                         { 
                             WebResponse clsResponse = _clsWebRequest.GetResponse();     // HTTP 応答を返す
                             Stream clsStream = clsResponse.GetResponseStream();         // HTTP返答データストリームをゲットしている
-                            // A single read of at most 1024 bytes; a longer response body is cut
-                            // off.
-                            int intRecvLength = clsStream.Read(baseRecvData, 0, _cREAD_BUFFER_SIZE);    // ストリームの読み込みを行い、受信データを格納する
-                            strRecvData = Encoding.UTF8.GetString(baseRecvData, 0, intRecvLength);        // 受信したデータを文字列に変換する
+                            // The whole response body is read to the end of the stream.
+                            strRecvData = new StreamReader(clsStream, Encoding.UTF8).ReadToEnd();        // 受信したデータを文字列に変換する
                             clsStream.Close();      // ストリームをクローズ 
                             clsResponse.Close();    // 応答をクローズ
                         }
