@@ -128,7 +128,7 @@ namespace UAService
 					//!通信監視要求通知
 					case InsideXML.AccessCheck:
 						lm = insideXMLMethod.AnalyzeAccessCheckRequest(strReadMessage);
-						if (!AccessCheck(lm.strAddress, lm.nPort))
+						if (lm.strAddress == null || !AccessCheck(lm.strAddress, lm.nPort))
 						{
 							strWriteMessage = insideXMLMethod.MakeAccessCheckResponse(lm, _cNO_ACCESS_RESULT);
 						}

@@ -367,6 +367,14 @@ namespace UAService
 						}
 					}
 				}
+				catch (FormatException)
+				{
+					blnResult = false;
+				}
+				catch (OverflowException)
+				{
+					blnResult = false;
+				}
 				catch (System.Xml.XmlException)
 				{
 					blnResult = false;
