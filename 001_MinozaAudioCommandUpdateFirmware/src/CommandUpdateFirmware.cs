@@ -290,7 +290,12 @@ namespace Minoza.Audio.Command.UpdateFirmware
                 // Any parse error is swallowed and the partly filled info is returned, so a bad
                 // SCPAddress shows up as a failed Initialize. Credentials are used only when the
                 // user info has exactly one colon, as in "user:pass".
-                System.Uri myUri = new System.Uri(settings.SCPAddress);
+                string address = settings.SCPAddress;
+                if (address.IndexOf("://") < 0)
+                {
+                    address = "http://" + address;
+                }
+                System.Uri myUri = new System.Uri(address);
                 info.Address = myUri.Host;
                 info.Port = (ushort)myUri.Port;
                 info.Https = (string.Compare(myUri.Scheme, "https", true) == 0) ? true : false;

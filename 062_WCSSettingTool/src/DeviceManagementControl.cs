@@ -94,7 +94,12 @@ namespace WCSSettingTool
             {
                 SCPServerInfo tempInfo = new SCPServerInfo();
 
-                Uri uri = new Uri(this.SCPServerText.Text);
+                string address = this.SCPServerText.Text;
+                if (address.IndexOf("://") < 0)
+                {
+                    address = "http://" + address;
+                }
+                Uri uri = new Uri(address);
                 tempInfo.Address = uri.Host;
                 tempInfo.Port = (ushort)uri.Port;
                 tempInfo.Https = (string.Compare(uri.Scheme, "https", true) == 0);
