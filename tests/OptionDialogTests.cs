@@ -277,6 +277,27 @@ namespace Tests
             Assert.Equal(1u, profile.uiProfileDefault);
         }
 
+        [Fact]
+        public void OptionsSaveAUserSettingWithTheKeyboardPageOpened()
+        {
+            RunModule(ShowOptions, form =>
+            {
+                OptionBaseForm options = (OptionBaseForm)form;
+                options.ChangeCategory("UserSettings", "PlaybackControl");
+                Control<NumericUpDown>(Find<UserSettingsSettingUC>(options).GetSubCategory("PlaybackControl"), "nudAutoBackspace").Value = 2.5m;
+                // The keyboard page of the new settings, only looked at.
+                options.ChangeCategory("UserSettings", "Keybord");
+                Field<Button>(options, "btnOK").PerformClick();
+                return true;
+            });
+
+            OptionManager saved = new OptionManager();
+            Assert.Equal(Return.retSuccess, saved.Initialize(OptionManagement.ModuleType.typeDM, false));
+            CfgUsPlaybackControl playbackControl;
+            saved.GetCfgUsPlaybackControl(out playbackControl);
+            Assert.Equal(2.5, playbackControl.dAutoBackSpace);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
