@@ -298,6 +298,27 @@ namespace Tests
             Assert.Equal(2.5, playbackControl.dAutoBackSpace);
         }
 
+        [Fact]
+        public void OptionsSaveNoProxyWithTheProxyPortLeftEmpty()
+        {
+            RunModule(ShowOptions, form =>
+            {
+                OptionBaseForm options = (OptionBaseForm)form;
+                options.ChangeCategory("EmailFTP", "Proxy");
+                SettingDetailUC proxy = Find<EmailFtpSettingUC>(options).GetSubCategory("Proxy");
+                Field<TextBox>(proxy, "_txtPort").Text = "";
+                Field<RadioButton>(proxy, "_rbtNotProxy").Checked = true;
+                Field<Button>(options, "btnOK").PerformClick();
+                return true;
+            });
+
+            OptionManager saved = new OptionManager();
+            Assert.Equal(Return.retSuccess, saved.Initialize(OptionManagement.ModuleType.typeDM, false));
+            CfgMfProxy proxySettings;
+            saved.GetCfgMfProxy(out proxySettings);
+            Assert.Equal((uint)Proxy.NONE, proxySettings.uiProxyValue);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
