@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading;
+using System.Xml;
 using DSS.UpdateManagerLibrary;
 using Microsoft.Win32;
 using Tests.Helpers;
@@ -52,6 +53,23 @@ namespace Tests
                 Assert.Contains("<acc><name></name>", service.QueryAccount("carol", "DM"));
                 WebException unreadable = Assert.Throws<WebException>(() => service.Query("<query/>"));
                 Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)unreadable.Response).StatusCode);
+            }
+        }
+
+        /// <summary>
+        /// An account name with a character XML escapes (R&amp;D) reaches the licence manager and
+        /// comes back in the answer as the module sent it.
+        /// </summary>
+        [Fact]
+        public void LoginOfAnAccountWhoseNameHoldsAnAmpersandIsAnsweredInWellFormedXml()
+        {
+            using (UAServiceHost service = new UAServiceHost())
+            using (service.StartLicenseManager())
+            {
+                XmlDocument answer = new XmlDocument();
+                answer.LoadXml(UAServiceHost.Request(UAServiceHost.AccountRequest("dssp_msg_login", "R&amp;D", "DM")));
+                Assert.Equal("R&D", answer.SelectSingleNode("/ua_service/data/acc/name").InnerText);
+                Assert.Equal("10", answer.SelectSingleNode("/ua_service/result").InnerText);
             }
         }
 
