@@ -197,6 +197,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TurningAComponentOnAgainDeletesItsOldLog()
+        {
+            string log = Path.Combine(output, "OptionManager.log");
+            File.WriteAllText(log, "an old run");
+            WithTool(tool =>
+            {
+                Click(tool, "btnUncheckAll");
+                Check(tool, "Option Manager", true);
+                Click(tool, "btnDynamicRole");
+            });
+
+            Assert.Equal(1, Enabled(Logging + @"\OptionManager"));
+            Assert.False(File.Exists(log));
+        }
+
+        [Fact]
         public void CheckAllTurnsEveryComponentOnAndUncheckAllWithApplyTurnsThemOff()
         {
             string[] buttons = new string[2];
