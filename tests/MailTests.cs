@@ -127,6 +127,22 @@ note
         }
 
         [Fact]
+        public void AttachmentNamesThatBeginWithPlainLettersAreDecoded()
+        {
+            servers.Deliver("1.eml", Received
+                .Replace("filename*=utf-8''%E9%8C%B2%E9%9F%B3.dss", "filename*=utf-8''memo%20%E9%8C%B2%E9%9F%B3.dss")
+                .Replace("=?UTF-8?B?44Oh44OiLnR4dA==?=", "=?UTF-8?Q?note=E3=83=A1=E3=83=A2.txt?="));
+            EnumSOLLATRAMailResult result;
+            SOLLATRAMail mail = Connect(EnumMailType.POP3, servers.PopPort, "secret", out result);
+            var list = new RecvMailParamses();
+
+            Assert.Equal(EnumSOLLATRAMailResult.SUCCESS, mail.Recvlist(ref list, DateTime.MinValue));
+            RecvMailParams received = Assert.Single(list.Cast<RecvMailParams>());
+            Assert.Equal(new[] { "memo 録音.dss", "noteメモ.txt" }, received.Files.Cast<string>());
+            mail.Disconnect();
+        }
+
+        [Fact]
         public void ReceivedMailIsDeleted()
         {
             servers.Deliver("1.eml", Received);
