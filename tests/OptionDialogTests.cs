@@ -471,6 +471,55 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsShowAndWriteTheButtonsOfARecorderWithTwoFunctionButtons()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            string deviceFile = LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            // A recorder with two function buttons, F1 and F2.
+            System.Xml.Linq.XDocument recorder = System.Xml.Linq.XDocument.Load(deviceFile);
+            recorder.Root.Element("Capabilities").Element("Advanced_FunctionButton_ButtonCount").Value = "2";
+            recorder.Save(deviceFile);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            bool shown = false, written = false;
+            Exception crash = null;
+            ThreadExceptionEventHandler unhandled = (sender, e) => crash = crash ?? e.Exception;
+            RunModule(() =>
+            {
+                // An exception in the window's own handlers goes here, as the program's unhandled-exception handler gets it.
+                Application.ThreadException += unhandled;
+                WaitForRecorder();
+                ShowOptions();
+                Application.ThreadException -= unhandled;
+            }, form =>
+            {
+                if (form is DeviceSettingResult)
+                {
+                    written = true;
+                    return true;
+                }
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                options.ChangeCategory("Device");
+                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
+                TreeView tree = Field<TreeView>(device, "trvSubCategory");
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag?.ToString() == "Button");
+                Field<ToolStripMenuItem>(device, "loadOnlyPageButtonItem").PerformClick();
+                shown = Field<DataGridView>(device.GetSubCategory("Button"), "dgrdFunctionButton").Rows.Count > 0;
+                Field<ToolStripMenuItem>(device, "updateOnlyPageButtonItem").PerformClick();
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.Null(crash);
+            Assert.True(shown);
+            Assert.True(written);
+        }
+
+        [Fact]
         public void DeviceSettingsExportTheSettingsFileAndImportOne()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
