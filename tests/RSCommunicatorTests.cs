@@ -105,6 +105,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ReadingAProfileTheServerDoesNotHoldIsAnError()
+        {
+            using (var server = new Server((command, request) => Server.Response(command, command == "read_user_profile" ? 404 : 0)))
+            {
+                string downloaded = Path.GetTempFileName();
+                Assert.Equal(RSResult.Error, new RSCommunicator("localhost", server.Port).ReadUserProfile("Author2", downloaded));
+                Assert.Equal(new[] { "read_user_profile" }, server.Commands);
+            }
+        }
+
+        [Fact]
         public void RedirectedCommandGoesToTheNewServerAndAnUnreachableServerIsAnError()
         {
             using (var target = new Server((command, request) => Server.Response(command, 0)))
