@@ -127,6 +127,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAccessCheckWithoutAPortIsAnsweredAsNoAccessAndTheServiceGoesOnServing()
+        {
+            using (UAServiceHost service = new UAServiceHost())
+            using (service.StartLicenseManager())
+            {
+                string noPort = UAServiceHost.LMRequest("dssp_msg_chk_lm", "127.0.0.1", 0).Replace("<port>0</port>", "<port></port>");
+                Assert.Contains("<result>20</result>", UAServiceHost.Request(noPort));
+                Assert.Contains("<result>00</result>", UAServiceHost.Request(UAServiceHost.LMRequest("dssp_msg_chk_lm", "127.0.0.1", service.LMPort)));
+            }
+        }
+
+        [Fact]
         public void ALogoutTheLicenseManagerCanNotBeToldIsReportedAndTriedAgainUntilItAnswers()
         {
             using (UAServiceHost service = new UAServiceHost())
