@@ -31,7 +31,8 @@ namespace Tests
 
         /// <summary>
         /// The settings of a DS-9500 that the client reads for its profile, at the recorder's
-        /// defaults ("Name[index]=value"), the mail values for each of its 20 author slots.
+        /// defaults ("Name[index]=value"), the mail values for each of its 20 author slots, its lock
+        /// flags (unlocked) and its function buttons (0: off in every mode).
         /// </summary>
         private static readonly string[] DS9500Settings = new[]
         {
@@ -46,7 +47,25 @@ namespace Tests
             "Advanced_AuthorList_SelectionPrompt=False", "Advanced_NetworkList_EntryCount=0", "Advanced_Download_RenameElement=",
             "Advanced_MailProfileList_EntryCount=0", "Advanced_NetworkList_EnableWiFi_Lock=OA_LOCK_UNLOCK", "Advanced_NetworkList_Lock=OA_LOCK_UNLOCK",
             "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_A]=", "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_B]=",
-        }.Concat(Enumerable.Range(0, 20).SelectMany(author => new[] { "Menu_Mail_AddressBookEntryCount[" + author + "]=0", "Menu_Mail_ActiveMailProfileNo[" + author + "]=65535" })).ToArray();
+            "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_C]=", "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_D]=",
+            "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_E]=", "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_F]=",
+            "Advanced_FolderPropertyList_FolderProperty[OA_DEVICE_FOLDER_G]=", "Advanced_General_Permission_FileDelete=False",
+            "Advanced_General_Permission_MenuSet=False", "Advanced_General_Permission_RewButton=False", "Advanced_General_SplashMessage_Type=OA_SPLASH_DEFAULT",
+            "Advanced_General_SplashMessage_String=", "Advanced_Display_UpperArea=OA_DISPLAYITEM_AUTHORID", "Advanced_Display_LowerArea=OA_DISPLAYITEM_WORKTYPE",
+            "Advanced_Display_LEDColor[OA_LEDCOLOR_OPERATION_REC_OVERWRITE]=OA_LEDCOLOR_RED", "Advanced_Display_LEDColor[OA_LEDCOLOR_OPERATION_REC_INSERT]=OA_LEDCOLOR_GREEN",
+            "Advanced_Display_LEDColor[OA_LEDCOLOR_OPERATION_PLAY]=OA_LEDCOLOR_GREEN", "Advanced_AuthorList_SelectionPrompt_EnableFilter=False",
+            "Advanced_WorktypeList_SelectionPrompt=False", "Advanced_Dictation_DSSMode=OA_DSS_MODES_DSS_PRO", "Advanced_Dictation_RecordingOperation=OA_RECORDING_OPERATIONS_OVERWRITE",
+            "Advanced_Dictation_DownloadFileType=OA_DOWNLOAD_FILETYPES_ALL", "Advanced_FunctionButton_SliderType=OA_SLIDER_TYPES_TYPEA",
+            "Advanced_HandsFree_OperationType=OA_HANDSFREE_OPERATION_DICTATION", "Advanced_HandsFree_FootPedalOperation=OA_FOOTPEDAL_OPERATION_CONTINUOUS_PRESS",
+            "Advanced_HandsFree_EnableAutoMicMode=False", "Advanced_HandsFree_Function[OA_BUTTONID_FS_TOP]=OA_HANDSFREE_FUNCID_DISABLE",
+            "Advanced_HandsFree_Function[OA_BUTTONID_FS_FF]=OA_HANDSFREE_FUNCID_FF", "Advanced_HandsFree_Function[OA_BUTTONID_FS_REW]=OA_HANDSFREE_FUNCID_REW",
+            "Advanced_HandsFree_Function[OA_BUTTONID_FS_LISTEN]=OA_HANDSFREE_FUNCID_PLAY",
+        }.Concat(Enumerable.Range(0, 20).SelectMany(author => new[] { "Menu_Mail_AddressBookEntryCount[" + author + "]=0", "Menu_Mail_ActiveMailProfileNo[" + author + "]=65535" }))
+        .Concat(new[] { "Menu_General_EnableBeep", "Menu_General_PowerSaveMode", "Menu_General_USBMode", "Menu_General_MediaType", "Advanced_General_EnableRemovableMedia",
+            "Menu_General_CueReview", "Menu_General_ReviewSkip", "Menu_Recording_Format", "Menu_Recording_MicrophoneSensitivity", "Menu_Recording_VCVAMode",
+            "Menu_Display_Brightness", "Menu_Display_LightingTime", "Menu_Display_DimLightTime", "Menu_Display_LEDMode", "Menu_Display_DateFormat",
+            "Menu_Display_TimeFormat", "Menu_Display_Language", "Advanced_AuthorList_SelectionPrompt", "Advanced_WorktypeList_SelectionPrompt" }.Select(setting => setting + "_Lock=OA_LOCK_UNLOCK"))
+        .Concat(new[] { "A", "B", "C" }.SelectMany(button => new[] { "NEW", "STOP", "REC", "PLAY", "LIST" }.Select(mode => "Advanced_FunctionButton_Function[OA_BUTTONID_FUNC_" + button + ",OA_FUNCBUTTON_MODE_" + mode + "]=0"))).ToArray();
 
         public SCPClientTests()
         {
