@@ -701,6 +701,45 @@ namespace Tests
         }
 
         /// <summary>
+        /// File menu: a split whose first name is taken, where the user skips the taken name when asked,
+        /// keeps its dialog open to take another name: no split is made and the taken dictation stays.
+        /// </summary>
+        [Fact]
+        public void SplitStaysOpenWhenTheUserSkipsATakenName()
+        {
+            string folder = ImportAndSelect("DM0212.ds2");
+            byte[] taken = File.ReadAllBytes(Path.Combine(folder, "DM0212.ds2"));
+            ImportAndSelect("DM0211.DSS");
+            bool asked = false, answered = false;
+            DialogResult result = DialogResult.Abort;
+            host.Answer<PromptFileRenameOverwite>(prompt => { asked = true; ((Button)prompt.CancelButton).PerformClick(); });
+            host.Answer<SplitFile>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "playButton")).Enabled, () =>
+            {
+                TrackBar bar = (TrackBar)Private(dialog, "positionTrackBar");
+                var click = new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 2, bar.Height / 2, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { click });
+                }
+                ((TextBox)Private(dialog, "firstNameTextBox")).Text = "DM0212";
+                ((Button)Private(dialog, "splitButton")).PerformClick();
+                result = dialog.DialogResult;
+                answered = true;
+                if (result == DialogResult.None)
+                {
+                    ((Button)Private(dialog, "cancelButton")).PerformClick();
+                }
+            }));
+            host.Click("splitMenuItem");
+            host.WaitFor(() => answered, "the split dialog was not answered: " + string.Join(", ", host.Told));
+            WaitForCommands();
+            Assert.True(asked, "the taken name was not asked about: " + string.Join(", ", host.Told));
+            Assert.Equal(DialogResult.None, result);
+            Assert.False(File.Exists(Path.Combine(folder, "DM0211_B.ds2")), "the dictation is split");
+            Assert.Equal(taken, File.ReadAllBytes(Path.Combine(folder, "DM0212.ds2")));
+        }
+
+        /// <summary>
         /// File menu: a dictation converted to the WMA format chosen among Windows Media Audio's
         /// attributes (128 kbps) is a WMA of its length, which the list opens with that length and plays.
         /// </summary>
