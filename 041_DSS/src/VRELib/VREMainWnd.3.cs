@@ -375,41 +375,17 @@ namespace VRELib
                     else if ((vrEventOperation.IsNewRecord() != true) && (_oCfgWfVRUserMapRule == null && _bJobDataSelectedStatus == true))
                     {
                         Profile = GetProfiles(vrEventOperation.JobData.AuthorID, 2, 0);
-                        // Profile is never null and left unhandled at this point, so the two
-                        // else-if branches after the null check can never run.
+                        // An author without a profile takes the default user's; without that
+                        // either, the branches after the null check run.
+                        if (Profile == null)
+                        {
+                            Profile = GetProfiles(_objCfgWfVRDragonDM.strDefaultUserName, 1, 1);
+                        }
                         if (Profile != null)
                         {
                             _oCfgWfVRUserMapRule = Profile.CfgProfileMap;
                             Jobdata.AuthorID = vrEventOperation.JobData.AuthorID;
                             vrEventOperation.JobData = Jobdata;
-                        }
-                        else if (Profile == null)
-                        {
-                            Profile = GetProfiles(_objCfgWfVRDragonDM.strDefaultUserName, 1, 1);
-                            if (Profile != null)
-                            {
-                                _oCfgWfVRUserMapRule = Profile.CfgProfileMap;
-                                Jobdata.AuthorID = vrEventOperation.JobData.AuthorID;
-                                vrEventOperation.JobData = Jobdata;
-                            }
-                            else if (_bShowdragondisplay == false)
-                            {
-                                if (ShowDragonProfileOpenDialog(1) == false)
-                                {
-                                    if (_nListEmptyCondition == 1)
-                                        return 2;
-                                    else
-                                        return 6;
-                                }
-                            }
-                            else if (_nlocationNotFoundGetProfiles == 1)
-                            {
-                                return 6;
-                            }
-                            else
-                            {
-                                return 2;
-                            }
                         }
                         else if (Profile == null && _bShowdragondisplay == false)
                         {
