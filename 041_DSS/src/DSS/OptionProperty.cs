@@ -297,6 +297,8 @@ namespace DSS
                             fdFolders.Add(fdFolder);
                             break;
                         case FileOperationLib.FolderType.DeleteTray:
+                        case FileOperationLib.FolderType.CardMemory:
+                        case FileOperationLib.FolderType.SystemVR:
                             ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
                             if (fdFolder != null)
                             {
@@ -315,20 +317,6 @@ namespace DSS
                                 {
                                     fdFolders.Add(cFFolder);
                                 }
-                            }
-                            break;
-                        case FileOperationLib.FolderType.CardMemory:
-                            ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
-                            if (fdFolder != null)
-                            {
-                                fdFolders.Add(fdFolder);
-                            }
-                            break;
-                        case FileOperationLib.FolderType.SystemVR:
-                            ((OptionManagement.IOptionManager)UtilDataManager.GetInstance().OptionManager).GetCfgFdFolder(GetFolderType(type), out fdFolder);
-                            if (fdFolder != null)
-                            {
-                                fdFolders.Add(fdFolder);
                             }
                             break;
                     }
