@@ -187,6 +187,18 @@ namespace Tests
             }
         }
 
+        /// <summary>Opens the Device category of the options and selects the page of the given tag in its tree.</summary>
+        static DeviceSettingUC ShowDevicePage(OptionBaseForm options, string page)
+        {
+            options.ChangeCategory("Device");
+            DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
+            TreeView tree = Field<TreeView>(device, "trvSubCategory");
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            tree.SelectedNode = all(tree.Nodes).First(n => n.Tag?.ToString() == page);
+            return device;
+        }
+
         /// <summary>The module's Options dialog, as Tools > Options opens it; OK is its result.</summary>
         static void ShowOptions()
         {
@@ -448,12 +460,7 @@ namespace Tests
                 {
                     return true;
                 }
-                options.ChangeCategory("Device");
-                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
-                TreeView tree = Field<TreeView>(device, "trvSubCategory");
-                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag.ToString() == "AuthorList");
+                DeviceSettingUC device = ShowDevicePage(options, "AuthorList");
                 SettingDetailUC page = device.GetSubCategory("AuthorList");
                 Field<ListView>(page, "lvwAuthorList").Items.Cast<ListViewItem>().Single(item => item.Text.StartsWith("JDOE")).Checked = true;
                 Field<ToolStripMenuItem>(device, "updateOnlyPageButtonItem").PerformClick();
@@ -501,12 +508,7 @@ namespace Tests
                 {
                     return true;
                 }
-                options.ChangeCategory("Device");
-                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
-                TreeView tree = Field<TreeView>(device, "trvSubCategory");
-                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag?.ToString() == "Button");
+                DeviceSettingUC device = ShowDevicePage(options, "Button");
                 Field<ToolStripMenuItem>(device, "loadOnlyPageButtonItem").PerformClick();
                 shown = Field<DataGridView>(device.GetSubCategory("Button"), "dgrdFunctionButton").Rows.Count > 0;
                 Field<ToolStripMenuItem>(device, "updateOnlyPageButtonItem").PerformClick();
@@ -548,12 +550,7 @@ namespace Tests
                 {
                     return true;
                 }
-                options.ChangeCategory("Device");
-                DeviceSettingUC device = (DeviceSettingUC)Field<Hashtable>(options, "_hstCategory")["Device"];
-                TreeView tree = Field<TreeView>(device, "trvSubCategory");
-                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag?.ToString() == "AuthorList");
+                DeviceSettingUC device = ShowDevicePage(options, "AuthorList");
                 ListView authors = Field<ListView>(device.GetSubCategory("AuthorList"), "lvwAuthorList");
                 authors.Items.Cast<ListViewItem>().ToList().ForEach(item => item.Checked = item.Text.StartsWith("JDOE"));
                 Field<Button>(device, "btnExport").PerformClick();
