@@ -550,13 +550,11 @@ namespace DSS.GUIControlLib.OptionDialog
         /// </summary>
         public const uint cDISPLAYCONTRAST = 6;
 
-        // AdminGeneral  MOD 2013.05.07
+        // AdminGeneral
         /// <summary>
         /// Minoza Default Name
         /// </summary>
         public const string cADGENERALCUSTOM = "MINOZA";
-
-        //2013.08.02 OPT-PMS-T20130619-01.pdf
 
         /// <summary>
         /// FolderName

@@ -287,7 +287,6 @@ namespace DSS.GUIControlLib.OptionDialog
 
             try
             {
-                // NOTE:[#4738]
                 // 内部でSetListView()を呼びlvwFolderName.Itemsの一部を削除することがあり、
                 // listEditTextBoxにフォーカスがあれば(ユーザが編集中なら)、
                 // 参照できなくなりアプリケーションが例外で終了する場合あり。

@@ -1154,26 +1154,24 @@ namespace DSS.GUIControlLib.OptionDialog
                     dataString = "Spanish";
                     break;
 
-                // CR-0359(POLISH対応)
-                // INT_POLISH -->
+                // POLISH対応
                 case LanguageSetting.Polish:
                     dataString = "Polish";
                     break;
-                // INT_POLISH <--
 
-                // CR-0366(チェコ語対応)
+                // チェコ語対応
                 case LanguageSetting.Czech:
                     dataString = "Czech";
                     break;
-                // CR-0366(スウェーデン語対応)
+                // スウェーデン語対応
                 case LanguageSetting.Swedish:
                     dataString = "Swedish";
                     break;
-                // CR-0367(デンマーク語対応)
+                // デンマーク語対応
                 case LanguageSetting.Danish:
                     dataString = "Danish";
                     break;
-                // CR-0368(オランダ語対応)
+                // オランダ語対応
                 case LanguageSetting.Dutch:
                     dataString = "Dutch";
                     break;
@@ -2612,14 +2610,14 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 dataString = "RS28";
             }
-            // 2015/07/13 （CR-0827）Foot Pedal Model にてRS31対応漏れのため切り分け条件追加
+            // Foot Pedal Model にてRS31対応漏れのため切り分け条件追加
             else if (this.HansFreeWndInfo.footPedalModelSetting == DeviceInformationManager.HandsFreeWndData.FootPedalModelSetting.RS31)
             {
                 dataString = "RS31";
             }
             else
             {
-                dataString = "RS31"; //2015/07/13 （CR-0827）Foot Pedal Model にてRS31対応漏れのため 初期値変更
+                dataString = "RS31"; //Foot Pedal Model にてRS31対応漏れのため 初期値変更
             }
 
             if (this.HansFreeWndInfo.footPedalInfo.FootPedalModeSetting == FunctionID.CONT_REV)
@@ -2790,9 +2788,7 @@ namespace DSS.GUIControlLib.OptionDialog
                         append.Append(this.GetDataString("Authertication Method", dataString, 2));
                     }
 
-                    // CR-0842(CA認証曖昧制御)
-                    // INT-1-CR-0842 -->
-                    // 3-45-C-c
+                    // CA認証曖昧制御
                     eapMethod = enpriseList.eapMethod;
                     if (eapMethod == EAPMethod.PEAP
                         || eapMethod == EAPMethod.TLS
@@ -2804,7 +2800,6 @@ namespace DSS.GUIControlLib.OptionDialog
                         dataString = enpriseList.caCertificateFilename;
                         append.Append(this.GetDataString("CA Certificate File Path", dataString, 2));
                     }
-                    // INT-1-CR-0842 <--
 
                     // 3-45-C-d
                     if (enpriseList.eapMethod == EAPMethod.TLS)
@@ -3142,8 +3137,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     // E-mail Address
                     append.Append(this.GetDataString("E-mail Address", list.emailAddress, 2));
 
-                    // CR-0524(SMTPサーバサポート対応)
-                    // INT-1-CR-0524 -->
+                    // SMTPサーバサポート対応
 
                     // SMTP Server
                     append.Append(this.GetDataString("SMTP Server", list.serverName, 2));
@@ -3165,7 +3159,6 @@ namespace DSS.GUIControlLib.OptionDialog
                         dataString = "STARTTSL";
                     }
                     append.Append(this.GetDataString("Encryption Method", dataString, 2));
-                    // INT-1-CR-0524 <--
 
                     // Advanced Settings
                     if (list.authentication == OnOffSetting.On)
@@ -3179,8 +3172,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     append.Append(this.GetDataString("Advanced Settings", "My outgoing server (SMTP) requires authentication=" + dataString, 2));
 
 
-                    // CR-0524(SMTPサーバサポート対応)
-                    // INT-1-CR-0524 -->
+                    // SMTPサーバサポート対応
 
                     // Authentication Type
                     if (list.logonType == ProfileSMTPAuthenticationType.LogonUsingAccount)
@@ -3219,7 +3211,6 @@ namespace DSS.GUIControlLib.OptionDialog
 
                         append.Append(this.GetDataString("Password", list.incomingPassword, 3));
                     }
-                    // INT-1-CR-0524 <--
                 }
                 else
                 {
@@ -3551,8 +3542,7 @@ namespace DSS.GUIControlLib.OptionDialog
                     viewString = "All Copy";
                     break;
                     
-                // CR-0524(SMTPサーバサポート対応)
-                // INT-1-CR-0524 -->
+                // SMTPサーバサポート対応
                 case FunctionID.WIFI:
                     viewString = "Wifi";
                     break;
@@ -3571,7 +3561,6 @@ namespace DSS.GUIControlLib.OptionDialog
                 case FunctionID.MIC_MODE:
                     viewString = "Mic Mode";
                     break;
-                    // INT-1-CR-0524 <--
             }
             return viewString;
         }

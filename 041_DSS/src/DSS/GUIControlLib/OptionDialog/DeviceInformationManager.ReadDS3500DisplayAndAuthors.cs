@@ -98,9 +98,9 @@ namespace DSS.GUIControlLib.OptionDialog
 
             //日付表示形式	0～2
             if (xmlDeviceData.uiFormat == 2)
-                ds3500BasicDisplayWndInfo.basicDisplayInfo.dateFormatSetting = DSS.DeviceOperation.DateFormat.Type2;       //2007/04/05
+                ds3500BasicDisplayWndInfo.basicDisplayInfo.dateFormatSetting = DSS.DeviceOperation.DateFormat.Type2;
             else if (xmlDeviceData.uiFormat == 1)
-                ds3500BasicDisplayWndInfo.basicDisplayInfo.dateFormatSetting = DSS.DeviceOperation.DateFormat.Type1;       //2007/04/05 5:10PM
+                ds3500BasicDisplayWndInfo.basicDisplayInfo.dateFormatSetting = DSS.DeviceOperation.DateFormat.Type1;
             else if (xmlDeviceData.uiFormat == 0)
                 ds3500BasicDisplayWndInfo.basicDisplayInfo.dateFormatSetting = DSS.DeviceOperation.DateFormat.Type0;       //April 5,2007
             else

@@ -320,7 +320,6 @@ namespace DSS.GUIControlLib.OptionDialog
 
 		#endregion
 
-		// オプション初期化 を追加 2016/09/03
 		/// <summary>すべてのページのデータを初期化。フォーマット時</summary>
 		/// <param name="targetDevice">デバイス情報</param>
 		private void ResetAllPageDS7000(Device targetDevice)
@@ -343,9 +342,9 @@ namespace DSS.GUIControlLib.OptionDialog
 			DeviceSettingResult.DeviceUpdateResult[] resultWork = _ucWorktypeListDS7000.ResetData(targetDevice, UpdateOption.DataOnly);
 			DeviceSettingResult.DeviceUpdateResult[] resultAut = _ucAuthorListDS7000.ResetData(targetDevice, UpdateOption.DataOnly);
 			DeviceSettingResult.DeviceUpdateResult[] resultFold = _ucFolderDS7000.ResetData(targetDevice, UpdateOption.DataOnly);
-			// ファンクションキー を追加 2017/01/10
+			// ファンクションキー
 			DeviceSettingResult.DeviceUpdateResult[] resultFuncKey = _ucButtonDS7000.ResetData(targetDevice, UpdateOption.DataOnly);
-			// HFTリモートコン を追加 2018/08/22
+			// HFTリモートコン
 			DeviceSettingResult.DeviceUpdateResult[] resultHandsFree = _ucHandsFreeDS7000.ResetData(targetDevice, UpdateOption.DataOnly);
 			// Every page reset above is called even when the device is null; only collecting the
 			// results, transferring and showing them require a device.
@@ -426,7 +425,7 @@ namespace DSS.GUIControlLib.OptionDialog
 					// デバイス反映
 					targetDevice.Flush();
 				}
-				// 必要に応じて設定を再起動させる。 を追加 2017/01/24
+				// 必要に応じて設定を再起動させる。
 				_ucCommonSettingsGeneralDS7000.DeviceReconnect(targetDevice);
 
 				// 結果を ダイアログ で表示する。

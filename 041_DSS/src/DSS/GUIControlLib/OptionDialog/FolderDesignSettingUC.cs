@@ -161,12 +161,12 @@ namespace DSS.GUIControlLib.OptionDialog
 					{
 						// Check by enable button.
 						string message = GUIResourceLib.Glossary.GetString(4210);
-						/* Task #8082: Message display only for author adaption folder. */
+						/* Message display only for author adaption folder. */
 						if(reference.FolderType == FolderType.AdaptationForwarded)
 						{
 							message = GUIResourceLib.Glossary.GetString(4286);
 						}
-						/* Task #8076: Closing Dialog display if MessageBox noButton selected. */
+						/* Closing Dialog display if MessageBox noButton selected. */
 						DialogResult checkResult = MessageBox.Show(message,
 							GUIResourceLib.Glossary.GetString(2147),
 							MessageBoxButtons.YesNo,MessageBoxIcon.Question);

@@ -158,7 +158,6 @@ namespace DSS.GUIControlLib.OptionDialog
             btnPlay.Image = Accessor.GetImage("DM_TM_Icon_Playback1_22");
             btnStop.Image = Accessor.GetImage("DM_TM_Icon_Stop_22");
 
-            //  21.1.REQ-xx-004 ワークフロー要望 No.7
             picInfo.Image = Accessor.GetImage("DM_TM_Icon_DG_Infomation_16");
             toolTipAuthor.SetToolTip(picInfo, Glossary.GetString(Glossary.Id.DSS0D2403));            // このオプションは無効です。ログイン名、AuthorIDを登録することにより本オプションを適用できます。
         }
