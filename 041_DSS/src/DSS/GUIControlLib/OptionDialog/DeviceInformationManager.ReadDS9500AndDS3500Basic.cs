@@ -307,7 +307,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // ret becomes false if any reader reports a failure, but every element is still
             // processed.
             bool ret = true;
-            bool temp = true;
+            bool elementRead = true;
             int verNo = 0;
             List<int> versionNum = GetVersionInfo(version);
             // The version is padded to four parts so the weighting below always covers at least
@@ -321,12 +321,12 @@ namespace DSS.GUIControlLib.OptionDialog
             // for the folder settings.
             for (int index = 0; index < versionNum.Count; ++index)
             {
-                int temp2 = 1;
+                int placeValue = 1;
                 for (int index2 = 1; index2 < versionNum.Count - index; ++index2)
                 {
-                    temp2 = temp2 * 10;
+                    placeValue = placeValue * 10;
                 }
-                verNo += versionNum[index] * temp2;
+                verNo += versionNum[index] * placeValue;
             }
 
             // 他の情報取得に影響を与える項目が存在するため事前に取得
@@ -339,8 +339,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 // does not guarantee the dictation element comes first.
                 if (element.Value.GetType() == typeof(CfgDvElmtAdmDictation))
                 {
-                    ReadDS3500DictationSettingFromXMLData((CfgDvElmtAdmDictation)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500DictationSettingFromXMLData((CfgDvElmtAdmDictation)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
             }
 
@@ -352,30 +352,30 @@ namespace DSS.GUIControlLib.OptionDialog
                 {
                     // Both the general and the playback settings come from the same general
                     // element.
-                    ReadDS3500BasicGeneralSettingFromXMLData((CfgDvElmtCmnGeneral)element.Value, out temp);
-                    ret &= temp;
-                    ReadDS3500BasicPlaybackSettingFromXMLData((CfgDvElmtCmnGeneral)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500BasicGeneralSettingFromXMLData((CfgDvElmtCmnGeneral)element.Value, out elementRead);
+                    ret &= elementRead;
+                    ReadDS3500BasicPlaybackSettingFromXMLData((CfgDvElmtCmnGeneral)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtCmnRecording))
                 {
-                    ReadDS3500BasicRecordingSettingFromXMLData((CfgDvElmtCmnRecording)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500BasicRecordingSettingFromXMLData((CfgDvElmtCmnRecording)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtCmnDisplayForDS7000))
                 {
-                    ReadDS3500BasicDisplaySettingFromXMLData((CfgDvElmtCmnDisplayForDS7000)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500BasicDisplaySettingFromXMLData((CfgDvElmtCmnDisplayForDS7000)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmGeneral))
                 {
-                    ReadDS3500AdvancedGeneralSettingFromXMLData((CfgDvElmtAdmGeneral)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500AdvancedGeneralSettingFromXMLData((CfgDvElmtAdmGeneral)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmDisplay))
                 {
-                    ReadDS3500AdvancedDisplaySettingFromXMLData((CfgDvElmtAdmDisplay)element.Value, out temp);
-                    ret &= temp;
+                    ReadDS3500AdvancedDisplaySettingFromXMLData((CfgDvElmtAdmDisplay)element.Value, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmSecurity))
                 {
@@ -383,18 +383,18 @@ namespace DSS.GUIControlLib.OptionDialog
                     // out do not keep values from an earlier read. The reader writes into
                     // ds3500SecurityInfo through ref.
                     GetInitSecuritySetting(_deviceNameDS3500, ref ds3500SecurityInfo, false);
-                    temp = ReadDS5500SecuritySettingFromXMLData((CfgDvElmtAdmSecurity)element.Value, ref ds3500SecurityInfo);
-                    ret &= temp;
+                    elementRead = ReadDS5500SecuritySettingFromXMLData((CfgDvElmtAdmSecurity)element.Value, ref ds3500SecurityInfo);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmAuthorList))
                 {
-                    ReadDS3500AuthorProfileListFromXMLData((OptionManagement.CfgDvElmtAdmAuthorList)element.Value, xmlAuthorData, out temp);
-                    ret &= temp;
+                    ReadDS3500AuthorProfileListFromXMLData((OptionManagement.CfgDvElmtAdmAuthorList)element.Value, xmlAuthorData, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmWorktypeList))
                 {
-                    ReadDS3500WorktypeListFromXMLData((CfgDvElmtAdmWorktypeList)element.Value, xmlWorktypeData, out temp);
-                    ret &= temp;
+                    ReadDS3500WorktypeListFromXMLData((CfgDvElmtAdmWorktypeList)element.Value, xmlWorktypeData, out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value is CfgDvElmtAdmFolder)
                 {
@@ -403,28 +403,28 @@ namespace DSS.GUIControlLib.OptionDialog
                         xmlWorktypeData,
                         verNo,
                         isDCP,
-                        out temp);
-                    ret &= temp;
+                        out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmButton))
                 {
                     ReadDS3500FunctionButtonSettingFromXMLData(
                         (CfgDvElmtAdmButton)element.Value,
-                        out temp);
-                    ret &= temp;
+                        out elementRead);
+                    ret &= elementRead;
                 }
                 else if (element.Value.GetType() == typeof(CfgDvElmtAdmHandsFree))
                 {
                     ReadHandsFreeSettingFromXMLData(
                         (CfgDvElmtAdmHandsFree)element.Value,
                         ref ds3500HansFreeWndInfo,
-                        out temp);
+                        out elementRead);
                     // An RS32 pedal model from the file is stored as RS31 for this model.
                     if (HandsFreeWndData.FootPedalModelSetting.RS32 == ds3500HansFreeWndInfo.footPedalModelSetting)
                     {
                         ds3500HansFreeWndInfo.footPedalModelSetting = HandsFreeWndData.FootPedalModelSetting.RS31;
                     }
-                    ret &= temp;
+                    ret &= elementRead;
                 }
             }
 
