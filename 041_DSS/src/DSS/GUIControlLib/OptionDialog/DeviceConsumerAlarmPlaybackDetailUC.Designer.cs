@@ -1141,11 +1141,11 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 deviceAlarmPlaybackInfo.volumeList[i] = (byte)cfgDvAlarmSetting.uiVolume;
 
-                object obj2 = GetEnumFromValue(typeof(DSS.DeviceOperation.AlarmSoundKind)
+                object soundKind = GetEnumFromValue(typeof(DSS.DeviceOperation.AlarmSoundKind)
                     , (int)cfgDvAlarmSetting.uiSound);
-                if (obj2 != null)
+                if (soundKind != null)
                 {
-                    deviceAlarmPlaybackInfo.kindList[i] = (DSS.DeviceOperation.AlarmSoundKind)obj2;
+                    deviceAlarmPlaybackInfo.kindList[i] = (DSS.DeviceOperation.AlarmSoundKind)soundKind;
                 }
 
                 if (cfgDvAlarmSetting.uiPattern == (int)DeviceConsumerAlarmPlaybackDetailUC.Pattern.SoundOnly)
