@@ -430,12 +430,12 @@ namespace VRELib
             {
                 // This prevents stacking the dialog over another modal message box that is tracked
                 // by the same flag.
-                if (isModalWindowShown)//DSS MR#2877 check if any message dialog is shown
+                if (isModalWindowShown)//check if any message dialog is shown
                 {
                     return;
                 }
 
-                isModalWindowShown = true;//DSS MR#2877 set the modal window shown flag
+                isModalWindowShown = true;//set the modal window shown flag
 
                 _bTemplateChangeDlgVisible = true;
                 // Get the focus to text box
@@ -557,10 +557,10 @@ namespace VRELib
                 string sTemplateName = Path.GetFileName(sTemplateFile);
                 if (!CheckTemplateFile(sTemplateFile))
                 {
-                    isModalWindowShown = true;//DSS MR#2877 set the modal window shown flag
+                    isModalWindowShown = true;//set the modal window shown flag
                     MessageBox.Show(string.Format(Glossary.GetString(4444), sTemplateName), 
                         Glossary.GetString(1038), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    isModalWindowShown = false;//DSS MR#2877 reset the modal window shown flag
+                    isModalWindowShown = false;//reset the modal window shown flag
                     // On failure the combo box is put back to the template that was open, when one
                     // exists (-1 means none).
                     if (-1 != _nOpenTemplateIndex)
@@ -580,10 +580,10 @@ namespace VRELib
 
                 if (!retValue)
                 {
-                    isModalWindowShown = true;//DSS MR#2877 set the modal window shown flag
+                    isModalWindowShown = true;//set the modal window shown flag
                     MessageBox.Show(string.Format(Glossary.GetString(4444), sTemplateName), 
                         Glossary.GetString(1038), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    isModalWindowShown = false;//DSS MR#2877 reset the modal window shown flag
+                    isModalWindowShown = false;//reset the modal window shown flag
                     if(-1 != _nOpenTemplateIndex)
                     {
                         vreTemplateTBCmbTemplates.SelectedIndex = _nOpenTemplateIndex;
@@ -993,7 +993,7 @@ namespace VRELib
                 // Conversion uses the current culture. Text it cannot parse throws, is logged, and
                 // yields an empty string.
                 DateTime oCompliedDate = Convert.ToDateTime(strDate);
-                //compare the date with default value initialized by Helper class if MR#1794
+                //compare the date with default value initialized by Helper class
                 if (oCompliedDate.Date == default(DateTime).Date)
                 {
                     return retValue;

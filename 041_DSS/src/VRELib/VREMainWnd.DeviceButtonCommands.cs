@@ -335,11 +335,9 @@ namespace VRELib
                         ChangeEngineMode(RecognitionModes.Command);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToSpellMode:
-                        //Spell mode bug fix # 1032
                         ChangeEngineMode(RecognitionModes.Letters);
                         break;
                     case CommonCode.HotkeyCommandType.SwitchToNumbersMode:
-                        //Numbers mode bug fix # 1032
                         ChangeEngineMode(RecognitionModes.Numbers);
                         break;
                     case CommonCode.HotkeyCommandType.UserCommand1:
@@ -630,7 +628,7 @@ namespace VRELib
                         }
                         break;
                     case CommonCode.HotkeyCommandType.Stop:
-                        //Bug #1152, Playback via hotkeys needs to stop
+                        //Playback via hotkeys needs to stop
                         if (_bRecordingStarted == true)
                         {
                             // Stop leaves a paused recording alone, the same way PlayStop does.

@@ -420,7 +420,7 @@ namespace VRELib
                                 _oCfgWfVRUserMapRule = Profile.CfgProfileMap;
                             }
 
-                            else if (!_bJobDataSelectedStatus && _oCfgWfVRUserMapRule == null)//spr56344:get profilemap for the default username if job list is not open
+                            else if (!_bJobDataSelectedStatus && _oCfgWfVRUserMapRule == null)//get profilemap for the default username if job list is not open
                             {
                                 // A missing default-user profile ends here with 6 or 2.
                                 Profile = GetProfiles(_objCfgWfVRDragonDM.strDefaultUserName, 1, 1);
@@ -547,7 +547,7 @@ namespace VRELib
             {
                 if (_oVRManager != null)
                 {
-                    ///Spr52471-audio toolbar was not displaying when switching from other worktype-
+                    ///audio toolbar was not displaying when switching from other worktype-
                     ///hence while disposing the engine,used clean up which will dispose the engine except unsubscribing the events
                     _oVRManager.VRCleanUpInternalWithOutSave();
                     // Clearing the reference makes the next use create a fresh engine instead of
@@ -573,7 +573,7 @@ namespace VRELib
             {
                 if (_oVRManager != null)
                 {
-                    ///Spr52471-audio toolbar was not displaying when switching from other worktype-
+                    ///audio toolbar was not displaying when switching from other worktype-
                     ///hence while disposing the engine,used clean up which will dispose the engine except unsubscribing the events
                     _oVRManager.VRCleanUpInternal();
                     _oVRManager = null;
@@ -985,7 +985,7 @@ namespace VRELib
                             break;
                         case DSS.GUIControlLib.VoiceRecognitionEventOperation.ChangeStatus.Pending:
                             bool isFinished = SaveAsPending(false);
-                            if (!isFinished) e.Cancel = true;//Spr#51131-To Cancel the closing event when saveaspending error occurs
+                            if (!isFinished) e.Cancel = true;//To Cancel the closing event when saveaspending error occurs
                             break;
                         case DSS.GUIControlLib.VoiceRecognitionEventOperation.ChangeStatus.SendForCorrection:
                             ret = SendDictationForCorrection(false);
