@@ -513,7 +513,7 @@ namespace DSS.GUIControlLib
 				return;
 			}
 			//WebDavサーバ名一時フォルダは非表示
-			if (folder.TargetName == null)//BUG2433
+			if (folder.TargetName == null)
 			{
 				return;
 			}
@@ -526,7 +526,6 @@ namespace DSS.GUIControlLib
 
 			DSSTreeNode newNode = new DSSTreeNode();
 			string imageAdded = string.Empty;
-			//{実装要件：BUG3631、BUG3632}
 			switch (folder.FolderType)
 			{
 				case FolderType.DocumentTray:
@@ -549,7 +548,6 @@ namespace DSS.GUIControlLib
 					newNode.ImageKey = folder.FolderType.ToString();
 					break;
 			}
-			//BUG3629
 			newNode.SelectedImageKey = newNode.ImageKey;
 			newNode.Text = folder.TargetName.NameIs;
 

@@ -293,14 +293,14 @@ namespace DSS.GUIControlLib
 					_hstSubCategory[strSubCtg] = _ucPlaybarDM;
 					// Pages that subscribe can ask for a jump to another category.
 					// SettingUC_CategoryChanged handles those requests.
-					_ucPlaybarDM.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged); //#15262
+					_ucPlaybarDM.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged);
 				}
 				// TranscribeBar Sub Category
 				else if  (strSubCtg == DesktopAppSettingUC.SubCategoryType.PlaybarTM.ToString())
 				{
 					_ucPlaybarTM = new DesktopAppSettingsPlaybarTMDetailUC();
 					_hstSubCategory[strSubCtg] = _ucPlaybarTM;
-					_ucPlaybarTM.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged); //#15262
+					_ucPlaybarTM.CategoryChanged += new SetCategoryChangeEventHander(SettingUC_CategoryChanged);
 				}
 				// Email Sub Category
 				else if  (strSubCtg == DesktopAppSettingUC.SubCategoryType.Email.ToString())

@@ -498,7 +498,6 @@ namespace DSS.GUIControlLib
                 }
             }
 
-            //playbar NEW DSS mod begin #13734
             arrayList = (ArrayList)cfgKeyboard.cntCategory["3"];
 
             // A missing category "3" skips this step, and the later init steps still run.
@@ -520,7 +519,6 @@ namespace DSS.GUIControlLib
                     }
                 }
             }
-            //playbar NEW DSS mod end #13734
 
         }
         /// <summary>
@@ -586,11 +584,9 @@ namespace DSS.GUIControlLib
                             gui = (GUIHotkeyInfo)new Redo();
                             break;
                         // Div-Add-End
-                        // Div-Add-Sta #6376
                         case (uint)CommandEntity.CommandID.CancelDictation:
                             gui = (GUIHotkeyInfo)new CancelDictation();
                             break;
-                        // Div-Add-End #6376
                     }
                     if (gui != null)
                     {

@@ -53,7 +53,7 @@ namespace DSS.GUIControlLib
                             commandTop = new Command(1010u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandTop = new Command(1006u);
                             break;
@@ -83,7 +83,7 @@ namespace DSS.GUIControlLib
                             commandFF = new Command(1003u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandFF = new Command(1003u);
                             break;
@@ -112,7 +112,7 @@ namespace DSS.GUIControlLib
                             commandRight = new Command(1001u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandRight = new Command(1001u);
                             break;
@@ -142,7 +142,7 @@ namespace DSS.GUIControlLib
                             commandCenter = new Command(1002u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandCenter = new Command(1002u);
                             break;
@@ -177,7 +177,7 @@ namespace DSS.GUIControlLib
                             commandTop = new Command(2010u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandTop = new Command(2007u);
                             break;
@@ -205,7 +205,7 @@ namespace DSS.GUIControlLib
                             commandFF = new Command(2004u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandFF = new Command(2004u);
                             break;
@@ -234,7 +234,7 @@ namespace DSS.GUIControlLib
                             commandRight = new Command(2001u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandRight = new Command(2001u);
                             break;
@@ -262,7 +262,7 @@ namespace DSS.GUIControlLib
                             commandCenter = new Command(2003u);
                             break;
 
-                        // Global (V4 #2288）
+                        // Global
                         case "6":
                             commandCenter = new Command(2003u);
                             break;

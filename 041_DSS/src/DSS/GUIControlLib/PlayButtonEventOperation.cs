@@ -4389,13 +4389,11 @@ namespace DSS.GUIControlLib
 
         public void MoveNextPointDblClick()
         {
-            // 2010.01.27 追加修正 不具合884 ここから
             if (!(playerWrapper.State == PlayerState.Pausing ||
                     playerWrapper.State == PlayerState.Playing))
             {
                 return;
             }
-            // 2010.01.27 追加修正 不具合884 ここまで
             
             if (introScanStop != null)
             {
@@ -4411,12 +4409,10 @@ namespace DSS.GUIControlLib
             {
                 playerWrapper.SkipToEnd();
             }
-            // 2010.01.27 追加修正 不具合874 ここから
             if (playerWrapper.State == PlayerState.Playing)
             {
                 playerWrapper.Play();
             }
-            // 2010.01.27 追加修正 不具合874 ここまで
         }
 
         /// <summary>
@@ -4424,13 +4420,11 @@ namespace DSS.GUIControlLib
         /// </summary>
         public void MovePreviousPointDblClick()
         {
-            // 2010.01.27 追加修正 不具合884   ここから
             if (!(playerWrapper.State == PlayerState.Pausing ||
                     playerWrapper.State == PlayerState.Playing))
             {
                 return;
             }
-            // 2010.01.27 追加修正 不具合884   ここまで
             
             if (introScanStop != null)
             {
@@ -4445,12 +4439,10 @@ namespace DSS.GUIControlLib
             {
                 playerWrapper.SkipToStart();
             }
-            // 2010.01.27 追加修正 不具合874 ここから
             if (playerWrapper.State == PlayerState.Playing)
             {
                 playerWrapper.Play();
             }
-            // 2010.01.27 追加修正 不具合874 ここまで
         }
 
         /// <summary>
@@ -6621,13 +6613,11 @@ namespace DSS.GUIControlLib
         /// <param name="e"></param>
         private void Rewind_DoubleClick(object sender, EventArgs e)
         {
-            // 2010.01.27 追加修正 不具合884   ここから
             if (!(playerWrapper.Prev2REWState == PlayerState.Pausing ||
                 playerWrapper.Prev2REWState == PlayerState.Playing))
             {
                 return;
             }
-            // 2010.01.27 追加修正 不具合884   ここまで
 
             if (introScanStop != null)
             {
@@ -6642,12 +6632,10 @@ namespace DSS.GUIControlLib
             {
                 playerWrapper.SkipToStart();
             }
-            // 2010.01.27 追加修正 不具合874 ここから
             if (playerWrapper.Prev2REWState == PlayerState.Playing)
             {
                 playerWrapper.Play();
             }
-            // 2010.01.27 追加修正 不具合874 ここまで
         }
 
         /// <summary>
@@ -6657,13 +6645,11 @@ namespace DSS.GUIControlLib
         /// <param name="e"></param>
         private void FastFoward_DoubleClick(object sender, EventArgs e)
         {
-            // 2010.01.27 追加修正 不具合884 ここから
             if (!(playerWrapper.Prev2FFState == PlayerState.Pausing ||
                 playerWrapper.Prev2FFState == PlayerState.Playing))
             {
                 return;
             }
-            // 2010.01.27 追加修正 不具合884 ここまで
 
             if (introScanStop != null)
             {
@@ -6678,12 +6664,10 @@ namespace DSS.GUIControlLib
             {
                 playerWrapper.SkipToEnd();
             }
-            // 2010.01.27 追加修正 不具合874 ここから
             if (playerWrapper.Prev2FFState == PlayerState.Playing)
             {
                 playerWrapper.Play();
             }
-            // 2010.01.27 追加修正 不具合874 ここまで
         }
 
         private void InformationWindow_PropertyChanged()

@@ -299,7 +299,7 @@ namespace DSS.GUIControlLib
 					}
 					else
 					{
-						//バックアップフォルダはFolderDataの中にないためこの処理に来ることがある。DSS_DevDiv_TM_UIGroup#105669
+						//バックアップフォルダはFolderDataの中にないためこの処理に来ることがある。
 						setPage = dictationPropertyDM;
 					}
 				}
@@ -333,7 +333,7 @@ namespace DSS.GUIControlLib
 					}
 					else
 					{
-						//バックアップフォルダはFolderDataの中にないためこの処理に来ることがある。DSS_DevDiv_TM_UIGroup#105669
+						//バックアップフォルダはFolderDataの中にないためこの処理に来ることがある。
 						setPage = dictationPropertyTM;
 					}
 				}

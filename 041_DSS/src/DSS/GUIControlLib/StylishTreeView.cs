@@ -185,7 +185,7 @@ namespace DSS.GUIControlLib
             // Unknown means no fill is needed. The method then returns false without drawing.
             DrawType drawType = DrawType.Unknown;
 
-            //Bug5656:対策　ドラッグ中の色を変更
+            //ドラッグ中の色を変更
             if (DragNode != null)
             {
                 //Dragしてる時ノードの背景色
@@ -595,7 +595,7 @@ namespace DSS.GUIControlLib
                             this.DrawTreeIcon(e.Graphics, index, equalBounds);
                         }
 
-                        //ネットワーク（上位）と同期フォルダの不具合を修正するため、ネットワーク状態でも表示できる用に追加Bug5253対策
+                        //ネットワーク（上位）と同期フォルダの不具合を修正するため、ネットワーク状態でも表示できる用に追加
                         if (!folder.IsNetworkFolder && folder.IsOnline
                             && folder.TargetPath != null && !string.IsNullOrEmpty(folder.TargetPath.PathIs)
                             && !Directory.Exists(folder.TargetPath.PathIs))

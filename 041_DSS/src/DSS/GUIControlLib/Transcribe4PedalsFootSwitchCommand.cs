@@ -37,7 +37,7 @@ namespace DSS.GUIControlLib
 						commandTop.ID = 10u;
 						break ;
 
-					case "6": // Global (V4 #2288）
+					case "6": // Global
 						commandTop.ID = 2u;
 						break ;
 
@@ -86,7 +86,7 @@ namespace DSS.GUIControlLib
 						commandLeft.ID = 2u;
 						break ;
 
-					case "6": // Global (V4 #2288）
+					case "6": // Global
 						commandLeft.ID = 1u;
 						break ;
 
@@ -136,7 +136,7 @@ namespace DSS.GUIControlLib
 						commandRight.ID = 1u;
 						break ;
 
-					case "6": // Global (V4 #2288）
+					case "6": // Global
 						commandRight.ID = 3u;
 						break ;
 
@@ -187,7 +187,7 @@ namespace DSS.GUIControlLib
 						commandCenter.ID = 3u;
 						break ;
 
-					case "6": // Global (V4 #2288）
+					case "6": // Global
 						commandCenter.ID = 4u;
 						break ;
 

@@ -109,7 +109,6 @@ namespace DSS.GUIControlLib
 
 			fileOperation = AppCoreModule.GetFileOperation();
 			
-			// Bug 15633 2011.2.8 追加
 			OKButton.Enabled = false;
 
 			// Setting the sorter applies to all later Sort calls, including the one made on each
@@ -398,7 +397,7 @@ namespace DSS.GUIControlLib
 					return;
 				}
 
-				// Bug 15945 Data Loss Preventionの処理追加 2011.3.30
+				// Data Loss Preventionの処理追加 2011.3.30
 				if (device.EnablesReadOnlyMode() == true)
 				{
 					System.Reflection.MethodBase Method_name = System.Reflection.MethodBase.GetCurrentMethod();
@@ -531,7 +530,6 @@ namespace DSS.GUIControlLib
 		/// <param name="e">イベントのパラメータ</param>
 		private void deviceFolderTreeView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			// Bug 15633 2011.2.8
 			OKButton.Enabled = true;
 			if (deviceFolderTreeView.SelectedNode == null)
 			{
