@@ -85,20 +85,20 @@ namespace DSS.GUIControlLib
         {
             this.InitializeComponent();
             this._objPlayer = new Player();
-            string str = Glossary.GetString(0xd99);
+            string colon = Glossary.GetString(0xd99);
             this.Text = Glossary.GetString(0xaca);
             this.messageLabel.Text = Glossary.GetString(0xac7);
-            this.inputLabel.Text = Glossary.GetStringTrimAccesskey(0xac5) + str;
+            this.inputLabel.Text = Glossary.GetStringTrimAccesskey(0xac5) + colon;
             this.RecordingLabel.Text = Glossary.GetString(0x475);
-            this.outputLabel.Text = Glossary.GetString(0xac8) + str;
-            this.firstLabel.Text = Glossary.GetString(0xac4) + str;
-            this.lastLabel.Text = Glossary.GetString(0xac6) + str;
+            this.outputLabel.Text = Glossary.GetString(0xac8) + colon;
+            this.firstLabel.Text = Glossary.GetString(0xac4) + colon;
+            this.lastLabel.Text = Glossary.GetString(0xac6) + colon;
             this.positionGroupBox.Text = Glossary.GetString(0xac9);
             this.displayCheckBox.Text = Glossary.GetString(0xac3);
             this.splitButton.Text = Glossary.GetStringTrimAccesskey(0x44a);
             this.cancelButton.Text = Glossary.GetString(0x3f6);
-            this.fileFormatLabel.Text = Glossary.GetString(0x497) + str;
-            this.audioFormatLabel.Text = "&" + Glossary.GetString(0x5ac) + str;
+            this.fileFormatLabel.Text = Glossary.GetString(0x497) + colon;
+            this.audioFormatLabel.Text = "&" + Glossary.GetString(0x5ac) + colon;
             this.formatLabel.Text = Glossary.GetString(0x52e);
             this._imglstButton.Images.Add(Accessor.GetImage("play_btn"));
             this._imglstButton.Images.Add(Accessor.GetImage("Play_btn_Disable"));
@@ -277,11 +277,11 @@ namespace DSS.GUIControlLib
             this._addedExtensionList.Clear();
             // Additional formats come from the settings as a ';'-separated list. Empty pieces
             // produced by leading, trailing or doubled separators are skipped.
-            foreach (string str in this._usrOtherData.strAdditionalFormat.Split(new char[] { ';' }))
+            foreach (string extension in this._usrOtherData.strAdditionalFormat.Split(new char[] { ';' }))
             {
-                if (!this._extensionList.Contains(str) && (str != null) && (str != ""))
+                if (!this._extensionList.Contains(extension) && (extension != null) && (extension != ""))
                 {
-                    this._addedExtensionList.Add("." + str);
+                    this._addedExtensionList.Add("." + extension);
                 }
             }
         }
@@ -312,19 +312,19 @@ namespace DSS.GUIControlLib
             {
                 return "00:00:00";
             }
-            TimeSpan span = new TimeSpan(0, 0, 0, 0, durationTime);
-            TimeSpan span2 = new TimeSpan(0, 0, 0, 0, startTime);
-            TimeSpan span3 = span - span2;
+            TimeSpan durationSpan = new TimeSpan(0, 0, 0, 0, durationTime);
+            TimeSpan startSpan = new TimeSpan(0, 0, 0, 0, startTime);
+            TimeSpan lastPartSpan = durationSpan - startSpan;
             // For example, duration 65000 and start 10500 leave 54.5 s, shown as 54. The total
             // ends in 5, but 10 + 54 ends in 4, so 55 is shown, and the two halves add up to the
             // displayed length.
-            int num = span.Seconds % 10;
-            int num2 = (span2.Seconds + span3.Seconds) % 10;
-            if (num != num2)
+            int durationLastDigit = durationSpan.Seconds % 10;
+            int partsLastDigit = (startSpan.Seconds + lastPartSpan.Seconds) % 10;
+            if (durationLastDigit != partsLastDigit)
             {
-                return string.Format("{0:00}:{1:00}:{2:00}", span3.Hours, span3.Minutes, span3.Seconds + 1);
+                return string.Format("{0:00}:{1:00}:{2:00}", lastPartSpan.Hours, lastPartSpan.Minutes, lastPartSpan.Seconds + 1);
             }
-            return string.Format("{0:00}:{1:00}:{2:00}", span3.Hours, span3.Minutes, span3.Seconds);
+            return string.Format("{0:00}:{1:00}:{2:00}", lastPartSpan.Hours, lastPartSpan.Minutes, lastPartSpan.Seconds);
         }
 
         /// <summary>
@@ -376,9 +376,9 @@ namespace DSS.GUIControlLib
             }
             this.audioFormatComboBox.BeginUpdate();
             this.audioFormatComboBox.Items.Clear();
-            foreach (string str in (List<string>) this._arrFormatKey[intIndex])
+            foreach (string formatName in (List<string>) this._arrFormatKey[intIndex])
             {
-                this.audioFormatComboBox.Items.Add(str);
+                this.audioFormatComboBox.Items.Add(formatName);
             }
             this.audioFormatComboBox.SelectedIndex = 0;
             this.audioFormatComboBox.EndUpdate();
@@ -601,29 +601,29 @@ namespace DSS.GUIControlLib
 
         private bool CheckOutputNames()
         {
-            bool flag = CommonMethods.LengthCheckTextBox(this.firstNameTextBox);
-            bool flag2 = CommonMethods.LengthCheckTextBox(this.lastNameTextBox);
-            return (flag & flag2);
+            bool firstNameValid = CommonMethods.LengthCheckTextBox(this.firstNameTextBox);
+            bool lastNameValid = CommonMethods.LengthCheckTextBox(this.lastNameTextBox);
+            return (firstNameValid & lastNameValid);
         }
 
         private bool CheckStartPosition()
         {
-            bool flag = false;
+            bool atStart = false;
             if (this._objPlayer.Position == 0)
             {
-                flag = true;
+                atStart = true;
             }
-            return flag;
+            return atStart;
         }
 
         private bool CheckEndPosition()
         {
-            bool flag = false;
+            bool atEnd = false;
             if (this._objPlayer.Position == this._objPlayer.Duration)
             {
-                flag = true;
+                atEnd = true;
             }
-            return flag;
+            return atEnd;
         }
 
         private bool CheckTrackbarPosition()
@@ -638,28 +638,28 @@ namespace DSS.GUIControlLib
         /// </summary>
         private void SetSplitButton()
         {
-            bool flag = false;
+            bool playerIdle = false;
             if ((this._objPlayer.State == PlayerState.Stop) || (this._objPlayer.State == PlayerState.Encrypted))
             {
-                flag = true;
+                playerIdle = true;
             }
             // Splitting at 0 or at Duration would leave one half empty.
-            this.splitButton.Enabled = ((this.CheckOutputNames() && !this.CheckStartPosition() && !this.CheckEndPosition()) & flag) && !this._flgKeepDragStatus;
+            this.splitButton.Enabled = ((this.CheckOutputNames() && !this.CheckStartPosition() && !this.CheckEndPosition()) & playerIdle) && !this._flgKeepDragStatus;
         }
 
         private void SetPlayButton()
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool beforeEnd = false;
+            bool playerIdle = false;
             if (this.positionTrackBar.Value < this.positionTrackBar.Maximum)
             {
-                flag = true;
+                beforeEnd = true;
             }
             if ((this._objPlayer.State == PlayerState.Stop) || (this._objPlayer.State == PlayerState.Encrypted))
             {
-                flag2 = true;
+                playerIdle = true;
             }
-            this.playButton.Enabled = flag & flag2;
+            this.playButton.Enabled = beforeEnd & playerIdle;
         }
 
         private void SetStopButton()
@@ -678,17 +678,17 @@ namespace DSS.GUIControlLib
         /// </summary>
         private void SetDisplayCheckBox()
         {
-            bool flag = true;
-            bool flag2 = true;
+            bool longEnough = true;
+            bool notPlaying = true;
             if (this._objPlayer.Duration < 20000)
             {
-                flag = false;
+                longEnough = false;
             }
             if ((this._objPlayer.State == PlayerState.Play) || (this._objPlayer.State == PlayerState.Pause))
             {
-                flag2 = false;
+                notPlaying = false;
             }
-            this.displayCheckBox.Enabled = flag & flag2;
+            this.displayCheckBox.Enabled = longEnough & notPlaying;
         }
 
         /// <summary>
@@ -915,8 +915,8 @@ namespace DSS.GUIControlLib
             // Maps the click's x to a value inside the current range, rounding to the nearest
             // unit. For example, with width 385, range 0 to 60000 and x = 192, the result is 60000
             // × 192 / 385 + 0.5 ≈ 29922.
-            double num = this.positionTrackBar.Size.Width;
-            this.positionTrackBar.Value = ((int) (((this.positionTrackBar.Maximum - this.positionTrackBar.Minimum) * (((double) e.X) / num)) + 0.5)) + this.positionTrackBar.Minimum;
+            double trackBarWidth = this.positionTrackBar.Size.Width;
+            this.positionTrackBar.Value = ((int) (((this.positionTrackBar.Maximum - this.positionTrackBar.Minimum) * (((double) e.X) / trackBarWidth)) + 0.5)) + this.positionTrackBar.Minimum;
             this.SetSplitButton();
             this.SetPlayButton();
         }
@@ -979,10 +979,10 @@ namespace DSS.GUIControlLib
             if (this._flgFirstOpen)
             {
                 this._flgFirstOpen = false;
-                string str = this.ConvertTime(this._objPlayer.Duration);
-                this.inputTimeTextBox.Text = str;
-                this.lastTimeTextBox.Text = str;
-                this._lblEndTime.Text = str;
+                string durationText = this.ConvertTime(this._objPlayer.Duration);
+                this.inputTimeTextBox.Text = durationText;
+                this.lastTimeTextBox.Text = durationText;
+                this._lblEndTime.Text = durationText;
                 this.SetDisplayCheckBox();
                 this.SetTrackBarScale();
                 this.playButton.Enabled = true;
@@ -1040,17 +1040,17 @@ namespace DSS.GUIControlLib
             // checked.
             string ext = this._extensionList[this.fileFormatComboBox.SelectedIndex].ToLower();
             string fileName = CommonMethods.GetSelectedExtensionCombinedFileName(this.firstNameTextBox.Text, ext, this._extensionList);
-            string str3 = CommonMethods.GetSelectedExtensionCombinedFileName(this.lastNameTextBox.Text, ext, this._extensionList);
+            string lastFileName = CommonMethods.GetSelectedExtensionCombinedFileName(this.lastNameTextBox.Text, ext, this._extensionList);
             string firstPath = this._folderInfo.TargetPath.PathIs + @"\" + fileName;
-            string lastPath = this._folderInfo.TargetPath.PathIs + @"\" + str3;
+            string lastPath = this._folderInfo.TargetPath.PathIs + @"\" + lastFileName;
             if (NameAndPathCheck.IsFileNameTooLong(firstPath) || NameAndPathCheck.IsFileNameTooLong(lastPath))
             {
                 CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, ResultCode.NAME_ERROR_TOO_LONG);
                 base.DialogResult = DialogResult.None;
             }
             fileName = NameAndPathCheck.RemoveSpace(fileName);
-            str3 = NameAndPathCheck.RemoveSpace(str3);
-            if (!NameAndPathCheck.IsValidName(fileName, true, true) || !NameAndPathCheck.IsValidName(str3, true, true))
+            lastFileName = NameAndPathCheck.RemoveSpace(lastFileName);
+            if (!NameAndPathCheck.IsValidName(fileName, true, true) || !NameAndPathCheck.IsValidName(lastFileName, true, true))
             {
                 base.DialogResult = DialogResult.None;
                 return;
@@ -1062,13 +1062,13 @@ namespace DSS.GUIControlLib
                 base.DialogResult = DialogResult.None;
                 return;
             }
-            if (!NameAndPathCheck.SetFinishedFileName(this._folderInfo, ref str3, UtilDataManager.GetInstance().ConfigureGeneral, true))
+            if (!NameAndPathCheck.SetFinishedFileName(this._folderInfo, ref lastFileName, UtilDataManager.GetInstance().ConfigureGeneral, true))
             {
                 base.DialogResult = DialogResult.None;
                 return;
             }
             firstPath = this._folderInfo.TargetPath.PathIs + @"\" + fileName;
-            lastPath = this._folderInfo.TargetPath.PathIs + @"\" + str3;
+            lastPath = this._folderInfo.TargetPath.PathIs + @"\" + lastFileName;
             if (NameAndPathCheck.IsFileNameTooLong(firstPath) || NameAndPathCheck.IsFileNameTooLong(lastPath))
             {
                 CommonMethods.ErrorMessageShow(CommonMethods.CommandModuleType.FileOperation, ResultCode.NAME_ERROR_TOO_LONG);
@@ -1079,7 +1079,7 @@ namespace DSS.GUIControlLib
             // through SplitName and SplitPosition.
             base.DialogResult = DialogResult.OK;
             this._destList[0] = fileName;
-            this._destList[1] = str3;
+            this._destList[1] = lastFileName;
             this._splitPosition = this.positionTrackBar.Value;
         }
 
