@@ -245,10 +245,10 @@ namespace DSS.GUIControlLib
 			{
 				// Relies on ValueList and DividerPositions having the same count and order; a
 				// value not found in the list leaves the knob where it was.
-				int num = _lstValues.IndexOf(_intValue);
-				if (num != -1)
+				int valueIndex = _lstValues.IndexOf(_intValue);
+				if (valueIndex != -1)
 				{
-					_pntDrawController.X = _lstDividerPositions[num];
+					_pntDrawController.X = _lstDividerPositions[valueIndex];
 				}
 			}
 			else
@@ -256,8 +256,8 @@ namespace DSS.GUIControlLib
 				// Pixel width per step. A width of 300 with Divide 4 gives 100 per step, so step 2
 				// draws at Left + 200. Divide must be at least 2, or this divides by zero or by a
 				// negative number.
-				double num2 = ((double)_rctSliderArea.Width) / (double)(_intDivide - 1);
-				_pntDrawController.X = (int)((double)(_intValue * num2) + 0.5) + _rctSliderArea.Left;
+				double stepWidth = ((double)_rctSliderArea.Width) / (double)(_intDivide - 1);
+				_pntDrawController.X = (int)((_intValue * stepWidth) + 0.5) + _rctSliderArea.Left;
 			}
 			Invalidate();
 		}
@@ -298,7 +298,7 @@ namespace DSS.GUIControlLib
 			else
 			{
 				// 区切りありでの決定
-				double num2 = ((double)_rctSliderArea.Width) / (double)(_intDivide - 1);
+				double stepWidth = ((double)_rctSliderArea.Width) / (double)(_intDivide - 1);
 				if (_rctSliderArea.Left > pntMousePoint.X)
 				{// 左端より小さい場合
 					Value = _intOffset;
@@ -311,7 +311,7 @@ namespace DSS.GUIControlLib
 				{
 					// Rounds to the nearest step. With 100 px per step, a pointer 149 px from Left
 					// gives step 1 and 150 px gives step 2.
-					Value = (int)((((pntMousePoint.X - _rctSliderArea.Left) / num2) + 0.5)) + _intOffset;
+					Value = (int)((((pntMousePoint.X - _rctSliderArea.Left) / stepWidth) + 0.5)) + _intOffset;
 				}
 			}
 			Invalidate();
@@ -401,8 +401,8 @@ namespace DSS.GUIControlLib
 
 			// The base class returns an empty string, so no text appears unless a derived class
 			// overrides this.
-			string str = GetDrawString();
-			e.Graphics.DrawString(str, _fntValue, _brhValue, (PointF)_pntDrawStringPosition);
+			string valueText = GetDrawString();
+			e.Graphics.DrawString(valueText, _fntValue, _brhValue, (PointF)_pntDrawStringPosition);
 
 			base.OnPaint(e);
 		}
