@@ -203,19 +203,19 @@ namespace DSS.GUIControlLib
             columnKeys = new Hashtable();																					// Column Keysのハッシュを作る
             // columnKeys maps each header key to its position in ColumnKey, which is also the
             // ColumnTypeID value.
-            for (int num = 0; num < ColumnKeyLength; ++num)
+            for (int columnIndex = 0; columnIndex < ColumnKeyLength; ++columnIndex)
             {
-                columnKeys.Add(ColumnKey[num], num);
+                columnKeys.Add(ColumnKey[columnIndex], columnIndex);
             }
             Hashtable table = UtilDataManager.GetInstance().GetListViewItems(FolderType.AdaptationWaitingList);		// ユーザー設定情報を取得
             double vrDataGridViewFontHeight = FontSet.GetFont(FontStyle.Regular).GetHeight();
             SetHeaderColumnHeight(false, (float)vrDataGridViewFontHeight);
             // Create All of the Columns
             List<int> orderIndexList = new List<int>();
-            for (int num2 = 0; num2 < ColumnKeyLength; ++num2)
+            for (int columnIndex = 0; columnIndex < ColumnKeyLength; ++columnIndex)
             {
-                UsrWcMainWindowListItem uII = GetMatchListItem(table, ColumnKey[num2]);
-                ColumnType columnType = columnIdToType[(ColumnTypeID)num2];
+                UsrWcMainWindowListItem uII = GetMatchListItem(table, ColumnKey[columnIndex]);
+                ColumnType columnType = columnIdToType[(ColumnTypeID)columnIndex];
                 bool isVisible = true;
                 bool isReverse = false;
                 if (uII != null)
@@ -247,7 +247,7 @@ namespace DSS.GUIControlLib
                     // ignore the widths set here.
                     this.sizing = true;
                     bool filterEneble = EnablesFilter(columnType);
-                    headerName = Glossary.GetString(resourceID[num2]);
+                    headerName = Glossary.GetString(resourceID[columnIndex]);
                     // The saved width is used when settings were found; otherwise the grid's
                     // default column width applies.
                     int width = (uII != null) ? (int)uII.uiWidth : new DataGridViewColumn().Width;
@@ -388,9 +388,9 @@ namespace DSS.GUIControlLib
         
         private void initErrorIDTable()
         {
-            for (int num = 0; num < DSS.GUIControlLib.VRResultGridView.errorID.Length; ++num)
+            for (int errorIndex = 0; errorIndex < DSS.GUIControlLib.VRResultGridView.errorID.Length; ++errorIndex)
             {
-                errorIDs.Add(DSS.GUIControlLib.VRResultGridView.errorID[num], num);
+                errorIDs.Add(DSS.GUIControlLib.VRResultGridView.errorID[errorIndex], errorIndex);
             }
         }
         private void InitContextMenu()
@@ -414,11 +414,11 @@ namespace DSS.GUIControlLib
 
             try
             {
-                for (int num = 0; num < ColumnKeyLength; ++num)
+                for (int columnIndex = 0; columnIndex < ColumnKeyLength; ++columnIndex)
                 {																					// ContextMenuの作成
-                    string msg = Glossary.GetString(resourceID[num]);
+                    string msg = Glossary.GetString(resourceID[columnIndex]);
                     context.Items.Add(msg);																				// 項目を追加
-                    context.Items[context.Items.Count - 1].Tag = num;														// Tagに表示順序を記入
+                    context.Items[context.Items.Count - 1].Tag = columnIndex;														// Tagに表示順序を記入
                 }
             }
             catch (Exception e)
