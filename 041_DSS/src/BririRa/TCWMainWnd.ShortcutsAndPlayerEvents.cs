@@ -89,9 +89,9 @@ namespace BririRa
         {
             try
             {
-                // Only a ToolStripMenuItem can carry the shortcut; any other item makes item2
+                // Only a ToolStripMenuItem can carry the shortcut; any other item makes menuItem
                 // null, and the resulting exception is caught and logged below.
-                ToolStripMenuItem item2 = item as ToolStripMenuItem;
+                ToolStripMenuItem menuItem = item as ToolStripMenuItem;
                 int keyInt = 0;
                 for (int i = 0; i < keysList.Count; i++)
                 {
@@ -102,10 +102,10 @@ namespace BririRa
                 // ToolStripMenuItem rejects shortcut combinations it considers invalid, such as a
                 // modifier with no key, by throwing InvalidEnumArgumentException; it is logged and
                 // the item keeps its previous shortcut.
-                item2.ShortcutKeys = (Keys)keyInt;
+                menuItem.ShortcutKeys = (Keys)keyInt;
                 // The display text is set separately so the menu shows the same "Ctrl+Shift+A"
                 // style name built in ConvertKeyData.
-                item2.ShortcutKeyDisplayString = keyName;
+                menuItem.ShortcutKeyDisplayString = keyName;
                 
             }
             catch (InvalidEnumArgumentException e)
