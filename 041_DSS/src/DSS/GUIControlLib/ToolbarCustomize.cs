@@ -2093,12 +2093,12 @@ public class ToolbarCustomize : Form
 				{
 					// The clones keep the old values so the second assignment does not read what
 					// the first one just overwrote.
-					System.Windows.Forms.ListViewItem item1 = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI].Clone();
-					System.Windows.Forms.ListViewItem item2 = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI - 1].Clone();
-					this.nowUseListView.Items[indexI - 1].Text = item1.Text;
-					this.nowUseListView.Items[indexI - 1].ImageKey = item1.ImageKey;
-					this.nowUseListView.Items[indexI].Text = item2.Text;
-					this.nowUseListView.Items[indexI].ImageKey = item2.ImageKey;
+					System.Windows.Forms.ListViewItem selectedCopy = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI].Clone();
+					System.Windows.Forms.ListViewItem aboveCopy = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI - 1].Clone();
+					this.nowUseListView.Items[indexI - 1].Text = selectedCopy.Text;
+					this.nowUseListView.Items[indexI - 1].ImageKey = selectedCopy.ImageKey;
+					this.nowUseListView.Items[indexI].Text = aboveCopy.Text;
+					this.nowUseListView.Items[indexI].ImageKey = aboveCopy.ImageKey;
 
 					this.nowUseListView.Items[indexI - 1].Selected = true;
 					this.nowUseListView.Items[indexI - 1].Focused = true;
@@ -2138,12 +2138,12 @@ public class ToolbarCustomize : Form
 				// Last row: no swap.
 				if(indexI != this.nowUseListView.Items.Count-1)
 				{
-					System.Windows.Forms.ListViewItem item1 = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI].Clone();
-					System.Windows.Forms.ListViewItem item2 = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI + 1].Clone();
-					this.nowUseListView.Items[indexI + 1].Text = item1.Text;
-					this.nowUseListView.Items[indexI + 1].ImageKey = item1.ImageKey;
-					this.nowUseListView.Items[indexI].Text = item2.Text;
-					this.nowUseListView.Items[indexI].ImageKey = item2.ImageKey;
+					System.Windows.Forms.ListViewItem selectedCopy = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI].Clone();
+					System.Windows.Forms.ListViewItem belowCopy = (System.Windows.Forms.ListViewItem)this.nowUseListView.Items[indexI + 1].Clone();
+					this.nowUseListView.Items[indexI + 1].Text = selectedCopy.Text;
+					this.nowUseListView.Items[indexI + 1].ImageKey = selectedCopy.ImageKey;
+					this.nowUseListView.Items[indexI].Text = belowCopy.Text;
+					this.nowUseListView.Items[indexI].ImageKey = belowCopy.ImageKey;
 
 					this.nowUseListView.Items[indexI + 1].Selected = true;
 					this.nowUseListView.Items[indexI + 1].Focused = true;
