@@ -29,7 +29,7 @@ namespace VRELib
         /// </summary>
         private int CheckPreConditions()
         {
-            int flag = -1;
+            int condition = -1;
             DSS.GUIControlLib.OpenDragonProfile.Profile Profile = null;
             DSS.PlayerLib.JobData Jobdata = new DSS.PlayerLib.JobData(vrEventOperation.JobData);
             if ((_objCfgWfVRRealTime.uiPromptJobData != 1) && (_objCfgWfVRDragonDM.uiPromptOpenDragonProfile != 1))
@@ -37,32 +37,32 @@ namespace VRELib
                 // First Condition
                 //m-Not Open From JobList
                 //m-Not Display Opendragon Dialog
-                flag = 1;
+                condition = 1;
             }
             else if ((_objCfgWfVRRealTime.uiPromptJobData == 1) && (_objCfgWfVRDragonDM.uiPromptOpenDragonProfile != 1))
             {
                 //Second Condition
                 //m-JobListOpen
                 //m-Not Bydefault Show Opendragon Profile
-                flag = 2;
+                condition = 2;
             }
             else if ((_objCfgWfVRRealTime.uiPromptJobData != 1) && (_objCfgWfVRDragonDM.uiPromptOpenDragonProfile == 1))
             {
                 // Third Condition
                 //m-Not Open from JobList
                 //m-Show Opendragon Profile
-                flag = 3;
+                condition = 3;
             }
             else if ((_objCfgWfVRRealTime.uiPromptJobData == 1) && (_objCfgWfVRDragonDM.uiPromptOpenDragonProfile == 1))
             {
                 // Fourth Condition
                 //m-joblistOpen
                 //m-ShowOpenDragon 
-                flag = 4;
+                condition = 4;
             }
-            // The if/else chain above covers every combination of the two switches, so flag is
+            // The if/else chain above covers every combination of the two switches, so condition is
             // always 1 to 4 and the default branch is never reached with the chain as it stands.
-            switch (flag)
+            switch (condition)
             {
                 case 1:
                     // Neither Open JobData nor Display Profile Dialog
