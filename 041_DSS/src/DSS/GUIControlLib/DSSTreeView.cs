@@ -1991,7 +1991,7 @@ namespace DSS.GUIControlLib
 		{
 			if (folderList == null)
 				return;
-			bool flag = false;
+			bool foundInList = false;
 			// Only nodes inside this folder's subtree, including the node itself, may be deleted.
 			// If the updated folder has no node, the walk below never matches and nothing is
 			// removed.
@@ -2005,7 +2005,7 @@ namespace DSS.GUIControlLib
 
 			foreach (FolderReference folder in NodeFolders)
 			{
-				flag = false;
+				foundInList = false;
 
 				// DSSTreeView内のフォルダとfoldelListに入っているもの（FolderOperationから取得している物）
 				// の比較を行う
@@ -2014,16 +2014,16 @@ namespace DSS.GUIControlLib
 					if (reference.FolderID == folder.FolderID
 						&& reference.FolderType == folder.FolderType)
 					{
-						flag = true;
+						foundInList = true;
 						break;
 					}
 				}
 
 				// A node is a candidate when its type and ID are missing from the fresh list,
 				// which was built from the updated folder and all its subfolders.
-				if (flag == false)
+				if (foundInList == false)
 				{
-					//flagがfalseなら、削除対象(ゴミ箱由来でネットワークが来てないと取得対象になってしまう） 親ノードフォルダIDを求める
+					//foundInListがfalseなら、削除対象(ゴミ箱由来でネットワークが来てないと取得対象になってしまう） 親ノードフォルダIDを求める
 					DSSTreeNode deleteNode = FindNode(Nodes, folder.FolderType, folder.FolderID, null, true, false);
 
 					// 更新フォルダの子孫ノードでないか確認する
@@ -2282,12 +2282,12 @@ namespace DSS.GUIControlLib
 			if (folder == null || node == null)
 				return (0);	// フォルダ/ノードなし
 			FolderType type = folder.FolderType;
-			int num = 0;
+			int itemCount = 0;
 			// 仕様書「文書トレイの表示数」の記載に従う
 			if (type == FolderType.DictationEmail || type == FolderType.DictationFTP
 				|| type == FolderType.OutboxForDictation || type == FolderType.PCSoftForDictation)
 			{
-				num = (int)folder.Contents;
+				itemCount = (int)folder.Contents;
 			}
 			else if (type == FolderType.FolderA || type == FolderType.FolderB || type == FolderType.FolderC
 				|| type == FolderType.FolderD || type == FolderType.FolderE || type == FolderType.FolderF
@@ -2303,29 +2303,29 @@ namespace DSS.GUIControlLib
 				if(UtilDataManager.GetInstance().ModuleType == OptionManagement.ModuleType.Transcription)
 				{
 
-					num = node.FinishedAllCount;
+					itemCount = node.FinishedAllCount;
 				}
 				else
 				{
-					num = 0;
+					itemCount = 0;
 				}
 			}
 			else if (type == FolderType.SpeechRecognitionQueue)
 			{
 				// The queue count comes from a delegate shared by every tree view. It is 0 until
 				// one is set.
-				num = CallGottenSRQueueItemCount();
+				itemCount = CallGottenSRQueueItemCount();
 			}
             else if(type == FolderType.Adaptation)
             {
-                num = node.FinishedAllCount;
+                itemCount = node.FinishedAllCount;
             }
             else if (type == FolderType.AdaptationWaitingList)
             {
                 // 適応学習データ待機リスト件数を取得する
-                num = CallToGetAdaptationWaitingListItemCount();
+                itemCount = CallToGetAdaptationWaitingListItemCount();
             }
-			return num;
+			return itemCount;
 		}
 
 		// SRキューのアイテム件数取得メソッド呼出
@@ -2367,11 +2367,11 @@ namespace DSS.GUIControlLib
 			if (node.TreeFolder == null)
 				return;
 			// 件数取得
-			int num = GetNumOfItems(node, node.TreeFolder);
+			int itemCount = GetNumOfItems(node, node.TreeFolder);
 			// Zero hides the number completely, so "(0)" is never shown.
-			if (num == 0)
+			if (itemCount == 0)
 				return;
-			string strNum = String.Format("({0})", num);
+			string strNum = String.Format("({0})", itemCount);
 			// 桁数描画
 			SizeF strSizeNum = g.MeasureString(strNum, node.NodeFont);
 			// The number is drawn just after the name. Example: a name 40 px wide at X=60 puts
