@@ -159,7 +159,7 @@ namespace DSS.GUIControlLib
             OptionManager option = UtilDataManager.GetInstance().OptionManager;
             CfgWfAdvancedDownload adDown = null;
             option.GetCfgWfAdvancedDownload(out adDown);
-            bool flag = false;
+            bool commonAutoDownload = false;
             // 個別設定が不可の場合は共通設定を参照する
             if(adDown.uiAdvancedDownload == 1)
             { 
@@ -168,10 +168,10 @@ namespace DSS.GUIControlLib
                 // by uiModelType: model type 1 (DM) reads DM_DownloadTray, any other TM_DownloadTray.
                 UInt32 devTypeVal = (option.uiModelType == 1) ? (UInt32)OptionManagement.FolderType.DM_DownloadTray : (UInt32)OptionManagement.FolderType.TM_DownloadTray;;
                 option.GetCfgFdFolder(devTypeVal, out commFolderFdFolder);
-                if (commFolderFdFolder != null && commFolderFdFolder.uiAutoDownload == 1) flag = true;
+                if (commFolderFdFolder != null && commFolderFdFolder.uiAutoDownload == 1) commonAutoDownload = true;
             }
             
-            if (flag) { return true; }
+            if (commonAutoDownload) { return true; }
 
             // Only the children of the first child of the root are scanned, and the first one with
             // auto-download enabled ends the search. Deeper folders and other branches are never

@@ -101,10 +101,10 @@ namespace DSS.GUIControlLib
 			{
 				var extension = new ExtensionIcon();
 
-				foreach (var obj in ContentList.SelectedDictations)
+				foreach (var dictation in ContentList.SelectedDictations)
 				{
 					// 拡張子の取得
-					var file = Path.GetExtension(obj.FileName);
+					var file = Path.GetExtension(dictation.FileName);
 
 					// リソースから対応したアイコンの取得
 					Icon icon;
@@ -114,7 +114,7 @@ namespace DSS.GUIControlLib
 
 					// リバルドマネージ対象であれば、「!?」アイコンを付加する．
 					// ⇒アイコン・キー共に変更する
-					if (WorkItemPropertiesUtility.IsExclamationmarkDictation(obj))
+					if (WorkItemPropertiesUtility.IsExclamationmarkDictation(dictation))
 					{
 						// Icon and key change together so a marked item's composite icon is stored
 						// under its own key, e.g. ".wav_!?", and never replaces the plain ".wav"
@@ -129,7 +129,7 @@ namespace DSS.GUIControlLib
 						_imageList.Images.Add(file, icon);
 					}
 
-					var lv = WorkItemToListItem(obj, file);
+					var lv = WorkItemToListItem(dictation, file);
 					_listviewItemList.Add(lv);
 				}
 
@@ -141,9 +141,9 @@ namespace DSS.GUIControlLib
 			{
 				var extension = new ExtensionIcon();
 
-				foreach (DocumentReference obj in ContentList.SelectedDocuments)
+				foreach (DocumentReference document in ContentList.SelectedDocuments)
 				{
-					var file = Path.GetExtension(obj.FileName);
+					var file = Path.GetExtension(document.FileName);
 
 					// リストへの登録はリバルドファイルアイコンを強創作してからにする
 					if (!_imageList.Images.ContainsKey(file))
@@ -155,7 +155,7 @@ namespace DSS.GUIControlLib
 						_imageList.Images.Add(file, icon);
 					}
 
-					var lv = WorkItemToListItem(obj, file);
+					var lv = WorkItemToListItem(document, file);
 					_listviewItemList.Add(lv);
 				}
 

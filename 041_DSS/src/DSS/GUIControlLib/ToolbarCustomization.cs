@@ -1281,7 +1281,7 @@ namespace DSS.GUIControlLib
 		{
 			canUseListView.Items.Clear();
 			canUseListView.Items.Add( GUIResourceLib.Glossary.GetString( 1939 ) );		//Blank
-			bool flag = true;
+			bool available = true;
 
 			//デフォルトで持っているツール
 			for( int k = 0; k < defaultToolButtonList[index].Count; k++ )
@@ -1296,17 +1296,17 @@ namespace DSS.GUIControlLib
 					{
 						if( defaultToolButtonList[index][k].ToolName == nowUseListView.Items[j].Text )
 							{
-							flag = false;
+							available = false;
 							break;
 						}
 					}
-					if( flag == true )
+					if( available == true )
 					{
 						canUseListView.Items.Add( defaultToolButtonList[index][k].ToolName, defaultToolButtonList[index][k].FileImageName );
 					}
 					// The flag is set back for the next catalog entry. Without this, one match
 					// would hide every later entry.
-					flag = true;
+					available = true;
 				}
 			}
 			
