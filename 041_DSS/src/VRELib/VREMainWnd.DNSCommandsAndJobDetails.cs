@@ -516,9 +516,9 @@ namespace VRELib
 
                 // Template list entries are offset by one relative to the combo because index 0 is
                 // "None". Index n maps to _olistTemplates[n - 1].
-                string str = _olistTemplates[nSelectedIndex - 1];
-                string sTemplateName = Path.GetFileName(str);
-                if (ChangeTemplate(str, nSelectedIndex))
+                string sTemplateFile = _olistTemplates[nSelectedIndex - 1];
+                string sTemplateName = Path.GetFileName(sTemplateFile);
+                if (ChangeTemplate(sTemplateFile, nSelectedIndex))
                 {
                     if (sTemplateName != string.Empty)
                     {

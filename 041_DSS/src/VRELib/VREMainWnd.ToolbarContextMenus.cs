@@ -804,21 +804,21 @@ namespace VRELib
                             ToolStripComboBox cmbBoxTBItem = vreFontToolbar.Items[j] as ToolStripComboBox;
                             if (cmbBoxTBItem != null)
                             {
-                                // A combo box with any other Name leaves str null, so it matches
+                                // A combo box with any other Name leaves menuText null, so it matches
                                 // no menu text that is set.
-                                string str = null;
+                                string menuText = null;
                                 if (cmbBoxTBItem.Name == "vreFontTBCmbFontName")
                                 {
-                                    str = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0232);
+                                    menuText = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0232);
                                 }
                                 else if (cmbBoxTBItem.Name == "vreFontTBCmbFontSize")
                                 {
-                                    str = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0233);
+                                    menuText = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0233);
                                 }
 
                                 // The comparison is made against the menu entry chosen by index,
                                 // so only the matching combo box is removed.
-                                if (vreContextMenuFont.Items[index].Text == str)
+                                if (vreContextMenuFont.Items[index].Text == menuText)
                                 {
                                     vreFontToolbar.Items.Remove(cmbBoxTBItem);
                                     break;
@@ -978,20 +978,20 @@ namespace VRELib
                         ToolStripComboBox cmbBoxTBItem = vreFontToolbar.Items[(int)i] as ToolStripComboBox;
                         if (cmbBoxTBItem != null)
                         {
-                            string str = null;
+                            string menuText = null;
                             if (cmbBoxTBItem.Name == "vreFontTBCmbFontName")
                             {
-                                str = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0232);
+                                menuText = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0232);
                             }
                             else if (cmbBoxTBItem.Name == "vreFontTBCmbFontSize")
                             {
-                                str = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0233);
+                                menuText = Glossary.GetStringTrimAccesskey(Glossary.LANGID.SDS_0233);
                             }
 
                             int k = 0;
                             for (k = 0; k < vreContextMenuFont.Items.Count; k++)
                             {
-                                if ((vreContextMenuFont.Items[k]).Text == str)
+                                if ((vreContextMenuFont.Items[k]).Text == menuText)
                                 {
                                     break;
                                 }
