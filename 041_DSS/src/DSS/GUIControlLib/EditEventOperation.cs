@@ -417,32 +417,32 @@ namespace DSS.GUIControlLib
 
         private string[] ChangePath(List<DictationReference> dictations)
         {
-            var array = new ArrayList();
+            var filePaths = new ArrayList();
 
             // Null entries are skipped, so the returned array can be shorter than the input list.
             foreach (DictationReference dictation in dictations)
             {
                 if (dictation != null)
                 {
-                    array.Add(dictation.FilePath);
+                    filePaths.Add(dictation.FilePath);
                 }
             }
-            return (string[])array.ToArray(typeof(string));
+            return (string[])filePaths.ToArray(typeof(string));
         }
 
 
         private string[] ChangePath(List<DocumentReference> documents)
         {
-            var array = new ArrayList();
+            var filePaths = new ArrayList();
 
             foreach (DocumentReference document in documents)
             {
                 if (document != null)
                 {
-                    array.Add(document.FilePath);
+                    filePaths.Add(document.FilePath);
                 }
             }
-            return (string[])array.ToArray(typeof(string));
+            return (string[])filePaths.ToArray(typeof(string));
         }
 
 
