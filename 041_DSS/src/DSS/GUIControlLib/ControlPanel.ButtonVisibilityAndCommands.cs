@@ -928,12 +928,11 @@ namespace DSS.GUIControlLib
 			}
 			set
 			{
-				int[] array = value;
 				// The existing marks are cleared before the new ones are added, so the array
 				// replaces the marks rather than merging with them. A null array throws after the
 				// clear has already happened.
 				indicator.ClearIndexMark();
-				foreach(int val in array)
+				foreach(int val in value)
 				{
 					indicator.AddIndexMark(val);
 				}
@@ -958,12 +957,11 @@ namespace DSS.GUIControlLib
 			}
 			set
 			{
-				DssVerbalComment[] array = value;
 				// Only the start and end times of each comment are passed to the indicator. Any
 				// other data in a DssVerbalComment is not kept, so the getter returns the
 				// indicator's own entries.
 				indicator.ClearVarbalComment();
-				foreach(DssVerbalComment val in array)
+				foreach(DssVerbalComment val in value)
 				{
 					indicator.AddVarbalComment(val.StartTime,val.EndTime);
 				}
