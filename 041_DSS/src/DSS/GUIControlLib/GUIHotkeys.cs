@@ -404,95 +404,95 @@ namespace DSS.GUIControlLib
                     switch (cfgUsKeybrdCmd.uiName)
                     {
                         case (uint)CommandEntity.CommandID.PlayStop:
-                            gui = ( GUIHotkeyInfo )new PlayStop();
+                            gui = new PlayStop();
                             break;
                         case (uint)CommandEntity.CommandID.Stop:
-                            gui = (GUIHotkeyInfo)new Stop();
+                            gui = new Stop();
                             break;
                         case (uint)CommandEntity.CommandID.FastForward:
-                            gui = ( GUIHotkeyInfo )new FastFoward();
+                            gui = new FastFoward();
                             break;
                         case (uint)CommandEntity.CommandID.Rewind:
-                            gui = (GUIHotkeyInfo)new Rewind();
+                            gui = new Rewind();
                             break;
                         case (uint)CommandEntity.CommandID.NextIndexMark:
-                            gui = (GUIHotkeyInfo)new NextIndexMark();
+                            gui = new NextIndexMark();
                             break;
                         case (uint)CommandEntity.CommandID.PreviousIndexMark:
-                            gui = (GUIHotkeyInfo)new PreviousIndexMark();
+                            gui = new PreviousIndexMark();
                             break;
                         case (uint)CommandEntity.CommandID.NextVerbalComment:
-                            gui = (GUIHotkeyInfo)new NextVerbalComment();
+                            gui = new NextVerbalComment();
                             break;
                         case (uint)CommandEntity.CommandID.PreviousVerbalComment:
-                            gui = (GUIHotkeyInfo)new PreviousVerbalComment();
+                            gui = new PreviousVerbalComment();
                             break;
                         case (uint)CommandEntity.CommandID.JumpToTop:
-                            gui = (GUIHotkeyInfo)new JumpToTop();
+                            gui = new JumpToTop();
                             break;
                         case (uint)CommandEntity.CommandID.JumpToEnd:
-                            gui = (GUIHotkeyInfo)new JumpToEnd();
+                            gui = new JumpToEnd();
                             break;
                         case (uint)CommandEntity.CommandID.VolumeUp:
-                            gui = (GUIHotkeyInfo)new VolumeUp();
+                            gui = new VolumeUp();
                             break;
                         case (uint)CommandEntity.CommandID.VolumeDown:
-                            gui = (GUIHotkeyInfo)new VolumeDown();
+                            gui = new VolumeDown();
                             break;
                         case (uint)CommandEntity.CommandID.SpeedUp:
-                            gui = (GUIHotkeyInfo)new SpeedUp();
+                            gui = new SpeedUp();
                             break;
                         case (uint)CommandEntity.CommandID.SpeedDown:
-                            gui = (GUIHotkeyInfo)new SpeedDown();
+                            gui = new SpeedDown();
                             break;
                         case (uint)CommandEntity.CommandID.ToneUp:
-                            gui = (GUIHotkeyInfo)new ToneUp();
+                            gui = new ToneUp();
                             break;
                         case (uint)CommandEntity.CommandID.ToneDown:
-                            gui = (GUIHotkeyInfo)new ToneDown();
+                            gui = new ToneDown();
                             break;
                         case (uint)CommandEntity.CommandID.NoiseCansellation:
-                            gui = (GUIHotkeyInfo)new NoiseCansellation();
+                            gui = new NoiseCansellation();
                             break;
                         case (uint)CommandEntity.CommandID.InsertIndexMark:
-                            gui = (GUIHotkeyInfo)new InsertIndexMark();
+                            gui = new InsertIndexMark();
                             break;
                         case (uint)CommandEntity.CommandID.DeleteIndexMark:
-                            gui = (GUIHotkeyInfo)new DeleteIndexMark();
+                            gui = new DeleteIndexMark();
                             break;
                         case (uint)CommandEntity.CommandID.DictationInstructionComment:
-                            gui = (GUIHotkeyInfo)new DictationInstructionComment();
+                            gui = new DictationInstructionComment();
                             break;
                         case (uint)CommandEntity.CommandID.SwitchPlaybackViewMode:
-                            gui = (GUIHotkeyInfo)new SwitchPlaybackViewMode();
+                            gui = new SwitchPlaybackViewMode();
                             break;
                         case (uint)CommandEntity.CommandID.SwitchRemainLengthIndication:
-                            gui = (GUIHotkeyInfo)new SwitchRemainLengthIndication();
+                            gui = new SwitchRemainLengthIndication();
                             break;
                         case (uint)CommandEntity.CommandID.BackToTheMainWindow:
-                            gui = (GUIHotkeyInfo)new BackToTheMainWindow();
+                            gui = new BackToTheMainWindow();
                             break;
                         case (uint)CommandEntity.CommandID.Finished:
-                            gui = (GUIHotkeyInfo)new Finished();
+                            gui = new Finished();
                             break;
                         case (uint)CommandEntity.CommandID.Pending:
-                            gui = (GUIHotkeyInfo)new Pending();
+                            gui = new Pending();
                             break;
                         case (uint)CommandEntity.CommandID.GoNextFile:
-                            gui = (GUIHotkeyInfo)new GoNextFile();
+                            gui = new GoNextFile();
                             break;
                         case (uint)CommandEntity.CommandID.FinishedAndGoNextFile:
-                            gui = (GUIHotkeyInfo)new FinishedAndGoNextFile();
+                            gui = new FinishedAndGoNextFile();
                             break;
                         case (uint)CommandEntity.CommandID.PendingAndGoNextFile:
-                            gui = (GUIHotkeyInfo)new PendingAndGoNextFile();
+                            gui = new PendingAndGoNextFile();
                             break;
                     }
                     // Commands not listed in the switch are ignored. A second command on the same
                     // stroke throws in Add, which ends SetHokey's remaining init steps.
                     if (gui != null)
                     {
-                        playbackTable.Add((object)cfgUsKeybrdCmd.uiStorake , (GUIHotkeyInfo)gui);
+                        playbackTable.Add(cfgUsKeybrdCmd.uiStorake , (GUIHotkeyInfo)gui);
                         SetHotkey((Keys)cfgUsKeybrdCmd.uiStorake);
                     }
                 }
@@ -512,8 +512,8 @@ namespace DSS.GUIControlLib
                     switch (cfgUsKeybrdCmd.uiName)
                     {
                         case (uint)CommandEntity.CommandID.PropertyView:
-                            object gui = (GUIHotkeyInfo)new PropertyView();
-                            playbackTable.Add((object)cfgUsKeybrdCmd.uiStorake, (GUIHotkeyInfo)gui);
+                            object gui = new PropertyView();
+                            playbackTable.Add(cfgUsKeybrdCmd.uiStorake, (GUIHotkeyInfo)gui);
                             SetHotkey((Keys)cfgUsKeybrdCmd.uiStorake);
                             break;
                     }
@@ -547,52 +547,52 @@ namespace DSS.GUIControlLib
                     switch (cfgUsKeybrdCmd.uiName)
                     {
                         case (uint)CommandEntity.CommandID.Record:
-                            gui = (GUIHotkeyInfo)new Record();
+                            gui = new Record();
                             break;
                         case (uint)CommandEntity.CommandID.RecordVerbalComment:
-                            gui = (GUIHotkeyInfo)new RecordVerbalComment();
+                            gui = new RecordVerbalComment();
                             break;
                         case (uint)CommandEntity.CommandID.SwitchPriority:
-                            gui = (GUIHotkeyInfo)new SwitchPriority();
+                            gui = new SwitchPriority();
                             break;
                         case (uint)CommandEntity.CommandID.SwitchDictation:
-                            gui = (GUIHotkeyInfo)new SwitchDictation();
+                            gui = new SwitchDictation();
                             break;
                         case (uint)CommandEntity.CommandID.Switchmode:
-                            gui = (GUIHotkeyInfo)new Switchmode();
+                            gui = new Switchmode();
                             break;
                         case (uint)CommandEntity.CommandID.PendingDictation:
-                            gui = (GUIHotkeyInfo)new PendingDictation();
+                            gui = new PendingDictation();
                             break;
                         case (uint)CommandEntity.CommandID.FinishDictation:
-                            gui = (GUIHotkeyInfo)new FinishDictation();
+                            gui = new FinishDictation();
                             break;
                         case (uint)CommandEntity.CommandID.ChangeSavingFolder:
-                            gui = (GUIHotkeyInfo)new ChangeSavingFolder();
+                            gui = new ChangeSavingFolder();
                             break;
                         case (uint)CommandEntity.CommandID.SendNotSendDictation:
-                            gui = (GUIHotkeyInfo)new SendNotSendDictation();
+                            gui = new SendNotSendDictation();
                             break;
                         case (uint)CommandEntity.CommandID.DeleteInstructionComment:
-                            gui = (GUIHotkeyInfo)new DeleteInstructionComment();
+                            gui = new DeleteInstructionComment();
                             break;
                         // Div-Add-Sta
                         case (uint)CommandEntity.CommandID.Undo:
-                            gui = (GUIHotkeyInfo)new Undo();
+                            gui = new Undo();
                             break;
                         case (uint)CommandEntity.CommandID.Redo:
-                            gui = (GUIHotkeyInfo)new Redo();
+                            gui = new Redo();
                             break;
                         // Div-Add-End
                         case (uint)CommandEntity.CommandID.CancelDictation:
-                            gui = (GUIHotkeyInfo)new CancelDictation();
+                            gui = new CancelDictation();
                             break;
                     }
                     if (gui != null)
                     {
                         // A stroke present here and in the playback table is kept in both;
                         // ExcuteHotKey then prefers this table for DirectRecording.
-                        directRecordingTable.Add((object)cfgUsKeybrdCmd.uiStorake ,(GUIHotkeyInfo)gui);
+                        directRecordingTable.Add(cfgUsKeybrdCmd.uiStorake ,(GUIHotkeyInfo)gui);
                         SetHotkey((Keys)cfgUsKeybrdCmd.uiStorake);
                     }
                 }
@@ -628,29 +628,29 @@ namespace DSS.GUIControlLib
                     switch (cfgUsKeybrdCmd.uiName)
                     {
                         case (uint)CommandEntity.CommandID.NewDictation:
-                            gui = (GUIHotkeyInfo)new NewDictation();
+                            gui = new NewDictation();
                             break;
                         case (uint)CommandEntity.CommandID.EditDictation:
-                            gui = (GUIHotkeyInfo)new EditDictation();
+                            gui = new EditDictation();
                             break;
                         case (uint)CommandEntity.CommandID.DoRealTimeVoiceRecognition:
-                            gui = (GUIHotkeyInfo)new DoRealTimeVoiceRecognition();
+                            gui = new DoRealTimeVoiceRecognition();
                             break;
                         case (uint)CommandEntity.CommandID.HotkeysOnOff:
-                            gui = (GUIHotkeyInfo)new HotkeysOnOff();
+                            gui = new HotkeysOnOff();
                             break;
                         case (uint)CommandEntity.CommandID.DownLoadAll:
-                            gui = (GUIHotkeyInfo)new DownLoadAll();
+                            gui = new DownLoadAll();
                             break;
                         case (uint)CommandEntity.CommandID.StartTranscription:
-                            gui = (GUIHotkeyInfo)new StartTranscription();
+                            gui = new StartTranscription();
                             break;
                     }
 
 
                     if (gui != null)
                     {
-                        generalTable.Add((object)cfgUsKeybrdCmd.uiStorake, (GUIHotkeyInfo)gui);
+                        generalTable.Add(cfgUsKeybrdCmd.uiStorake, (GUIHotkeyInfo)gui);
                         SetHotkey((Keys)cfgUsKeybrdCmd.uiStorake);
                     }
                 }
