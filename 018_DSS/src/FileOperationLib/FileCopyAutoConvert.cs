@@ -111,14 +111,12 @@ namespace DSS.FileOperationLib
 		/// </summary>
 		private bool bEncryptFolder = false;
 
-		//#8974 + 暗号化時のフォーマット追加
+		//暗号化時のフォーマット追加
 		/// <summary>
 		/// 暗号化フォーマット
 		/// </summary>
 		private EncryptionFormatType encryptionFormat = EncryptionFormatType.DS2;
-		//#8974 -
 
-		//#9067 +
 		/// <summary>
 		/// 暗号化情報を取得するための定義
 		/// </summary>
@@ -131,30 +129,22 @@ namespace DSS.FileOperationLib
 		}
 		private EncryptType encryptedInfo_Type = EncryptType.Unknown;       //暗号化情報 type
 		private string encryptedInfo_Password = null;                       //暗号化情報 password
-		//#9067 -
-		//8523 + 置き換えで上書きされた場合の対応用
+		//置き換えで上書きされた場合の対応用
 		/// <summary>
 		///  強制的にリネームを行うか
 		/// </summary>
 		private bool bForceRename = false;
-		//8523 -
-		//#1315 + ゴミ箱生成のための情報を保持しておく
+		//ゴミ箱生成のための情報を保持しておく
 		private TrashDictationInfo trashInfo = null;
 
-		//課題000267対応 +
 		private bool bSameFomat = false;
-		//課題000267対応 -
 		
-		//課題000247
 		private bool bCopyManagementFile = true;
 
-		//課題000258 +
 		private bool bDoOverwrite = false;
-		//課題000258 -
 
-		//Issue466 + Colloquy Transfer with Query and Search using Addin
+		//Colloquy Transfer with Query and Search using Addin
 		private int onlineFolder = -1;			//ネットワーク状況が変更されたかどうかを監視するためのフラグ
-		//Issue466 -
 		internal void CheckEncryptPassword()
 		{
 			//205+
@@ -253,7 +243,6 @@ namespace DSS.FileOperationLib
 						{
 							workItem.ReplyEncryption = new ReplyEncryption(ReplyEncryption.EncryptionPlace.Folder, encryptPassword);
 						}
-                        //#10770
                         if (FileOperation.Instance.Processor.MyModuleType == ModuleType.TranscriptionModule)
                         {
 							if (this.destFolder.FolderType == FolderType.DictationEmail ||
@@ -399,28 +388,23 @@ namespace DSS.FileOperationLib
 			}
 		}
 
-		//課題000247 +
 		internal bool CopyManagementFile
 		{
 			get { return bCopyManagementFile; }
 			set { bCopyManagementFile = value; }
 		}
-		//課題000247 -
-		//8523 + 置き換えで上書きされた場合の対応用
+		//置き換えで上書きされた場合の対応用
 		internal bool ForceRename
 		{
 			get { return bForceRename; }
 			set { bForceRename = value; }
 		}
-		//8523 -
 
-		//課題000258 +
 		internal bool IsOverwriteSelected
 		{
 			get { return bDoOverwrite; }
 			set { bDoOverwrite = value; }
 		}
-		//課題000258 -
 
 		/// <summary>
 		/// 出力ファイル名
@@ -581,7 +565,6 @@ namespace DSS.FileOperationLib
 			}
 		}
 
-		//#1315 +
 		/// <summary>
 		/// ゴミ箱作成仕様に対応させるための情報
 		/// </summary>
@@ -590,7 +573,6 @@ namespace DSS.FileOperationLib
 			get { return trashInfo; }
 			set { trashInfo = value; }
 		}
-		//#1315 -
 
 		internal bool IsTrue(uint ui)
 		{
@@ -648,7 +630,6 @@ namespace DSS.FileOperationLib
 			return ret;
 		}
 
-		//#9067 +
 		/// <summary>
 		/// 処理結果の暗号化情報を取得
 		/// </summary>
@@ -694,7 +675,6 @@ namespace DSS.FileOperationLib
 				encryptedInfo_Password = encryptPassword;
 			}
 		}
-		//#9067 -
 
 		/// <summary>
 		/// 1ファイルの自動変換・コピー処理を実行する
@@ -1018,7 +998,7 @@ namespace DSS.FileOperationLib
 					newWorkItem.IsAdaptationData = true;
 
 					// Adaptation data always starts with a transcription duration of 0.
-					newWorkItem.TranscriptionDuration = 0;        // #10535
+					newWorkItem.TranscriptionDuration = 0;
 
 
 					DictationXML dictXML = new DictationXML(newWorkItem.FilePath, newWorkItem.ObjectKind);
@@ -1038,7 +1018,6 @@ namespace DSS.FileOperationLib
 			return ret;
 		}
 
-		#region 課題000267対応
 		/// <summary>
 		/// 同形式(dss⇔dss、ds2⇔ds2、wav⇔wav)の変換だけ行うかのフラグ設定
 		/// </summary>
@@ -1046,7 +1025,6 @@ namespace DSS.FileOperationLib
 		{
 			bSameFomat = true;
 		}
-		#endregion
 
 		/// <summary>
 		/// アダプテーションデータ作成用の原稿のコピー
@@ -1132,9 +1110,7 @@ namespace DSS.FileOperationLib
 					newWorkItem.GUID = Guid.NewGuid();
 					if (Folder.IsNetworkFolder(newWorkItem.FolderPath))
 					{
-						//課題000547
 						newWorkItem.Location = LocationStatus.OnNetwork;
-						//課題000547
 					}
 					newWorkItem.LastMovedDate = DateTime.Now;
 
@@ -1257,9 +1233,7 @@ namespace DSS.FileOperationLib
 					newWorkItem.FolderPath = System.IO.Path.GetDirectoryName(destPath);
 					newWorkItem.FileName = System.IO.Path.GetFileName(destPath);
 					newWorkItem.InstructionCommentName = (destICPath != null) ? System.IO.Path.GetFileName(destICPath) : "";
-					//#1315 +
 					newWorkItem.VRWorkDoc = String.IsNullOrWhiteSpace(destVRTempDocPath) ? "" : destVRTempDocPath;
-					//#1315 -
 
 					if (copy)
 					{
@@ -1267,9 +1241,7 @@ namespace DSS.FileOperationLib
 					}
 					if (Folder.IsNetworkFolder(newWorkItem.FolderPath))
 					{
-						//課題000547
 						newWorkItem.Location = LocationStatus.OnNetwork;
-						//課題000547
 					}
 					newWorkItem.LastMovedDate = DateTime.Now;
 					if (folder.MyFolderType != FolderType.Backup)
@@ -1395,7 +1367,7 @@ namespace DSS.FileOperationLib
 				// decrypt share, so later progress ranges stay aligned.
 				if (IsTrue(process & PROCESSJOB_CONVERT)) //変換あり
 				{
-					//課題000267対応 +同形式変換の場合は変換を行わなずに暗号化Exe
+					//同形式変換の場合は変換を行わなずに暗号化Exe
 					if (bSameFomat)
 					{
 						if (IsTrue(process & PROCESSJOB_DECRYPT))
@@ -1420,7 +1392,6 @@ namespace DSS.FileOperationLib
 							currentProcess++;
 						}
 					}
-					//課題000267対応 -
 					else
 					{
 						ret = ConvertExec(currentProcess, progPer, ref destPathTemp, orgPath, destInstCommentPathTemp, ref orgPathTemp, ref orgInstCommentPathTemp, out convertItem);
@@ -1428,12 +1399,11 @@ namespace DSS.FileOperationLib
 						currentProcess++;
 						if (IsTrue(process & PROCESSJOB_DECRYPT))
 						{
-							/// 課題000295
 							currentProcess++;
 						}
 					}
 				}
-				else if (IsTrue(process & PROCESSJOB_DECRYPT)) //課題000234対応 ここから
+				else if (IsTrue(process & PROCESSJOB_DECRYPT))
 				{
 					ret = DecryptExec(currentProcess, progPer, ref destPathTemp, ref destInstCommentPathTemp, ref orgPathTemp, ref orgInstCommentPathTemp);
 					if (ret != ResultCode.Continue)
@@ -1469,9 +1439,9 @@ namespace DSS.FileOperationLib
 					FileOperationUtilities.DeleteItemFileSet(workItem);
 				}
 				else if (IsTrue(process & PROCESSJOB_CONVERT))
-				{	//#3424 ジョブの戻りが発生するのは変換が入った時のみ
+				{	//ジョブの戻りが発生するのは変換が入った時のみ
 					//!!!!! - ここは「このまま処理を続けると重複したJobNumberが作られそう」と判断して動作するごまかし処理 !!!!
-					//###課題000267 - 同形式の場合は以下を走らせると掛け合わせしていたものを出力で受け取るので、出力で上書きで行く
+					//同形式の場合は以下を走らせると掛け合わせしていたものを出力で受け取るので、出力で上書きで行く
 					newWorkItem.LinkFilePath = String.Empty;
 				}
 
@@ -1578,22 +1548,16 @@ namespace DSS.FileOperationLib
 			// 新しいWorkItemを作成
 			List<string> exts = new List<string>();
 			//ファイル作成
-			//課題000354 +
 			exts.Add(Path.GetExtension(destPath).ToUpper());
 			WorkItemProperties tmpWorkItem = (convertItem != null) ? new WorkItemProperties(convertItem) : new WorkItemProperties(workItem);
-			//課題000354 -
 			tmpWorkItem.FolderPath = System.IO.Path.GetDirectoryName(destPath);
 			if (DSS.FolderLib.Folder.IsNetworkFolder(destPath))
 			{
-				//課題000547
 				tmpWorkItem.Location = LocationStatus.OnNetwork;
-				//課題000547
 			}
 			tmpWorkItem.FileName = System.IO.Path.GetFileName(destPath);
 			tmpWorkItem.InstructionCommentName = (destICPath != null) ? System.IO.Path.GetFileName(destICPath) : "";
-			//#1315 +
 			tmpWorkItem.VRWorkDoc = String.IsNullOrWhiteSpace(destVRTempDocPath) ? String.Empty : destVRTempDocPath;
-			//#1315 -
 
 			if (IsTrue(process & PROCESSJOB_ENCRYPT))
 			{
@@ -1613,7 +1577,6 @@ namespace DSS.FileOperationLib
 				tmpWorkItem.GUID = Guid.NewGuid();
 			}
 
-			//課題000386 +
 			//録音時間の取得
 			//録音時間が取得できない場合は入力元の録音時間
 			//それもない場合は暗号化されていなければヘッダから時間取得を行う
@@ -1626,7 +1589,7 @@ namespace DSS.FileOperationLib
 				}
 				else if (!tmpWorkItem.IsEncrypted)
 				{
-					//課題000386　- コピーによりRecordingTimeが０になってしまう
+					//コピーによりRecordingTimeが０になってしまう
 					//## + 013V002対応 BugID.19
 					try
 					{
@@ -1646,7 +1609,6 @@ namespace DSS.FileOperationLib
 					//## - 013V002対応 BugID.19
 				}
 			}
-			//課題000386 -
 
 			if (folder != null)
 			{
@@ -1695,7 +1657,7 @@ namespace DSS.FileOperationLib
 									deleteTrashInfo.RecordDate = DateTime.Now;
 									deleteTrashInfo.FolderPath = System.IO.Path.GetDirectoryName(destPath);
 								}
-								deleteTrashInfo.VRWorkDocName = System.IO.Path.GetFileName(destVRTempDocPath);  //課題000256
+								deleteTrashInfo.VRWorkDocName = System.IO.Path.GetFileName(destVRTempDocPath);
 								if (orgVRTempDocPath.ToUpper() != srcVRTempDocPath.ToUpper())
 								{
 									// 移動削除
@@ -1750,7 +1712,6 @@ namespace DSS.FileOperationLib
 						// when copying, but never in a Backup folder.
 						if ((!workItemExists || copy) && folder.MyFolderType != FolderType.Backup)
 						{
-							//課題000336
 							//変換がなくても輻輳処理の恐れがあるため必要に応じてJobNo戻しする
 							FileOperationUtilities.SetNewJobNumber(newWorkItem, false);
 						}
@@ -1806,7 +1767,6 @@ namespace DSS.FileOperationLib
 				String srcManageFile = DictationXML.GetManagementFileName(orgPath);
 				String destManageFile = DictationXML.GetManagementFileName(destPath);
 
-				//課題000256
 				//ゴミができることはないパターン
 				try
 				{
@@ -1928,7 +1888,7 @@ namespace DSS.FileOperationLib
 		private ResultCode ConvertExec(int currentProcess, int progRange, ref string destPath, string orgPath, string destICPath, ref string srcPath, ref string srcICPath, out WorkItemProperties convertItem)
 		{
 			ResultCode ret = ResultCode.Continue;
-			convertItem = null;    // 課題000354 + +
+			convertItem = null;
 			Logging.Info(className, "Execute", "Convert");
 			destPath = ConvertRename(destPath);
 
@@ -1939,7 +1899,6 @@ namespace DSS.FileOperationLib
             //変換の実行
             FormatConverter fc = new FormatConverter();
 
-            // 課題000347
 			DictationReference sourceRef = new DictationReference(new WorkItemProperties(workItem)
 			{
 				FolderPath = System.IO.Path.GetDirectoryName(srcPath),
@@ -1947,9 +1906,8 @@ namespace DSS.FileOperationLib
 				InstructionCommentName = (srcICPath != null) ? System.IO.Path.GetFileName(srcICPath) : ""
 			});
 
-            // 課題000347 + 処理変更（glfを経由させるケースでの正常動作を行わせるため）
+            // 処理変更（glfを経由させるケースでの正常動作を行わせるため）
             DictationReference destinationRef = new DictationReference(new WorkItemProperties() { FolderPath = Path.GetDirectoryName(destPath), FileName = Path.GetFileName(destPath), InstructionCommentName = (destICPath != null) ? Path.GetFileName(destICPath) : "" });
-            // 課題000347 -
 
 			//変換処理
 			//復号化は行わない
@@ -1971,7 +1929,6 @@ namespace DSS.FileOperationLib
 					}
 					else if (status == ConverterStatus.Complete)
 					{
-						// 課題000354
 						//変換後のファイル名・パスを返值
 						convertItem = fc.assumedDestDictations[0];
 						break;
@@ -2004,7 +1961,6 @@ namespace DSS.FileOperationLib
 			}
 
 			srcPath = destPath;
-			// 課題000347
 			srcICPath = (destICPath != null) ? FileOperationUtilities.GetInstructionCommentFileName(destPath) : null;
 
 			// エラー時は途中退出する前にいろいろ後始末
@@ -2019,7 +1975,6 @@ namespace DSS.FileOperationLib
 			return ret;
 		}
 
-		//課題000267対応 +
 		/// <summary>
 		/// 同形式変換の場合に実行される実行ファイル処理
 		/// </summary>
@@ -2070,7 +2025,6 @@ namespace DSS.FileOperationLib
 			}
 			return ret;
 		}
-		//課題000267対応 -
 
 		/// <summary>
 		/// 暗号化処理部
@@ -2098,7 +2052,7 @@ namespace DSS.FileOperationLib
 			progressMax = (srcICPath != null) ? Math.Min((progressMin + (progRange / 2)), 99) : Math.Min((progressMin + progRange - 1), 99);
 
 			ret = FileOperationUtilities.ConvertHeaderResult(DssCryptMulti.EncryptFile(destPath, srcPath,
-				encryptPassword, EncDecCallback, 0, false, /*#8974*/encryptionFormat));
+				encryptPassword, EncDecCallback, 0, false, encryptionFormat));
 
 			if (ret == ResultCode.Continue && srcICPath != null)
 			{
@@ -2108,7 +2062,7 @@ namespace DSS.FileOperationLib
 				destICPath = EncryptRename(destICPath);
 				if (String.Compare(destICPath, srcICPath, true) == 0) destICPath = GetTempPath(destICPath);
 
-				ret = FileOperationUtilities.ConvertHeaderResult(DssCryptMulti.EncryptFile(destICPath, srcICPath, encryptPassword, EncDecCallback, 0, false, /*#8974*/encryptionFormat));
+				ret = FileOperationUtilities.ConvertHeaderResult(DssCryptMulti.EncryptFile(destICPath, srcICPath, encryptPassword, EncDecCallback, 0, false, encryptionFormat));
 			}
 
 			//使わなくなった一時ファイルを削る
@@ -2301,7 +2255,7 @@ namespace DSS.FileOperationLib
 			return destPath;
 		}
 
-		//8523 + 置き換えで上書きされた場合の対応用
+		//置き換えで上書きされた場合の対応用
 		/// <summary>
 		/// 置き換えで飛ばされた場合もリネーム
 		/// </summary>
@@ -2316,7 +2270,6 @@ namespace DSS.FileOperationLib
 			}
 			return destPath;
 		}
-		//8523 -
 
 		/// <summary>
 		/// 進捗状況更新

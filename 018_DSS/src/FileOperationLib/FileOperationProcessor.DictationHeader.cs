@@ -63,7 +63,6 @@ namespace DSS.FileOperationLib
 					return ResultCode.VOICE_NOT_FOUND;
 				}
 
-#region DSS-1501
 				//------------------------------------------------------------
 				//Execute Command validation
 				//------------------------------------------------------------
@@ -146,7 +145,6 @@ namespace DSS.FileOperationLib
 				{
 					return ResultCode.COMMAND_CANCELED;
 				}
-#endregion
 			}
 
 			// The overload taking calledFromEditJobData last does the actual edit; when

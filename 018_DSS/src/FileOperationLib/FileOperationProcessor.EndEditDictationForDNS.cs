@@ -212,7 +212,7 @@ namespace DSS.FileOperationLib
                 if (isDifferetnFolder)
                 {
                     dictationXML = new DictationXML(Path2.Combine(dstFolderTargetPath, saveFileName));
-                    //Fixed Bug 14273: Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
+                    //Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
                     dictationXML.Lock();
 
                     // When the management file has no data yet, the item keeps only its new folder
@@ -278,7 +278,7 @@ namespace DSS.FileOperationLib
                     {
                         if (!targetDictationRef.EditHistory.Equals(workItem.EditHistory))
                         {
-                            //Fix for Bug 13331: Duplicated History Log in DSR, when DNS and WSO are editing the dictaiton.
+                            //Duplicated History Log in DSR, when DNS and WSO are editing the dictaiton.
                             workItem.EditHistory = new Queue<EditJobHistory>(targetDictationRef.EditHistory.ToArray());
                         }
                     }
@@ -417,7 +417,7 @@ namespace DSS.FileOperationLib
 
                 //Make and update XML definition file.
                 dictationXML = new DictationXML(saveFilePath);
-                //Fixed Bug 14273: Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
+                //Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
                 dictationXML.Lock();
                 dictationXML.LoadFromManageFile();
                 // For RECORDING or FINISHED the XML takes the new state. For STAND_BY the process,
@@ -480,7 +480,7 @@ namespace DSS.FileOperationLib
                 dictationXML.CompletedDate = workItem.CompletedDate;
                 dictationXML.ValidateDictationXML("EndEditDictation_ForDNS");
                 dictationXML.Save(workItem);
-                //Fixed Bug 14273: Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
+                //Interruption of copy in middle of copy can cause file lock during EndEditDictation Op
                 dictationXML.Unlock();
 
                 //Synchra Work Item Status...
@@ -600,7 +600,7 @@ namespace DSS.FileOperationLib
                             }
                         }
                         if (isEnabledAutoAdaptation)
-                        {   //Bug 16885: Set Folder Attributes-->Disable VR...Even if the File type has Automatic VR Enabled.
+                        {   //Set Folder Attributes-->Disable VR...Even if the File type has Automatic VR Enabled.
                             Boolean infinitLoop = false;
                             // Copying for recognizer training is retried each time the user picks
                             // Retry. Cancel ends the loop, and the save still counts as

@@ -17,7 +17,7 @@ using System.Linq;
 
 namespace DSS.FileOperationLib
 {
-    partial class FileOperationProcessor          // SP-3623 CC12 2020/02/27 Mod for W.P.M.E 2019R2 partial class
+    partial class FileOperationProcessor
     {
 
         private ChangeFolderAttribute CopyFolderDataToOption(FolderManageInfo folderInfo, FolderReference srcFolder)
@@ -85,10 +85,10 @@ namespace DSS.FileOperationLib
                     furattr = ChangeFolderAttribute.Ownership;
                 }
             }
-            if (SetSupprotDocumentTypeInfoToOption(destFolder, srcFolder))  // SP-4317 20210806
-            {                                                               // SP-4317 20210806
-                furattr = ChangeFolderAttribute.SupportDocument;            // SP-4317 20210806
-            }                                                               // SP-4317 20210806
+            if (SetSupprotDocumentTypeInfoToOption(destFolder, srcFolder))
+            {
+                furattr = ChangeFolderAttribute.SupportDocument;
+            }
 
             // Rule
             if (SetAutoDownloadInfoToOption(destFolder, srcFolder))
@@ -246,9 +246,9 @@ namespace DSS.FileOperationLib
                   cfgFolder1.strSyncFolderNameUser != cfgFolder2.strSyncFolderNameUser ||
                   cfgFolder1.strEncryptionFormatGroup != cfgFolder2.strEncryptionFormatGroup ||
                   cfgFolder1.strEncryptionFormatUser != cfgFolder2.strEncryptionFormatUser ||
-                  cfgFolder1.strSupprotDocumentType != cfgFolder2.strSupprotDocumentType ||         // SP-4317 20210806
-                  cfgFolder1.strSupprotDocumentTypeGroup != cfgFolder2.strSupprotDocumentTypeGroup || // SP-4317 20210806
-                  cfgFolder1.strSupprotDocumentTypeUser != cfgFolder2.strSupprotDocumentTypeUser       // SP-4317 20210806
+                  cfgFolder1.strSupprotDocumentType != cfgFolder2.strSupprotDocumentType ||
+                  cfgFolder1.strSupprotDocumentTypeGroup != cfgFolder2.strSupprotDocumentTypeGroup ||
+                  cfgFolder1.strSupprotDocumentTypeUser != cfgFolder2.strSupprotDocumentTypeUser
              )
             {
                 return true;

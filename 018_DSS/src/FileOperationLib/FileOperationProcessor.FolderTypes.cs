@@ -851,7 +851,6 @@ namespace DSS.FileOperationLib
                 oenershipEnabled = true;
             }
 
-            // DSS-5291
             if (this.myModuleType == ModuleType.TranscriptionModule)
             {
                 if (oenershipEnabled == true)

@@ -224,7 +224,7 @@ namespace DSS.FileOperationLib
 						workItem.DictationStatus = DictationStatus.Download;
 					}
 
-					// #694 ネットワークフォルダの場合はLocationを確認
+					// ネットワークフォルダの場合はLocationを確認
 					if (Folder.IsNetworkFolder(workItem.FolderPath))
 					{
 						// ネットワーク上にあるアイテムの場合、ローケーションを変更する
@@ -416,7 +416,7 @@ namespace DSS.FileOperationLib
 					{
 						workItem.FolderPath = fileInfo.DirectoryName;
 					}
-					// #694 ネットワークフォルダの場合はLocationを変更する
+					// ネットワークフォルダの場合はLocationを変更する
 					// 【起動引数有りの場合】ミドルフォルダベースに存在していないファイルの場合はNetWorkにする
 					if (Folder.IsNetworkFolder(workItem.FolderPath) == true)
 					{
@@ -501,7 +501,7 @@ namespace DSS.FileOperationLib
 						workItem.FileSize = fileInfo.Length;
 					}
 					catch (Exception) { }
-					// #694 ネットワークフォルダの場合はLocationを変更する
+					// ネットワークフォルダの場合はLocationを変更する
 					// 【起動引数有りの場合】ミドルフォルダベースに存在していないファイルの場合はNetWorkにする
 					if (Folder.IsNetworkFolder(workItem.FolderPath) == true)
 					{
@@ -553,7 +553,7 @@ namespace DSS.FileOperationLib
 					{
 						workItem.FolderPath = fileInfo.DirectoryName;
 					}
-					// #694 ネットワークフォルダの場合はLocationを変更する
+					// ネットワークフォルダの場合はLocationを変更する
 					// 【起動引数有りの場合】ミドルフォルダベースに存在していないファイルの場合はNetWorkにする
 					if (Folder.IsNetworkFolder(workItem.FolderPath) == true)
 					{
@@ -596,7 +596,7 @@ namespace DSS.FileOperationLib
 						workItem.FileSize = fileInfo.Length;
 					}
 					catch (Exception) { }
-					// #694 ネットワークフォルダの場合はLocationを変更する
+					// ネットワークフォルダの場合はLocationを変更する
 					// 【起動引数有りの場合】ミドルフォルダベースに存在していないファイルの場合はNetWorkにする
 					if (Folder.IsNetworkFolder(workItem.FolderPath) == true)
 					{
@@ -877,7 +877,6 @@ namespace DSS.FileOperationLib
 			manageFile.Lock();
 			manageFile.LoadFromManageFile();
 
-			// #1406
 			// タイピストIDを更新する
 			CopyDocFromDict_TypistID(document, dictation.TypistID, manageFile);
 

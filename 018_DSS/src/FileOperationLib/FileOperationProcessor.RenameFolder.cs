@@ -528,7 +528,7 @@ namespace DSS.FileOperationLib
                 // 同じパスの場合、エラーなしで終了
                 if (NameAndPathCheck.IsExistsOnlyOneself(serializedTargetPath, targetFolderRef.IDString, true) == false)
                 {
-                    // 一つ上と同じパス、内部を指している(Issue1125) 存在チェックは入力した物なので完全一致でチェック
+                    // 一つ上と同じパス、内部を指している 存在チェックは入力した物なので完全一致でチェック
                     if (IsOverlapPath(serializedTargetPath, targetFolderRef.FolderType))
                     {
                         MessageBox.Show(Glossary.GetString(2997), Glossary.GetString(1038), MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -154,7 +154,7 @@ namespace DSS.FileOperationLib.CommandProc
                             if (ret == ResultCode.SUCCESS) {
                                 folder.DeleteItem(item, Folder.EventType.Innner);
 
-                                // ﾐ161774 関連機能 音声定型数追加送信 #257
+                                // 関連機能 音声定型数追加送信
                                 // 連携データのファイル名情報をクリア
                                 var isSaveFile = false;
                                 // After a successful delete, the linked data's target file name is

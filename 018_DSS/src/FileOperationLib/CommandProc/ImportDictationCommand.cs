@@ -48,7 +48,7 @@ namespace DSS.FileOperationLib.CommandProc
         private long processMax = 1; //processMax は最低１にしておく
         private long processCurrent = 0;
 
-        //#97473 複数ファイルのインポートで、パスワード未入力なら暗号化自動化しない。
+        //複数ファイルのインポートで、パスワード未入力なら暗号化自動化しない。
         private List<AutoSendParam> autoSendList = new List<AutoSendParam>();
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace DSS.FileOperationLib.CommandProc
                     FileOperation.Instance.Processor.NotifyAsyncCommandCompleted(CommandType, ResultCode.Success, error_workitems);
                 }
 
-                //#97473 複数ファイルのインポートで、パスワード未入力なら暗号化自動化しない。
+                //複数ファイルのインポートで、パスワード未入力なら暗号化自動化しない。
                 FileOperation.Instance.Processor.FolderAutoSend(autoSendList);
 
             }

@@ -53,7 +53,7 @@ namespace DSS.FileOperationLib.CommandProc
 			// raised so it is not left on screen.
 			if(args.Cancel)
 			{
-				// Cancelを通知するタイミングでバー消失しない場合があるため（CP-12006テスト実施時にまれに再現確認）、
+				// Cancelを通知するタイミングでバー消失しない場合があるため（テスト実施時にまれに再現確認）、
 				// 通知（バー消去）を先に送信するように修正
 				EndProgress();
 				Cancele();
@@ -128,7 +128,7 @@ namespace DSS.FileOperationLib.CommandProc
 			// queued adaptation does not start right after restoration.
 			if (null != folderRef && FolderType.AdaptationWaitingList == folderRef.FolderType)
 			{
-				// CP-10972: 適正化待ちリストの適正化中のファイルのアクセスステータス復旧処理直後に、開始待ちの音声適正化を開始しないように、画面を抑止
+				// 適正化待ちリストの適正化中のファイルのアクセスステータス復旧処理直後に、開始待ちの音声適正化を開始しないように、画面を抑止
 				SyncNotify sync = new SyncNotify();
 				sync.AdaptationDataRedirectRequest(AdaptationDataRedirectRequestEventArgs.RequestCommand.AccessStatusChanged);
 			}
@@ -137,7 +137,7 @@ namespace DSS.FileOperationLib.CommandProc
 			// first 30 are listed to bound the log size.
 			if (ModuleType.TranscriptionModule == FileOperation.Instance.Processor.MyModuleType)
 			{
-				// CP-13638: この処理の前に、TMがネットワークフォルダ配下のWorkItemおよびffページファイルを不正にローカルと認識するケースが見つかった
+				// この処理の前に、TMがネットワークフォルダ配下のWorkItemおよびffページファイルを不正にローカルと認識するケースが見つかった
 				// ⇒エラー発生要因を特定しメンテナンスしたが、以下に、念のためWarnログ出力し、さらにオンデマンドダウンロードも行わないようにする。
 				int countLocalItems = localItems.Count;
 				Logging.Warn(className, "RestorationNetworkStatusCommand", string.Format("不正なLocation情報(Local)のWorkItemが、{0}個あります", countLocalItems));
