@@ -650,7 +650,7 @@ namespace DSS.FileOperationLib
                             xml.Lock();
                             if (xml.LoadFromManageFile())
                             {
-                                //0000423:DNS:口述の属性情報の入力者、口述内容、作成日、遷移日時を、効果的に文書に反映させる
+                                //DNS:口述の属性情報の入力者、口述内容、作成日、遷移日時を、効果的に文書に反映させる
                                 if (manageInfo != null)
                                 {
                                     //タイピストidを挿入する

@@ -113,9 +113,7 @@ namespace DSS.FileOperationLib.CommandProc
 			Folder destFolder = null;
 			Folder targetFolder = null;
             ModuleType mType = FileOperation.Instance.Processor.MyModuleType;
-			//fix start 0000711 2008/08/26
 			foreach (DictationReference rfr in thParam.DictationList)
-			//fix end 0000711 2008/08/26
 			{
 				// Abort and cancel are checked before each item, so nothing is started for an item
 				// after a stop has been requested.
@@ -304,7 +302,7 @@ namespace DSS.FileOperationLib.CommandProc
                                 }
                             }
 
-                            //fix 0000837 元データの削除
+                            //元データの削除
                             if (thParam.OriginalDelete)
                             {
                                 // 音声圧縮復元中アイテムの場合はごみ箱を介さすに直接削除する
@@ -312,7 +310,7 @@ namespace DSS.FileOperationLib.CommandProc
 
                                 if (deleteKind == DeleteKinds.Deletecompletely)
                                 {
-                                    // fix 0000921 2008/09/18 -- 変換(ソース)削除にて、変換先ファイルの名前が
+                                    // 変換(ソース)削除にて、変換先ファイルの名前が
                                     // 変換(ソース)が既存しているといったエラーになる場合がある
                                     // 同じ場合は削除しない
                                     if (rfr.FilePath.ToUpper() != destPath.ToUpper())
