@@ -33,21 +33,21 @@ public static class Path2
       // empty string.
       if (drivePath.Length > 0)
       {
-        string str1 = drivePath.Substring(drivePath.Length - 1, 1);
-        bool flag = System.IO.Path.DirectorySeparatorChar.ToString() != str1;
-        string str2 = drivePath;
+        string lastChar = drivePath.Substring(drivePath.Length - 1, 1);
+        bool needsSeparator = System.IO.Path.DirectorySeparatorChar.ToString() != lastChar;
+        string root = drivePath;
         char directorySeparatorChar;
-        string str3;
-        if (!flag)
+        string separator;
+        if (!needsSeparator)
         {
-          str3 = string.Empty;
+          separator = string.Empty;
         }
         else
         {
           directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-          str3 = directorySeparatorChar.ToString();
+          separator = directorySeparatorChar.ToString();
         }
-        drivePath = str2 + str3;
+        drivePath = root + separator;
       }
     }
     return drivePath;
@@ -67,67 +67,67 @@ public static class Path2
 
   public static string Combine(string path1, string path2)
   {
-    string str = string.Empty;
+    string combined = string.Empty;
     // A null argument is ignored; when both are null the result is empty. Unlike Path.Combine, a
     // rooted second part does not replace the first.
     if (path1 != null && path2 == null)
     {
-      str = path1;
+      combined = path1;
     }
     else if (path1 == null && path2 != null)
     {
-      str = path2;
+      combined = path2;
     }
     else if (path1 != null && path2 != null)
     {
       // Leaves exactly one separator at the join, e.g. "C:\a\" + "\b" gives "C:\a\b".
-      str = path1.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString() + path2.TrimStart(System.IO.Path.DirectorySeparatorChar);
+      combined = path1.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString() + path2.TrimStart(System.IO.Path.DirectorySeparatorChar);
     }
-    return str;
+    return combined;
   }
 
   public static bool PlasticMaxPath(ref string path)
   {
     if (string.IsNullOrEmpty(path))
       return false;
-    bool flag = false;
+    bool shortened = false;
     // Paths of 250 characters or fewer are left as they are.
     if (path.Length > 250)
     {
       try
       {
-        string path1 = string.Empty;
-        string path2 = string.Empty;
+        string directory = string.Empty;
+        string fileName = string.Empty;
         string extension = string.Empty;
-        int length = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-        if (length >= 0)
-          path1 = path.Substring(0, length + 1);
-        path2 = length >= 0 ? path.Substring(length + 1) : path;
+        int separatorIndex = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+        if (separatorIndex >= 0)
+          directory = path.Substring(0, separatorIndex + 1);
+        fileName = separatorIndex >= 0 ? path.Substring(separatorIndex + 1) : path;
         // A dot at index 0 is part of the name rather than an extension, so names like ".wav" are
         // not split.
-        int num1 = path2.LastIndexOf('.');
-        if (num1 > 0)
+        int dotIndex = fileName.LastIndexOf('.');
+        if (dotIndex > 0)
         {
-          extension = path2.Substring(num1);
-          path2 = path2.Substring(0, num1);
+          extension = fileName.Substring(dotIndex);
+          fileName = fileName.Substring(0, dotIndex);
         }
         // Example: a 260-character path loses 10 characters from the end of the file name, keeping
         // the folder and extension.
-        int num2 = path.Length - 250;
+        int excess = path.Length - 250;
         // When the name is too short to absorb the excess, the path is left unchanged and false is
         // returned.
-        if (path2.Length > num2)
+        if (fileName.Length > excess)
         {
-          path2 = path2.Substring(0, path2.Length - num2);
-          flag = true;
+          fileName = fileName.Substring(0, fileName.Length - excess);
+          shortened = true;
         }
-        if (flag)
-          path = path1 + path2 + extension;
+        if (shortened)
+          path = directory + fileName + extension;
       }
       catch (Exception)
       {
       }
     }
-    return flag;
+    return shortened;
   }
 }
