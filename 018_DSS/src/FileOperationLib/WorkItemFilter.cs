@@ -201,11 +201,11 @@ namespace DSS.FileOperationLib
                 // The label is a localized glossary string followed by a colon, so parsing depends
                 // on the current UI language matching the language used when the string was
                 // written.
-                string text = GUIResourceLib.Glossary.GetString(1700) + ":";
-                int chosuChar = sourceString.LastIndexOf(text);
+                string bccLabel = GUIResourceLib.Glossary.GetString(1700) + ":";
+                int chosuChar = sourceString.LastIndexOf(bccLabel);
                 if (chosuChar != -1)
                 {
-                    string bcc = sourceString.Substring(chosuChar + text.Length);
+                    string bcc = sourceString.Substring(chosuChar + bccLabel.Length);
                     // Drops the label and the two characters just before it, which separate this
                     // section from the one before. If the label starts at index 0 or 1, the length
                     // is negative, Substring throws, and the catch returns false.
@@ -228,11 +228,11 @@ namespace DSS.FileOperationLib
                     } while (chosuChar != -1);
                 }
 
-                string text2 = GUIResourceLib.Glossary.GetString(1699) + ":";
-                chosuChar = sourceString.LastIndexOf(text2);
+                string ccLabel = GUIResourceLib.Glossary.GetString(1699) + ":";
+                chosuChar = sourceString.LastIndexOf(ccLabel);
                 if (chosuChar != -1)
                 {
-                    string cc = sourceString.Substring(chosuChar + text2.Length);
+                    string cc = sourceString.Substring(chosuChar + ccLabel.Length);
                     sourceString = sourceString.Substring(0, chosuChar - 2);
                     do
                     {
@@ -251,11 +251,11 @@ namespace DSS.FileOperationLib
 
                 // The To section is the last one removed, so it takes the whole rest of the string
                 // and needs no further cut.
-                string text3 = GUIResourceLib.Glossary.GetString(1691) + ":";
-                chosuChar = sourceString.LastIndexOf(text3);
+                string toLabel = GUIResourceLib.Glossary.GetString(1691) + ":";
+                chosuChar = sourceString.LastIndexOf(toLabel);
                 if (chosuChar != -1)
                 {
-                    string to = sourceString.Substring(chosuChar + text3.Length);
+                    string to = sourceString.Substring(chosuChar + toLabel.Length);
                     do
                     {
                         chosuChar = to.LastIndexOf(", ");
