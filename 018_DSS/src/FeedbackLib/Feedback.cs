@@ -2849,14 +2849,14 @@ namespace DSS.FeedbackLib
 					// indexes are 0-based but XPath positions are 1-based, so "[0]" becomes "[1]".
 					if (!parentXPath.Contains("@"))
 					{
-						Match match2 = indexRegex2.Match(xPath);
-						if (match2.Success)
+						Match indexMatch = indexRegex2.Match(xPath);
+						if (indexMatch.Success)
 						{
-							string captureIndex = match2.Groups["index"].Value;
-							int num2 = int.Parse(captureIndex);
+							string captureIndex = indexMatch.Groups["index"].Value;
+							int position = int.Parse(captureIndex);
 							string before = "[" + captureIndex + "]";
-							num2++;
-							string after = string.Format("[{0}]", num2);
+							position++;
+							string after = string.Format("[{0}]", position);
 							StringBuilder sb = new StringBuilder(xPath);
 							xPath = sb.Replace(before, after).ToString();
 						}
