@@ -410,13 +410,13 @@ internal partial class FileOperationProcessor
 			}
 			if (dssHeaderResult != DssHeaderResult.SUCCESS)
 			{
-				string text = $"{item.FileName} はヘッダの書き換えに失敗しました. Ret:{dssHeaderResult}";
-				Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", text);
+				string headerMessage = $"{item.FileName} はヘッダの書き換えに失敗しました. Ret:{dssHeaderResult}";
+				Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", headerMessage);
 			}
 			if (ret != ResultCode.SUCCESS)
 			{
-				string text2 = $"{item.FileName} は失敗しました. Ret:{ret}";
-				Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", text2);
+				string failureMessage = $"{item.FileName} は失敗しました. Ret:{ret}";
+				Logging.Error("FileOperationProcessor", "EndTranscription_ForDNS", failureMessage);
 			}
 			// folderPath and fileName hold the post-move location, and they override whatever the
 			// item-built reference holds.
