@@ -498,14 +498,14 @@ namespace DSS.FileOperationLib
             // This must walk the rules in the same order and with the same two passes as
             // GetDocumentReceiver. Otherwise the subject and body could come from a different rule
             // than the receivers.
-            for (int i1 = 0; i1 < 2; i1++)
+            for (int pass = 0; pass < 2; pass++)
             {
                 foreach (OptionManagement.CfgWfAuthorRuleDetail targetRowObj in authorRuleInfo.cntAuthorRuleList)
                 {
                     bool bMatched = false;
                     if (senderInformation.profileType == OptionManagement.AuthorRuleSendType.EMail && targetRowObj.uiSenderType == 1 && targetRowObj.clsMailSender != null)
                     {
-                        if (i1 == 0)
+                        if (pass == 0)
                         {
                             bMatched = IsSameMailAddressForRouting(targetRowObj.clsMailSender, senderInformation.addressName);
                         }
@@ -516,7 +516,7 @@ namespace DSS.FileOperationLib
                     }
                     else if (senderInformation.profileType == OptionManagement.AuthorRuleSendType.FTP && targetRowObj.uiSenderType == 2 && targetRowObj.clsFTPSender != null)
                     {
-                        if (i1 == 1)
+                        if (pass == 1)
                         {
                             continue;
                         }

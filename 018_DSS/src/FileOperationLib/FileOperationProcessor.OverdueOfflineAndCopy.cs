@@ -1009,19 +1009,19 @@ namespace DSS.FileOperationLib
 				if (File.Exists(fullPath))
 				{
 					// ファイルが存在していた場合、置き換えるかどうかを選択させる
-					DialogResult result1 = MessageBox.Show(
+					DialogResult replaceAnswer = MessageBox.Show(
 						string.Format(Glossary.GetString(1333), Path.GetFileName(fullPath))
 						, Glossary.GetString(2934)
 						, MessageBoxButtons.YesNo
 						, MessageBoxIcon.Question);
 					// Answering No keeps the existing file and writes the converted file under a
 					// new name.
-					if (result1 == DialogResult.No)
+					if (replaceAnswer == DialogResult.No)
 					{
 						converter.AutoRename = true;
 						fullPath = converter.OutputPath;
 					}
-					else if (result1 == DialogResult.Cancel)
+					else if (replaceAnswer == DialogResult.Cancel)
 					{
 						isProcess = false;
 					}
