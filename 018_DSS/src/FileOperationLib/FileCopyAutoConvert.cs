@@ -694,7 +694,7 @@ namespace DSS.FileOperationLib
 			if (destFolder == null || workItem == null)
 			{
 				Logging.Error(className, "Execute", "no item");			//└エラー出力
-				return (ResultCode)ResultCode.FileCopyAutoConvertError;
+				return ResultCode.FileCopyAutoConvertError;
 			}
 
 			//コピー先パスチェック
@@ -702,7 +702,7 @@ namespace DSS.FileOperationLib
 
 			if (destPath == String.Empty)
 			{
-				return (ResultCode)ResultCode.PathNameIsBad;
+				return ResultCode.PathNameIsBad;
 			}
 			// MAX_PATH is 259, and both the audio path and the path of its management file must
 			// fit within it.
@@ -742,7 +742,7 @@ namespace DSS.FileOperationLib
 			catch (Exception ex)
 			{
 				Logging.Error(className, "Execute", String.Empty, ex); //└エラー出力
-				return (ResultCode)ResultCode.FolderCreateError;
+				return ResultCode.FolderCreateError;
 			}
 
 			CallUpdateProgress(0);
@@ -895,7 +895,7 @@ namespace DSS.FileOperationLib
 			if (destFolder == null || workItem == null)
 			{
 				Logging.Error(className, "ExecuteForAdapt", "no item or folder");
-				return (ResultCode)ResultCode.FileCopyAutoConvertError;
+				return ResultCode.FileCopyAutoConvertError;
 			}
 
 			//コピー先パスチェック
@@ -903,7 +903,7 @@ namespace DSS.FileOperationLib
 			if (destPath == String.Empty)
 			{
 				Logging.Error(className, "ExecuteForAdapt", "出力ファイルパスにエラーがある");
-				return (ResultCode)ResultCode.PathNameIsBad;
+				return ResultCode.PathNameIsBad;
 			}
 			if (destPath.Length > MAX_PATH)
 			{
@@ -927,7 +927,7 @@ namespace DSS.FileOperationLib
 			catch (Exception ex)
 			{
 				Logging.Error(className, "ExecuteForAdapt", String.Empty, ex); //└エラー出力
-				return (ResultCode)ResultCode.FolderCreateError;
+				return ResultCode.FolderCreateError;
 			}
 			CallUpdateProgress(0);
 			ResultCode ret = ResultCode.Continue;
@@ -1048,7 +1048,7 @@ namespace DSS.FileOperationLib
 			if (String.Compare(destPath, orgPath, true) == 0)
 			{
 				Logging.Info(className, "FileCopyWithNoProcess_forAdapt", "パスが同じなのでコピー処理しません");
-				return (ResultCode)ResultCode.PathNameIsBad;
+				return ResultCode.PathNameIsBad;
 			}
 
 			string destManageFile = DictationXML.GetManagementFileName(destPath);
@@ -1074,7 +1074,7 @@ namespace DSS.FileOperationLib
 				catch (Exception ex)
 				{
 					Logging.Error(className, "FileCopyWithNoProcess_forAdapt", "上書きされるファイルの削除に失敗②", ex);
-					return (ResultCode)ResultCode.DeleteFileError;
+					return ResultCode.DeleteFileError;
 				}
 			}
 
@@ -1125,7 +1125,7 @@ namespace DSS.FileOperationLib
 
 			if (newWorkItem == null)
 			{
-				ret = (ResultCode)ResultCode.PathNameIsBad;
+				ret = ResultCode.PathNameIsBad;
 			}
 
 			Logging.Info(className, "FileCopyWithNoProcess_forAdapt", "End");
@@ -1159,7 +1159,7 @@ namespace DSS.FileOperationLib
 			if (String.Compare(destPath, orgPath, true) == 0)
 			{
 				Logging.Info(className, "FileCopyWithNoProcess", "パスが同じなのでコピー処理しません");
-				return (ResultCode)ResultCode.PathNameIsBad;
+				return ResultCode.PathNameIsBad;
 			}
 
 			string destManageFile = DictationXML.GetManagementFileName(destPath);
@@ -1187,7 +1187,7 @@ namespace DSS.FileOperationLib
 				catch (Exception ex)
 				{
 					Logging.Error(className, "FileCopyWithNoProcess", "上書きされるファイルの削除に失敗②", ex);
-					return (ResultCode)ResultCode.DeleteFileError;
+					return ResultCode.DeleteFileError;
 				}
 			}
 
@@ -1270,7 +1270,7 @@ namespace DSS.FileOperationLib
 
 			if (newWorkItem == null)
 			{
-				ret = (ResultCode)ResultCode.PathNameIsBad;
+				ret = ResultCode.PathNameIsBad;
 			}
 			return ret;
 		}

@@ -390,7 +390,7 @@ namespace DSS.FileOperationLib
 
             ResultCode retCode = (ResultCode)DSS.DssFormat.DssHeaderResult.OK;
 
-            DssHeaderResult retHeader = (DssHeaderResult)DssHeaderResult.OK;
+            DssHeaderResult retHeader = DssHeaderResult.OK;
             bool moveOfFinished = false;
             bool changeAuthorID = false;
             string srcFolderPath = "";
@@ -482,10 +482,10 @@ namespace DSS.FileOperationLib
                 // kept unchanged.
                 switch (retHeader)
                 {
-                    case (DssHeaderResult)DssHeaderResult.OK:
+                    case DssHeaderResult.OK:
                         break;
-                    case (DssHeaderResult)DssHeaderResult.SharingViolation:
-                    case (DssHeaderResult)DssHeaderResult.LockViolation:
+                    case DssHeaderResult.SharingViolation:
+                    case DssHeaderResult.LockViolation:
                         retCode = unchecked((ResultCode)(-99983));
                         break;
                     default:
@@ -514,7 +514,7 @@ namespace DSS.FileOperationLib
 
         internal ResultCode UpdateDictationInfo(WorkItemProperties targetItem, WorkItemProperties destItem, DictationXML manageFile, out bool moveOfFinished, out bool changeAuthorID, bool fromEditJobData, out DssHeaderResult retHeader)
         {
-            retHeader = (DssHeaderResult)DssHeaderResult.OK;
+            retHeader = DssHeaderResult.OK;
             moveOfFinished = false;
             changeAuthorID = false;
             if (targetItem == null || destItem == null || manageFile == null)

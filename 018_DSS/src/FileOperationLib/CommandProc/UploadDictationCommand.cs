@@ -85,7 +85,7 @@ namespace DSS.FileOperationLib.CommandProc
                 ((uploadParam.SourceFolder == null && uploadParam.DictationList == null) ||
                  (uploadParam.DestFolder == null || (uploadParam.DictationList == null && uploadParam.FileList == null))))
             {
-                Logging.Warn(className, "ThreadFunc", ((ResultCode)ResultCode.INVALID_PARAMERTER).ToString());
+                Logging.Warn(className, "ThreadFunc", ResultCode.INVALID_PARAMERTER.ToString());
                 this.EndProgress();
                 this.AfterProcess(this);
                 return;
