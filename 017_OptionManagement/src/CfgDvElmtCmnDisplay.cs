@@ -85,7 +85,6 @@ namespace OptionManagement
 
         private const string strLanguageUserXPath = "/Element/Language/@fixed";
 
-        /* 2017/04/28 Salesforce＃30724 露痙月等危狼釣亅虫議 HDDﾔ飽垓方象ｸﾋ細ｼ瘁耶紲 ﾗﾟ氣	start	*/
         /// <summary>
         /// Backlight TransferValueﾖﾐｸﾍｵセヌpス
         /// </summary>
@@ -115,7 +114,6 @@ namespace OptionManagement
         /// Language formatﾖﾐｸﾍｵセヌpス
         /// </summary>
         private const string strLanguageTransferValueXPath = "/Element/Language/@transferValue";
-        /* 2017/04/28 Salesforce＃30724 露痙月等危狼釣亅虫議 HDDﾔ飽垓方象ｸﾋ細ｼ瘁耶紲 ﾗﾟ氣	end		*/
 
         /*---------------------------------------------------------------------*/
         //  2017/11/21 TransferLock糞紗 START

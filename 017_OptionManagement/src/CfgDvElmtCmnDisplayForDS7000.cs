@@ -120,7 +120,6 @@ namespace OptionManagement
         private const string strBrightnessGroupXPath = "/Element/Brightness/@group";
 
         private const string strBrightnessUserXPath = "/Element/Brightness/@fixed";
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) START && END
 
         /// <summary>
         /// LEDModeﾖﾐｸﾍｵセヌpス
@@ -167,7 +166,6 @@ namespace OptionManagement
 
         private const string strLanguageUserXPath = "/Element/Language/@fixed";
 
-        /* 2017/04/28 Salesforce#30724 ﾞHDDバックアｯﾌﾟし、 初期化後ﾚｽﾄア出来ない ﾗﾟ氣	start	*/
         /// <summary>
         /// Backlight TransferValueﾖﾐｸﾍｵセヌpス
         /// </summary>
@@ -177,7 +175,6 @@ namespace OptionManagement
         /// DimLightTime TransferValueﾖﾐｸﾍｵセヌpス
         /// </summary>
         private const string strDimLightTimeTransferValueXPath = "/Element/Backlight/DimLightTime/@transferValue";
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) START && END
 
         /// <summary>
         /// LEDMode TransferValueﾖﾐｸﾍｵセヌpス
@@ -198,7 +195,6 @@ namespace OptionManagement
         /// Language formatﾖﾐｸﾍｵセヌpス
         /// </summary>
         private const string strLanguageTransferValueXPath = "/Element/Language/@transferValue";
-        /* 2017/04/28 Salesforce#30724 ﾞHDDバックアｯﾌﾟし、 初期化後ﾚｽﾄア出来ない ﾗﾟ氣	end		*/
 
         /// <summary>
         /// Backlight
@@ -269,7 +265,6 @@ namespace OptionManagement
             }
         }
 
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) START
         /// <summary>
         /// Brightness
         /// </summary>
@@ -320,7 +315,6 @@ namespace OptionManagement
             }
         }
 
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) END
 
         /// <summary>
         /// Date format
@@ -502,7 +496,6 @@ namespace OptionManagement
             }
         }
 
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) START
         /// <summary>
         /// Brightnessgroup属性
         /// </summary>
@@ -534,7 +527,6 @@ namespace OptionManagement
                 setValue(strBrightnessUserXPath, value);
             }
         }
-        //2018/12/10 #31934 Brightness蛍伉扮仟床奕 2/2(ﾖﾐｶﾏ) END
 
         /// <summary>
         /// LEDModegroup属性

@@ -92,7 +92,6 @@ namespace OptionManagement
         /// </summary>
         private const string StrCueReviewSpeedUserXPath = "/Element/CueReviewSpeed/@fixed";
 
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	start	*/
         /// <summary>
         /// BeepSound TransferValueﾖﾐｸﾍｵセヌpス 
         /// </summary>
@@ -127,7 +126,6 @@ namespace OptionManagement
         ///  CueReviewSpeed TransferValueﾖﾐｸﾍｵセヌpス
         /// </summary>
         private const string strCueReviewSpeedTransferValueXPath = "/Element/CueReviewSpeed/@transferValue";
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	end		*/
 
         /// <summary>
         /// BeepSoundA
@@ -149,7 +147,6 @@ namespace OptionManagement
             }
         }
 
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	start	*/
         /// <summary>
         /// BeepSound(TransferValue)
         /// </summary>
@@ -166,7 +163,6 @@ namespace OptionManagement
                 setValue(strBeepSoundTransferValueXPath, value.ToString());
             }
         }
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	end		*/
 
         /// <summary>
         /// Sleep
@@ -185,7 +181,6 @@ namespace OptionManagement
             }
         }
 
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	start	*/
         /// <summary>
         /// Sleep(TransferValue)
         /// </summary>
@@ -202,7 +197,6 @@ namespace OptionManagement
                 setValue(strSleepModeTransferValueXPath, value.ToString());
             }
         }
-        /* 2017/05/10 Salesforce#30892 SnapShot_CueReviewSpeed 撹栖曝シセクタ	end		*/
 
         /// <summary>
         /// USB class

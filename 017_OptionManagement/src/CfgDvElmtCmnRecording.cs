@@ -67,7 +67,6 @@ namespace OptionManagement
 
         private const string strVCVAModeUserXPath = "/Element/VCVAMode/@fixed";
 
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	start	*/
         /// <summary>
         /// DSSRecordingMode TransferValueﾖﾐｸﾍｵセヌパス
         /// </summary>
@@ -83,7 +82,6 @@ namespace OptionManagement
         /// </summary>
         private const string strVCVAModeTransferValueXPath = "/Element/VCVAMode/@transferValue";
 
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	end		*/
 
         /// <summary>
         /// DSSRecordingMode
@@ -103,7 +101,6 @@ namespace OptionManagement
             }
         }
 
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	start	*/
         /// <summary>
         /// DSSRecordingMode(TransferValue)
         /// </summary>
@@ -120,7 +117,6 @@ namespace OptionManagement
                 setValue(strRecordingFormatTransferValueXPath, value.ToString());
             }
         }
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	end		*/
 
         /// <summary>
         /// MicrophoneSensitivity
@@ -138,7 +134,6 @@ namespace OptionManagement
             }
         }
 
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	start	*/
         /// <summary>
         /// MicrophoneSensitivity(TransferValue)
         /// </summary>
@@ -154,7 +149,6 @@ namespace OptionManagement
                 setValue(strMicrophoneSensitivityTransferValueXPath, value.ToString());
             }
         }
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	end		*/
 
         /// <summary>
         /// VCVAMode
@@ -172,7 +166,6 @@ namespace OptionManagement
             }
         }
 
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	start	*/
         /// <summary>
         /// VCVAMode(TransferValue)
         /// </summary>
@@ -188,7 +181,6 @@ namespace OptionManagement
                 setValue(strVCVAModeTransferValueXPath, value.ToString());
             }
         }
-        /* 2017/05/11 Salesforce#30882 ﾘﾌケｳﾉ羚fスナ ﾃ TransferValue糞紗	end		*/
 
 
         /// <summary>

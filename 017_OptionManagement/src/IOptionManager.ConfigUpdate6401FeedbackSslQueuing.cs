@@ -305,8 +305,8 @@ namespace OptionManagement
 						// "2"; without one, auto routing is off.
 						if ( type == ( int )FolderType.FINISHED_JOBS )
 						{
-							nodeImportedAdaptationQueuing.Attributes[GroupXName].Value = groupValue; //#6602
-							nodeImportedAdaptationQueuing.Attributes[FixedXName].Value = fixedValue; //#6602
+							nodeImportedAdaptationQueuing.Attributes[GroupXName].Value = groupValue;
+							nodeImportedAdaptationQueuing.Attributes[FixedXName].Value = fixedValue;
 							if ( true == isAdaptationRule )
 							{
 								GetChildNode( nodeImportedAdaptationQueuing, FdFolderAdaptationAutoRouting ).InnerText = "1";

@@ -503,11 +503,11 @@ namespace OptionManagement
 			{
 				isError = true;
 			}
-			if ( Return.retError == this.AppendNodeForDevice( "RM-4110N", ref odProfile, odDefault ) )  //#6444: 4010Type機for R7.00
+			if ( Return.retError == this.AppendNodeForDevice( "RM-4110N", ref odProfile, odDefault ) )  //4010Type機for R7.00
 			{
 				isError = true;
 			}
-			if ( Return.retError == this.AppendNodeForDevice( "RM-4010N", ref odProfile, odDefault ) )  //#6444: 4010Type機for R7.00
+			if ( Return.retError == this.AppendNodeForDevice( "RM-4010N", ref odProfile, odDefault ) )  //4010Type機for R7.00
 			{
 				isError = true;
 			}
