@@ -53,9 +53,9 @@ namespace OptionManagement
             arrSpeakersInDirectory = new ArrayList();
             try
             {
-                foreach (object obj2 in this.ZalmeroEngineControl1[VRDragonUtil.DefaultSpeakerDirectoryEx(this.ZalmeroEngineControl1)])
+                foreach (object speaker in this.ZalmeroEngineControl1[VRDragonUtil.DefaultSpeakerDirectoryEx(this.ZalmeroEngineControl1)])
                 {
-                    arrSpeakersInDirectory.Add(obj2.ToString());
+                    arrSpeakersInDirectory.Add(speaker.ToString());
                 }
                 return true;
             }
@@ -73,9 +73,9 @@ namespace OptionManagement
             arrSpeakersInDirectory = new ArrayList();
             try
             {
-                foreach (object obj2 in this.ZalmeroEngineControl1[directoryPath])
+                foreach (object speaker in this.ZalmeroEngineControl1[directoryPath])
                 {
-                    arrSpeakersInDirectory.Add(obj2.ToString());
+                    arrSpeakersInDirectory.Add(speaker.ToString());
                 }
             }
             catch (Exception exception)
@@ -90,24 +90,23 @@ namespace OptionManagement
         /// </summary>
         public bool setUsermode(bool isRoaming, string strMasterUserDirectory, out string Error)
         {
-            bool flag2 = true;
-            string str = "";
-            Error = str;
+            bool isNewDirectory = true;
+            Error = "";
             try
             {
                 if (isRoaming)
                 {
-                    foreach (object obj2 in this.ZalmeroEngineControl1.RoamingUserNetworkDirectories)
+                    foreach (ZalmeroNetworkDirectory networkDirectory in this.ZalmeroEngineControl1.RoamingUserNetworkDirectories)
                     {
-                        if (((ZalmeroNetworkDirectory)obj2).Location == strMasterUserDirectory)
+                        if (networkDirectory.Location == strMasterUserDirectory)
                         {
-                            flag2 = false;
+                            isNewDirectory = false;
                             this.ZalmeroEngineControl1.set_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionRoamingUserOn, isRoaming);
                             this.ZalmeroEngineControl1.set_RoamingUserOption(ZalmeroRoamingUserOptionConstants.dgnruoptionMasterUserDirectory, strMasterUserDirectory);
                             break;
                         }
                     }
-                    if (flag2)
+                    if (isNewDirectory)
                     {
                         // Creates the directory object through COM by its fixed CLSID, since it is
                         // built from the type rather than with new.
