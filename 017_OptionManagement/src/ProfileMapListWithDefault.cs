@@ -15,23 +15,23 @@ namespace OptionManagement
         {
             if (value is CfgWfVRUserMapRule)
             {
-                bool flag = false;
-                foreach (object obj2 in this)
+                bool hasDefault = false;
+                foreach (CfgWfVRUserMapRule rule in this)
                 {
-                    if (((CfgWfVRUserMapRule)obj2).uiDefault == 1)
+                    if (rule.uiDefault == 1)
                     {
                         if (((CfgWfVRUserMapRule)value).uiDefault == 1)
                         {
-                            ((CfgWfVRUserMapRule)obj2).uiDefault = 0;
+                            rule.uiDefault = 0;
                         }
                         else
                         {
-                            flag = true;
+                            hasDefault = true;
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!hasDefault)
                 {
                     ((CfgWfVRUserMapRule)value).uiDefault = 1;
                 }
@@ -45,16 +45,16 @@ namespace OptionManagement
         /// </summary>
         public CfgWfVRUserMapRule GetDefaultRule()
         {
-            CfgWfVRUserMapRule rule = null;
-            foreach (CfgWfVRUserMapRule rule2 in this)
+            CfgWfVRUserMapRule defaultRule = null;
+            foreach (CfgWfVRUserMapRule rule in this)
             {
-                if (rule2.uiDefault == 1)
+                if (rule.uiDefault == 1)
                 {
-                    rule = rule2;
+                    defaultRule = rule;
                     break;
                 }
             }
-            return rule;
+            return defaultRule;
         }
 
         /// <summary>
@@ -77,16 +77,16 @@ namespace OptionManagement
                 }
                 else
                 {
-                    bool flag = false;
-                    foreach (object obj2 in this)
+                    bool hasDefault = false;
+                    foreach (CfgWfVRUserMapRule rule in this)
                     {
-                        if (((CfgWfVRUserMapRule)obj2).uiDefault == 1)
+                        if (rule.uiDefault == 1)
                         {
-                            flag = true;
+                            hasDefault = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!hasDefault)
                     {
                         ((CfgWfVRUserMapRule)value).uiDefault = 1;
                     }
