@@ -77,21 +77,21 @@ namespace OptionManagement
                 }
                 else if (string.Compare(attribute.Name, strxAttributeDicSourceRT) == 0)
                 {
-                    uint num2;
-                    if (!uint.TryParse(attribute.Value, out num2))
+                    uint result;
+                    if (!uint.TryParse(attribute.Value, out result))
                     {
-                        num2 = 2147483647u;
+                        result = 2147483647u;
                     }
-                    rule.uiDicSourceRT = num2;
+                    rule.uiDicSourceRT = result;
                 }
                 else if (string.Compare(attribute.Name, strxAttributeDefault) == 0)
                 {
-                    uint num3;
-                    if (!uint.TryParse(attribute.Value, out num3))
+                    uint result;
+                    if (!uint.TryParse(attribute.Value, out result))
                     {
-                        num3 = 2147483647u;
+                        result = 2147483647u;
                     }
-                    rule.uiDefault = num3;
+                    rule.uiDefault = result;
                 }
             }
             return rule;
