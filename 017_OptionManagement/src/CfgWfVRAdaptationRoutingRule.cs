@@ -72,8 +72,7 @@ namespace OptionManagement
             e.SetAttribute(AttributeNotesID, mailInfo.strNotesId);
             e.SetAttribute(AttributeNotesAddress, mailInfo.strNotesAddressBook);
             e.SetAttribute(AttributeType, mailInfo.strType);
-            string str = mailInfo.uiProfile.ToString();
-            e.SetAttribute(AttributeProfile, str);
+            e.SetAttribute(AttributeProfile, mailInfo.uiProfile.ToString());
             return e;
         }
 
@@ -94,8 +93,7 @@ namespace OptionManagement
             }
             e.SetAttribute(AttributeName, ftpInfo.strName);
             e.SetAttribute(AttributeAddress, ftpInfo.strAddress);
-            string str = ftpInfo.uiProfile.ToString();
-            e.SetAttribute(AttributeProfile, str);
+            e.SetAttribute(AttributeProfile, ftpInfo.uiProfile.ToString());
             return e;
         }
 
@@ -110,13 +108,13 @@ namespace OptionManagement
             {
                 if (((string.Compare(node.Name, ElementFtpList) == 0) && (node.ChildNodes != null)))
                 {
-                    foreach (System.Xml.XmlNode node2 in node.ChildNodes)
+                    foreach (System.Xml.XmlNode ftpInfoNode in node.ChildNodes)
                     {
                         CfgWfFTPInfo item = new CfgWfFTPInfo();
                         // Attribute names are compared case-sensitively and unknown names are
                         // ignored. A profile that does not parse becomes 0, because TryParse sets
                         // result to 0 on failure.
-                        foreach (System.Xml.XmlAttribute attribute in node2.Attributes)
+                        foreach (System.Xml.XmlAttribute attribute in ftpInfoNode.Attributes)
                         {
                             if (string.Compare(attribute.Name, AttributeName) == 0)
                             {
@@ -169,35 +167,32 @@ namespace OptionManagement
             foreach (System.Xml.XmlNode node in xmlNodes)
             {
                 CfgWfAdaptationRuleDetail item = new CfgWfAdaptationRuleDetail();
-                foreach (System.Xml.XmlNode node2 in node.ChildNodes)
+                foreach (System.Xml.XmlNode childNode in node.ChildNodes)
                 {
-                    if (string.Compare(node2.Name, ElementAuthorID) == 0)
+                    if (string.Compare(childNode.Name, ElementAuthorID) == 0)
                     {
-                        item.AuthorID = node2.InnerText;
+                        item.AuthorID = childNode.InnerText;
                     }
-                    else if (string.Compare(node2.Name, ElementRuleType) == 0)
+                    else if (string.Compare(childNode.Name, ElementRuleType) == 0)
                     {
                         // RuleType and SendType share the same parse fallback of 2147483647.
-                        uint num = this.GetType(node2.InnerText);
-                        item.RuleType = num;
+                        item.RuleType = this.GetType(childNode.InnerText);
                     }
-                    else if (string.Compare(node2.Name, ElementDestinationFolder) == 0)
+                    else if (string.Compare(childNode.Name, ElementDestinationFolder) == 0)
                     {
-                        item.strDestinationFolder = node2.InnerText;
+                        item.strDestinationFolder = childNode.InnerText;
                     }
-                    else if (string.Compare(node2.Name, ElementSendType) == 0)
+                    else if (string.Compare(childNode.Name, ElementSendType) == 0)
                     {
-                        uint num2 = this.GetType(node2.InnerText);
-                        item.uiSendType = num2;
+                        item.uiSendType = this.GetType(childNode.InnerText);
                     }
-                    else if (string.Compare(node2.Name, ElementMailReceiver) == 0)
+                    else if (string.Compare(childNode.Name, ElementMailReceiver) == 0)
                     {
-                        this.SetMailReceiverInfo(ref item, node2.ChildNodes);
+                        this.SetMailReceiverInfo(ref item, childNode.ChildNodes);
                     }
-                    else if (string.Compare(node2.Name, ElementFtpReceiver) == 0)
+                    else if (string.Compare(childNode.Name, ElementFtpReceiver) == 0)
                     {
-                        ArrayList list = this.GetFTPInfoList(node2.ChildNodes);
-                        item.arrFTPReceiver = list;
+                        item.arrFTPReceiver = this.GetFTPInfoList(childNode.ChildNodes);
                     }
                 }
                 this.ruleList.Add(item);
@@ -304,54 +299,54 @@ namespace OptionManagement
                     // The Rule is attached before its children are built, so all following
                     // elements belong to the same document and parent.
                     xmlNode.AppendChild(newChild);
-                    System.Xml.XmlElement element3 = xmlDocument.CreateElement(ElementAuthorID);
-                    element3.InnerText = detail.AuthorID;
-                    newChild.AppendChild(element3);
-                    System.Xml.XmlElement element4 = xmlDocument.CreateElement(ElementRuleType);
-                    element4.InnerText = detail.RuleType.ToString();
-                    newChild.AppendChild(element4);
-                    System.Xml.XmlElement element5 = xmlDocument.CreateElement(ElementDestinationFolder);
-                    element5.InnerText = detail.strDestinationFolder;
-                    newChild.AppendChild(element5);
-                    System.Xml.XmlElement element6 = xmlDocument.CreateElement(ElementSendType);
-                    element6.InnerText = detail.uiSendType.ToString();
-                    newChild.AppendChild(element6);
-                    System.Xml.XmlElement element7 = xmlDocument.CreateElement(ElementMailReceiver);
-                    System.Xml.XmlNode node3 = newChild.AppendChild(element7);
+                    System.Xml.XmlElement authorIdElement = xmlDocument.CreateElement(ElementAuthorID);
+                    authorIdElement.InnerText = detail.AuthorID;
+                    newChild.AppendChild(authorIdElement);
+                    System.Xml.XmlElement ruleTypeElement = xmlDocument.CreateElement(ElementRuleType);
+                    ruleTypeElement.InnerText = detail.RuleType.ToString();
+                    newChild.AppendChild(ruleTypeElement);
+                    System.Xml.XmlElement destinationFolderElement = xmlDocument.CreateElement(ElementDestinationFolder);
+                    destinationFolderElement.InnerText = detail.strDestinationFolder;
+                    newChild.AppendChild(destinationFolderElement);
+                    System.Xml.XmlElement sendTypeElement = xmlDocument.CreateElement(ElementSendType);
+                    sendTypeElement.InnerText = detail.uiSendType.ToString();
+                    newChild.AppendChild(sendTypeElement);
+                    System.Xml.XmlElement mailReceiverElement = xmlDocument.CreateElement(ElementMailReceiver);
+                    System.Xml.XmlNode mailReceiverNode = newChild.AppendChild(mailReceiverElement);
                     // Clears the element just created. It is still empty here, so the call only
                     // makes sure no stale children remain.
-                    this.removeChild(ref node3);
+                    this.removeChild(ref mailReceiverNode);
                     System.Xml.XmlElement xelInfoList = xmlDocument.CreateElement(ElementToList);
-                    element7.AppendChild(xelInfoList);
+                    mailReceiverElement.AppendChild(xelInfoList);
                     // List order is kept: To, then Cc, then Bcc, then Subject and Body. LoadXml
                     // reads by name, so the order is not required for reading.
                     this.CreateInfoListXmlElement(xmlDocument, detail.arrMailToReceiver, xelInfoList);
-                    System.Xml.XmlElement element9 = xmlDocument.CreateElement(ElementCCList);
-                    element7.AppendChild(element9);
-                    this.CreateInfoListXmlElement(xmlDocument, detail.arrMailCcReceiver, element9);
-                    System.Xml.XmlElement element10 = xmlDocument.CreateElement(ElementBccList);
-                    element7.AppendChild(element10);
-                    this.CreateInfoListXmlElement(xmlDocument, detail.arrMailBccReceiver, element10);
-                    System.Xml.XmlElement element11 = xmlDocument.CreateElement(ElementSubject);
-                    if (element11 != null)
+                    System.Xml.XmlElement ccListElement = xmlDocument.CreateElement(ElementCCList);
+                    mailReceiverElement.AppendChild(ccListElement);
+                    this.CreateInfoListXmlElement(xmlDocument, detail.arrMailCcReceiver, ccListElement);
+                    System.Xml.XmlElement bccListElement = xmlDocument.CreateElement(ElementBccList);
+                    mailReceiverElement.AppendChild(bccListElement);
+                    this.CreateInfoListXmlElement(xmlDocument, detail.arrMailBccReceiver, bccListElement);
+                    System.Xml.XmlElement subjectElement = xmlDocument.CreateElement(ElementSubject);
+                    if (subjectElement != null)
                     {
-                        element11.InnerText = detail.strSubject;
-                        element7.AppendChild(element11);
+                        subjectElement.InnerText = detail.strSubject;
+                        mailReceiverElement.AppendChild(subjectElement);
                     }
-                    System.Xml.XmlElement element12 = xmlDocument.CreateElement(ElementBody);
-                    if (element12 != null)
+                    System.Xml.XmlElement bodyElement = xmlDocument.CreateElement(ElementBody);
+                    if (bodyElement != null)
                     {
-                        element12.InnerText = detail.strBody;
-                        element7.AppendChild(element12);
+                        bodyElement.InnerText = detail.strBody;
+                        mailReceiverElement.AppendChild(bodyElement);
                     }
-                    System.Xml.XmlElement element13 = xmlDocument.CreateElement(ElementFtpReceiver);
-                    System.Xml.XmlNode node4 = newChild.AppendChild(element13);
+                    System.Xml.XmlElement ftpReceiverElement = xmlDocument.CreateElement(ElementFtpReceiver);
+                    System.Xml.XmlNode ftpReceiverNode = newChild.AppendChild(ftpReceiverElement);
                     // FTP entries are always wrapped in one FTPList, the only container
                     // GetFTPInfoList reads.
-                    this.removeChild(ref node4);
-                    System.Xml.XmlElement element14 = xmlDocument.CreateElement(ElementFtpList);
-                    node4.AppendChild(element14);
-                    this.CreateInfoListXmlElement(xmlDocument, detail.arrFTPReceiver, element14);
+                    this.removeChild(ref ftpReceiverNode);
+                    System.Xml.XmlElement ftpListElement = xmlDocument.CreateElement(ElementFtpList);
+                    ftpReceiverNode.AppendChild(ftpListElement);
+                    this.CreateInfoListXmlElement(xmlDocument, detail.arrFTPReceiver, ftpListElement);
                 }
                 // Stores the rebuilt node back at the same XPath so the base class takes in the
                 // change.
