@@ -104,30 +104,30 @@ namespace OptionManagement {
         foreach (XmlNode wtypenode in getXmlNodes(strWorktypeIDXPath)) {
           CfgWfWorktypeID wtype = new CfgWfWorktypeID();
           // Children with unrecognised names are ignored; if a name repeats, the last one wins.
-          foreach (XmlNode node2 in wtypenode.ChildNodes) {
-            if (string.Compare(node2.Name, CfgWfWorktype.strTagId) == 0) {
-              wtype.strId = node2.InnerText;
+          foreach (XmlNode childNode in wtypenode.ChildNodes) {
+            if (string.Compare(childNode.Name, CfgWfWorktype.strTagId) == 0) {
+              wtype.strId = childNode.InnerText;
             }
-            else if (string.Compare(node2.Name, CfgWfWorktype.strTagBarcode) == 0) {
+            else if (string.Compare(childNode.Name, CfgWfWorktype.strTagBarcode) == 0) {
               uint uiBarcode;
-              if (!uint.TryParse(node2.InnerText, out uiBarcode)) {
+              if (!uint.TryParse(childNode.InnerText, out uiBarcode)) {
                 // A missing or non-numeric value becomes int.MaxValue (2147483647), which the
                 // setter writes back as that number rather than the original text.
                 uiBarcode = int.MaxValue;
               }
               wtype.uiBarcode = uiBarcode;
             }
-            else if (string.Compare(node2.Name, CfgWfWorktype.strTagDescription) == 0) {
-              wtype.strDescription = node2.InnerText;
+            else if (string.Compare(childNode.Name, CfgWfWorktype.strTagDescription) == 0) {
+              wtype.strDescription = childNode.InnerText;
             }
-            else if (string.Compare(node2.Name, CfgWfWorktype.strTransferToDevice) == 0) {
+            else if (string.Compare(childNode.Name, CfgWfWorktype.strTransferToDevice) == 0) {
               uint uiTransferToDevice;
-              if (!uint.TryParse(node2.InnerText, out uiTransferToDevice)) {
+              if (!uint.TryParse(childNode.InnerText, out uiTransferToDevice)) {
                 uiTransferToDevice = int.MaxValue;
               }
               wtype.uiTransferToDevice = uiTransferToDevice;
             }
-            else if (string.Compare(node2.Name, CfgWfWorktype.strTagOptionItemList) == 0) {
+            else if (string.Compare(childNode.Name, CfgWfWorktype.strTagOptionItemList) == 0) {
               // The option items are read from a standalone copy of this WorktypeID, not from the
               // live document, so edits to the returned objects never touch the XML.
               XmlDocument doc = new XmlDocument();
@@ -138,40 +138,40 @@ namespace OptionManagement {
               XmlNodeList nodewlist = doc.SelectNodes(strOptionItemSelectXPath);
               foreach (XmlNode nodew in nodewlist) {
                 CfgWfOptionItem optw = new CfgWfOptionItem();
-                foreach (XmlNode node3 in nodew.ChildNodes) {
-                  if (string.Compare(node3.Name, CfgWfWorktype.strTagEnable) == 0) {
+                foreach (XmlNode optionChildNode in nodew.ChildNodes) {
+                  if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagEnable) == 0) {
                     uint uiEnable;
-                    if (!uint.TryParse(node3.InnerText, out uiEnable)) {
+                    if (!uint.TryParse(optionChildNode.InnerText, out uiEnable)) {
                       uiEnable = int.MaxValue;
                     }
                     optw.uiEnable = uiEnable;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strTagLabel) == 0) {
-                    optw.strLabel = node3.InnerText;
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagLabel) == 0) {
+                    optw.strLabel = optionChildNode.InnerText;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strTagDefault) == 0) {
-                    optw.strDefault = node3.InnerText;
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagDefault) == 0) {
+                    optw.strDefault = optionChildNode.InnerText;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strValueInputLastTime) == 0) {
-                    optw.strValueInputLastTime = node3.InnerText;
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strValueInputLastTime) == 0) {
+                    optw.strValueInputLastTime = optionChildNode.InnerText;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strTagInitDisplay) == 0) {
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagInitDisplay) == 0) {
                     uint uiInitDisplay;
-                    if (!uint.TryParse(node3.InnerText, out uiInitDisplay)) {
+                    if (!uint.TryParse(optionChildNode.InnerText, out uiInitDisplay)) {
                       uiInitDisplay = int.MaxValue;
                     }
                     optw.uiInitDisplay = uiInitDisplay;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strTagScanStart) == 0) {
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagScanStart) == 0) {
                     uint uiScanStart;
-                    if (!uint.TryParse(node3.InnerText, out uiScanStart)) {
+                    if (!uint.TryParse(optionChildNode.InnerText, out uiScanStart)) {
                       uiScanStart = int.MaxValue;
                     }
                     optw.uiScanStart = uiScanStart;
                   }
-                  else if (string.Compare(node3.Name, CfgWfWorktype.strTagScanEnd) == 0) {
+                  else if (string.Compare(optionChildNode.Name, CfgWfWorktype.strTagScanEnd) == 0) {
                     uint uiScanEnd;
-                    if (!uint.TryParse(node3.InnerText, out uiScanEnd)) {
+                    if (!uint.TryParse(optionChildNode.InnerText, out uiScanEnd)) {
                       uiScanEnd = int.MaxValue;
                     }
                     optw.uiScanEnd = uiScanEnd;
