@@ -271,18 +271,18 @@ namespace DSS.UtilityLib
 		private static string NumberToAlphabet(int value)
 		{
 			string str = "";
-			int num = value / "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
-			int num2 = value % "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
+			int leadingValue = value / "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
+			int lastLetterIndex = value % "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
 			
-			if (num > 0)
+			if (leadingValue > 0)
 			{
-				// The num - 1 makes the leading digit start at A, not skip it, so 26 maps to AA
+				// The leadingValue - 1 makes the leading digit start at A, not skip it, so 26 maps to AA
 				// rather than BA.
-				str = NumberToAlphabet(num - 1) + "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(num2, 1);
+				str = NumberToAlphabet(leadingValue - 1) + "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
 			}
 			else
 			{
-				str = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(num2, 1);
+				str = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
 			}
 
 			return str;
