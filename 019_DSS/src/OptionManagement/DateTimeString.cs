@@ -16,38 +16,38 @@ namespace OptionManagement
 			{
 				return DateTime.MinValue;
 			}
-			System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(value.Replace('T','-').Split('-'));
-			System.Collections.Generic.List<string> list1 = null;
+			System.Collections.Generic.List<string> dateParts = new System.Collections.Generic.List<string>(value.Replace('T','-').Split('-'));
+			System.Collections.Generic.List<string> timeParts = null;
 
 			// Exactly four parts are required, so a time zone suffix such as "-05:00" adds a fifth
 			// part and the value is rejected.
-			if (list.Count != 4)
+			if (dateParts.Count != 4)
 			{
 				return DateTime.MinValue;
 			}
-			list1 = new System.Collections.Generic.List<string>(list[3].Split(':'));
-			if (list1.Count != 3)
+			timeParts = new System.Collections.Generic.List<string>(dateParts[3].Split(':'));
+			if (timeParts.Count != 3)
 			{
 				return DateTime.MinValue;
 			}
 
 			// If the seconds part has no '.', the milliseconds are 0.
 			string strMillisecond = "0";
-			if (list1[2].LastIndexOf('.') >= 0)
+			if (timeParts[2].LastIndexOf('.') >= 0)
 			{
-				strMillisecond = list1[2].Substring(list1[2].LastIndexOf('.')+1);
-				list1[2] = list1[2].Substring(0,list1[2].LastIndexOf('.'));
+				strMillisecond = timeParts[2].Substring(timeParts[2].LastIndexOf('.')+1);
+				timeParts[2] = timeParts[2].Substring(0,timeParts[2].LastIndexOf('.'));
 			}
 
 			DateTime ret = DateTime.MinValue;
 			try
 			{
-				int year = int.Parse(list[0]);
-				int month = int.Parse(list[1]);
-				int day = int.Parse(list[2]);
-				int hour = int.Parse(list1[0]);
-				int minute = int.Parse(list1[1]);
-				int second = int.Parse(list1[2]);
+				int year = int.Parse(dateParts[0]);
+				int month = int.Parse(dateParts[1]);
+				int day = int.Parse(dateParts[2]);
+				int hour = int.Parse(timeParts[0]);
+				int minute = int.Parse(timeParts[1]);
+				int second = int.Parse(timeParts[2]);
 				int millisecond = int.Parse(strMillisecond);
 
 				ret = new DateTime(year, month, day, hour, minute, second, millisecond);
