@@ -114,10 +114,10 @@ namespace RichTextFormat
 			if( nOffset < 0 || nOffset > (this.EvaluatedNodeText.Length - 1) )
 				return false;
 			
-			string str1 = this.EvaluatedNodeText.Remove(nOffset);
-			string str2 = this.EvaluatedNodeText.Substring(nOffset, this.EvaluatedNodeText.Length - nOffset);
-			this.EvaluatedNodeText = str1;
-			RichTextTreeNode newNode = new RichTextTreeNode(this.NodeType, str2);
+			string firstPart = this.EvaluatedNodeText.Remove(nOffset);
+			string restPart = this.EvaluatedNodeText.Substring(nOffset, this.EvaluatedNodeText.Length - nOffset);
+			this.EvaluatedNodeText = firstPart;
+			RichTextTreeNode newNode = new RichTextTreeNode(this.NodeType, restPart);
 			AddAfter(newNode);
 			
 			return true;
