@@ -317,8 +317,8 @@ namespace OptionManagement
 				string module = ( uiModelType == 1 ) ? strDm : strTm;
 				// Positions are collected in a first pass and changed in a second. This works
 				// because the XmlNodeList indices stay stable while only InnerText changes.
-				List<int> itIsOutlook = new List<int>();
-				int num = -1;
+				List<int> outlookProfileIndexes = new List<int>();
+				int profileIndex = -1;
 
 				string xpathMailProfile = string.Format( strMfEmailProfileListXPath, module );
 				XmlNodeList nodeList = odProfile.getXmlNodes( xpathMailProfile );
@@ -328,18 +328,18 @@ namespace OptionManagement
 				}
 				foreach ( XmlNode mfProfileNode in nodeList )
 				{
-					num++;
+					profileIndex++;
 					foreach ( XmlNode node in mfProfileNode.ChildNodes )
 					{
 						// In this code, WebmailType "2" is what marks a profile as Outlook for
 						// this rewrite.
 						if ( node.Name == "WebmailType" && node.InnerText == "2" )
 						{
-							itIsOutlook.Add( num );
+							outlookProfileIndexes.Add( profileIndex );
 						}
 					}
 				}
-				foreach ( int i in itIsOutlook )
+				foreach ( int i in outlookProfileIndexes )
 				{
 					foreach ( XmlNode node in nodeList[i].ChildNodes )
 					{
