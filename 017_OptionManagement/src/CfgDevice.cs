@@ -788,9 +788,9 @@ namespace OptionManagement
 				return false;
 			}
             // Zero folders means success.
-            foreach(var tmpNode in tmpNodeList)
+            foreach(XmlNode folderNode in tmpNodeList)
             {
-				XmlNode node = ((XmlNode)tmpNode).SelectSingleNode("Password");
+				XmlNode node = folderNode.SelectSingleNode("Password");
 				// Every folder must have a Password child. One without it fails the whole call,
 				// even if earlier folders were already changed.
 				if(node == null)
@@ -877,9 +877,9 @@ namespace OptionManagement
 			{
 				return false;
 			}
-            foreach(var tmpNode in tmpNodeList)
+            foreach(XmlNode folderNode in tmpNodeList)
             {
-				XmlNode node = ((XmlNode)tmpNode).SelectSingleNode("Password");
+				XmlNode node = folderNode.SelectSingleNode("Password");
 				if(node == null)
                 {
 					return false;
