@@ -374,7 +374,7 @@ namespace DSS.DeviceOperation
                 // device at the time of the callback.
                 if (e.authorID == string.Empty)
                 {
-                    //bug#51508:(新規)USB 16GB で Author ID が多い動画と、Author ID のない動画 を取り込むと、Author ID のない動画のAuthor ID が空になる (共通原因)
+                    //(新規)USB 16GB で Author ID が多い動画と、Author ID のない動画 を取り込むと、Author ID のない動画のAuthor ID が空になる (共通原因)
                     AuthorIDChangeEventArgs e2 = new AuthorIDChangeEventArgs(GetAuthorID(this.ioaDevice));
                     this.AuthorIDChangeNotify(this, e2);
                 }
@@ -911,7 +911,7 @@ namespace DSS.DeviceOperation
                         }
                         // The drive does not physically exist.
                         // It may exist but have been set separately by SetDownloadDestinationMedia.
-                        // bug#51945 - Not recognized as a remote environment in the case of DAT-373
+                        // Not recognized as a remote environment in the case of DAT-373
                         catch (COMException ex) when (ex.ErrorCode == UWP_E_INVALID_SETTING_NAME) 
                         {
                             // Only the invalid-setting-name error is taken as a remote drive.
@@ -986,7 +986,7 @@ namespace DSS.DeviceOperation
                     }
                 }
 
-                // bug#51945 - Not recognized as a remote environment in the case of DAT-373
+                // Not recognized as a remote environment in the case of DAT-373
                 if (isRemote && this.manufacturerDvr != null)
                 {
                     // This runs for any device type that set isRemote, provided a manufacturer DVR
@@ -1079,7 +1079,7 @@ namespace DSS.DeviceOperation
             return ResultCode.Success;
         }
 
-        //bug#51306 nallaの場合は「0」が来るので、Terminalserviceの知識なしでは判定できない
+        //nallaの場合は「0」が来るので、Terminalserviceの知識なしでは判定できない
         private static string GetTerminalServerClientNameWTSAPI()
         {
             string clientMachineName = "";
@@ -1202,7 +1202,7 @@ namespace DSS.DeviceOperation
                 {
                     if (odiDev.systemInfo.system3Info != null)
                     {
-                        // bug#42306 - ODI Ver3 機器へのトランスファ時、フォルダ名取得に失敗してUIが落ちる
+                        // ODI Ver3 機器へのトランスファ時、フォルダ名取得に失敗してUIが落ちる
                         FolderPropertyList folderPropertyList = null;
                         // The folder enum's numeric value is compared with the entry count
                         // reported by an ODI Ver3 device. If the property list cannot be read,
