@@ -341,45 +341,45 @@ namespace DSS.DeviceOperation
                 }
 
                 List<UInt16> networkListIndex = new List<ushort>();
-                ushort i16 = 0;
+                ushort entryIndex = 0;
                 // Entries that came from the device are written back to their original slots
                 // first.
-                for (i16 = 0; i16 < advancedNetworkList.networkListSetting.Count; i16++)
+                for (entryIndex = 0; entryIndex < advancedNetworkList.networkListSetting.Count; entryIndex++)
                 {
-                    UInt16 index = networkIndex[i16];
+                    UInt16 index = networkIndex[entryIndex];
                     if (index != UInt16.MaxValue)
                     {
-                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[i16], networkListIndex, index);
+                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[entryIndex], networkListIndex, index);
                     }
                 }
                 // The names of unreferenced slots are cleared from the last slot down to slot 0.
                 if (settings.Advanced_NetworkList_EntryCount != 0)
                 {
-                    ushort i32 = settings.Advanced_NetworkList_EntryCount;
+                    ushort slotCount = settings.Advanced_NetworkList_EntryCount;
                     // The loop ends when the unsigned index wraps below zero. For example, with a
                     // count of 3 the loop visits 2, 1, 0; then 0 decrements to 65535, which is not
                     // less than 3, so the loop stops. The zero check beforehand keeps the start
                     // value from being computed from a count of 0.
-                    for (ushort i1 = (ushort)(i32 - 1); i1 < i32; --i1)
+                    for (ushort slot = (ushort)(slotCount - 1); slot < slotCount; --slot)
                     {
-                        if (!networkIndex.Contains(i1))
+                        if (!networkIndex.Contains(slot))
                         {
-                            settings.set_Advanced_NetworkList_NetworkName(i1, String.Empty);
+                            settings.set_Advanced_NetworkList_NetworkName(slot, String.Empty);
                         }
                     }
                 }
                 // New entries, those marked with MaxValue, are written last, each at the lowest
                 // slot not already written in this pass.
                 ushort freeIndex = 0;
-                for (i16 = 0; i16 < advancedNetworkList.networkListSetting.Count; i16++)
+                for (entryIndex = 0; entryIndex < advancedNetworkList.networkListSetting.Count; entryIndex++)
                 {
-                    if (networkIndex[i16] == UInt16.MaxValue)
+                    if (networkIndex[entryIndex] == UInt16.MaxValue)
                     {
                         while (networkListIndex.Contains(freeIndex))
                         {
                             freeIndex++;
                         }
-                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[i16], networkListIndex, freeIndex);
+                        SetNetworkToSDK(settings, advancedNetworkList.networkListSetting[entryIndex], networkListIndex, freeIndex);
                     }
                 }
             }
