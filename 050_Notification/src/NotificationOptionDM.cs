@@ -583,20 +583,20 @@ namespace Notification
                 // neither list is included, since both lengths are 0.
                 if (disableFolder.Length <= enableFolder.Length)
                 {
-                    string targetPath2 = string.Empty;
-                    if (optionManager.Alias2Dir(baseFolder.strPath, out targetPath2) == false)
+                    string basePath = string.Empty;
+                    if (optionManager.Alias2Dir(baseFolder.strPath, out basePath) == false)
                     {
-                        targetPath2 = baseFolder.strPath;
+                        basePath = baseFolder.strPath;
                     }
-                    targetPath2 = targetPath2.Trim();
+                    basePath = basePath.Trim();
 
                     string folderDir = string.Empty;
                     // The display name is built by taking the base path off the front and turning
                     // the separators into slashes. For example, base C:\A with path C:\A\x\y gives
                     // "Name/x/y".
-                    if (folderPath.Length > targetPath2.Length)
+                    if (folderPath.Length > basePath.Length)
                     {
-                        folderDir = folderPath.Remove(0, targetPath2.Length);
+                        folderDir = folderPath.Remove(0, basePath.Length);
                         folderDir = folderDir.Trim(Path.DirectorySeparatorChar);
                         folderDir = folderDir.Replace(Path.DirectorySeparatorChar, '/');
                     }
