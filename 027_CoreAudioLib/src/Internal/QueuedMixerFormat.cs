@@ -295,11 +295,11 @@ namespace CoreAudioLib.Internal
         {
             int storeCount = offset;
 
-            int count2 = 0;
-            while (count2 < count)
+            int writtenCount = 0;
+            while (writtenCount < count)
             {
                 _Queue.Enqueue(buffer[storeCount]);
-                count2++;
+                writtenCount++;
                 storeCount++;
             }
         }
