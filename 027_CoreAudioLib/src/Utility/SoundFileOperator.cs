@@ -317,7 +317,7 @@ namespace CoreAudioLib.Utility
             // Import file to folder
             asyncResultCode = ResultCode.UndefinedError;
             // The return value is ignored; the outcome is taken only from the completion event.
-            var ret1 = FileOperation.Instance.ImportFileFromVideoConferenceRecording(targetList, destFolder, true, jobData, format, out commandSpec, startTime, finishedTime);
+            FileOperation.Instance.ImportFileFromVideoConferenceRecording(targetList, destFolder, true, jobData, format, out commandSpec, startTime, finishedTime);
 
             // Stored before waiting so the handler can tell this command's completion from other
             // commands.
@@ -329,19 +329,19 @@ namespace CoreAudioLib.Utility
             //Event deletion
             FileOperation.Instance.AsyncCommandConmpleted -= Instance_AsyncCommandConmpleted;
 
-            var ret2 = this.asyncResultCode;
+            var importResult = this.asyncResultCode;
 
-            if (ret2 != ResultCode.Success)
+            if (importResult != ResultCode.Success)
             {
-                Logging.Error(System.Reflection.MethodBase.GetCurrentMethod(), "Import dictiaon failed.ResultCode:[" + ret2.ToString() + "]");
+                Logging.Error(System.Reflection.MethodBase.GetCurrentMethod(), "Import dictiaon failed.ResultCode:[" + importResult.ToString() + "]");
 
                 //Delete temporary file
                 TemporaryOperator.DeleteTemporaryFile(targetFilePath);
 
-                return ret2;
+                return importResult;
             }
 
-            return ret2;
+            return importResult;
         }
 
         private void Instance_AsyncCommandConmpleted(object sender, DSS.FileOperationLib.AsyncCommandCompletedEventArgs e)
