@@ -627,11 +627,11 @@ namespace DSS.App.DictationModule
         {
             // All four handlers are called, but each matches a different key combination, so at
             // most one acts. Returning true consumes the key so child controls do not receive it.
-            bool ret1 = ProcessDeleteKey(keyData);
-            bool ret2 = ProcessCutKey(keyData);
-            bool ret3 = ProcessCopyKey(keyData);
-            bool ret4 = ProcessPasteKey(keyData);
-            if (ret1 || ret2 || ret3 || ret4)
+            bool deleteHandled = ProcessDeleteKey(keyData);
+            bool cutHandled = ProcessCutKey(keyData);
+            bool copyHandled = ProcessCopyKey(keyData);
+            bool pasteHandled = ProcessPasteKey(keyData);
+            if (deleteHandled || cutHandled || copyHandled || pasteHandled)
             {
                 return true;
             }
