@@ -917,8 +917,8 @@ namespace DSS.DeviceOperation
                 // The format lock reader is prepared here but only called after the format itself
                 // has been read.
                 f1 = () => (Byte)dvrSettingsForGet.Menu_Recording_Format_Lock;
-                ushort temp2 = Device.CatchAudioSdkReturnCode(() => (ushort)dvrSettingsForGet.Menu_Recording_Format);
-                basicRecording.recordingFormatSetting = BasicRecordingSetting.ToRecMode(temp2);
+                ushort recordingFormat = Device.CatchAudioSdkReturnCode(() => (ushort)dvrSettingsForGet.Menu_Recording_Format);
+                basicRecording.recordingFormatSetting = BasicRecordingSetting.ToRecMode(recordingFormat);
                 basicRecording.recordingFormatLockSetting = (LockSetting)Device.CatchAudioSdkReturnCode(f1);
 
                 if (basicRecording.microphoneModeSetting == MicrophoneMode.Conference)
