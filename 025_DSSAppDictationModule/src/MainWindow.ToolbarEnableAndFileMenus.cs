@@ -232,56 +232,41 @@ namespace DSS.App.DictationModule
 			{
 				this.SendRecerveSplitButton.Enabled = enabled;
 			}
-			//音声認識対応 2019/02/21 追加
 			enabled = wkaDataField.FileEvent.DoRealTimeVoiceRecognitionCheck();
 			if (this.doRealTimeVoiceRecognitionBtn.Enabled != enabled)
 			{
 				this.doRealTimeVoiceRecognitionBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/02/21 追加ここまで
-			//音声認識対応 2019/02/26 追加
 			enabled = wkaDataField.FileEvent.AddToRecognitionQueueCheck();
 			if (this.addToRecognitionQueueBtn.Enabled != enabled)
 			{
 				this.addToRecognitionQueueBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/02/26 追加　ここまで
-			//音声認識対応 2019/03/01 追加
 			enabled = wkaDataField.FileEvent.StartVoiceRecognitionQueueCheck();
 			if (this.startRecognitionQueueBtn.Enabled != enabled)
 			{
 				this.startRecognitionQueueBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/01 追加　ここまで
-			//音声認識対応 2019/03/06 追加 
 			enabled = wkaDataField.FileEvent.StopVoiceRecognitionQueueCheck();
 			if (this.stopRecognitionQueueBtn.Enabled != enabled)
 			{
 				this.stopRecognitionQueueBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/06 追加 ここまで
-			//音声認識対応 2019/03/08 追加
 			enabled = wkaDataField.FileEvent.RequeueCheck();
 			if (this.requeueMenuItemBtn.Enabled != enabled)
 			{
 				this.requeueMenuItemBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/08 追加　ここまで
-			//音声認識対応 2019/03/14 追加
 			enabled = wkaDataField.FileEvent.EnablesAddToAdaptationWaitingList();
 			if (this.addToAdaptationBtn.Enabled != enabled)
 			{
 				this.addToAdaptationBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/14 追加　ここまで
-			//音声認識対応 2019/03/13 追加
 			enabled = wkaDataField.FileEvent.AdaptAllFilesCheck();
 			if (this.adaptAllFilesBtn.Enabled != enabled)
 			{
 				this.adaptAllFilesBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/13 追加　ここまで
-			//音声認識対応 2019/03/15 追加
 			enabled = wkaDataField.FileEvent.DoVocAdaptCheck();
 			if (this.doVocabularyAdaptationBtn.Enabled != enabled)
 			{
@@ -294,15 +279,11 @@ namespace DSS.App.DictationModule
 			{
 				this.doAcousticAdaptationBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/15 追加　ここまで
-			//音声認識対応 2019/03/18 追加
 			enabled = wkaDataField.FileEvent.RemoveFromQueueCheck();
 			if (this.removeFromTheQueueBtn.Enabled != enabled)
 			{
 				this.removeFromTheQueueBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/18 追加　ここまで
-			//音声認識対応 2019/03/22 追加
 			enabled = wkaDataField.FileEvent.CleartheQueueCheck();
 			if (this.clearTheQueueBtn.Enabled != enabled)
 			{
@@ -318,7 +299,6 @@ namespace DSS.App.DictationModule
 			{
 				this.uncheckAllItemsBtn.Enabled = enabled;
 			}
-			//音声認識対応 2019/03/22 追加　ここまで
 			enabled = wkaDataField.FileEvent.AddFieldsToTemplateCheck();
 			if (this.addFieldsToTemplateBtn.Enabled != enabled)
 			{
@@ -559,7 +539,6 @@ namespace DSS.App.DictationModule
 			{
 				this.NewDictationButton.Enabled = enabled;
 			}
-			//音声認識対応 2019/02/21 追加
 
 			this.doRealTimeVoiceRecognitionBtn.Enabled = wkaDataField.FileEvent.DoRealTimeVoiceRecognitionCheck();
 		}
@@ -645,12 +624,10 @@ namespace DSS.App.DictationModule
 			// button starts recognition instead of creating a new dictation.
 			if (stCfgDirectRecording != null && stCfgDirectRecording.uiNewButtonValue == 1 && wkaDataField.FileEvent.DoRealTimeVoiceRecognitionCheck())
 			{
-				//音声認識対応 2019/02/21 追加
 				wkaDataField.FileEvent.DoRealTimeVoiceRecognition();//音声認識 (スピード優先)
 				// Returning here means NewDictation is not called when recognition has been
 				// started.
 				return;
-				//音声認識対応 2019/02/21 追加
 			}
 
 			wkaDataField.FileEvent.NewDictation();
