@@ -1276,9 +1276,7 @@ namespace LogTool
         private string GetProfileBasePath(ConfigManagementMode mode)
         {
             // The base folder is fixed under the local application data folder, whatever the mode.
-            string base_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Minoza\DSSPlayerStandard");
-
-            return base_path;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Minoza\DSSPlayerStandard");
         }
 
         /// <summary>
