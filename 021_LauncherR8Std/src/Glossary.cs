@@ -76,8 +76,7 @@ namespace LauncherR8Std
         // どれにも置き換えず改行(\n)も反映
         public static string GetStringReplaceLF(int id)
         {
-            string needStr = GetString(id);
-            return needStr;
+            return GetString(id);
         }
 
         public static string GetInitLanguage()
