@@ -422,8 +422,7 @@ namespace CoreAudioLib.Utility
         {
             var fileType = SoundTypeConverter.ConvertAudioFormatToFileType(format);
 
-            var retPath = AdjustFileExtFromType(targetFilePath, fileType, isEncrypt);
-            return retPath;
+            return AdjustFileExtFromType(targetFilePath, fileType, isEncrypt);
         }
 
         /// <summary>
@@ -436,8 +435,7 @@ namespace CoreAudioLib.Utility
         protected string AdjustFileExtFromType(string targetFilePath, FileType fileType, bool isEncrypt)
         {
             var ext = FileUtil.GetExtension(fileType, isEncrypt);
-            var retPath = FileUtil.ChangeExtension(targetFilePath, ext);
-            return retPath;
+            return FileUtil.ChangeExtension(targetFilePath, ext);
         }
 
         #endregion
