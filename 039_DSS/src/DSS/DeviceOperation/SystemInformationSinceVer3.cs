@@ -336,8 +336,7 @@ namespace DSS.DeviceOperation
         private MediaSetting GetActiveMediaSetting()
         {
             byte value = Device.CatchAudioSdkReturnCode(() => (byte)dvrSettingsForGet.Menu_General_MediaType);
-            MediaSetting mediaTyle = BasicGeneralSetting.ToMediaSetting(value);
-            return mediaTyle;
+            return BasicGeneralSetting.ToMediaSetting(value);
         }
 
         private void SetActiveMediaSetting(
