@@ -576,9 +576,7 @@ namespace DSS.UpdateManagerLibrary
 		{
 			get
 			{
-				string pathString = System.IO.Path.Combine( BaseUrl , "patch_" + this.PatchVersionString.Replace('.', '_'));
-						
-				return pathString;
+				return System.IO.Path.Combine( BaseUrl , "patch_" + this.PatchVersionString.Replace('.', '_'));
 			}
 		}
 
