@@ -1119,7 +1119,7 @@ namespace DSS.App.DictationModule
                         // Only an integer value of exactly 1 enables logging. A missing key or
                         // value gives false. A value of another type makes the cast throw, which
                         // also gives false.
-                        if ((int)setting.GetValue(valueName, (int)0) == 1)
+                        if ((int)setting.GetValue(valueName, 0) == 1)
                         {
                             ret = true;     //ログ出力する。
                         }
