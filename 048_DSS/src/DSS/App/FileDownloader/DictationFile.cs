@@ -367,7 +367,7 @@ namespace DSS.App.FileDownloader
         if (dictationTrayFolder.Type == DictationFolder.FolderType.SubFolder &&
             !Directory.Exists(dictationTrayFolder.FolderPath))
         {
-          // #132688 Cannot specify a folder that can not be reached.
+          // Cannot specify a folder that can not be reached.
           CanNotGetSpecificFolder = true;
           return false;
         }
@@ -377,7 +377,7 @@ namespace DSS.App.FileDownloader
       catch(Exception exception)
       {
         DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", exception);
-        // #132688 Cannot specify a folder that can not be reached.
+        // Cannot specify a folder that can not be reached.
         CanNotGetSpecificFolder = true;
         return false;
       }
@@ -666,7 +666,6 @@ namespace DSS.App.FileDownloader
                 }
               }
               break;
-            // #116586
             case ConfigBase.RenameFormat.DownloadedDate:
               {
                 // Inserts the marker rather than a date. ReplaceDownloadedDate fills it in.
@@ -766,7 +765,7 @@ namespace DSS.App.FileDownloader
     {
       if (this.DownloadDateTime == DateTime.MinValue)
       {
-        // #130827 転送未実施のファイルはダウンロード日を置換しない
+        // 転送未実施のファイルはダウンロード日を置換しない
         return;
       }
       string dateDttm = this.GetDateTimeText(this.DownloadDateTime);
@@ -1002,7 +1001,7 @@ namespace DSS.App.FileDownloader
         // propagates.
         if (ope == OperationResult.Success)
         {
-          // #125337 Sonic_IMの転送で2つのファイルが転送中="ダウンロード開始"表示になる　の対応
+          // Sonic_IMの転送で2つのファイルが転送中="ダウンロード開始"表示になる　の対応
           // 事象 = 1つめの処理が成功しているときにはアプリケーションエラーにしない
           DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "Exception", e);
         }
@@ -1274,7 +1273,6 @@ namespace DSS.App.FileDownloader
         DebugLogWritter.Warn(MethodBase.GetCurrentMethod(), "DssHeaderException", x);
         return false; // IO Error: not dictation file
       }
-      //--> #124544
       // 厳しく判定する
       if (RecordingStartDateTime.Year == cRecordingStartDateTime.Year &&
            RecordingStartDateTime.Month == cRecordingStartDateTime.Month &&
@@ -1293,7 +1291,6 @@ namespace DSS.App.FileDownloader
         // Fields are compared one by one so milliseconds and DateTimeKind are ignored.
         return true; // Same dictation
       }
-      //<-- #124544
 
       return false; // Different dictation
     }
