@@ -64,11 +64,11 @@ internal class FsDeviceWorker : DeviceWorker
   public override ProfileSyncStatus AssignDeviceProfile(
     Dictionary<string, string> profileKeys)
   {
-    string s1;
-    if (profileKeys.TryGetValue("general_operatingmode", out s1))
+    string operatingMode;
+    if (profileKeys.TryGetValue("general_operatingmode", out operatingMode))
     {
       // "1" selects MODE5 (keyboard). Any other value, including an empty one, selects MODE3.
-      oaUSBModes mode = !(s1 == "1") ? oaUSBModes.OA_USB_MODES_MODE3 : oaUSBModes.OA_USB_MODES_MODE5;
+      oaUSBModes mode = !(operatingMode == "1") ? oaUSBModes.OA_USB_MODES_MODE3 : oaUSBModes.OA_USB_MODES_MODE5;
       if (this.currentDevice.USBMode != mode)
       {
         // Null unless the worker was built in MODE5, so the default mode is stored only when
@@ -87,7 +87,7 @@ internal class FsDeviceWorker : DeviceWorker
     }
     if (this.currentDevice.USBMode != oaUSBModes.OA_USB_MODES_MODE5)
       return ProfileSyncStatus.Ok;
-    Dictionary<string, string> dictionary1 = new Dictionary<string, string>()
+    Dictionary<string, string> defaultShortcuts = new Dictionary<string, string>()
     {
       {
         "left_1",
@@ -106,13 +106,13 @@ internal class FsDeviceWorker : DeviceWorker
         "[Stop]"
       }
     };
-    Dictionary<string, oaButtonID> dictionary2;
+    Dictionary<string, oaButtonID> buttonIds;
     // rs27h and rs28h have no top button and order the three others differently. Any other model
     // gets four buttons.
     switch (this.CurrentDeviceKey)
     {
       case "rs27h":
-        dictionary2 = new Dictionary<string, oaButtonID>()
+        buttonIds = new Dictionary<string, oaButtonID>()
         {
           {
             "left_1",
@@ -129,7 +129,7 @@ internal class FsDeviceWorker : DeviceWorker
         };
         break;
       case "rs28h":
-        dictionary2 = new Dictionary<string, oaButtonID>()
+        buttonIds = new Dictionary<string, oaButtonID>()
         {
           {
             "left_1",
@@ -146,7 +146,7 @@ internal class FsDeviceWorker : DeviceWorker
         };
         break;
       default:
-        dictionary2 = new Dictionary<string, oaButtonID>()
+        buttonIds = new Dictionary<string, oaButtonID>()
         {
           {
             "left_1",
@@ -167,53 +167,53 @@ internal class FsDeviceWorker : DeviceWorker
         };
         break;
     }
-    foreach (KeyValuePair<string, oaButtonID> keyValuePair in dictionary2)
+    foreach (KeyValuePair<string, oaButtonID> button in buttonIds)
     {
-      string s2;
+      string keyFunction;
       // A missing function means a single press. An unknown value skips the button entirely.
-      if (!profileKeys.TryGetValue("keyfunction_" + keyValuePair.Key, out s2))
-        s2 = "0";
-      string str1;
+      if (!profileKeys.TryGetValue("keyfunction_" + button.Key, out keyFunction))
+        keyFunction = "0";
+      string keyShortcut;
       // Every button key has a fallback here, so this lookup cannot miss.
-      if (!profileKeys.TryGetValue("keyshortcut_" + keyValuePair.Key, out str1))
-        str1 = dictionary1[keyValuePair.Key];
+      if (!profileKeys.TryGetValue("keyshortcut_" + button.Key, out keyShortcut))
+        keyShortcut = defaultShortcuts[button.Key];
       oaSignalOutputMethod signalOutputMethod;
-      if (s2 == "0")
+      if (keyFunction == "0")
         signalOutputMethod = oaSignalOutputMethod.OA_SIGNAL_OUTPUT_METHOD_SINGLE;
-      else if (s2 == "1")
+      else if (keyFunction == "1")
         signalOutputMethod = oaSignalOutputMethod.OA_SIGNAL_OUTPUT_METHOD_DOUBLE;
-      else if (s2 == "2")
+      else if (keyFunction == "2")
         signalOutputMethod = oaSignalOutputMethod.OA_SIGNAL_OUTPUT_METHOD_LONG;
       else
         continue;
-      oaButtonID buttonId = keyValuePair.Value;
-      OA_KEYBOARD_SHORTCUT_FUNCTION Value = new OA_KEYBOARD_SHORTCUT_FUNCTION();
-      Value.signal = signalOutputMethod;
-      OA_KEYBOARD_MULTIMEDIA_FUNCTION Value1 = new OA_KEYBOARD_MULTIMEDIA_FUNCTION();
-      Value1.signal = signalOutputMethod;
-      string shortcut = str1;
+      oaButtonID buttonId = button.Value;
+      OA_KEYBOARD_SHORTCUT_FUNCTION shortcutFunction = new OA_KEYBOARD_SHORTCUT_FUNCTION();
+      shortcutFunction.signal = signalOutputMethod;
+      OA_KEYBOARD_MULTIMEDIA_FUNCTION multimediaFunction = new OA_KEYBOARD_MULTIMEDIA_FUNCTION();
+      multimediaFunction.signal = signalOutputMethod;
+      string shortcut = keyShortcut;
       // Bracketed names become multimedia keys. Any other text is parsed as a keyboard shortcut.
-      switch (str1)
+      switch (keyShortcut)
       {
         case "[Play/Pause]":
-          Value1.multimediaKey = 205U;
-          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, Value1);
+          multimediaFunction.multimediaKey = 205U;
+          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, multimediaFunction);
           break;
         case "[Next Track]":
-          Value1.multimediaKey = 181U;
-          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, Value1);
+          multimediaFunction.multimediaKey = 181U;
+          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, multimediaFunction);
           break;
         case "[Stop]":
-          Value1.multimediaKey = 183U;
-          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, Value1);
+          multimediaFunction.multimediaKey = 183U;
+          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, multimediaFunction);
           break;
         case "[Previous Track]":
-          Value1.multimediaKey = 182U;
-          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, Value1);
+          multimediaFunction.multimediaKey = 182U;
+          ((IOAKeyboardFunctionSettings2) this.kbdFuncSettings).set_MultimediaFunction(buttonId, multimediaFunction);
           break;
         default:
-          DeviceWorker.ConvertShortkey(str1, ref Value, ref shortcut);
-          this.kbdFuncSettings[buttonId] = Value;
+          DeviceWorker.ConvertShortkey(keyShortcut, ref shortcutFunction, ref shortcut);
+          this.kbdFuncSettings[buttonId] = shortcutFunction;
           break;
       }
       Log.Info(this.logComponent, $"{buttonId}: {shortcut}", Log.Meta.Message);
