@@ -846,11 +846,11 @@ namespace DSS.App.FileDownloader
         /// </summary>
         private void ShowDownloadFinishedDialog()
         {
-            using (DownloadFinishDialog dummy = new DownloadFinishDialog())
+            using (DownloadFinishDialog dialog = new DownloadFinishDialog())
             {
-                dummy.SetMessageLine(2);
-                dummy.Owner = this;
-                dummy.ShowDialog();
+                dialog.SetMessageLine(2);
+                dialog.Owner = this;
+                dialog.ShowDialog();
             }
         }
 
