@@ -55,9 +55,9 @@ internal class FsDeviceWorker : DeviceWorker
 
   public override void Dispose()
   {
-    ReleaseComObject((object) this.fsCapabilities);
+    ReleaseComObject(this.fsCapabilities);
     if (this.kbdFuncSettings != null)
-      ReleaseComObject((object) this.kbdFuncSettings);
+      ReleaseComObject(this.kbdFuncSettings);
     base.Dispose();
   }
 
