@@ -1137,24 +1137,21 @@ namespace DSS.App.FileDownloader
             }
 
                       
-            var path = formatConverter.StartConvert();
-            return path;
+            return formatConverter.StartConvert();
         }
 
 
         private bool DecryptTest(string filePath, string decryptionPassword)
         {
             var decrypter = new Decrypter();
-            var result = decrypter.DecryptTest(filePath, decryptionPassword);
-            return result;
+            return decrypter.DecryptTest(filePath, decryptionPassword);
         }
 
 
         private string Encrypt(string sourceFilePath, DssFileFormat fileFormat, string encryptionPassword, Encrypter.DssProEncryptionFormat encryptionVersion = Encrypter.DssProEncryptionFormat.Standard)
         {
             var encrypter = new Encrypter();
-            var filePath = encrypter.Encrypt(sourceFilePath, sourceFilePath, fileFormat, encryptionPassword, encryptionVersion);
-            return filePath;
+            return encrypter.Encrypt(sourceFilePath, sourceFilePath, fileFormat, encryptionPassword, encryptionVersion);
         }
 
 
@@ -1318,8 +1315,7 @@ namespace DSS.App.FileDownloader
                 return null;
             }
 
-            var callbackResult = getDecryptionPasswordCallback(fileName);
-            return callbackResult;
+            return getDecryptionPasswordCallback(fileName);
         }
 
         private void ExecuteInformDecryptionFailedCallback(string fileName)

@@ -524,8 +524,7 @@ namespace DSS.App.FileDownloader
         public static string GetFolderPath()
         {
             var config = new ConfigXml(true);
-            var path = GetFolderPath(config);
-            return path;
+            return GetFolderPath(config);
         }
         /// <summary>
         /// 最新のダウンロードログを指定した最大数まで取得する。
@@ -691,8 +690,7 @@ namespace DSS.App.FileDownloader
             // example 2024/03/05 becomes 2024_03_05.log; other characters in the culture's date
             // pattern are kept as they are.
             dateString = dateString.Replace(DateTimeFormatInfo.CurrentInfo.DateSeparator, DateSeparator);
-            var fileName = dateString + Extention;
-            return fileName;
+            return dateString + Extention;
         }
         /// <summary>
         /// ダウンロードログファイルの保存先フォルダパスを取得します。
@@ -703,8 +701,7 @@ namespace DSS.App.FileDownloader
         {
             var rootPath = configXml.DownloadLogRootPath;
             // A subfolder for each Windows user keeps the logs of users on a shared PC apart.
-            var folderpath = Path.Combine(rootPath, Environment.UserName);
-            return folderpath;
+            return Path.Combine(rootPath, Environment.UserName);
         }
         /// <summary>
         /// ダウンロードログファイルに書き込むモジュールのバージョンを取得します。
@@ -739,8 +736,7 @@ namespace DSS.App.FileDownloader
             // 0x00010005 is shown as v1.05.
             var mainVersion = firmwareVersion >> 16;
             var subVersion = firmwareVersion & 0x0000FFFF;
-            var version = string.Format(FirmwareVersionFormat, mainVersion, subVersion);
-            return version;
+            return string.Format(FirmwareVersionFormat, mainVersion, subVersion);
         }
         /// <summary>
         /// エラー発生について利用者に通知します。
@@ -889,8 +885,7 @@ namespace DSS.App.FileDownloader
             var sids = new IdentityReference[] { user.User }.Concat(user.Groups);
             // The SIDs are compared directly, so rules written for a group the user belongs to
             // match as well as rules for the user.
-            var rule = rules.FirstOrDefault(r => sids.Contains(r.IdentityReference));
-            return rule;
+            return rules.FirstOrDefault(r => sids.Contains(r.IdentityReference));
         }
         /// <summary>
         /// ログファイル保存先フォルダのアクセスルール情報を取得します。
@@ -903,8 +898,7 @@ namespace DSS.App.FileDownloader
             var rules = info.GetAccessRules(true, true, typeof(SecurityIdentifier)).OfType<FileSystemAccessRule>();
             var user = WindowsIdentity.GetCurrent();
             var sids = new IdentityReference[] { user.User }.Concat(user.Groups);
-            var rule = rules.FirstOrDefault(r => sids.Contains(r.IdentityReference));
-            return rule;
+            return rules.FirstOrDefault(r => sids.Contains(r.IdentityReference));
         }
         /// <summary>
         /// ダウンロード時に起きたエラー原因を通知するコールバックを実行します。

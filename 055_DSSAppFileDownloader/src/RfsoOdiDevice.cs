@@ -177,8 +177,7 @@ namespace DSS.App.FileDownloader
             // The leading backslashes are removed because drivePath already ends with a backslash,
             // which avoids a doubled separator in the path.
             var trimedVoiceFolderPath = recorderFolderInfo.voiceFolderPath.TrimStart(new char[] {'\\'});
-            var folderPathFormat = drivePath + trimedVoiceFolderPath + @"\" + recorderFolderInfo.voiceFolderNameFormat;
-            return folderPathFormat;
+            return drivePath + trimedVoiceFolderPath + @"\" + recorderFolderInfo.voiceFolderNameFormat;
         }
 
         /// <summary>
