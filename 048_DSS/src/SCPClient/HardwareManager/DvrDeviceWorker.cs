@@ -1692,7 +1692,7 @@ namespace SCPClient.HardwareManager
 							// Only this error code is logged as an unsupported function and
 							// skipped. Any other COM error returns, leaving the remaining buttons
 							// unwritten without failing AssignDeviceProfile.
-							if (ex.ErrorCode == -2147213053)
+							if ((OlySDKResult) ex.ErrorCode == OlySDKResult.E_OA_UNSUPPORTED_PARAMETER)
 								Log.Error(logComponent, "Programmable Button: " + buttonEntry.Key.ToDisplayString() + ": Function " + function.ToDisplayString() + " not supported in " + modeEntry.Key.ToDisplayString(), Log.Meta.Message);
 							else
 							{
@@ -1737,7 +1737,7 @@ namespace SCPClient.HardwareManager
 					{
 						// This uses the same rule as AssignButtons: only this code is skipped, and
 						// any other COM error ends pedal assignment.
-						if (ex.ErrorCode == -2147213053)
+						if ((OlySDKResult) ex.ErrorCode == OlySDKResult.E_OA_UNSUPPORTED_PARAMETER)
 							Log.Error(logComponent, "Handsfree Button: " + buttonEntry.Value.ToDisplayString() + ": Function " + function.ToDisplayString() + " not supported", Log.Meta.Message);
 						else
 						{
