@@ -138,7 +138,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
 
@@ -171,7 +171,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
 
@@ -187,7 +187,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
 
@@ -205,7 +205,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
 
@@ -223,7 +223,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
 
@@ -258,7 +258,7 @@ namespace DSS.App.FileDownloader
             catch (Exception ex)
             {
                 DebugLogWritter.Error(MethodBase.GetCurrentMethod(), "Exception", ex);
-                MessageBox.ShowError(Glossary.GetFormatString(83002, new object[] { ex.Message }));
+                MessageBox.ShowError(Glossary.GetFormatString(GlossaryID.ID_MSG_83002, new object[] { ex.Message }));
             }
         }
     }
