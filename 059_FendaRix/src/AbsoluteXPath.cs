@@ -105,10 +105,10 @@ namespace FendaRix
                             List<int> idx = new List<int>();
                             while (match.Success)
                             {
-                                int i3 = int.Parse(match.Groups["index"].Value);
-                                idx.Add(i3);
+                                int parsedIndex = int.Parse(match.Groups["index"].Value);
+                                idx.Add(parsedIndex);
                                 int mapIdx = idx.Count() - 1;
-                                string target = "[" + i3.ToString() + "]";
+                                string target = "[" + parsedIndex.ToString() + "]";
                                 string rep = "[{" + mapIdx.ToString() + "}]";
                                 StringBuilder sb = new StringBuilder(xpath);
                                 // Each [n] in the parent path is turned into a numbered
