@@ -257,13 +257,13 @@ namespace SOLLATRA.Mail
             {
                 m_logger.Info(ToString(), MethodInfo.GetCurrentMethod().ToString(), "Send");
                 bool empty = false;
-                string str3 = Environment.NewLine;
+                string newLine = Environment.NewLine;
                 string source = sendparam.text;
                 if (string.IsNullOrEmpty(source))
                 {
                     empty = true;
                 }
-                else if (string.IsNullOrEmpty(source.Trim(str3.ToCharArray())))
+                else if (string.IsNullOrEmpty(source.Trim(newLine.ToCharArray())))
                 {
                     empty = true;
                 }
