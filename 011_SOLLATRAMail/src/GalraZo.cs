@@ -276,9 +276,9 @@ namespace SOLLATRA.Mail
                     // Mails are appended; entries already in recvparam are kept.
                     recvparam.Add(mail);
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    m_logger.Error(thisMethod, "Error occured to get the mail info.", ex1);
+                    m_logger.Error(thisMethod, "Error occured to get the mail info.", ex);
                     // This diagnostic logging has its own try, because the same properties may
                     // fail again. Those failures are swallowed so the loop continues.
                     try
