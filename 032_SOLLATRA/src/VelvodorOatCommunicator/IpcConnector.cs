@@ -59,14 +59,14 @@ namespace SOLLATRA.VelvodorOatCommunicator
         public IpcConnector()
         {
             timeout = kDefaultTimeout;
-            using (RegistryKey rey = Registry.LocalMachine.OpenSubKey(kRegPathOfSCPClient, false))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(kRegPathOfSCPClient, false))
             {
-                object obj = rey?.GetValue(kRegNameOfTimeoutSec);
-                if (obj != null)
+                object value = key?.GetValue(kRegNameOfTimeoutSec);
+                if (value != null)
                 {
                     // The cast assumes a DWORD value. Any other registry type throws here, and the
                     // constructor does not catch it.
-                    timeout = (int)obj * 1000;
+                    timeout = (int)value * 1000;
                     if (timeout < 1000) timeout = kDefaultTimeout;
                 }
             }
