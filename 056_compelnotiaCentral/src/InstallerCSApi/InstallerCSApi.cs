@@ -81,20 +81,20 @@ namespace com.pelnotia.Central.InstallerCSApi
                 objXmlDocumentConfig.Load(ConfigFilePath);
                 string xmlPath = @"configuration/appSettings";
                 XmlNode objXmlNode = xmlNodeGet(objXmlDocumentConfig, xmlPath);
-                string nn = "key";
-                string vv = "value";
-                xmlChildAttributesDataSet(objXmlNode, nn, "USERNAME", vv, UserName);
-                xmlChildAttributesDataSet(objXmlNode, nn, "ORGANIZATION", vv, CompanyName);
-                xmlChildAttributesDataSet(objXmlNode, nn, "HTTP_MACHINE_NAME", vv, IpAddress);
-                xmlChildAttributesDataSet(objXmlNode, nn, "HTTP_PORT", vv, HttpPortNo);
-                xmlChildAttributesDataSet(objXmlNode, nn, "HTTPS_PORT", vv, HttpsPortNo);
+                string keyAttribute = "key";
+                string targetAttribute = "value";
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "USERNAME", targetAttribute, UserName);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "ORGANIZATION", targetAttribute, CompanyName);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "HTTP_MACHINE_NAME", targetAttribute, IpAddress);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "HTTP_PORT", targetAttribute, HttpPortNo);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "HTTPS_PORT", targetAttribute, HttpsPortNo);
                 objXmlDocumentConfig.Save(ConfigFilePath);
 
                 // Pelnotia.Central.Client.exe.config
                 objXmlDocumentConfig.Load(SettingFilePath);
                 xmlPath = @"configuration/appSettings";
                 objXmlNode = xmlNodeGet(objXmlDocumentConfig, xmlPath);
-                xmlChildAttributesDataSet(objXmlNode, nn, "SETTING_FILE_PATH", vv, ConfigFilePath);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "SETTING_FILE_PATH", targetAttribute, ConfigFilePath);
 
                 xmlPath = @"configuration/system.diagnostics/trace/listeners";
                 objXmlNode = xmlNodeGet(objXmlDocumentConfig, xmlPath);
@@ -157,13 +157,13 @@ namespace com.pelnotia.Central.InstallerCSApi
                 xmlAttributesDataSet(objXmlNode, "userid", Userid);
                 xmlAttributesDataSet(objXmlNode, "password", Password);
 
-                string nn = "name";
-                string vv = "port";
+                string keyAttribute = "name";
+                string targetAttribute = "port";
 
                 xmlPath = @"configuration/server-setting/servers";
                 objXmlNode = xmlNodeGet(objXmlDocumentConfig, xmlPath);
-                xmlChildAttributesDataSet(objXmlNode, nn, "http", vv, HttpPortNo);
-                xmlChildAttributesDataSet(objXmlNode, nn, "https", vv, HttpsPortNo);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "http", targetAttribute, HttpPortNo);
+                xmlChildAttributesDataSet(objXmlNode, keyAttribute, "https", targetAttribute, HttpsPortNo);
 
                 xmlPath = @"configuration/server-setting/use-directory";
                 objXmlNode = xmlNodeGet(objXmlDocumentConfig, xmlPath);
