@@ -503,11 +503,11 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private XmlNode xmlNodeGet(XmlDocument xmldoc, string nodename)
         {
-            XmlNode temp = xmldoc.SelectSingleNode(nodename);
+            XmlNode node = xmldoc.SelectSingleNode(nodename);
 
-            if (temp != null)
+            if (node != null)
             {
-                return (temp);
+                return (node);
             }
             else
             {
@@ -518,11 +518,11 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private string xmlNodeDataGet(XmlDocument xmldoc, string nodename)
         {
-            XmlNode temp = xmldoc.SelectSingleNode(nodename);
+            XmlNode node = xmldoc.SelectSingleNode(nodename);
 
-            if (temp != null)
+            if (node != null)
             {
-                return (temp.InnerText);
+                return (node.InnerText);
             }
             else
             {
@@ -533,11 +533,11 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private void xmlNodeDataSet(XmlDocument xmldoc, string nodename, string value)
         {
-            XmlNode temp = xmldoc.SelectSingleNode(nodename);
+            XmlNode node = xmldoc.SelectSingleNode(nodename);
 
-            if (temp != null)
+            if (node != null)
             {
-                temp.InnerText = value;
+                node.InnerText = value;
             }
             else
             {
@@ -548,11 +548,11 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private string xmlAttributesDataGet(XmlNode parentnode, string childnodename)
         {
-            XmlNode temp = parentnode.Attributes.GetNamedItem(childnodename);
+            XmlNode attribute = parentnode.Attributes.GetNamedItem(childnodename);
 
-            if (temp != null)
+            if (attribute != null)
             {
-                return (temp.InnerText);
+                return (attribute.InnerText);
             }
             else
             {
@@ -564,11 +564,11 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private void xmlAttributesDataSet(XmlNode parentnode, string childnodename, string value)
         {
-            XmlNode temp = parentnode.Attributes.GetNamedItem(childnodename);
+            XmlNode attribute = parentnode.Attributes.GetNamedItem(childnodename);
 
-            if (temp != null)
+            if (attribute != null)
             {
-                temp.InnerText = value;
+                attribute.InnerText = value;
             }
             else
             {
@@ -579,16 +579,16 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private string xmlChildAttributesDataGet(XmlNode parentnode, string KeyName, string KeyValue, string TargetName)
         {
-            foreach (XmlNode temp in parentnode.ChildNodes)
+            foreach (XmlNode child in parentnode.ChildNodes)
             {
-                if (temp.Attributes != null)
+                if (child.Attributes != null)
                 {
-                    XmlNode keywk = temp.Attributes.GetNamedItem(KeyName);
+                    XmlNode keywk = child.Attributes.GetNamedItem(KeyName);
                     if (keywk != null)
                     {
                         if (keywk.InnerText == KeyValue)
                         {
-                            XmlNode targetwk = temp.Attributes.GetNamedItem(TargetName);
+                            XmlNode targetwk = child.Attributes.GetNamedItem(TargetName);
 
                             if (targetwk != null)
                             {
@@ -607,16 +607,16 @@ namespace com.pelnotia.Central.InstallerCSApi
 
         private void xmlChildAttributesDataSet(XmlNode parentnode, string KeyName, string KeyValue, string TargetName, string TargetValue)
         {
-            foreach (XmlNode temp in parentnode.ChildNodes)
+            foreach (XmlNode child in parentnode.ChildNodes)
             {
-                if (temp.Attributes != null)
+                if (child.Attributes != null)
                 {
-                    XmlNode keywk = temp.Attributes.GetNamedItem(KeyName);
+                    XmlNode keywk = child.Attributes.GetNamedItem(KeyName);
                     if (keywk != null)
                     {
                         if (keywk.InnerText == KeyValue)
                         {
-                            XmlNode targetwk = temp.Attributes.GetNamedItem(TargetName);
+                            XmlNode targetwk = child.Attributes.GetNamedItem(TargetName);
 
                             if (targetwk != null)
                             {
