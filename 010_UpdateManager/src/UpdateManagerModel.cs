@@ -839,8 +839,7 @@ namespace UpdateManager
         {
             get
             {
-                var downloadPath = Path.Combine(this.FirmwareDownloadPathBase, "firmware");
-                return downloadPath;
+                return Path.Combine(this.FirmwareDownloadPathBase, "firmware");
             }
         }
 
