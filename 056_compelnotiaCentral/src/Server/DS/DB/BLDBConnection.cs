@@ -21,9 +21,7 @@ namespace com.pelnotia.Central.Server.DS.DB
 
 		private static SqlConnection GetConnection(string server, string database, string userid, string password)
 		{
-			SqlConnection con = new SqlConnection(GetConnectString(server, database, userid, password));
-
-            return con;
+			return new SqlConnection(GetConnectString(server, database, userid, password));
 		}
 
 		private static string GetConnectString(string server, string database, string userid, string password)
