@@ -26,8 +26,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator
                 fs.Read(fileBytes, 0, (int)fs.Length);
                 // Base64 output is 4 characters for every 3 input bytes, rounded up; for example,
                 // 10 bytes become 16 characters.
-                string result = Convert.ToBase64String(fileBytes);
-                return result;
+                return Convert.ToBase64String(fileBytes);
             }
         }
     }

@@ -63,8 +63,7 @@ namespace SOLLATRA.RepositoryServiceCommunicator.HTTP
         /// <returns>string format of uri</returns>
         private string BuildUri()
         {
-            string uri = string.Format("http://{0}:{1}/RepositoryService/", rsAddress, rsPort);
-            return uri;
+            return string.Format("http://{0}:{1}/RepositoryService/", rsAddress, rsPort);
         }
 
         /// <summary>
