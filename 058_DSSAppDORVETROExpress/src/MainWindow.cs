@@ -804,7 +804,7 @@ namespace DSS.App.DORVETROExpress
 
         /// <summary>
         /// 自動的にRec Mic設定を転送する
-        /// ※設定の差分がある場合はメッセージを表示する。（QA219-3398対応）
+        /// ※設定の差分がある場合はメッセージを表示する。
         /// </summary>
         /// <param name="selectedDevice">RecMic設定を転送するデバイス</param>
         /// <returns>処理 成功・失敗</returns>
