@@ -933,15 +933,15 @@ namespace BririRa
                     // Every line counts as one character longer for its line break; e.g. lines
                     // "ab" and "cd" with the caret at 4 give count 1 and start 3, so the caret
                     // goes to 3 + 2 = 5.
-                    foreach (string str in _orichTextBoxTCEditor.Lines)
+                    foreach (string line in _orichTextBoxTCEditor.Lines)
                     {
                          // A caret exactly at a line's end stays on that line.
-                         if(_orichTextBoxTCEditor.SelectionStart > str.Length+ start)
+                         if(_orichTextBoxTCEditor.SelectionStart > line.Length+ start)
                             {
                                     count++;
-                                    start = start+ str.Length +1;
+                                    start = start+ line.Length +1;
                             }      
-                        else if(_orichTextBoxTCEditor.SelectionStart <= str.Length +  start)
+                        else if(_orichTextBoxTCEditor.SelectionStart <= line.Length +  start)
                             {
                                 break;
                             }
