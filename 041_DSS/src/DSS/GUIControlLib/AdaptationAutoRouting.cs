@@ -196,18 +196,18 @@ namespace DSS.GUIControlLib
 			{
 				isENSpeakerModeManagement = false;
 			}
-			string text = string.Empty;
+			string settingName = string.Empty;
 			// 3.2.1 F2-1) 適応データ投入設定「はい」押下時は警告メッセージを表示する。
 			if (UtilDataManager.GetInstance().ModuleType == ModuleType.ModuleTypeNScheduler)
 			{
-				text = Glossary.GetString(4727);
+				settingName = Glossary.GetString(4727);
 			}
 			else
 			{
-				text = Glossary.GetString(4729);	//適応データ投入
+				settingName = Glossary.GetString(4729);	//適応データ投入
 			}
 
-			string message = string.Format(Glossary.GetString(4748), text);
+			string message = string.Format(Glossary.GetString(4748), settingName);
 
 			string caption = string.Empty; //"警告メッセージ"
 			if (isENSpeakerModeManagement)
