@@ -468,9 +468,9 @@ namespace DSS.GUIControlLib
 
             // Every element of _arrFormatKey must be a List<string>, or this cast throws.
             List<string> _lstAttribute = (List<string>)_arrFormatKey[intIndex];
-            foreach (string str in _lstAttribute)
+            foreach (string attribute in _lstAttribute)
             {
-                cboAttribute.Items.Add(str);
+                cboAttribute.Items.Add(attribute);
             }
 
             // Selecting index 0 raises cboAttribute_SelectedIndexChanged, so _enumAudioFormat
