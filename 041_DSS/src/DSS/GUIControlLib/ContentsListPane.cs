@@ -424,12 +424,12 @@ namespace DSS.GUIControlLib
             }
             buf.Append(this.contentsDataGridView.Folder.TargetName.NameIs);
             //&を&&に変換する
-            string str = buf.ToString();
+            string title = buf.ToString();
             // A single & in a ToolStrip label marks an access key; doubling it makes the character
             // show literally, so "A&B" is shown as "A&B".
-            str = str.Replace("&", "&&");
+            title = title.Replace("&", "&&");
 
-            titleLabel.Text = str;
+            titleLabel.Text = title;
             UpdateAccessibilityGridViewName();
         }
 
