@@ -80,12 +80,12 @@ namespace DSS.GUIControlLib
 
             // Every item must be a string or the cast throws. Empty entries are skipped so they
             // have no effect on the width.
-            foreach (string str in control.Items)
+            foreach (string item in control.Items)
             {
-                if (string.IsNullOrEmpty(str) == true)
+                if (string.IsNullOrEmpty(item) == true)
                     continue;
 
-                SizeF sf = g.MeasureString(str, font);
+                SizeF sf = g.MeasureString(item, font);
                 // Each measured width is passed in with the current DropDownWidth, so the final
                 // width depends on every non-empty item.
                 DropDownWidth = SelsaTro.SelsaTro.GetDropDownListWidth(DropDownWidth, sf.Width);
