@@ -242,13 +242,13 @@ namespace DSS.GUIControlLib
 
             try
             {
-                string str = ((ComboBox)sender).Items[e.Index].ToString();
+                string itemValue = ((ComboBox)sender).Items[e.Index].ToString();
                 string text = string.Empty;
-                if (str == "1")
+                if (itemValue == "1")
                 {
                     text = Glossary.GetString(1129);
                 }
-                else if (str == "0")
+                else if (itemValue == "0")
                 {
                     text = Glossary.GetString(1090);
                 }
