@@ -112,7 +112,7 @@ namespace DSS.GUIControlLib
             adjustedCellBounds.Height -= border.Height;
             adjustedCellBounds.Width -= border.Width;
 
-            string text = "";
+            string statusText = "";
             Rectangle adjustTextBounds = cellBounds;
             Rectangle adjustIconBounds = cellBounds;
 
@@ -124,7 +124,7 @@ namespace DSS.GUIControlLib
                 ref process,
                 ref status);
 
-            text = this.getStringMethod((int)status);
+            statusText = this.getStringMethod((int)status);
 
             Font font = this.DataGridView.Rows[rowIndex].DefaultCellStyle.Font;
             if (font == null)
@@ -134,7 +134,7 @@ namespace DSS.GUIControlLib
 
             int controlSize = SelsaTro.SelsaTro.GetIconSize(this.Size.Height);
             int x = controlSize + cMERGE_ICON_TEXT;
-            SizeF textSize = graphics.MeasureString(text, font);
+            SizeF textSize = graphics.MeasureString(statusText, font);
           
             adjustTextBounds = new Rectangle(
                 cellBounds.X + x,
@@ -152,11 +152,11 @@ namespace DSS.GUIControlLib
             if ((elementState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
                 // Selected cells use white text; others use the row's default fore color.
-                graphics.DrawString(text, font, new SolidBrush(Color.White), adjustTextBounds.X, adjustTextBounds.Y);
+                graphics.DrawString(statusText, font, new SolidBrush(Color.White), adjustTextBounds.X, adjustTextBounds.Y);
             }
             else
             {
-                graphics.DrawString(text, font, new SolidBrush(this.DataGridView.Rows[rowIndex].DefaultCellStyle.ForeColor), adjustTextBounds.X, adjustTextBounds.Y);
+                graphics.DrawString(statusText, font, new SolidBrush(this.DataGridView.Rows[rowIndex].DefaultCellStyle.ForeColor), adjustTextBounds.X, adjustTextBounds.Y);
             }
            
             Image img = this.getImageMethod((int)process);
@@ -215,10 +215,10 @@ namespace DSS.GUIControlLib
             // Index -1 means no item to draw.
             if (e.Index < 0) return;
             
-            string str = ((ComboBox)sender).Items[e.Index].ToString();
+            string itemValue = ((ComboBox)sender).Items[e.Index].ToString();
             DictationProcess process = DictationProcess.None;
             DictationStatus status = DictationStatus.Idle;
-            GeneralDataGridView.GetProcessStatusEnumValue(str,
+            GeneralDataGridView.GetProcessStatusEnumValue(itemValue,
                 ref process,
                 ref status);
             
@@ -276,7 +276,7 @@ namespace DSS.GUIControlLib
                 ref status);
 
             Image img = DSSDataGridView.GetProcessImage((int)process);
-            string text = DSSDataGridView.GetStatusString((int)status);
+            string statusText = DSSDataGridView.GetStatusString((int)status);
 
             // No process icon falls back to the plain combo size.
             if (img == null)
@@ -287,7 +287,7 @@ namespace DSS.GUIControlLib
             int controlSize = SelsaTro.SelsaTro.GetIconSize(this.Size.Height);
             Size textSize = base.GetPreferredSize(graphics, cellStyle, rowIndex, constraintSize);
 
-            int nWidth = DataGridViewCell.MeasureTextPreferredSize(graphics, text, cellStyle.Font, 1f, TextFormatFlags.Default).Width + controlSize + cMERGE_ICON_TEXT + 20 + (SystemInformation.HorizontalScrollBarThumbWidth + SystemInformation.BorderSize.Width);
+            int nWidth = DataGridViewCell.MeasureTextPreferredSize(graphics, statusText, cellStyle.Font, 1f, TextFormatFlags.Default).Width + controlSize + cMERGE_ICON_TEXT + 20 + (SystemInformation.HorizontalScrollBarThumbWidth + SystemInformation.BorderSize.Width);
             return new Size(nWidth, textSize.Height);
         }
         #endregion
