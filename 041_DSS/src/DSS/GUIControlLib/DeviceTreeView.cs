@@ -181,14 +181,14 @@ namespace DSS.GUIControlLib
 			{
 				return string.Empty;
 			}
-			string text;
-			if (device.GetAuthorID(out text) == DSS.DeviceOperation.ResultCode.Sts_OK && !string.IsNullOrEmpty(text))
+			string displayName;
+			if (device.GetAuthorID(out displayName) == DSS.DeviceOperation.ResultCode.Sts_OK && !string.IsNullOrEmpty(displayName))
 			{
-				return text;
+				return displayName;
 			}
-			if (device.GetModelName(out text) == DSS.DeviceOperation.ResultCode.Sts_OK && text != null)
+			if (device.GetModelName(out displayName) == DSS.DeviceOperation.ResultCode.Sts_OK && displayName != null)
 			{
-				return text;
+				return displayName;
 			}
 			return string.Empty;
 		}
