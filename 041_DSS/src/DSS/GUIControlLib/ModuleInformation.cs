@@ -56,8 +56,8 @@ namespace DSS.GUIControlLib
                 // The version is packed as major*10000 + minor*100 + patch, e.g. "1.2.3" gives
                 // 10203 and "2.5" gives 20500.
                 int ver = 0;
-                string str = getValue(cMODULE_VERSION);
-                System.Collections.ArrayList ary = new System.Collections.ArrayList(str.Split('.'));
+                string versionString = getValue(cMODULE_VERSION);
+                System.Collections.ArrayList ary = new System.Collections.ArrayList(versionString.Split('.'));
                 // Missing parts are padded with "0" so a one- or two-part version still fills all
                 // three places.
                 while (ary.Count < 3)
