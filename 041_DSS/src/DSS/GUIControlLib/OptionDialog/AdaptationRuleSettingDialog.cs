@@ -616,10 +616,10 @@ namespace DSS.GUIControlLib.OptionDialog
 
             // Entries of either receiver type contribute their name, and objects of any other type
             // are skipped. Names are joined with ", ".
-            foreach (object obj in receiverList)
+            foreach (object receiver in receiverList)
             {
-                CfgWfMailAddressInfo mailReceiver = obj as CfgWfMailAddressInfo;
-                CfgWfFTPInfo ftpReceiver = obj as CfgWfFTPInfo;
+                CfgWfMailAddressInfo mailReceiver = receiver as CfgWfMailAddressInfo;
+                CfgWfFTPInfo ftpReceiver = receiver as CfgWfFTPInfo;
 
                 if (mailReceiver != null)
                 {
