@@ -165,20 +165,20 @@ namespace DSS.GUIControlLib.OptionDialog
             _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcSleepOn, Glossary.GetString(2476));//システムのスリープ状態への移行
 
             //マクロ1～10：HashKey = OptionManagement.KeyboardCommand
-            string str = Glossary.GetString(2463);//{0}を起動
+            string macroFormat = Glossary.GetString(2463);//{0}を起動
             // All ten macro captions share one format string and differ only in the number
             // substituted for {0}. For example, a format of "{0} start" gives "1 start" for the
             // first macro.
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro1 , string.Format(str, 1));//マクロ1を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro2 , string.Format(str, 2));//マクロ2を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro3 , string.Format(str, 3));//マクロ3を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro4 , string.Format(str, 4));//マクロ4を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro5 , string.Format(str, 5));//マクロ5を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro6 , string.Format(str, 6));//マクロ6を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro7 , string.Format(str, 7));//マクロ7を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro8 , string.Format(str, 8));//マクロ8を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro9 , string.Format(str, 9));//マクロ9を起動
-            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro10, string.Format(str, 10));//マクロ10を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro1 , string.Format(macroFormat, 1));//マクロ1を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro2 , string.Format(macroFormat, 2));//マクロ2を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro3 , string.Format(macroFormat, 3));//マクロ3を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro4 , string.Format(macroFormat, 4));//マクロ4を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro5 , string.Format(macroFormat, 5));//マクロ5を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro6 , string.Format(macroFormat, 6));//マクロ6を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro7 , string.Format(macroFormat, 7));//マクロ7を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro8 , string.Format(macroFormat, 8));//マクロ8を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro9 , string.Format(macroFormat, 9));//マクロ9を起動
+            _dicVoiceRecognitionWindowCommand.Add((int)OptionManagement.KeyboardCommand.kcMacro10, string.Format(macroFormat, 10));//マクロ10を起動
 
 
             // Each entry is a pair (application command, cache command). Load matches on the cache
