@@ -1117,20 +1117,20 @@ namespace DSS.GUIControlLib.OptionDialog
                 cfgDvAlarmSetting = (OptionManagement.CfgDvAlarmSetting)_arrAlarmSettings[i];
                 if (deviceAlarmPlaybackInfo.enableList[i] != DSS.DeviceOperation.OnOffSetting.NOT_USED)
                 {
-                    object obj = GetEnumFromValue(typeof(DSS.DeviceOperation.OnOffSetting)
+                    object onOff = GetEnumFromValue(typeof(DSS.DeviceOperation.OnOffSetting)
                         , (int)cfgDvAlarmSetting.uiAlarmOnOff);
-                    if (obj != null)
+                    if (onOff != null)
                     {
-                        deviceAlarmPlaybackInfo.enableList[i] = (DSS.DeviceOperation.OnOffSetting)obj;
+                        deviceAlarmPlaybackInfo.enableList[i] = (DSS.DeviceOperation.OnOffSetting)onOff;
                     }
                 }
                 if (deviceAlarmPlaybackInfo.scheduleList[i] != DSS.DeviceOperation.Schedule.NOT_USED)
                 {
-                    object obj = GetEnumFromValue(typeof(DSS.DeviceOperation.Schedule)
+                    object schedule = GetEnumFromValue(typeof(DSS.DeviceOperation.Schedule)
                         , (int)cfgDvAlarmSetting.uiSchedule);
-                    if (obj != null)
+                    if (schedule != null)
                     {
-                        deviceAlarmPlaybackInfo.scheduleList[i] = (DSS.DeviceOperation.Schedule)obj;
+                        deviceAlarmPlaybackInfo.scheduleList[i] = (DSS.DeviceOperation.Schedule)schedule;
                     }
                 }
 
