@@ -173,10 +173,10 @@ namespace DSS.GUIControlLib.OptionDialog
             foreach (ListViewItem item in listView.Items)
             {
                 FieldInfo field = (FieldInfo)item.Tag;
-                string text = item.SubItems[1].Text;
+                string valueText = item.SubItems[1].Text;
                 try
                 {
-                    object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text) : Convert.ChangeType(text, field.FieldType);
+                    object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, valueText) : Convert.ChangeType(valueText, field.FieldType);
                     field.SetValue(setting, value);
                 }
                 catch (Exception ex)
