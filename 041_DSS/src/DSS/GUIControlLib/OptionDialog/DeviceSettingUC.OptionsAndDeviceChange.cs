@@ -164,57 +164,57 @@ namespace DSS.GUIControlLib.OptionDialog
 		public override void CallLoadOptions()
 		{
 			// Throws if the combo box has no selection.
-			string text = this.cboDevice.SelectedItem.ToString();
+			string deviceName = this.cboDevice.SelectedItem.ToString();
 
             // リソースから名称取得逆引き
-			if (text.CompareTo(Glossary.GetString(3021)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(3021)) == 0)
 			{
-                text = Glossary.GetString(3021);
+                deviceName = Glossary.GetString(3021);
 			}
 
-            if (text.CompareTo(Glossary.GetString(3023)) == 0)
+            if (deviceName.CompareTo(Glossary.GetString(3023)) == 0)
             {
-                text = Glossary.GetString(3023);
+                deviceName = Glossary.GetString(3023);
             }
 
-			if (text.CompareTo(Glossary.GetString(3020)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(3020)) == 0)
 			{
-				text = Glossary.GetString(3020);
+				deviceName = Glossary.GetString(3020);
 			}
 
-			if (text.CompareTo(Glossary.GetString(2261)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(2261)) == 0)
 			{
-				text = Glossary.GetString(2261);
+				deviceName = Glossary.GetString(2261);
 			}
 
-			if (text.CompareTo(Glossary.GetString(2262)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(2262)) == 0)
 			{
-				text = Glossary.GetString(2262);
+				deviceName = Glossary.GetString(2262);
 			}
 
 			// Two different display strings resolve to the same scanner name, 1343.
-			if (text.CompareTo(Glossary.GetString(1022)) == 0 || text.CompareTo(Glossary.GetString(1023)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(1022)) == 0 || deviceName.CompareTo(Glossary.GetString(1023)) == 0)
 			{
-				text = Glossary.GetString(1343);//DSDスキャナ
+				deviceName = Glossary.GetString(1343);//DSDスキャナ
 			}
 
-            if (text.CompareTo(Glossary.GetString(2264)) == 0)
+            if (deviceName.CompareTo(Glossary.GetString(2264)) == 0)
             {
-                text = Glossary.GetString(2273);
+                deviceName = Glossary.GetString(2273);
             }
 
             // 顕示文面で接続端末を特定する
-			if (text.CompareTo(Glossary.GetString(3017)) == 0) //FootSwitch(RS-31)
+			if (deviceName.CompareTo(Glossary.GetString(3017)) == 0) //FootSwitch(RS-31)
 			{
-				text = rs31ModelName;
+				deviceName = rs31ModelName;
 			}
-			if (text.CompareTo(Glossary.GetString(3019)) == 0)
+			if (deviceName.CompareTo(Glossary.GetString(3019)) == 0)
 			{
-				text = rs27ModelName;
+				deviceName = rs27ModelName;
 			}
-			if (text.CompareTo(Glossary.GetString(3018)) == 0) //FootSwitch(RS-27)
+			if (deviceName.CompareTo(Glossary.GetString(3018)) == 0) //FootSwitch(RS-27)
 			{
-				text = rs27ModelName;
+				deviceName = rs27ModelName;
 			}
 
             //キャシュデバイス情報を更新する
@@ -223,7 +223,7 @@ namespace DSS.GUIControlLib.OptionDialog
             // customization tool. Otherwise cacheDeviceData stays null for the base load.
             if (null != this.CacheOptionManager && !deviceCustomizationTool)
             {
-                ((IOptionManager)this.CacheOptionManager).GetCfgDvDevice(text, out cacheDeviceData);
+                ((IOptionManager)this.CacheOptionManager).GetCfgDvDevice(deviceName, out cacheDeviceData);
                 foreach (DictionaryEntry dic in _hstSubCategory)
                 {
                     SettingDetailUC ucDetail = (SettingDetailUC)dic.Value;
