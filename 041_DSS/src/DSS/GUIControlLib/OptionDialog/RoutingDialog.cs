@@ -798,12 +798,12 @@ namespace DSS.GUIControlLib.OptionDialog
             List<string> strBuffer = new List<string>();
             CfgWfMailAddressInfo mailAddress;
             CfgWfFTPInfo ftpAddress;
-            foreach (object obj in arrReceiver)
+            foreach (object receiver in arrReceiver)
             {
                 // Mail and FTP entries are tested separately, so a mixed list still shows every
                 // name. Items of any other type are skipped.
-                mailAddress = obj as CfgWfMailAddressInfo;
-                ftpAddress = obj as CfgWfFTPInfo;
+                mailAddress = receiver as CfgWfMailAddressInfo;
+                ftpAddress = receiver as CfgWfFTPInfo;
                 if (mailAddress != null)
                 {
                     strBuffer.Add(mailAddress.strName);
