@@ -490,11 +490,11 @@ namespace DSS.GUIControlLib.OptionDialog
             
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                int num = this.lvwOpenWordProcessor.Items.Count;
-                // Inserted just before the default row. With 2 templates, num is 3, so the new row
+                int rowCount = this.lvwOpenWordProcessor.Items.Count;
+                // Inserted just before the default row. With 2 templates, rowCount is 3, so the new row
                 // goes to index 2 with the label "3". This matches its position after Add appends
                 // it to _arrTemplateList.
-                ListViewItem item = this.lvwOpenWordProcessor.Items.Insert(num - 1, num.ToString());
+                ListViewItem item = this.lvwOpenWordProcessor.Items.Insert(rowCount - 1, rowCount.ToString());
                 item.SubItems.Add(Path.GetFileName(dialog.TemplateAssociationName));
 
                 if (string.IsNullOrEmpty(dialog.TemplateAssociationAuthor))
