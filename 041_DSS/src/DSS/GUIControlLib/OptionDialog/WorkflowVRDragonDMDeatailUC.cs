@@ -731,10 +731,10 @@ namespace DSS.GUIControlLib.OptionDialog
             if (!this.initDNS && localSpeaker == true)
             {
                 this.StartDNS();
-                string str = Glossary.GetString(4002); // waiting for responce from dragon...			
+                string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
                 // This blocks on a modal wait dialog until the worker closes it or the user
                 // dismisses it.
-                ShowMessageBoxOnLoadOptions(str);
+                ShowMessageBoxOnLoadOptions(waitingMessage);
                 this.initDNS = true;
             }
             // One training-state check is queued per grid row. The results show up later as cell
@@ -1522,8 +1522,8 @@ namespace DSS.GUIControlLib.OptionDialog
                     }
                     this.EnableProfileLocation(this.isUserProfileLocationEnabled);
                     this.StartDNS();
-                    string str = Glossary.GetString(4002); // waiting for responce from dragon...
-                    showDNSMessage(true, str);
+                    string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...
+                    showDNSMessage(true, waitingMessage);
                 }
             }
         }
@@ -2031,19 +2031,19 @@ namespace DSS.GUIControlLib.OptionDialog
                     // reopening the failed profile.
                     this.profileOpenError = true;
                     closeDnsProgressDlg();
-                    string str = "";
+                    string errorMessage = "";
                     // The extra hint line is added only when the profile's major and minor version
                     // differ from the engine's.
                     if (speakerVerDifference)
                     {
-                        str = Glossary.GetString(4189) + " : " + ex.Message;
+                        errorMessage = Glossary.GetString(4189) + " : " + ex.Message;
                     }
                     else
                     {
-                        str = Glossary.GetString(4189) + " : " + ex.Message + Environment.NewLine + Glossary.GetString(4196);
+                        errorMessage = Glossary.GetString(4189) + " : " + ex.Message + Environment.NewLine + Glossary.GetString(4196);
                     }
-                    VRLog.Output(VRLog.LogType.Error, "WorkflowVRDRagonDMDetailUC", "OpenSpeakerCommand", str);
-                    this.Invoke(this.DNSErrorMessage, new object[] { str });
+                    VRLog.Output(VRLog.LogType.Error, "WorkflowVRDRagonDMDetailUC", "OpenSpeakerCommand", errorMessage);
+                    this.Invoke(this.DNSErrorMessage, new object[] { errorMessage });
                 }
             }
             return true;
@@ -2190,17 +2190,17 @@ namespace DSS.GUIControlLib.OptionDialog
             {
                 this.profileOpenError = true;
                 closeDnsProgressDlg();
-                string str = "";
+                string errorMessage = "";
                 if (speakerVerDifference)
                 {
-                    str = Glossary.GetString(4189) + " : " + ex.Message;
+                    errorMessage = Glossary.GetString(4189) + " : " + ex.Message;
                 }
                 else
                 {
-                    str = Glossary.GetString(4189) + " : " + ex.Message + Environment.NewLine + Glossary.GetString(4196);
+                    errorMessage = Glossary.GetString(4189) + " : " + ex.Message + Environment.NewLine + Glossary.GetString(4196);
                 }
-                VRLog.Output(VRLog.LogType.Error, "WorkflowVRDRagonDMDetailUC", "OpenSpeakerForMyCommandsEditor", str);
-                this.Invoke(this.DNSErrorMessage, new object[] { str });
+                VRLog.Output(VRLog.LogType.Error, "WorkflowVRDRagonDMDetailUC", "OpenSpeakerForMyCommandsEditor", errorMessage);
+                this.Invoke(this.DNSErrorMessage, new object[] { errorMessage });
             }
 
             return true;
@@ -2824,8 +2824,8 @@ namespace DSS.GUIControlLib.OptionDialog
 
                     if (this.myDNSThread != null && this.myDNSThread.IsAlive)
                     {
-                        string str = Glossary.GetString(4002); // waiting for responce from dragon...			
-                        showDNSMessage(false, str);
+                        string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
+                        showDNSMessage(false, waitingMessage);
                     }
                 }
 
@@ -2859,8 +2859,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
             this.StartDNS();
-            string str = Glossary.GetString(4002); // waiting for responce from dragon...
-            showDNSMessage(true, str);
+            string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...
+            showDNSMessage(true, waitingMessage);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -2876,8 +2876,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
             this.StartDNS();
-            string str = Glossary.GetString(4002); // waiting for responce from dragon...
-            showDNSMessage(true, str);
+            string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...
+            showDNSMessage(true, waitingMessage);
         }
 
         private void btnRestart_Click(object sender, EventArgs e)
@@ -2992,8 +2992,8 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 if (this.myDNSThread != null && this.myDNSThread.IsAlive)
                 {
-                    string str = Glossary.GetString(4002); // waiting for responce from dragon...			
-                    showDNSMessage(true, str);
+                    string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
+                    showDNSMessage(true, waitingMessage);
                 }
 
             }
@@ -3393,8 +3393,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 if (this.myDNSThread != null && this.myDNSThread.IsAlive)
                 {
-                    string str = Glossary.GetString(4002); // waiting for responce from dragon...			
-                    showDNSMessage(false, str);
+                    string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
+                    showDNSMessage(false, waitingMessage);
                 }
             }
             catch (Exception ex)
@@ -3415,8 +3415,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 if (this.myDNSThread != null && this.myDNSThread.IsAlive)
                 {
-                    string str = Glossary.GetString(4002); // waiting for responce from dragon...			
-                    showDNSMessage(false, str);
+                    string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
+                    showDNSMessage(false, waitingMessage);
                 }
             }
             catch (Exception ex)
@@ -3502,8 +3502,8 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 if (this.myDNSThread != null && this.myDNSThread.IsAlive)
                 {
-                    string str = Glossary.GetString(4002); // waiting for responce from dragon...			
-                    showDNSMessage(true, str);
+                    string waitingMessage = Glossary.GetString(4002); // waiting for responce from dragon...			
+                    showDNSMessage(true, waitingMessage);
                 }
                 VRLog.Output(VRLog.LogType.Info, "WorkflowVRDRagonDMDetailUC", "lnkTrain_LinkClicked_1", "Out");
             }
