@@ -292,11 +292,11 @@ namespace DSS.GUIControlLib
 
             List<string> optionClipList = CreateOptionCopyString(instance);
 
-            foreach (string str in properiesClipList)
+            foreach (string line in properiesClipList)
             {
-                if (str != null)
+                if (line != null)
                 {
-                    if (str == optionItemInsertPoint)
+                    if (line == optionItemInsertPoint)
                     {
                         strBld.Append(jobDataColumnCategory);
                         strBld.Append(newLine);
@@ -310,7 +310,7 @@ namespace DSS.GUIControlLib
                     }
                     else
                     {
-                        strBld.Append(str);
+                        strBld.Append(line);
                         strBld.Append(newLine);
                     }
                 }
@@ -326,7 +326,7 @@ namespace DSS.GUIControlLib
         {
             string jobDataColumnCategory = Glossary.GetString(1034);
             Dictionary<string, List<string>> sortList = new Dictionary<string, List<string>>();
-            string text = string.Empty;
+            string line = string.Empty;
             List<string> ret = new List<string>();
             ColumnTypeAttribute columnType = null;
 
@@ -334,18 +334,18 @@ namespace DSS.GUIControlLib
             {
                 if (prop.DisplayName == jobDataColumnCategory)
                 {
-                    text = jobDataColumnCategory + "(OptionItemInsertPoint!)";
+                    line = jobDataColumnCategory + "(OptionItemInsertPoint!)";
                 }
                 else
                 {
-                    text = prop.DisplayName + ": ";
+                    line = prop.DisplayName + ": ";
 
                     if (prop.GetValue(instance) != null)
                     {
                         columnType = (ColumnTypeAttribute)prop.Attributes[typeof(ColumnTypeAttribute)];
                         if (columnType != null)
                         {
-                            text += CreateCopyString((PropertyResourceDescriptor)prop, columnType, instance);
+                            line += CreateCopyString((PropertyResourceDescriptor)prop, columnType, instance);
                         }
                     }
                 }
@@ -356,7 +356,7 @@ namespace DSS.GUIControlLib
                 {
                     sortList.Add(prop.Category, new List<string>());
                 }
-                sortList[prop.Category].Add(text);
+                sortList[prop.Category].Add(line);
             }
             SortedDictionary<string, List<string>> sortDic = new SortedDictionary<string, List<string>>(sortList);
 
@@ -374,7 +374,7 @@ namespace DSS.GUIControlLib
         private List<string> GetClipCopyDataListByAlphabetSort(PropertyDescriptorCollection properies, Object instance)
         {
             string jobDataColumnCategory = Glossary.GetString(1034);
-            string text = string.Empty;
+            string line = string.Empty;
             List<string> ret = new List<string>();
             ColumnTypeAttribute columnType = null;
             PropertyDescriptor[] propList = new PropertyDescriptor[properies.Count];
@@ -387,23 +387,23 @@ namespace DSS.GUIControlLib
             {
                 if (prop.DisplayName == jobDataColumnCategory)
                 {
-                    text = jobDataColumnCategory + "(OptionItemInsertPoint!)";
+                    line = jobDataColumnCategory + "(OptionItemInsertPoint!)";
                 }
                 else
                 {
-                    text = prop.DisplayName + ": ";
+                    line = prop.DisplayName + ": ";
 
                     if (prop.GetValue(instance) != null)
                     {
                         columnType = (ColumnTypeAttribute)prop.Attributes[typeof(ColumnTypeAttribute)];
                         if (columnType != null)
                         {
-                            text += CreateCopyString((PropertyResourceDescriptor)prop, columnType, instance);
+                            line += CreateCopyString((PropertyResourceDescriptor)prop, columnType, instance);
                         }
                     }
                 }
 
-                ret.Add(text);
+                ret.Add(line);
             }
 
             return ret;
