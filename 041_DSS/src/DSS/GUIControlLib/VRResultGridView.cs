@@ -371,8 +371,8 @@ namespace DSS.GUIControlLib
 			{
 				for (int i = 0; i < ColumnKeyLength; i++)
 				{
-					string str = Glossary.GetString((int)ResourceID[i]);
-					context.Items.Add(str);							
+					string columnTitle = Glossary.GetString((int)ResourceID[i]);
+					context.Items.Add(columnTitle);							
 					context.Items[context.Items.Count - 1].Tag = i;
 				}
 			}
