@@ -262,7 +262,7 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
             ArrayList temp = new ArrayList();
             int validCount = 0;
 
-            string str = string.Empty;
+            string folderName = string.Empty;
             for (int pos = 0; pos < dgv.RowCount; pos++)
             {
                 if (dgv[0, pos].Value == null)
@@ -270,12 +270,12 @@ namespace SOLLATRA.GUIControlLib.OptionDialog
                     continue;
                 }
 
-                str = dgv[0, pos].Value.ToString();
+                folderName = dgv[0, pos].Value.ToString();
                 // Trim is used only for the test. The stored name keeps its leading and trailing
                 // spaces.
-                if (str.Trim().Length > 0)
+                if (folderName.Trim().Length > 0)
                 {
-                    temp.Add(str);
+                    temp.Add(folderName);
                     validCount++;
                 }
             }
