@@ -393,11 +393,11 @@ namespace VRELib
 			{
 				return;
 			}
-			string text = string.Empty;
-			dictation.TextGet(ref text, null, null);
-			if (text != _oRichTextEditor.Text)
+			string engineText = string.Empty;
+			dictation.TextGet(ref engineText, null, null);
+			if (engineText != _oRichTextEditor.Text)
 			{
-				dictation.TextSet(_oRichTextEditor.Text, 0, text.Length);
+				dictation.TextSet(_oRichTextEditor.Text, 0, engineText.Length);
 			}
 			dictation.TextSelSet(_oRichTextEditor.SelectionStart, _oRichTextEditor.SelectionLength);
 		}
