@@ -118,34 +118,34 @@ namespace DSS.PlayerLib
 
         public bool IsExecuteOpenDictation()
 		{
-            bool flag = false;
+            bool canExecute = false;
 
             if (((openMode == DSS.PlayerLib.OpenMode.NotOpen) ||
                 (playerState != PlayerState.Rec)))
             {
-                flag = true;
+                canExecute = true;
             }
 
-            return flag;
+            return canExecute;
 		}
 
         public bool IsExecuteNewDictation()
 		{
-            bool flag = false;
+            bool canExecute = false;
 
             if( (openMode == DSS.PlayerLib.OpenMode.NotOpen || 
                 (playerState != PlayerState.Rec && !IsStartPartialErase))&& this.newRecordingAudioFormat != 0 &&
 				this.newRecordingAudioFormat != OptionManagement.AudioFormat.DCVS_PCM_LP && this.newRecordingAudioFormat != (OptionManagement.AudioFormat)17 )
             {
-                flag =  true;
+                canExecute =  true;
             }
 
-            return flag;
+            return canExecute;
 		}
 
         public bool IsExecuteSaveDictation()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == OpenMode.Edit && !IsStartPartialErase )
 			{
@@ -167,42 +167,42 @@ namespace DSS.PlayerLib
 				// as zero and blocks saving.
 				if( timerDur > 0 && playerState == PlayerState.Stop )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteDecrypt()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && playerState == PlayerState.Encrypted )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecutePlay()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && playerState != PlayerState.NotOpen &&
 				playerState != PlayerState.Encrypted && playerState != PlayerState.Rec &&
 				speakerDeviceCount > 0 && this.Duration > 0)
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteRec()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
@@ -215,35 +215,35 @@ namespace DSS.PlayerLib
                     erasePosition < 0 && 
                     microphoneDeviceCount > 0 )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteStop()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && playerState != PlayerState.NotOpen && playerState != PlayerState.Encrypted  )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
         public bool IsExecutePause()
         {
-            bool flag = false;
+            bool canExecute = false;
 
             if( openMode != OpenMode.NotOpen && playerState == PlayerState.Play )
             {
-                flag = true;
+                canExecute = true;
             }
 
-            return flag;
+            return canExecute;
         }
 
 		public bool IsExecuteFastForward()
@@ -253,7 +253,7 @@ namespace DSS.PlayerLib
 
 		public bool IsExecuteFastForward( FastForwardAction action )
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && playerState != PlayerState.NotOpen && playerState != PlayerState.Encrypted &&
 				playerState != PlayerState.Rec)
@@ -262,16 +262,16 @@ namespace DSS.PlayerLib
 				{
 					if( speakerDeviceCount > 0 )
 					{
-						flag = true;
+						canExecute = true;
 					}
 				}
 				else
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteRewind()
@@ -281,7 +281,7 @@ namespace DSS.PlayerLib
 
 		public bool IsExecuteRewind( RewindAction action )
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && playerState != PlayerState.NotOpen && playerState != PlayerState.Encrypted &&
 				playerState != PlayerState.Rec)
@@ -290,50 +290,50 @@ namespace DSS.PlayerLib
 				{
 					if( speakerDeviceCount > 0 )
 					{
-						flag = true;
+						canExecute = true;
 					}
 				}
 				else
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteStartPartialErase()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
 				if( this.Duration > 0 && playerState != PlayerState.NotOpen && playerState != PlayerState.Loading && playerState != PlayerState.Encrypted &&
 					playerState != PlayerState.Rec && erasePosition < 0 )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteEndPartialErase()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
 				if( erasePosition >= 0 && playerState != PlayerState.Rec )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteStartVerbalComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( !IsInstructionCommentPlay() )
 			{
@@ -343,21 +343,21 @@ namespace DSS.PlayerLib
 					{
 						if( playerState == PlayerState.Rec || IsExecuteRec())
 						{
-							flag = true;
+							canExecute = true;
 							if( playerState == PlayerState.Rec )
 							{
 								// While recording, the capacity check counts the comments of the
 								// current take; when idle, it counts the saved ones.
 								if( recordingInfo.CurrentVerbalComments.Count >= VerbalCommentCapacity )
 								{
-									flag = false;
+									canExecute = false;
 								}
 							}
 							else
 							{
 								if( VerbalComments.Length >= VerbalCommentCapacity )
 								{
-									flag = false;
+									canExecute = false;
 								}
 								else
 								{
@@ -370,7 +370,7 @@ namespace DSS.PlayerLib
 											{
 												break;
 											}
-											flag = false;
+											canExecute = false;
 											break;
 										}
 									}
@@ -381,12 +381,12 @@ namespace DSS.PlayerLib
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteEndVerbalComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( !IsInstructionCommentPlay() )
 			{
@@ -394,17 +394,17 @@ namespace DSS.PlayerLib
 				{
 					if( playerState == PlayerState.Rec && verbalCommentPosition >= 0 )
 					{
-						flag = true;
+						canExecute = true;
 					}
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteMovePosition()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen )
 			{
@@ -418,103 +418,103 @@ namespace DSS.PlayerLib
 					case PlayerState.CUE:
 					case PlayerState.REW:
 					case PlayerState.REV:
-						flag = true;
+						canExecute = true;
 						break;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		bool IsExecuteMoveIndexMark()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( IsExecuteMovePosition() && !IsInstructionCommentPlay() )
 			{
 				if( mainHistory.IndexMark.Count > 0 )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteMoveNextIndexMark()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			int pos = 0;
 		
 			if( IsExecuteMoveIndexMark() && this.GetNextIndexMark( out pos, loopMovePosition) == ResultCode.SUCCESS )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteMovePreviousIndexMark()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			int pos = 0;
 
             if( IsExecuteMoveIndexMark() && this.GetPreviousIndexMark( out pos, loopMovePosition) == ResultCode.SUCCESS )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		bool IsExecuteMoveVerbalComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( IsExecuteMovePosition() && !IsInstructionCommentPlay() )
 			{
 				if( mainHistory.VerbalComment.Count > 0 )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteMoveNextVerbalComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			int pos = 0;
 
 			if( IsExecuteMoveVerbalComment() && this.GetNextVerbalComment( out pos, loopMovePosition) == ResultCode.SUCCESS )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteMovePreviousVerbalComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			int pos = 0;
 
 			if( IsExecuteMoveVerbalComment() && this.GetPreviousVerbalComment( out pos, loopMovePosition) == ResultCode.SUCCESS )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteUndo()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
             if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
@@ -530,7 +530,7 @@ namespace DSS.PlayerLib
 							IRecControl recControl = objCurrentPlayControl as IRecControl;
 							if( recControl != null )
 							{
-								flag = recControl.CanUndo();
+								canExecute = recControl.CanUndo();
 							}
 						}
 						catch( Exception ex )
@@ -541,12 +541,12 @@ namespace DSS.PlayerLib
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteRedo()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
             if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
@@ -560,7 +560,7 @@ namespace DSS.PlayerLib
 							IRecControl recControl = objCurrentPlayControl as IRecControl;
 							if( recControl != null )
 							{
-								flag = recControl.CanRedo();
+								canExecute = recControl.CanRedo();
 							}
 						}
 						catch( Exception ex )
@@ -571,56 +571,56 @@ namespace DSS.PlayerLib
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteAddIndexMark()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && !IsInstructionCommentPlay() )
 			{
 				if( objOpenDictation != null && objOpenDictation.IsLocked )
 				{
-					flag = false;
+					canExecute = false;
 				}
 				else
 				{
 					if( playerState != PlayerState.NotOpen && playerState != PlayerState.Encrypted && ( playerState == PlayerState.Rec || this.Duration > 0 ) )
 					{
-						flag = true;
+						canExecute = true;
 						if( playerState == PlayerState.Rec )
 						{
 							// No index mark can be added while a verbal comment is being recorded.
 							if( verbalCommentPosition >= 0 )
 							{
-								flag = false;
+								canExecute = false;
 							}
 							else if( recordingInfo.CurrentIndexMarks.Count >= IndexMarkCapacity )
 							{
-								flag = false;
+								canExecute = false;
 							}
 						}
 						else if( mainHistory.IndexMark.Count >= IndexMarkCapacity )
 						{
-							flag = false;
+							canExecute = false;
 						}
 					}
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteRemoveIndexMark()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode != OpenMode.NotOpen && !IsInstructionCommentPlay() )
 			{
 				if( objOpenDictation != null && objOpenDictation.IsLocked )
 				{
-					flag = false;
+					canExecute = false;
 				}
 				else
 				{
@@ -628,28 +628,28 @@ namespace DSS.PlayerLib
 					{
 						if( mainHistory.IndexMark.Count > 0 )
 						{
-							flag = true;
+							canExecute = true;
 						}
 					}
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteChangeInstructionCommentPlay()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.Prepare )
 			{
 				if( commentFile != null && playerState == PlayerState.Stop )
 				{
-					flag = true;
+					canExecute = true;
 				}
                 else if (playerState == PlayerState.Encrypted && commentFile != null)
                 {
-                    flag = true;
+                    canExecute = true;
                 }
             }
 			else
@@ -658,20 +658,20 @@ namespace DSS.PlayerLib
 					playerState != PlayerState.Loading && playerState != PlayerState.Encrypted && playerState != PlayerState.Rec &&
 					!IsStartPartialErase && ( openMode != DSS.PlayerLib.OpenMode.Play || ( openMode == DSS.PlayerLib.OpenMode.Play && objInstructionPlayControl != null ) ) )
 				{
-					flag = true;
+					canExecute = true;
 				}
                 else if (playerState == PlayerState.Encrypted && commentFile != null)
                 {
-                    flag = true;
+                    canExecute = true;
                 }
             }
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteDeleteInstructionComment()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
             if( openMode == DSS.PlayerLib.OpenMode.Edit || openMode == DSS.PlayerLib.OpenMode.EditDirect )
 			{
@@ -682,11 +682,11 @@ namespace DSS.PlayerLib
                     !IsStartPartialErase && 
                     this.HasInstructionComment() )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
         /// <summary>
@@ -694,14 +694,14 @@ namespace DSS.PlayerLib
         /// </summary>
 		public bool IsExecuteSetSpeakerDevice()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.NotOpen || playerState == PlayerState.Stop )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
         /// <summary>
@@ -709,19 +709,19 @@ namespace DSS.PlayerLib
         /// </summary>
 		public bool IsExecuteSetMicrophoneDevice()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( openMode == DSS.PlayerLib.OpenMode.NotOpen || playerState == PlayerState.Stop )
 			{
-				flag = true;
+				canExecute = true;
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteChangeSpeakerDevice()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			// Changing device needs at least two devices to choose between.
 			if( speakerDeviceCount >= 2 )
@@ -729,32 +729,32 @@ namespace DSS.PlayerLib
 				if( openMode == DSS.PlayerLib.OpenMode.NotOpen ||
 					 playerState == PlayerState.Stop )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteChangeMicrophoneDevice()
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			if( microphoneDeviceCount >= 2 )
 			{
 				if( openMode == DSS.PlayerLib.OpenMode.NotOpen ||
 					 playerState == PlayerState.Stop )
 				{
-					flag = true;
+					canExecute = true;
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsExecuteChangeRecordingSensitive(out bool isSupportedCloseTalk)
 		{
-			bool flag = false;
+			bool canExecute = false;
 
 			isSupportedCloseTalk = false;
 			bool isEnable = IsEnableMicrophoneSensitive(out isSupportedCloseTalk);
@@ -765,12 +765,12 @@ namespace DSS.PlayerLib
 				{
 					if( isEnable )
 					{
-						flag = true;
+						canExecute = true;
 					}
 				}
 			}
 
-			return flag;
+			return canExecute;
 		}
 
 		public bool IsEnableMicrophoneSensitive()
@@ -834,7 +834,7 @@ namespace DSS.PlayerLib
 
 		public bool HasMainVoice()
 		{
-			bool flag = false;
+			bool hasMainVoice = false;
 			if( objMainPlayControl != null )
 			{
 				try
@@ -843,7 +843,7 @@ namespace DSS.PlayerLib
 					objMainPlayControl.GetDuration( out dur );
 					if( dur > 0 )
 					{
-						flag = true;
+						hasMainVoice = true;
 					}
 				}
 				catch( Exception ex )
@@ -851,7 +851,7 @@ namespace DSS.PlayerLib
 					PlayerLog.Error( MethodBase.GetCurrentMethod(), String.Empty, ex );
 				}
 			}
-			return flag;
+			return hasMainVoice;
 		}
 
 		#endregion
