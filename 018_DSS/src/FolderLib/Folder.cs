@@ -105,12 +105,12 @@ namespace DSS.FolderLib
 			get
 			{
 				// Null and empty both read back as empty, so callers never get null.
-				string text = this.offlinePath;
-				if (string.IsNullOrEmpty(text))
+				string path = this.offlinePath;
+				if (string.IsNullOrEmpty(path))
 				{
-					text = string.Empty;
+					path = string.Empty;
 				}
-				return text;
+				return path;
 			}
 			set
 			{
@@ -386,8 +386,8 @@ namespace DSS.FolderLib
 			{
 				return false;
 			}
-			string text = string.Format("AddItem ({0})", eventType);
-			Logging.Info("Folder", text, Logging.Args(new object[]
+			string logLabel = string.Format("AddItem ({0})", eventType);
+			Logging.Info("Folder", logLabel, Logging.Args(new object[]
 			{
 				targetItem.FilePath
 			}));
@@ -401,23 +401,23 @@ namespace DSS.FolderLib
 				{
 					string key = targetItem.GetHashKey();
 					this.WorkItems.TryGetValue(key, out workItemProperties);
-					bool flag = true;
+					bool storeItem = true;
 					// A watcher event for a known item with unchanged times is dropped, because
 					// watchers raise repeated events for one write. Refresh and inner events
 					// always store the item.
 					if (eventType == Folder.EventType.FolderWatcher)
 					{
-						flag = false;
+						storeItem = false;
 						if (workItemProperties == null)
 						{
-							flag = true;
+							storeItem = true;
 						}
 						else if (this.IsDiffer(targetItem, workItemProperties))
 						{
-							flag = true;
+							storeItem = true;
 						}
 					}
-					if (!flag)
+					if (!storeItem)
 					{
 						// Returns true with no notice queued, since the item is already current.
 						return true;
@@ -427,7 +427,7 @@ namespace DSS.FolderLib
 				catch (Exception e)
 				{
 					// On an error the item may not be stored, but a notice is still queued below.
-					Logging.Error("Folder", text, string.Empty, e);
+					Logging.Error("Folder", logLabel, string.Empty, e);
 				}
 			}
 			if (this.myNotifyEventControler != null)
@@ -459,8 +459,8 @@ namespace DSS.FolderLib
 			{
 				return false;
 			}
-			string text = string.Format("ChangeItem ({0})", eventType);
-			Logging.Info("Folder", text, Logging.Args(new object[]
+			string logLabel = string.Format("ChangeItem ({0})", eventType);
+			Logging.Info("Folder", logLabel, Logging.Args(new object[]
 			{
 				targetItem.FilePath
 			}));
@@ -472,21 +472,21 @@ namespace DSS.FolderLib
 				{
 					string key = targetItem.GetHashKey();
 					this.WorkItems.TryGetValue(key, out workItemProperties);
-					bool flag = true;
+					bool storeItem = true;
 					if (eventType == Folder.EventType.FolderWatcher)
 					{
-						flag = false;
+						storeItem = false;
 						if (workItemProperties == null)
 						{
-							Logging.Info("Folder", text, "管理下にないためここで登録");
-							flag = true;
+							Logging.Info("Folder", logLabel, "管理下にないためここで登録");
+							storeItem = true;
 						}
 						else if (this.IsDiffer(targetItem, workItemProperties))
 						{
-							flag = true;
+							storeItem = true;
 						}
 					}
-					if (!flag)
+					if (!storeItem)
 					{
 						return true;
 					}
@@ -494,7 +494,7 @@ namespace DSS.FolderLib
 				}
 				catch (Exception e)
 				{
-					Logging.Error("Folder", text, string.Empty, e);
+					Logging.Error("Folder", logLabel, string.Empty, e);
 				}
 			}
 			if (this.myNotifyEventControler != null)
@@ -519,8 +519,8 @@ namespace DSS.FolderLib
 			{
 				return false;
 			}
-			string text = string.Format("DeleteItem ({0})", eventType);
-			Logging.Info("Folder", text, Logging.Args(new object[]
+			string logLabel = string.Format("DeleteItem ({0})", eventType);
+			Logging.Info("Folder", logLabel, Logging.Args(new object[]
 			{
 				targetItem.FilePath
 			}));
@@ -528,7 +528,7 @@ namespace DSS.FolderLib
 			// save-by-replace; returning false tells the caller nothing was removed.
 			if (eventType == Folder.EventType.FolderWatcher && File.Exists(targetItem.FilePath))
 			{
-				Logging.Info("Folder", text, "ファイルが存在するため、管理対象から外さない");
+				Logging.Info("Folder", logLabel, "ファイルが存在するため、管理対象から外さない");
 				return false;
 			}
 			lock (this.workItemSync)
@@ -539,7 +539,7 @@ namespace DSS.FolderLib
 				}
 				catch (Exception e)
 				{
-					Logging.Error("Folder", text, string.Empty, e);
+					Logging.Error("Folder", logLabel, string.Empty, e);
 				}
 			}
 			if (this.myNotifyEventControler != null)
