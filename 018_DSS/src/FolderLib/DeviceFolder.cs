@@ -30,18 +30,18 @@ namespace DSS.FolderLib
 
 		internal override bool Initialize(ArrayList extentions)
 		{
-			bool flag = false;
+			bool folderExists = false;
 			// In VPN mode the device directory is checked through the client side and not the
 			// local file system.
 			if (RemoteSession.IsVpnMode)
 			{
-				flag = ClientDeviceDirectory.Exists(this.targetPath);
+				folderExists = ClientDeviceDirectory.Exists(this.targetPath);
 			}
 			else
 			{
-				flag = Directory.Exists(this.targetPath);
+				folderExists = Directory.Exists(this.targetPath);
 			}
-			if (!flag)
+			if (!folderExists)
 			{
 				Logging.Warn("DeviceFolder", "Initialize", this.targetPath);
 				return false;
