@@ -44,20 +44,20 @@ namespace DSS.FolderLib
 
             if (FolderType == FolderType.SubFolder || FolderType == FolderType.CustomFolder || FolderType == FolderType.DeviceRoot)
             {
-                int num = 0;
+                int folderId = 0;
                 // The ID wraps to 1 at int.MaxValue instead of overflowing to a negative value.
                 // Example: after 2147483647 the next ID is 1. The check and the reset are separate
                 // steps, so two threads may both reset.
                 if ( Equals( lastFolderID , int.MaxValue ) )
                 {
                     System.Threading.Interlocked.Exchange( ref FolderReference.lastFolderID , 1 );
-                    num = 1;
+                    folderId = 1;
                 }
                 else
                 {
-                    num = System.Threading.Interlocked.Increment(ref FolderReference.lastFolderID);
+                    folderId = System.Threading.Interlocked.Increment(ref FolderReference.lastFolderID);
                 }
-                this.objectID = num;
+                this.objectID = folderId;
             }
         }
 
