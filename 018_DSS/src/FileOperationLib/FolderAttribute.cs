@@ -59,18 +59,18 @@ namespace DSS.FileOperationLib
         {
             get
             {
-                bool flag = false;
+                bool encrypted = false;
                 if (UseParentAttribute())
                 {
                     // Recurses up the chain, so a parent cycle with no existing file would never
                     // end.
-                    flag = parent.Encryption;
+                    encrypted = parent.Encryption;
                 }
                 else
                 {
-                    flag = encryption;
+                    encrypted = encryption;
                 }
-                return flag;
+                return encrypted;
             }
             // Stored even while the parent is used; it only shows once AttributeFileExist becomes
             // true.
@@ -80,16 +80,16 @@ namespace DSS.FileOperationLib
         {
             get
             {
-                bool flag = false;
+                bool owned = false;
                 if (UseParentAttribute())
                 {
-                    flag = parent.Ownership;
+                    owned = parent.Ownership;
                 }
                 else
                 {
-                    flag = ownership;
+                    owned = ownership;
                 }
-                return flag;
+                return owned;
             }
             set { ownership = value; }
         }   
@@ -106,12 +106,12 @@ namespace DSS.FileOperationLib
         /// </summary>
         private bool UseParentAttribute()
         {
-            bool flag = false;
+            bool useParent = false;
             if ( null != parent && !exist)
             {
-                flag = true;
+                useParent = true;
             }
-            return flag;
+            return useParent;
         }
     }
 }
