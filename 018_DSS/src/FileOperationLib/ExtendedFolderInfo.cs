@@ -66,15 +66,15 @@ namespace DSS.FileOperationLib
             {
                 return false;
             }
-            bool flag = false;
+            bool differs = false;
             if (cfgFolder.uiNotifiacation != this.Notification
                 || cfgFolder.strPassword != this.Password
                 || cfgFolder.uiEnabled != this.Enabled)
             {
-                flag = true;
+                differs = true;
             }
 
-            return flag;
+            return differs;
         }
         /// <summary>
         /// Writes the normalized values back, so a stored flag of 5 becomes 1 and a null password
