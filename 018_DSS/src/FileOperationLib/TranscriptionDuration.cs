@@ -60,8 +60,8 @@ public class TranscriptionDuration
 
   public static uint SumWithinUint(long value1, long value2)
   {
-    long num = value1 + value2;
+    long total = value1 + value2;
     // Saturates at uint.MaxValue instead of wrapping; a negative sum also gives uint.MaxValue.
-    return num < 0L || num > (long) uint.MaxValue ? uint.MaxValue : (uint) num;
+    return total < 0L || total > (long) uint.MaxValue ? uint.MaxValue : (uint) total;
   }
 }
