@@ -345,10 +345,10 @@ internal class ChangeFolderPathCommand : IFoCommand
         // Example: 10 files, 3 done, current file at 50% gives 3*100/10 + 50/10 = 30 + 5 = 35.
         // Integer division means a file contributes nothing until its percentage reaches the file
         // count.
-        int num = this.procFiles * 100 / this.allFiles + progress / this.allFiles;
+        int percent = this.procFiles * 100 / this.allFiles + progress / this.allFiles;
         // Clamped to 0..100 because the file count passed in may be lower than the files actually
         // reported.
-        int val2 = Math.Min(100, Math.Max(0, num));
+        int val2 = Math.Min(100, Math.Max(0, percent));
         if (val2 != this.progressAll)
         {
           this.progressAll = val2;
