@@ -435,11 +435,11 @@ namespace DSS.FileOperationLib
 
             if (importSupportFileList != null)
             {
-                foreach (string str in importSupportFileList)
+                foreach (string extension in importSupportFileList)
                 {
                     // Extensions are upper-cased so the import command can match file names
                     // without regard to case.
-                    exetensions.Add(str.ToUpper());
+                    exetensions.Add(extension.ToUpper());
                 }
             }
 
@@ -590,9 +590,9 @@ internal ResultCode ImportItemsFromVideoConferenceRecording(FolderReference dest
 
             if (importSupportFileList != null)
             {
-                foreach (string str in importSupportFileList)
+                foreach (string extension in importSupportFileList)
                 {
-                    exetensions.Add(str.ToUpper());
+                    exetensions.Add(extension.ToUpper());
                 }
             }
 
