@@ -878,11 +878,11 @@ namespace DSS.FileOperationLib
                     ArrayList alRemainTrash = (ArrayList)alTrashDictationInfo.Clone();
 
                     int total = alTrashDictationInfo.Count;
-                    int num = 1;
+                    int recordNo = 1;
 
                     foreach (TrashDictationInfo info in alTrashDictationInfo)
                     {
-                        Logging.Info(CLASSNAME, funcName, string.Format("削除処理 No.{0}/Total:{1}", num++, total));
+                        Logging.Info(CLASSNAME, funcName, string.Format("削除処理 No.{0}/Total:{1}", recordNo++, total));
 
                         // Failures are grouped by path root, for example "\\server\share" or
                         // "d:\". GetPathRoot throws on an invalid FolderPath, and the outer catch
@@ -894,10 +894,10 @@ namespace DSS.FileOperationLib
                         // wait, not one per record.
                         if (alFailedDrve.Contains(driveLetter))
                         {
-                            // num was already incremented when the progress line was logged, so
+                            // recordNo was already incremented when the progress line was logged, so
                             // the number shown here and in the messages below is one higher than
                             // that record's position.
-                            Logging.Info(CLASSNAME, funcName, string.Format("アクセス出来ない可能性があるためスキップ : No.{0}", num));
+                            Logging.Info(CLASSNAME, funcName, string.Format("アクセス出来ない可能性があるためスキップ : No.{0}", recordNo));
                             continue;
                         }
 
@@ -907,7 +907,7 @@ namespace DSS.FileOperationLib
 
                         if (cleanResult == CleanResult.Success)
                         {
-                            Logging.Info(CLASSNAME, funcName, string.Format("削除成功 : No.{0}", num));
+                            Logging.Info(CLASSNAME, funcName, string.Format("削除成功 : No.{0}", recordNo));
 
                             // Only successes, including folders that no longer exist, are removed.
                             // Skipped, AccessFailed and Fail records are all written back for the
@@ -916,7 +916,7 @@ namespace DSS.FileOperationLib
                         }
                         else if (cleanResult == CleanResult.AccessFailed)
                         {
-                            Logging.Info(CLASSNAME, funcName, string.Format("アクセス出来なかった : No.{0}", num));
+                            Logging.Info(CLASSNAME, funcName, string.Format("アクセス出来なかった : No.{0}", recordNo));
 
                             if (!alFailedDrve.Contains(driveLetter))
                             {
@@ -925,7 +925,7 @@ namespace DSS.FileOperationLib
                         }
                         else if (cleanResult == CleanResult.Fail)
                         {
-                            Logging.Info(CLASSNAME, funcName, string.Format("削除失敗 : No.{0}", num));
+                            Logging.Info(CLASSNAME, funcName, string.Format("削除失敗 : No.{0}", recordNo));
                         }
 
                     }
