@@ -52,11 +52,11 @@ namespace DSS.FileOperationLib
             savedList.Add("WMAMP3"); //WMAMP3は一つのみ特別扱い
             ArrayList arLogList = new ArrayList(oldlist);
             // フォルダ設定の受信対象拡張子リストを反映
-            foreach (object obj in ftList)
+            foreach (object folderExtension in ftList)
             {
                 // Extensions are compared in upper case without the leading dot: ".wav" becomes
                 // "WAV".
-                string ext = ((string)obj).ToUpper().TrimStart('.');
+                string ext = ((string)folderExtension).ToUpper().TrimStart('.');
                 // Names starting with "$" and DRA are never added to the received list.
                 if (!ext.StartsWith("$") && string.Compare(ext, "DRA", true) != 0 && !savedList.Contains(ext))
                 {
