@@ -1213,9 +1213,9 @@ namespace DSS.FileOperationLib
                 {
                     List<string> name = null;
                     GetMailNameForDestination(workitem.ReceiveInfo.SourceFolderPath, out name);
-                    foreach (string str in name)
+                    foreach (string destinationName in name)
                     {
-                        if (destinationFilter.IsFiltering(str))
+                        if (destinationFilter.IsFiltering(destinationName))
                         {
                             Found = true;
                             break;
@@ -1226,9 +1226,9 @@ namespace DSS.FileOperationLib
                 {
                     List<string> name = null;
                     GetFtpNameForDestination(workitem.ReceiveInfo.SourceFolderPath, out name);
-                    foreach (string str in name)
+                    foreach (string destinationName in name)
                     {
-                        if (destinationFilter.IsFiltering(str))
+                        if (destinationFilter.IsFiltering(destinationName))
                         {
                             Found = true;
                             break;
