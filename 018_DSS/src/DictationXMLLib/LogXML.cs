@@ -781,7 +781,7 @@ namespace DSS.DictationXMLLib
             // unused number is chosen.
             string tmpString = string.Format("{0}-{1:D02}-{2:D02}", dt.Year, dt.Month, dt.Day);
             string fileName = string.Empty;
-            int num = 1;
+            int fileNumber = 1;
             try
             {
                 // The existence check and the later save are separate steps. Two writers using the
@@ -789,7 +789,7 @@ namespace DSS.DictationXMLLib
                 // first.
                 do
                 {
-                    fileName = string.Format("{0}-{1}.log", tmpString, num++);
+                    fileName = string.Format("{0}-{1}.log", tmpString, fileNumber++);
                 } while (File.Exists(basePath + fileName));
             }
             catch (Exception)
