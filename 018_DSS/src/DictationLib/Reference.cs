@@ -751,9 +751,9 @@ namespace DSS.DictationLib {
 					// and including the first ", " is dropped so only the trailing part is shown.
 					// Text without ", " is kept whole.
 					if (result != string.Empty) {
-						int num = result.IndexOf(", ");
-						if (num >= 0) {
-							result = result.Remove(0, num + 2);
+						int separatorIndex = result.IndexOf(", ");
+						if (separatorIndex >= 0) {
+							result = result.Remove(0, separatorIndex + 2);
 						}
 					} else {
 						// Integer division in bits per second, so 16500 becomes "16" (the
