@@ -2473,14 +2473,14 @@ namespace DSS.FeedbackLib
 
 				foreach (ProfileMap.AnonymizeStruct keyStruct in ProfileMap._keyXPathMap)
 				{
-					string text = GetValueFromUserProfileXml(keyStruct.Value);
+					string profileValue = GetValueFromUserProfileXml(keyStruct.Value);
 
-					if (text == null)
+					if (profileValue == null)
 					{
 						continue;
 					}
 
-					string writeString = AnonymizeString(text, keyStruct.type);
+					string writeString = AnonymizeString(profileValue, keyStruct.type);
 					Write(keyStruct.Value, writeString);
 
 				}
@@ -2717,14 +2717,14 @@ namespace DSS.FeedbackLib
 						}
 						else
 						{
-							string text = GetValueFromUserProfileXml(xpath);
+							string profileValue = GetValueFromUserProfileXml(xpath);
 
-							if (text == null)
+							if (profileValue == null)
 							{
 								continue;
 							}
 
-							string writeString = AnonymizeString(text, customStruct.type);
+							string writeString = AnonymizeString(profileValue, customStruct.type);
 							Write(xpath, writeString);
 
 						}
@@ -2820,25 +2820,25 @@ namespace DSS.FeedbackLib
 					if (match.Success)
 					{
 						string captureIndex = match.Groups["index"].Value;
-						int num = int.Parse(captureIndex);
+						int folderNumber = int.Parse(captureIndex);
 						string before = "Folder[" + captureIndex + "]";
-						if (num == 0)
+						if (folderNumber == 0)
                         {
 							continue;
 						}
 						if (xPath.Contains(TM_XPATH))
 						{
-							num += TM_TYPECOUNT;
+							folderNumber += TM_TYPECOUNT;
 						}
 						else
 						{
-							num += DM_TYPECOUNT;
+							folderNumber += DM_TYPECOUNT;
 						}
 
 						// The rewritten path selects the folder by type, for example
 						// Folder[@type="4"] for Folder[3] outside transcription, so it matches the
 						// template form used in the maps.
-						string after = string.Format("Folder[@type=\"{0}\"]" , num);
+						string after = string.Format("Folder[@type=\"{0}\"]" , folderNumber);
 						StringBuilder sb = new StringBuilder(xPath);
 						xPath = sb.Replace(before, after).ToString();
 					}
@@ -2862,16 +2862,16 @@ namespace DSS.FeedbackLib
 						}
 
 					}
-					string text = GetValueFromUserProfileXml(xPath);
+					string profileValue = GetValueFromUserProfileXml(xPath);
 					string writePath;
 					ProfileMap.AnonymizeStruct.AnonymizeType writeType;
 
 					// The map is matched with the 0-based counter i. IsAnonymize then adds one
 					// when it builds the path that is actually written.
-					if (text != null && IsAnonymize(xPath, i, 0, out writePath, out writeType))
+					if (profileValue != null && IsAnonymize(xPath, i, 0, out writePath, out writeType))
 					{
 						string writeString = string.Empty;
-						writeString = AnonymizeString(text, writeType);
+						writeString = AnonymizeString(profileValue, writeType);
 						Write(writePath, writeString);
 					}
 
@@ -2937,22 +2937,22 @@ namespace DSS.FeedbackLib
 					if (match.Success)
 					{
 						string captureIndex = match.Groups["index"].Value;
-						int num = int.Parse(captureIndex);
+						int folderNumber = int.Parse(captureIndex);
 						string before = "Folder[" + captureIndex + "]";
-						if (num == 0)
+						if (folderNumber == 0)
 						{
 							continue;
 						}
 						if (xPath.Contains(TM_XPATH))
 						{
-							num += TM_TYPECOUNT;
+							folderNumber += TM_TYPECOUNT;
 						}
 						else
 						{
-							num += DM_TYPECOUNT;
+							folderNumber += DM_TYPECOUNT;
 						}
 
-						string after = string.Format("Folder[@type=\"{0}\"]",num );
+						string after = string.Format("Folder[@type=\"{0}\"]",folderNumber );
 						StringBuilder sb = new StringBuilder(xPath);
 						xPath = sb.Replace(before, after).ToString();
 					}
@@ -2982,11 +2982,11 @@ namespace DSS.FeedbackLib
 								break;
 							}
 							string captureIndex = match.Groups["index"].Value;
-							int num = int.Parse(captureIndex);
+							int position = int.Parse(captureIndex);
 							string before = "[" + captureIndex + "]";
-							elementCount[count] = num;
-							num++;
-							string after = string.Format("[{0}]", num);
+							elementCount[count] = position;
+							position++;
+							string after = string.Format("[{0}]", position);
 							// The search starts after the previous replacement, so an identical
 							// "[n]" seen later is not matched twice. For example, "A[0]/B[0]"
 							// becomes "A[1]/B[1]".
@@ -3001,16 +3001,16 @@ namespace DSS.FeedbackLib
 						}
 
 					}
-					string text = GetValueFromUserProfileXml(xPath);
+					string profileValue = GetValueFromUserProfileXml(xPath);
 					string writePath;
 					ProfileMap.AnonymizeStruct.AnonymizeType writeType;
 
 					// Matching uses the 0-based path, but the value read above came from the
 					// shifted 1-based path.
-					if (text != null && IsAnonymize(xPath2, elementCount[0], elementCount[1], out writePath, out writeType))
+					if (profileValue != null && IsAnonymize(xPath2, elementCount[0], elementCount[1], out writePath, out writeType))
 					{
 						string writeString = string.Empty;
-						writeString = AnonymizeString(text, writeType);
+						writeString = AnonymizeString(profileValue, writeType);
 						Write(writePath, writeString);
 					}
 
