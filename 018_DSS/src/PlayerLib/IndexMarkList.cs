@@ -121,8 +121,8 @@ namespace DSS.PlayerLib
 				if(target.Count == this.Count)
 				{
 					result = ResultCode.SUCCESS;
-					int num = this.Count;
-					for(int i=0; i<num; i ++)
+					int markCount = this.Count;
+					for(int i=0; i<markCount; i ++)
 					{
 						if(target[i] != (int) this.listData[i])
 						{
@@ -478,9 +478,9 @@ namespace DSS.PlayerLib
 			set 
 			{
 				// Values beyond capacity are silently dropped, and the input is not sorted here.
-				int num = System.Math.Min(value.Length, capacity);
+				int copyCount = System.Math.Min(value.Length, capacity);
 				listData.Clear();
-				for(int i=0; i<num; i++)
+				for(int i=0; i<copyCount; i++)
 				{
 					listData.Add(value[i]);
 				}
