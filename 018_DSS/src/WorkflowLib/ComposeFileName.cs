@@ -393,23 +393,23 @@ namespace DSS.WorkflowLib
                 sb.Append(sAuthorID);
             }
             // 通番
-            int num;
+            int recordingNumber;
             ResultCode ret = ResultCode.SUCCESS;
             if (newNumber)
             {
                 // A new number advances the counter; otherwise the current one is reused, so
                 // regenerating a name for the same recording keeps its number.
-                ret = RecordingNumber.GetNewNumber(out num);
+                ret = RecordingNumber.GetNewNumber(out recordingNumber);
             }
             else
             {
-                ret = RecordingNumber.GetCurrentNumber(out num);
+                ret = RecordingNumber.GetCurrentNumber(out recordingNumber);
             }
             if (ret == ResultCode.SUCCESS)
             {
                 // Padded to at least four digits, for example 7 gives "0007"; larger numbers are
                 // not cut.
-                string sNumber = string.Format("{0:0000}", num);
+                string sNumber = string.Format("{0:0000}", recordingNumber);
                 sb.Append(sNumber);
             }
             else
@@ -500,19 +500,19 @@ namespace DSS.WorkflowLib
                 sb.Append(sAuthorID);
             }
             // 通番
-            int num;
+            int recordingNumber;
             ResultCode ret = ResultCode.SUCCESS;
             if (newNumber)
             {
-                ret = RecordingNumber.GetNewNumber(out num);
+                ret = RecordingNumber.GetNewNumber(out recordingNumber);
             }
             else
             {
-                ret = RecordingNumber.GetCurrentNumber(out num);
+                ret = RecordingNumber.GetCurrentNumber(out recordingNumber);
             }
             if (ret == ResultCode.SUCCESS)
             {
-                string sNumber = string.Format("{0:0000}", num);
+                string sNumber = string.Format("{0:0000}", recordingNumber);
                 sb.Append(sNumber);
             }
             else
