@@ -472,29 +472,29 @@ namespace DSS.WorkflowLib
 
             // The date and time patterns are joined directly, so the text runs date then time with
             // no separator between them.
-            string text = dt.ToString(dateFormat + timeFormat);
+            string dateTimeText = dt.ToString(dateFormat + timeFormat);
 
             // 日付等に「/」が含まれる場合が存在するので、これらを空白に変換する
-            text = text.Replace("/", string.Empty);
-            text = text.Replace("-", string.Empty);
-            text = text.Replace(".", string.Empty);
-            text = text.Replace(":", string.Empty);
-            text = text.Replace(" ", string.Empty);
+            dateTimeText = dateTimeText.Replace("/", string.Empty);
+            dateTimeText = dateTimeText.Replace("-", string.Empty);
+            dateTimeText = dateTimeText.Replace(".", string.Empty);
+            dateTimeText = dateTimeText.Replace(":", string.Empty);
+            dateTimeText = dateTimeText.Replace(" ", string.Empty);
 
             // ファイル名として扱うため、ファイル名の禁則文字を空白に変換する
             char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
             foreach (char invalidChar in invalidFileNameChars)
             {
-                text = text.Replace(invalidChar.ToString(), string.Empty);
+                dateTimeText = dateTimeText.Replace(invalidChar.ToString(), string.Empty);
             }
 
             char[] invalidFolderNameChars = Path.GetInvalidPathChars();
             foreach (char invalidChar in invalidFolderNameChars)
             {
-                text = text.Replace(invalidChar.ToString(), string.Empty);
+                dateTimeText = dateTimeText.Replace(invalidChar.ToString(), string.Empty);
             }
 
-            return text;
+            return dateTimeText;
         }
 
         /// <summary>
