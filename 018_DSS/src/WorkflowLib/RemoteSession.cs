@@ -44,9 +44,9 @@ namespace DSS.WorkflowLib
             {
                 return null;
             }
-            string text = Marshal.PtrToStringAnsi(name);
+            string clientName = Marshal.PtrToStringAnsi(name);
             WTSFreeMemory(name);
-            return text;
+            return clientName;
         }
 
         [DllImport("Wtsapi32.dll")]
