@@ -270,7 +270,7 @@ namespace DSS.UtilityLib
 		/// </summary>
 		private static string NumberToAlphabet(int value)
 		{
-			string str = "";
+			string letters = "";
 			int leadingValue = value / "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
 			int lastLetterIndex = value % "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Length;
 			
@@ -278,14 +278,14 @@ namespace DSS.UtilityLib
 			{
 				// The leadingValue - 1 makes the leading digit start at A, not skip it, so 26 maps to AA
 				// rather than BA.
-				str = NumberToAlphabet(leadingValue - 1) + "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
+				letters = NumberToAlphabet(leadingValue - 1) + "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
 			}
 			else
 			{
-				str = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
+				letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(lastLetterIndex, 1);
 			}
 
-			return str;
+			return letters;
 		}
 	}
 }
