@@ -60,11 +60,11 @@ namespace OptionManagement
             if (null == odProfileData) { return Return.retError; }
 
             // Both sides are cleared, whichever model is running.
-            foreach (string str in new string[] { strDm, strTm })
+            foreach (string section in new string[] { strDm, strTm })
             {
 
                 // 読み出し用パス
-                string strGetPath = string.Format(strApplicationStatusXPath, str);
+                string strGetPath = string.Format(strApplicationStatusXPath, section);
                 XmlNode wNode = odProfileData.getXmlNode(strGetPath);
                 // A side with no status node is skipped, and a failed replace is not reported, so
                 // this always returns success once a profile is open.
