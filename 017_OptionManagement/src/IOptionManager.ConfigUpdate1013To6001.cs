@@ -149,25 +149,25 @@ namespace OptionManagement
         /// </summary>
         /// <param name="r5Value">R5コンフィグ [PedalCustomize]項目の値</param>
         /// <seealso cref="UpdateConfigFile_1_0_13_0ForOldFootSwitchOptions"/>
-        /// <returns>str：R6　値<br />1. error・r5Value値異常：string.Empty;</br></returns>
+        /// <returns>r6Value：R6　値<br />1. error・r5Value値異常：string.Empty;</br></returns>
         private string ConvertOfPedalCustomFromR5ToR6(string r5Value)
         {
-            string str = string.Empty;
+            string r6Value = string.Empty;
             // Value mapping: "1" to "2", "2" to "3", "3" to "1". Any other input, including empty,
             // yields an empty string, which the caller treats as "keep the default".
             if (r5Value == "1")
             {
-                str = "2";
+                r6Value = "2";
             }
             else if (r5Value == "2")
             {
-                str = "3";
+                r6Value = "3";
             }
             else if (r5Value == "3")
             {
-                str = "1";
+                r6Value = "1";
             }
-            return str;
+            return r6Value;
         }
 
         /// <summary>Firmwareアップデートダイアログの設定を更新する</summary>
@@ -1123,54 +1123,54 @@ namespace OptionManagement
         /// <summary>R5のfootPedalOperation = "0"で、R6のContinuousで操作をマッピングする関数</summary>
         /// <param name="r5Value"></param>
         /// <seealso cref="UpdateConfigFile_1_0_13_0ForWorkflowHandsFreeRecording"/>
-        /// <returns>str</returns>
+        /// <returns>r6Value</returns>
         private string ConvertOfFootPedalContinuousFromR5ToR6(string r5Value)
         {
-            string str = string.Empty;
+            string r6Value = string.Empty;
             // Continuous mapping: "1" to "3", "2" to "2", "3" to "1". Other values give an empty
             // string, which keeps the default.
             if (r5Value == "1")
             {
-                str = "3";
+                r6Value = "3";
             }
             else if (r5Value == "2")
             {
-                str = "2";
+                r6Value = "2";
             }
             else if (r5Value == "3")
             {
-                str = "1";
+                r6Value = "1";
             }
 
-            return str;
+            return r6Value;
         }
 
         /// <summary>R5のfootPedalOperation = "1"で、R6のShortで操作をマッピングする関数</summary>
         /// <param name="r5Value"></param>
         /// <seealso cref="UpdateConfigFile_1_0_13_0ForWorkflowHandsFreeRecording"/>
-        /// <returns>str</returns>
+        /// <returns>r6Value</returns>
         private string ConvertOfFootPedalShortFromR5ToR6(string r5Value)
         {
-            string str = string.Empty;
+            string r6Value = string.Empty;
             // Short mapping: "1" to "4", "2" to "3", "4" to "2", "5" to "1". "3" and any other
             // value give an empty string, which keeps the default.
             if (r5Value == "1")
             {
-                str = "4";
+                r6Value = "4";
             }
             else if (r5Value == "2")
             {
-                str = "3";
+                r6Value = "3";
             }
             else if (r5Value == "4")
             {
-                str = "2";
+                r6Value = "2";
             }
             else if (r5Value == "5")
             {
-                str = "1";
+                r6Value = "1";
             }
-            return str;
+            return r6Value;
         }
 
         /// <summary>MyDocument設定を更新する</summary>
