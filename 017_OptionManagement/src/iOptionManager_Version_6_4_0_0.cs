@@ -243,9 +243,9 @@ namespace OptionManagement
                 foreach (var v in ls.Select((v, i) => new { v, i }))
                 {
                     // 「1」から始まるキーに変更　レスポンスファイル作成時もこのキーを使用する
-                    var num = v.i + 1;
+                    var hotKeyNumber = v.i + 1;
                     var pathTemplate = string.Format(strUsKeyboardHotKeyXPath, v.v);
-                    var usrPath = string.Format(strUsrHotKeyXPath, num.ToString());
+                    var usrPath = string.Format(strUsrHotKeyXPath, hotKeyNumber.ToString());
                     // The profile element is "Enabled" and the user element is "enabled". The two
                     // paths differ in case on purpose, because XPath is case sensitive.
                     var hotKeyEnabledTartgetPath = pathTemplate + "/Enabled";
