@@ -760,34 +760,34 @@ namespace DSS
 			string outStr = "";
             if( To != null )
 			{
-				string str = To.GetReceiverName();
-				if( 0 < str.Length )
+				string names = To.GetReceiverName();
+				if( 0 < names.Length )
 				{
-					outStr += "To:" + str;
+					outStr += "To:" + names;
 				}
 			}
 			if( Cc != null )
 			{
-				string str = Cc.GetReceiverName();
-				if( 0 < str.Length )
+				string names = Cc.GetReceiverName();
+				if( 0 < names.Length )
 				{
 					if( 0 < outStr.Length )
 					{
 						outStr += ";";
 					}
-					outStr += "Cc:" + str;
+					outStr += "Cc:" + names;
 				}
 			}
 			if( Bcc != null )
 			{
-				string str = Bcc.GetReceiverName();
-				if( 0 < str.Length )
+				string names = Bcc.GetReceiverName();
+				if( 0 < names.Length )
 				{
 					if( 0 < outStr.Length )
 					{
 						outStr += ";";
 					}
-					outStr += "Bcc:" + str;
+					outStr += "Bcc:" + names;
 				}
 			}
 
@@ -898,13 +898,13 @@ namespace DSS
 			if( src == null ){
 				return;
 			}
-			foreach( string str in src )
+			foreach( string profileText in src )
 			{
-				if( str.Length == 0 )
+				if( profileText.Length == 0 )
 					continue;
 
 				FTPProfile profile = new FTPProfile();
-				profile.Set(str);
+				profile.Set(profileText);
 				Add( profile );
 			}
 		}
@@ -913,13 +913,13 @@ namespace DSS
 			if( src == null ){
 				return;
 			}
-			foreach( string str in src )
+			foreach( string profileText in src )
 			{
-				if( str.Length == 0 )
+				if( profileText.Length == 0 )
 					continue;
 
 				FTPProfile profile = new FTPProfile();
-				profile.Set(str);
+				profile.Set(profileText);
 				Add( profile );
 			}
 		}
@@ -949,10 +949,10 @@ namespace DSS
 
 		public void AddRange( string[] src )
 		{
-			foreach( string str in src )
+			foreach( string name in src )
 			{
 				FTPProfile profile = new FTPProfile();
-				profile.Name = str;
+				profile.Name = name;
 				Add( profile );
 			}
 		}
@@ -1041,13 +1041,13 @@ namespace DSS
 		public void SplitString( char spritChar, string profiles )
 		{
 			string[] outAddrs = profiles.Split( ';', '\n' );
-			foreach( string str in outAddrs )
+			foreach( string profileText in outAddrs )
 			{
-				if( str.Length == 0 )
+				if( profileText.Length == 0 )
 					continue;
 
 				FTPProfile profile = new FTPProfile();
-				profile.Set(str);
+				profile.Set(profileText);
 				Add( profile );
 			}
 			SpritChar = spritChar;		// 成功してから行う
