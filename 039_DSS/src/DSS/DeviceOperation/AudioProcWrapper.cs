@@ -22,12 +22,12 @@ namespace DSS.DeviceOperation
 
             try
             {
-                object obj;
+                object instance;
                 // A non-negative HRESULT counts as success. On failure or any exception the method
                 // returns null, so callers must check for null.
-                if (AP_GetInstance(typeof(IEnumMicrophoneDevice).GUID, out obj) >= 0)
+                if (AP_GetInstance(typeof(IEnumMicrophoneDevice).GUID, out instance) >= 0)
                 {
-                    enumMicrophoneDevice = (DSS.DeviceOperation.IEnumMicrophoneDevice)obj;
+                    enumMicrophoneDevice = (DSS.DeviceOperation.IEnumMicrophoneDevice)instance;
                 }
             }
             catch (Exception)
@@ -44,10 +44,10 @@ namespace DSS.DeviceOperation
 
             try
             {
-                object obj;
-                if (AP_GetInstance(typeof(IEnumSpeakerDevice).GUID, out obj) >= 0)
+                object instance;
+                if (AP_GetInstance(typeof(IEnumSpeakerDevice).GUID, out instance) >= 0)
                 {
-                    enumSpeakerDevice = (DSS.DeviceOperation.IEnumSpeakerDevice)obj;
+                    enumSpeakerDevice = (DSS.DeviceOperation.IEnumSpeakerDevice)instance;
                 }
             }
             catch (Exception)
