@@ -829,9 +829,9 @@ namespace DSS.DeviceOperation
         Trace.WriteLine("NEW Handle:" + DeviceHandle.ToString());
         for (int i = 0; i < connectDeviceList.Count; i++)
         {
-          uint flag = 0;
-          connectDeviceList[i].GetMode(out flag);
-          if ((flag & (uint)OaDeviceStatusFlags.OA_NEXT_USB_MODE) > 0)
+          uint modeFlags = 0;
+          connectDeviceList[i].GetMode(out modeFlags);
+          if ((modeFlags & (uint)OaDeviceStatusFlags.OA_NEXT_USB_MODE) > 0)
           {
             //Mode変更中だった
             Trace.WriteLine("Find ModeChanging Device.");
@@ -962,7 +962,7 @@ namespace DSS.DeviceOperation
         if (audioName == null) return false;
         OperatingSystem osInfo = Environment.OSVersion;
         string upAudioName = audioName.Replace(" ", "").ToUpper();
-        bool flag = false;
+        bool matches = false;
         if (osInfo.Platform == PlatformID.Win32NT)
         {
           if ((osInfo.Version.Major == 5 && osInfo.Version.Minor >= 1) ||
@@ -977,16 +977,16 @@ namespace DSS.DeviceOperation
                 upAudioName.IndexOf(minozaDVRAudio.ToUpper()) >= 0 ||
                 upAudioName.IndexOf(MinozaRecMic2.ToUpper()) >= 0)
             {
-              flag = true;
+              matches = true;
             }
-            return flag;
+            return matches;
           }
         }
         if (upAudioName.IndexOf(usbAudioDevice.ToUpper()) >= 0)
         {
-          flag = true;
+          matches = true;
         }
-        return flag;
+        return matches;
       }
 
       /// <summary>
@@ -2658,18 +2658,18 @@ namespace DSS.DeviceOperation
           return ResultCode.OA_ERR_USER_ABORT;
         }
 
-        bool flag = false;
+        bool isDefined = false;
         // The value check stops any integer cast to DeviceModel from reaching the cast to
         // oaDeviceModel unless it is a defined value.
         foreach (DeviceModel e in Enum.GetValues(typeof(DeviceModel)))
         {
           if (deviceModel == e)
           {
-            flag = true;
+            isDefined = true;
             break;
           }
         }
-        if (flag == false)
+        if (isDefined == false)
         {
           Logger.LogError(method, "DeviceModel not found");
           return ResultCode.OA_ERR_USER_ABORT;
