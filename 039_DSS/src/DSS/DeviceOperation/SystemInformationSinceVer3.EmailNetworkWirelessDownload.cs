@@ -27,7 +27,7 @@ namespace DSS.DeviceOperation
                 return false;
             }
 
-            bool flag = false;
+            bool anyFailed = false;
             try
             {
                 // The lock is written only when the device reports it as supported.
@@ -39,7 +39,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             try
@@ -67,12 +67,12 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             // The failure flag is checked only after both blocks have run, so a failed lock write
             // does not stop the address books from being written.
-            if (flag)
+            if (anyFailed)
             {
                 return false;
             }
@@ -261,7 +261,7 @@ namespace DSS.DeviceOperation
                 return false;
             }
 
-            bool flag = false;
+            bool anyFailed = false;
             try
             {
                 if (currentAdvancedNetworkList.wifiSetting != OnOffSetting.UnSupport)
@@ -272,7 +272,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -284,7 +284,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -296,7 +296,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -308,12 +308,12 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             // If any switch or lock write failed, the method returns before the network list is
             // touched.
-            if (flag)
+            if (anyFailed)
             {
                 return false;
             }
@@ -400,10 +400,10 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
-            if (flag)
+            if (anyFailed)
             {
                 return false;
             }
@@ -701,7 +701,7 @@ namespace DSS.DeviceOperation
                 return false;
             }
 
-            bool flag = false;
+            bool anyFailed = false;
             try
             {
                 if (currentAdvancedDownload.wirelessDownloadSetting != OnOffSetting.UnSupport)
@@ -712,7 +712,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -724,7 +724,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -737,7 +737,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             List<DeviceVoiceFolderNo> folderNoItems = new List<DeviceVoiceFolderNo>();
@@ -756,7 +756,7 @@ namespace DSS.DeviceOperation
                 catch (Exception ex)
                 {
                     Logger.LogError(mb, ex);
-                    flag = true;
+                    anyFailed = true;
                 }
             }
 
@@ -770,7 +770,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -782,7 +782,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -793,7 +793,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             try
@@ -806,7 +806,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             try
@@ -819,7 +819,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
             try
             {
@@ -831,7 +831,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             try
@@ -863,7 +863,7 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
             try
@@ -876,10 +876,10 @@ namespace DSS.DeviceOperation
             catch (Exception ex)
             {
                 Logger.LogError(mb, ex);
-                flag = true;
+                anyFailed = true;
             }
 
-            if (flag)
+            if (anyFailed)
             {
                 return false;
             }
