@@ -82,9 +82,9 @@ namespace GlossaryLibrary
                 this._Lang = strLang;
 
             // Success here means the requested language loaded directly.
-            bool flag = SetLocFile(strLocFile);
+            bool loaded = SetLocFile(strLocFile);
 
-            if (flag == true)
+            if (loaded == true)
             {
                 strSelectLang = _Lang;
                 return GlossaryResult.Success;
@@ -94,13 +94,13 @@ namespace GlossaryLibrary
             if (this._Lang != "ENU")
             {
                 this._Lang = "ENU";
-                flag = SetLocFile(strLocFile);
+                loaded = SetLocFile(strLocFile);
             }
             strSelectLang = _Lang;
 
             // ENU loaded in place of the request: DefaultLanguage.xml decides whether the missing
             // language counts as a default one or an added one.
-            if (flag == true)
+            if (loaded == true)
             {
                 string defaultLang = "";
                 string langProfile = Path.GetDirectoryName(this.strPath);
