@@ -160,16 +160,16 @@ namespace Minoza.Audio.Command.DownloadDictation
         private List<RenameFormatInfo> GetFormatList(int[] elementArray)
         {
             List<RenameFormatInfo> formatList = new List<RenameFormatInfo>();
-            int num = 0;
+            int formatIndex = 0;
             // Position in the array selects the element (index 0 = FileName … 18 = OptionItem10);
             // the value is its priority and 0 disables it. Entries after the 19th are ignored; a
             // shorter array leaves the remaining elements out.
             foreach (int n in elementArray)
             {
-                if (num < (int)RenameFormat.RenameFormatNum)
+                if (formatIndex < (int)RenameFormat.RenameFormatNum)
                 {
                     RenameFormatInfo info = new RenameFormatInfo();
-                    info.Format = (RenameFormat)(num++);
+                    info.Format = (RenameFormat)(formatIndex++);
                     info.Priority = n;
                     info.Enables = (n == 0) ? false : true;
                     formatList.Add(info);
@@ -305,24 +305,24 @@ namespace Minoza.Audio.Command.DownloadDictation
         /// <returns>リネーム情報用アイテム情報文字列</returns>
         private string GetElementOptionItemString(OptionItem item)
         {
-            string text = string.Empty;
+            string itemString = string.Empty;
             if ((item.Name != null) && (item.Name.Length > 0))
             {
                 // Name and Id are joined with no separator between them, e.g. "Dept" and "12" give
                 // "Dept12".
-                text += item.Name;
+                itemString += item.Name;
             }
             if ((item.Id != null) && (item.Id.Length > 0))
             {
-                text += item.Id;
+                itemString += item.Id;
             }
-            if (text.Length == 0)
+            if (itemString.Length == 0)
             {
                 return DummyString;
             }
             else
             {
-                return text;
+                return itemString;
             }
         }
 
