@@ -321,12 +321,12 @@ namespace Minoza.Audio.Command.DownloadDictation
                         else
                         {
                             // 読み出し：先頭4バイト＝ジョブ番号、次の4バイト＝シリアル番号
-                            byte[] num = new byte[8];
+                            byte[] counterBytes = new byte[8];
                             // Bytes 0-3 are jobNo and bytes 4-7 are serialNo, as uint in
                             // BitConverter byte order. CloseFile writes the same layout.
-                            this.stream.Read(num, 0, 8);
-                            this.jobNo = BitConverter.ToUInt32(num, 0);
-                            this.serialNo = BitConverter.ToUInt32(num, 4);
+                            this.stream.Read(counterBytes, 0, 8);
+                            this.jobNo = BitConverter.ToUInt32(counterBytes, 0);
+                            this.serialNo = BitConverter.ToUInt32(counterBytes, 4);
 
                             // Out-of-range stored values restart at the minimum, e.g. a stored
                             // 100000000 becomes 1.
