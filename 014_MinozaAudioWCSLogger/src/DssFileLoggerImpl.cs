@@ -128,8 +128,8 @@ namespace Minoza.Audio.WCSLogger
 
 				string ver = DSSDiagnosis.GetInstallVersion(this.Component);
 				PatchInformation patch = new PatchInformation(this.Component);
-				int num = 0;
-				string patchStr = patch.GetPatchInformationString(out num);
+				int patchRevision = 0;
+				string patchStr = patch.GetPatchInformationString(out patchRevision);
 
 				this.FileWriter.WriteLine(header);
 				// Written as "#Version : " followed by the install version, a space, and the patch
@@ -506,19 +506,19 @@ namespace Minoza.Audio.WCSLogger
 		/// </summary>
 		private void WriteMessage(string level, string className, string methodName, string message)
 		{
-			string str = MessageFormatter.MessageFormat(level, className, methodName, message);
+			string line = MessageFormatter.MessageFormat(level, className, methodName, message);
 			lock (this.lockObj)
 			{
-				this.FileWriter.WriteLine(str);
+				this.FileWriter.WriteLine(line);
 			}
 		}
 
 		private void WriteMessage(string level, string className, string methodName, string format, params object[] args)
 		{
-			string str = MessageFormatter.MessageFormat(level, className, methodName, format, args);
+			string line = MessageFormatter.MessageFormat(level, className, methodName, format, args);
 			lock (this.lockObj)
 			{
-				this.FileWriter.WriteLine(str);
+				this.FileWriter.WriteLine(line);
 			}
 		}
 
