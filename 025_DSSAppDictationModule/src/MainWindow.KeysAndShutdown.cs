@@ -232,9 +232,9 @@ namespace DSS.App.DictationModule
 
             // The search covers only three menu levels, in menu order, and the first item with an
             // equal ShortcutKeys wins. Items nested deeper are never matched.
-            foreach (object obj in menuStrip1.Items)
+            foreach (object topObj in menuStrip1.Items)
             {
-                ToolStripMenuItem item = obj as ToolStripMenuItem;
+                ToolStripMenuItem item = topObj as ToolStripMenuItem;
                 if (item != null)
                 {
                     if (item.ShortcutKeys == keys)
