@@ -127,7 +127,7 @@ public class WDSettingsDaialog : Form
         languageComboBox.Items.Clear();
         languageTable.Clear();
         List<Resource.GUIResource.LanguageXML> languageList = Resource.GUIResource.Glossary.GetLanguageList();
-        int num = 0;
+        int itemIndex = 0;
         foreach (Resource.GUIResource.LanguageXML item in languageList)
         {
             languageComboBox.Items.Add(item.Name);
@@ -137,9 +137,9 @@ public class WDSettingsDaialog : Form
             // several match, the last one wins.
             if (settingsFile.Language == item.ID)
             {
-                languageComboBox.SelectedIndex = num;
+                languageComboBox.SelectedIndex = itemIndex;
             }
-            num++;
+            itemIndex++;
         }
     }
 
@@ -234,10 +234,10 @@ public class WDSettingsDaialog : Form
     private void languageComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         // DropDownList style means the selection is always one of the names added in SetComboBox.
-        string text = (string)((ComboBox)sender).SelectedItem;
+        string languageName = (string)((ComboBox)sender).SelectedItem;
         foreach (KeyValuePair<string, string> item in languageTable)
         {
-            if (item.Key == text)
+            if (item.Key == languageName)
             {
                 settingsFile.Language = item.Value;
                 languageSettingsFile.Language = item.Value;
