@@ -24,21 +24,21 @@ namespace Minoza.Audio.Resource.GUIResource
         public static string GetString(string name)
         {
             // オブジェクト取得
-            object obj = Resources.ResourceManager.GetObject(name, Resources.Culture);
-            if (obj == null)
+            object resource = Resources.ResourceManager.GetObject(name, Resources.Culture);
+            if (resource == null)
             {
                 return null;
             }
 
             // 型確認
-            if ((obj is string) == false)
+            if ((resource is string) == false)
             {
                 // A resource stored under this name but of another type, such as an image, reads
                 // as absent rather than throwing.
                 return null;
             }
 
-            return (string)obj;
+            return (string)resource;
         }
 
         /// <summary>
@@ -72,19 +72,19 @@ namespace Minoza.Audio.Resource.GUIResource
         public static Image GetImage(string name)
         {
             // オブジェクト取得
-            object obj = Resources.ResourceManager.GetObject(name, Resources.Culture);
-            if (obj == null)
+            object resource = Resources.ResourceManager.GetObject(name, Resources.Culture);
+            if (resource == null)
             {
                 return null;
             }
 
             // 型確認
-            if ((obj is Image) == false)
+            if ((resource is Image) == false)
             {
                 return null;
             }
 
-            return (Image)obj;
+            return (Image)resource;
         }
 
         /// <summary>
@@ -95,22 +95,22 @@ namespace Minoza.Audio.Resource.GUIResource
         public static Icon GetIcon(string name)
         {
             // オブジェクト取得
-            object obj = Resources.ResourceManager.GetObject(name, Resources.Culture);
-            if (obj == null)
+            object resource = Resources.ResourceManager.GetObject(name, Resources.Culture);
+            if (resource == null)
             {
                 return null;
             }
 
             // 型確認
-            if (obj is Icon)
+            if (resource is Icon)
             {
-                return (Icon)obj;
+                return (Icon)resource;
             }
-            else if (obj is Bitmap)
+            else if (resource is Bitmap)
             {
                 // The icon wraps a new unmanaged handle from GetHicon on each call; disposing this
                 // Icon does not free that handle.
-                return Icon.FromHandle(((Bitmap)obj).GetHicon());
+                return Icon.FromHandle(((Bitmap)resource).GetHicon());
             }
 
             // Any other type, such as a string, gives null.
