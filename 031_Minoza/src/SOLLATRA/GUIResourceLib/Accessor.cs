@@ -23,18 +23,18 @@ namespace DSS.GUIResourceLib
         {
             string returnValue = null;
 
-            object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
-            if (obj == null)
+            object resource = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
+            if (resource == null)
             {
                 returnValue = null;
             }
-            else if (!(obj is string))
+            else if (!(resource is string))
             {
                 returnValue = null;
             }
             else
             {
-                returnValue = (string)obj;
+                returnValue = (string)resource;
             }
             
 
@@ -62,18 +62,18 @@ namespace DSS.GUIResourceLib
             // Only found images are cached, so a missing name is looked up again on every call.
             if (!_imageCacheDic.ContainsKey(name))
             {
-                object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
-                if (obj == null)
+                object resource = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
+                if (resource == null)
                 {
                     returnValue = null;
                 }
-                else if (!(obj is Image))
+                else if (!(resource is Image))
                 {
                     returnValue = null;
                 }
                 else
                 {
-                    returnValue = (Image)obj;
+                    returnValue = (Image)resource;
                     _imageCacheDic.Add(name, returnValue);
                 }
             }
@@ -94,21 +94,21 @@ namespace DSS.GUIResourceLib
 
             if (!_iconCacheDic.ContainsKey(name))
             {
-                object obj = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
-                if (obj == null)
+                object resource = DSS.GUIResourceLib.Properties.Resources.ResourceManager.GetObject(name, DSS.GUIResourceLib.Properties.Resources.Culture);
+                if (resource == null)
                 {
                     returnValue = null;
                 }
-                else if (obj is Icon)
+                else if (resource is Icon)
                 {
-                    returnValue = (Icon)obj;
+                    returnValue = (Icon)resource;
                     _iconCacheDic.Add(name, returnValue);
                 }
-                else if (obj is Bitmap)
+                else if (resource is Bitmap)
                 {
                     // Builds an icon from a new icon handle made from the bitmap; the cached Icon
                     // holds that handle.
-                    returnValue = Icon.FromHandle(((Bitmap)obj).GetHicon());
+                    returnValue = Icon.FromHandle(((Bitmap)resource).GetHicon());
                     _iconCacheDic.Add(name, returnValue);
                 }
             }
