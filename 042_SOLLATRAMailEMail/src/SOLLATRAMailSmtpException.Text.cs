@@ -12,9 +12,9 @@ namespace SOLLATRA.Mail.EMail
         /// </summary>
         private string GetLastErrorString(uint dwErrorCode)
         {
-            string text = SOLLATRAMailModule.GetErrorString(dwErrorCode);
+            string errorString = SOLLATRAMailModule.GetErrorString(dwErrorCode);
             GC.KeepAlive(this);
-            return text;
+            return errorString;
         }
     }
 }
