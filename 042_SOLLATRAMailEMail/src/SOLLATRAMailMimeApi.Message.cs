@@ -67,9 +67,9 @@ namespace SOLLATRA.Mail.EMail
             SOLLATRAMailModule.MimeEnumMessageRecipients(m_hMessage, "Cc", mail.cc);
             SOLLATRAMailModule.MimeEnumMessageRecipients(m_hMessage, "Reply-To", mail.ReplyTo);
             SOLLATRAMailModule.MimeGetMessageDate(m_hMessage, out mail.date);
-            string text;
+            string messageText;
             // A mail without a text part is listed with an empty text.
-            mail.text = (-1 == SOLLATRAMailModule.MimeGetMessageText(m_hMessage, out text)) ? "" : text;
+            mail.text = (-1 == SOLLATRAMailModule.MimeGetMessageText(m_hMessage, out messageText)) ? "" : messageText;
 
             int nPartCount = MimeGetMessagePartCount();
             for (int nPart = 1; nPart < nPartCount; ++nPart)
