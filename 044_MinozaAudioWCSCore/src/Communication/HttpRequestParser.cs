@@ -46,10 +46,10 @@ namespace Minoza.Audio.WCSCore.Communication
             // empty.
             using (StreamReader textReader = new StreamReader(request.InputStream, request.ContentEncoding))
             {
-                string text = textReader.ReadToEnd();
-                if(!string.IsNullOrEmpty(text))
+                string body = textReader.ReadToEnd();
+                if(!string.IsNullOrEmpty(body))
                 {
-                    Body = text;
+                    Body = body;
                     ret = true;
                 }
             }
