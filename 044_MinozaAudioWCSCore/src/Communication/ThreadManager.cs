@@ -55,12 +55,12 @@ namespace Minoza.Audio.WCSCore.Communication
         /// </summary>
         private void SetWokerThreadsNum()
         {
-            int num = SettingsManager.Instance.WokerThreadsNum;
+            int minWorkerThreads = SettingsManager.Instance.WokerThreadsNum;
 
-            if (num != 0)
+            if (minWorkerThreads != 0)
             {
                 ThreadPool.GetMinThreads(out int worker, out int com);
-                ThreadPool.SetMinThreads(num, com);
+                ThreadPool.SetMinThreads(minWorkerThreads, com);
             }
         }
 
