@@ -342,8 +342,8 @@ namespace DSS.App.FileDownloader
             get { return (IsTrue(this.EnablesOriginalFileDeleteText)); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.EnablesOriginalFileDeleteText = text; 
+                string yesNo = (value) ? Yes : No;
+                this.EnablesOriginalFileDeleteText = yesNo; 
             }
         }
 
@@ -355,8 +355,8 @@ namespace DSS.App.FileDownloader
             get { return (IsTrue(this.ConfirmsOriginalFileDeleteText)); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.ConfirmsOriginalFileDeleteText = text;
+                string yesNo = (value) ? Yes : No;
+                this.ConfirmsOriginalFileDeleteText = yesNo;
             }
         }
         protected string DeletesLockedOriginalFileText {
@@ -367,8 +367,8 @@ namespace DSS.App.FileDownloader
             get { return (IsTrue(this.DeletesLockedOriginalFileText)); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.DeletesLockedOriginalFileText = text;
+                string yesNo = (value) ? Yes : No;
+                this.DeletesLockedOriginalFileText = yesNo;
             }
         }
 
@@ -380,8 +380,8 @@ namespace DSS.App.FileDownloader
             get { return IsTrue(this.EnablesFileSelectionInAutoDownloadText); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.EnablesFileSelectionInAutoDownloadText = text;
+                string yesNo = (value) ? Yes : No;
+                this.EnablesFileSelectionInAutoDownloadText = yesNo;
             }
         }
 
@@ -420,8 +420,8 @@ namespace DSS.App.FileDownloader
             get { return IsTrue(this.EnablesFileRenameText); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.EnablesFileRenameText = text;
+                string yesNo = (value) ? Yes : No;
+                this.EnablesFileRenameText = yesNo;
             }
         }
 
@@ -461,8 +461,8 @@ namespace DSS.App.FileDownloader
 
             set
             {
-                string text = (value) ? Yes : No;
-                this.EnablesAdvancedDownloadText = text;
+                string yesNo = (value) ? Yes : No;
+                this.EnablesAdvancedDownloadText = yesNo;
             }
         }
 
@@ -502,8 +502,8 @@ namespace DSS.App.FileDownloader
             get { return IsTrue(this.OutputsDownloadLogText); }
             set
             {
-                string text = (value) ? Yes : No;
-                this.OutputsDownloadLogText = text;
+                string yesNo = (value) ? Yes : No;
+                this.OutputsDownloadLogText = yesNo;
             }
         }
 
@@ -941,8 +941,8 @@ namespace DSS.App.FileDownloader
         protected bool InitializeFolderPath()
         {
             bool isUpdated = false;
-            foreach (object obj in this.FolderNodeList) {
-                FolderInfoXml info = new FolderInfoXml((System.Xml.XmlNode) obj);
+            foreach (object folderNode in this.FolderNodeList) {
+                FolderInfoXml info = new FolderInfoXml((System.Xml.XmlNode) folderNode);
                 if (string.IsNullOrEmpty(info.GetRawFolderPath())) {
                     FolderType type = info.GetFolderType();
                     if (DictationFolder.IsFolderAToG(type)) {
@@ -964,8 +964,8 @@ namespace DSS.App.FileDownloader
         {
             List<DictationTrayFolder> folderList = new List<DictationTrayFolder>();
 
-            foreach (object obj in this.FolderNodeList) {
-                FolderInfoXml info = new FolderInfoXml((System.Xml.XmlNode) obj);
+            foreach (object folderNode in this.FolderNodeList) {
+                FolderInfoXml info = new FolderInfoXml((System.Xml.XmlNode) folderNode);
                 DictationTrayFolder folder = DictationTrayFolder.CreateInstance(this, info);
 
                 if (folder != null) {
