@@ -75,8 +75,8 @@ internal class FsDeviceWorker : DeviceWorker
         // switching away from keyboard mode.
         if (this.kbdFuncSettings != null)
           this.kbdFuncSettings.DefaultUSBMode = mode;
-        string str = mode == oaUSBModes.OA_USB_MODES_MODE5 ? "Keyboard Mode" : "Minoza Mode";
-        Log.Info(this.logComponent, $"Switching operating mode to {str}", Log.Meta.Message);
+        string modeName = mode == oaUSBModes.OA_USB_MODES_MODE5 ? "Keyboard Mode" : "Minoza Mode";
+        Log.Info(this.logComponent, $"Switching operating mode to {modeName}", Log.Meta.Message);
         this.currentDevice.USBMode = mode;
         // The key stays in the profile and Partial is returned, so buttons are mapped on a later
         // call, once the device runs in the new mode.
