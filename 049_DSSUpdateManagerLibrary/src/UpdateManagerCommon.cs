@@ -104,15 +104,15 @@ namespace DSS.UpdateManagerLibrary
 		
 		public static IUpdateManager InitializeClient( string id, int timeout  )
 		{
-			IUpdateManager obj = null;
+			IUpdateManager client = null;
 
 			string strPortName = string.Format( "{0}-{1}", IPC_PORT_NAME_PREFIX, id );
 			NamedPipeMethod pipe = new NamedPipeMethod();
 			if( pipe.ConnectTo( strPortName ) ) {
 				_pipe = pipe;
-				obj = new Formatter( _pipe, id, timeout );
+				client = new Formatter( _pipe, id, timeout );
 			}
-			return obj;
+			return client;
 		}
 
 		public static void UninitializeClient( IUpdateManager obj )
