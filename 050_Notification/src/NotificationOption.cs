@@ -187,14 +187,14 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var enabled = false;
                 // Both the notify flag being exactly 1 and a positive interval are required. A
                 // zero interval disables checking even with the flag set.
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationNotifyNewDictation == 1  && cfgWfNotification.uiNotificationInterval > 0) 
                 {
-                    flag = true;
+                    enabled = true;
                 }
-                return flag;
+                return enabled;
             }
         }
 
@@ -217,13 +217,13 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var remindsEveryTime = false;
                 // As with the other flags, only the value 1 counts as on; any other value is off.
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationRemaindDictation == 1)
                 {
-                    flag = true;
+                    remindsEveryTime = true;
                 }
-                return flag;
+                return remindsEveryTime;
             }
         }
 
@@ -231,12 +231,12 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var highPriority = false;
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationHighPriorityDictation == 1)
                 {
-                    flag = true;
+                    highPriority = true;
                 }
-                return flag;
+                return highPriority;
             }
         }
 
@@ -244,12 +244,12 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var isPopup = false;
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationDialogNotification == 1)
                 {
-                    flag = true;
+                    isPopup = true;
                 }
-                return flag;
+                return isPopup;
             }
         }
 
@@ -257,12 +257,12 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var playsSound = false;
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationSoundNotification == 1)
                 {
-                    flag = true;
+                    playsSound = true;
                 }
-                return flag;
+                return playsSound;
             }
         }
 
@@ -271,12 +271,12 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var supportsBackground = false;
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationClosing == 1)
                 {
-                    flag = true;
+                    supportsBackground = true;
                 }
-                return flag;
+                return supportsBackground;
             }
         }
 
@@ -284,12 +284,12 @@ namespace Notification
         {
             get
             {
-                var flag = false;
+                var autoCloses = false;
                 if (cfgWfNotification != null && cfgWfNotification.uiNotificationAutoClosing == 1)
                 {
-                    flag = true;
+                    autoCloses = true;
                 }
-                return flag;
+                return autoCloses;
             }
         }
 
@@ -682,7 +682,7 @@ namespace Notification
         protected override bool IsPhysicalFolder(uint type)
         {
             // Every type not listed below is treated as a physical folder.
-            var flag = true;
+            var isPhysical = true;
             switch(type)
             {
                 case 101:
@@ -695,10 +695,10 @@ namespace Notification
                 case 121:
                 case 122:
                 case 123:
-                    flag = false;
+                    isPhysical = false;
                     break;
             }
-            return flag;
+            return isPhysical;
         }
     }
 }
