@@ -25,17 +25,17 @@ namespace DirectShow
         /// <summary>The name, as a string of the platform's characters, into a 1024-byte buffer.</summary>
         public void getDeviceName(IntPtr pDeviceName)
         {
-            IntPtr text = Marshal.StringToHGlobalAuto(name);
+            IntPtr nameBuffer = Marshal.StringToHGlobalAuto(name);
             try
             {
                 int length = Math.Min((name.Length + 1) * Marshal.SystemDefaultCharSize, 1024);
                 byte[] bytes = new byte[length];
-                Marshal.Copy(text, bytes, 0, length);
+                Marshal.Copy(nameBuffer, bytes, 0, length);
                 Marshal.Copy(bytes, 0, pDeviceName, length);
             }
             finally
             {
-                Marshal.FreeHGlobal(text);
+                Marshal.FreeHGlobal(nameBuffer);
             }
         }
     }
