@@ -227,7 +227,6 @@ namespace DSS.GUIControlLib
 				return;
 			}
 
-			PropertyPage pp = _prgdProperty.SelectedObject as PropertyPage;
 		}
 
 		public void AddFolderPropety( FolderReference folder, Device device )
@@ -237,7 +236,6 @@ namespace DSS.GUIControlLib
 				return;
 			}
 
-			object obj = this._prgdProperty.SelectedObject;
 		}
 
 		public void DeleteFolderPropety( FolderReference folder )
@@ -252,7 +250,6 @@ namespace DSS.GUIControlLib
 				return;
 			}
 
-			PropertyPage pp = _prgdProperty.SelectedObject as PropertyPage;
 		}
 
 		/// <summary>
