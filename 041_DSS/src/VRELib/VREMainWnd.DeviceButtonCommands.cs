@@ -538,7 +538,6 @@ namespace VRELib
                             ShowTemplateChangeDialog();
                         break;
                     default:
-                        string text = string.Format("UnKnown Command({0})", nCommandType);
                         break;
                 }
 
