@@ -67,6 +67,7 @@ namespace Minoza.Audio.Command.DownloadDictation
                 IOAFileControl fileControl = new OAFileControl();
                 try
                 {
+                    fileControl.FailIfExists = false;
                     fileControl.Convert(dictationInfo.oaFile, wavStr, getOaPcmFormat(format), password, null, oaProcessingMode.OA_FILECONTROL_PROCESSING_MODE_ASYNC, progressNotify);
 
                     while (true)
@@ -108,8 +109,6 @@ namespace Minoza.Audio.Command.DownloadDictation
                         ErrorReportIns.Info.Remarks = dictationInfo.targetFileName;
                         ErrorReportIns.Error(System.Reflection.MethodBase.GetCurrentMethod());
                     }
-
-                    fileControl.FailIfExists = false;
                 }
                 catch (System.Runtime.InteropServices.COMException callEx)
                 {
