@@ -1,10 +1,15 @@
+using System;
+using DSS;
+using DSS.DssFormat;
+using DSS.UtilityLib;
 using DSS.WorkflowLib;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// 018's workflow library (DSS.WorkflowLib): the single-instance mutex of a program's function.
+    /// 018's workflow library (DSS.WorkflowLib): the single-instance mutex of a program's function,
+    /// and the file name of a new recording.
     /// </summary>
     public class WorkflowTests
     {
@@ -20,6 +25,14 @@ namespace Tests
             {
                 Assert.NotNull(again);
             }
+        }
+
+        [Fact]
+        public void WithoutAnOptionManagerANewRecordingIsNamedByTheUserAndTheRecordingNumber()
+        {
+            Assert.Equal(ResultCode.Success, RecordingNumber.GetCurrentNumber(out int number));
+            string name = new ComposeFileName(null).GetFileName(null, null, DssPriorityStatus.Normal, DateTime.Now, DateTime.Now, false);
+            Assert.EndsWith(string.Format("{0:0000}", number), name);
         }
     }
 }

@@ -35,8 +35,7 @@ namespace DSS.WorkflowLib
         #region パブリック関数・変数
         /// <summary>
         /// The option manager may be null; the file-name builders then return only the author and
-        /// sequence prefix, though author and priority lookups without a dictation still call it
-        /// directly.
+        /// sequence prefix, though the priority lookup without a dictation still calls it directly.
         /// </summary>
         public ComposeFileName(OptionManager option)
 		{
@@ -66,7 +65,10 @@ namespace DSS.WorkflowLib
             }
 
             CfgWfAuthor option = null;
-            optionManager.GetCfgWfAuthor(out option);
+            if (optionManager != null)
+            {
+                optionManager.GetCfgWfAuthor(out option);
+            }
             if (option == null)
             {
                 return GetCorrectAuthorIDFromUserName();
