@@ -26,7 +26,7 @@ namespace DNSTools
         /// Reserved for future use
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(20)]
+        [System.Runtime.InteropServices.DispId(2)]
         void UnRegister();
 
         /// <summary>
