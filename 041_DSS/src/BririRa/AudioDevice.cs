@@ -134,12 +134,12 @@ namespace BririRa
 					// still appear in the log.
 					VRLog.Output(VRLog.LogType.Info, "AudioOutputDeviceEnumerator", "Enumerate", "FriendlyName = " + (oFriendlyNameMarshaler != null ? oFriendlyNameMarshaler.ToString() : null));
 					VRLog.Output(VRLog.LogType.Info, "AudioOutputDeviceEnumerator", "Enumerate", "CLSID = " + (oCLSIDMarshaler != null ? oCLSIDMarshaler.ToString() : null));
-					// Instantiate audio output device as a BaseFilter
-					oMoniker.RemoteBindToObject(null,null, ref IID_IBaseFilter, out oFilterMarshaler);
-					// A device that cannot be cast or built is logged and skipped, and enumeration
-					// goes on.
+					// A device that cannot be bound, cast or built is logged and skipped, and
+					// enumeration goes on.
 					try
 					{
+						// Instantiate audio output device as a BaseFilter
+						oMoniker.RemoteBindToObject(null,null, ref IID_IBaseFilter, out oFilterMarshaler);
 						// A null name or CLSID also throws here, and an invalid CLSID string fails
 						// in the Guid constructor; both are handled by the catch below.
 						IBaseFilter oOutputDeviceFilter = (IBaseFilter) oFilterMarshaler;
