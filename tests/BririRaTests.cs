@@ -178,6 +178,62 @@ namespace Tests
         }
 
         /// <summary>
+        /// The transcription window's job finished through the window's file operations without an
+        /// owner window (the finish's default): once the finish dialog is answered, the edited text
+        /// is stored in the job's document.
+        /// </summary>
+        [Fact]
+        public void FinishingTheTranscriptionJobWithoutAnOwnerWindowStoresTheEditedDocument()
+        {
+            string folder = DictationModelTests.NewFolder();
+            string path = DictationModelTests.NewDictation(folder, "DS0031.DS2", 13700 * 6 / 8);
+            Assert.True(FileOperationProcessor.MakeNewDictationProperty(new FileInfo(path), out WorkItemProperties item, true));
+            var dictation = new DictationReference(item);
+            string document = folder + "\\DS0031.rtf";
+            File.WriteAllText(document, @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0 Arial;}}\pard Hello world.\par}");
+            this.host.Recorders();
+            WithOperation(this.host, operation =>
+            {
+                TCWMainWnd window = this.host.Invoke(() =>
+                {
+                    operation.PlayButtonEventOperation = new PlayButtonEventOperation();
+                    operation.WindowForm = VoiceRecognitionEventOperation.WindowFormType.TextCorrectionWindow;
+                    operation.RTFFilePath = document;
+                    operation.PlayDictationData = dictation;
+                    Assert.True(operation.Initialize(false));
+                    var opened = new TCWMainWnd(dictation, OptionManagement.ModuleType.TM) { VoiceRecognitionEventOperation = operation };
+                    opened.Show();
+                    return opened;
+                });
+                try
+                {
+                    this.host.Invoke(() =>
+                    {
+                        RichTextBox box = Field<RichTextBox>(window, "_orichTextBoxTCEditor");
+                        box.Select(box.Text.IndexOf("world"), 0);
+                        box.SelectedText = "big ";
+                        return 0;
+                    });
+                    this.host.Answer<TCWFinishedDialog>(dialog => dialog.AcceptButton.PerformClick());
+                    this.host.Invoke(() => window.FileOperations.Finished());
+                }
+                finally
+                {
+                    this.host.Invoke(() =>
+                    {
+                        window.CloseFromOperateDictationFile = true;
+                        window.CancelFromOperateDictationFile = true;
+                        window.Cancel();
+                        return 0;
+                    });
+                }
+            });
+            var saved = new RichTextBox();
+            saved.LoadFile(document);
+            Assert.Equal("Hello big world.", saved.Text.Trim());
+        }
+
+        /// <summary>
         /// The text editor as the program opens it for a job's document: it edits a copy in the
         /// editors' temporary folder and saves it back to the document.
         /// </summary>

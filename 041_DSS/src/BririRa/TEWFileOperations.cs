@@ -157,11 +157,14 @@ namespace BririRa
                 if (VREventOperation.ShowFinishedDialog(out nExportFormat, owner) != DialogResult.OK)
                     nExportFormat = VoiceRecognitionEventOperation.ExportFormat.DoNotExport;
 
-                ((TEWMainWnd)owner).SetVRTagValues(2);
+                // Tags are set only when an owner is given; without one the current time is the
+                // finish time.
+                if (owner != null)
+                    ((TEWMainWnd)owner).SetVRTagValues(2);
                 string exportfilename = "";
                 if (SaveInTemporaryFolder(nExportFormat, out exportfilename) == true)
                 {
-                    if (VREventOperation.SaveDictationAndDocumentFile(WavePath, DocumentSavePath, exportfilename, ((TEWMainWnd)owner).FinishDateTime))
+                    if (VREventOperation.SaveDictationAndDocumentFile(WavePath, DocumentSavePath, exportfilename, owner != null ? ((TEWMainWnd)owner).FinishDateTime : DateTime.Now))
                         iRet = 1;
                 }
             }

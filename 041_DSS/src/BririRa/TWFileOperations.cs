@@ -195,7 +195,12 @@ namespace BririRa
                 {
                     fileFormat = VoiceRecognitionEventOperation.ExportFormat.DoNotExport;
                 }
-                ((TCWMainWnd)owner).SetVRTagValues(2);
+                // Tags are set only when an owner is given; without one the current time is the
+                // finish time.
+                if (owner != null)
+                {
+                    ((TCWMainWnd)owner).SetVRTagValues(2);
+                }
                 string exportedPath = "";
                 if (SaveInTemporaryFolder(fileFormat, out exportedPath))
                 {
@@ -207,7 +212,7 @@ namespace BririRa
                     }
                     // Sleep(0) gives up the rest of the time slice to other ready threads.
                     Thread.Sleep(0);
-                    if (VREventOperation.SaveDictationAndDocumentFile(WavePath, DocumentSavePath, exportedPath, ((TCWMainWnd)owner).FinishDateTime))
+                    if (VREventOperation.SaveDictationAndDocumentFile(WavePath, DocumentSavePath, exportedPath, owner != null ? ((TCWMainWnd)owner).FinishDateTime : DateTime.Now))
                     {
                         iConversionResult = 1;
                     }
