@@ -152,6 +152,26 @@ namespace Tests
             Assert.Equal(FolderType.MyDocument, shown[@"Document Tray\My Documents"]);
         }
 
+        /// <summary>
+        /// The folder picker given its folder before its tree is built selects it, also when it lies
+        /// below a top-level folder (Folder A, under the Dictation and Download Trays).
+        /// </summary>
+        [Fact]
+        public void TheFolderPickerSelectsItsPresetNestedFolder()
+        {
+            FolderReference folderA = this.host.Folder(FolderType.FolderA);
+            string selected = this.host.Invoke(() =>
+            {
+                using (var picker = new DSSFolderSelectDialog { SettingType = DSSFolderSelectDialog.CalledSettingType.AutoClassification })
+                {
+                    picker.SelectedFolderType = DSS.GUIControlLib.OptionDialog.OptionBaseForm.CreateFolderTypePath(null, folderA);
+                    picker.ConstructFolderTree(null);
+                    return picker.SelectedFolder.TargetPath.PathIs;
+                }
+            });
+            Assert.Equal(folderA.TargetPath.PathIs, selected);
+        }
+
         [Fact]
         public void TheListPaneListsAFoldersDictationsWithTheirColumnsSortsAndFiltersThem()
         {

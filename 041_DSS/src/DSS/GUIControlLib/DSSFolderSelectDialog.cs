@@ -593,10 +593,10 @@ namespace DSS.GUIControlLib
 			{
 				this.AddNode(null, foldersfolder);
 			}
-			// The preset folder is selected before the tree is expanded, so the expansion happens
-			// with the selection already set.
-			SelectFolder();
+			// The tree is expanded before the preset folder is selected, so the walk over the
+			// visible nodes reaches nested folders too.
 			this.trvFolder.ExpandAll();
+			SelectFolder();
 		}
 
 		/// <summary>
