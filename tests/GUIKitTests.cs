@@ -321,6 +321,42 @@ namespace Tests
         }
 
         /// <summary>
+        /// A subfolder's folder page given a new path stores it in the option profile; the other
+        /// custom folders keep theirs.
+        /// </summary>
+        [Fact]
+        public void ASubfolderPageStoresItsNewPath()
+        {
+            FolderReference folderD = this.host.Folder(FolderType.FolderD);
+            CommandSpecification spec = null;
+            foreach (string name in new[] { "Court", "Memos" })
+            {
+                Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.NewFolder(folderD, name, "", out spec)));
+            }
+            // A folder's path as the profile holds it (in its alias form).
+            Func<string, string> stored = name =>
+            {
+                System.Collections.ArrayList list;
+                this.host.Options.GetCfgFdCustomFolderList(out list);
+                return list.Cast<OptionManagement.CfgFdFolder>().Single(f => f.strName == name).strPath;
+            };
+            string memos = stored("Memos"), moved = Path.Combine(this.source, "Court"), court, movedAlias;
+            this.host.Options.Alias2Dir(stored("Court"), out court);
+            this.host.Options.Dir2Alias(moved, out movedAlias);
+            // The page shows the subfolder's path as the profile holds it, and a new one is typed.
+            this.host.Invoke(() =>
+            {
+                var page = new DSS.GUIControlLib.Property.DownloadSubFolderPropertyPageForDictation();
+                page.Path = court;
+                page.dummyPath = moved;
+                page.SetCfgFdFolderForPath();
+                return 0;
+            });
+            Assert.Equal(movedAlias, stored("Court"));
+            Assert.Equal(memos, stored("Memos"));
+        }
+
+        /// <summary>
         /// The direct recording window's button commands, loaded again as a settings reload does:
         /// the table is built anew from the assignments.
         /// </summary>

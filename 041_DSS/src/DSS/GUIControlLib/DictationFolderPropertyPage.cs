@@ -2528,14 +2528,15 @@ namespace DSS.GUIControlLib
                     break;
 
                 case FolderType.CustomFolder:
-                    // Every slot in the custom folder list is filled with the same entry, and only
-                    // CustomFolder1 is handled; CustomFolder2 reaches the default branch and is
-                    // logged as an error.
+                case FolderType.SubFolder:
+                    // The custom folder list is stored again with the edited entry in the place of
+                    // the stored entry of its type; the other custom folders keep their own.
                     ArrayList customCfgFdFolderList = new ArrayList();
-                    int countOfCustomFolders = UtilDataManager.GetInstance().CfgFolderCustomFolderCount;
-                    for (int i = 0; i < countOfCustomFolders; i++)
+                    ArrayList storedCfgFdFolderList = UtilDataManager.GetInstance().CfgFolderCustomFolderList;
+                    for (int i = 0; i < storedCfgFdFolderList.Count; i++)
                     {
-                        customCfgFdFolderList.Add(cfgFdFolder);
+                        CfgFdFolder storedCfgFd = storedCfgFdFolderList[i] as CfgFdFolder;
+                        customCfgFdFolderList.Add((storedCfgFd != null && storedCfgFd.uiType == cfgFdFolder.uiType) ? cfgFdFolder : storedCfgFdFolderList[i]);
                     }
                     UtilDataManager.GetInstance().CfgFolderCustomFolderList = customCfgFdFolderList;
                     break;
