@@ -522,6 +522,43 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsTakeACustomMessageTypedAndPastedOverASelection()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            string typed = null, pasted = null;
+            RunModule(() =>
+            {
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                SettingDetailUC page = ShowDevicePage(options, "AdministrativeSettingGeneral").GetSubCategory("AdministrativeSettingGeneral");
+                Field<RadioButton>(page, "rbtCustom").Checked = true;
+                TextBox message = Field<TextBox>(page, "txtCustom");
+                message.Text = "";
+                message.SelectedText = "HELLO";
+                // The E selected and A typed over it; then "LL" selected and "XYZ" pasted over it.
+                message.Select(1, 1);
+                message.SelectedText = "A";
+                typed = message.Text;
+                message.Select(2, 2);
+                message.SelectedText = "XYZ";
+                pasted = message.Text;
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.Equal("HALLO", typed);
+            Assert.Equal("HAXYZO", pasted);
+        }
+
+        [Fact]
         public void DeviceSettingsExportTheSettingsFileAndImportOne()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));

@@ -725,7 +725,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // 変化なし
                 return;
             }
-            else if (modifiedSplash.Length < this.strBackupSplash.Length)
+            else if (modifiedSplash.Length < this.strBackupSplash.Length && GetInputText(selectedPos, modifiedSplash).Length == 0)
             {
                 // 入力した文字列が切り取られた場合
                 this.strBackupSplash = modifiedSplash;
@@ -741,8 +741,11 @@ namespace DSS.GUIControlLib.OptionDialog
             // The new characters end at the caret, so insertion starts their length before it.
             // Example: caret 5 after pasting 3 characters gives insertPos 2.
             int insertPos = selectedPos - insertText.Length;
+            // Without the new characters the text is the backup less any selection they were typed
+            // or pasted over, so the replaced characters go and only the new ones are checked; with
+            // no new characters found the backup stays.
             string insertStr = this.strBackupSplash;
-            string strBefore = this.strBackupSplash;
+            string strBefore = (insertText.Length == 0) ? this.strBackupSplash : modifiedSplash.Remove(insertPos, insertText.Length);
 
             // Each character is checked on its own; a rejected one is dropped and the rest still
             // go in, so a paste may be only partly accepted.
@@ -838,8 +841,10 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <returns></returns>
         private string GetInputText(int position, string getMessage)
         {
-            // The number of new characters is the length increase over the backup. It is correct
-            // only when the change was a pure insertion.
+            // The new characters end at the caret. The text after the caret is unchanged, so in the
+            // backup it starts at position - deltaMultiLine; the new characters start where the text
+            // first differs from the backup, but no later than that (typing or pasting over a
+            // selection replaces the backup's characters between the two).
             int deltaMultiLine = getMessage.Length - this.strBackupSplash.Length;
 
             // ペースト開始位置不正の場合
@@ -848,7 +853,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 return "";
             }
 
-            return getMessage.Substring(position - deltaMultiLine, deltaMultiLine);
+            int start = 0;
+            while (start < position && start < position - deltaMultiLine && getMessage[start] == this.strBackupSplash[start])
+            {
+                start++;
+            }
+            return getMessage.Substring(start, position - start);
         }
 
         /// <summary>
