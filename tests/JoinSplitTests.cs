@@ -77,5 +77,33 @@ namespace Tests
             Assert.Equal(new List<int> { 500 }, head.IndexMark);
             Assert.Equal(new List<int> { 1400 }, tail.IndexMark);
         }
+
+        /// <summary>
+        /// The join dialog, opened on two stereo WAV recordings at 44.1 kHz, picks a stereo WAV
+        /// format for the joined file by default.
+        /// </summary>
+        [Fact]
+        public void TheJoinDialogKeepsStereoRecordingsStereo()
+        {
+            string folder = DictationModelTests.NewFolder();
+            DssQualityDetail stereo = new DssQualityDetail { Channels = 2, SamplesPerSec = 44100, BitsPerSample = 16, BitsPerSec = 1411200 };
+            var recordings = new List<DictationReference>();
+            foreach (string name in new[] { "WA0001.WAV", "WA0002.WAV" })
+            {
+                recordings.Add(new DictationReference(new WorkItemProperties { FolderPath = folder, FileName = name, FileFormat = DssFileFormat.Wav, QualityDetail = stereo }));
+            }
+            var target = this.host.Folder(FolderType.FolderB);
+            AudioFormat chosen = this.host.Invoke(() =>
+            {
+                using (var dialog = new DSS.GUIControlLib.JoinFiles())
+                {
+                    dialog.SelectedFolder = target;
+                    dialog.DictationListData = recordings;
+                    dialog.Show();
+                    return dialog.AudioFormat;
+                }
+            });
+            Assert.Equal(AudioFormat.WAV_8LIN_STE, chosen);
+        }
     }
 }

@@ -382,17 +382,17 @@ namespace DSS.GUIControlLib
 			wavList.Add(OptionManagement.AudioFormat.WAV_ADPCM_STE);
 			wavList.Add(OptionManagement.AudioFormat.WAV_16ULAW_STE);
 			wavList.Add(OptionManagement.AudioFormat.WAV_8ULAW_STE);
-			wavList.Add(OptionManagement.AudioFormat.WAV_16ALAW_MON);
+			wavList.Add(OptionManagement.AudioFormat.WAV_16ALAW_STE);
 			wavList.Add(OptionManagement.AudioFormat.WAV_8ALAW_STE);
-			wavList.Add(OptionManagement.AudioFormat.WAV_8ALAW_MON);
-			wavList.Add(OptionManagement.AudioFormat.WAV_8LIN_MON);
+			wavList.Add(OptionManagement.AudioFormat.WAV_16LIN_STE);
+			wavList.Add(OptionManagement.AudioFormat.WAV_8LIN_STE);
 			wavList.Add(OptionManagement.AudioFormat.WAV_16ULAW_MON);
 			wavList.Add(OptionManagement.AudioFormat.WAV_ADPCM_MON);
 			wavList.Add(OptionManagement.AudioFormat.WAV_8ULAW_MON);
-			wavList.Add(OptionManagement.AudioFormat.WAV_16ALAW_STE);
-			wavList.Add(OptionManagement.AudioFormat.WAV_16LIN_STE);
+			wavList.Add(OptionManagement.AudioFormat.WAV_16ALAW_MON);
+			wavList.Add(OptionManagement.AudioFormat.WAV_8ALAW_MON);
 			wavList.Add(OptionManagement.AudioFormat.WAV_16LIN_MON);
-			wavList.Add(OptionManagement.AudioFormat.WAV_8LIN_STE);
+			wavList.Add(OptionManagement.AudioFormat.WAV_8LIN_MON);
 		}
         /// <summary>
         /// File Format List
