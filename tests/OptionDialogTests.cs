@@ -604,6 +604,36 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsReadADS3500SettingsFileWithItsFoldersEnabledAsSaved()
+        {
+            // A DS-3500 settings file (XML) whose folder A is enabled (1) and folder B disabled (0).
+            string imported = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            Func<string, int, string> folder = (name, enabled) =>
+                "<Folder group=\"\" fixed=\"\" transferLock=\"0\"><Enabled>" + enabled + "</Enabled><FolderName>" + name + "</FolderName><WorkType></WorkType>" +
+                "<VoiceRecognition><Value>0</Value></VoiceRecognition><AutoLock>0</AutoLock><Encryption>0</Encryption><Password></Password></Folder>";
+            File.WriteAllText(imported, "<?xml version=\"1.0\" encoding=\"utf-8\"?><DeviceConfig version=\"6.3.0.0\" type=\"DCP\"><Device name=\"DS-3500\"><ElementList>" +
+                "<Element id=\"9\" type=\"109\"><FolderDesign><FolderList>" + folder("A", 1) + folder("B", 0) + "</FolderList></FolderDesign></Element>" +
+                "</ElementList></Device></DeviceConfig>");
+            DSS.DeviceOperation.EnableSetting[] enabled = null;
+            RunModule(() =>
+            {
+                // As the device settings do: the DS-3500's folder page shows its settings, the file is
+                // imported for the DS-3500 and the page shows them again.
+                DeviceInformationManager manager = new DeviceInformationManager();
+                DeviceInformationManager.FolderPropertyListWithWorktypeID folders;
+                manager.GetDS3500FolderPropertList(out folders);
+                DeviceConfig file = new DeviceConfig();
+                Assert.True(file.Load(imported));
+                manager.ReadDS3500XMLData(file.ProfileVersion, false, file.CfgDvDevice, file.CfgWfAuthor, file.CfgWfWorktype);
+                manager.GetDS3500FolderPropertList(out folders);
+                enabled = folders.folderProperty.folderPropertyList;
+            }, form => true);
+            File.Delete(imported);
+
+            Assert.Equal(new[] { DSS.DeviceOperation.EnableSetting.Enable, DSS.DeviceOperation.EnableSetting.Disable }, enabled);
+        }
+
+        [Fact]
         public void TheFirstRunWizardWritesTheUserNameAndTheFtpProfile()
         {
             RunModule(() =>

@@ -192,15 +192,13 @@ namespace DSS.GUIControlLib.OptionDialog
 
                 ds3400FolderInfo.folderProperty.folderNameList[count] = xmlFolderData.strFolderName;
 
-                // Folder enable values are inverted compared with the other flags here: 0 maps to
-                // Enable and 1 maps to Disable.
                 if (xmlFolderData.uiEnable == 0)
                 {
-                    ds3400FolderInfo.folderProperty.folderPropertyList[count] = EnableSetting.Enable;
+                    ds3400FolderInfo.folderProperty.folderPropertyList[count] = EnableSetting.Disable;
                 }
                 else if (xmlFolderData.uiEnable == 1)
                 {
-                    ds3400FolderInfo.folderProperty.folderPropertyList[count] = EnableSetting.Disable;
+                    ds3400FolderInfo.folderProperty.folderPropertyList[count] = EnableSetting.Enable;
                 }
                 else
                 {

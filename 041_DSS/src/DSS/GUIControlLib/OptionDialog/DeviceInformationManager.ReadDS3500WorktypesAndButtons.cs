@@ -187,12 +187,11 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
                 if (folderId.uiEnable == 0)
                 {
-                    // The code inverts here: 0 maps to Yes and 1 maps to No.
-                    ds3500FolderInfo.folderProperty.folderPropertyList[i] = DSS.DeviceOperation.EnableSetting.Yes;
+                    ds3500FolderInfo.folderProperty.folderPropertyList[i] = DSS.DeviceOperation.EnableSetting.No;
                 }
                 else if (folderId.uiEnable == 1)
                 {
-                    ds3500FolderInfo.folderProperty.folderPropertyList[i] = DSS.DeviceOperation.EnableSetting.No;
+                    ds3500FolderInfo.folderProperty.folderPropertyList[i] = DSS.DeviceOperation.EnableSetting.Yes;
                 }
                 else
                 {
