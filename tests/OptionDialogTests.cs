@@ -634,6 +634,43 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsKeepTheDS2600sAuthorIdReadFromTheRecorderWhenASettingsFileIsImported()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            // A connected DS-2600 whose author ID is AUTH1, and a settings file that holds no author ID.
+            RecorderTests.LayOut(Path.Combine(recorders, "DS2600"), "DS-2600", "SN0026");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            string imported = Path.Combine(recorders, "Other.bin");
+            File.WriteAllText(imported, "<Recorder><Settings><Menu_General_Volume>3</Menu_General_Volume></Settings></Recorder>");
+            string shown = null;
+            RunModule(() =>
+            {
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (form.GetType().Name == "DialogForm" && form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog)
+                {
+                    BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(dialog)).Text = imported;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(dialog)).PerformClick();
+                    return true;
+                }
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                DeviceSettingUC device = ShowDevicePage(options, "Basic");
+                Field<Button>(device, "btnImport").PerformClick();
+                shown = Control<TextBox>(device.GetSubCategory("Basic"), "txtAuthorID").Text;
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.Equal("AUTH1", shown);
+        }
+
+        [Fact]
         public void TheFirstRunWizardWritesTheUserNameAndTheFtpProfile()
         {
             RunModule(() =>

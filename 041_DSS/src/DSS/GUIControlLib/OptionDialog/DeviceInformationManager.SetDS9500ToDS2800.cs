@@ -868,7 +868,7 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <param name="basicInfo">機器情報</param>
         public void SetDeviceBasicData(string deviceName, DeviceBasicData basicInfo)
         {
-            // Only these three device names are matched. Any other name leaves every stored value
+            // Only these five device names are matched. Any other name leaves every stored value
             // unchanged.
             if (deviceName == this._deviceNameDS2400)
             {
@@ -877,6 +877,14 @@ namespace DSS.GUIControlLib.OptionDialog
             else if (deviceName == this._deviceNameDS2500)
             {
                 SetDS2500DeviceBasicData(basicInfo);
+            }
+            else if (deviceName == this._deviceNameDS2600)
+            {
+                SetDS2600DeviceBasicData(basicInfo);
+            }
+            else if (deviceName == this._deviceNameDS2700)
+            {
+                SetDS2700DeviceBasicData(basicInfo);
             }
             else if (deviceName == this._deviceNameDS2800)
             {
