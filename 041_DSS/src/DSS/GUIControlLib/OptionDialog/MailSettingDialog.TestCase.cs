@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
+using System.Threading.Tasks;
 using SOLLATRA.Mail;
 using EnumDSSMailResult = SOLLATRA.Mail.EnumSOLLATRAMailResult;
 using DSS.GUIResourceLib;
@@ -77,11 +78,11 @@ namespace DSS.GUIControlLib.OptionDialog
         /// <summary>
         /// テストを実行する
         /// </summary>
-        public void ExecuteTest()
+        public async Task ExecuteTest()
         {
-            // ExecuteTestPrivate is async void, so this returns at the first await and TestResult
-            // is not yet set when the Outlook token is still being fetched.
-            ExecuteTestPrivate(_setting);
+            // TestResult is set once the returned task has completed, after any Outlook token
+            // fetch and the test dialog.
+            await ExecuteTestPrivate(_setting);
         }
         #endregion
 
@@ -104,7 +105,7 @@ namespace DSS.GUIControlLib.OptionDialog
         /// 接続情報を作成してテストダイアログを表示する
         /// </summary>
         /// <param name="setting">テスト設定</param>
-        private async void ExecuteTestPrivate(SetverTestSetting setting)
+        private async Task ExecuteTestPrivate(SetverTestSetting setting)
         {
             bool blnIsOutlook = false;
             if (_webMail == EmailFTP.WebMailType.Outlook)
