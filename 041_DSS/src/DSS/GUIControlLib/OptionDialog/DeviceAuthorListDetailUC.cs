@@ -426,9 +426,8 @@ namespace DSS.GUIControlLib.OptionDialog
             }
             this.CacheOptionManager.GetCfgWfAuthor(out this.cacheWorkflowAuthor);
 
-            // cacheWorkflowAuthor is reset to null by both callers before this step, so reaching
-            // here with a non-null CacheOptionManager relies on the field being set again
-            // elsewhere.
+            // cacheWorkflowAuthor is reset to null by both callers before this step and is read
+            // again from the cache just above.
             if (this.CheckWorkflowAuthorInfoChange(this.cacheWorkflowAuthor.arrAuthorIDList))
             {
                 // ログイン中のユーザーのAUTHOR情報を更新
