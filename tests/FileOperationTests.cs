@@ -259,6 +259,21 @@ namespace Tests
             Assert.True(File.Exists(dictation.FilePath));
         }
 
+        /// <summary>The conversion of a dictation whose author was edited keeps that edit in its history.</summary>
+        [Fact]
+        public void AConversionKeepsTheEditHistoryOfItsSource()
+        {
+            FolderReference folder = Folder(FolderType.FolderF);
+            DictationReference edited = Import(NewDss("history.dss"), FolderType.FolderF);
+            edited.AuthorID = "AUTH2";
+            CommandSpecification spec = null;
+            Assert.Equal(ResultCode.SUCCESS, this.host.Invoke(() => this.host.Engine.EditDictation(edited, out spec, false, true)));
+            DictationReference source = Dictation(FolderType.FolderF, "history.dss");
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification converted) => this.host.Engine.ConvertDictation(folder, folder.TargetPath.PathIs, new List<DictationReference> { source }, AudioFormat.WAV, false, DeleteKinds.Moveitem, out converted)).ResultCode);
+
+            Assert.Equal(History(source), History(Dictation(FolderType.FolderF, "history.wav")));
+        }
+
         [Fact]
         public void SplitsADictationAndJoinsTwo()
         {

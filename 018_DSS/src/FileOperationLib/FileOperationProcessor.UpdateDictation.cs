@@ -688,6 +688,7 @@ namespace DSS.FileOperationLib
                         editJob.OriginalValue = srcEditHisotry[counter].OriginalValue;
                         destEditHistory.Enqueue(editJob);
                     }
+                    item.EditHistory = destEditHistory;
                 }
                 item.ForwardDate = srcDictation.ForwardDate;
                 item.IsLocked = srcDictation.IsLocked;
