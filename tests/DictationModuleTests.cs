@@ -654,9 +654,9 @@ namespace Tests
                 ((Button)Private(dialog, "splitButton")).PerformClick();
             }));
             host.Click("splitMenuItem");
-            WaitListed("the halves are not listed", "DM0201_A.DSS", "DM0201_B.DSS");
+            WaitListed("the halves are not listed", "DM0201_A.ds2", "DM0201_B.ds2");
 
-            Select("DM0201_A.DSS", "DM0201_B.DSS");
+            Select("DM0201_A.ds2", "DM0201_B.ds2");
             host.Answer<JoinFiles>(dialog => WhenReady(dialog, () => ((Button)Private(dialog, "joinButton")).Enabled, () =>
             {
                 ((TextBox)Private(dialog, "joinTextBox")).Text = "DM0202";

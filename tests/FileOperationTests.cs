@@ -293,6 +293,17 @@ namespace Tests
             Assert.InRange(new FileInfo(joined.FilePath).Length - header, 3190, 3200);
         }
 
+        /// <summary>A join of two DS2 dictations in DSS Pro (DS2 standard play), as the join dialog offers it, is a DS2 file.</summary>
+        [Fact]
+        public void AJoinOfTwoDs2DictationsIsADs2File()
+        {
+            FolderReference folder = Folder(FolderType.FolderF);
+            List<DictationReference> two = new List<DictationReference> { Import(NewDss("pro1.ds2"), FolderType.FolderF), Import(NewDss("pro2.ds2"), FolderType.FolderF) };
+            Assert.Equal(ResultCode.SUCCESS, this.host.Run((out CommandSpecification spec) => this.host.Engine.JoinDictation(folder, two, "pro.ds2", AudioFormat.DS2_STYPE1, out spec)).ResultCode);
+
+            Assert.Contains(Dictations(folder), d => d.FileName == "pro.ds2");
+        }
+
         [Fact]
         public void TheResultsOfASplitAJoinAndAConversionCanBeDeletedAndTheirStatusChanged()
         {

@@ -49,10 +49,6 @@ namespace DSS.PlayerLib
 				case AudioFormat.WAVE8le16000m:
 				case AudioFormat.WAVE8le22050m:
 				case AudioFormat.WAVE8le44100m:
-				case AudioFormat.DS2SP:
-				case AudioFormat.DS2HQ:
-				case AudioFormat.DS2SPStereo:
-				case AudioFormat.DS2HQStereo:
 				case AudioFormat.WAVPCM8ch8bitMS8kHz:
 				case AudioFormat.WAVPCM8ch11bitMS8kHz:
 				case AudioFormat.WAVPCM8ch12bitMS8kHz:
@@ -63,12 +59,20 @@ namespace DSS.PlayerLib
 				case AudioFormat.WAVPCM16ch16bitMS32kHz:
 				case AudioFormat.WAVPCM16ch16bitIMA32kHz:
 				case AudioFormat.WAVPCM17ch16bitIMA17kHz:
-					// All DS2 and WAV PCM formats map to the WAV extension; none of them yields
-					// the DS2 extension here.
+					// All WAV PCM formats map to the WAV extension.
 					extension = FileUtil.GetExtension(FileType.WAV, encrypt);
 					break;
-				case AudioFormat.DSS:
+				// The DS2 (DSS Pro) formats
+				case AudioFormat.DS2:
 				case AudioFormat.DSSPro:
+				case AudioFormat.DS2_QP:
+				case AudioFormat.DS2SP:
+				case AudioFormat.DS2HQ:
+				case AudioFormat.DS2SPStereo:
+				case AudioFormat.DS2HQStereo:
+					extension = FileUtil.GetExtension(FileType.DS2, encrypt);
+					break;
+				case AudioFormat.DSS:
 					extension = FileUtil.GetExtension(FileType.DSS, encrypt);
 					break;
 				case AudioFormat.StandardWMA32kbit:
