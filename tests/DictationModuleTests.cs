@@ -663,9 +663,9 @@ namespace Tests
                 ((Button)Private(dialog, "joinButton")).PerformClick();
             }));
             host.Click("joinMenuItem");
-            WaitListed("the joined dictation is not listed", "DM0202.DSS");
+            WaitListed("the joined dictation is not listed", "DM0202.ds2");
 
-            Select("DM0202.DSS");
+            Select("DM0202.ds2");
             // Wave picked in the format list (offered with the deletion of the original) offers the WAV attributes; the first, 11 kHz 8 bit mono, is chosen.
             string[] attributes = null;
             bool choosable = false;

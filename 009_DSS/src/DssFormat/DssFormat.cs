@@ -425,7 +425,7 @@ namespace DSS.DssFormat
 
         // The file formats under the names of 041's join and split dialogs
         DssFile = Dss, DssProFile = DssPro, DssFileFormatDS2 = DssPro, WavFile = Wav, WmaFile = Wma,
-        FileFormat_WAV = Wav, FileFormat_DSP = Dss, FileFormat_DS2 = DssPro, FileFormat_WMA = Wma, FileFormat_WMA_DSS = WmaDss,
+        FileFormat_WAV = Wav, FileFormat_DSP = DssPro, FileFormat_DS2 = Dss, FileFormat_WMA = Wma, FileFormat_WMA_DSS = WmaDss,
         // Formats these dialogs name that the list above lacks
         WmaProFile = WumProtocolPartialDictationFile + 1, Wma10ProFile, FileFormat_WMA_HQ, FileFormat_WMA_HS,
     }
