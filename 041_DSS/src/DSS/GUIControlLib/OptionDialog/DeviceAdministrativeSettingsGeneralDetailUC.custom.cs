@@ -718,6 +718,9 @@ namespace DSS.GUIControlLib.OptionDialog
             // テキストボックスのカーソル位置を取得（改行を除いた位置）
             int selectedPos = GetCaretPosition();
 
+            // The new characters, typed or pasted over any selection; none for a pure deletion.
+            string insertText = GetInputText(selectedPos, modifiedSplash);
+
             // The text box is rewritten from within its own TextChanged handler; once the text
             // matches the backup, this early return stops the re-entry.
             if (modifiedSplash.CompareTo(this.strBackupSplash) == 0)
@@ -725,7 +728,7 @@ namespace DSS.GUIControlLib.OptionDialog
                 // 変化なし
                 return;
             }
-            else if (modifiedSplash.Length < this.strBackupSplash.Length && GetInputText(selectedPos, modifiedSplash).Length == 0)
+            else if (modifiedSplash.Length < this.strBackupSplash.Length && insertText.Length == 0)
             {
                 // 入力した文字列が切り取られた場合
                 this.strBackupSplash = modifiedSplash;
@@ -736,8 +739,6 @@ namespace DSS.GUIControlLib.OptionDialog
             }
 
             // 新規入力文字を1文字ずつ検査して挿入する
-            string insertText = GetInputText(selectedPos, modifiedSplash);
-
             // The new characters end at the caret, so insertion starts their length before it.
             // Example: caret 5 after pasting 3 characters gives insertPos 2.
             int insertPos = selectedPos - insertText.Length;
