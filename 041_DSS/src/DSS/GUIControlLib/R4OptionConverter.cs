@@ -1427,13 +1427,13 @@ namespace DSS.GUIControlLib
                     nTmpValue = tKey.GetValue("SMTPPortNumber");
                     if (nTmpValue != null)
                     {
-                        tmpMailProfile.POPPortNumber = (int)nTmpValue;
+                        tmpMailProfile.SMTPPortNumber = (int)nTmpValue;
                         WriteLogMessage("DEBUG_INFO");
                     }
                     nTmpValue = tKey.GetValue("POPPortNumber");
                     if (nTmpValue != null)
                     {
-                        tmpMailProfile.SMTPPortNumber = (int)nTmpValue;
+                        tmpMailProfile.POPPortNumber = (int)nTmpValue;
                         WriteLogMessage("DEBUG_INFO");
                     }
 
