@@ -149,8 +149,8 @@ namespace DSS.GUIControlLib
 		/// </summary>
 		protected override void CreateSubCategoryHash()
 		{
-			// No subcategory pages are registered in the hash, so every lookup by key returns
-			// null.
+			// No subcategory pages are registered in the hash here; ChangeSubCategory adds each
+			// page on its first selection.
 			_hstSubCategory.Clear();
 			base.CreateSubCategoryHash();
 		}
@@ -246,8 +246,8 @@ namespace DSS.GUIControlLib
 					// If return category is not null and destination category is same current.
 					if((objArgs.SourceCategory != null) && (objArgs.SourceSubCategory != null))
 					{
-						// The hash holds no pages here, so ucTemp is null and the return link
-						// steps are skipped.
+						// The node's page is made on its first selection (above at the latest), so
+						// ucTemp is that page.
 						SettingDetailUC ucTemp = (SettingDetailUC)_hstSubCategory[tvnTemp.Tag.ToString()];
 						if(ucTemp != null)
 						{
