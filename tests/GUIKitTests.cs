@@ -374,5 +374,35 @@ namespace Tests
             Assert.Equal(7u, commands.GetDrCommand(0x00020005));
             Assert.Equal(8u, commands.GetDrCommand(6));
         }
+
+        /// <summary>
+        /// A reserve-taken history row names a job waiting for its upload as waiting and any other
+        /// state as not waiting, in the order before -> after (in a language whose text has both).
+        /// </summary>
+        [Fact]
+        public void AReserveTakenHistoryRowNamesTheWaitingStateAsWaiting()
+        {
+            string loc = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "i18n", "ENU", "historytest.loc");
+            File.WriteAllText(loc, "1236\t{0} -> {1}\n1090\tWaiting\n1129\tNot waiting\n");
+            try
+            {
+                DSS.GUIResourceLib.Glossary.Initialize("historytest", "ENU");
+                MethodInfo status = typeof(PropertyPane).GetMethod("GetJobHistoryStatus", BindingFlags.NonPublic | BindingFlags.Instance);
+                string text = this.host.Invoke(() =>
+                {
+                    using (PropertyPane pane = new PropertyPane())
+                    {
+                        return (string)status.Invoke(pane, new object[] { EditJobHistory.JobKind.UtsWP_Get, EditJobHistory.HistoryKind.Unknown,
+                            DSS.DssFormat.DssPriorityStatus.WAIT_FOR_UPLOAD, DSS.DssFormat.DssPriorityStatus.Normal, null });
+                    }
+                });
+                Assert.Equal("Waiting -> Not waiting", text);
+            }
+            finally
+            {
+                DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+                File.Delete(loc);
+            }
+        }
     }
 }

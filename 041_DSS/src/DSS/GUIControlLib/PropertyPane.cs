@@ -727,7 +727,7 @@ namespace DSS.GUIControlLib
 
 					// WAIT_FOR_UPLOAD maps to one text, and every other status maps to the other.
 					// The format receives the before text as {0} and the after text as {1}.
-					if( ds1 == DssPriorityStatus.WAIT_FOR_UPLOAD )
+					if( ds1 != DssPriorityStatus.WAIT_FOR_UPLOAD )
 					{
 						before = Glossary.GetString( StringTable.ID.str1129 );//待機中じゃない
 					}
@@ -736,7 +736,7 @@ namespace DSS.GUIControlLib
 						before = Glossary.GetString( StringTable.ID.str1090 );//待機中
 					}
 
-					if( ds2 == DssPriorityStatus.WAIT_FOR_UPLOAD )
+					if( ds2 != DssPriorityStatus.WAIT_FOR_UPLOAD )
 					{
 						after = Glossary.GetString( StringTable.ID.str1129 );//待機中じゃない
 					}
