@@ -404,5 +404,26 @@ namespace Tests
                 File.Delete(loc);
             }
         }
+
+        /// <summary>
+        /// The update confirmation puts the profile's language in the downloaded description before
+        /// the description is shown.
+        /// </summary>
+        [Fact]
+        public void TheUpdateConfirmationGivesTheDescriptionTheProfilesLanguage()
+        {
+            string description = Path.Combine(this.source, "description.xml");
+            File.WriteAllText(description, "<minoza-rss-top><def_code>JPN</def_code></minoza-rss-top>");
+            bool updated = this.host.Invoke(() =>
+            {
+                using (UpdateServiceConfirmedDialog dialog = new UpdateServiceConfirmedDialog())
+                {
+                    dialog.DescriptionFilePath = description;
+                    return dialog.UpdateLanguage();
+                }
+            });
+            Assert.True(updated);
+            Assert.Equal(UtilDataManager.GetInstance().CfgGeneral.strLanguageSelectionLanguage, XDocument.Load(description).Root.Element("def_code").Value);
+        }
     }
 }

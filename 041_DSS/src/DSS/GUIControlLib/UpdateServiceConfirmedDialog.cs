@@ -81,9 +81,8 @@ namespace DSS.GUIControlLib
 		/// <returns>true:成功 false:失敗</returns>
 		public bool UpdateLanguage()
 		{
-			// clsGeneral is never assigned, so it is still null when its language field is read
-			// below.
-			CfgUsGeneral clsGeneral = null;
+			// The language of the user settings the module loaded.
+			CfgUsGeneral clsGeneral = UtilDataManager.GetInstance().CfgGeneral;
             XmlDocument pXmlDocument = new XmlDocument();
             pXmlDocument.Load(_strDescriptionFilePath);
 
