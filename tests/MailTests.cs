@@ -143,6 +143,23 @@ note
         }
 
         [Fact]
+        public void SubjectsAreDecodedWithTheTextAroundTheEncodedWords()
+        {
+            string[] subjects = { "Re: =?UTF-8?B?44OG44K544OI?= 1", "=?utf-8?q?=E3=83=86=E3=82=B9_2?=", "=?UTF-8?b?44OG?=\n =?UTF-8?B?44K544OI?= 3", "Why? What? Who? When? 4" };
+            for (int i = 0; i < subjects.Length; ++i)
+            {
+                servers.Deliver(i + ".eml", Received.Replace("=?UTF-8?B?44OG44K544OI?=", subjects[i]));
+            }
+            EnumSOLLATRAMailResult result;
+            SOLLATRAMail mail = Connect(EnumMailType.POP3, servers.PopPort, "secret", out result);
+            var list = new RecvMailParamses();
+
+            Assert.Equal(EnumSOLLATRAMailResult.SUCCESS, mail.Recvlist(ref list, DateTime.MinValue));
+            Assert.Equal(new[] { "Re: テスト 1", "テス 2", "テスト 3", "Why? What? Who? When? 4" }, list.Cast<RecvMailParams>().Select(m => m.subject).OrderBy(s => s.Last()));
+            mail.Disconnect();
+        }
+
+        [Fact]
         public void ReceivedMailIsDeleted()
         {
             servers.Deliver("1.eml", Received);

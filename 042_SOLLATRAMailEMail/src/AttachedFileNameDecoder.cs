@@ -140,7 +140,7 @@ namespace SOLLATRA.Mail.EMail
         /// </summary>
         /// <param name="param"></param>
         /// <returns></returns>
-        private static byte[] GetBytesFromQuotedPrintableString(string param)
+        internal static byte[] GetBytesFromQuotedPrintableString(string param)
         {
             // Soft line breaks ("=" at the end of a folded line) are removed before decoding.
             string orgAdjLineSepCode = param.Replace("\r\n", "\r").Replace("\n", "\r").Replace("=\r ", "") ;

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using SOLLATRA.Mail;
 
 namespace SOLLATRA.Mail.EMail
@@ -87,33 +88,24 @@ namespace SOLLATRA.Mail.EMail
         public string DecodeHeaderStr(string strValue)
         {
             StringBuilder sb = new StringBuilder();
-            // Splitting "=?UTF-8?B?QUJD?=" on '?' gives "=", "UTF-8", "B", "QUJD", "="; the
-            // charset sits at i-2, the encoding flag at i-1 and the Base64 text at i, and each
-            // further encoded word adds four more pieces.
-            string[] strDecodeStr = strValue.Split('?');
-            if (3 < strDecodeStr.Length)
+            // Each encoded word "=?UTF-8?B?QUJD?=" or "=?UTF-8?Q?ABC?=", the flag in either case,
+            // is decoded in place and the plain text around it is kept; white space between two
+            // encoded words only separates them and is dropped.
+            int nPlainStart = 0;
+            foreach (Match match in Regex.Matches(strValue, @"=\?([^?]+)\?([BbQq])\?([^?]*)\?="))
             {
-                int i = 3;
-                // Only Base64 ("B") words are decoded; a "Q" word ends the loop and its text is
-                // not added.
-                while ("B" == strDecodeStr[i - 2 + 1])
+                string strPlain = strValue.Substring(nPlainStart, match.Index - nPlainStart);
+                if (0 == nPlainStart || 0 != strPlain.Trim().Length)
                 {
-                    byte[] bc = Convert.FromBase64String(strDecodeStr[i]);
-                    string s = Encoding.GetEncoding(strDecodeStr[i - 2]).GetString(bc);
-                    sb.Append(s);
-                    i += 4;
-                    if (i >= strDecodeStr.Length)
-                    {
-                        break;
-                    }
+                    sb.Append(strPlain);
                 }
+                byte[] bc = ("B" == match.Groups[2].Value.ToUpper()) ? Convert.FromBase64String(match.Groups[3].Value)
+                    : AttachedFileNameDecoder.GetBytesFromQuotedPrintableString(match.Groups[3].Value.Replace('_', ' '));
+                string s = Encoding.GetEncoding(match.Groups[1].Value).GetString(bc);
+                sb.Append(s);
+                nPlainStart = match.Index + match.Length;
             }
-            // With fewer than five pieces the value is treated as not encoded and is appended
-            // unchanged, so a value with four pieces is appended after any decoded text.
-            if (strDecodeStr.Length < 5)//?=?=のあるなしで分岐
-            {
-                sb.Append(strValue);
-            }
+            sb.Append(strValue.Substring(nPlainStart));
             return sb.ToString();
         }
 
