@@ -56,6 +56,14 @@ namespace Tests
         }
 
         [Fact]
+        public void IdxWithoutAnEncodingKeepsAccentedWords()
+        {
+            string idx = Write("a.idx", Idx.Replace(" encoding=\"utf-8\"", "").Replace("world", "Grüße"));
+
+            Assert.Equal("Grüße", IDXDocument.CreateFromFile(idx, null).CreatePlaybackInfo().Tokens[2].Text);
+        }
+
+        [Fact]
         public void RtfGetsBookmarksOfTheIdxTokens()
         {
             string rtf = Write("a.rtf", Rtf), idx = Write("a.idx", Idx), output = Path.Combine(dir, "out.rtf");

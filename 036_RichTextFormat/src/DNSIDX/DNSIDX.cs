@@ -839,10 +839,10 @@ namespace DNSIDX
                 XPathDocument idxDocument;
                 XPathNavigator idxNavigator;
 
-                // With no encoding given, the text is re-encoded as ASCII, so characters outside
-                // ASCII reach the parser as '?'.
+                // With no encoding given, the text is re-encoded as UTF-8, the encoding it was
+                // read in and the one XML takes when the declaration names none.
                 if ( oEncoding == null )
-                    xmlStreamSource = new MemoryStream( Encoding.ASCII.GetBytes(strDocument));
+                    xmlStreamSource = new MemoryStream( Encoding.UTF8.GetBytes(strDocument));
                 else
                     xmlStreamSource = new MemoryStream( oEncoding.GetBytes(strDocument) );
 
