@@ -99,6 +99,15 @@ namespace Tests
         }
 
         [Fact]
+        public void WordAfterAControlSymbolStaysText()
+        {
+            string rtf = Write("a.rtf", Rtf.Replace("Hello world.", @"Hello co\-operative world."));
+
+            // The optional hyphen shows nothing; the letters after it are kept.
+            Assert.Equal("Hello cooperative world.", RichTextDocument.CreateFromFile(rtf).GetText());
+        }
+
+        [Fact]
         public void PlainTextIsTheRecognizedSection()
         {
             string rtf = Write("a.rtf", @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0 Arial;}}\pard Dear Sir, {\*\bkmkstart vrsection}{\*\bkmkend vrsection}Hello world.{\*\bkmkstart vrsection}{\*\bkmkend vrsection} Regards\par}");

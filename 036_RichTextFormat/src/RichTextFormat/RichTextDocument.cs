@@ -1292,6 +1292,13 @@ namespace RichTextFormat
 				strControlWord += ((char)ch).ToString();
 				_rtfReader.Read();
 				ch = reader.Peek();
+				// Only "\'" takes the hex digits that follow; any other control symbol ends here,
+				// so the word after "\~" or "\-" stays text.
+				if (strControlWord != @"\'")
+				{
+					eType = RichTextNodeType.Control;
+					return strControlWord;
+				}
 			}
 			// Consumes letters, digits and '-' so a numeric parameter such as "\fs-24" stays in
 			// one token; a single whitespace after a letter or digit is eaten as the delimiter,
