@@ -50,8 +50,8 @@ namespace GlossaryLibForLauncher
             if (_Lang != "ENU")
             {
                 _Lang = "ENU";
-                // Rows already added by the failed attempt stay in the table, and a key repeated
-                // by the ENU table throws ArgumentException from Hashtable.Add.
+                // SetData clears the table before it reads, so rows added by the failed attempt
+                // give way to the ENU rows.
                 bRet = SetData(_Lang);
             }
             if (!bRet)
