@@ -236,6 +236,40 @@ namespace Tests
         }
 
         [Fact]
+        public void FolderPropertiesReadFromTheRecorderAreWrittenBackUnchanged()
+        {
+            // A recorder whose folder A is enabled (the SDK's true, -1) and folder B is not.
+            string laidOut = Path.Combine(Path.GetTempPath(), "recorder-" + Guid.NewGuid().ToString("N"));
+            LayOut(laidOut, "DS-9500", "SN0004");
+            XDocument device = XDocument.Load(Path.Combine(laidOut, "device.xml"));
+            device.Root.Element("Settings").Add(new[] { "A", "B" }.Select(f => new XElement("Advanced_FolderPropertyList_FolderProperty",
+                new XAttribute("index", "OA_DEVICE_FOLDER_" + f), new XElement("enable", f == "A" ? -1 : 0), new XElement("name", f))));
+            device.Root.Element("Capabilities").Add(new XElement("Advanced_FolderPropertyList_FolderCount", 2), new XElement("Advanced_Security_FolderEncryption_Supported", 0));
+            device.Save(Path.Combine(laidOut, "device.xml"));
+            string plugged = Path.Combine(this.recorders.Root, "DS9500-folders");
+            Directory.Move(laidOut, plugged);
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => this.recorders.Connected().Length == 3, 20000));
+                SystemInformationSinceVer3 settings = this.recorders.Recorder("SN0004").storageDev.odiDev.systemInfo.system3Info;
+                FolderPropertyList folders;
+                Assert.Equal(ResultCode.ResultOK, settings.GetFolderPropertyList(out folders));
+                Assert.Equal(new[] { EnableSetting.Enable, EnableSetting.Disable }, folders.folderPropertyList);
+
+                Assert.Equal(ResultCode.ResultOK, settings.SetFolderPropertyList(folders, UpdateOption.UpdateRightNow));
+                settings.GetFolderPropertyList(out folders);
+                Assert.Equal(new[] { EnableSetting.Enable, EnableSetting.Disable }, folders.folderPropertyList);
+                Assert.Equal(new[] { "-1", "0" }, XDocument.Load(Path.Combine(plugged, "device.xml")).Root.Element("Settings")
+                    .Elements("Advanced_FolderPropertyList_FolderProperty").Select(f => (string)f.Element("enable")));
+            }
+            finally
+            {
+                Directory.Delete(plugged, true);
+                Assert.True(SpinWait.SpinUntil(() => this.recorders.Connected().Length == 2, 20000));
+            }
+        }
+
+        [Fact]
         public void SetsTheRecordersDateAndJobNumber()
         {
             StorageDevice storage = this.recorders.Recorder("SN0001").storageDev;

@@ -533,14 +533,13 @@ namespace DSS.DeviceOperation
                 }
                 else if (folderPropertyInfo.folderPropertyList[counter] == EnableSetting.Disable)
                 {
-                    // Disable is written as -1 and Enable as 0, the reverse of how the getter
-                    // reads enable (zero means Disable there), so a round trip through Get and Set
-                    // flips this flag.
-                    folderProp.enable = -1;
+                    // Disable is written as 0 and Enable as -1, matching the getter, which treats
+                    // zero as Disable.
+                    folderProp.enable = 0;
                 }
                 else
                 {
-                    folderProp.enable = 0;
+                    folderProp.enable = -1;
                 }
 
                 if (counter >= folderPropertyInfo.folderPropertyLockSettingList.Length)
