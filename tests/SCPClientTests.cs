@@ -303,6 +303,25 @@ namespace Tests
         }
 
         [Fact]
+        public void AFirmwareUpdateOfferedWithoutItsFileFailsTheCheckButTheChecksGoOn()
+        {
+            JObject data = Data;
+            data["users"]["jdoe"]["devices"]["ds9500"]["firmware"] = new JObject { { "firmware_update_id", 7 }, { "version", "2.5" } };
+            File.WriteAllText(DataFile, data.ToString());
+            Start();
+            WaitFor("Hardware interface loaded successfully");
+            Connect("SN2005");
+            WaitFor("An error occured during device profile update");
+
+            // The server withdraws the offer: the next check syncs the profile.
+            int logged = Logged;
+            data = Data;
+            ((JObject)data["users"]["jdoe"]["devices"]["ds9500"]).Remove("firmware");
+            File.WriteAllText(DataFile, data.ToString());
+            WaitFor("Profile sync successfull", logged);
+        }
+
+        [Fact]
         public void TheEmbeddedFileDownloaderDownloadsTheRecordersDictationsAndTheChecksGoOnWhileItsBoxIsOpen()
         {
             Start();

@@ -5,12 +5,13 @@
 // clients post into it:
 //     { "logins": { "<client login>": "<password>" },
 //       "users": { "<user>": { "firstname": ..., "lastname": ..., "has_dm": "1", "has_tm": "0", "has_filedownloader": "1",
-//                  "devices": { "<device key>": { "profile": { "<key>": "<value>" }, "authorlist": [...], "worktypelist": [...], "networklist": [...] } },
+//                  "devices": { "<device key>": { "profile": { "<key>": "<value>" }, "authorlist": [...], "worktypelist": [...], "networklist": [...], "firmware": {...} } },
 //                  "fd_profile": { ... }, "dorvetro": { "<product>": { ... } } } },
 //       "devices": { "<udid>": { what the client posted of the device } } }
 // /user/login takes a client login and its password and hands out a token that the other calls
 // carry; /user/information answers the user's names and rights; /device/heartbeat registers the
-// device (its key, firmware and the profile it has now); /device/firmware has no update to offer;
+// device (its key, firmware and the profile it has now); /device/firmware offers the update that
+// the user's device key holds as "firmware" (path, filename, firmware_update_id, version), if any;
 // /device/userprofile hands out the user's profile of the device key, up to date once the client
 // has reported it synchronized (/device/profilesync, 1); /fd/userprofile and /dorvetro/profile
 // keep the File Downloader's settings and the modules' profiles; /dorvetro/license answers that no
@@ -128,7 +129,8 @@ namespace SCPServer
                     device["profile_data"] = form["profile_data"] != null ? JObject.Parse(form["profile_data"]) : null;
                     return Ok(null);
                 case "/device/firmware":
-                    return Refuse("No firmware update available");
+                    JObject firmware = user["devices"]?[form["devicekey"]]?["firmware"] as JObject;
+                    return firmware != null ? Ok(firmware) : Refuse("No firmware update available");
                 case "/device/userprofile":
                     JObject profile = user["devices"]?[form["devicekey"]] as JObject;
                     if (profile == null)

@@ -402,10 +402,6 @@ namespace SCPClient.HardwareManager
                     // to profile sync.
                     if (response["success"].Type == JTokenType.Boolean && response["success"].ToObject<bool>())
                     {
-                        // Disable CheckConfig on firmware update. Otherwise we may start an infinite loop
-                        // if firmware update fails or does not occur
-                        mainform.timerCheckConfig.Enabled = false;
-
                         // Missing data fields throw before the try below and end in the outer
                         // catch.
                         string fileFolder = response["data"]["path"].ToObject<string>();
@@ -439,6 +435,10 @@ namespace SCPClient.HardwareManager
                         Log.Debug(logComponent, $"State update: {response}");
 
                         string destFile = null;
+
+                        // Disable CheckConfig on firmware update. Otherwise we may start an infinite loop
+                        // if firmware update fails or does not occur
+                        mainform.timerCheckConfig.Enabled = false;
 
                         // Once inside this try, every exit runs the finally, including the returns
                         // and exceptions. The finally turns timerCheckConfig back on.
