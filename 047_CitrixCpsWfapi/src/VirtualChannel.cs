@@ -191,7 +191,8 @@ namespace Citrix.Cps.Wfapi
                 return read;
             }
 
-            if (read == 0)
+            // The native read fails when the wait times out, with WAIT_TIMEOUT or ERROR_IO_INCOMPLETE.
+            if (win32err == 258 || win32err == 996)
                 throw new TimeoutException();
 
             throw new IOException(
