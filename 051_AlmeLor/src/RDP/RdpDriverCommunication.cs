@@ -109,6 +109,7 @@ namespace AlmeLor.RDP
         private List<byte> recvBuf = new List<byte>();
         private List<byte> currentPacket = new List<byte>();
         private Dictionary<uint, DeviceData> deviceCache = new Dictionary<uint, DeviceData>();
+        private Queue<byte[]> pendingEvents = new Queue<byte[]>();
 
         public RdpDriverCommunication(bool verbose = false)
         {
@@ -275,6 +276,12 @@ namespace AlmeLor.RDP
             var result = new List<DeviceData>();
             WriteData(DVCHeader.PROTO_QRY_DEVICES, new byte[0], out var dummy);
             var response = ReadData(out dummy);
+            // Events are on already, so one may come before the reply; it is kept for ReadEventcode.
+            while (response != null && response.Length > 2 && response[2] != DVCHeader.PROTO_QRY_DEVICES)
+            {
+                pendingEvents.Enqueue(response);
+                response = ReadData(out dummy);
+            }
             var pos = DVCHeader.HEADER_SIZE;
             if (response == null || response.Length <= pos)
                 return result;
@@ -312,7 +319,7 @@ namespace AlmeLor.RDP
             eventDescr = new DeviceEvent();
             // The 100 ms timeout keeps this method from blocking for long when no event is
             // waiting.
-            var packetBuffer = ReadData(out var dummy, timeout: 100);
+            var packetBuffer = pendingEvents.Count > 0 ? pendingEvents.Dequeue() : ReadData(out var dummy, timeout: 100);
             if (packetBuffer == null)
                 return false;
             var pos  = DVCHeader.HEADER_SIZE;
