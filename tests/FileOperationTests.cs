@@ -430,6 +430,26 @@ namespace Tests
             Assert.True(File.Exists(locked.FilePath));
         }
 
+        /// <summary>An author, work type or notes change whose header write fails (a value longer than the header holds) is reported as failed.</summary>
+        [Fact]
+        public void AJobDataChangeWhoseHeaderWriteFailsIsReportedAsFailed()
+        {
+            DictationReference dictation = Import(NewDss("toolong.dss"), FolderType.FolderB);
+            CommandSpecification spec = null;
+            DssHeaderControl.EnableThrowException = true;
+            try
+            {
+                Assert.NotEqual(ResultCode.Success, this.host.Invoke(() => this.host.Engine.ChangeDictationAuthorID(dictation, "AUTHOR-WITH-17-CH", out spec)));
+                Assert.NotEqual(ResultCode.Success, this.host.Invoke(() => this.host.Engine.ChangeDictationWorkTypeID(dictation, "WORKTYPE-17-CHARS", out spec)));
+                Assert.NotEqual(ResultCode.Success, this.host.Invoke(() => this.host.Engine.ChangeDictationNotes(dictation, new string('n', 101), out spec)));
+            }
+            finally
+            {
+                DssHeaderControl.EnableThrowException = false;
+            }
+            Assert.Equal("AUTH1", Dictation(FolderType.FolderB, "toolong.dss").AuthorID);
+        }
+
         [Fact]
         public void ARenameOutsideThatOnlyChangesTheCaseOfADictationRenamesItInItsRecord()
         {

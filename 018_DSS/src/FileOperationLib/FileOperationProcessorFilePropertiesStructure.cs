@@ -111,6 +111,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationAuthorID", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -206,6 +207,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationWorkTypeID", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -300,6 +302,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationIndexMarks", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -391,6 +394,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationVerbalComments", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -512,6 +516,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationOptionItems", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -602,6 +607,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationNotes", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -700,6 +706,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationPlaybackPosition", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -776,6 +783,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationRecordingTime", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
@@ -852,6 +860,7 @@ namespace DSS.FileOperationLib {
                     }
                     catch (Exception ex) {
                         Log.Logging.Error(CLASSNAME, "ChangeDictationCompletedDate", string.Empty, ex);
+                        result = ResultCode.FileOpsErrorException;
                     }
 
                     // inner監視を再開する。
