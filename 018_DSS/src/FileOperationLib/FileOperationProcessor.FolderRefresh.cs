@@ -114,9 +114,9 @@ namespace DSS.FileOperationLib
 				}
 			}
 			Cursor.Current = cur;
-			// The method returns Success even when the copy failed. The result of Execute only
-			// decides whether the item is swapped and the notices are sent.
-			return ResultCode.Success;
+			// The result of Execute decides whether the item is swapped and the notices are sent,
+			// and is returned, so a failed copy is not reported as an encrypted file.
+			return result;
 		}
 
 		/// ******************************************************************
