@@ -849,6 +849,10 @@ namespace DSS.FileOperationLib
                     SyncNotify syncNotify = new SyncNotify();
                     syncNotify.ChangedItemNotice();
                 }
+                else
+                {
+                    return result;
+                }
             }
             return ResultCode.Success;
         }
