@@ -76,7 +76,7 @@ namespace DSS.FileOperationLib
             get { return FileOperation.Instance.myProcessor; }
         }
 
-        protected Control InvokeControl
+        internal Control InvokeControl
         {
             get { return this.invokeControl; }
         }

@@ -163,13 +163,10 @@ namespace DSS.FileOperationLib
         }
         private void FolderUpdateNotifyTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // A timer Elapsed event runs on a thread-pool thread; a throwaway control with a
-            // created handle is used so Invoke runs FolderUpdateNotify synchronously on a thread
-            // with a message loop.
-            Control dummy = new Control();
-            dummy.CreateControl();
-            dummy.Invoke(new EventHandler(this.FolderUpdateNotify), new object[] { new EventArgs() });
-            dummy.Dispose();
+            // A timer Elapsed event runs on a thread-pool thread; the library's invoke control,
+            // created on the thread that set the library up, is used so Invoke runs
+            // FolderUpdateNotify synchronously on that thread, with its message loop.
+            FileOperation.Instance.InvokeControl.Invoke(new EventHandler(this.FolderUpdateNotify), new object[] { new EventArgs() });
         }
         private void FolderUpdateNotify(object sender, EventArgs e)
         {
