@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,7 @@ using BririRa;
 using DSS.DictationLib;
 using DSS.FileOperationLib;
 using DSS.GUIControlLib;
+using OptionManagement;
 using RichTextFormat;
 using Tests.Helpers;
 using Xunit;
@@ -74,7 +76,8 @@ namespace Tests
         /// The transcription window as the program opens it for a dictation and its recognised
         /// document (the words' audio places in position bookmarks, as 036 builds them from an IDX):
         /// a click in the text moves the play position to that word, play and stop run the window's
-        /// player over the DirectShow stand-in, and typed text keeps the words' places.
+        /// player over the DirectShow stand-in, typed text keeps the words' places, and rewind winds
+        /// back to the start.
         /// </summary>
         [Fact]
         public void TheTranscriptionWindowPlaysADictationFromTheClickedWordAndKeepsItAsTextIsTyped()
@@ -100,6 +103,13 @@ namespace Tests
                 + "<REF WRD_Id=\"1\">Hello</REF><SPC/><REF WRD_Id=\"2\">world</REF><NOSPEECH>.</NOSPEECH>\n</body></IDX>\n");
             string document = folder + "\\DS0030.rtf";
             Assert.Equal(RichTextFormat.ResultCode.Success, new RichTextDocumentBuilder().BuildRtfFromIDX(Path.Combine(folder, "plain.rtf"), Path.Combine(folder, "words.idx"), document, "position_{start}_{duration}"));
+            // The keyboard settings give rewind a key (F7), as the keyboard settings page saves it.
+            OptionManager options = UtilDataManager.GetInstance().OptionManager;
+            options.GetCfgUsKeyboard(out CfgUsKeyboard keyboard);
+            options.GetCfgUsKeyboard(out CfgUsKeyboard before);
+            keyboard.cntCategory = new Hashtable { { "1", new ArrayList { new CfgUsKeyboardCommand { uiName = (uint)KeyboardCommand.Rewind, uiStorake = (uint)Keys.F7 } } } };
+            Assert.Equal(Return.retSuccess, options.SetCfgUsKeyboard(keyboard));
+            this.host.Invoke(() => { UtilDataManager.UpdateData(); return 0; });
             try
             {
                 WithOperation(this.host, operation =>
@@ -156,6 +166,16 @@ namespace Tests
                         });
                         Assert.Equal("Hello big world.", this.host.Invoke(() => box.Text).Trim());
                         Assert.InRange(playFrom("world"), 2000, 5999);
+
+                        // Rewind from the menu winds back from the word to the start and stops there.
+                        this.host.Invoke(() =>
+                        {
+                            box.Select(box.Text.IndexOf("world"), 0);
+                            Field<ToolStripMenuItem>(window, "tcwDictationMIRewind").PerformClick();
+                            return 0;
+                        });
+                        Assert.True(SpinWait.SpinUntil(() => !player._oTCAudioControl.IsSeeking(), 5000));
+                        Assert.Equal(0, this.host.Invoke(position));
                     }
                     finally
                     {
@@ -173,6 +193,8 @@ namespace Tests
             }
             finally
             {
+                options.SetCfgUsKeyboard(before);
+                this.host.Invoke(() => { UtilDataManager.UpdateData(); return 0; });
                 Directory.Delete(speaker, true);
             }
         }

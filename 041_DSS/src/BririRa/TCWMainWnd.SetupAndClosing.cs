@@ -650,6 +650,13 @@ namespace BririRa
         /// </summary>
         private void _oTWDictationOperations_OnReachedStart()
         {
+            // The player raises this on its seek task, and StopSeek waits for that task to end, so
+            // the handler runs on the window's thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new ReachedStart(_oTWDictationOperations_OnReachedStart));
+                return;
+            }
             // When the start is reached, the seek stops only if a rewind key is no longer held
             // down. While a rewind key is held, the seek continues.
             if (!NativeMethods.IsKeyPushing(rewindKeys))
