@@ -715,6 +715,38 @@ namespace Tests
             Assert.Equal("Transcription", Assert.Single(profiles.Cast<CfgMfFTPProfile>()).strProfileName);
         }
 
+        [Fact]
+        public void FolderDesignTicksTheRecycleBoxAndTheBackupFolderInACollapsedBranch()
+        {
+            bool[] ticked = null;
+            RunModule(ShowOptions, form =>
+            {
+                OptionBaseForm options = (OptionBaseForm)form;
+                options.ChangeCategory("FolderDesign");
+                FolderDesignSettingUC folders = Find<FolderDesignSettingUC>(options);
+                TreeView tree = Field<TreeView>(folders, "trvSubCategory");
+                Func<TreeNodeCollection, IEnumerable<DSSTreeNode>> all = null;
+                all = nodes => nodes.Cast<DSSTreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                DSSTreeNode recycleBox = all(tree.Nodes).Single(n => n.TreeFolder.FolderType == FolderType.RecycleBox);
+                DSSTreeNode backup = all(tree.Nodes).Single(n => n.TreeFolder.FolderType == FolderType.Backup);
+                recycleBox.Checked = false;
+                backup.Checked = false;
+                // My Documents' cleaning set to move its files to the recycle box, and backup turned on, with the
+                // dictation tray that holds both folders collapsed.
+                tree.CollapseAll();
+                tree.SelectedNode = all(tree.Nodes).Single(n => n.TreeFolder.FolderType == FolderType.MyDocument);
+                Clean clean = ((DictationFolderPropertyPage)Field<Hashtable>(folders, "_hstFolderProperties")[tree.SelectedNode.Tag]).Clean;
+                clean.Enabled = true;
+                clean.Options = DSS.FileOperationLib.FolderAttributes.AutoCleaning.Options.MoveToRecycleBox;
+                typeof(FolderDesignSettingUC).GetMethod("_ucSettingDetail_CleaningOptionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(folders, null);
+                typeof(FolderDesignSettingUC).GetMethod("_ucSettingDetail_BackupChangedToEnable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(folders, null);
+                ticked = new[] { recycleBox.Checked, backup.Checked };
+                return true;
+            });
+
+            Assert.Equal(new[] { true, true }, ticked);
+        }
+
         static T Find<T>(Control parent) where T : Control
         {
             foreach (Control control in parent.Controls)

@@ -26,15 +26,10 @@ namespace DSS.GUIControlLib.OptionDialog {
             DictationFolderPropertyPage setting = (DictationFolderPropertyPage) _hstFolderProperties[nodeTag] ;
             if (setting.Clean.Enabled && setting.Clean.Options == 
                 DSS.FileOperationLib.FolderAttributes.AutoCleaning.Options.MoveToRecycleBox) {
-                // NextVisibleNode skips nodes under collapsed parents, so a recycle box node inside
-                // a collapsed branch is never found or ticked.
-                for (TreeNode node = trvSubCategory.Nodes[0]; node != null ;
-                    node = node.NextVisibleNode) {
-                    if (dictationKey == (string)node.Tag) {
-                        node.Checked = true;
-                        break;
-                    }
-                } // end for
+                // Find searches all tree levels, collapsed branches too; a node's name is its key.
+                TreeNode[] nodes = trvSubCategory.Nodes.Find(dictationKey, true);
+                if (nodes.Length != 0)
+                    nodes[0].Checked = true;
             } // end if
         }
         private void _ucSettingDetail_CategoryChanged(object sender, 

@@ -770,15 +770,11 @@ namespace DSS.GUIControlLib.OptionDialog
 			{
 				return;
 			}
-			// Only visible nodes are walked, so a backup folder under a collapsed parent is not
-			// found; only the first match is checked.
-			for (DSSTreeNode node = trvSubCategory.Nodes[0] as DSSTreeNode; node != null;node = node.NextVisibleNode as DSSTreeNode)
-            {
-                if (node.TreeFolder.FolderType == FolderType.Backup)
-                {
-                    node.Checked = true;
-                    return;
-                }
+			// Find searches all tree levels, collapsed branches too; a node's name is its key.
+			TreeNode[] nodes = trvSubCategory.Nodes.Find((string)_hstFoldertypes[FolderType.Backup], true);
+			if (nodes.Length != 0)
+			{
+				nodes[0].Checked = true;
 			}
 		}
 
