@@ -747,6 +747,17 @@ namespace Tests
             Assert.Equal(new[] { true, true }, ticked);
         }
 
+        [Fact]
+        public void TheOptionItemWizardsInputMethodPageCaptionsItsChoices()
+        {
+            DSS.GUIResourceLib.Glossary.Initialize("app", "ENU");
+            using (OptionItemInputMethodPage page = new OptionItemInputMethodPage())
+            {
+                Assert.Equal(new[] { "None", "Button", "&Barcode" },
+                    new[] { "_rbtNone", "_rbtButton", "_rbtBarcode" }.Select(name => Field<RadioButton>(page, name).Text));
+            }
+        }
+
         static T Find<T>(Control parent) where T : Control
         {
             foreach (Control control in parent.Controls)

@@ -36,8 +36,9 @@ namespace DSS.GUIControlLib {
         void InitializeUserComponent() {
             Title       = Glossary.GetString(2711); // 入力方式選択
             Information = Glossary.GetString(2709); // 情報の入力方法を選択してください。
-            _rbtNone.Text = Glossary.GetString(2227); //なし
+            _rbtNone.Text = Glossary.GetString(Glossary.ID.NONE); //なし
             _lblNoneInformation.Text = Glossary.GetString(2710); // なし情報
+            _rbtButton.Text = Glossary.GetString(Glossary.ID.BUTTON); // ボタン
             _lblButtonInformation.Text = Glossary.GetString(2708); // ボタン情報
             _rbtBarcode.Text = Glossary.GetString(2706);// バーコード
             _lblBarcodeInformation.Text = Glossary.GetString(2707);// バーコード情報
