@@ -477,7 +477,8 @@ namespace Tests
 
         /// <summary>
         /// Device: a recorder that is connected appears in the recorders' tree and goes when it is
-        /// disconnected; its Folder A shown then, the list no longer shows its dictations.
+        /// disconnected; its Folder A shown then, the list no longer shows its dictations, and Download
+        /// Selected Files, with no folder shown, downloads nothing.
         /// </summary>
         [Fact]
         public void DeviceConnectAndDisconnectUpdateTheTree()
@@ -490,6 +491,8 @@ namespace Tests
             Directory.Delete(plugged, true);
             host.WaitFor(() => devices.Nodes.Count == before, "the recorder is still in the tree");
             host.WaitFor(() => list.AllDictations.Count == 0, "the recorder's dictations are still listed");
+            Assert.Null(host.Invoke(() => list.Folder));
+            host.Click("downloadSelectedFilesMenuItem");
         }
 
         /// <summary>

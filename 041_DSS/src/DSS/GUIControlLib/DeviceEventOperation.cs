@@ -199,7 +199,7 @@ namespace DSS.GUIControlLib
             FolderReference outputFolder = null;
 
             //ダウンロード先のフォルダの取得
-            fileoperation.GetFolder(out outputFolder, inputFolder.FolderType);
+            if (inputFolder != null) fileoperation.GetFolder(out outputFolder, inputFolder.FolderType);
 
             //デバイス内のファイルのダウンロードを行う．
 
