@@ -281,7 +281,8 @@ namespace Tests
             Assert.Equal(2.5, playbackControl.dAutoBackSpace);
             ArrayList folderList;
             saved.GetCfgFdFolderList(out folderList);
-            Assert.Contains(folderList.Cast<CfgFdFolder>(), f => f.strName == "Court" && f.strPath.EndsWith("Court"));
+            // Court stays in the dictation tray it was added to.
+            Assert.Contains(folderList.Cast<CfgFdFolder>(), f => f.strName == "Court" && f.strPath.EndsWith("Court") && f.uiParent == (uint)OptionManagement.FolderType.DM_DictationTray);
             ArrayList profiles;
             saved.GetCfgMfEmailProfileList(out profiles);
             CfgMfEmailProfile profile = Assert.Single(profiles.Cast<CfgMfEmailProfile>());

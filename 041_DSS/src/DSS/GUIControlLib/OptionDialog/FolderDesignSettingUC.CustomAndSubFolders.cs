@@ -731,10 +731,9 @@ namespace DSS.GUIControlLib.OptionDialog
 				}
 				else
 				{
-					// When the parent directory is not a registered folder, the reference folder
-					// stored under the empty key stands in as parent. If there is none, parentKey
-					// is null.
-					parentKey = (string)hstSelectFolderProperties[""];
+					// When the parent directory is not a registered folder, the selected tray,
+					// which the folder is added under, stands in as parent.
+					parentKey = strOption;
 				}
 				FolderReference objParentFolder = _hstFolderList[parentKey] as FolderReference;
 				fileOperation.GetOptionFolderType(out type, objParentFolder);
