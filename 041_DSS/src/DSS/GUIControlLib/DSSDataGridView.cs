@@ -4395,7 +4395,15 @@ namespace DSS.GUIControlLib
 			{
 				return;
 			}
-			GetListViewItems();
+			// The click turns the column's setting over and the item's check follows it;
+			// VisibleColumn then shows or hides the column as the setting says.
+			UsrWcMainWindowListItem setting = GetMatchListItem(GetListViewItems(), ColumnKey[index]);
+			if (setting == null)
+			{
+				return;
+			}
+			setting.uiEnabled = (setting.uiEnabled == 1) ? 0u : 1u;
+			item.Checked = (setting.uiEnabled == 1);
 			this.VisibleColumn();
 			this.CallListChangeEvent(ListChange.Visible);
 		}
