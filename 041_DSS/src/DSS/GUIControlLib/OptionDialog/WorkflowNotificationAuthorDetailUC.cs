@@ -303,12 +303,16 @@ namespace DSS.GUIControlLib.OptionDialog
                     _objCfgWfNotificationAuthor.strNotificationSoundFile = PathToOption(txtSoundNotification.Text);
                     _objCfgWfNotificationAuthor.uiNotificationBackground = BoolToUint(chkBackground.Checked);
 
-                    List<ConfigureNotificationDialog.DisplayItem> items = DisplayItemList;
+                    // The persisted fields take the entries strictly by position, in the order of
+                    // the reset list (priority level to worktype ID) and then option items 1 to 10.
+                    // The reset list has only those first 10, so after a reset the option items are
+                    // written hidden, ordered after them; the copy leaves DisplayItemList as it is.
+                    List<ConfigureNotificationDialog.DisplayItem> items = new List<ConfigureNotificationDialog.DisplayItem>(DisplayItemList);
+                    while (items.Count < 20)
+                    {
+                        items.Add(new ConfigureNotificationDialog.DisplayItem() { Visible = 0, Order = (uint)items.Count + 1 });
+                    }
                     int i = 0;
-                    // The persisted fields take DisplayItemList strictly by position, so the list
-                    // must hold at least 16 entries in this fixed field order; the reset list
-                    // built here has only 10, and reordering either side silently swaps which
-                    // column a setting lands in.
                     _objCfgWfNotificationAuthor.uiDispPriorityLevel = items[i].Visible;
                     _objCfgWfNotificationAuthor.uiDispPriorityLevelOrder = items[i++].Order;
                     _objCfgWfNotificationAuthor.uiDispFileName = items[i].Visible;
