@@ -162,6 +162,20 @@ namespace Tests
         }
 
         [Fact]
+        public void HeaderMergesIntoADocumentWithoutParagraphDefaults()
+        {
+            var header = new RichTextHeaderField();
+            header.ExtractFrom(RichTextDocument.CreateFromFile(Write("a.rtf", Rtf.Replace(@"}}\pard", @"}}{\header\pard Page head\par}\pard"))));
+            RichTextDocument document = RichTextDocument.CreateFromFile(Write("b.rtf", Rtf.Replace(@"\pard ", "")));
+
+            header.MergeTo(document);
+
+            Assert.Equal(RichTextFormat.ResultCode.Success, document.Save(Path.Combine(dir, "saved.rtf"), null));
+            Assert.Contains(@";}}{\header\pard Page head\par", File.ReadAllText(Path.Combine(dir, "saved.rtf")));
+            Assert.Contains("Hello world.", File.ReadAllText(Path.Combine(dir, "saved.rtf")));
+        }
+
+        [Fact]
         public void VerbalCommentLengthensItsTokenAndShiftsTheLaterOnes()
         {
             IDXPlaybackInfo info = IDXDocument.CreateFromFile(Write("a.idx", Idx), Encoding.UTF8).CreatePlaybackInfo();

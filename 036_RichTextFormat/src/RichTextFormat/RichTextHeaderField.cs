@@ -387,9 +387,9 @@ namespace RichTextFormat
 		/// </summary>
 		private RichTextTreeNode GetInsertionPoint(RichTextDocument document)
 		{
-            // MergeTo inserts after this node, so the destination must contain a \pard control
-            // word.
-            return document.FindNode("\\pard", RichTextNodeType.Control);
+            // MergeTo inserts after this node: the first \pard, or, in a destination without one,
+            // its color table or else its font table group, which come before the text.
+            return document.FindNode("\\pard", RichTextNodeType.Control) ?? document.ColorTable.ColorTableRoot ?? document.FontTable.FontTableRoot;
         }
 
         /// <summary>
