@@ -301,6 +301,51 @@ namespace Tests
             Assert.Equal(ResultCode.CommonError_InvalidData, recorder.SetMode(SetModeKind.HIDAudio));
         }
 
+        /// <summary>A recorder of the older device manager with no further settings blocks.</summary>
+        class ClassicRecorder : olydvmgr.IOLDMMinozaDeviceInfo2
+        {
+            public void QueryODIInterface(ref Guid riid, out IntPtr ppObject) { ppObject = IntPtr.Zero; }
+        }
+
+        /// <summary>Its general menu: takes every value, an author ID of up to four bytes.</summary>
+        class ClassicGeneralMenu : olydvmgr.IOLDMGeneralMenuInfo3
+        {
+            public bool Applied;
+            public uint Version { get { return 200; } }
+            public byte ActiveMediaSetting { get; set; }
+            public void Flush() { Applied = true; }
+            public byte BeepSetting { get; set; }
+            public byte LEDSetting { get; set; }
+            public byte BacklightSetting { get; set; }
+            public byte LcdContrastSettting { get; set; }
+            public byte LcdDispLanguage { get; set; }
+            public byte DateDispMode { get; set; }
+            public byte TimeDispMode { get; set; }
+            public byte Volume { get; set; }
+            public DateTime ClockData { get; set; }
+            public byte UsbClassSetting { get; set; }
+            public byte AutoDownloadEnable { get; set; }
+            public byte UsbChargeEnable { get; set; }
+            public byte PowerSaveTimerSetting { get; set; }
+            public byte ExternalMic { get; set; }
+            public ushort AuthorIDSize { get { return 4; } }
+            public string AuthorID { get; set; }
+            public void Set() { Applied = true; }
+            public void Reset() { }
+        }
+
+        [Fact]
+        public void ClassicSettingsAppliedWithSetReportAFieldTheRecorderRefused()
+        {
+            var menu = new ClassicGeneralMenu();
+            var settings = new ClassicSystemInformation(new ClassicRecorder(), menu, null);
+
+            // The author ID is too long for the recorder; the other fields are written and applied.
+            Assert.Equal(ResultCode.PropertySetFailed, settings.SetGeneralMenuInfo(new GeneralMenuInfo { authorID = "AUTHOR1", volume = 7 }, UpdateOption.set));
+            Assert.True(menu.Applied);
+            Assert.Equal(7, menu.Volume);
+        }
+
         [Fact]
         public void ReadsTheWcsDownloadFilesAndTagsThemWithAGuid()
         {

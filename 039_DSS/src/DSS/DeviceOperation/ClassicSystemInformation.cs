@@ -337,8 +337,8 @@ namespace DSS.DeviceOperation
 
 			bool retSetData = this.SetGeneralMenuInfoData(generalMenu);
 
-			// With UpdateOption.set, Set() replaces Flush(). Its result overrides retSetData, so
-			// per-field errors are not reported and no author ID event is raised.
+			// With UpdateOption.set, Set() replaces Flush(). Per-field errors are reported after
+			// it as after Flush, but no author ID event is raised.
 			if (option == UpdateOption.set)
 			{
 				if (this.minozaInterface == null)
@@ -351,6 +351,11 @@ namespace DSS.DeviceOperation
 					this.generalMenuInfoInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
@@ -794,6 +799,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -1097,6 +1107,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -1266,6 +1281,11 @@ namespace DSS.DeviceOperation
 					this.voicePlaybackInfoInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
@@ -1539,6 +1559,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -1695,6 +1720,11 @@ namespace DSS.DeviceOperation
 					this.voiceDispInfoInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
@@ -2201,6 +2231,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -2461,6 +2496,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -2674,6 +2714,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -2819,6 +2864,11 @@ namespace DSS.DeviceOperation
 					this.commentTableInfoInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
@@ -2994,6 +3044,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -3161,6 +3216,11 @@ namespace DSS.DeviceOperation
 					this.jobDatabaseInfoInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
@@ -3372,6 +3432,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -3576,6 +3641,11 @@ namespace DSS.DeviceOperation
 					return ResultCode.PropertySetFailed;
 				}
 
+				if (!retSetData)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
 				return ResultCode.SUCCESS;
 			}
 			else
@@ -3759,6 +3829,11 @@ namespace DSS.DeviceOperation
 					this.optionItemIDTableInterface.Set();
 				}
 				catch (Exception)
+				{
+					return ResultCode.PropertySetFailed;
+				}
+
+				if (!retSetData)
 				{
 					return ResultCode.PropertySetFailed;
 				}
