@@ -51,12 +51,12 @@ namespace DirectShow
             ppDeviceList = new SoundDeviceEnumerator(new[] { new SoundDevice(0, DeviceName) });
         }
 
-        public void SetPlaybackDeviceID(long lID)
+        public void SetPlaybackDeviceID(int lID)
         {
             deviceId = lID;
         }
 
-        public void SetPlaybackVolume(long lVolume)
+        public void SetPlaybackVolume(int lVolume)
         {
             volume = lVolume;
         }

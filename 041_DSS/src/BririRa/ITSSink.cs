@@ -21,12 +21,12 @@ namespace BririRa
 
         void GetPlaybackDeviceList(out IDsSoundDeviceEnum ppDeviceList);
 
-        void SetPlaybackDeviceID(long lID);
+        void SetPlaybackDeviceID(int lID);
 
-        void SetPlaybackVolume(long lVolume);
+        void SetPlaybackVolume(int lVolume);
 
         /// <summary>
-        /// The volume is set as a long but read back through an int reference.
+        /// The volume is set and read back as a 32-bit int.
         /// </summary>
         void GetPlaybackVolume(ref int plVolume);
     }
