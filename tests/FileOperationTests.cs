@@ -450,6 +450,31 @@ namespace Tests
             Assert.Equal("AUTH1", Dictation(FolderType.FolderB, "toolong.dss").AuthorID);
         }
 
+        /// <summary>Changing the speech recognition flag, and converting option items of a remote-protocol file, close the header they open: the header library then hands out the same handle again.</summary>
+        [Fact]
+        public void ChangingTheRecognitionFlagAndConvertingOptionItemsCloseTheHeaderTheyOpen()
+        {
+            DictationReference dictation = Import(NewDss("recognition.dss"), FolderType.FolderE);
+            CommandSpecification spec = null;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            uint free, handle;
+            DssFormatWrapper.DssOpenFileW(out free, dictation.FilePath);
+            DssFormatWrapper.DssCloseFile(free);
+
+            Assert.Equal(ResultCode.Success, this.host.Invoke(() => this.host.Engine.ChangeDictationVoiceRecognition(dictation, true, out spec)));
+            DssFormatWrapper.DssOpenFileW(out handle, dictation.FilePath);
+            DssFormatWrapper.DssCloseFile(handle);
+            Assert.Equal(free, handle);
+
+            WorkItemProperties remote = new WorkItemProperties(dictation) { FileFormat = DssFileFormat.WumProtocolDictationFile, OptionItemData = new Queue<DssOptionItem>() };
+            DssOptionalInfo info = new DssOptionalInfo();
+            this.host.Engine.Processor.UpdateDictationOptionItem(remote, true, ref info, false, null);
+            DssFormatWrapper.DssOpenFileW(out handle, dictation.FilePath);
+            DssFormatWrapper.DssCloseFile(handle);
+            Assert.Equal(free, handle);
+        }
+
         [Fact]
         public void ARenameOutsideThatOnlyChangesTheCaseOfADictationRenamesItInItsRecord()
         {

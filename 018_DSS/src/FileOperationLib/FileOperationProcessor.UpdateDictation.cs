@@ -140,6 +140,8 @@ namespace DSS.FileOperationLib
 
                             DeviceFlush(targetItem);
 
+                            headerControl.Dispose();
+
                             #endregion
                         }
                     }
@@ -892,6 +894,7 @@ namespace DSS.FileOperationLib
                 // This opens the file's own header to read its current slot count.
                 DssHeaderControl header = DssHeaderControl.GetHeaderControl(workItem.FilePath, false);
                 optionItemLength = header.OptionItems.Length;
+                header.Dispose();
             }
 
             // オプション情報配列を作成する
