@@ -350,24 +350,30 @@ namespace DSS.FileOperationLib
 								// Original Locationを元に戻す
 								DictationXML dic_xml = new DictationXML(strOutputFileNmae);
 								dic_xml.Lock();
-								if (dic_xml.LoadFromManageFile())
+								try
 								{
-									editableDictation.FolderPath = dic_xml.FolderPath;
-									editableDictation.FileName = dic_xml.FileName;
-									editableDictation.LastMovedDate = dic_xml.LastMovedDate;
-									((WorkItemProperties)editableDictation).OriginalLocation = targetDictation.FilePath;
+									if (dic_xml.LoadFromManageFile())
+									{
+										editableDictation.FolderPath = dic_xml.FolderPath;
+										editableDictation.FileName = dic_xml.FileName;
+										editableDictation.LastMovedDate = dic_xml.LastMovedDate;
+										((WorkItemProperties)editableDictation).OriginalLocation = targetDictation.FilePath;
 
-									dic_xml.OriginalLocation = targetDictation.FilePath;
+										dic_xml.OriginalLocation = targetDictation.FilePath;
 
-									dic_xml.ValidateDictationXML("GetEditableDictation -1");
-									dic_xml.Save((WorkItemProperties)editableDictation);
+										dic_xml.ValidateDictationXML("GetEditableDictation -1");
+										dic_xml.Save((WorkItemProperties)editableDictation);
+									}
+									else
+									{
+										editableDictation.FolderPath = focusFolder.TargetPath;
+										((WorkItemProperties)editableDictation).OriginalLocation = targetDictation.FilePath;
+									}
 								}
-								else
+								finally
 								{
-									editableDictation.FolderPath = focusFolder.TargetPath;
-									((WorkItemProperties)editableDictation).OriginalLocation = targetDictation.FilePath;
+									dic_xml.Unlock();
 								}
-								dic_xml.Unlock();
 
 								// フォーカスフォルダにディクテーション情報を登録
 								// （フォルダリストビュー上にも反映する）
@@ -395,14 +401,20 @@ namespace DSS.FileOperationLib
 							// DictationXMLにディクテーション処理状態を設定し、保存する
 							DictationXML dxml = new DictationXML(editableDictation.FilePath);
 							dxml.Lock();
-							dxml.LoadFromManageFile();
-							dxml.DictationProcess = editableDictation.DictationProcess;
-							dxml.DictationStatus = editableDictation.DictationStatus;
-							dxml.EditHistory = editableDictation.EditHistory;
+							try
+							{
+								dxml.LoadFromManageFile();
+								dxml.DictationProcess = editableDictation.DictationProcess;
+								dxml.DictationStatus = editableDictation.DictationStatus;
+								dxml.EditHistory = editableDictation.EditHistory;
 
-							dxml.ValidateDictationXML("GetEditableDictation -2");
-							dxml.Save((WorkItemProperties)editableDictation);
-							dxml.Unlock();
+								dxml.ValidateDictationXML("GetEditableDictation -2");
+								dxml.Save((WorkItemProperties)editableDictation);
+							}
+							finally
+							{
+								dxml.Unlock();
+							}
 
 							// WCSにディクテーション処理状態を通知する
 							FileOperationUtilities.WCSChangeProcessStatus(editableDictation.FolderPath, editableDictation.FileName, editableDictation.DictationProcess, editableDictation.DictationStatus);

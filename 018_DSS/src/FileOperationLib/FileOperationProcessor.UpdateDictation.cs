@@ -119,21 +119,27 @@ namespace DSS.FileOperationLib
                                 #region "マネージファイル"
 
                                 DictationXML manageFile = new DictationXML(targetDictationRef.IDString);
-                                manageFile.Lock();
-
-                                // The manage file is only saved when it loads. If loading fails,
-                                // only the in-memory item holds the new flags.
-                                if (manageFile.LoadFromManageFile() == true)
+                                // The finally block makes sure the manage file lock is released
+                                // even if loading or saving throws.
+                                try
                                 {
-                                    manageFile.VoiceRecognition = targetItem.VoiceRecognition;
-                                    manageFile.RecognitionDone = targetItem.RecognitionDone;
+                                    manageFile.Lock();
 
-                                    manageFile.ValidateDictationXML("ChangeDictationVoiceRecognition");
-                                    manageFile.Save(targetItem);
+                                    // The manage file is only saved when it loads. If loading fails,
+                                    // only the in-memory item holds the new flags.
+                                    if (manageFile.LoadFromManageFile() == true)
+                                    {
+                                        manageFile.VoiceRecognition = targetItem.VoiceRecognition;
+                                        manageFile.RecognitionDone = targetItem.RecognitionDone;
+
+                                        manageFile.ValidateDictationXML("ChangeDictationVoiceRecognition");
+                                        manageFile.Save(targetItem);
+                                    }
                                 }
-
-                                // Unlock runs only when nothing above throws.
-                                manageFile.Unlock();
+                                finally
+                                {
+                                    manageFile.Unlock();
+                                }
 
                                 #endregion
                             }
@@ -617,16 +623,23 @@ namespace DSS.FileOperationLib
             {
                 DictationXML manageFile = new DictationXML(path);
 
-                manageFile.Lock();
-                if (manageFile.LoadFromManageFile() == true)
+                // The finally block makes sure the manage file lock is released even if loading or
+                // saving throws.
+                try
                 {
-                    manageFile.RecordingTime = time;
-                    manageFile.ValidateDictationXML("SaveDictationRecordingTime");
-                    manageFile.Save();
-                    ret = ResultCode.Success;
+                    manageFile.Lock();
+                    if (manageFile.LoadFromManageFile() == true)
+                    {
+                        manageFile.RecordingTime = time;
+                        manageFile.ValidateDictationXML("SaveDictationRecordingTime");
+                        manageFile.Save();
+                        ret = ResultCode.Success;
+                    }
                 }
-                // Unlock runs only when nothing above throws.
-                manageFile.Unlock();
+                finally
+                {
+                    manageFile.Unlock();
+                }
             }
             catch (Exception ex)
             {

@@ -196,12 +196,16 @@ namespace DSS.FileOperationLib {
                             // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                             DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                             dictationXml.Lock();
-                            if (dictationXml.LoadFromManageFile()) {
-                                dictationXml.WorkTypeID = workItem.WorkTypeID;
-                                dictationXml.ValidateDictationXML("ChangeDictationWorkTypeID");
-                                dictationXml.Save(workItem);
+                            try {
+                                if (dictationXml.LoadFromManageFile()) {
+                                    dictationXml.WorkTypeID = workItem.WorkTypeID;
+                                    dictationXml.ValidateDictationXML("ChangeDictationWorkTypeID");
+                                    dictationXml.Save(workItem);
+                                }
                             }
-                            dictationXml.Unlock();
+                            finally {
+                                dictationXml.Unlock();
+                            }
                         }
                         DeviceFlush(workItem);
                     }
@@ -290,12 +294,16 @@ namespace DSS.FileOperationLib {
                                 // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                                 DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                                 dictationXml.Lock();
-                                if (dictationXml.LoadFromManageFile()) {
-                                    dictationXml.IndexMark = workItem.IndexMark;
-                                    dictationXml.ValidateDictationXML("ChangeDictationIndexMarks");
-                                    dictationXml.Save(workItem);
+                                try {
+                                    if (dictationXml.LoadFromManageFile()) {
+                                        dictationXml.IndexMark = workItem.IndexMark;
+                                        dictationXml.ValidateDictationXML("ChangeDictationIndexMarks");
+                                        dictationXml.Save(workItem);
+                                    }
                                 }
-                                dictationXml.Unlock();
+                                finally {
+                                    dictationXml.Unlock();
+                                }
                             }
                             DeviceFlush(workItem);
                         }
@@ -382,12 +390,16 @@ namespace DSS.FileOperationLib {
                                 // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                                 DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                                 dictationXml.Lock();
-                                if (dictationXml.LoadFromManageFile()) {
-                                    dictationXml.VerbalComment = workItem.VerbalComment;
-                                    dictationXml.ValidateDictationXML("ChangeDictationVerbalComments");
-                                    dictationXml.Save(workItem);
+                                try {
+                                    if (dictationXml.LoadFromManageFile()) {
+                                        dictationXml.VerbalComment = workItem.VerbalComment;
+                                        dictationXml.ValidateDictationXML("ChangeDictationVerbalComments");
+                                        dictationXml.Save(workItem);
+                                    }
                                 }
-                                dictationXml.Unlock();
+                                finally {
+                                    dictationXml.Unlock();
+                                }
                             }
                             DeviceFlush(workItem);
                         }
@@ -504,12 +516,16 @@ namespace DSS.FileOperationLib {
                                 // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                                 DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                                 dictationXml.Lock();
-                                if (dictationXml.LoadFromManageFile()) {
-                                    dictationXml.OptionItemData = workItem.OptionItemData;
-                                    dictationXml.ValidateDictationXML("ChangeDictationOptionItems");
-                                    dictationXml.Save(workItem);
+                                try {
+                                    if (dictationXml.LoadFromManageFile()) {
+                                        dictationXml.OptionItemData = workItem.OptionItemData;
+                                        dictationXml.ValidateDictationXML("ChangeDictationOptionItems");
+                                        dictationXml.Save(workItem);
+                                    }
                                 }
-                                dictationXml.Unlock();
+                                finally {
+                                    dictationXml.Unlock();
+                                }
                             }
                             DeviceFlush(workItem);
                         }
@@ -596,12 +612,16 @@ namespace DSS.FileOperationLib {
                             // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                             DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                             dictationXml.Lock();
-                            if (dictationXml.LoadFromManageFile()) {
-                                dictationXml.Notes = workItem.Notes;
-                                dictationXml.ValidateDictationXML("ChangeDictationNotes");
-                                dictationXml.Save(workItem);
+                            try {
+                                if (dictationXml.LoadFromManageFile()) {
+                                    dictationXml.Notes = workItem.Notes;
+                                    dictationXml.ValidateDictationXML("ChangeDictationNotes");
+                                    dictationXml.Save(workItem);
+                                }
                             }
-                            dictationXml.Unlock();
+                            finally {
+                                dictationXml.Unlock();
+                            }
                         }
                         DeviceFlush(workItem);
                     }
@@ -694,12 +714,16 @@ namespace DSS.FileOperationLib {
                                 // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                                 DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                                 dictationXml.Lock();
-                                if (dictationXml.LoadFromManageFile()) {
-                                    dictationXml.PlaybackPosition = workItem.PlaybackPosition;
-                                    dictationXml.ValidateDictationXML("ChangeDictationPlaybackPosition");
-                                    dictationXml.Save(workItem);
+                                try {
+                                    if (dictationXml.LoadFromManageFile()) {
+                                        dictationXml.PlaybackPosition = workItem.PlaybackPosition;
+                                        dictationXml.ValidateDictationXML("ChangeDictationPlaybackPosition");
+                                        dictationXml.Save(workItem);
+                                    }
                                 }
-                                dictationXml.Unlock();
+                                finally {
+                                    dictationXml.Unlock();
+                                }
                             }
                             DeviceFlush(workItem);
                         }
@@ -773,12 +797,16 @@ namespace DSS.FileOperationLib {
                             // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                             DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                             dictationXml.Lock();
-                            if (dictationXml.LoadFromManageFile()) {
-                                dictationXml.RecordingTime = workItem.RecordingTime;
-                                dictationXml.ValidateDictationXML("ChangeDictationRecordingTime");
-                                dictationXml.Save(workItem);
+                            try {
+                                if (dictationXml.LoadFromManageFile()) {
+                                    dictationXml.RecordingTime = workItem.RecordingTime;
+                                    dictationXml.ValidateDictationXML("ChangeDictationRecordingTime");
+                                    dictationXml.Save(workItem);
+                                }
                             }
-                            dictationXml.Unlock();
+                            finally {
+                                dictationXml.Unlock();
+                            }
                         }
                     }
                     catch (Exception ex) {
@@ -850,12 +878,16 @@ namespace DSS.FileOperationLib {
                             // 有無を言わさず、xmlを破壊する。挙動がわからないので、xml側でgetしないで。
                             DictationXML dictationXml = new DictationXML(targetDictationRef.IDString);
                             dictationXml.Lock();
-                            if (dictationXml.LoadFromManageFile()) {
-                                dictationXml.CompletedDate = workItem.CompletedDate;
-                                dictationXml.ValidateDictationXML("ChangeDictationCompletedDate");
-                                dictationXml.Save(workItem);
+                            try {
+                                if (dictationXml.LoadFromManageFile()) {
+                                    dictationXml.CompletedDate = workItem.CompletedDate;
+                                    dictationXml.ValidateDictationXML("ChangeDictationCompletedDate");
+                                    dictationXml.Save(workItem);
+                                }
                             }
-                            dictationXml.Unlock();
+                            finally {
+                                dictationXml.Unlock();
+                            }
                         }
                     }
                     catch (Exception ex) {
