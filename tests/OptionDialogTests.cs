@@ -560,6 +560,51 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsReportAGeneralPageTheRecorderRefusesAsNotWritten()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            string deviceFile = LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            // A recorder whose start-up message holds 8 bytes.
+            System.Xml.Linq.XDocument recorder = System.Xml.Linq.XDocument.Load(deviceFile);
+            recorder.Root.Element("Settings").Add(new System.Xml.Linq.XElement("Advanced_General_SplashMessage_Type", "OA_SPLASH_DEFAULT"),
+                new System.Xml.Linq.XElement("Advanced_General_SplashMessage_Lock", "OA_LOCK_UNLOCK"), new System.Xml.Linq.XElement("Advanced_General_SplashMessage_String", ""));
+            recorder.Root.Element("Capabilities").Add(new System.Xml.Linq.XElement("Advanced_General_SplashMessage_Size", 8));
+            recorder.Save(deviceFile);
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            DeviceSettingResult.DeviceUpdateResult[] results = null;
+            RunModule(() =>
+            {
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (form is DeviceSettingResult)
+                {
+                    results = Field<DeviceSettingResult.DeviceUpdateResult[]>(form, "updateResultList");
+                    return true;
+                }
+                if (!(form is OptionBaseForm options))
+                {
+                    return true;
+                }
+                DeviceSettingUC device = ShowDevicePage(options, "AdministrativeSettingGeneral");
+                SettingDetailUC page = device.GetSubCategory("AdministrativeSettingGeneral");
+                Field<RadioButton>(page, "rbtCustom").Checked = true;
+                TextBox message = Field<TextBox>(page, "txtCustom");
+                message.Text = "";
+                message.SelectedText = "GOOD MORNING";
+                Field<ToolStripMenuItem>(device, "updateOnlyPageButtonItem").PerformClick();
+                return true;
+            });
+            string file = File.ReadAllText(deviceFile);
+            Directory.Delete(recorders, true);
+
+            Assert.DoesNotContain("GOOD MORNING", file);
+            Assert.NotEmpty(results);
+            Assert.DoesNotContain(results, result => result.resultValue == DeviceSettingResult.DeviceUpdateResult.UpdateResult.Success);
+        }
+
+        [Fact]
         public void DeviceSettingsExportTheSettingsFileAndImportOne()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));

@@ -1367,11 +1367,12 @@ namespace DSS.GUIControlLib.OptionDialog
                 }
             }
 
-            // A write failure, including a busy device, is only logged; the per-item results built
-            // earlier are still returned as they were.
+            // A write failure, including a busy device, reports every item as failed instead of the
+            // per-item results built earlier.
             if (setRes != ResultCode.SUCCESS)
             {
                 Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingGeneralDetailUC", "UpdateDataToDeviceForDCP", "Administrative Settings - General情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return grList.ToArray();
@@ -1614,6 +1615,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (setRes != ResultCode.SUCCESS)
             {
                 Log.Output(Log.LogType.Error, "DeviceAdministrativeSettingGeneralDetailUC", "UpdateDataToDeviceForDM", "Administrative Settings - General情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return grList.ToArray();
