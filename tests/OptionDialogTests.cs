@@ -523,6 +523,37 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsReportButtonsTheRecorderRefusesAsNotWritten()
+        {
+            string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
+            // The recorder has no List-mode functions, so it refuses the ones the page writes back.
+            LayOutWithButtonsAndAuthorList(Path.Combine(recorders, "DS9500"), "DS-9500", "SN0009");
+            Environment.SetEnvironmentVariable("RECORDERS_FOLDER", recorders);
+            DeviceSettingResult.DeviceUpdateResult[] results = null;
+            RunModule(() =>
+            {
+                WaitForRecorder();
+                ShowOptions();
+            }, form =>
+            {
+                if (form is DeviceSettingResult)
+                {
+                    results = Field<DeviceSettingResult.DeviceUpdateResult[]>(form, "updateResultList");
+                    return true;
+                }
+                if (form is OptionBaseForm options)
+                {
+                    Field<ToolStripMenuItem>(ShowDevicePage(options, "Button"), "updateOnlyPageButtonItem").PerformClick();
+                }
+                return true;
+            });
+            Directory.Delete(recorders, true);
+
+            Assert.NotEmpty(results);
+            Assert.DoesNotContain(results, result => result.resultValue == DeviceSettingResult.DeviceUpdateResult.UpdateResult.Success);
+        }
+
+        [Fact]
         public void DeviceSettingsTakeACustomMessageTypedAndPastedOverASelection()
         {
             string recorders = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));

@@ -2235,8 +2235,8 @@ namespace DSS.GUIControlLib.OptionDialog
             ResultCode rc = ResultCode.Result_OK;
 
             // The write happens whether or not slots were revised, because the revised values are
-            // already back in place. If the critical section cannot be entered, the result is only
-            // logged and the result list is still returned.
+            // already back in place. If the critical section cannot be entered or the write fails,
+            // every item is reported as failed.
             using (AutoCriticalSection cs = new AutoCriticalSection(targetDevice, DeviceObjectKind.ODI))
             {
                 if (cs.IsEnable() == false) //CSに入らなかった場合
@@ -2251,6 +2251,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (rc != ResultCode.Result_OK)
             {
                 Log.Output(Log.LogType.Error, "DeviceButtonDetailUC", "UpdateDataToDeviceForDM", "Administrative Settings - Button情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
             return resultList.ToArray();
@@ -2413,10 +2414,11 @@ namespace DSS.GUIControlLib.OptionDialog
             if (rc != ResultCode.Result_OK)
             {
                 Log.Output(Log.LogType.Error, "DeviceButtonDetailUC", "UpdateDataToDeviceForDCP", "Administrative Settings - Button情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
 
-            // The Success entry is added after the write, and only when no slot was revised.
-            // Failure entries were added earlier.
+            // The Success entry is added after a successful write, and only when no slot was
+            // revised. Failure entries were added earlier.
             if (isValueChanged == true)
             {
                 result = null;
