@@ -793,7 +793,8 @@ namespace DSS.GUIControlLib.OptionDialog
             // Four results come back in a fixed order: microphone mode, recording format,
             // sensitivity, VCVA. Each is Success, UnSupportFail when the device reports
             // DeviceNoSupport, or LockFail when the setting is locked. A locked or unsupported
-            // setting keeps the device's own value.
+            // setting keeps the device's own value. A failed write returns the no-data results
+            // instead.
             List<DeviceSettingResult.DeviceUpdateResult> resultList = new List<DeviceSettingResult.DeviceUpdateResult>();
 
             // Microphoneモード
@@ -954,6 +955,7 @@ namespace DSS.GUIControlLib.OptionDialog
             if (returnCode != ResultCode.Success)
             {
                 Log.Output(Log.LogType.Error, "DeviceRecordingDetailUCForDS2600", "UpdateDataToDeviceForStandalone", "Common Settings - Recording情報の設定に失敗");
+                return GetUpdateResultListForNoData();
             }
             return resultList.ToArray();
         }
