@@ -291,6 +291,24 @@ namespace Tests
             });
         }
 
+        /// <summary>A list pane that shows no list enables none of the selection's commands.</summary>
+        [Fact]
+        public void AListPaneWithNoListEnablesNoCommand()
+        {
+            this.host.Invoke(() =>
+            {
+                using (ListPaneBase pane = new ListPaneBase())
+                {
+                    Assert.False(pane.AddToRecognitionQueueCheck());
+                    Assert.False(pane.ExportDictationCheck());
+                    Assert.False(pane.OpenDocumentCheck());
+                    Assert.False(pane.ChangeStatusCheck());
+                    Assert.False(pane.IntroScanCheck());
+                }
+                return 0;
+            });
+        }
+
         [Fact]
         public void ThePropertyPaneShowsADictationsPropertiesAndSavesAnEdit()
         {

@@ -1078,7 +1078,7 @@ namespace DSS.GUIControlLib
         {
             // True only while the list view is visible and showing a READOUT_FILE folder. Most of
             // the checks return false first when this is true.
-            if (this.CurrentView.Visible &&
+            if ((this.CurrentView != null) && this.CurrentView.Visible &&
                 (this.CurrentView.Folder != null) &&
                 (this.CurrentView.Folder.FolderType == FolderType.READOUT_FILE))
             {
@@ -1375,7 +1375,7 @@ namespace DSS.GUIControlLib
             }
 
             // デバイスから取り込んだデータは表示しない(利用者画面は設定しない)
-            if (CurrentView.Device != null)
+            if ((CurrentView == null) || (CurrentView.Device != null))
             {
                 return false;
             }
@@ -1697,7 +1697,7 @@ namespace DSS.GUIControlLib
         {
 
             //1.選択中のフォルダがAll及び条件一致するファイルのみが表示される場合
-            if (this.CurrentView.Folder != null)
+            if ((this.CurrentView != null) && (this.CurrentView.Folder != null))
             {
                 switch (this.CurrentView.Folder.FolderType)
                 {
@@ -1914,7 +1914,7 @@ namespace DSS.GUIControlLib
 
             // When the list view is hidden, the other view is consulted instead. There only the
             // readout in, failed-file and failed-data folders with a selection enable intro scan.
-            if (view.Visible)
+            if ((view != null) && view.Visible)
             {
                 if ((view != null) && (view.Folder != null))
                 {
@@ -1973,7 +1973,7 @@ namespace DSS.GUIControlLib
                 return false;
             }
 
-            if (CommonMethods.IsApplyVPNCompliant(CurrentView.Device))
+            if ((CurrentView != null) && CommonMethods.IsApplyVPNCompliant(CurrentView.Device))
             {
                 return false;
             }
