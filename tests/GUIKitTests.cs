@@ -309,6 +309,37 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// A document selected alone in My Documents, the pane given the player as the window gives it, is
+        /// no selected dictation: no correction is offered for it, and it may be encrypted.
+        /// </summary>
+        [Fact]
+        public void ADocumentSelectedAloneIsNoSelectedDictation()
+        {
+            FolderReference folder = this.host.Folder(FolderType.MyDocument);
+            this.host.Invoke(() =>
+            {
+                DictationTreeView tree;
+                ContentsListPane pane = ListPane(out tree);
+                using (PlayButtonEventOperation play = new PlayButtonEventOperation())
+                {
+                    pane.PlayButtonEventOperation = play;
+                    DocumentListView view = (DocumentListView)Show(tree, pane, folder);
+                    // The row the list adds for a document the folder holds.
+                    view.AddItem(new DocumentReference(new DSS.DictationLib.WorkItemProperties { FileName = "NODICT1.RTF" }));
+                    Select(view, "NODICT1.RTF");
+                    Assert.Equal(0, pane.SelectedDictationsCount);
+                    Assert.Equal(1, pane.SelectedDocumentsCount);
+                    Assert.False(pane.StartTextCorrectionWindowCheck(false));
+                    Assert.True(pane.EncryptCheck());
+                    Assert.False(pane.DecryptCheck());
+                }
+                pane.Dispose();
+                tree.Dispose();
+                return 0;
+            });
+        }
+
         [Fact]
         public void ThePropertyPaneShowsADictationsPropertiesAndSavesAnEdit()
         {

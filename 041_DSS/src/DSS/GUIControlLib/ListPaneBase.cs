@@ -212,7 +212,7 @@ namespace DSS.GUIControlLib
                     return 0;
                 }
 
-                return view.SelectedWorkItemCount;
+                return view.SelectedWorkItems.FindAll(x => x is DictationReference).Count;
             }
         }
 
@@ -231,7 +231,7 @@ namespace DSS.GUIControlLib
                     return 0;
                 }
 
-                return view.SelectedWorkItemCount;
+                return view.SelectedWorkItems.FindAll(x => x is DocumentReference).Count;
             }
         }
 
@@ -1554,7 +1554,7 @@ namespace DSS.GUIControlLib
                     {
                         // One unencrypted dictation is enough, for example one plain file among
                         // three encrypted ones.
-                        if (!selectedDictations[dictationNo].IsEncrypted)
+                        if (selectedDictations[dictationNo] != null && !selectedDictations[dictationNo].IsEncrypted)
                         {
                             return true;
                         }
@@ -1649,7 +1649,7 @@ namespace DSS.GUIControlLib
                     // 有効なディクテーションの中から一つでも適用可能なものがあれば真を返す
                     for (int dictationNo = 0; dictationNo < selectedDictations.Count; dictationNo++)
                     {
-                        if (selectedDictations[dictationNo].IsEncrypted)
+                        if (selectedDictations[dictationNo] != null && selectedDictations[dictationNo].IsEncrypted)
                         {
                             return true;
                         }
