@@ -310,6 +310,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// A dictation selected alone (in the recycle box, where it may not be exported) is no selected
+        /// document: neither Export nor Open Document (it has no document) is offered, Open Document once
+        /// it is associated with a document.
+        /// </summary>
+        [Fact]
+        public void ADictationSelectedAloneIsNoSelectedDocument()
+        {
+            FolderReference folder = this.host.Folder(FolderType.RecycleBox);
+            Import(folder, "NODOC1.DSS", "AUTH1");
+            this.host.Invoke(() =>
+            {
+                DictationTreeView tree;
+                ContentsListPane pane = ListPane(out tree);
+                Select(Show(tree, pane, folder), "NODOC1.DSS");
+                Assert.Equal(1, pane.SelectedDictationsCount);
+                Assert.Equal(0, pane.SelectedDocumentsCount);
+                Assert.False(pane.ExportDictationCheck());
+                Assert.False(pane.OpenDocumentCheck());
+                // The link to its document that an association gives it.
+                ((DSS.DictationLib.WorkItemProperties)pane.SelectedDictations[0]).LinkFilePath = Path.Combine(this.source, "NODOC1.rtf");
+                Assert.True(pane.OpenDocumentCheck());
+                pane.Dispose();
+                tree.Dispose();
+                return 0;
+            });
+        }
+
+        /// <summary>
         /// A document selected alone in My Documents, the pane given the player as the window gives it, is
         /// no selected dictation: no correction is offered for it, and it may be encrypted.
         /// </summary>

@@ -1392,7 +1392,7 @@ namespace DSS.GUIControlLib
             }
 
             // Selected documents enable export with no command check.
-            if ((this.SelectedDocuments != null) && (this.SelectedDocuments.Count != 0))
+            if ((this.SelectedDocuments != null) && (this.SelectedDocumentsCount != 0))
             {
                 return true;
             }
@@ -1720,7 +1720,7 @@ namespace DSS.GUIControlLib
             }
 
             //2.対象一覧のディクテーションの対象が一件も選択されていない場合は文書を開くボタンは表示しない
-            if (this.SelectedDocuments == null)
+            if (this.SelectedDocumentsCount == 0)
             {
                 if (this.SelectedDictations == null)
                 {
