@@ -359,6 +359,9 @@ namespace Tests
                     Assert.Equal(0, pane.SelectedDictationsCount);
                     Assert.Equal(1, pane.SelectedDocumentsCount);
                     Assert.False(pane.StartTextCorrectionWindowCheck(false));
+                    Assert.False(pane.AssociateWithDocumentCheck());
+                    Assert.False(pane.RemoveAssociationWithDocumentCheck());
+                    Assert.False(pane.AddToRecognitionQueueCheck());
                     Assert.True(pane.EncryptCheck());
                     Assert.False(pane.DecryptCheck());
                 }
