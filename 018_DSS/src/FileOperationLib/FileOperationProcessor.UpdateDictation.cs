@@ -121,10 +121,9 @@ namespace DSS.FileOperationLib
                                 DictationXML manageFile = new DictationXML(targetDictationRef.IDString);
                                 // The finally block makes sure the manage file lock is released
                                 // even if loading or saving throws.
+                                manageFile.Lock();
                                 try
                                 {
-                                    manageFile.Lock();
-
                                     // The manage file is only saved when it loads. If loading fails,
                                     // only the in-memory item holds the new flags.
                                     if (manageFile.LoadFromManageFile() == true)
@@ -625,9 +624,9 @@ namespace DSS.FileOperationLib
 
                 // The finally block makes sure the manage file lock is released even if loading or
                 // saving throws.
+                manageFile.Lock();
                 try
                 {
-                    manageFile.Lock();
                     if (manageFile.LoadFromManageFile() == true)
                     {
                         manageFile.RecordingTime = time;
